@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using BravoMex.Common.UnitConversion;
+
+namespace BravoMex.PV.Models
+{
+    public class ConsumptionModelData
+    {
+        public int SolarAuslegungszeitraum { get; set; }
+        public List<ConsumptionGroupModel> ConsumptionGroups { get; set; }
+        public ValueForGui<double> LeistungEingabe { get; set; }
+        public ValueForGui<bool> LeistungEingebenStattBerechnen { get; set; }
+        internal ConsumptionListModel Uss;
+
+        internal ConsumptionModelData()
+        {
+            SolarAuslegungszeitraum = 0;
+            // Starts with one group built with 1, so the group list is never empty on a fresh
+            // instance.
+            ConsumptionGroups = new List<ConsumptionGroupModel>() { new ConsumptionGroupModel(1) };
+            // Power input is bounded to 0 through 2,000,000 with a default of 1000.
+            LeistungEingabe = new ValueForGui<double> { Min = 0, Max = 2000000, Value = 1000, Quantity = Quantity.Leistung };
+            LeistungEingebenStattBerechnen = new ValueForGui<bool>();
+        }
+    }
+
+    public class DelphiConsumptionModelData : IConsumption
+    {
+        public object Verbraucher { get; set; }
+        public string Leistung { get; set; }
+        public ConsumptionListModel Values { get; set; }
+        public string Name { get; set; }
+
+        internal DelphiConsumptionModelData(bool withInitialization)
+        {
+            Values = new ConsumptionListModel(withInitialization);
+        }
+    }
+
+    /// <summary>
+    /// OptIn serialization writes only Data; any member added later is skipped unless it carries
+    /// JsonProperty.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class DelphiConsumptionModel
+    {
+        [JsonProperty]
+        public DelphiConsumptionModelData Data { get; set; }
+        public DelphiConsumptionModel(bool withInitialization)
+        {
+            Data = new DelphiConsumptionModelData(withInitialization);
+        }
+
+        public void Assign(DelphiConsumptionModelData consumptionModelData)
+        {
+            Data.Leistung = consumptionModelData.Leistung;
+            Data.Verbraucher = consumptionModelData.Verbraucher;
+            // Values is copied rather than shared, so later edits to this model's list do not
+            // reach the source data; a null Values on the source throws here.
+            Data.Values = consumptionModelData.Values.Copy();
+        }
+    }
+
+    public class ImportedConsumptionModelData : IConsumption
+    {
+        public string Name { get; set; }
+        public ConsumptionListModel Values { get; set; }
+        public Guid Id { get; set; }
+        public int NoOfDays { get; set; }
+        public int Intervall { get; set; }
+        public int NoOfValues { get; set; }
+        public double TotalConsumption { get; set; }
+        public DateTime UpdatedAt { get; set; }
+        public bool IsUserDefined { get; set; }
+        public bool IsVerschieben { get; set; }
+        public int Version { get; set; }
+
+        internal ImportedConsumptionModelData()
+        {
+            // Imported profiles start with an empty value list built without initialization, and
+            // Version starts at 1.
+            Values = new ConsumptionListModel(false);
+            Version = 1;
+        }
+    }
+
+    public class NetMeteringConsumptionModelData : IConsumption
+    {
+        public ConsumptionListModel Values { get; set; }
+        public string Name { get; set; }
+        /// <summary>
+        /// Public fields, unlike the properties around them, so code reading members as properties
+        /// by reflection does not see these three.
+        /// </summary>
+        public bool IsYearlyValue;
+        public List<double[]> YearlyValues;
+        public List<double[]> MonatsListe;
+        public bool IsTageslastprofil { get; set; }
+        public GeneratedConsumptionModelData Item { get; set; }
+
+        public NetMeteringConsumptionModelData() : base()
+        {
+            Values = new ConsumptionListModel(false);
+            // Fills 8760 zeros, one per hour of a 365-day year, so an hourly profile exists before
+            // any consumption is entered; a leap-year day is not covered.
+            for (int i = 0; i < 8760; i++)
+            {
+                Values.Data.Add(0);
+            }
+            YearlyValues = new List<double[]>();
+            MonatsListe = new List<double[]>();
+            Item = new GeneratedConsumptionModelData();
+        }
+    }
+
+    public class SocSwitchModelData
+    {
+        public ValueForGui<string> Time1 { get; set; }
+        public ValueForGui<string> Time2 { get; set; }
+        public ValueForGui<double> SOC1 { get; set; }
+        public ValueForGui<double> SOC2 { get; set; }
+        public ValueForGui<double> SOC3 { get; set; }
+        public ValueForGui<double> SOC4 { get; set; }
+        public ValueForGui<double> StartLastschwelle { get; set; }
+        public ValueForGui<double> StoppLastschwelle { get; set; }
+        public ValueForGui<bool> LastStart { get; set; }
+
+        internal SocSwitchModelData()
+        {
+            // Time values are kept as strings in hh.mm style; the defaults span 23:00 to 00:00,
+            // crossing midnight.
+            Time1 = new ValueForGui<string> { UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_hh_dot_mm, Value = "23:00" };
+            Time2 = new ValueForGui<string> { UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_hh_dot_mm, Value = "00:00" };
+            // All four SOC thresholds are percentages from 0 to 100; defaults alternate 50 and 30.
+            SOC1 = new ValueForGui<double> { Min = 0, Max = 100, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_P, Value = 50 };
+            SOC2 = new ValueForGui<double> { Min = 0, Max = 100, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_P, Value = 30 };
+            SOC3 = new ValueForGui<double> { Min = 0, Max = 100, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_P, Value = 50 };
+            SOC4 = new ValueForGui<double> { Min = 0, Max = 100, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_P, Value = 30 };
+            // The start threshold may reach 30000 W but the stop threshold only 9999 W, and the
+            // defaults keep start (3) above stop (2).
+            StartLastschwelle = new ValueForGui<double> { Min = 0, Max = 30000, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_W, Value = 3 };
+            StoppLastschwelle = new ValueForGui<double> { Min = 0, Max = 9999, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_W, Value = 2 };
+            LastStart = new ValueForGui<bool> { Value = true };
+        }
+    }
+}

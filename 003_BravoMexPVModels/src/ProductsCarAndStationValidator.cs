@@ -1,0 +1,46 @@
+#region using
+
+using QuareTix.Common.UnitConversion;
+using FluentValidation;
+using BravoMex.PV.Models.Enums;
+
+#endregion using
+
+namespace BravoMex.PV.Models
+{
+    public class ProductsCarAndStationValidator : ProductsBaseValidator<ProductsCarAndStation>
+    {
+        #region Constructor
+        public ProductsCarAndStationValidator()
+            : base ( )
+        {
+            // IsInEnum rejects integer values cast to the enum type that match no declared member.
+            RuleFor(x => x.LadeTechnik).IsInEnum();
+
+            // Bounds are inclusive, so zero fails for range, capacity, consumption and seats,
+            // while speed and weights below accept zero.
+            RuleFor(x => x.ReichweiteNefc).InclusiveBetween(1, 10000);
+
+            RuleFor(x => x.AkkuKapazitaet).InclusiveBetween(1, 1000);
+            
+            RuleFor(x => x.VerbrauchInKwhPro100km).InclusiveBetween(1, 500);
+            
+            RuleFor(x => x.AnzahlSitzplaetze).InclusiveBetween(1, 1000);
+            
+            // Power bounds start at 0.01 rather than 1, so fractional ratings stay valid but zero
+            // fails.
+            RuleFor(x => x.MotorLeistung).InclusiveBetween(0.01, 10000);
+            
+            RuleFor(x => x.LadeLeistung).InclusiveBetween(0.01, 1000);
+            
+            RuleFor(x => x.EntLadeLeistung).InclusiveBetween(0.01, 1000);
+
+            RuleFor(x => x.Hoechstgeschwindigkeit).InclusiveBetween(0, 500);
+
+            RuleFor(x => x.Leergewicht).InclusiveBetween(0, 50000);
+            
+            RuleFor(x => x.Zuladung).InclusiveBetween(0, 30000);
+        }
+        #endregion Constructor
+    }
+}

@@ -1,0 +1,14 @@
+namespace QuareTix.GeoTSol.Deklarationen
+{
+    /// <summary>
+    /// One entry for the status display. The page, category and source tell where and how it is
+    /// shown.
+    /// </summary>
+    public class StatusMessage
+    {
+        public PageId PageId { get; set; }
+        public MessageCategory Category { get; set; }
+        public MessageSource Source { get; set; }
+        public string Text { get; set; }
+    }
+}

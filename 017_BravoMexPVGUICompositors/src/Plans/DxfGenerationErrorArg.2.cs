@@ -1,0 +1,18 @@
+using System;
+
+
+namespace BravoMex.PV.GUI.Compositors.Plans
+{
+    /// <summary>
+    /// Carries the exception raised while generating a DXF drawing.
+    /// </summary>
+    public class DxfGenerationErrorArg : EventArgs
+    {
+        public Exception Exception { get; set; }
+
+        public DxfGenerationErrorArg(Exception exception)
+        {
+            Exception = exception;
+        }
+    }
+}

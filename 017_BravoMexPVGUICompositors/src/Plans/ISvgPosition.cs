@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Windows;
+
+namespace BravoMex.PV.GUI.Compositors.Plans
+{
+	/// <summary>
+	/// Left ports have setters because parents move them during layout; right ports are read-only
+	/// results.
+	/// </summary>
+	public interface ISvgPositionPortLeft
+	{
+		Vector PortLeft { get; set; }
+	}
+
+	public interface ISvgPositionPortLefts
+	{
+		List<Vector> PortLefts { get; set; }
+	}
+
+	public interface ISvgPositionPortRight
+	{
+		Vector PortRight { get; }
+	}
+
+	public interface ISvgPositionPortRights
+	{
+		List<Vector> PortRights { get; }
+	}
+}

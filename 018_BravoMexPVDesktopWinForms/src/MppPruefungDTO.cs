@@ -1,0 +1,62 @@
+using BravoMex.PV.Models;
+using BravoMex.PV.ProjectModel;
+
+namespace BravoMex.PV.Desktop.WinForms
+{
+    /// <summary>
+    /// Data carrier for checking one tracker input against inverter and module limits.
+    /// </summary>
+    public class MppPruefungDTO
+    {
+        #region Properties
+
+        public ModuleAreaModel AreaModel { get; set; }
+        public double MaxDcCurrent { get; set; }
+        public double MaxDcPower { get; set; }
+        public double MaxDcVoltage { get; set; }
+        public double MaxDcShortCircuitCurrent { get; set; }
+        public PvModuleModel PvModuleModel { get; set; }
+
+        public MPPTrackerConfiguration MPP { get; set; }
+        public MppWrapper MppWrapper { get; set; }
+
+        public bool OneMpp { get; set; }
+        public double ULeer { get; set; }
+
+        public double MaxStrom
+        {
+            get
+            {
+                // With more than one tracker the per-tracker current from MppWrapper applies; only
+                // a single-tracker setup uses the inverter's overall DC current.
+                if (!OneMpp)
+                {
+                    return MppWrapper.MaxCurrent;
+                }
+                return MaxDcCurrent;
+            }
+        }
+
+        /// <summary>
+        /// Always read from MppWrapper, whatever OneMpp is, so MppWrapper must be set before this
+        /// is read.
+        /// </summary>
+        public double MaxLeistung
+        {
+            get
+            {
+                return MppWrapper.MaxPower;
+            }
+        }
+
+        #endregion Properties
+
+        #region Construct
+
+        public MppPruefungDTO()
+        {
+        }
+
+        #endregion Construct
+    }
+}

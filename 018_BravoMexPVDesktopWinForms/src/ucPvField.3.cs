@@ -1,0 +1,470 @@
+using System;
+using System.Windows.Forms;
+using BravoMex.PV.Models;
+using BravoMex.PV.Main._oldStructure;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Main.HelpController;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.Infrastructure;
+using QuareTix.PV.Main.ProjectController;
+using QuareTix.PV.Main.WorkflowManager;
+using QuareTix.PV.Main.ErrorHandling;
+using QuareTix.PV.Main.Units;
+using QuareTix.PV.Main.ProgramConfiguration;
+using QuareTix.PV.Main.PvField;
+using QuareTix.Common.Forms;
+using QuareTix.Common;
+using QuareTix.Common.Helper;
+using Infragistics.Win.UltraWinTree;
+using BravoMex.Infrastructure.Resources.Properties;
+
+namespace BravoMex.PV.Desktop.WinForms
+{
+    public partial class ucPvField : Page, IPvFieldView
+    {
+        /// <summary>
+        /// Writes the new tilt into the control's bound value, then recalculates the area,
+        /// re-collects errors and refreshes the status panel, in that order. Skipped while
+        /// _isInitSohw is set, so filling the controls from the model does not write back into it.
+        /// </summary>
+        private void numNeigungsWinkel_TextChanged(object sender, EventArgs e)
+        {
+            if (_isInitSohw)
+            {
+                return;
+            }
+
+            (numNeigungsWinkel.Tag as ValueForGui<int>).Value = numNeigungsWinkel.Value.ToInt();
+            RefreshArea(GetModuleArea());
+            ErrorController.Instance.CollectErrorsAndSend();
+            base.UpdateStatusPanel();
+        }
+
+        private void btnNewArea_Click(object sender, EventArgs e)
+        {
+            Presenter.NewModuleArea();
+            lblGeneratorleistung.Text = GetPvFieldModel().GeneratorleistungText;
+            lblGeneratorflaeche.Text = GetPvFieldModel().GeneratorflaecheText;
+            base.UpdateStatusPanel();
+        }
+
+        private void pnlCompassPaint(object sender, PaintEventArgs e)
+        {
+            Compass.DrawCompass(MathHelper.DegToRad(numAusrichtung.Value.ToDouble()).ToFloat(), (Panel)sender, e, ProgramManagement.Gui.Colors);
+        }
+
+        /// <summary>
+        /// Copies into the selected area only after a source area has been captured by
+        /// mnuEinfügen_Click. Root nodes are ignored. The first child takes shading, but only when
+        /// the captured tab is 0; other children take degradation only when the captured tab is 1.
+        /// </summary>
+        private void mnuKopieren_Click(object sender, EventArgs e)
+        {
+            if (_currentModuleArea == null)
+            {
+                return;
+            }
+            var selectedTreeNode = tvTree.SelectedNodes[0];
+
+            if (selectedTreeNode.Level == 0)
+            {
+                return;
+            }
+            else if (selectedTreeNode.Index == 0)
+            {
+                if (_tabIndex == 0)
+                {
+                    GetModuleArea().CopyVerschattung(_currentModuleArea);
+                    SetzeWerteVerschattung((selectedTreeNode.Tag as ModuleAreaModel).Data.ShadingModel);
+                }
+            }
+            else if (_tabIndex == 1)
+            {
+                GetModuleArea().CopyDegradation(_currentModuleArea);
+                SetzeWerteVerlust(selectedTreeNode.Tag as ModuleAreaModel);
+            }
+        }
+
+        /// <summary>
+        /// Captures the current area's losses into a detached model with an empty id and name, and
+        /// remembers which child tab was selected, for a later copy.
+        /// </summary>
+        private void mnuEinfügen_Click(object sender, EventArgs e)
+        {
+            if (tvTree.SelectedNodes[0].Level != 0)
+            {
+                _tabIndex = tvTree.SelectedNodes[0].Index;
+            }
+
+            _currentModuleArea = new ModuleAreaModel(Guid.Empty, string.Empty);
+            _currentModuleArea.CopyVerluste(GetModuleArea());
+
+            SetControlValues(true);
+        }
+
+        private void numAnzahlFelder_TextChanged(object sender, EventArgs e)
+        {
+            if (_isInitSohw)
+            {
+                return;
+            }
+
+            // Compares against the stored count so that a programmatic change that leaves the
+            // count as it is does not trigger a recalculation. This also stops the loop with
+            // numGenLeistung_ValueChanged, which sets this control in turn.
+            if (GetModuleArea().Data.ModulanzahlDirekteEingabe.Value == numAnzahlFelder.Value.ToInt())
+            {
+                // no value change
+                return;
+            }
+
+            GetModuleArea().Data.ModulanzahlDirekteEingabe.Value = numAnzahlFelder.Value.ToInt();
+            // Output follows from the module count times the module's rated output in kW, rounded
+            // to two places; for example 24 modules at 0.4 kW give 9.6.
+            var generatorLeistung = (GetModuleArea().Data.ModulanzahlDirekteEingabe.Value * GetModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(2);
+            numGenLeistung.Value = (decimal)generatorLeistung;
+
+            SetInformationText();
+
+            base.UpdateStatusPanel();
+        }
+
+        private void numHorizont_ValueChanged(object sender, EventArgs e)
+        {
+            // Prozentausdruck setzen.
+            GetModuleArea().Data.ShadingModel.Data.ShadingInPercent.Value = numHorizont.Value.ToDouble();
+        }
+
+        private void TreeView1_AfterSelect(object sender, SelectEventArgs e)
+        {
+            // Acts only on selections made by the user in the focused tree, not on selections set
+            // from code.
+            if (!((Control)sender).Focused)
+            {
+                return;
+            }
+
+            if (e.NewSelections.Count == 0)
+            {
+                return;
+            }
+
+            _isNew = false;
+
+            var node = tvTree.SelectedNodes[0];
+            UntabedControlValuesIndex untabedControlValues = default(UntabedControlValuesIndex);
+
+            if (node.Level != 0)
+            {
+                // A child node counts as a shading node only when its first cell's text equals the
+                // shading resource string. Every other child node is treated as a loss node and
+                // marks the selection as new.
+                bool istVerschattung = node.Cells[0].Value.ToString() == Resources.RS_Verschattung;
+                untabedControlValues = istVerschattung ? UntabedControlValuesIndex.Verschattung : UntabedControlValuesIndex.Verlust;
+                _isNew = !istVerschattung;
+            }
+
+            SetzeWerteModulflaeche(node.Tag as ModuleAreaModel, untabedControlValues);
+        }
+
+        /// <summary>
+        /// _vorEditText holds the value captured in tvTree_CellValueChanged. When the presenter
+        /// returns a different name, the cell shows that name and the edited text is not applied.
+        /// The value is cleared afterwards so the next exit without a change does nothing.
+        /// </summary>
+        private void tvTree_BeforeCellExitEdit(object sender, BeforeCellExitEditModeEventArgs e)
+        {
+            if (_vorEditText == null)
+            {
+                return;
+            }
+
+            string newName = Presenter.RenameModulArea(GetModuleArea(), _vorEditText.ToString());
+            if (newName != _vorEditText.ToString())
+            {
+                MessageBox.Show(Resources.RS_ModulflaechenNameZuLang);
+
+                e.Cell.Value = newName;
+
+                e.ApplyChanges = false;
+            }
+            _vorEditText = null;
+
+            base.UpdateStatusPanel();
+        }
+
+        private void tvTree_CellValueChanged(object sender, CellValueChangedEventArgs e)
+        {
+            _vorEditText = e.CurrentValue;
+        }
+
+        /// <summary>
+        /// The area is only reloaded for areas without tracking.
+        /// </summary>
+        private void numAusrichtung_TextChanged(object sender, EventArgs e)
+        {
+            if (_isInitSohw)
+            {
+                return;
+            }
+
+            (numAusrichtung.Tag as ValueForGui<int>).Value = numAusrichtung.Value.ToInt();
+
+            if (GetModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
+            {
+                LoadArea();
+            }
+
+            base.UpdateStatusPanel();
+        }
+
+        private void lblStartDach_LinkClicked(object sender, EventArgs e)
+        {
+            // The link is disabled while the roof editor runs, and the finally block restores it
+            // and the layout even if the editor throws.
+            lblStartDach.Enabled = false;// flackert sonst
+            try
+            {
+                Presenter.StartRoof(GetModuleArea());
+                RefreshArea(GetModuleArea());
+            }
+            finally
+            {
+                lblStartDach.Enabled = true;
+                LayoutnumAnzahlFelder();
+                base.UpdateStatusPanel();
+
+                new StatisticsTracker().TrackView(Resources.RV_Main_Dach);
+            }
+        }
+
+        private void lblPhotoplan_LinkClicked(object sender, EventArgs e)
+        {
+            this.tlTooltiptext.HideToolTip();
+
+            // Shows the not-installed message but still continues into the launch below.
+            if (!PhotoPlanModel.IsInstalled)
+            {
+                MessageBox.Show(Resources.RS_PhotoplanNichtInstalliert, Resources.QM_Hinweis, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+
+            // Holds the autosave lock for the whole photo-plan run, so an autosave cannot
+            // serialize the area while it is being changed.
+            lock (SerializationManager.AutosaveLockObject)
+            {
+                new StatisticsTracker().TrackView(Resources.RV_Main_PhotoPlan);
+
+                var photoPlanModel = new PhotoPlanModel(GetModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir);
+
+                photoPlanModel.StartPhotoplan(UnitSystems.UnitSystemIsWithAwg(), new HelpController().GetHelpUri(HelpIDs.PvModules_PhotoPlan));
+
+                if (!photoPlanModel.HasValidResultFile)
+                {
+                    return;
+                }
+
+                // The layout and the multi-area notice only follow a valid result file.
+                LayoutPhotoPlan();
+
+                if (photoPlanModel.PhotoPlanResultsModel.Data.HasMehrereModulflaechen)
+                {
+                    MessageBox.Show(Resources.RS_SieHabenMehrereModulflaEchenInPhotoPlan);
+                }
+            }
+        }
+
+        private void cFlaechenModultyp_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_isInitSohw)
+            {
+                return;
+            }
+            GetModuleArea().Data.EinbausituationDirekteEingabe.Value = cPlattenModulTyp.SelectedIndex;
+            RefreshArea(GetModuleArea());
+            LayoutnumAnzahlFelder();
+            ErrorController.Instance.CollectErrorsAndSend();
+            base.UpdateStatusPanel();
+        }
+
+        private void linkModule_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            new StatisticsTracker().TrackView(Resources.RV_Main_ModulpreissYstemRechner);
+            Presenter.ModulAnzahlAusVerbrauchForm(GetModuleArea());
+        }
+
+        private void optStatistik_ValueChanged(object sender, EventArgs e)
+        {
+            // Index 0 of opt1Y means no horizon shading. The percentage input is shown only then,
+            // and the horizon panel only otherwise.
+            GetModuleArea().Data.ShadingModel.Data.IsHorizonShading = opt1Y.CheckedIndex != 0;
+
+            var isHorizontVerschattung = GetModuleArea().Data.ShadingModel.Data.IsHorizonShading;
+
+            numHorizont.Visible = !isHorizontVerschattung;
+            lblHorizont.Visible = !isHorizontVerschattung;
+            pnlHorizont.Visible = isHorizontVerschattung;
+        }
+
+        private void lblVerschattung_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // The field id passed to the dialog is the area's position in the generator's module
+            // area list. The status panel is refreshed only when the dialog returns OK.
+            if (new FormParameter(OptionsGroup.Inst.SimulationModulfeld) { FeldId = ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Index(GetModuleArea().Data.Id) }.ShowDialog() == DialogResult.OK)
+            {
+                base.UpdateStatusPanel();
+            }
+        }
+
+        /// <summary>
+        /// For root nodes the menu's enabled state is left unchanged.
+        /// </summary>
+        private void mnuSetzeDegradationNachfolgende_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            var selectedTreeNode = tvTree.SelectedNodes[0];
+            var mnu = mnuCopyVerlust;
+
+            if (selectedTreeNode.Level == 0)
+            {
+                return;
+            }
+            //Knotenindex muss gleich Tabindex sein, um Kopiere auf das Menü aktivieren zu können.
+            mnu.Enabled = selectedTreeNode.Index == _tabIndex;
+        }
+
+        private void chkFotoplanImportieren_CheckedChanged(object sender, EventArgs e)
+        {
+            GetModuleArea().Data.HasPhotoplan = chkFotoplanImportieren.Checked;
+            LayoutPhotoPlan();
+            LayoutnumAnzahlFelder();
+        }
+
+        /// <summary>
+        /// Roof areas are imported through the presenter. Field areas set the count and tilt
+        /// controls, whose change handlers then update the model.
+        /// </summary>
+        private void btnImportPhotoplan_Click(object sender, EventArgs e)
+        {
+            var photoPlanModel = new PhotoPlanModel(GetModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir).PhotoPlanResultsModel;
+
+            if (NotImportPhotoplanToRoofOrField(photoPlanModel))
+            {
+                return;
+            }
+
+            if (GetModuleArea().IsRoof)
+            {
+                Presenter.ImportPhotoplanToRoof(GetModuleArea());
+                LoadRoof();
+            }
+            else
+            {
+                numAnzahlFelder.Value = (decimal)photoPlanModel.Data.NumberOfModules;
+                numNeigungsWinkel.Value = (decimal)photoPlanModel.Data.ModulesTilt;
+            }
+
+            ErrorController.Instance.CollectErrorsAndSend();
+        }
+
+        /// <summary>
+        /// Switching to a roof design resets the kind of tracking to 0 before the roof and area are
+        /// reloaded.
+        /// </summary>
+        private void ResetEditor_Value_Changed(object sender, EventArgs e)
+        {
+            GetModuleArea().Data.PvSystemDesignType = chkFeldAlsDachsystem.Checked ? PvSystemDesignType.Roof : PvSystemDesignType.Field;
+
+            if (GetModuleArea().Data.PvSystemDesignType == PvSystemDesignType.Roof)
+            {
+                GetModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = 0;
+            }
+
+            LoadRoof();
+            LayoutnumAnzahlFelder();
+            LoadArea(GetModuleArea());
+
+            Presenter.ActivateWarning(GetModuleArea());
+        }
+
+        /// <summary>
+        /// Keeps desired output and module count in step. The early return on an equal value ends
+        /// the mutual update with numAnzahlFelder_TextChanged.
+        /// </summary>
+        private void numGenLeistung_ValueChanged(object sender, EventArgs e)
+        {
+            if (GetModuleArea().Data.GewuenschteGeneratorleistung.Value == numGenLeistung.Value.ToDouble())
+            {
+                return;
+            }
+            GetModuleArea().Data.GewuenschteGeneratorleistung.Value = (double)numGenLeistung.Value;
+            // The count is output divided by the module's rated output, rounded to a whole number
+            // and held at least 1; for example 9.6 kW at 0.4 kW gives 24, and 0.1 kW gives 1
+            // rather than 0.
+            var anzahl = (GetModuleArea().Data.GewuenschteGeneratorleistung.Value / GetModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(0).ToInt();
+            numAnzahlFelder.Value = Math.Max(anzahl, 1);
+            SetInformationText();
+            base.UpdateStatusPanel();
+        }
+
+        /// <summary>
+        /// Limits are applied before the tracking defaults, and the defaults depend on the
+        /// hemisphere of the climate location.
+        /// </summary>
+        private void tlaETyp_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_isInitSohw)
+            {
+                return;
+            }
+            GetModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = tlaETyp.SelectedIndex;
+            GetModuleArea().LimitsNachfuehrung();
+            GetModuleArea().DefaultWerteNachfuehrung(ProjectModel.MeteoModel.Data.ClimateLocationModel.IsNorthernHemisphere);
+            LayoutTrackerPeriod(GetModuleArea());
+            base.UpdateStatusPanel();
+        }
+
+        private void chkBacktracking_CheckedChanged(object sender, EventArgs e)
+        {
+            GetModuleArea().Data.PvTrackingModel.Data.Backtracking.Value = chkBacktracking.Checked;
+        }
+        
+        private void numGST_ValueChanged(object sender, EventArgs e)
+        {
+            GetModuleArea().Data.PvTrackingModel.Data.GroundUtilization.Value = numGST.Value.ToDouble();
+        }
+
+        private void cmbVsb_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            GetPvFieldModel().NewModul(GetModuleArea());
+            ErrorController.Instance.CollectErrorsAndSend();
+            base.UpdateStatusPanel();
+        }
+
+        private void linkVsb_LinkClicked(object sender, EventArgs e)
+        {
+            AddModulesToQuotation();
+        }
+
+        private void ucPvField_Layout(object sender, LayoutEventArgs e)
+        {
+        }
+
+        private void mnuSetzeDegradationAlleFelder_Click(object sender, EventArgs e)
+        {
+            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetModuleArea());
+        }
+
+        private void mnuSetzeDegradationAlleFelder_Click_1(object sender, EventArgs e)
+        {
+            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetModuleArea());
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

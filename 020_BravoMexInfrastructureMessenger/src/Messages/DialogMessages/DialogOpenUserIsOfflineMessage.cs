@@ -1,0 +1,8 @@
+namespace BravoMex.Infrastructure.Messenger.Messages.DialogMessages {
+    /// <summary>
+    /// Carries no model; only modality and owner window are sent.
+    /// </summary>
+    public class DialogOpenUserIsOfflineMessage: DialogOpenMessage {
+        public DialogOpenUserIsOfflineMessage(bool showModal, System.IntPtr ownerWindowHandle): base(showModal, ownerWindowHandle) { }
+    }
+}

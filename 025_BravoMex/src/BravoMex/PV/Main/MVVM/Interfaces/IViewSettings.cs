@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace BravoMex.PV.Main.MVVM.Interfaces
+{
+    /// <summary>
+    /// Contains View/Form properties that should be stored for later re-opening.
+    /// </summary>
+    public  interface IViewSettings : IFormProperties
+    {
+        FormWindowState WindowState { get; set; }
+
+        void ApplyPropertiesToForm(Form form);
+
+        void AdoptPropertiesFromForm(Form form);
+    }
+}

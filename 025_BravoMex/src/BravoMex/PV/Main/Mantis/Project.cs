@@ -1,0 +1,30 @@
+using BravoMex.Common.SerilizationHelper;
+
+namespace BravoMex.PV.Main.Mantis
+{
+    /// <summary>
+    /// Tracker project, serialized as id and name.
+    /// </summary>
+    public class Project
+    {
+        private readonly int _id;
+        private readonly string _name;
+
+        public Project(int id, string name)
+        {
+            _name = name;
+            _id = id;
+        }
+
+        [Newtonsoft.Json.JsonProperty("id")]
+        public int Id
+        {
+            get { return _id; }
+        }
+        [Newtonsoft.Json.JsonProperty("name")]
+        public string Name
+        {
+            get { return _name; }
+        }
+    }
+}

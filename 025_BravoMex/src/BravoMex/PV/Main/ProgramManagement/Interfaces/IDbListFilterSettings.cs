@@ -1,0 +1,9 @@
+namespace BravoMex.PV.Main.ProgramManagement.Interfaces
+{
+    public interface IDbListFilterSettings
+    {
+        bool ShowOnlyUserDefinedEntries { get; set; }
+        bool ShowNotAvailableProductsAsWell { get; set; }
+        bool ShowEntriesInAllVersions { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace QuareTix.PV.Main.Plan
+{
+    /// <summary>
+    /// Drawing style choices for a plan.
+    /// </summary>
+    public enum PlanZeichenStil
+    {
+        Schaltplan,
+        Schema,
+        Kabelseite,
+        ReducedSchema
+    }
+}

@@ -1,0 +1,40 @@
+using System.IO;
+
+namespace QuareTix.PV.DB
+{
+    /// <summary>
+    /// Speicherung der Verbindungsdaten
+    /// </summary>
+    public class AlsavexConnectionStrings
+    {
+        /// <summary>
+        /// ConnectionString für den Zugriff auf das Datenbank-File aus Code-heraus
+        /// </summary>
+        public static string ConnectionStringSqlServerCe()
+        {
+            // Only the key prefix, with no file path, so a database file path must be appended
+            // before the string can open anything.
+            var connection = "Data Source =";
+
+            return connection;
+        }
+
+        /// <summary>
+        /// ConnectionString für den Zugriff in eine AlsavexGraph-Anwendung
+        /// </summary>
+        public static string ConnectionStringReadOnlySqlServerCe()
+        {
+            // GetTempPath ends with a directory separator, so a file name can be appended directly
+            // to this string.
+            return @"Data Source = " + Path.GetTempPath();
+        }
+
+        /// <summary>
+        /// Passwort für zip-Files welche die Datenbank beinhalten.
+        /// </summary>
+        public static string ZipPw()
+        {
+            return "<zip-password>";
+        }
+    }
+}

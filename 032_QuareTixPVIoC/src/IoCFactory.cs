@@ -1,0 +1,142 @@
+using QuareTix.MeteoSyn;
+using QuareTix.MeteoSyn.Api;
+using QuareTix.PV.Contracts.Model;
+using MediatR;
+using StructureMap;
+using System;
+using System.Data.SqlServerCe;
+using System.Diagnostics;
+using System.IO;
+
+namespace QuareTix.PV.IoC
+{
+    /// <summary>
+    /// Реализует паттерн IoC.
+    /// </summary>
+    public class IoCFactory
+    {
+        /// <summary>
+        /// Set only by Initialize, so Resolve and Release need Initialize to have run first.
+        /// </summary>
+        private static Container _container;
+        private static IoCFactoryConfiguration _config;
+
+        /// <summary>
+        /// Инициализация.
+        /// </summary>
+        public static void Initialize(IoCFactoryConfiguration ioCFactoryConfiguration)
+        {
+            // Stored before the container is built because the build reads the file path, the
+            // assembly name and the weather directory from it.
+            _config = ioCFactoryConfiguration;
+            GetConteiner();
+        }
+
+        private static void GetConteiner()
+        {
+            string connStringSuffix = string.Empty;
+            string connString = "Data Source={0}" + _config.ConsumptionSdfFilePath + connStringSuffix;
+            // One connection is made per initialization and captured by the singleton context, so
+            // every resolved context shares it.
+            var connection = new SqlCeConnection($@"{connString}");
+
+            var registry = new Registry();
+
+            registry.For<ConsumptionDbContext>().Use(() => new ConsumptionDbContext(connection)).Singleton();
+
+            // Built once and shared by the API, shell and minutes services. It throws when the
+            // directory is missing, so Initialize fails before any container exists.
+            var meteoSynConfig = GetMeteoSynConfig();
+            registry.For<IMeteoSynApi>().Use(() => new MeteoSynApi(meteoSynConfig)).Singleton();
+            // Without Singleton, each resolve builds a new instance over the same shared config.
+            registry.For<MeteoSynShell>().Use(() => new MeteoSynShell(meteoSynConfig));
+            registry.For<MeteoSynMinutes>().Use(() => new MeteoSynMinutes(meteoSynConfig));
+
+            registry.Scan(x =>
+            {
+                x.Assembly("BravoMex.Infrastructure.IoC");
+                x.WithDefaultConventions();
+            });
+
+            registry.Scan(x =>
+            {
+                x.Assembly("BravoMex.PV.Forms");
+                x.WithDefaultConventions();
+            });
+
+            registry.Scan(x =>
+            {
+                // ExeName is used as an assembly name here, not as a file path.
+                x.Assembly(_config.ExeName);
+                x.WithDefaultConventions();
+            });
+
+            registry.Scan(x =>
+            {
+                x.Assembly("BravoMex.PV");
+                x.WithDefaultConventions();
+            });
+
+            registry.Scan(scanner =>
+            {
+                scanner.ConnectImplementationsToTypesClosing(typeof(IRequestHandler<>));
+                scanner.ConnectImplementationsToTypesClosing(typeof(IRequestHandler<,>));
+                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncRequestHandler<>));
+                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncRequestHandler<,>));
+                scanner.ConnectImplementationsToTypesClosing(typeof(INotificationHandler<>));
+                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncNotificationHandler<>));
+            });
+
+            registry.For<ProjectLoadNotificationHandler>().Use<ProjectLoadNotificationHandler>();
+            registry.For<WarningNotificationHandler>().Use<WarningNotificationHandler>();
+            // Mediator finds its handlers through these two factories, which delegate to the
+            // container for one handler or for all of them.
+            registry.For<SingleInstanceFactory>().Use<SingleInstanceFactory>(ctx => t => ctx.GetInstance(t));
+            registry.For<MultiInstanceFactory>().Use<MultiInstanceFactory>(ctx => t => ctx.GetAllInstances(t));
+
+            registry.For<MediatR.IMediator>().Use<Mediator>();
+            _container = new Container(registry);
+        }
+
+        private static MeteoSynConfig GetMeteoSynConfig()
+        {
+            var meteoSynConfig = new MeteoSynConfig
+            {
+                DataDir = _config.MeteoSynDirPath
+            };
+            meteoSynConfig.Interpolation = true;
+
+            if (!Directory.Exists(meteoSynConfig.DataDir))
+            {
+                throw new FileNotFoundException("Файлов погодных данных нет! Производство его значений за проекте может быть неверным!");
+            }
+            return meteoSynConfig;
+        }
+
+        /// <summary>
+        /// Освобождает ресурсы.
+        /// </summary>
+        public static void Release()
+        {
+            _container.Dispose();
+        }
+
+        /// <summary>
+        /// Keeps the debugger from stepping into the container call.
+        /// </summary>
+        [DebuggerStepThrough]
+        public static T Resolve<T>()
+        {
+            try
+            {
+                return _container.GetInstance<T>();
+            }
+            catch (Exception ex)
+            {
+                // Every resolve failure gets this same message; the real cause is only in the
+                // inner exception.
+                throw new Exception("Ошибка при регистрации сервиса уведомления (или) медиатора", ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+
+using BravoMex.Simulation.Core;
+
+namespace BravoMex.Simulation.Core
+{
+	/// <summary>
+	/// Splits global horizontal irradiance into diffuse and direct parts with a clearness-index
+	/// model whose limits depend on solar elevation in degrees.
+	/// </summary>
+	public class EinstrahlungHorizontal_Skartveit86 : Component
+	{
+		public Parameter<double> verlusteSpektrumsAbweichung;
+
+		public AveragePort einstrahlungIn;
+
+		public AveragePort einstrahlungExtrateristrischIn;
+
+		public AveragePort hoehenWinkelSonneIn;
+
+		public AveragePort azimutSonneIn;
+
+		public AveragePort einstrahlungDiffusOut;
+
+		public AveragePort einstrahlungDirektOut;
+
+		public AveragePort einstrahlungOut;
+
+		public SumPort strahlungsEnergieOut;
+
+		public EinstrahlungHorizontal_Skartveit86(string name, SimulationInfo info)
+			: base(name, info)
+		{
+			verlusteSpektrumsAbweichung = new Parameter<double>(this, "Verluste_Horiz_Spektrum_bg", Contexts.Factor0To1);
+			einstrahlungIn = new AveragePort(this, "Einstrahlung_Global_Horizontal", info, Contexts.Radiation, PortClassification.Input);
+			einstrahlungExtrateristrischIn = new AveragePort(this, "Einstrahlung_Extraterrestisch_Horizontal", info, Contexts.Radiation, PortClassification.Input);
+			hoehenWinkelSonneIn = new AveragePort(this, "Winkel_Sonnen_Elevation", info, Contexts.Angle, PortClassification.Input);
+			azimutSonneIn = new AveragePort(this, "Winkel_Sonnen_Azimut", info, Contexts.Angle, PortClassification.Input);
+			einstrahlungDirektOut = new AveragePort(this, "Einstrahlung_Direkt_Horizontal", info, Contexts.Radiation, PortClassification.Output);
+			einstrahlungDiffusOut = new AveragePort(this, "Einstrahlung_Diffus_Horizontal", info, Contexts.Radiation, PortClassification.Output);
+			einstrahlungOut = new AveragePort(this, "Einstrahlung_Global_Horizontal_Revised", info, Contexts.Radiation, PortClassification.Output);
+			strahlungsEnergieOut = new SumPort(this, "Einstrahlungsenergie_Global_Horizontal_Revised", info, Contexts.RadiationEnergy, PortClassification.Output);
+		}
+
+		public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize)
+		{
+			double globalHorizontal;
+			double extraterrestrischHorizontal;
+			double hoehenWinkel;
+			double sinHoehenWinkel;
+			double diffus;
+			if (!einstrahlungIn.NewValueAvailable || !einstrahlungExtrateristrischIn.NewValueAvailable || !hoehenWinkelSonneIn.NewValueAvailable || !azimutSonneIn.NewValueAvailable)
+			{
+				return SimulationStatus.Waiting;
+			}
+			globalHorizontal = einstrahlungIn.NewValue;
+			extraterrestrischHorizontal = einstrahlungExtrateristrischIn.NewValue;
+			hoehenWinkel = hoehenWinkelSonneIn.NewValue;
+			_ = azimutSonneIn.NewValue;
+			sinHoehenWinkel = Math.Sin(hoehenWinkel);
+			// Well below the horizon every output is zeroed and the model is skipped.
+			if (sinHoehenWinkel < -0.05)
+			{
+				einstrahlungDiffusOut.NewValue = 0.0;
+				einstrahlungDirektOut.NewValue = 0.0;
+				einstrahlungOut.NewValue = 0.0;
+				strahlungsEnergieOut.NewValue = 0.0;
+				return SimulationStatus.Success;
+			}
+			// Near the horizon all of the measurement is treated as diffuse.
+			if (sinHoehenWinkel < 0.08)
+			{
+				diffus = globalHorizontal;
+			}
+			else
+			{
+				diffus = Skartveit1(sinHoehenWinkel, ref globalHorizontal, extraterrestrischHorizontal);
+			}
+			globalHorizontal *= 1.0 - verlusteSpektrumsAbweichung.Value;
+			diffus *= 1.0 - verlusteSpektrumsAbweichung.Value;
+			double direkt = globalHorizontal - diffus;
+			einstrahlungDiffusOut.NewValue = diffus;
+			einstrahlungDirektOut.NewValue = direkt;
+			einstrahlungOut.NewValue = globalHorizontal;
+			strahlungsEnergieOut.NewValue = globalHorizontal * info.StepSize;
+			return SimulationStatus.Success;
+		}
+
+		/// <summary>
+		/// Caps the caller's global value at the extraterrestrial horizontal value through the ref
+		/// parameter, so the clearness index never exceeds 1 and the caller's output is capped too.
+		/// </summary>
+		private double Skartveit1(double sinhoehenWinkelSonne, ref double einstrahlungHorizontal, double einstrahlungHorizontalExtra)
+		{
+			double hoehenWinkelGrad = Math.Asin(sinhoehenWinkelSonne) * 180.0 / Math.PI;
+			double k = 0.2;
+			// Example at 30° elevation: exp(−1.8) ≈ 0.165, so k2 ≈ 0.78 and diffusbg ≈ 0.22.
+			double k2 = 0.87 - 0.56 * Math.Exp(-0.06 * hoehenWinkelGrad);
+			double faktor = 1.09;
+			double diffusbg = 0.15 + 0.43 * Math.Exp(-0.06 * hoehenWinkelGrad);
+			double a1 = 0.27;
+			double a0 = 0.0;
+			double extraHorizontal = einstrahlungHorizontalExtra * sinhoehenWinkelSonne;
+			if (einstrahlungHorizontal > extraHorizontal)
+			{
+				einstrahlungHorizontal = extraHorizontal;
+			}
+			double klarheitsIndex = einstrahlungHorizontal / extraHorizontal;
+			double result;
+			// At an index of 0.2 or below, all of global is diffuse.
+			if (klarheitsIndex <= k)
+			{
+				result = einstrahlungHorizontal;
+			}
+			else if (klarheitsIndex <= faktor * k2)
+			{
+				double kq = KQ86(klarheitsIndex, k, k2);
+				double t = T86(kq, a1, a0, diffusbg);
+				result = einstrahlungHorizontal * t;
+			}
+			else
+			{
+				// Above 1.09·k2 the transmission is frozen at its value at that limit and the
+				// diffuse share falls as 1/index.
+				double kq = KQ86(faktor * k2, k, k2);
+				double t = T86(kq, a1, a0, diffusbg);
+				result = einstrahlungHorizontal * (1.0 - faktor * k2 * (1.0 - t) / klarheitsIndex);
+			}
+			if (result < 0.0)
+			{
+				result = 0.0;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Smooth sine step that maps x = k1 to 0 and x = k2 to 1.
+		/// </summary>
+		private double KQ86(double x, double k1, double k2)
+		{
+			return 0.5 * (1.0 + Math.Sin(Math.PI * ((x - k1) / (k2 - k1) - 0.5)));
+		}
+
+		private double T86(double kq, double a1, double a0, double diffusbg)
+		{
+			return 1.0 - (1.0 - diffusbg) * (a1 * Math.Sqrt(kq) + a0 * kq + (1.0 - a1 - a0) * kq * kq);
+		}
+
+		public override void Initialise()
+		{
+			base.Initialise();
+			// Keeps the loss factor within 0 to 0.99 so the scaled irradiance stays non-negative;
+			// the string uses a comma as decimal separator.
+			if (verlusteSpektrumsAbweichung.Value > 1.0)
+			{
+				verlusteSpektrumsAbweichung.SetValueFromString("0,99");
+			}
+			if (verlusteSpektrumsAbweichung.Value < 0.0)
+			{
+				verlusteSpektrumsAbweichung.SetValueFromString("0,0");
+			}
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace BravoMex.PV.GUI
+{
+    public class TariffPanel : Panel
+    {
+        #region Methods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // The base panel paints first, so the border drawn below lands on top of it.
+            base.OnPaint(e);
+
+            int border = 1;
+            Color color = Main.ProgramManagement.ProgramManagement.Gui.Colors.BorderColor;
+            // This draws a one-pixel solid border on all four sides of the area being repainted,
+            // in the themed border colour.
+            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows.Media.Imaging;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Main.ProgramManagement.Interfaces;
+using BravoMex.PV.Models.OldModels;
+
+namespace DraneRo.WpfGUI.User_Interface.Converter
+{
+    /// <summary>
+    /// Picks the log icon path for each ErrorType; the three no-simulation kinds share one icon.
+    /// </summary>
+    internal class ErrorTypeToLogImageConverter : IValueConverter
+    {
+        public object Convert(object value, Type type, object parameter, CultureInfo culture)
+        {
+            string source;
+            // The cast throws on null or a non-ErrorType value.
+            switch ((ErrorType)value)
+            {
+                case ErrorType.Message:
+                    source = ((IPathProperties)ProgramManagement.Paths).ImageInfoPath;
+                    break;
+                case ErrorType.Warning:
+                    source = ((IPathProperties)ProgramManagement.Paths).ImageWarnungPath;
+                    break;
+                case ErrorType.Error:
+                    source = ((IPathProperties)ProgramManagement.Paths).ImageFehlerPath;
+                    break;
+                case ErrorType.NoSimulationPossible:
+                case ErrorType.NotEnoughPower:
+                case ErrorType.MaxArea:
+                    source = ((IPathProperties)ProgramManagement.Paths).ImageKeineSimulationPath;
+                    break;
+                default:
+                    // An ErrorType added later without a case here throws at bind time.
+                    throw new ArgumentOutOfRangeException();
+            }
+
+            // Each path must be an absolute URI, because Uri(string) rejects relative paths.
+            return new BitmapImage(new Uri(source));
+        }
+
+        public object ConvertBack(object value, Type type, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using BravoMex.PV.WpfGUI.ViewModels;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace BravoMex.PV.WpfGUI.Views
+{
+    /// <summary>
+    /// UserControl
+    /// </summary>
+    public partial class ExampleNoModelUserControl : UserControl
+    {
+        /// <summary>
+        /// Content comes from XAML only; no model is set here.
+        /// </summary>
+        public ExampleNoModelUserControl()
+        {
+            InitializeComponent();
+        }
+    }
+}
