@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
+using BravoMex.Common.UnitConversion;
 using BravoMex.Common.UnitConversion.Internal;
 
 namespace O04gxnDDQobluWvlQY

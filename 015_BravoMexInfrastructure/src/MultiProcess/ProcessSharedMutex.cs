@@ -205,7 +205,7 @@ namespace BravoMex.Infrastructure.MultiProcess
 			SharedMemoryView = sharedMemory.CreateViewAccessor(0, size);
 			// The lock name is derived from the memory name, so every process sharing the memory
 			// also shares the same mutex.
-			MemoryLock = new ProcessSharedMutex(SharedMemoryName + ".MemLock", loggerProvider);
+			MemoryLock = new ProcessSharedMutex(SharedMemoryName + ".MemLock", out _, loggerProvider);
 		}
 
 		protected void ThrowIfDisposed()

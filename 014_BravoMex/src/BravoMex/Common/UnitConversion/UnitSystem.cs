@@ -23,7 +23,7 @@ namespace BravoMex.Common.UnitConversion
         /// rejects it with a FormatException; because this is a static field initializer, the first
         /// use of UnitSystem then fails with a TypeInitializationException.
         /// </summary>
-        public static readonly UnitSystem PV_US_System = new UnitSystem(new Guid("93DB52CDD-0077-4F3A-B8E3-0C4D5A65428C"), "PV US System (PVWatts)", false, null);
+        public static readonly UnitSystem PV_US_System = new UnitSystem(new Guid("93DB52CD-0077-4F3A-B8E3-0C4D5A65428C"), "PV US System (PVWatts)", false, null);
         /// <summary>
         /// System mit alle in PVsol verwendeten Einheiten.
         /// </summary>

@@ -1,4 +1,4 @@
-namespace QuareTix.Common.UnitConversion.Internal
+namespace BravoMex.Common.UnitConversion.Internal
 {
     using System;
     using System.Collections.Generic;

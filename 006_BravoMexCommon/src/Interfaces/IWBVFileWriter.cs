@@ -1,0 +1,9 @@
+namespace BravoMex.Common.Interfaces
+{
+    /// <summary>
+    /// Writes WBV climate files.
+    /// </summary>
+    public interface IWBVFileWriter
+    {
+    }
+}
