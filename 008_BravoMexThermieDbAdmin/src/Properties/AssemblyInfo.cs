@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests drive DbAdminOptions and DbAdminActions, which are internal.
+[assembly: InternalsVisibleTo("BravoMex.PV.Tests")]

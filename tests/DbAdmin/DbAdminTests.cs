@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using System.Linq;
+using BravoMex.Thermie.DbAdmin;
+using FirebirdSql.Data.FirebirdClient;
+using QuareTix.GeoTSol.Database;
+using Xunit;
+
+namespace BravoMex.PV.Tests.DbAdmin
+{
+    public class DbAdminTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "dbadmin-" + Guid.NewGuid().ToString("N"));
+
+        public DbAdminTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void ExportThenImport_CarriesTheUserDefinedProductsToAnotherDatabase()
+        {
+            string source = CreateDatabase("source.fdb");
+            string target = CreateDatabase("target.fdb");
+            var collector = new Product { Id = Guid.NewGuid(), ProductType = 1, Manufacturer = "Acme", Name = "Flat collector", UserDefined = true, Data = "Area=2.5", Modified = new DateTime(2024, 5, 6, 7, 8, 9) };
+            var tank = new Product { Id = Guid.NewGuid(), ProductType = 2, Name = "System tank", UserDefined = false };
+            Write(source, collector, tank);
+
+            string file = Path.Combine(_folder, "products");
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", source, "-e", file })).Run();
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", target, "-i", file + ".tcomp" })).Run();
+
+            var database = new FbDatabase();
+            database.Connect(string.Empty, target);
+            Product imported = database.GetUserDefinedProducts().Single();
+            database.Disconnect();
+            Assert.Equal((collector.Id, collector.ProductType, collector.Manufacturer, collector.Name, collector.Data, collector.Modified),
+                (imported.Id, imported.ProductType, imported.Manufacturer, imported.Name, imported.Data, imported.Modified));
+        }
+
+        [Theory]
+        [InlineData(new[] { "-d", "a.fdb", "-e" }, "Unknown", "a.fdb", "")]
+        [InlineData(new[] { "-m", "-d" }, "MigrateDatabase", "", "")]
+        [InlineData(new[] { "-v", "-i" }, "ShowVersion", "", "")]
+        public void Options_AValueFlagWithoutItsValueEndsParsing(string[] args, string action, string database, string file)
+        {
+            var options = new DbAdminOptions(args);
+
+            Assert.Equal((action, database, file), (options.WantedAction.ToString(), options.TargetDatabase, options.ExportFile));
+        }
+
+        private string CreateDatabase(string name)
+        {
+            string path = Path.Combine(_folder, name);
+            FbConnection.CreateDatabase(new FbConnectionStringBuilder
+            {
+                Database = path,
+                ServerType = FbServerType.Embedded,
+                UserID = "SYSDBA",
+                Charset = "UTF8",
+                ClientLibrary = "libfbclient.so.2",
+            }.ToString());
+            var database = new FbDatabase();
+            database.Connect(string.Empty, path);
+            string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "GeoTSol.sql");
+            database.ExecuteScript(File.ReadAllText(schema), null);
+            database.Disconnect();
+            return path;
+        }
+
+        private static void Write(string path, params Product[] products)
+        {
+            var database = new FbDatabase();
+            database.Connect(string.Empty, path);
+            new FbRepository(database).Save(products);
+            database.Disconnect();
+        }
+    }
+}
