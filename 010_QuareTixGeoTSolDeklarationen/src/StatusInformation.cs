@@ -9,7 +9,7 @@ namespace QuareTix.GeoTSol.Deklarationen
     public enum MessageCategory {Fehler=0, Warnung, Information, Debug};
     public enum MessageSource {ModelValidation=0, Simulation, Wirtschaftlichkeit, Startup}
 
-    public class StatusMessage : IModelCheckable
+    public partial class StatusMessage : IModelCheckable
     {
         //annotations
         public MessageCategory Category {get; private set;}

@@ -4,10 +4,9 @@ namespace QuareTix.GeoTSol.Deklarationen
     /// One entry for the status display. The page, category and source tell where and how it is
     /// shown.
     /// </summary>
-    public class StatusMessage
+    public partial class StatusMessage
     {
         public PageId PageId { get; set; }
-        public MessageCategory Category { get; set; }
         public MessageSource Source { get; set; }
         public string Text { get; set; }
     }

@@ -11,20 +11,20 @@ namespace PendingRequests {
 		/// </summary>
 		private readonly List<TaskCompletionSource<string>> pendingTasks;
 
-		public void Add(TaskCompletionSource<string> task) {
+		public void AddTaskById(TaskCompletionSource<string> task) {
 			lock (pendingTasks) {
 				pendingTasks.Add(task);
 			}
 		}
 
-		public bool Remove(TaskCompletionSource<string> task) {
+		public bool HasAndRemoveTaskById(TaskCompletionSource<string> task) {
 			lock (pendingTasks) {
 				return pendingTasks.Remove(task);
 			}
 		}
 
 		//When the client got closed and should not send a response, then cancel this task
-		public void CancelAll() {
+		public void CancelAllTasks() {
 			lock (pendingTasks) {
 				while (pendingTasks.Any()) {
 					// The first entry is taken out before it is cancelled, so the loop always

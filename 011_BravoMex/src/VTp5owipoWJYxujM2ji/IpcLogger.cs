@@ -1,5 +1,6 @@
 using System;
 using BravoMex.Infrastructure.Ipc.Interfaces;
+using Messaging.Dispatch;
 
 namespace VTp5owipoWJYxujM2ji {
 	/// <summary>
@@ -23,22 +24,29 @@ namespace VTp5owipoWJYxujM2ji {
 		/// <summary>
 		/// The logging call place
 		/// </summary>
-		internal void WriteError(string msg, Exception ex = null) {
+		internal void Error(string msg, Exception ex = null) {
 			LogError?.Invoke(this, new BravoMex.Infrastructure.Ipc.IpcLogArgs(msg, ex));
 		}
 
 		/// <summary>
 		/// The logging call place
 		/// </summary>
-		internal void WriteWarning(string msg, Exception ex = null) {
+		internal void Warning(string msg, Exception ex = null) {
 			LogWarning?.Invoke(this, new BravoMex.Infrastructure.Ipc.IpcLogArgs(msg, ex));
 		}
 
 		/// <summary>
 		/// The logging call place
 		/// </summary>
-		internal void WriteInformation(string msg, Exception ex = null) {
+		internal void Information(string msg, Exception ex = null) {
 			LogInformation?.Invoke(this, new BravoMex.Infrastructure.Ipc.IpcLogArgs(msg, ex));
+		}
+
+		/// <summary>
+		/// Reports a failure inside the message bus as an error
+		/// </summary>
+		internal void InvokeException(IpcError error, Exception ex) {
+			Error(error.ToString(), ex);
 		}
 
 		/// <summary>

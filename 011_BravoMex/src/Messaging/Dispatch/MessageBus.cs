@@ -12,7 +12,7 @@ namespace Messaging.Dispatch
     /// </summary>
     internal class MessageBus
     {
-        private readonly IpcChannel Parent;
+        private readonly IpcLogger Parent;
         private readonly object ContextLock = new object();
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace Messaging.Dispatch
         /// Default MessageBus constructor
         /// </summary>
         /// <param name="parent">Parent object</param>
-        public MessageBus(IpcChannel parent)
+        public MessageBus(IpcLogger parent)
         {
             this.Parent = parent;
         }

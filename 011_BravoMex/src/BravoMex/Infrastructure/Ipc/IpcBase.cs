@@ -5,7 +5,7 @@ using System.IO.Pipes;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Logging;
+using VTp5owipoWJYxujM2ji;
 using Messaging.Dispatch;
 using PendingRequests;
 using BravoMex.Infrastructure.Ipc.Interfaces;
@@ -255,10 +255,10 @@ namespace BravoMex.Infrastructure.Ipc
         {
             try
             {
-                // Throws if no process has _partnerProcessId, for example when it was never set or
+                // Throws if no process has partnerProcessId, for example when it was never set or
                 // already exited. All errors are swallowed, and WaitForExit caps the wait at one
                 // second.
-                var partnerProcess = Process.GetProcessById(_partnerProcessId);
+                var partnerProcess = Process.GetProcessById(partnerProcessId);
 
                 partnerProcess.Kill();
 
@@ -290,7 +290,7 @@ namespace BravoMex.Infrastructure.Ipc
             CloseTransport();
 
             // Dispose IPC log
-            logger?.Dispose();
+            logger?.ClearHandlers();
 
             // Call main dispose method
             CloseStreams();
@@ -308,7 +308,7 @@ namespace BravoMex.Infrastructure.Ipc
         {
             PartnerProcessRunning = false;
 
-            logger.Information($"Detected exit of partner process '{_partnerProcessId}'");
+            logger.Information($"Detected exit of partner process '{partnerProcessId}'");
 
             _commandTaskResultMap.CancelAllTasks();
 
@@ -327,7 +327,9 @@ namespace BravoMex.Infrastructure.Ipc
         /// <summary>
         ///  Process ID of partner process.
         /// </summary>
-        private protected int _partnerProcessId;
+        private protected int partnerProcessId;
+
+        private protected int PartnerPid { get => partnerProcessId; set => partnerProcessId = value; }
 
         /// <summary>
         ///  Pipe to send data to partner process.

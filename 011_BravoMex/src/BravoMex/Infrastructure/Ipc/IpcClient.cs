@@ -37,7 +37,7 @@ namespace BravoMex.Infrastructure.Ipc {
 			catch (Exception ex) {
 				string msg = string.Format("Could not connect client to server process {0}." +
 				   "The process is already finished or does not exist.", serverProcessId);
-				logger.WriteError(msg, ex);
+				logger.Error(msg, ex);
 				throw new ArgumentException(msg, ex);
 			}
 
@@ -60,7 +60,7 @@ namespace BravoMex.Infrastructure.Ipc {
 				PartnerProcessRunning = false;
 				string msg = string.Format("Could not connect client to server process {0}." +
 				   "The process is already finished or does not exist.", serverProcessId);
-				logger.WriteError(msg, ex);
+				logger.Error(msg, ex);
 				throw new ArgumentException(msg, ex);
 			}
 		}
@@ -75,7 +75,7 @@ namespace BravoMex.Infrastructure.Ipc {
 			// command-line arguments. If they cannot be opened, nothing has been listened to yet,
 			// so closing the streams is enough.
 			if (!OpenCommunicationPipes(serverInPipeHandle, serverOutPipeHandle)) {
-				logger.WriteError("Failed initialize pipe communication with server.");
+				logger.Error("Failed initialize pipe communication with server.");
 				CloseStreams();
 				return false;
 			}
@@ -87,7 +87,7 @@ namespace BravoMex.Infrastructure.Ipc {
 			// A timeout and a rejected client id both return false here, and both close the
 			// streams.
 			if (!WaitForConnection(syncTimeOutInMs)) {
-				logger.WriteError("Failed to synchronize with IPC server.");
+				logger.Error("Failed to synchronize with IPC server.");
 				CloseStreams();
 				return false;
 			}
@@ -130,7 +130,7 @@ namespace BravoMex.Infrastructure.Ipc {
 		/// Notifies the subscribers that the server asked us to shutdown
 		/// </summary>
 		private void OnShutdownRequested(string reason) {
-			logger.WriteInformation("We were told that we should shutdown ourself. Action done.");
+			logger.Information("We were told that we should shutdown ourself. Action done.");
 			ShotDownRequested?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -147,7 +147,7 @@ namespace BravoMex.Infrastructure.Ipc {
 				outputPipe = new AnonymousPipeClientStream(PipeDirection.Out, serverInPipeHandle);
 			}
 			catch (Exception ex) {
-				logger.WriteError("Failed to create client pipe streams from pipe handles", ex);
+				logger.Error("Failed to create client pipe streams from pipe handles", ex);
 				return false;
 			}
 
@@ -160,7 +160,7 @@ namespace BravoMex.Infrastructure.Ipc {
 				reader = new StreamReader(inputPipe);
 			}
 			catch (Exception ex) {
-				logger.WriteError("Failed to create client pipe reader and writer", ex);
+				logger.Error("Failed to create client pipe reader and writer", ex);
 				return false;
 			}
 
@@ -173,7 +173,7 @@ namespace BravoMex.Infrastructure.Ipc {
 			// The handler runs with a fresh SynchronizationContext rather than the caller's, so it
 			// does not need the thread that is blocked in WaitForConnection.
 			RegisterForCommand(CommandConstants.SYNCREQUEST_COMMAND, SyncResponseReceived, new System.Threading.SynchronizationContext());
-			logger.WriteInformation(string.Format("Register for server info response command from {0}.", partnerProcessId));
+			logger.Information(string.Format("Register for server info response command from {0}.", partnerProcessId));
 		}
 
 		/// <summary>
@@ -184,7 +184,7 @@ namespace BravoMex.Infrastructure.Ipc {
 			// the method return true.
 			isServerInfoValid = false;
 			if (!manualResetEvObject.Wait(syncTimeOutInMs))
-				logger.WriteError(string.Format("Waiting for synchronization response from {0} timed out", partnerProcessId));
+				logger.Error(string.Format("Waiting for synchronization response from {0} timed out", partnerProcessId));
 			//Seriously we don't need the sync request anymore either succeeded or failed
 			UnregisterForCommand(CommandConstants.SYNCREQUEST_COMMAND, SyncResponseReceived);
 			// The event is disposed after the handler is unregistered, so a late sync reply cannot
@@ -200,14 +200,14 @@ namespace BravoMex.Infrastructure.Ipc {
 			// The reply must carry the id built from the server's process id using the template.
 			// Any other id is logged and leaves sync marked as failed.
 			if (callingClientId == string.Format(CommandConstants.SYNCREQUESTCLIENTID_COMMANDTEMPLATE, partnerProcessId)) {
-				logger.WriteInformation(string.Format("Got valid synchronization response from {0}.", partnerProcessId));
+				logger.Information(string.Format("Got valid synchronization response from {0}.", partnerProcessId));
 				if (ConfirmToServerSyncSucceeded()) {
-					logger.WriteInformation(string.Format("Ready and synchronized for communication with server {0}.", partnerProcessId));
+					logger.Information(string.Format("Ready and synchronized for communication with server {0}.", partnerProcessId));
 					isServerInfoValid = true;
 				}
 			}
 			else
-				logger.WriteError("Got invalid synchronization response from " + callingClientId);
+				logger.Error("Got invalid synchronization response from " + callingClientId);
 			// Set on both paths, so the waiting thread is released early by any reply, valid or
 			// not.
 			manualResetEvObject.Set();
@@ -224,11 +224,13 @@ namespace BravoMex.Infrastructure.Ipc {
 					string.Format(CommandConstants.SYNCREQUESTCLIENTID_COMMANDTEMPLATE, processId));
 				// Blocks until the server has read the confirmation, so sync counts as done only
 				// once the message has been taken off the pipe.
-				outputPipe.WaitForPipeDrain();
+				// Pipe drain is known to Windows only; elsewhere the line has already been written.
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+					outputPipe.WaitForPipeDrain();
 				return true;
 			}
 			catch (Exception ex) {
-				logger.WriteError(string.Format("Responding to server {0} with confirm of successfull synchronization failed.", partnerProcessId), ex);
+				logger.Error(string.Format("Responding to server {0} with confirm of successfull synchronization failed.", partnerProcessId), ex);
 				return false;
 			}
 		}

@@ -64,14 +64,14 @@ namespace BravoMex.Infrastructure.Ipc
         {
             if (!PartnerProcessRunning)
             {
-                logger.Warn(@"Process is not running - shutdown redundant.");
+                logger.Warning(@"Process is not running - shutdown redundant.");
                 return true;
             }
             // Without pipes no Terminate can be sent, so the only way to stop the child is to kill
             // it.
             if (!isListening)
             {
-                logger.Warn(@"Pipes were not initialized to be able to shutdown gracefully.");
+                logger.Warning(@"Pipes were not initialized to be able to shutdown gracefully.");
                 KillPartnerProcess();
                 return false;
             }
@@ -87,7 +87,7 @@ namespace BravoMex.Infrastructure.Ipc
             isShutdown = true;
 
             bool retVal = false;
-            if (Send(IpcCommands.Terminate, ""))
+            if (Send(CommandConstants.SERVERREQUESTSSHUTDOWN_COMMAND, ""))
             {
                 // Wait till process exited event is raised (race condition fixed using manual reset event)
                 retVal = mre.Wait(timeoutInMsBeforeKill);
@@ -221,7 +221,7 @@ namespace BravoMex.Infrastructure.Ipc
             {
                 if (p.WaitForInputIdle(waitForInputIdleTimeout))
                 {
-                    logger.Info($@"WaitForInputIdle for Process {PartnerPid} OK.");
+                    logger.Information($@"WaitForInputIdle for Process {PartnerPid} OK.");
                 }
                 else
                 {
@@ -239,7 +239,7 @@ namespace BravoMex.Infrastructure.Ipc
             {
                 // The handshake succeeds only if the child answers with its own process id, which
                 // proves the right process holds the pipes.
-                var ping = SendAndGetResponse(PingCommandPrefix, IpcCommands.SetPartnerId, $"{processId}", syncTimeOutInMs).Result;
+                var ping = SendAndGetResponse(CommandConstants.SYNCREQUEST_COMMAND, CommandConstants.SYNCSUCCEEDED_COMMAND, $"{processId}", syncTimeOutInMs).Result;
                 return ping == $"{PartnerPid}";
             }
             catch (TimeoutException e)

@@ -2,9 +2,9 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 
-using BravoMex.Infrastructure.Resources.Properties;
-
 namespace BravoMex.Infrastructure.Resources.Helper;
+
+using BravoMex.Infrastructure.Resources.Properties;
 
 /// <summary>
 /// Builds user-facing text from localized resources at each read, so culture changes apply.

@@ -1,0 +1,46 @@
+using System.Globalization;
+using BravoMex.Infrastructure.Resources.CountryNames;
+using QuareTix.GeoTSol.Deklarationen;
+using Xunit;
+using GeoTSolResources = QuareTix.GeoTSol.Deklarationen.Properties.Resources;
+using PvResources = BravoMex.Infrastructure.Resources.Properties.Resources;
+
+namespace BravoMex.PV.Tests.Infrastructure2
+{
+    public class ResourcesTests
+    {
+        [Fact]
+        public void ResourceStringsAndImagesAreReadFromTheEmbeddedTables()
+        {
+            Assert.Equal("RS_Abbrechen", PvResources.RS_Abbrechen);
+            Assert.Equal("RS_Cancel", GeoTSolResources.RS_Cancel);
+            using (var image = PvResources.Kopieren)
+            {
+                Assert.Equal(16, image.Width);
+            }
+        }
+
+        [Fact]
+        public void CountryNameIsFoundByIsoCodeAndRetiredCodesAreMapped()
+        {
+            Assert.Equal("RS_Deutschland", CountryNamesResources.GetCountryNameByIsoCode("DEU"));
+            Assert.Equal(CountryNamesResources.GetCountryNameByIsoCode("ROU"), CountryNamesResources.GetCountryNameByIsoCode("ROM"));
+            Assert.Equal("XYZ", CountryNamesResources.GetCountryNameByIsoCode("XYZ"));
+        }
+
+        [Fact]
+        public void CountryNameForACultureWithoutItsOwnTableIsNull()
+        {
+            Assert.Equal("RS_Deutschland", CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("de-AT")));
+            Assert.Null(CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("fr-FR")));
+        }
+
+        [Fact]
+        public void ModelValidationMessageNeedsRealPagesAndAShortText()
+        {
+            Assert.Throws<System.Exception>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.ModelValidation, PageId.NoPage, PageId.HeizungPageID, "x", null));
+            Assert.Throws<System.ArgumentException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.NoPage, PageId.NoPage, "", null));
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.GraphViewerId, PageId.NoPage, "x", null));
+        }
+    }
+}
