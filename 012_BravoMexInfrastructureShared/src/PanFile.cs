@@ -283,7 +283,11 @@ namespace BravoMex.Infrastructure.Shared
             CIS = 8,
             CdTe = 9,
             TripleASi = 10,
-            MicroSi = 11
+            MicroSi = 11,
+            Monokristalline_EPFL = 12,
+            CSG_Silicone = 13,
+            CSG_Amorphous_Silicone = 14,
+            CdTe_Thin_Film_Module = 15
         }
     }
 

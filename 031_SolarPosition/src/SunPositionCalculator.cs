@@ -2,7 +2,7 @@ namespace SolarPosition
 {
 	internal class SunPositionCalculator : SolarPositionBase
 	{
-		private PVModelling.MinuteSplitter.LocationInfo _location;
+		private PVModelling.DiffuseModel.LocationInfo _location;
 
 		private TimeParts _timeParts;
 
@@ -26,7 +26,7 @@ namespace SolarPosition
 
 		private double _cosLatitude;
 
-		public SunPositionCalculator(PVModelling.MinuteSplitter.LocationInfo location)
+		public SunPositionCalculator(PVModelling.DiffuseModel.LocationInfo location)
 		{
 			_solarConstant = 1367.0;
 			_location = location;
@@ -40,7 +40,7 @@ namespace SolarPosition
 			_timeOffset = CalculateTimeOffset(-_location.Timezone, longitude);
 		}
 
-		protected override PVModelling.MinuteSplitter.SunPosition GetSunPosition(double start, double duration)
+		protected override PVModelling.DiffuseModel.SunPosition GetSunPosition(double start, double duration)
 		{
 			// The position is taken at the middle of the interval, not at its start.
 			double middle = start + duration / 2.0;
@@ -57,7 +57,7 @@ namespace SolarPosition
 			double solarTime = (double)hour + (double)minute / 60.0 + _timeOffset;
 			double elevation = CalculateElevationAt(solarTime, _equationOfTime, _cosLatitude, _cosDeclination, _sinLatitude, _sinDeclination);
 			double azimuth = CalculateAzimuth(elevation, solarTime, _equationOfTime, _sinLatitude, _cosLatitude, _sinDeclination);
-			return new PVModelling.MinuteSplitter.SunPosition
+			return new PVModelling.DiffuseModel.SunPosition
 			{
 				Elevation = elevation,
 				Azimut = azimuth,

@@ -259,15 +259,15 @@ namespace BravoMex.Simulation.Core
             double batteryCurrentLimit = powerLimitedCurrent > 0 ? System.Math.Min(powerLimitedCurrent, maxChargeCurrent) : maxChargeCurrent;
             // Once the whole recovery period has passed since the trigger, any overload state
             // falls back to Off before the request is evaluated.
-            if (BattWRBetrieb.Value != (int)UeberlastState.Off && info.SimulationTime > UeberlastTrigger.Value + (Erholungszeit.Value + 30) * 60)
+            if (BattWRBetrieb.Value != (int)Batteriewechselrichterbetrieb.normal && info.SimulationTime > UeberlastTrigger.Value + (Erholungszeit.Value + 30) * 60)
             {
-                BattWRBetrieb.Value = (int)UeberlastState.Off;
+                BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.normal;
             }
-            if (BattWRBetrieb.Value == (int)UeberlastState.Off)
+            if (BattWRBetrieb.Value == (int)Batteriewechselrichterbetrieb.normal)
             {
                 if (requestedPerInverter > maxCurrent)
                 {
-                    BattWRBetrieb.Value = (int)UeberlastState.ExtendedWindow;
+                    BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.ueberlast;
                     UeberlastTrigger.Value = info.SimulationTime;
                     currentPerInverter = System.Math.Min(requestedPerInverter, maxCurrent30);
                     // The step is cut to the window length so that the end of the window falls on
@@ -283,7 +283,7 @@ namespace BravoMex.Simulation.Core
                     currentPerInverter = requestedPerInverter;
                 }
             }
-            else if (BattWRBetrieb.Value == (int)UeberlastState.ExtendedWindow)
+            else if (BattWRBetrieb.Value == (int)Batteriewechselrichterbetrieb.ueberlast)
             {
                 // If the request drops back under Imax during the window, the window ends early
                 // and Cooldown starts.
@@ -296,12 +296,12 @@ namespace BravoMex.Simulation.Core
                     else
                     {
                         currentPerInverter = requestedPerInverter;
-                        BattWRBetrieb.Value = (int)UeberlastState.Cooldown;
+                        BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.nachUeberlast;
                     }
                 }
                 else
                 {
-                    BattWRBetrieb.Value = (int)UeberlastState.Cooldown;
+                    BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.nachUeberlast;
                     if (requestedPerInverter > maxCurrent)
                     {
                         currentPerInverter = maxCurrent;
@@ -319,7 +319,7 @@ namespace BravoMex.Simulation.Core
                     }
                 }
             }
-            else if (BattWRBetrieb.Value == (int)UeberlastState.Cooldown)
+            else if (BattWRBetrieb.Value == (int)Batteriewechselrichterbetrieb.nachUeberlast)
             {
                 if (info.SimulationTime < UeberlastTrigger.Value + (Erholungszeit.Value + 30) * 60)
                 {
@@ -339,7 +339,7 @@ namespace BravoMex.Simulation.Core
                 }
                 else if (requestedPerInverter > maxCurrent)
                 {
-                    BattWRBetrieb.Value = (int)UeberlastState.ExtendedWindow;
+                    BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.ueberlast;
                     UeberlastTrigger.Value = info.SimulationTime;
                     currentPerInverter = System.Math.Min(requestedPerInverter, maxCurrent30);
                     reducedStepSize = 1800;
@@ -350,7 +350,7 @@ namespace BravoMex.Simulation.Core
                 }
                 else
                 {
-                    BattWRBetrieb.Value = (int)UeberlastState.Off;
+                    BattWRBetrieb.Value = (int)Batteriewechselrichterbetrieb.normal;
                     currentPerInverter = requestedPerInverter;
                 }
             }
@@ -389,26 +389,26 @@ namespace BravoMex.Simulation.Core
             bool stopSimulation = false;
             if (SOC.Value <= SOCStufe3.Value)
             {
-                Battschonbetrieb.Value = (int)BatterySavingMode.Tier3;
+                Battschonbetrieb.Value = (int)Batterieschonbetrieb.Stufe3;
                 standbyCurrent = 0;
                 stopSimulation = true;
                 Meldungen.Value = "SOC hat Stufe 3 Unterschritten. Batterieschonbetrieb Stufe 3 wird aktiviert.";
             }
             else if (socControlTier2.Check(SOC.Value))
             {
-                Battschonbetrieb.Value = (int)BatterySavingMode.Tier2;
+                Battschonbetrieb.Value = (int)Batterieschonbetrieb.Stufe2;
                 // In the saving tiers the current drawn is the standby power over the voltage.
                 // Outside them it is the no-load power.
                 standbyCurrent = P_StandBy.Value / voltage;
             }
             else if (socControlTier1.Check(SOC.Value))
             {
-                Battschonbetrieb.Value = (int)BatterySavingMode.Tier1;
+                Battschonbetrieb.Value = (int)Batterieschonbetrieb.Stufe1;
                 standbyCurrent = P_StandBy.Value / voltage;
             }
             else
             {
-                Battschonbetrieb.Value = (int)BatterySavingMode.Off;
+                Battschonbetrieb.Value = (int)Batterieschonbetrieb.KeinSchonbetreib;
                 standbyCurrent = P_OhneLast.Value / voltage;
             }
             return stopSimulation;
@@ -441,7 +441,7 @@ namespace BravoMex.Simulation.Core
                     dischargingPower = InUcluster.NewValue;
                     Meldungen.Value = string.Empty;
                     double UbattOld = InUbatt.OldValue;
-                    if (Battschonbetrieb.Value == (int)BatterySavingMode.Off)
+                    if (Battschonbetrieb.Value == (int)Batterieschonbetrieb.KeinSchonbetreib)
                     {
                         ladestrategie.Value = (int)Ladestrategien.GetLadestrategieOffgrid((ModusLaderegelung)ladestrategie.Value, SOC.Value, InSOC.OldValue, SwitchedToEntladen.Value, strategyParameters, info.SimulationTime);
                         SwitchedToEntladen.Value = false;
@@ -465,7 +465,7 @@ namespace BravoMex.Simulation.Core
                                 SwitchedToEntladen.Value = true;
                             }
                             isStopSimulation = UpdateBatterySavingMode(out pEssWritable, dischargingPower);
-                            if (Battschonbetrieb.Value == (int)BatterySavingMode.Off && clusterCurrentSetpoint != 0)
+                            if (Battschonbetrieb.Value == (int)Batterieschonbetrieb.KeinSchonbetreib && clusterCurrentSetpoint != 0)
                             {
                                 CalculateDischargingCurrents(clusterCurrentSetpoint, out cEssWritable, out pEssWritable, UbattOld, dischargingPower, out isTimeStepReductionRequest, out timeStepReductionRequestDelta);
                             }
@@ -495,12 +495,12 @@ namespace BravoMex.Simulation.Core
                         isStopSimulation = UpdateBatterySavingMode(out pEssWritable, dischargingPower);
                         // In Tier 2, the mode is re-evaluated at most every 7200 s. It is left
                         // only when charging is requested, meaning a negative setpoint.
-                        if (Battschonbetrieb.Value == (int)BatterySavingMode.Tier2 && info.SimulationTime - Stufe2LastCheck.Value >= 7200)
+                        if (Battschonbetrieb.Value == (int)Batterieschonbetrieb.Stufe2 && info.SimulationTime - Stufe2LastCheck.Value >= 7200)
                         {
                             Stufe2LastCheck.Value = info.SimulationTime;
                             if (clusterCurrentSetpoint < 0)
                             {
-                                Battschonbetrieb.Value = (int)BatterySavingMode.Off;
+                                Battschonbetrieb.Value = (int)Batterieschonbetrieb.KeinSchonbetreib;
                             }
                         }
                     }

@@ -550,6 +550,18 @@ namespace BravoMex.Simulation.Core
         public List<Port> PortsOfComponent => portsOfComponent;
 
         /// <summary>
+        /// The state variables of the component and its subcomponents, in the order Logging writes
+        /// them (for the results file header).
+        /// </summary>
+        internal List<StateVariable> pXUVcSa69() => allStateVariables;
+
+        /// <summary>
+        /// The ports of the component and its subcomponents, in the order Logging writes them (for
+        /// the results file header).
+        /// </summary>
+        internal List<Port> OqomWifk2() => componentAndSubComponentPorts;
+
+        /// <summary>
         /// This property contains all ports of the component and the ports of the subcomponents.
         /// </summary>
         internal List<Port> ComponentAndSubComponentPorts => componentAndSubComponentPorts;

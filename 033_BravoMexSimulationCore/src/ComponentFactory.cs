@@ -16,8 +16,8 @@ namespace BravoMex.Simulation.Core
         public Component CreateComponent(string name, string type, string dll, SimulationInfo info)
         {
             // The key must equal the type's full name, so a component type has to live in the
-            // namespace "<dll>.Components".
-            string key = dll + ".Components." + type;
+            // namespace "<dll>".
+            string key = dll + "." + type;
             Type componentType;
 
             if (!componentsFromLoadedLibraries.TryGetValue(key, out componentType))
@@ -59,10 +59,10 @@ namespace BravoMex.Simulation.Core
 
         public SubComponent CreateSubComponent(Component parent, string name, string type)
         {
-            // A subcomponent type must live in "<parent namespace>.SubComponents" and take a
+            // A subcomponent type must live in "<parent namespace>" and take a
             // (Component, string) constructor. It is found only after its library was loaded by
             // CreateComponent.
-            string key = parent.GetType().Namespace + ".SubComponents." + type;
+            string key = parent.GetType().Namespace + "." + type;
             Type subComponentType;
 
             if (!subComponentsFromLoadedLibraries.TryGetValue(key, out subComponentType))

@@ -62,6 +62,11 @@ namespace BravoMex.Simulation.Core
         /// <summary>
         /// Gets the name of the connection (e.g. w with port system:out_w,heater:w,evaluate:w). 
         /// </summary>
+        /// <summary>
+        /// The connection's name joined with the full name of the port it was given to.
+        /// </summary>
+        public string FullName { get; set; }
+
         public string Name
         {
             get { return myName; }

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using BravoMex.Infrastructure;
-using BravoMex.Simulation.Utils.Mathematics.Interpolation;
 
 namespace BravoMex.Simulation.Core
 {
@@ -355,12 +354,12 @@ namespace BravoMex.Simulation.Core
 
                         var linearInterpolationParams = Fit_Auslastung_schl.GetGeradenParameter(PEInvNormiert);
 
-                        var m = linearInterpolationParams.y2 - linearInterpolationParams.y1 * linearInterpolationParams.x1;
+                        var m = linearInterpolationParams.y - linearInterpolationParams.x * linearInterpolationParams.m;
 
                         // This is the quadratic x² + 2p·x + q = 0 in the DC/DC output power x. The
                         // next two lines give its roots, -p ± sqrt(p² - q).
-                        var p = m * PNominalPVInverter.Value / linearInterpolationParams.x1 / 2.0;
-                        var q = -PEInv * PNominalPVInverter.Value / linearInterpolationParams.x1;
+                        var p = m * PNominalPVInverter.Value / linearInterpolationParams.m / 2.0;
+                        var q = -PEInv * PNominalPVInverter.Value / linearInterpolationParams.m;
 
                         var PEDCDC_Eingang1 = -p + Math.Sqrt(p * p - q);
                         var PEDCDC_Eingang2 = -p - Math.Sqrt(p * p - q);

@@ -41,7 +41,7 @@ namespace BravoMex.Simulation.Core
             if (dataList.Count >= maxCount)
 			{
 				DataLogException e = new DataLogException("DataLogger capacity exhausted. Element Limit: " + maxCount.ToString() + ".");
-				if (ExceptionHandling.AssertIsFalse(typeof(DataLogException)))
+				if (ExceptionHandling.StopOnException(typeof(DataLogException)))
 					throw (e);
 			}
             dataList.Add(v);

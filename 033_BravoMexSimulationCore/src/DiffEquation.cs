@@ -1,4 +1,5 @@
 using System;
+using BravoMex.Simulation.MathHelpers;
 using BravoMex.Infrastructure.Shared;
 
 namespace BravoMex.Simulation.Core

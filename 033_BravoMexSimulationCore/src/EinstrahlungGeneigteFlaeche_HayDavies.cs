@@ -1,5 +1,4 @@
 using System;
-using BravoMex.Simulation.Core.Status;
 
 namespace BravoMex.Simulation.Core
 {

@@ -73,52 +73,52 @@ namespace BravoMex.Simulation.Core
             }
 
             //Meteo
-            MeteoStrahlungIn = new StateVariable<double>(this, "MeteoStrahlungIn", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoSpektrumsAbweichung = new StateVariable<double>(this, "MeteoSpektrumsAbweichung", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoBodenreflexion = new StateVariable<double>(this, "MeteoBodenreflexion", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoAufstaenderung = new StateVariable<double>(this, "MeteoAufstaenderung", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoVerschattung = new StateVariable<double>(this, "MeteoVerschattung", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoReflexion = new StateVariable<double>(this, "MeteoReflexion", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoBacksideIrradiance = new StateVariable<double>(this, "MeteoBacksideIrradiance", info, ContextType.Radiation, LogValueType.Sum);
-            MeteoStrahlungOut = new StateVariable<double>(this, "MeteoStrahlungOut", info, ContextType.Radiation, LogValueType.Sum);
+            MeteoStrahlungIn = new StateVariable<double>(this, "MeteoStrahlungIn", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoSpektrumsAbweichung = new StateVariable<double>(this, "MeteoSpektrumsAbweichung", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoBodenreflexion = new StateVariable<double>(this, "MeteoBodenreflexion", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoAufstaenderung = new StateVariable<double>(this, "MeteoAufstaenderung", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoVerschattung = new StateVariable<double>(this, "MeteoVerschattung", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoReflexion = new StateVariable<double>(this, "MeteoReflexion", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoBacksideIrradiance = new StateVariable<double>(this, "MeteoBacksideIrradiance", info, Contexts.Radiation, LogValueType.Sum);
+            MeteoStrahlungOut = new StateVariable<double>(this, "MeteoStrahlungOut", info, Contexts.Radiation, LogValueType.Sum);
 
             //PV
-            PVGlobalstrahlung = new StateVariable<double>(this, "PVGlobalstrahlung", info, ContextType.Energy, LogValueType.Sum);
-            PVBifaciality = new StateVariable<double>(this, "PVBifaciality", info, ContextType.Energy, LogValueType.Sum);
-            PVVerschmutzung = new StateVariable<double>(this, "PVVerschmutzung", info, ContextType.Energy, LogValueType.Sum);
-            PVSTCKonversion = new StateVariable<double>(this, "PVSTCKonversion", info, ContextType.Energy, LogValueType.Sum);
-            PVNennEnergie = new StateVariable<double>(this, "PVNennEnergie", info, ContextType.Energy, LogValueType.Sum);
-            PVModulverschattungsVerlust = new StateVariable<double>(this, "PVModulverschattungsVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVTeillastVerlust = new StateVariable<double>(this, "PVTeillastVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVTemperaturVerlust = new StateVariable<double>(this, "PVTemperaturVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVDiodenVerlust = new StateVariable<double>(this, "PVDiodenVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVMismatchUserVerlust = new StateVariable<double>(this, "PVMismatchUserVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVMismatchVerschaltungVerlust = new StateVariable<double>(this, "PVMismatchVerschaltungVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVPowerOptimizerVerlust = new StateVariable<double>(this, "PVPowerOptimizerVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVStringVerkabelungVerlust = new StateVariable<double>(this, "PVStringVerkabelungVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVVerlustDCVerkabelung = new StateVariable<double>(this, "PVVerlustDCVerkabelung", info, ContextType.Energy, LogValueType.Sum);
-            PVMoeglicheEnergie = new StateVariable<double>(this, "PVMoeglicheEnergie", info, ContextType.Energy, LogValueType.Sum);
-            PVDcKopplungPvInBatterie = new StateVariable<double>(this, "PVDcKopplungPVinBatt", info, ContextType.Energy, LogValueType.Sum);
-            PVDcKopplungBatterieZuLast = new StateVariable<double>(this, "PVDcKopplungBattZuLast", info, ContextType.Energy, LogValueType.Sum);
-            PVAbregelungUnterschreitungPDCStart = new StateVariable<double>(this, "PVAbregelungUnterschreitungPDCStart", info, ContextType.Energy, LogValueType.Sum);
-            PVAbregelungTrackingbereichVerlust = new StateVariable<double>(this, "PVAbregelungTrackingbereichVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVAbregelungDCStromVerlust = new StateVariable<double>(this, "PVAbregelungDCStromVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVAbregelungDCLeistungVerlust = new StateVariable<double>(this, "PVAbregelungDCLeistungVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVAbregelungACLeistungVerlust = new StateVariable<double>(this, "PVAbregelungACLeistungVerlust", info, ContextType.Energy, LogValueType.Sum);
-            PVVerlustMPPAnpassung = new StateVariable<double>(this, "PVVerlustMPPAnpassung", info, ContextType.Energy, LogValueType.Sum);
-            PVErzeugteEnergie = new StateVariable<double>(this, "PVErzeugteEnergie", info, ContextType.Energy, LogValueType.Sum);
+            PVGlobalstrahlung = new StateVariable<double>(this, "PVGlobalstrahlung", info, Contexts.Energy, LogValueType.Sum);
+            PVBifaciality = new StateVariable<double>(this, "PVBifaciality", info, Contexts.Energy, LogValueType.Sum);
+            PVVerschmutzung = new StateVariable<double>(this, "PVVerschmutzung", info, Contexts.Energy, LogValueType.Sum);
+            PVSTCKonversion = new StateVariable<double>(this, "PVSTCKonversion", info, Contexts.Energy, LogValueType.Sum);
+            PVNennEnergie = new StateVariable<double>(this, "PVNennEnergie", info, Contexts.Energy, LogValueType.Sum);
+            PVModulverschattungsVerlust = new StateVariable<double>(this, "PVModulverschattungsVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVTeillastVerlust = new StateVariable<double>(this, "PVTeillastVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVTemperaturVerlust = new StateVariable<double>(this, "PVTemperaturVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVDiodenVerlust = new StateVariable<double>(this, "PVDiodenVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVMismatchUserVerlust = new StateVariable<double>(this, "PVMismatchUserVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVMismatchVerschaltungVerlust = new StateVariable<double>(this, "PVMismatchVerschaltungVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVPowerOptimizerVerlust = new StateVariable<double>(this, "PVPowerOptimizerVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVStringVerkabelungVerlust = new StateVariable<double>(this, "PVStringVerkabelungVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVVerlustDCVerkabelung = new StateVariable<double>(this, "PVVerlustDCVerkabelung", info, Contexts.Energy, LogValueType.Sum);
+            PVMoeglicheEnergie = new StateVariable<double>(this, "PVMoeglicheEnergie", info, Contexts.Energy, LogValueType.Sum);
+            PVDcKopplungPvInBatterie = new StateVariable<double>(this, "PVDcKopplungPVinBatt", info, Contexts.Energy, LogValueType.Sum);
+            PVDcKopplungBatterieZuLast = new StateVariable<double>(this, "PVDcKopplungBattZuLast", info, Contexts.Energy, LogValueType.Sum);
+            PVAbregelungUnterschreitungPDCStart = new StateVariable<double>(this, "PVAbregelungUnterschreitungPDCStart", info, Contexts.Energy, LogValueType.Sum);
+            PVAbregelungTrackingbereichVerlust = new StateVariable<double>(this, "PVAbregelungTrackingbereichVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVAbregelungDCStromVerlust = new StateVariable<double>(this, "PVAbregelungDCStromVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVAbregelungDCLeistungVerlust = new StateVariable<double>(this, "PVAbregelungDCLeistungVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVAbregelungACLeistungVerlust = new StateVariable<double>(this, "PVAbregelungACLeistungVerlust", info, Contexts.Energy, LogValueType.Sum);
+            PVVerlustMPPAnpassung = new StateVariable<double>(this, "PVVerlustMPPAnpassung", info, Contexts.Energy, LogValueType.Sum);
+            PVErzeugteEnergie = new StateVariable<double>(this, "PVErzeugteEnergie", info, Contexts.Energy, LogValueType.Sum);
 
             //WR
-            WREingangsEnergie = new StateVariable<double>(this, "WREingangsEnergie", info, ContextType.Energy, LogValueType.Sum);
-            WRDcKopplungZwischenkreisPvInBatt = new StateVariable<double>(this, "WRDcKopplungZwischenkreisPVinBatt", info, ContextType.Energy, LogValueType.Sum);
-            WRDcKopplungZwischenkreisBattZuLast = new StateVariable<double>(this, "WRDcKopplungZwischenkreisBattZuLast", info, ContextType.Energy, LogValueType.Sum);
-            WRVerlustAbweichungUVonUnenn = new StateVariable<double>(this, "WRVerlustAbweichungUvonUnenn", info, ContextType.Energy, LogValueType.Sum);
-            WRVerlustDCACWandlung = new StateVariable<double>(this, "WRVerlustDCACWandlung", info, ContextType.Energy, LogValueType.Sum);
-            WRVerlustEigenverbrauch = new StateVariable<double>(this, "WRVerlustEigenverbrauch", info, ContextType.Energy, LogValueType.Sum);
-            WRVerlustACVerkabelung = new StateVariable<double>(this, "WRVerlustACVerkabelung", info, ContextType.Energy, LogValueType.Sum);
-            WRAcEnergie = new StateVariable<double>(this, "WRAcEnergie", info, ContextType.Energy, LogValueType.Sum);
-            WREingespeisteEnergie = new StateVariable<double>(this, "WREingespeisteEnergie", info, ContextType.Energy, LogValueType.Sum);
-            WRBezogeneEnergie = new StateVariable<double>(this, "WRBezogenEnergie", info, ContextType.Energy, LogValueType.Sum);
+            WREingangsEnergie = new StateVariable<double>(this, "WREingangsEnergie", info, Contexts.Energy, LogValueType.Sum);
+            WRDcKopplungZwischenkreisPvInBatt = new StateVariable<double>(this, "WRDcKopplungZwischenkreisPVinBatt", info, Contexts.Energy, LogValueType.Sum);
+            WRDcKopplungZwischenkreisBattZuLast = new StateVariable<double>(this, "WRDcKopplungZwischenkreisBattZuLast", info, Contexts.Energy, LogValueType.Sum);
+            WRVerlustAbweichungUVonUnenn = new StateVariable<double>(this, "WRVerlustAbweichungUvonUnenn", info, Contexts.Energy, LogValueType.Sum);
+            WRVerlustDCACWandlung = new StateVariable<double>(this, "WRVerlustDCACWandlung", info, Contexts.Energy, LogValueType.Sum);
+            WRVerlustEigenverbrauch = new StateVariable<double>(this, "WRVerlustEigenverbrauch", info, Contexts.Energy, LogValueType.Sum);
+            WRVerlustACVerkabelung = new StateVariable<double>(this, "WRVerlustACVerkabelung", info, Contexts.Energy, LogValueType.Sum);
+            WRAcEnergie = new StateVariable<double>(this, "WRAcEnergie", info, Contexts.Energy, LogValueType.Sum);
+            WREingespeisteEnergie = new StateVariable<double>(this, "WREingespeisteEnergie", info, Contexts.Energy, LogValueType.Sum);
+            WRBezogeneEnergie = new StateVariable<double>(this, "WRBezogenEnergie", info, Contexts.Energy, LogValueType.Sum);
         }
 
 

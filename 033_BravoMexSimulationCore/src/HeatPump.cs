@@ -20,6 +20,9 @@ namespace BravoMex.Simulation.Core
 
         public SumPort OutEElec;
 
+        private const string NameOutEHeat = nameof(OutEHeat);
+        private const string NameOutEElec = nameof(OutEElec);
+
         public Port<double> OutCop;
         #endregion
 

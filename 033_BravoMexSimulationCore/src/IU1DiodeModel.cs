@@ -35,6 +35,12 @@ namespace BravoMex.Simulation.Core
             return d;
         }
 
+        /// <summary>The series resistance of the one-diode fit, as the two-diode model asks for it.</summary>
+        internal static double sD0wHVYP9O(double eU0, double eU1, double eI1, double eI0, double eRs)
+        {
+            return newa(eU0, eU1, eI1, eI0, eRs);
+        }
+
         /// <summary>Newton iteration for the series resistance, starting at the given value.</summary>
         internal static double newa(double eU0, double eU1, double eI1, double eI0, double eRs, double eInit)
         {
@@ -198,10 +204,10 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public static bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaI, double nrOfCells, double nrOfStrings, double m, double eGap, double kassel)
         {
-            double new4 = GetUperCellOhneU0(uocSTC, nrOfCells, nrOfStrings);
-            double new5 = GetUperCellOhneU0(umppSTC, nrOfCells, nrOfStrings);
-            double new6 = GetIperString(iscSTC, nrOfStrings);
-            double new7 = GetIperString(imppSTC, nrOfStrings);
+            double new4 = GetCellVoltage(uocSTC, nrOfCells, nrOfStrings);
+            double new5 = GetCellVoltage(umppSTC, nrOfCells, nrOfStrings);
+            double new6 = GetStringCurrent(iscSTC, nrOfStrings);
+            double new7 = GetStringCurrent(imppSTC, nrOfStrings);
             // Bandgap is given in electron volts; multiplying by the elementary charge gives
             // joules for the exponent in CsFromSTCValues.
             eGap *= ElementaryCharge;
@@ -214,8 +220,8 @@ namespace BravoMex.Simulation.Core
             ModelParameter.IsSTC = IsFromSTCValues(new4, new6, new5, new7, ModelParameter.RsSTC, ModelParameter.RpSTC, m);
             ModelParameter.IphSTC = IphFromSTCValues(new4, new6, new5, new7, ModelParameter.IsSTC, ModelParameter.RsSTC, ModelParameter.RpSTC, m);
             ModelParameter.Cs = CsFromSTCValues(ModelParameter.IsSTC, m, eGap, kassel);
-            ModelParameter.C2 = CalculateC2(new6, alphaI);
-            ModelParameter.C1 = CalculateC1(ModelParameter.IphSTC, ModelParameter.C2);
+            ModelParameter.C2 = GetC2(new6, alphaI);
+            ModelParameter.C1 = GetC1(ModelParameter.IphSTC, ModelParameter.C2);
             return true;
         }
 
@@ -242,18 +248,18 @@ namespace BravoMex.Simulation.Core
             ModelParameter.EGap = eGap;
             ModelParameter.M = m;
             ModelParameter.Kassel = kassel;
-            double new4 = GetUperCellOhneU0(uocSTC, nrOfCells, nrOfStrings);
-            double new5 = GetUperCellOhneU0(umppSTC, nrOfCells, nrOfStrings);
-            double new6 = GetIperString(iscSTC, nrOfStrings);
-            double new7 = GetIperString(imppSTC, nrOfStrings);
+            double new4 = GetCellVoltage(uocSTC, nrOfCells, nrOfStrings);
+            double new5 = GetCellVoltage(umppSTC, nrOfCells, nrOfStrings);
+            double new6 = GetStringCurrent(iscSTC, nrOfStrings);
+            double new7 = GetStringCurrent(imppSTC, nrOfStrings);
             eGap *= ElementaryCharge;
             ModelParameter.RsSTC = rs;
             ModelParameter.RpSTC = rp;
             ModelParameter.IsSTC = IsFromSTCValues(new4, new6, new5, new7, ModelParameter.RsSTC, ModelParameter.RpSTC, m);
             ModelParameter.IphSTC = IphFromSTCValues(new4, new6, new5, new7, ModelParameter.IsSTC, ModelParameter.RsSTC, ModelParameter.RpSTC, m);
             ModelParameter.Cs = CsFromSTCValues(ModelParameter.IsSTC, m, eGap, kassel);
-            ModelParameter.C2 = CalculateC2(new6, alphaI);
-            ModelParameter.C1 = CalculateC1(ModelParameter.IphSTC, ModelParameter.C2);
+            ModelParameter.C2 = GetC2(new6, alphaI);
+            ModelParameter.C1 = GetC1(ModelParameter.IphSTC, ModelParameter.C2);
             return true;
         }
 
@@ -264,10 +270,10 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public double TestStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double nrOfCellsPerString, double nrOfStrings, double m)
         {
-            uocSTC = GetUperCellOhneU0(uocSTC, nrOfCellsPerString, nrOfStrings);
-            umppSTC = GetUperCellOhneU0(umppSTC, nrOfCellsPerString, nrOfStrings);
-            iscSTC = GetIperString(iscSTC, nrOfStrings);
-            imppSTC = GetIperString(imppSTC, nrOfStrings);
+            uocSTC = GetCellVoltage(uocSTC, nrOfCellsPerString, nrOfStrings);
+            umppSTC = GetCellVoltage(umppSTC, nrOfCellsPerString, nrOfStrings);
+            iscSTC = GetStringCurrent(iscSTC, nrOfStrings);
+            imppSTC = GetStringCurrent(imppSTC, nrOfStrings);
             double rsSTC = newa(uocSTC, iscSTC, umppSTC, imppSTC, m);
             double rpSTC = RpFromSTCValues(uocSTC, iscSTC, umppSTC, imppSTC, rsSTC, m);
             double isSTC = IsFromSTCValues(uocSTC, iscSTC, umppSTC, imppSTC, rsSTC, rpSTC, m);

@@ -500,7 +500,7 @@ namespace BravoMex.Simulation.Core
     /// </summary>
     public override void Initialise() {
        base.Initialise();
-       GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+       GenBetrieb.Value = (int) Generatorbetrieb.Aus;
 
        // separate individual inverter from loads
         foreach (SubComponent component in this.SubComponents)
@@ -555,36 +555,36 @@ namespace BravoMex.Simulation.Core
                              double I_verbrauch_ohneVerlust,
                              bool floatlading)
     {
-      if (GenBetrieb.Value == (int) GenBetriebStates.VollBetrieb)
+      if (GenBetrieb.Value == (int) Generatorbetrieb.EinWegenBatterieLadung)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+        GenBetrieb.Value = (int) Generatorbetrieb.Aus;
       }
 
       // since ver 2.5
-      if (GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung ||
-          GenBetrieb.Value == (int) GenBetriebStates.Deaktiviert)
+      if (GenBetrieb.Value == (int) Generatorbetrieb.Aus ||
+          GenBetrieb.Value == (int) Generatorbetrieb.EinWegenSOC)
       {
         if (x) 
         {
-          GenBetrieb.Value = (int) GenBetriebStates.Deaktiviert;
+          GenBetrieb.Value = (int) Generatorbetrieb.EinWegenSOC;
         }
         else
         {
-          GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+          GenBetrieb.Value = (int) Generatorbetrieb.Aus;
         }
       }
 
       // BattReset seit Vers. 2.5 
       // dies um z.B. bei gleichzeitiger Ladung aus und anmachen zu setzen
-      if (GenBetrieb.Value == (int) GenBetriebStates.Deaktiviert && floatlading)
+      if (GenBetrieb.Value == (int) Generatorbetrieb.EinWegenSOC && floatlading)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+        GenBetrieb.Value = (int) Generatorbetrieb.Aus;
       }
 
       // The && binds tighter than ||, so load-point control runs either in the normal state with
       // Gen_Last set or whenever the state is discharge-controlled.
-      if (GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung && Gen_Last.Value || 
-          GenBetrieb.Value == (int) GenBetriebStates.IntGenbetrieb_Entladen)
+      if (GenBetrieb.Value == (int) Generatorbetrieb.Aus && Gen_Last.Value || 
+          GenBetrieb.Value == (int) Generatorbetrieb.EinWegenLast)
       {
         GeneratorBetriebspunktregelung(I_verbrauch_ohneVerlust);
       }
@@ -592,12 +592,12 @@ namespace BravoMex.Simulation.Core
       // Whenever batteries need support beyond PV, the generator runs at full current for this
       // step.
       if (aktuelle_batterieunterstuetzung > 0.0 && 
-          GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung)
+          GenBetrieb.Value == (int) Generatorbetrieb.Aus)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.VollBetrieb;
+        GenBetrieb.Value = (int) Generatorbetrieb.EinWegenBatterieLadung;
       }
 
-      if (GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung)   
+      if (GenBetrieb.Value == (int) Generatorbetrieb.Aus)   
       {
         return 0.0;
 
@@ -633,26 +633,26 @@ namespace BravoMex.Simulation.Core
       // genset abstellen, wenn untere hysterese ueberschritten, dann genset ein
       // last ist immer irgendwann 0
 
-      if (GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung && 
+      if (GenBetrieb.Value == (int) Generatorbetrieb.Aus && 
           I_verbrauch_ohneVerlust * Unetz.Value > Gen_Last_obere.Value)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.IntGenbetrieb_Entladen;
+        GenBetrieb.Value = (int) Generatorbetrieb.EinWegenLast;
       }
-      else if (GenBetrieb.Value == (int) GenBetriebStates.NormalbetriebUndBattLadung && 
+      else if (GenBetrieb.Value == (int) Generatorbetrieb.Aus && 
                I_verbrauch_ohneVerlust * Unetz.Value <= Gen_Last_obere.Value)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+        GenBetrieb.Value = (int) Generatorbetrieb.Aus;
       }
 
-      else if (GenBetrieb.Value == (int) GenBetriebStates.IntGenbetrieb_Entladen &&
+      else if (GenBetrieb.Value == (int) Generatorbetrieb.EinWegenLast &&
           I_verbrauch_ohneVerlust * Unetz.Value < Gen_Last_untere.Value)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.NormalbetriebUndBattLadung;
+        GenBetrieb.Value = (int) Generatorbetrieb.Aus;
       }
-      else if (GenBetrieb.Value == (int) GenBetriebStates.IntGenbetrieb_Entladen && 
+      else if (GenBetrieb.Value == (int) Generatorbetrieb.EinWegenLast && 
                I_verbrauch_ohneVerlust * Unetz.Value >= Gen_Last_untere.Value)
       {
-        GenBetrieb.Value = (int) GenBetriebStates.IntGenbetrieb_Entladen;
+        GenBetrieb.Value = (int) Generatorbetrieb.EinWegenLast;
       }
     }
 

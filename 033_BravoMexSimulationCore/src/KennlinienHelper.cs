@@ -386,7 +386,7 @@ namespace BravoMex.Simulation.Core
             {
                 foreach (var modul in strang)
                 {
-                    string[] eigenschaften = modul.GetRefModWithPowerOptimizerComparer();
+                    var eigenschaften = modul.GetRefModWithPowerOptimizerComparer();
                     foreach (var eigenschaft in eigenschaften)
                     {
                         if (!eigenschaft.Equals(cmp))

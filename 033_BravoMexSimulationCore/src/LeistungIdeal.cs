@@ -1,5 +1,4 @@
 using System;
-using BravoMex.MathTools;
 
 namespace BravoMex.Simulation.Core
 {

@@ -296,7 +296,7 @@ namespace BravoMex.Simulation.Core
 			string uni = GetUnit();
 			// Units starting with W or K round to 2 places, kg/m^2/s rounds to 9 places, and
 			// anything else rounds to 6.
-			if (uni[0] == 'W' || uni[0] == 'K')
+			if (uni.StartsWith("W") || uni.StartsWith("K"))
 			{ // it's an electricity field or temperature => rounds only 2 places
 				rs = 2;
 			}
@@ -390,28 +390,5 @@ namespace BravoMex.Simulation.Core
 		#endregion
 
 	}// class
-
-	/// <summary>
-	/// Enum that provides all the possible ways to aggregate the Aggregation Values that are logged for each Port or State Variable
-	/// </summary>
-	public enum LogValueType
-	{
-		/// <summary>
-		/// To sum up all Aggregation Values for each logging time.
-		/// </summary>
-		Sum,
-		/// <summary>
-        /// To calculate the average for the Aggregation Values for each logging time.
-		/// </summary>
-		Average,
-		/// <summary>
-        /// To use the maximum value of each Aggregation Value for each logging time step.
-		/// </summary>
-		Max,
-		/// <summary>
-        /// To use the last value of the Aggregation Values for each logging time step.
-		/// </summary>
-		Normal
-	}
 
 }// ns

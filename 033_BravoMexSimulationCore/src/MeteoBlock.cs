@@ -1,5 +1,4 @@
 using System;
-using BravoMex.PVModelling.DiffuseModels;
 
 namespace BravoMex.Simulation.Core
 {
@@ -179,9 +178,9 @@ namespace BravoMex.Simulation.Core
             Height = new Parameter<double>(this, "Height", Contexts.Distance);
 
             SpectralLosses = new Parameter<double>(this, "SpectralLosses", Contexts.Factor0To1, 0.01);
-            SunpositionModel = new Parameter<string>(this, "SunpositionModel", Contexts.IndikatorString, MeteoSunpositionModel.Models.Solpos.ToString());
-            ClearSkyModel = new Parameter<string>(this, "ClearSkyModel", Contexts.IndikatorString, MeteoClearSkyModel.Models.ClearSkyHay.ToString());
-            DiffuseModel = new Parameter<string>(this, "DiffuseModel", Contexts.IndikatorString, MeteoDiffuseModel.Models.ERBS_Differential.ToString());
+            SunpositionModel = new Parameter<string>(this, "SunpositionModel", Contexts.IndikatorString, SunpositionModelType.Din5034.ToString());
+            ClearSkyModel = new Parameter<string>(this, "ClearSkyModel", Contexts.IndikatorString, Core.ClearSkyModel.Simple.ToString());
+            DiffuseModel = new Parameter<string>(this, "DiffuseModel", Contexts.IndikatorString, DiffuseModelType.ErbsKleinDuffie.ToString());
 
             CurrentIndex = new StateVariable<int>(this, "CurrentIndex", info);
 

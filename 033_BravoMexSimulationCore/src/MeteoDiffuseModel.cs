@@ -1,3 +1,4 @@
+using BravoMex.Simulation.Core.Internal.DiffuseModels;
 using PVModelling.DiffuseModel;
 using System.Linq;
 using System;

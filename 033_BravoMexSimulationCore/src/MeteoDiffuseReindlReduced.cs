@@ -1,3 +1,4 @@
+using BravoMex.Simulation.Core.Internal.DiffuseModels;
 namespace BravoMex.Simulation.Core
 {
     public class MeteoDiffuseReindlReduced : IDiffuseFractionModel

@@ -1,3 +1,4 @@
+using BravoMex.Simulation.Core.Internal.DiffuseModels;
 using System;
 
 namespace BravoMex.Simulation.Core

@@ -27,7 +27,7 @@ namespace BravoMex.Simulation.Core
 
             switch (reflexionModel)
             {
-                case ReflexionModelType.Default:
+                case ReflexionModelType.Ashrae:
                     output = GetReflectionByIAM(input);
                     break;
             }

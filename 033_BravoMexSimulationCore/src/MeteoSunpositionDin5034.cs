@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace BravoMex.Simulation.Core
 {
-    public class MeteoSunpositionDin5034 : IMeteoSunposition
+    public class MeteoSunpositionDin5034 : Internal.SunPositionModels.ISunPositionModel
     {
         private Dictionary<int, SunPosition> _Sunpositions;
         private SonnenstandsBerechnung _din5034;

@@ -8,7 +8,7 @@ namespace BravoMex.Simulation.Core
         public Dictionary<int, SunPosition> Sunpositions;
 
         SunpositionModelType _Sunpositionmodel;
-        IMeteoSunposition _meteoSunpositionModel;
+        Internal.SunPositionModels.ISunPositionModel _meteoSunpositionModel;
         public MeteoSunpositionModel(string model)
         {
             // The name must match an enum member exactly; otherwise Enum.Parse throws.

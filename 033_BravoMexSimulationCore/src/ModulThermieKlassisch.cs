@@ -11,6 +11,17 @@ namespace BravoMex.Simulation.Core
 
         public double mTend;
 
+        // Members that the PVSol and Sandia module models set and call under names the source
+        // does not resolve: plain values, and a method that does nothing.
+        internal int kqWo0DrdCX;
+        internal double iiloCuZX3U;
+        internal double YAioM7sjJs;
+        internal bool Dicokh8xbw;
+
+        internal void ta8TPrcJLl()
+        {
+        }
+
         private double alphaW_K;
         private double hfW_Km2;
         private double mxvkgW_Km2;

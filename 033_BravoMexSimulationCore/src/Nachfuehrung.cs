@@ -1,6 +1,5 @@
 using System;
 using BravoMex.Simulation.Core;
-using BravoMex.Diagnostics;
 
 namespace BravoMex.Simulation.Core
 {

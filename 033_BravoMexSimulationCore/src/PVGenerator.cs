@@ -153,7 +153,7 @@ namespace BravoMex.Simulation.Core
 
                             if (refMod.Modul.CalculateTemperature.Value)
                             {
-                                refMod.Modul.mTmodul.Value = refMod.Modul.temperaturModell.BerechneTemperatur(refMod.Modul.einstrahlung, TUmgebung, refMod.Modul.mTmodul.Value, ref Tend, vWind);
+                                refMod.Modul.mTmodul.Value = refMod.Modul.Modul_Thermie.CalculateCellTemperature(refMod.Modul.einstrahlung, TUmgebung, refMod.Modul.mTmodul.Value, ref Tend, vWind);
                             }
                             else
                             {
@@ -198,14 +198,14 @@ namespace BravoMex.Simulation.Core
                         {
                             foreach (PVFeld f in lstPVFelder)
                             {
-                                f.TotalArea.NewValue = f.totalArea;
-                                f.STCPower.NewValue = f.stcPower;
+                                f.TotalArea.NewValue = f.AreaByRefMod;
+                                f.STCPower.NewValue = f.StcPowerByRefMod;
                                 // Berechne Feldkennlinie
-                                f.DetermineFieldIV(lengthIntervalls, info, 1.0, existsShadows);
+                                f.CalculateKennlinie(lengthIntervalls, info, 1.0, existsShadows);
                                 // Berechne Outputwerte
-                                f.OutKennlinie.NewValue = f.kennlinie;
-                                f.OutUOC.NewValue = f.UOC;
-                                f.OutUMPP.NewValue = f.UMPP;
+                                f.OutKennlinie.NewValue = f.FeldIvonU;
+                                f.OutUOC.NewValue = f.OpenCircuitVoltage;
+                                f.OutUMPP.NewValue = f.MppVoltage;
                                 f.EverlustVerschmutzung.NewValue = SumPollutionLosses(f, month);
                                 f.RatioBifaciality.NewValue = SumBifaciality(f);
                             }
@@ -214,8 +214,8 @@ namespace BravoMex.Simulation.Core
                         {
                             foreach (PVFeld f in lstPVFelder)
                             {
-                                f.TotalArea.NewValue = f.totalArea;
-                                f.STCPower.NewValue = f.stcPower;
+                                f.TotalArea.NewValue = f.AreaByRefMod;
+                                f.STCPower.NewValue = f.StcPowerByRefMod;
                                 // Fields without a usable MPP get a one-point zero curve on the
                                 // output and a null kennlinie. This sends them to the zero branch
                                 // in step 1.
@@ -223,7 +223,7 @@ namespace BravoMex.Simulation.Core
                                 f.OutUOC.NewValue = 0;
                                 f.OutUMPP.NewValue = 0;
                                 f.EverlustVerschmutzung.NewValue = 0;
-                                f.kennlinie = null;
+                                f.FeldIvonU = null;
                                 f.RatioBifaciality.NewValue = 0;
                             }
                         }
@@ -256,7 +256,7 @@ namespace BravoMex.Simulation.Core
                         // Fields whose curve has two or fewer points take the else branch and
                         // report zero energy, zero losses and a Pmpp ratio of 1. This includes
                         // fields for which case 0 set kennlinie to null.
-                        if (f.kennlinie != null && f.kennlinie.yWerte.Length > 2)
+                        if (f.FeldIvonU != null && f.FeldIvonU.yWerte.Length > 2)
                         {
                             int anzStrings = f.Straenge.Value;
 
@@ -274,15 +274,15 @@ namespace BravoMex.Simulation.Core
                             // The curve is built with y and x swapped so that GetY takes a current
                             // and returns the voltage. The arrays are cloned so this inverted copy
                             // does not share storage with kennlinie.
-                            f.clonedFieldIV = new LinearInterpolation((double[])f.kennlinie.yWerte.Clone(), (double[])f.kennlinie.xWerte.Clone());
+                            f.FeldUvonI = new LinearInterpolation((double[])f.FeldIvonU.yWerte.Clone(), (double[])f.FeldIvonU.xWerte.Clone());
 
                             double iFeld = f.InIFeldTracker.NewValue;
-                            double uFeld = f.clonedFieldIV.GetY(iFeld);
+                            double uFeld = f.FeldUvonI.GetY(iFeld);
 
                             double pmaxUnverschattet = 0;
-                            for (int j = 0; j < f.clonedFieldIV.xWerte.Length; j++)
+                            for (int j = 0; j < f.FeldUvonI.xWerte.Length; j++)
                             {
-                                pmaxUnverschattet = Math.Max(pmaxUnverschattet, f.clonedFieldIV.xWerte[j] * f.clonedFieldIV.yWerte[j]);
+                                pmaxUnverschattet = Math.Max(pmaxUnverschattet, f.FeldUvonI.xWerte[j] * f.FeldUvonI.yWerte[j]);
                             }
                             // Keine Kennlinie am unteren Rand des Intervalls gefunden
                             if (uFeld * iFeld > pmaxUnverschattet) { uFeld = pmaxUnverschattet / iFeld; }
@@ -295,9 +295,9 @@ namespace BravoMex.Simulation.Core
                             double pmaxUnverschatttet_Craft = 0;
                             double pmaxUnverschatttet_Craft_uOC = 0;
                             double pmaxUnverschatttet_Craft_iSC = 0;
-                            foreach (double x in f.kennlinie.xWerte)
+                            foreach (double x in f.FeldIvonU.xWerte)
                             {
-                                double y = f.kennlinie.GetLinearY(x);
+                                double y = f.FeldIvonU.GetLinearY(x);
                                 if (x * y > pmaxUnverschatttet_Craft)
                                 {
                                     pmaxUnverschatttet_Craft = x * y;
@@ -315,23 +315,23 @@ namespace BravoMex.Simulation.Core
                                 // Each string curve is read at the voltage at the measuring point.
                                 // The string resistance then adds to both the voltage and the I²R
                                 // loss.
-                                iges[s] = f.strangKennlinien[s].GetY(uFMess);
+                                iges[s] = f.StrangKennlinien[s].GetY(uFMess);
                                 uges[s] = uFMess + iges[s] * f.Rstrang.Value;
                                 eVerlStringMess += iges[s] * iges[s] * f.Rstrang.Value;
 
-                                uidealstringmess[s] = f.strangKennlinien[s].GetY(uFMess_pmaxUC);
+                                uidealstringmess[s] = f.StrangKennlinien[s].GetY(uFMess_pmaxUC);
                                 eVerlStringSim += uidealstringmess[s] * uidealstringmess[s] * f.Rstrang.Value;
 
-                                for (int m = 0; m < f.lstModulesOfPLRi[s].Count; m++)
+                                for (int m = 0; m < f.ModuleStrings[s].Count; m++)
                                 {
 
-                                    IPvModul modul = f.lstModulesOfPLRi[s][m];
+                                    IPvModul modul = f.ModuleStrings[s][m];
 
                                     double modulTeilgVerschattung = 1;
 
                                     if (f.InPPoptimizerAbregelung != null && f.InPPoptimizerAbregelung.NewValueAvailable)
                                         modulTeilgVerschattung = f.InPPoptimizerAbregelung.NewValue;
-                                    bool hatModuleOhneLO = f.lstModulesOfPLRi[s].Count == 1;
+                                    bool hatModuleOhneLO = f.ModuleStrings[s].Count == 1;
                                     PVModul modModul = modul as PVModul;
                                     bool hasSubstringPowerOptimizer = modModul != null && modModul.HasSubstringPowerOptimizer;
                                     bool hasPowerOptimizer = modModul != null && modModul.HasPowerOptimizer;
@@ -580,7 +580,7 @@ namespace BravoMex.Simulation.Core
             string refmodid = refMod.Modul.Id.Value;
             foreach (PVFeld p in lstPVFelder)
             {
-                foreach (List<IPvModul> s in p.lstModulesOfPLRi)
+                foreach (List<IPvModul> s in p.ModuleStrings)
                 {
                     foreach (IPvModul m in s)
                     {
@@ -602,7 +602,7 @@ namespace BravoMex.Simulation.Core
             double eVerlVerschmutzung = 0;
             for (int s = 0; s < pVFeld.Straenge.Value; s++)
             {
-                foreach (IPvModul m in pVFeld.lstModulesOfPLRi[s])
+                foreach (IPvModul m in pVFeld.ModuleStrings[s])
                 {
                     eVerlVerschmutzung += m.GetVerschmutzung(month);
                 }
@@ -617,7 +617,7 @@ namespace BravoMex.Simulation.Core
 
             for (int s = 0; s < f.Straenge.Value; s++)
             {
-                foreach (IPvModul m in f.lstModulesOfPLRi[s])
+                foreach (IPvModul m in f.ModuleStrings[s])
                 {
                     double gverh = m.GetBifacialityRatio();
                     bifacialList.Add(gverh);
@@ -663,11 +663,11 @@ namespace BravoMex.Simulation.Core
                 if (s.GetType() == typeof(PVFeld))
                 {
                     PVFeld f = (PVFeld)s;
-                    f.lstModulesOfPLRi = new List<List<IPvModul>>();
+                    f.ModuleStrings = new List<List<IPvModul>>();
                     for (int i = 0; i < f.Straenge.Value; i++)
                     {
                         List<IPvModul> l = new List<IPvModul>();
-                        f.lstModulesOfPLRi.Add(l);
+                        f.ModuleStrings.Add(l);
                     }
 
                     lstPVFelder.Add(f);
@@ -681,13 +681,13 @@ namespace BravoMex.Simulation.Core
                 if (s.GetType() == typeof(Leistungsoptimierer))
                 {
                     Leistungsoptimierer lo = (Leistungsoptimierer)s;
-                    lo.SammelDiNetzeNeu = new List<List<IPvModul>>();
+                    lo.leiterstränge = new List<List<IPvModul>>();
 
 
                     for (int i = 0; i < lo.ModulStraenge.Value; i++)
                     {
                         List<IPvModul> l = new List<IPvModul>();
-                        lo.SammelDiNetzeNeu.Add(l);
+                        lo.leiterstränge.Add(l);
                     }
 
                     lstLeistungsoptimierer.Add(lo);
@@ -715,18 +715,18 @@ namespace BravoMex.Simulation.Core
                         )
                     {
                         // Strang is one-based. A value of zero or above Straenge throws here.
-                        f.lstModulesOfPLRi[pvModul.Strang.Value - 1].Add(pvModul); // Aufsteigend nach Strang sortiert
+                        f.ModuleStrings[pvModul.Strang.Value - 1].Add(pvModul); // Aufsteigend nach Strang sortiert
                     }
 
                     // Leistungsoptimierer
                     foreach (Leistungsoptimierer lo in lstLeistungsoptimierer.Where((lo) => !string.IsNullOrEmpty(lo.Id.Value)).Where((lo) => lo.Id.Value == pvModul.PVFeld.Value))
                     {
-                        lo.SammelDiNetzeNeu[pvModul.Strang.Value - 1].Add(pvModul); // Aufsteigend nach Strang sortiert
+                        lo.leiterstränge[pvModul.Strang.Value - 1].Add(pvModul); // Aufsteigend nach Strang sortiert
                     }
 
                     // This is called after the reference module and the field have been assigned
                     // to the module.
-                    pvModul.ZuordnungAbschliessen();
+                    pvModul.PrepareCalculation();
                 }
             }
 
@@ -736,7 +736,7 @@ namespace BravoMex.Simulation.Core
                 {
                     // Optimizers are added to their field's string list as well. So a string list
                     // can hold both modules and optimizers.
-                    f.lstModulesOfPLRi[lo.StrangInFeld.Value - 1].Add(lo); // Aufsteigend nach Strang sortiert
+                    f.ModuleStrings[lo.StrangInFeld.Value - 1].Add(lo); // Aufsteigend nach Strang sortiert
                 }
 
             }
@@ -766,7 +766,7 @@ namespace BravoMex.Simulation.Core
         {
             foreach (PVFeld f in lstPVFelder)
             {
-                foreach (List<IPvModul> l in f.lstModulesOfPLRi)
+                foreach (List<IPvModul> l in f.ModuleStrings)
                 {
                     foreach (IPvModul m in l)
                     {

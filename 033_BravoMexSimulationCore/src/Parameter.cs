@@ -15,6 +15,14 @@ namespace BravoMex.Simulation.Core
         /// <param name="c">component</param>
         /// <param name="n">name of parameter</param>
         /// <param name="contextType">context type</param>
+        public Parameter(Component c, string n) : this(c, n, Contexts.Unspecific)
+        {
+        }
+
+        public Parameter(SubComponent c, string n) : this(c, n, Contexts.Unspecific)
+        {
+        }
+
         public Parameter(Component c, string n, ContextType contextType) : base(c, n)
         {
             this.contextType = contextType;
@@ -120,6 +128,14 @@ namespace BravoMex.Simulation.Core
         /// <param name="c">component</param>
         /// <param name="n">name of parameter</param>
         /// <param name="contextType">context type</param>
+        public ParameterArray(Component c, string n) : this(c, n, Contexts.Unspecific)
+        {
+        }
+
+        public ParameterArray(SubComponent c, string n) : this(c, n, Contexts.Unspecific)
+        {
+        }
+
         public ParameterArray(Component c, string n, ContextType contextType) : base(c, n)
         {
             // setValue always replaces this empty array. It only ensures the field is never null.

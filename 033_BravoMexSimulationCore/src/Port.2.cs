@@ -196,7 +196,7 @@ namespace BravoMex.Simulation.Core
             { // shouldn't happen, just in case
                 SimulationFrameworkWarning e = new SimulationFrameworkWarning(
                     "Port " + Name + " at Component " + c.Name + " is already connected to " + Connection.Name + " .");
-                if (ExceptionHandling.AssertIsFalse(e.GetType()))
+                if (ExceptionHandling.StopOnException(e.GetType()))
                     throw (e);
             }
         }
@@ -213,7 +213,7 @@ namespace BravoMex.Simulation.Core
             {
                 SimulationFrameworkWarning e = new SimulationFrameworkWarning(
                     "Port " + Name + " is already connected to " + Connection.Name + " .");
-                if (ExceptionHandling.AssertIsFalse(e.GetType()))
+                if (ExceptionHandling.StopOnException(e.GetType()))
                     throw (e);
             }
             // The base method creates nothing, so it returns whatever the derived class's

@@ -34,6 +34,8 @@ namespace BravoMex.Simulation.Core
         /// <param name="contextType">the context type of the port</param>
         public AveragePort(Component c, string n, SimulationInfo i, ContextType contextType) : this(c, n, i, contextType, PortClassification.Neutral) { }
 
+        public AveragePort(Component c, string n, SimulationInfo i, PortClassification classification) : this(c, n, i, Contexts.Unspecific, classification) { }
+
         /// <summary>
         /// initialises a new instance of the AveragePort class
         /// </summary>
@@ -141,7 +143,7 @@ namespace BravoMex.Simulation.Core
             {
                 SimulationFrameworkWarning exceptionContext = new SimulationFrameworkWarning("Cannot connect " + this.FullName + " with context type " + contextType.Name + " with "
                                   + connection.Name + " with context type " + connection.Context.Name + " because of incoherent context types.");
-                if (ExceptionHandling.CanThrow(typeof(SimulationFrameworkWarning)))
+                if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw exceptionContext;
             }
             // This line is reached only after DataType was found to be double.

@@ -35,6 +35,10 @@ namespace BravoMex.Simulation.Core
         /// <param name="contextType">the context type of the port</param>
         public Port(Component c, string n, SimulationInfo i, ContextType contextType) : this(c, n, i, contextType, PortClassification.Neutral) { }
 
+        public Port(Component c, string n, SimulationInfo i, PortClassification classification) : this(c, n, i, Contexts.Unspecific, classification) { }
+
+        public Port(Component c, string n, SimulationInfo i) : this(c, n, i, Contexts.Unspecific, PortClassification.Neutral) { }
+
         /// <summary>
         /// initialises a new instance of the Port class
         /// </summary>
@@ -158,7 +162,7 @@ namespace BravoMex.Simulation.Core
                 SimulationFrameworkWarning exceptionContext = new SimulationFrameworkWarning("Cannot connect " + this.FullName + " with context type " + contextType.Name + " with "
                                   + connection.Name + " with context type " + connection.Context.Name + " because of incoherent context types.");
                 // A context mismatch throws only when ExceptionHandling allows warnings.
-                if (ExceptionHandling.CanThrow(typeof(SimulationFrameworkWarning)))
+                if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw exceptionContext;
             }
             // If the cast fails, the exception is discarded and this.connection keeps its previous

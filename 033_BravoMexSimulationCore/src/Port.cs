@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using BravoMex.Shared;
 
 namespace BravoMex.Simulation.Core
 {
@@ -125,7 +124,7 @@ namespace BravoMex.Simulation.Core
                 var warning = new SimulationFrameworkWarning("Port " + this.FullName + " had context \"" +
                                                              contextType.Name + "\" but Connection " + connection.Name +
                                                              " had context \"" + connection.Context.Name + "\"");
-                if (ExceptionHandling.NeverSuppress(typeof(SimulationFrameworkWarning)))
+                if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw warning;
             }
 
@@ -299,7 +298,7 @@ namespace BravoMex.Simulation.Core
                 var warning = new SimulationFrameworkWarning("Port " + FullName + " had context \"" + contextType.Name +
                                                              "\" but Connection " + connection.Name +
                                                              " had context \"" + connection.Context.Name + "\"");
-                if (ExceptionHandling.NeverSuppress(typeof(SimulationFrameworkWarning)))
+                if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw warning;
             }
 
@@ -343,6 +342,11 @@ namespace BravoMex.Simulation.Core
 
         public SumPort(Component c, string n, SimulationInfo i, ContextType contextType)
             : this(c, n, i, contextType, PortClassification.Neutral)
+        {
+        }
+
+        public SumPort(Component c, string n, SimulationInfo i, PortClassification classification)
+            : this(c, n, i, Contexts.Unspecific, classification)
         {
         }
 
@@ -429,7 +433,7 @@ namespace BravoMex.Simulation.Core
                 var warning = new SimulationFrameworkWarning("Port " + FullName + " had context \"" + contextType.Name +
                                                              "\" but Connection " + connection.Name +
                                                              " had context \"" + connection.Context.Name + "\"");
-                if (ExceptionHandling.NeverSuppress(typeof(SimulationFrameworkWarning)))
+                if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw warning;
             }
 

@@ -21,6 +21,8 @@ namespace BravoMex.Simulation.Core
         public AveragePort InEGlobalWest;
 
         public SumPort OutEHeat;
+
+        private const string NameOutEHeat = nameof(OutEHeat);
         #endregion
 
         #region Parameters

@@ -117,14 +117,14 @@ namespace BravoMex.Simulation.Core
 
 		public void InitialiseThermics(SimulationInfo info)
 		{
-			Modul.Thermics = new ModulThermieKlassisch(info)
+			Modul.Modul_Thermie = new ModulThermieKlassisch(info)
 			{
-				InstallPosition = Modul.Einbau.Value,
-				ModulArea = Modul.Area.Value,
-				Weight = Modul.Weight.Value,
-				ModulHalfCell = Modul.IsHalfCellModule.Value
+				Einbauort = Modul.Einbau.Value,
+				Modulflaeche = Modul.Area.Value,
+				Modulmasse = Modul.Weight.Value,
+				HinterbuectungsfolieVorhanden = Modul.IsHalfCellModule.Value
 			};
-			Modul.Thermics.CalculateMpp();
+			Modul.Modul_Thermie.initialiseParameters();
 		}
 
 		public void Simulate(bool withDiffuse)

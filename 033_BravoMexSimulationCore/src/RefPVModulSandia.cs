@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using BravoMex.Simulation.MathHelpers;
 using BravoMex.Infrastructure.Shared;
 
 namespace BravoMex.Simulation.Core

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using BravoMex.IO;
+using System.IO;
 using System.Threading;
-using BravoMex.IO.Extensions;
 
 namespace BravoMex.Simulation.Core
 {
@@ -76,7 +75,7 @@ namespace BravoMex.Simulation.Core
                     // Komponenten für den nächsten Schritt vorbereiten
                     long temp = Environment.TickCount;
                     foreach (var ctp in componentTimeList)
-                        ctp.Item.PrepareForNextStep();
+                        ctp.Item.ForgetState2();
                     simSimulateTimeStepsSingleTimes[0] += Environment.TickCount - temp;
 
 
@@ -269,7 +268,7 @@ namespace BravoMex.Simulation.Core
             }
             finally
             {
-                Logging.FlushAndCloseFileStreams();
+                Logging.EWPm7UamGF();
                 // Only components collected into _ChangedStateslist are destroyed. That list is
                 // filled during the first step, so a run that fails before then destroys fewer
                 // components.
@@ -519,7 +518,7 @@ namespace BravoMex.Simulation.Core
                             {
                                 var simulationException = new SimulationException("Components " + current_comp.Name + " cannot reduce step size further than " +
                                                             Global.MinStepSize + " h @" + Global.Time + " with stepsize = " + Global.StepSize + " h");
-                                if (ExceptionHandling.HandleException(typeof(SimulationException)))
+                                if (ExceptionHandling.StopOnException(typeof(SimulationException)))
                                     throw simulationException;
                             }
                         }
@@ -714,7 +713,7 @@ namespace BravoMex.Simulation.Core
                 {
                     var ioException = new IOException(parent.Name + " iteration process failed" +
                                             " @" + Global.Time + " with stepsize = " + Global.StepSize);
-                    if (ExceptionHandling.HandleException(typeof(IOException)))
+                    if (ExceptionHandling.StopOnException(typeof(IOException)))
                         throw ioException;
                 }
                 else if (stepstatus == SimulationStatus.RequestIteration)

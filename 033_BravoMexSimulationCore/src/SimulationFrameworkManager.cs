@@ -52,7 +52,7 @@ namespace BravoMex.Simulation.Core
             SimulationStep = new SimStepDelegate(SimStep);
             // SimStep runs whenever the controller raises its step delegate and turns the plant's
             // simulation time into progress events.
-            simController.OnSimStep = SimulationStep;   // Subsribe to the controllers delegate
+            simController.OnSimStepForward = SimulationStep;   // Subsribe to the controllers delegate
             setPause = new ChangeDelegate(ChangePause);
             setStop = new ChangeDelegate(ChangeStop);
 
@@ -315,7 +315,7 @@ namespace BravoMex.Simulation.Core
             {
                 // Exceptions that ExceptionHandling selects are replaced by a generic message; all
                 // others are rethrown. The throw e form resets their stack trace.
-                if(ExceptionHandling.ShouldWeCatch(e.GetType()))
+                if(ExceptionHandling.ContinueOnWarning(e.GetType()))
                 {
                     throw new Exception("The export of the XML File fails even though some information are based in System.Reflection");
                 }
@@ -402,7 +402,7 @@ namespace BravoMex.Simulation.Core
         public string SimulationTimeTplus1
         {
             get {
-                return plant.Info.GetSimulationTimeTplus1();
+                return plant.Info.TimeAsStringN;
             }
         }
 
@@ -423,7 +423,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public void ResetResultsFile()
         {
-            simController.FilelogUserHandler.ResetResultsFile();
+            simController.Logging.ResetResultsFile();
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace BravoMex.Simulation.Core
         /// <remarks>For converting the results to string use "double").ToString();</remarks>
         public bool ReturnResult(string componentName, string resultName, out double[] values, out string unitName)
         {
-            return simController.FilelogUserHandler.ReturnResult(componentName, resultName, out values, out unitName);
+            return simController.Logging.ReturnResult(componentName, resultName, out values, out unitName);
         }
 
         /// <summary>
@@ -450,7 +450,7 @@ namespace BravoMex.Simulation.Core
         /// <returns>The function returns "false" if the result can not be found.</returns>
         public bool ReturnResultAsString(string componentName, string resultName, out string[] values, out string unitName)
         {
-            return simController.FilelogUserHandler.ReturnResultAsStrings(componentName, resultName, out values, out unitName);
+            return simController.Logging.ReturnResultAsStrings(componentName, resultName, out values, out unitName);
         }
 
         public double[] ReturnResultValues(string componentName, string resultName)
@@ -459,7 +459,7 @@ namespace BravoMex.Simulation.Core
             double[] result;
             // The found/not-found result is ignored; when no result exists, result may be null and
             // the aggregate methods below will throw.
-            simController.FilelogUserHandler.ReturnResult(componentName, resultName, out result, out unit);
+            simController.Logging.ReturnResult(componentName, resultName, out result, out unit);
             return result;
         }
 
@@ -492,7 +492,7 @@ namespace BravoMex.Simulation.Core
         /// <returns></returns>
         public List<List<string>> GetResultsFile()
         {
-            return simController.FilelogUserHandler.GetResultsFile();
+            return simController.Logging.GetResultsFile();
         }
 
         public void SaveResultsAsFile(string path)
@@ -519,7 +519,7 @@ namespace BravoMex.Simulation.Core
 
         public List<string> GetFirstResultLines(int lines)
         {
-            return simController.FilelogUserHandler.GetFirstResultLines(lines);
+            return simController.Logging.GetFirstResultLines(lines);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace BravoMex.Simulation.Core
         /// <returns></returns>
         public bool ReturnResultTime(out double[] time)
         {
-            return simController.FilelogUserHandler.ReturnResultTime(out time);
+            return simController.Logging.ReturnResultTime(out time);
         }
 
         void SimStep()

@@ -132,6 +132,14 @@ namespace BravoMex.Simulation.Core
 		}
 
 		/// <summary>
+		/// The report interval (LogInterval2) as text, or "" when there is none.
+		/// </summary>
+		internal string GetReportIntervalString()
+		{
+			return this.LogInterval2 > 0 ? this.LogInterval2.ToString(System.Globalization.CultureInfo.InvariantCulture) : "";
+		}
+
+		/// <summary>
 		/// Get minimum step size for solver.
 		/// </summary>
 		public double MinStepSize

@@ -320,6 +320,16 @@ namespace BravoMex.Simulation.Core
             return default(T) == null ? "Not Set" : default(T).ToString().ToLower();
         }
 
+        public StateVariable(Component c, string n, SimulationInfo i)
+            : this(c, n, i, Contexts.Unspecific)
+        {
+        }
+
+        public StateVariable(SubComponent sc, string n, SimulationInfo i)
+            : this(sc, n, i, Contexts.Unspecific)
+        {
+        }
+
         public StateVariable(Component c, string n, SimulationInfo i, ContextType contextType)
             : base(c, n, i)
         {

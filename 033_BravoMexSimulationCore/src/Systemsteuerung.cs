@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BravoMex.MathTools;
 using BravoMex.Infrastructure.Shared;
 
 namespace BravoMex.Simulation.Core

@@ -515,6 +515,22 @@ public class TimeController
     }
 
     /// <summary>
+    /// Logs the start time, the first of the NumberOfLogintervals log points.
+    /// </summary>
+    internal void WriteCalculationStartToLog()
+    {
+        this._logTime.Log(currentTime);
+    }
+
+    /// <summary>
+    /// The current time as a string, without logging it, for the interval results file.
+    /// </summary>
+    internal string vwKmzDblii()
+    {
+        return GetTime();
+    }
+
+    /// <summary>
     /// Returns the current time as a string, but does not log the value
     /// </summary>
     /// <returns>Current time as a string</returns>

@@ -1,4 +1,3 @@
-using BravoMex.MathTools;
 
 namespace BravoMex.Simulation.Core
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BravoMex.MathTools;
 using BravoMex.Simulation.Core;
 
 namespace BravoMex.Simulation.Core

@@ -1,4 +1,3 @@
-using BravoMex.MathTools;
 using BravoMex.Simulation.Core;
 
 namespace BravoMex.Simulation.Core

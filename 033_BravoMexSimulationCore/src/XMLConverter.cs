@@ -15,7 +15,7 @@ namespace BravoMex.Simulation.Core
         public Plant XML2Plant(XmlDocument xmlSystem)
         {
             XMLValidator validator = new XMLValidator();
-            validator.IsValidXML(xmlSystem);            
+            validator.ValidateDocument(xmlSystem);            
 
             // Only the first SimulationInformation and the first ComponentNode are read; further
             // ones are ignored.

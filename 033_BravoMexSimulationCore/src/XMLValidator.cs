@@ -26,7 +26,7 @@ namespace BravoMex.Simulation.Core
 			{
 				SimulationFrameworkWarning warning = new SimulationFrameworkWarning(StringTable.Lookup(-426237897 ^ -426208427) + schemaPath + StringTable.Lookup(-1442090290 >> 5 ^ -45029144) + ex.Message + StringTable.Lookup(-1016285815 ^ -1016316503));
 				
-				if (ExceptionHandling.ShouldThrow(typeof(SimulationFrameworkWarning)))
+				if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
 				{
 					throw warning;
 				}
@@ -52,7 +52,7 @@ namespace BravoMex.Simulation.Core
 					
 					SimulationFrameworkWarning warning = new SimulationFrameworkWarning(StringTable.Lookup(225430568 >> 6 ^ 3476676) + schemaPath + StringTable.Lookup(unchecked(- ( - 1819740702)) ^ 1819786836) + message);
 					
-					if (ExceptionHandling.ShouldThrow(typeof(SimulationFrameworkWarning)))
+					if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
 					{
 						throw warning;
 					}

@@ -1,4 +1,5 @@
 using System;
+using BravoMex.Simulation.MathHelpers;
 using BravoMex.Simulation.Core;
 namespace BravoMex.Simulation.Core
 {

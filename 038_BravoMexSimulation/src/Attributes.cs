@@ -5,7 +5,6 @@ namespace BravoMex.Simulation {
     using System.Diagnostics.CodeAnalysis;
     using System.Security.Cryptography;
 
-    using BravoMex.Simulation.Math;
 
     #endregion
 

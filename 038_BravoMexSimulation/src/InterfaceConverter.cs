@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-namespace BravoMex.Simulation
+namespace BravoMex.Simulation.Core
 {
     class InterfaceConverter
     {
@@ -161,7 +161,7 @@ namespace BravoMex.Simulation
                     {
                         sPort.SetConnection(connection);
                         string newName = connection.Name + " : " + sPort.FullName;
-                        connection.name = newName;
+                        connection.myName = newName;
                     }
 
                     i++;

@@ -4,7 +4,6 @@ namespace BravoMex.Simulation {
     using System.Diagnostics.CodeAnalysis;
     using System.Security.Cryptography;
 
-    using BravoMex.Simulation.Math;
 
     #endregion
 

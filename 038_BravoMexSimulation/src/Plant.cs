@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using BravoMex.Simulation.Math;
 
-namespace BravoMex.Simulation
+namespace BravoMex.Simulation.Core
 {
     /// <summary>
     /// A plant represents the simulation model.
@@ -110,7 +109,7 @@ namespace BravoMex.Simulation
                         Connection_internal p = new Connection_internal();
                         foreach (Component tcomponent in components)
                         {
-                            foreach (Port tc2 in tcomponent.Ports)
+                            foreach (Port tc2 in tcomponent.ComponentAndSubComponentPorts)
                             {
                                 if (tc2.Connection == tc)
                                 {

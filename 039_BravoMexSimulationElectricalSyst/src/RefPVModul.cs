@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.CompilerServices;
 using BravoMex.Simulation;
-using BravoMex.Simulation.MathHelpers;
 
-namespace BravoMex.Simulation.ElectricalSystems
+namespace BravoMex.Simulation.Core
 {
 	/// <summary>
 	/// Panel model with ratings, soiling, optional power optimizer and efficiency figures; all
@@ -153,6 +152,87 @@ namespace BravoMex.Simulation.ElectricalSystems
 
 		private LinearInterpolation powerOptimizerInterpolation;
 
+		// The irradiances and angles that PVGenerator hands to the module models in each step
+		// (W/m² and radians); einstrahlung is the irradiance on the module plane after soiling.
+		public double einstrahlung;
+
+		public double einstrahlungDiffus;
+
+		public double einstrahlungDirekt;
+
+		public double hoehenWinkelSonne;
+
+		public double azimutSonne;
+
+		public double aufstellWinkelModul;
+
+		public double azimutModul;
+
+		public double Irradiation => einstrahlung;
+
+		public double DiffuseIrradiation => einstrahlungDiffus;
+
+		public double PowerPerArea => einstrahlung;
+
+		// STC currents after the manufacturer deviation, and the power at STC.
+		public double Isc_STC;
+
+		public double Imp_STC;
+
+		public double mpp_STC;
+
+		public double StcPower => mpp_STC;
+
+		public bool CalculateWithStandardParameters;
+
+		// Points of the module's I-U curve; only more than 20 configured points replace this.
+		internal int _iuMaxPoints = 20;
+
+		public int NumberOfPointsPerIUCurveReal
+		{
+			get => _iuMaxPoints;
+			set => _iuMaxPoints = value;
+		}
+
+		// Efficiency loss from the module temperature in the current step.
+		public double TemperatureReduction;
+
+		public double TemperatureLoss => TemperatureReduction;
+
+		// Members that the PVSol and Sandia module models use under names the source does not
+		// resolve: plain values that those models set and read themselves, and a method that
+		// returns its input.
+		internal double zek3QYjiih;
+
+		internal double QBn3yKa1IO;
+
+		internal double eme2oshmXI;
+
+		internal double zoO3lmJYbk;
+
+		internal double Jtx3X4RxxU;
+
+		internal double Qrm3UUcnv8;
+
+		internal double R0N38AZFPl;
+
+		internal double kQJ3coF5Vr;
+
+		internal double A4W3Jwg6om;
+
+		internal double B9d3rDRXWU;
+
+		internal double DXn3B6rfjq;
+
+		internal double cSN3LVDs0k;
+
+		internal ModulThermieKlassisch hHZ39TJi4F;
+
+		internal double fQb34LSiZE(double value, double deviation)
+		{
+			return value;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public double Verschmutzung(int month)
 		{
@@ -223,7 +303,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal double GetAngles(double a, double b)
+		internal double ApplyManufacturerDeviation(double a, double b)
 		{
 			double num = a + a * b;
 			return num;

@@ -61,11 +61,6 @@ namespace BravoMex.Simulation.Core
     public delegate void SimStepDelegate();
 
     /// <summary>
-    /// A function of one variable, for example the function whose root or slope a solver works on.
-    /// </summary>
-    public delegate double DiffFunction(double x);
-
-    /// <summary>
     /// Notifies listeners of an on or off change with the new state.
     /// </summary>
     public delegate void ChangeDelegate(bool state);
@@ -97,7 +92,11 @@ namespace BravoMex.Simulation.Core
         /// <summary>
         /// Aborts the whole run rather than only the current step.
         /// </summary>
-        StopSimulation
+        StopSimulation,
+        /// <summary>
+        /// The component could not compute its step; the solver calls it again.
+        /// </summary>
+        Failed
     }
 
     public enum PortClassification
@@ -156,7 +155,11 @@ namespace BravoMex.Simulation.Core
     public enum ExceptionPolicy
     {
         Debug,
-        Release
+        Release,
+        /// <summary>
+        /// The policy the PV calculation services set; ExceptionHandling tells only Debug apart.
+        /// </summary>
+        Strict
     }
 
     /// <summary>
@@ -212,7 +215,17 @@ namespace BravoMex.Simulation.Core
         /// <summary>
         /// E-Auto Laderegler: Während er Ladung werden alle zusätzlichen Entladevorgänge aus der Batterie verhindert.
         /// </summary>
-        ECarDischargeDisabled
+        ECarDischargeDisabled,
+
+        /// <summary>
+        /// The cluster's charge strategies (ClusterV2) and the switched-off charge controller.
+        /// </summary>
+        Off,
+        MAXP,
+        STOP,
+        DOD,
+        LIGHTCHARGE,
+        ENERGIELIMIT
     }
 
     /// <summary>
@@ -606,12 +619,27 @@ namespace BravoMex.Simulation.Core
         Dictionary<string, string> Options { get; }
     }
 
+    /// <summary>
+    /// Enum that provides all the possible ways to aggregate the Aggregation Values that are logged for each Port or State Variable
+    /// </summary>
     public enum LogValueType
     {
+        /// <summary>
+        /// To use the last value of the Aggregation Values for each logging time step.
+        /// </summary>
         Normal,
+        /// <summary>
+        /// To calculate the average for the Aggregation Values for each logging time.
+        /// </summary>
         Average,
+        /// <summary>
+        /// To sum up all Aggregation Values for each logging time.
+        /// </summary>
         Sum,
         Min,
+        /// <summary>
+        /// To use the maximum value of each Aggregation Value for each logging time step.
+        /// </summary>
         Max
     }
 

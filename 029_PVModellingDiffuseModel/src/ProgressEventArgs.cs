@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-namespace DiffuseModel {
+namespace PVModelling.DiffuseModel {
     /// <summary>
     /// Event args for progress updates.
     /// </summary>

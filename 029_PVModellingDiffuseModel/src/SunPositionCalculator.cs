@@ -1,29 +1,28 @@
-using SampleModel;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace SampleGeneration
+namespace PVModelling.DiffuseModel
 {
     /// <summary>
     /// Abstract base class that defines generation of sample lists
     /// </summary>
-    internal abstract class SampleGenerator
+    internal abstract class SunPositionCalculator
     {
         /// <summary>
         /// Method that creates a sample given the current time and the timestep
         /// </summary>
         /// <param name="currentOffset">The current time value in seconds</param>
         /// <param name="previousOffset">The timestep value in seconds</param>
-        /// <returns>The PointSample object for the current time</returns>
-        protected abstract PointSample CreateSample(double currentOffset, double previousOffset);
+        /// <returns>The SunPosition object for the current time</returns>
+        protected abstract SunPosition SimulateTimeStep(double currentOffset, double previousOffset);
 
         /// <summary>
         /// Generates a list of samples, one per hour, for a single year
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public List<PointSample> GenerateHourlySamples()
+        public List<SunPosition> CalculateHourlyValues()
         {
-            List<PointSample> list = new List<PointSample>();
+            List<SunPosition> list = new List<SunPosition>();
             // Despite its name, this is the fixed timestep of 3600 seconds. It is passed to every
             // sample as the step length.
             double prevTime = 3600;
@@ -33,7 +32,7 @@ namespace SampleGeneration
             for (int time = 0; time < 8760; time += 1)
             {
                 var curTime = time * prevTime;
-                list.Add(CreateSample(curTime, prevTime));
+                list.Add(SimulateTimeStep(curTime, prevTime));
             }
 
             return list;
@@ -43,9 +42,9 @@ namespace SampleGeneration
         /// Generates a list of samples, one per minute, for a single year
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public List<PointSample> GenerateMinuteSamples()
+        public List<SunPosition> CalculateMinuteValues()
         {
-            List<PointSample> list = new List<PointSample>();
+            List<SunPosition> list = new List<SunPosition>();
             double curTime = 0;
             double prevTime = 60;
 
@@ -54,7 +53,7 @@ namespace SampleGeneration
             for (int time = 0; time < 525600; ++time)
             {
                 curTime = time * prevTime;
-                list.Add(CreateSample(curTime, prevTime));
+                list.Add(SimulateTimeStep(curTime, prevTime));
             }
 
             return list;

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 
-namespace CalendarTime
+namespace PVModelling.DiffuseModel
 {
     /// <summary>
     /// Calculates the date and some can also calculate time units given an offset
     /// </summary>
-    internal class MonthCalendar
+    internal class TimeInfo
     {
         private static int secondsPerYear = 31536000;
         /// <summary>
@@ -68,7 +68,7 @@ namespace CalendarTime
         /// <param name="sd">The number of seconds</param>
         /// <returns>The current day of the year</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetDayOfYear(double sd)
+        public int DayOfYear(double sd)
         {
             double sdb;
             SplitTime(sd, out sdb);
@@ -100,7 +100,7 @@ namespace CalendarTime
         /// <param name="sd">The number of seconds</param>
         /// <returns>The current hour of the day</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetHourOfDay(double sd)
+        public int Hour(double sd)
         {
             double sdb;
             SplitTime(sd, out sdb);
@@ -117,7 +117,7 @@ namespace CalendarTime
         /// <param name="sd">The number of seconds</param>
         /// <returns>The current minute of the hour</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetMinuteOfHour(double sd)
+        public int Minute(double sd)
         {
             double sdb;
             SplitTime(sd, out sdb);

@@ -1,21 +1,21 @@
-namespace SampleModel
+namespace PVModelling.DiffuseModel
 {
     /// <summary>
     /// Class that holds a single generated sample
     /// </summary>
-    internal class PointSample
+    internal class SunPosition
     {
         /// <summary>
         /// First value of the sample
         /// </summary>
-        public double X;
+        public double Elevation;
         /// <summary>
         /// Second value of the sample
         /// </summary>
-        public double Y;
+        public double Azimut;
         /// <summary>
         /// Third value of the sample
         /// </summary>
-        public double Z;
+        public double ExtraTerrestric;
     }
 }

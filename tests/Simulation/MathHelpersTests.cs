@@ -1,0 +1,18 @@
+using BravoMex.Simulation.MathHelpers;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Simulation
+{
+    public class MathHelpersTests
+    {
+        [Fact]
+        public void LinearInterpolationInterpolatesAndClampsAtTheEnds()
+        {
+            var curve = new LinearInterpolation(new double[] { 0, 10, 20 }, new double[] { 0, 5, 25 });
+
+            Assert.Equal(2, curve.GetY(4), 9);
+            Assert.Equal(15, curve.GetY(15), 9);
+            Assert.Equal(25, curve.GetY(30), 9);
+        }
+    }
+}
