@@ -11,15 +11,16 @@ namespace BravoMex.Simulation.Core
 
         public double mTend;
 
-        // Members that the PVSol and Sandia module models set and call under names the source
-        // does not resolve: plain values, and a method that does nothing.
-        internal int kqWo0DrdCX;
-        internal double iiloCuZX3U;
-        internal double YAioM7sjJs;
-        internal bool Dicokh8xbw;
+        // Members that the PVSol and Sandia module models set and call under other names; each
+        // refers to the plain member that RefPVModul2D sets and calls.
+        internal int kqWo0DrdCX { get => Einbauort; set => Einbauort = value; }
+        internal double iiloCuZX3U { get => Modulflaeche; set => Modulflaeche = value; }
+        internal double YAioM7sjJs { get => Modulmasse; set => Modulmasse = value; }
+        internal bool Dicokh8xbw { get => HinterbuectungsfolieVorhanden; set => HinterbuectungsfolieVorhanden = value; }
 
         internal void ta8TPrcJLl()
         {
+            initialiseParameters();
         }
 
         private double alphaW_K;

@@ -199,38 +199,38 @@ namespace BravoMex.Simulation.Core
 
 		public double TemperatureLoss => TemperatureReduction;
 
-		// Members that the PVSol and Sandia module models use under names the source does not
-		// resolve: plain values that those models set and read themselves, and a method that
-		// returns its input.
-		internal double zek3QYjiih;
+		// Members that the PVSol and Sandia module models use under other names: each refers to
+		// the plain member (as RefPVModul2D uses it) that holds the value; R0N38AZFPl (the fill
+		// factor) is set and read by PVSol alone.
+		internal double zek3QYjiih { get => Isc_STC; set => Isc_STC = value; }
 
-		internal double QBn3yKa1IO;
+		internal double QBn3yKa1IO { get => Imp_STC; set => Imp_STC = value; }
 
-		internal double eme2oshmXI;
+		internal double eme2oshmXI { get => mpp_STC; set => mpp_STC = value; }
 
-		internal double zoO3lmJYbk;
+		internal double zoO3lmJYbk { get => TemperatureReduction; set => TemperatureReduction = value; }
 
-		internal double Jtx3X4RxxU;
+		internal double Jtx3X4RxxU { get => einstrahlung; set => einstrahlung = value; }
 
-		internal double Qrm3UUcnv8;
+		internal double Qrm3UUcnv8 => einstrahlungDiffus;
 
 		internal double R0N38AZFPl;
 
-		internal double kQJ3coF5Vr;
+		internal double kQJ3coF5Vr => einstrahlungDirekt;
 
-		internal double A4W3Jwg6om;
+		internal double A4W3Jwg6om => Math.PI / 2 - hoehenWinkelSonne; // zenith angle of the sun, as SandiaModel.GetAM and GetTheta take it
 
-		internal double B9d3rDRXWU;
+		internal double B9d3rDRXWU => azimutSonne;
 
-		internal double DXn3B6rfjq;
+		internal double DXn3B6rfjq => aufstellWinkelModul;
 
-		internal double cSN3LVDs0k;
+		internal double cSN3LVDs0k => azimutModul;
 
-		internal ModulThermieKlassisch hHZ39TJi4F;
+		internal ModulThermieKlassisch hHZ39TJi4F { get => (ModulThermieKlassisch)Modul_Thermie; set => Modul_Thermie = value; }
 
 		internal double fQb34LSiZE(double value, double deviation)
 		{
-			return value;
+			return ApplyManufacturerDeviation(value, deviation);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
