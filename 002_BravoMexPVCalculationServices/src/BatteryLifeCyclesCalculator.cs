@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Calculation.Services
 {
@@ -112,39 +113,39 @@ namespace BravoMex.PV.Calculation.Services
         {
             switch (batteryType)
             {
-                case BravoMex.PV.Models.Enums.BatteryType.Geschlossen:
+                case BravoMex.PV.Models.Enums.BatteryType.LeadAcidVentedType:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.Geschlossen;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.VerschlossenGel:
+                case BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.VerschlossenGel;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.VerschlossenAGM:
+                case BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedAGM:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.VerschlossenAGM;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiFePO4:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumLiFePO4;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiNiO2:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumNickelOxide:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumLiNiO2;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiNiCO:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumNickelCobaltOxide:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumLiNiCO;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiNiCO_T:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumNickelCobaltOxideTitanate:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumLiNiCO_T;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiTitanat:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumTitanate:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumTitanat;
                     }
-                case BravoMex.PV.Models.Enums.BatteryType.LiNiMgCO:
+                case BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                     {
                         return BravoMex.Infrastructure.Shared.DefaultGuids.LithiumLiNiMgCO;
                     }

@@ -27,7 +27,7 @@ namespace BravoMex.PV.Calculation.Services
         public List<double> CalculateEfficiencyCurve(bool pvsolmodel, XmlDocument plantXmlDocument, double temperatur)
         {
             
-            ExceptionHandling.CurrentPolicy = ExceptionPolicy.ClientPolicy;
+            ExceptionHandling.CurrentPolicy = ExceptionPolicy.Strict;
             MeteoData mdata = new MeteoData(string.Empty, null);
             
             XmlNodeList parameterNodes = plantXmlDocument.GetElementsByTagName(SimDict.Parameter);
@@ -67,7 +67,7 @@ namespace BravoMex.PV.Calculation.Services
         /// </summary>
         public string CalculateUICurves(XmlDocument plantXmlDocument, double temperature, double irradiation)
         {
-            ExceptionHandling.CurrentPolicy = ExceptionPolicy.ClientPolicy;
+            ExceptionHandling.CurrentPolicy = ExceptionPolicy.Strict;
             MeteoData mdata = new MeteoData(string.Empty, null);
 
             XmlNodeList parameterNodes = plantXmlDocument.GetElementsByTagName(SimDict.Parameter);

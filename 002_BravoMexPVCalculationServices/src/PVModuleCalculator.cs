@@ -19,7 +19,7 @@ namespace BravoMex.PV.Calculation.Services
         /// </summary>
         public bool Is2DModelPossible(int cellCount)
         {
-            bool celltypeOk = _pvModule.CellType == BravoMex.PV.Models.Enums.CellType.CellType0 || _pvModule.CellType == BravoMex.PV.Models.Enums.CellType.CellTypeP;
+            bool celltypeOk = _pvModule.CellType == BravoMex.PV.Models.Enums.CellType.mono || _pvModule.CellType == BravoMex.PV.Models.Enums.CellType.poly;
 
             if (cellCount > 10 && celltypeOk && this.Get2DEigungsFaktor(cellCount))
             {

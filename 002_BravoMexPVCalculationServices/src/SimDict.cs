@@ -134,6 +134,25 @@ namespace BravoMex.PV.Calculation.Services
 
         public static string HeatPump;
 
+        public static string GeneratorControl;
+
+        public static string IVDensityArray;
+
+        public static string HeatDemandNorth;
+
+        public static string HeatDemandEast;
+
+        public static string HeatDemandSouth;
+
+        public static string HeatDemandWest;
+
+        public static string CalcBkt_Out_Parts_IV_iter_no_;
+
+        public static class Blocks
+        {
+            public static string Char;
+        }
+
         /// <summary>
         /// Fields with the pn_ prefix are parameter names of PV module components.
         /// </summary>

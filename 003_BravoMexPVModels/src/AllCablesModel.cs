@@ -63,7 +63,7 @@ public class AllCablesModel
                 return false;
             }
 
-            return SecurityDevices_BeforeConsumer.Any(x => x.DeviceType == PlanElementType.SecurityDevice_FeedMeterIn);
+            return SecurityDevices_BeforeConsumer.Any(x => x.DeviceType == PlanElementType.ElectricMeter_Uni);
         }
     }
 
@@ -77,7 +77,7 @@ public class AllCablesModel
                 return false;
             }
 
-            return SecurityDevices_AfterConsumer.Any(x => x.DeviceType is PlanElementType.SecurityDevice_FeedMeterInOut or PlanElementType.SecurityDevice_FeedMeterInOut_Generation);
+            return SecurityDevices_AfterConsumer.Any(x => x.DeviceType is PlanElementType.ElectricMeter_Bi or PlanElementType.ElectricMeter_Bi_Dynamic);
         }
     }
 
@@ -412,6 +412,6 @@ public class AllCablesModel
         var allSecurityDevices = GetSecurityDevicesAllInverterCable();
 
         // The generation feed meter also counts as a dynamic clipping element.
-        return allSecurityDevices.Any(x => x.DeviceType is PlanElementType.SecurityDevice_FeedMeterInOut_Generation or PlanElementType.SecurityDevice_AcDynamicClipping);
+        return allSecurityDevices.Any(x => x.DeviceType is PlanElementType.ElectricMeter_Bi_Dynamic or PlanElementType.DynamicPowerClipping);
     }
 }

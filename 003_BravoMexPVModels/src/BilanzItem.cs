@@ -1,4 +1,3 @@
-using BravoMex.PV.Models.CalculationApi.Models;
 using BravoMex.PV.Models.OldModels;
 
 namespace BravoMex.PV.Models

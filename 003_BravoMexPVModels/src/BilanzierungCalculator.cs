@@ -1,13 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using BravoMex.ObscuredClasses;
-using BravoMex.PV.Models.Meteo;
 using BravoMex.PV.Models.OldModels;
-using BravoMex.PV.Models.OldModels.BilanzierungsModels;
-using BravoMex.PV.Models.OldModels.EconomyData;
-using BravoMex.PV.Models.OldModels.ObscuredListClasses;
-using BravoMex.PV.Models.Resources;
-using BravoMex.Simulation.Core.ResultElements;
 
 namespace BravoMex.PV.Models
 {

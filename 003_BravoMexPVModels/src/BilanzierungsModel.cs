@@ -1,11 +1,8 @@
 using System;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
 using BravoMex.Common.UnitConversion;
-using BravoMex.Infrastructure.Common.Collections.Extensions;
 using BravoMex.PV.Models.Enums;
-using BravoMex.Infrastructure.Common.Converter;
 
 namespace BravoMex.PV.Models
 {

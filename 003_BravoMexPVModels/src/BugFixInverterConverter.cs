@@ -1,4 +1,3 @@
-using QuareTix.Core.Log;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -38,7 +38,7 @@ namespace BravoMex.PV.Models
             serializer.Populate(subReader, product);
 
             //Load special product properties
-            bool? isKilowatt = jToken.Value<bool?>(nameof(product.IsKilowatt));
+            bool? isKilowatt = jToken.Value<bool?>("IsKilowatt");
 
             // Units convert only when IsKilowatt is explicitly false; a missing flag or true
             // leaves values unchanged.

@@ -301,9 +301,9 @@ namespace BravoMex.PV.Models
             // resistance regardless of length and cross-section.
             if (DcConnection_None) return 0;
 
-            return CableCalculations.GetResistance(length: Data.CableLength_Dc.Value,
-                                                   area: Data.CrossSection_Dc.Value,
-                                                   cableMaterialForCalculation: Material_Dc);
+            return CableCalculations.GetResistance(cableLength: Data.CableLength_Dc.Value,
+                                                   cableCrossSection: Data.CrossSection_Dc.Value,
+                                                   cableMaterial: Material_Dc);
         }
 
         /// <param name="current"></param>
@@ -311,10 +311,10 @@ namespace BravoMex.PV.Models
         /// <returns></returns>
         public double GetCrossSection_Dc(double current, double referencePower)
         {
-            return CableCalculations.GetCableCrossSectionByRelativeLosses(length: Data.CableLength_Dc.Value,
+            return CableCalculations.GetCableCrossSectionByRelativeLosses(cableLength: Data.CableLength_Dc.Value,
                                                                           current: current,
                                                                           referencePower: referencePower,
-                                                                          material: Material_Dc);
+                                                                          cableMaterial: Material_Dc);
         }
 
         /// <summary>
@@ -342,9 +342,9 @@ namespace BravoMex.PV.Models
         /// <returns></returns>
         public double GetResistance_String()
         {
-            return CableCalculations.GetResistance(length: Data.CableLength_String.Value, 
-                                                   area: Data.CrossSection_String.Value,
-                                                   cableMaterialForCalculation: Material_String);
+            return CableCalculations.GetResistance(cableLength: Data.CableLength_String.Value, 
+                                                   cableCrossSection: Data.CrossSection_String.Value,
+                                                   cableMaterial: Material_String);
         }
 
         /// <param name="current"></param>
@@ -352,10 +352,10 @@ namespace BravoMex.PV.Models
         /// <returns></returns>
         public double GetCrossSection_String(double current, double referencePower)
         {
-            return CableCalculations.GetCableCrossSectionByRelativeLosses(length: Data.CableLength_String.Value, 
+            return CableCalculations.GetCableCrossSectionByRelativeLosses(cableLength: Data.CableLength_String.Value, 
                                                                           current: current, 
                                                                           referencePower: referencePower, 
-                                                                          material: Material_String);
+                                                                          cableMaterial: Material_String);
         }
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Contracts.UnitLocalizers;
 using Newtonsoft.Json;
 
 namespace BravoMex.PV.Models

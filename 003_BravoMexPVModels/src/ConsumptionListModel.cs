@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BravoMex.PV.Contracts.UnitLocalizers;
 using QuareTix.Common;
 using Newtonsoft.Json;
 

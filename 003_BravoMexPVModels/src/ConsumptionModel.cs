@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Newtonsoft.Json;
+using QuareTix.Common;
 using BravoMex.Common.UnitConversion;
 
 namespace BravoMex.PV.Models
@@ -142,6 +144,90 @@ namespace BravoMex.PV.Models
             StartLastschwelle = new ValueForGui<double> { Min = 0, Max = 30000, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_W, Value = 3 };
             StoppLastschwelle = new ValueForGui<double> { Min = 0, Max = 9999, UnitText = BravoMex.Common.WPF.I18n.StringsProvider.lang_Unit_W, Value = 2 };
             LastStart = new ValueForGui<bool> { Value = true };
+        }
+    }
+
+    /// <summary>
+    /// The consumption of the project: its consumption groups, and the load and figures summed
+    /// over all of them.
+    /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
+    public class ConsumptionModel
+    {
+        [JsonProperty]
+        public ConsumptionModelData Data { get; set; }
+
+        public ConsumptionModel()
+        {
+            Data = new ConsumptionModelData();
+        }
+
+        /// <summary>
+        /// The load of all consumption groups added up, in W per value.
+        /// </summary>
+        public ConsumptionListModel Verbrauch
+        {
+            get
+            {
+                var summe = new ConsumptionListModel(false);
+                foreach (var group in Data.ConsumptionGroups)
+                {
+                    summe += group.LastSummeW;
+                }
+
+                return summe;
+            }
+        }
+
+        /// <summary>
+        /// True when a group has its surplus consumer switched on.
+        /// </summary>
+        public bool HasUeberschuss
+        {
+            get { return Data.ConsumptionGroups.Any(g => g.Data.UeberschussVerbrauch != null && g.Data.UeberschussVerbrauch.IsOn); }
+        }
+
+        /// <summary>
+        /// Number of consumption groups with load shedding.
+        /// </summary>
+        public int AnzahlGruppenMitAbwurf
+        {
+            get { return Data.ConsumptionGroups.Count(g => g.Data.HasLastabwurf); }
+        }
+
+        /// <summary>
+        /// The highest load of the year in W.
+        /// </summary>
+        public double VerbrauchsleistungMaxWatt
+        {
+            get
+            {
+                var verbrauch = Verbrauch;
+                return verbrauch.Data.Count > 0 ? verbrauch.Data.Max() : 0;
+            }
+        }
+
+        public double VerbrauchsleistungMaxkW
+        {
+            get { return VerbrauchsleistungMaxWatt / 1000; }
+        }
+
+        /// <summary>
+        /// How many values in a row the highest load lasts at the longest.
+        /// </summary>
+        public double VerbrauchsleistungMaxZeit
+        {
+            get { return Verbrauch.LaengstesIntervallInFolge(VerbrauchsleistungMaxWatt.Round(1)); }
+        }
+
+        /// <summary>
+        /// The days that the given battery energy covers the mean daily consumption, to one
+        /// decimal; 0 without consumption.
+        /// </summary>
+        public double IstAutonomiezeit(double batterieenergieKwh)
+        {
+            var tagesverbrauchKwh = Verbrauch.JahreswertkWhNotRounded / 365.0;
+            return tagesverbrauchKwh > 0 ? (batterieenergieKwh / tagesverbrauchKwh).Round(1) : 0;
         }
     }
 }

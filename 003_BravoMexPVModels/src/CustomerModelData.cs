@@ -13,13 +13,13 @@ namespace BravoMex.PV.Models
         {
             // The second resource selector, where given, supplies a shorter label for the same
             // field, as with customer number, phone and fax.
-            Kundennummer = new ValueForGui<string>(r => r.RS_Kundennummer, r => r.RS_Kundennr){Value = string.Empty};
-            Ansprechpartner = new ValueForGui<string>(r => r.RS_Ansprechpartner) { Value = string.Empty };
-            Unternehmen = new ValueForGui<string>(r => r.RS_Unternehmen) { Value = string.Empty };
-            Telefon = new ValueForGui<string>(r => r.RS_Telefon, r => r.RS_Tel) { Value = string.Empty };
-            Telefax = new ValueForGui<string>(r => r.RS_Telefax, r => r.RS_Fax) { Value = string.Empty };
-            Mail = new ValueForGui<string>(r => r.RS_Mail) { Value = string.Empty };
-            KundenAdresse = new ValueForGui<string>(r => r.RS_Anschrift) { Value = string.Empty };
+            Kundennummer = new ValueForGui<string>(_ => Resources.RS_Kundennummer, _ => Resources.RS_Kundennr){Value = string.Empty};
+            Ansprechpartner = new ValueForGui<string>(_ => Resources.RS_Ansprechpartner) { Value = string.Empty };
+            Unternehmen = new ValueForGui<string>(_ => Resources.RS_Unternehmen) { Value = string.Empty };
+            Telefon = new ValueForGui<string>(_ => Resources.RS_Telefon, _ => Resources.RS_Tel) { Value = string.Empty };
+            Telefax = new ValueForGui<string>(_ => Resources.RS_Telefax, _ => Resources.RS_Fax) { Value = string.Empty };
+            Mail = new ValueForGui<string>(_ => Resources.RS_Mail) { Value = string.Empty };
+            KundenAdresse = new ValueForGui<string>(_ => Resources.RS_Anschrift) { Value = string.Empty };
         }
 
         public ValueForGui<string> Kundennummer { get; set; }

@@ -40,6 +40,8 @@ namespace BravoMex.PV.Models
         /// </summary>
         public DateTime? PublishedAt { get; set; }
 
+        public DateTime? ReleasedAt { get; set; }
+
         /// <summary>
         /// Graphic of the entry
         /// </summary>

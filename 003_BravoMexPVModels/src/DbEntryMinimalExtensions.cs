@@ -43,5 +43,16 @@ namespace BravoMex.PV.Models
         {
             return JsonConvert.DeserializeObject<DbEntryMinimal>(JsonConvert.SerializeObject(dbEntry));
         }
+
+        /// <summary>
+        /// A fresh Guid gives each new entry its own identity, and the version starts at 1.
+        /// </summary>
+        public static void InitDefaultValuesDbEntryMinimal(this DbEntryMinimal dbEntryMinimal)
+        {
+            dbEntryMinimal.Id = Guid.NewGuid();
+            dbEntryMinimal.Version = 1;
+
+            dbEntryMinimal.Name = string.Empty;
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
 
 namespace BravoMex.PV.Models

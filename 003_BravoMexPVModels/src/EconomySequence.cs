@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Schema;
-using BravoMex.PV.Models.CalculationApi.Models;
 
 namespace BravoMex.PV.Models
 {

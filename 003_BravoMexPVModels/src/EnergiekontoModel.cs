@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
-using BravoMex.Infrastructure.Common.Collections.Extensions;
 using BravoMex.PV.Models.Enums;
 
 namespace BravoMex.PV.Models

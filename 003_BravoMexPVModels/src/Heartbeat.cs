@@ -12,7 +12,7 @@ namespace BravoMex.PV.Models
     {
         public VerschaltungsKriterien()
         {
-            AnzahlWRTypen = new ValueForGui<int> (() => Resources.RS_AnzahlUnterschiedlicherWechselrichtermodelle, () => Resources.RS_AnzahlWRModelle)
+            AnzahlWRTypen = new ValueForGui<int> (_ => Resources.RS_AnzahlUnterschiedlicherWechselrichtermodelle, _ => Resources.RS_AnzahlWRModelle)
                             {
                                 Min = 1,
                                 Max = 3,

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using BravoMex.PV.Models.CalculationApi.Models;
 
 namespace BravoMex.PV.Models
 {

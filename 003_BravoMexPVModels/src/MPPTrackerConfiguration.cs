@@ -130,7 +130,7 @@ namespace BravoMex.PV.Models
 							// With an optimizer, the current seen by the tracker is the
 							// optimizer's output current for the module current, not the module
 							// current itself.
-							value = item2.Data.PowerOptimizer.ProductPowerOptimizer.GetMaxOutputCurrent(isCapacitive: false, value);
+							value = item2.Data.PowerOptimizer.ProductPowerOptimizer.GetMaxOutputCurrent(wrIsZalbeRa: false, value);
 						}
 						double item3 = (double)item2.Data.Strings * value;
 						list2.Add(item3);
@@ -308,6 +308,14 @@ namespace BravoMex.PV.Models
 				}
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// Appends the MPP the tracker refers to.
+		/// </summary>
+		public void SetBezugsMPP(int id)
+		{
+			Data.RelatedMpps.Add(id);
 		}
 
 		public void SetBezugsMPP(int id, int idx)

@@ -44,7 +44,7 @@ namespace BravoMex.PV.Models
             EBilanzMeteo = null;
             // Defaults: Perez transposition, with the backside model stored as the enum name text.
             TranspositionModel = TranspositionModelType.Perez;
-            BacksideIrradianceModel = MeteoBacksideIrradianceModelType.PVSofT.ToString();
+            BacksideIrradianceModel = MeteoBacksideIrradianceModelType.ViewFactor.ToString();
             ShadingByMountingStructure = 0.1;
             HeightFromGroundOfMountingStructure = 1;
             RowDistanceOfMountingStructure = 3;

@@ -87,7 +87,7 @@ namespace BravoMex.PV.Models
 		{
 			switch (Data.DiffuseModel)
 			{
-				case DiffuseModelType.ReindlRed:
+				case DiffuseModelType.ReindlReduced:
 					return Resources.RS_DiffuseModel_ReindlRed;
 				case DiffuseModelType.OrgillHollands:
 					return Resources.RS_DiffuseModel_OrgillHollands;

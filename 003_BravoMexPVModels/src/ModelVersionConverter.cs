@@ -17,11 +17,11 @@ namespace BravoMex.PV.Models
         private readonly int DEFAULT_VERSION = -1;
 
         private readonly Dictionary<int, IConvert> _versionHistory;
-        private readonly Dictionary<int, JSchema> _schemata;
+        private readonly Dictionary<int, JsonSchema> _schemata;
 
         protected ModelVersionConverter()
         {
-            _schemata = new Dictionary<int, JSchema>();
+            _schemata = new Dictionary<int, JsonSchema>();
             _versionHistory = new Dictionary<int, IConvert>();
 
             DEFAULT_VERSION = -1;
@@ -60,7 +60,7 @@ namespace BravoMex.PV.Models
         {
             get { return _versionHistory; }
         }
-        protected Dictionary<int, JSchema> Schemata
+        protected Dictionary<int, JsonSchema> Schemata
         {
             get { return _schemata; }
         }

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using QuareTix.Common;
-using QuareTix.Common.Converter;
 using QuareTix.PV.Common;
 using Newtonsoft.Json;
 using BravoMex.Common.UnitConversion;
 using BravoMex.Infrastructure.Common;
-using BravoMex.Infrastructure.Model;
 using BravoMex.Infrastructure.Resources.Properties;
 
 

@@ -2,7 +2,6 @@ using QuareTix.Common;
 using FluentValidation;
 using Newtonsoft.Json;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.Infrastructure.Shared.Common;
 using BravoMex.Simulation.Core;
 using System;
 using System.Collections.Generic;
@@ -10,9 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Windows;
-using BravoMex.Common.UnitConversion.Classes;
-using BravoMex.Infrastructure.Shared.UnitConversion;
-using BravoMex.Infrastructure.Shared.UnitConversion.Enums;
 
 namespace BravoMex.PV.Models
 {
@@ -438,7 +434,7 @@ namespace BravoMex.PV.Models
       // (south) in the northern hemisphere or 360 (north) in the southern. Tracking defaults are
       // applied after these values.
       Data.ModulausrichtungDirekteEingabe.Value = Data.PvTrackingModel.HasEinachsigOst ? 270 : isNord ? 180 : 360;
-      Data.PvTrackingModel.SetDefaultValues();
+      Data.PvTrackingModel.SetDefaultRotationLimits();
     }
     public void LimitsNachfuehrung()
     {
@@ -449,7 +445,7 @@ namespace BravoMex.PV.Models
         Data.ModulneigungDirekteEingabe.Max = 5;
       }
 
-      Data.PvTrackingModel.SetLimits();
+      Data.PvTrackingModel.SetRotationLimitOneMax();
     }
   }
 }

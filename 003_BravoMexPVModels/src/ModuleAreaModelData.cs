@@ -2,9 +2,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using System;
 using System.Linq.Expressions;
-using BravoMex.Infrastructure.Common.Enumerations.ResourceHelpers.Extensions;
-using BravoMex.Infrastructure.Common.Enumerations.ValueValidation;
-using BravoMex.Infrastructure.Common.Enumerations.ValueValidation.Validators;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.ProjectModel;
 

@@ -1,7 +1,5 @@
 using QuareTix.Common;
-using QuareTix.PV.Objects.Products;
 using BravoMex.Common.UnitConversion;
-using BravoMex.Common.UnitConversion.Power;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,8 +1,3 @@
-using QuareTix.PV.Inverter.Common;
-using QuareTix.PV.Resources.Products;
-using QuareTix.PV.Resources.Products.PVInverter.inentis;
-using BravoMex.Simulation.Daten;
-using BravoMex.Simulation.Module.PV;
 
 namespace BravoMex.PV.Models
 {

@@ -2,7 +2,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
 
 namespace BravoMex.PV.Models

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using BravoMex.PV.Models.Resources;
 
 namespace BravoMex.PV.Models
 {

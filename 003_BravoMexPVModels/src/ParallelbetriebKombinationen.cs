@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using InverterWrapper;
+using static BravoMex.PV.Models.InverterWrapper;
 using BravoMex.Infrastructure.Resources.Properties;
 
 namespace BravoMex.PV.Models

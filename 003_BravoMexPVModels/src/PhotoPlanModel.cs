@@ -39,6 +39,14 @@ namespace BravoMex.PV.Models
 
         #region Constructor
 
+        /// <summary>
+        /// Keeps the program's start-up folder that the last model was given.
+        /// </summary>
+        public PhotoPlanModel(ModuleAreaModel areaModel, string photoplanJobDir)
+            : this(areaModel, photoplanJobDir, _PvsolStartupDir)
+        {
+        }
+
         public PhotoPlanModel(ModuleAreaModel areaModel, string photoplanJobDir, string pvsolStartupDir)
         {
             _FileName = AlsavexStringObfuscator.GetO<string>(-1313223712 ^ -1313219738);

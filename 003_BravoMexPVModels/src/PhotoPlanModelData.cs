@@ -10,6 +10,10 @@ namespace BravoMex.PV.Models
 
         internal int BilderzahlPortrait { get; set; }
 
+        internal int CellsAlongWidth { get; set; }
+
+        internal int CellsAlongHeight { get; set; }
+
         public PhotoPlanResultsModel PhotoPlanResultsModel;
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace BravoMex.PV.Models
     [JsonProperty]
     public ProductsPowerOptimizer ProductPowerOptimizer;
 
-    public PowerOptimizer(int numberStrings, int numberInSerie, Guid moduleAreaID, Guid mppTrackerId, Guid inverterConfigurationGuid, int astrangNr)
+    public PowerOptimizer(int numberStrings, int numberInSerie, Guid moduleAreaID, Guid mppTrackerId, Guid inverterConfigurationGuid, int astrangNr = 0)
       : base(numberStrings, numberInSerie, moduleAreaID, mppTrackerId, inverterConfigurationGuid, astrangNr, false)
     {
       ProductPowerOptimizer = null;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
 
 namespace BravoMex.PV.Models

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Newtonsoft.Json;
 using BravoMex.PV.Models.OldModels;
 

@@ -1,4 +1,3 @@
-using QuareTix.Core.Log;
 using Newtonsoft.Json.Linq;
 
 namespace BravoMex.PV.Models

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using BravoMex.Infrastructure.Common;
-using BravoMex.PV.Models.General;
 
 namespace BravoMex.PV.Models
 {

@@ -81,16 +81,16 @@ namespace BravoMex.PV.Models
 
             switch (batteryType)
             {
-                case BatteryType.LeadAcidAgm:
-                case BatteryType.LeadAcidFleece:
-                case BatteryType.LeadAcidGel:
+                case BatteryType.LeadAcidVentedType:
+                case BatteryType.LeadAcidEnclosedGel:
+                case BatteryType.LeadAcidEnclosedAGM:
                     return true;
-                case BatteryType.LithiumPhosphate:
-                case BatteryType.LithiumPhosphateBoost:
-                case BatteryType.LithiumPhosphateHigh:
-                case BatteryType.LithiumPhosphateNickelManganeseCobalt:
-                case BatteryType.LithiumTitanate:
-                case BatteryType.LithiumTitanateHigh:
+                case BatteryType.LithiumIonsLithiumIronPhosphate:
+                case BatteryType.LithiumIonsLithiumNickelOxide:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxide:
+                case BatteryType.LithiumIonsLithiumTitanate:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxideTitanate:
+                case BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                 case BatteryType.SaltwaterAquionAspen:
                     return false;
                 default:
@@ -109,16 +109,16 @@ namespace BravoMex.PV.Models
 
             switch (batteryType)
             {
-                case BatteryType.LithiumPhosphate:
-                case BatteryType.LithiumPhosphateBoost:
-                case BatteryType.LithiumPhosphateHigh:
-                case BatteryType.LithiumPhosphateNickelManganeseCobalt:
-                case BatteryType.LithiumTitanate:
-                case BatteryType.LithiumTitanateHigh:
+                case BatteryType.LithiumIonsLithiumIronPhosphate:
+                case BatteryType.LithiumIonsLithiumNickelOxide:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxide:
+                case BatteryType.LithiumIonsLithiumTitanate:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxideTitanate:
+                case BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                     return true;
-                case BatteryType.LeadAcidAgm:
-                case BatteryType.LeadAcidFleece:
-                case BatteryType.LeadAcidGel:
+                case BatteryType.LeadAcidVentedType:
+                case BatteryType.LeadAcidEnclosedGel:
+                case BatteryType.LeadAcidEnclosedAGM:
                 case BatteryType.SaltwaterAquionAspen:
                     return false;
                 default:
@@ -134,15 +134,15 @@ namespace BravoMex.PV.Models
             {
                 case BatteryType.SaltwaterAquionAspen:
                     return true;
-                case BatteryType.LeadAcidAgm:
-                case BatteryType.LeadAcidFleece:
-                case BatteryType.LeadAcidGel:
-                case BatteryType.LithiumPhosphate:
-                case BatteryType.LithiumPhosphateBoost:
-                case BatteryType.LithiumPhosphateHigh:
-                case BatteryType.LithiumPhosphateNickelManganeseCobalt:
-                case BatteryType.LithiumTitanate:
-                case BatteryType.LithiumTitanateHigh:
+                case BatteryType.LeadAcidVentedType:
+                case BatteryType.LeadAcidEnclosedGel:
+                case BatteryType.LeadAcidEnclosedAGM:
+                case BatteryType.LithiumIonsLithiumIronPhosphate:
+                case BatteryType.LithiumIonsLithiumNickelOxide:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxide:
+                case BatteryType.LithiumIonsLithiumTitanate:
+                case BatteryType.LithiumIonsLithiumNickelCobaltOxideTitanate:
+                case BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                     return false;
                 default:
                     throw new ArgumentOutOfRangeException();

@@ -1,12 +1,10 @@
 using BravoMex.Infrastructure.Resources;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
-using BravoMex.PV.Models.Points;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
 using System.Linq;
-using BravoMex.PV.Models.Resources;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

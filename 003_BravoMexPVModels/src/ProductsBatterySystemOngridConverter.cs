@@ -103,7 +103,7 @@ namespace BravoMex.PV.Models
         /// </summary>
         private String GetBattery(int version)
         {
-            return nameof(ProductsBatterySystemOngrid.ProductsBattery);
+            return nameof(ProductsBatterySystemOngrid.Battery);
         }
         private String GetCompany(int version)
         {

@@ -13,7 +13,7 @@ namespace BravoMex.PV.Models
             RuleFor(p => p.NominalPower).InclusiveBetween(0.1, 10000);
 
             //ProviMax
-            string displayName1 = DbEntryHelper.GetPropertyDisplayName(typeof(ProductsBatterySystemOngrid), nameof(ProductsBatterySystemOngrid.ProviMax));
+            string displayName1 = DbEntryHelper.GetPropertyDisplayName(typeof(ProductsBatterySystemOngrid), nameof(ProductsBatterySystemOngrid.NominalPower));
             string displayName2 = DbEntryHelper.GetPropertyDisplayName(typeof(ProductsBatterySystemOngrid), nameof(ProductsBatterySystemOngrid.MaxCharge));
             string error2 = string.Format(Resources.RS_XMussKleinerSeinAlsY, displayName2, "2 * " + displayName1);
 

@@ -1,6 +1,5 @@
 #region using
 
-using QuareTix.Common.UnitConversion;
 using FluentValidation;
 using BravoMex.PV.Models.Enums;
 

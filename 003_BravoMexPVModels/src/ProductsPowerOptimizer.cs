@@ -6,8 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using BravoMex.Infrastructure.Resources;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
-using BravoMex.PV.Models.Helpers;
-using BravoMex.PV.Models.Points;
 
 namespace BravoMex.PV.Models
 {

@@ -300,12 +300,12 @@ namespace BravoMex.PV.Models
         /// </summary>
         public float Height
         {
-            get { return Box().Height; }
+            get { var box = Box(); return box.Maximum.Y - box.Minimum.Y; }
         }
 
         public float Width
         {
-            get { return Box().Width; }
+            get { var box = Box(); return box.Maximum.X - box.Minimum.X; }
         }
     }
 

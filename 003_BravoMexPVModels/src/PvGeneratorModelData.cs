@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using BravoMex.Infrastructure.Common.Extensions;
-using BravoMex.Simulation.Core.Enumerations;
 
 namespace BravoMex.PV.Models
 {    

@@ -29,7 +29,7 @@ namespace BravoMex.PV.Models
         public bool IsConfigItemVisibleInOptions(bool isPremium)
         {
             // The ThreeD restriction hides an item from the options only for non-premium users.
-            return this._configItemModel.CheckedVisible() && (isPremium || !this._configItemModel.ReportConfigItemModelTestIfSystemRestriction(ReportConfigItemSystemRestriction.ThreeD));
+            return this._configItemModel.IsVisibleInOptions && (isPremium || !this._configItemModel.IsDependingOn(ReportConfigItemSystemRestriction.ThreeD));
         }
 
         // IsConfigItemPartOfReport
@@ -62,7 +62,7 @@ namespace BravoMex.PV.Models
                      Enum.GetValues(typeof(ReportConfigItemSystemRestriction)))
                 if (reportConfigItemSystemRestriction !=
                     ReportConfigItemSystemRestriction.None && this._configItemModel
-                        .ReportConfigItemModelTestIfSystemRestriction(reportConfigItemSystemRestriction))
+                        .IsDependingOn(reportConfigItemSystemRestriction))
                     switch (reportConfigItemSystemRestriction)
                     {
                         case ReportConfigItemSystemRestriction.None:
@@ -165,7 +165,7 @@ namespace BravoMex.PV.Models
                             break;
                         case ReportConfigItemSystemRestriction.NoPolystring:
                             WRVerschaltung[] schaltung =
-                                VerschaltungsGetter.GetVerschaltung(projectModel);
+                                new VerschaltungsGetter(projectModel).GetVerschaltung(projectModel).ToArray();
 
                             // A single inverter with polystring connection and any MPP tracker
                             // whose strings are not free excludes the item.

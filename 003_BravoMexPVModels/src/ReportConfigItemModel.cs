@@ -4,6 +4,7 @@ using System.Linq;
 using Newtonsoft.Json;
 using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Resources.Properties;
+using BravoMex.PV.Models.Restrictions;
 
 namespace BravoMex.PV.Models
 {
@@ -144,7 +145,7 @@ namespace BravoMex.PV.Models
                case ReportConfigItemId.Ergebnisse_PvSystem:
                   return Resources.RS_Ergebnisse + " " + Resources.RSGesamtAnlage;
                case ReportConfigItemId.Ergebnisse_ProFlaeche:
-                  return Resources.rs_Ergebnisse_pro_Modulflaeche;
+                  return Resources.RS_Ergebnisse_pro_Modulflaeche;
                case ReportConfigItemId.Ergebnisse_Enev:
                   return Resources.RS_Energieertrag_für_EnEV;
                case ReportConfigItemId.Ergebnisse_PvSystem_EnergieflussGrafik:

@@ -1,5 +1,4 @@
 using System;
-using BravoMex.Calculation.Integration.Shared;
 using BravoMex.Common.UnitConversion;
 
 namespace BravoMex.PV.Models

@@ -1,4 +1,3 @@
-using ENergy.Resources.Enums;
 using QuareTix.Common.Analysis.Helper;
 using QuareTix.Common.Helper;
 using QuareTix.Simulation.Helper;
@@ -15,8 +14,6 @@ using BravoMex.Common.UnitConversion;
 using BravoMex.Infrastructure.Common;
 using BravoMex.Infrastructure.Resources.Enums;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.Infrastructure.Shared.Export;
-using BravoMex.PV.Helper;
 
 namespace BravoMex.PV.Models
 {

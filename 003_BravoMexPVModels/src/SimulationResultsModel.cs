@@ -1,17 +1,7 @@
 using QuareTix.Common;
 using QuareTix.Common.Logger;
-using QuareTix.ES;
-using QuareTix.Ev;
-using QuareTix.FileIO;
-using QuareTix.IrradianceFileInput;
 using QuareTix.PV;
 using QuareTix.PV.Common;
-using QuareTix.PV.Gdi;
-using QuareTix.PV.IrradianceFileInput;
-using QuareTix.PV.ProductDatabase.DataModel;
-using QuareTix.PV.StateAndCityInformations;
-using QuareTix.PV.Visualization;
-using QuareTix.PV.Visualization.DataModelAccess;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;
@@ -22,7 +12,6 @@ using System.Windows;
 using BravoMex.Common.UnitConversion;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
-using BravoMex.Simulation.Core.Connection;
 
 namespace BravoMex.PV.Models
 {

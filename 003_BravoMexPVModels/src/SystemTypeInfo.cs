@@ -74,7 +74,7 @@ namespace BravoMex.PV.Models
     public bool HasConsumption
     {
       // True for every type except these two, off-grid types included.
-      get { return ID != SystemTypeId.OnGridPVAdvanced && ID != SystemTypeId.OnGridPV; }
+      get { return ID != SystemTypeId.OnGridPVAdvanced && ID != SystemTypeId.OnGridPremium3d; }
     }
 
     public bool HasOnGridConsumption

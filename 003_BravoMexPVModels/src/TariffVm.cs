@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BravoMex.PV.Models.OldModels;
 
 namespace BravoMex.PV.Models
 {

@@ -16,8 +16,8 @@ namespace BravoMex.PV.Models
     public class ValueForGui<T>
     {
         private string _unitText;
-        private string _Min;
-        private string _Max;
+        private object _Min;
+        private object _Max;
         private Quantity _quantity;
         private Unit _unit;
         private T _value;
@@ -59,7 +59,7 @@ namespace BravoMex.PV.Models
             get { return GetResourceValue(CaptionMember); }
         }
 
-        public string Max
+        public object Max
         {
             get { return _Max; }
             set { _Max = value; }
@@ -67,10 +67,10 @@ namespace BravoMex.PV.Models
 
         public double MaxGui
         {
-            get { return ConvertToGuiDouble(Max); }
+            get { return ConvertToGuiDouble(Convert.ToString(Max, System.Globalization.CultureInfo.InvariantCulture)); }
         }
 
-        public string Min
+        public object Min
         {
             get { return _Min; }
             set { _Min = value; }
@@ -78,7 +78,7 @@ namespace BravoMex.PV.Models
 
         public double MinGui
         {
-            get { return ConvertToGuiDouble(Min); }
+            get { return ConvertToGuiDouble(Convert.ToString(Min, System.Globalization.CultureInfo.InvariantCulture)); }
         }
 
         public Quantity Quantity

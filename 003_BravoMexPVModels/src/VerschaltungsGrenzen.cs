@@ -140,21 +140,21 @@ namespace BravoMex.PV.Models
         {
             // Dimensioning factors are stored as fractions and shown as percent. The default 0.9
             // is the absolute minimum of 90 %, and Min keeps it above zero.
-            AbsMinDimFaktor = new ValueForGui<double>(() => Resources.RS_AbsolutesMinimumDesDimensionierungsfaktors, () => Resources.RS_MinimalerDimensionierungsfaktor)
+            AbsMinDimFaktor = new ValueForGui<double>(_ => Resources.RS_AbsolutesMinimumDesDimensionierungsfaktors, _ => Resources.RS_MinimalerDimensionierungsfaktor)
             { Min = 0.001, UnitText = GetUnit(Unit.Prozent), Value = 0.9, Quantity = Quantity.Prozent };
 
             // The relative limits (1 to 1.2) lie inside the absolute ones (0.9 to 1.4). Keep that
             // order when changing defaults so the relative band stays narrower than the absolute
             // band.
-            RelMinDimFaktor = new ValueForGui<double>(() => Resources.RS_RelativesMinimumDesDimensionierungsfaktors, () => Resources.RS_MinimalerDimensionierungsfaktor)
+            RelMinDimFaktor = new ValueForGui<double>(_ => Resources.RS_RelativesMinimumDesDimensionierungsfaktors, _ => Resources.RS_MinimalerDimensionierungsfaktor)
             { UnitText = GetUnit(Unit.Prozent), Value = 1, Quantity = Quantity.Prozent };
 
             // Max caps the entry at 2, i.e. 200 %. The default 1.4 means the AC/DC ratio may reach
             // 140 %.
-            AbsMaxDimFaktor = new ValueForGui<double>(() => Resources.RS_AbsolutesMaximumDesDimensionierungsfaktors, () => Resources.RS_MaximalerDimensionierungsfaktor)
+            AbsMaxDimFaktor = new ValueForGui<double>(_ => Resources.RS_AbsolutesMaximumDesDimensionierungsfaktors, _ => Resources.RS_MaximalerDimensionierungsfaktor)
             { Max = 2, UnitText = GetUnit(Unit.Prozent), Value = 1.4, Quantity = Quantity.Prozent };
 
-            RelMaxDimFaktor = new ValueForGui<double>(() => Resources.RS_RelativesMaximumDesDimensionierungsfaktors, () => Resources.RS_MaximalerDimensionierungsfaktor)
+            RelMaxDimFaktor = new ValueForGui<double>(_ => Resources.RS_RelativesMaximumDesDimensionierungsfaktors, _ => Resources.RS_MaximalerDimensionierungsfaktor)
             { UnitText = GetUnit(Unit.Prozent), Value = 1.2, Quantity = Quantity.Prozent };
 
             // Every optional check (dimensioning factor, unbalanced load, system voltage, IEC
@@ -163,28 +163,28 @@ namespace BravoMex.PV.Models
             IstDimFaktorBerechnen = false;
 
             // Min of -0.50 allows a negative relative overshoot down to -50 %.
-            RelMaxMppUFaktor = new ValueForGui<double>(() => Resources.RS_UeberschreitenDerMPPSpannungRelativesMaximum, () => Resources.RS_UeberschreitenDerMPPSpannung)
+            RelMaxMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDerMPPSpannungRelativesMaximum, _ => Resources.RS_UeberschreitenDerMPPSpannung)
             { Min = -0.50, UnitText = GetUnit(Unit.Prozent), Value = 0.0, Quantity = Quantity.Prozent };
 
-            AbsMaxMppUFaktor = new ValueForGui<double>(() => Resources.RS_UeberschreitenDerMPPSpannungAbsolutesMaximum, () => Resources.RS_UeberschreitenDerMPPSpannung)
+            AbsMaxMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDerMPPSpannungAbsolutesMaximum, _ => Resources.RS_UeberschreitenDerMPPSpannung)
             { Max = 0.0025, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
 
-            RelMinMppUFaktor = new ValueForGui<double>(() => Resources.RS_UnterschreitenDerMPPSpannungRelativesMinimum, () => string.Empty)
+            RelMinMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UnterschreitenDerMPPSpannungRelativesMinimum, _ => string.Empty)
             { Min = 0.0, UnitText = GetUnit(Unit.Prozent), Value = 0.0, Quantity = Quantity.Prozent };
 
-            AbsMinMppUFaktor = new ValueForGui<double>(() => Resources.RS_UnterschreitenDerMPPSpannungAbsolutesMinimum, () => Resources.RS_UnterschreitenDerMPPSpannung)
+            AbsMinMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UnterschreitenDerMPPSpannungAbsolutesMinimum, _ => Resources.RS_UnterschreitenDerMPPSpannung)
             { Max = 0.025, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
-            RelMaxIwr = new ValueForGui<double>(() => Resources.RS_UeberschreitenDesEingangsstromsRelativesMaximum, () => Resources.RS_UeberschreitenDesEingangsstroms)
+            RelMaxIwr = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDesEingangsstromsRelativesMaximum, _ => Resources.RS_UeberschreitenDesEingangsstroms)
             { Min = 0, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
-            AbsMaxIwr = new ValueForGui<double>(() => Resources.RS_UeberschreitenDesEingangsstromsAbsolutesMaximum, () => Resources.RS_UeberschreitenDesEingangsstroms)
+            AbsMaxIwr = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDesEingangsstromsAbsolutesMaximum, _ => Resources.RS_UeberschreitenDesEingangsstroms)
             { Max = 0, UnitText = GetUnit(Unit.Prozent), Value = 0.1, Quantity = Quantity.Prozent };
 
             // Minimum MPP voltage is checked at the hot design temperature, 70 °C by default,
             // because module voltage falls as temperature rises.
-            TminMppU = new ValueForGui<double>(() => Resources.RS_Temperatur)
+            TminMppU = new ValueForGui<double>(_ => Resources.RS_Temperatur)
             {
                 Min = -50.0,
                 Max = 120.0,
@@ -194,7 +194,7 @@ namespace BravoMex.PV.Models
             };
 
             // Maximum MPP voltage is checked at the cooler design temperature, 15 °C by default.
-            TmaxMppU = new ValueForGui<double>(() => Resources.RS_Temperatur)
+            TmaxMppU = new ValueForGui<double>(_ => Resources.RS_Temperatur)
             {
                 Min = -50.0,
                 Max = 120,
@@ -206,7 +206,7 @@ namespace BravoMex.PV.Models
             // Open-circuit voltage is checked at the coldest temperature, -10 °C by default, where
             // it is highest. The wider Min of -100 °C allows colder sites than the MPP
             // temperatures do.
-            TleerU = new ValueForGui<double>(() => Resources.RS_Temperatur)
+            TleerU = new ValueForGui<double>(_ => Resources.RS_Temperatur)
             {
                 Min = -100,
                 Max = 120,
@@ -217,35 +217,35 @@ namespace BravoMex.PV.Models
 
             // Irradiance is in W/m² and capped at 1100. The default of 1000 is the same for all
             // three voltage cases.
-            GMinMppU = new ValueForGui<double>(() => Resources.RS_Einstrahlung)
+            GMinMppU = new ValueForGui<double>(_ => Resources.RS_Einstrahlung)
             {
                 Min = -10.0,
                 Max = 1100,
-                UnitText = GetUnit(Unit.WattPerSquareMeter),
+                UnitText = GetUnit(Unit.WattProQM),
                 Value = 1000
             };
 
-            GMaxMppU = new ValueForGui<double>(() => Resources.RS_Einstrahlung)
+            GMaxMppU = new ValueForGui<double>(_ => Resources.RS_Einstrahlung)
             {
                 Min = -10.0,
                 Max = 1100,
-                UnitText = GetUnit(Unit.WattPerSquareMeter),
+                UnitText = GetUnit(Unit.WattProQM),
                 Value = 1000
             };
 
             // Unlike the MPP irradiances, open-circuit irradiance cannot go below 0.
-            GLeerU = new ValueForGui<double>(() => Resources.RS_Einstrahlung)
+            GLeerU = new ValueForGui<double>(_ => Resources.RS_Einstrahlung)
             {
                 Min = 0,
                 Max = 1100,
-                UnitText = GetUnit(Unit.WattPerSquareMeter),
+                UnitText = GetUnit(Unit.WattProQM),
                 Value = 1000
             };
 
             NecTemperatures = false;
 
             IstSchieflast = false;
-            Schieflast = new ValueForGui<double>(() => Resources.RS_WertDerSchieflast, () => Resources.RS_Schieflastwert)
+            Schieflast = new ValueForGui<double>(_ => Resources.RS_WertDerSchieflast, _ => Resources.RS_Schieflastwert)
             {
                 Min = -0.2,
                 Max = 0.1,
@@ -257,7 +257,7 @@ namespace BravoMex.PV.Models
             IstMaxSystemSpannung = false;
             // System voltage is entered in volts between 10 and 1500. The 1000 V default only
             // takes part in the check once IstMaxSystemSpannung is set.
-            MaxSystemSpannung = new ValueForGui<double>(() => Resources.RS_MaxSystemSpannung)
+            MaxSystemSpannung = new ValueForGui<double>(_ => Resources.RS_MaxSystemSpannung)
             {
                 Min = 10,
                 Max = 1500,
@@ -269,7 +269,7 @@ namespace BravoMex.PV.Models
             IstIEC60364_K1 = false;
             // The factor has no unit, hence the empty unit text. It is limited to 0..3, and
             // GetIEC60364K1 reads it only while IstIEC60364_K1 is set.
-            IEC60364_K1 = new ValueForGui<double>(() => Resources.RS_KurzschlussstrompruefungIEC60364)
+            IEC60364_K1 = new ValueForGui<double>(_ => Resources.RS_KurzschlussstrompruefungIEC60364)
             {
                 Min = 0,
                 Max = 3,
@@ -292,6 +292,14 @@ namespace BravoMex.PV.Models
                 return 1;
 
             return IEC60364_K1.Value;
+        }
+
+        /// <summary>
+        /// The symbol of the unit, shown next to a limit.
+        /// </summary>
+        private static string GetUnit(Unit unit)
+        {
+            return unit.Symbol;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 using BravoMex.Infrastructure.Shared;
+using static BravoMex.PV.Models.StringResources;
 
 namespace BravoMex.PV.Models
 {
@@ -372,7 +373,7 @@ namespace BravoMex.PV.Models
                 var maxNrStrings = 1;
                 foreach (var anMpp in Data.ListOfMppTrackers.Where(mpp => !mpp.Data.Strings.IsFree))
                 {
-                    maxNrModules = anMpp.Data.Strings.GetMaxNumbersInSeries();
+                    maxNrModules = anMpp.Data.Strings.GetMaxNumbersInSeries(false);
                     maxNrStrings = anMpp.Data.Strings.GetStringCount();
                 }
 

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Runtime.CompilerServices;
+using ProductReaders;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 
@@ -24,7 +25,7 @@ internal class BatterySystemOngridReader
     {
         // The shared product fields are filled first, and the battery-specific assignments below
         // come after them, so any field both steps set keeps its battery-specific value.
-        _productBaseReader.vMsWqQ87kW(product, record);
+        _productBaseReader.ReadProductBase(product, record);
         product.NominalPower = record.GetDouble(record.GetOrdinal("BS_NominalPower"));
         product.MaxCharge = record.GetDouble(record.GetOrdinal("BS_EtaMaxCharge"));
         product.MaxDischarge = record.GetDouble(record.GetOrdinal("BS_EtaMaxDischarge"));

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Runtime.CompilerServices;
+using ProductReaders;
 using BravoMex.PV.Models;
 
 /// <summary>
@@ -20,7 +21,7 @@ internal class PVInverterReader
     {
         // Shared product fields are filled first, so the inverter-specific assignments below take
         // precedence for any field both steps set.
-        _productBaseReader.vMsWqQ87kW(product, record);
+        _productBaseReader.ReadProductBase(product, record);
         product.DC_PowerRating = record.GetDouble(record.GetOrdinal("DC_PowerRating"));
         product.MaxDC_Power = record.GetDouble(record.GetOrdinal("MaxDC_Power"));
         product.NominalVoltageDC = record.GetDouble(record.GetOrdinal("NominalVoltageDC"));

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Runtime.CompilerServices;
+using ProductReaders;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 
@@ -22,7 +23,7 @@ internal class PowerOptimizerReader
     {
         // Shared product fields are filled before the optimizer-specific ones, so the later
         // assignments win for any field both steps set.
-        _productBaseReader.vMsWqQ87kW(product, record);
+        _productBaseReader.ReadProductBase(product, record);
         product.ModuleIntegrated = record.GetBoolean(record.GetOrdinal("ModuleIntegrated"));
         // The stored integer is cast to the mode enum without a range check.
         product.PowerOptimizerMode = (PowerOptimizerMode) record.GetInt32(record.GetOrdinal("PowerOptimizerMode"));

@@ -4,6 +4,7 @@ using BravoMex.PV.Models.OldModels;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class Projektdatei
     {
         public Projektdatei()

@@ -17,7 +17,7 @@ using BravoMex.PV.Main;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
 

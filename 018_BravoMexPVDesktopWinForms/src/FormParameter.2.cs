@@ -9,7 +9,7 @@ using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Units;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main._oldStructure;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ProgramManagement;
 using Path = System.IO.Path;
 

@@ -6,7 +6,6 @@ using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Infrastructure;
 using QuareTix.PV.Main.MVVM.ViewModels.WindowInterfaces;
 using QuareTix.PV.Main.ProgramManagement.Interfaces.Project;
-using QuareTix.PV.Main.ProjectController;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -30,7 +29,7 @@ using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main._oldStructure;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ExtensionMethods;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.MVVM.ViewModels.WindowInterfaces.Modules;
@@ -42,6 +41,7 @@ using BravoMex.PV.Models.Helper;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using static QuareTix.PV.Main.ProjectController;
     /// <summary>
     /// Fenster um Programmeinstellungen zu ändern
     /// </summary>

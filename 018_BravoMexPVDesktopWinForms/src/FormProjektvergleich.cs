@@ -9,7 +9,7 @@ using QuareTix.Common;
 using QuareTix.Common.Forms;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.ProgramConfiguration;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using QuareTix.PV.Main.Serialization;
 using QuareTix.PV.Main.Simulation;
 using QuareTix.PV.Main.WorkflowManager;

@@ -9,7 +9,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main._oldStructure.GUI;
 using QuareTix.Common.Forms;

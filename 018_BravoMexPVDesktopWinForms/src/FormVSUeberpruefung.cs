@@ -20,6 +20,7 @@ using BravoMex.PV.Tools.InverterConfiguration;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+	using ProjectModel = BravoMex.PV.Models.ProjectModel;
 	/// <summary>
 	/// Zeigt eine Überprüfung der Wechselrichterverschaltungen für die im Projekt vorhandenen Wechselrichter an.
 	/// </summary>

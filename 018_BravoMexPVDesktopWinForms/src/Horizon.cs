@@ -15,7 +15,6 @@ using QuareTix.Common.Logger;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.PvField;
-using QuareTix.PV.Main.ProjectController;
 using Newtonsoft.Json;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
@@ -27,6 +26,7 @@ using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using static QuareTix.PV.Main.ProjectController;
     public class Horizon : UserControl
     {
         private readonly HorizonPresenter _presenter;

@@ -1,4 +1,5 @@
 namespace BravoMex.PV.Desktop.WinForms;
+using ProjectModel = BravoMex.PV.Models.ProjectModel;
 
 using System;
 using System.Collections.Generic;

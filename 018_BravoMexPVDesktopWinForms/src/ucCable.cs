@@ -1,5 +1,6 @@
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -26,7 +27,7 @@ namespace BravoMex.PV.Desktop.WinForms
     using BravoMex.PV.Main.ProgramManagement;
     using BravoMex.PV.Main.ProgramManagement.Interfaces;
     using BravoMex.PV.Models;
-    using BravoMex.PV.Models.CableCalculations;
+    using static BravoMex.PV.Models.CableCalculations;
     using Control = System.Windows.Forms.Control;
 
     public class ucCable : Page

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Models.CableCalculations;
+using static BravoMex.PV.Models.CableCalculations;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

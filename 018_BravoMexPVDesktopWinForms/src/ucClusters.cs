@@ -13,7 +13,7 @@ namespace BravoMex.PV.Desktop.WinForms
     using QuareTix.PV.Main.Cluster;
     using QuareTix.PV.Main.ErrorHandling;
     using QuareTix.PV.Main.Inverter;
-    using QuareTix.PV.Main.ProjectController;
+    using static QuareTix.PV.Main.ProjectController;
     using QuareTix.PV.Main.WorkflowManager;
     using Infragistics.Shared;
     using Infragistics.Win;

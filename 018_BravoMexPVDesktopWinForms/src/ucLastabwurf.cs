@@ -14,7 +14,6 @@ using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Infrastructure;
 using QuareTix.PV.Main.ProgramConfiguration;
-using static QuareTix.PV.Main.ProjectController;
 using QuareTix.PV.IoC;
 using BravoMex.PV.Desktop.WinForms.Chart;
 using BravoMex.PV.Desktop.WinForms.Presenters;
@@ -24,6 +23,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using static QuareTix.PV.Main.ProjectController;
     using Properties = global::BravoMex.Infrastructure.Resources.Properties;
 
     public class ucLastabwurf : UserControl

@@ -455,10 +455,10 @@ namespace BravoMex.PV.Desktop.WinForms
         case ReportCreator.ReportMode.Preview:
           label += Resources.RS_VorschauWirdErstellt;
           break;
-        case ReportCreator.ReportMode.Doc:
+        case ReportCreator.ReportMode.Word:
           label += Resources.RS_WordDateiWirdErstellt;
           break;
-        case ReportCreator.ReportMode.Pdf:
+        case ReportCreator.ReportMode.PDF:
           label += Resources.RS_PDFDateiWirdErstellt;
           break;
         default:
@@ -494,12 +494,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
     private void btnTextDoc_Click(object sender, EventArgs e)
     {
-      CreateAndDisplayReport(ReportCreator.ReportMode.Doc);
+      CreateAndDisplayReport(ReportCreator.ReportMode.Word);
     }
 
     private void btnPdf_Click(object sender, EventArgs e)
     {
-      CreateAndDisplayReport(ReportCreator.ReportMode.Pdf);
+      CreateAndDisplayReport(ReportCreator.ReportMode.PDF);
     }
 
     private void CreateAndDisplayReport(ReportCreator.ReportMode mode)
@@ -520,11 +520,11 @@ namespace BravoMex.PV.Desktop.WinForms
       var filter = string.Empty;
       switch (mode)
       {
-        case ReportCreator.ReportMode.Doc:
+        case ReportCreator.ReportMode.Word:
           filter = FileDialogFilter.DocxFile;
           filename += ".docx";
           break;
-        case ReportCreator.ReportMode.Pdf:
+        case ReportCreator.ReportMode.PDF:
           filter = FileDialogFilter.PdfFile;
           filename += ".pdf";
           break;

@@ -6,7 +6,6 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.HelpController;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Infrastructure;
-using QuareTix.PV.Main.ProjectController;
 using QuareTix.PV.Main.WorkflowManager;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.Units;
@@ -20,6 +19,7 @@ using BravoMex.Infrastructure.Resources.Properties;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using static QuareTix.PV.Main.ProjectController;
     public partial class ucPvField : Page, IPvFieldView
     {
         /// <summary>

@@ -18,10 +18,10 @@ using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared.Text;
 using BravoMex.PV.DB;
 using BravoMex.PV.Models;
-using UvTexts = BravoMex.PV.Desktop.WinForms.Properties.Texts;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     /// <summary>
     /// Thermal system settings
     /// </summary>

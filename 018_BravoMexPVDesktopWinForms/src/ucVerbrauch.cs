@@ -5,7 +5,6 @@ using QuareTix.PV.Main.Components;
 using QuareTix.PV.Main.Consumption;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.GUI;
-using QuareTix.PV.Main.ProjectController;
 using QuareTix.PV.Main.Tools;
 using QuareTix.PV.Main.WorkflowManager;
 using Infragistics.Shared;
@@ -24,6 +23,7 @@ using static BravoMex.PV.Main.ProgramManagement.ProgramManagement;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using static QuareTix.PV.Main.ProjectController;
     public partial class ucVerbrauch : Page
     {
         #region Fields Deklaration

@@ -38,7 +38,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     new StatisticsTracker().TrackView("DatabaseChangelogWindow");
                     ProvideView<DatabaseChangelogWindow>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.ImportOldSdfDatabase:
+                case Infrastructure.Messenger.Tokens.PublicViewId.ImportDbEntriesFromOldSdf:
                     new StatisticsTracker().TrackView("ImportDbEntriesFromOldSdfWindow");
                     ProvideView<ImportDbEntriesFromOldSdfWindow, ImportDbEntriesFromOldSdfModel>(message);
                     break;
@@ -61,7 +61,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                 case Infrastructure.Messenger.Tokens.PublicViewId.UnstableDatabaseConnectionWindow:
                     ProvideView<UnstableDatabaseConnectionWindow>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.SecurityDeviceTemplatesWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.SecurityDeviceTemplateWindow:
                     ProvideView<SecurityDeviceTemplatesWindow, SecurityDeviceTemplateModel>(message);
                     break;
                 case Infrastructure.Messenger.Tokens.PublicViewId.SecurityDeviceTemplateEditWindow:
@@ -69,7 +69,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     // the templates list window uses SecurityDeviceTemplateModel.
                     ProvideView<SecurityDeviceEditWindow, Models.SecurityDeviceTemplate>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.SelectSecurityDeviceWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.SecurityDeviceSelectionWindow:
                     ProvideView<SecurtiyDeviceSelectionWindow, SecurityDeviceSelectionModel>(message);
                     break;
                 case Infrastructure.Messenger.Tokens.PublicViewId.ChooseOldSdfDatabaseForImport:
@@ -79,7 +79,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     ProvideView<ChooseOldSdfDatabaseForImportWindow>(message);
                     break;
 				
-                case Infrastructure.Messenger.Tokens.PublicViewId.DuplicateEntryHandler:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DuplicateDbEntryWindow:
                     // The enum member is named DuplicateEntryHandler but is tracked as
                     // DuplicateEntryWindow, so statistics use the window name.
                     new StatisticsTracker().TrackView("DuplicateEntryWindow");
@@ -111,7 +111,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     new StatisticsTracker().TrackView("DbUserIdsSendMailWindow");
                     ProvideView<DbUserIdsSendMailWindow, DbUserIdsSendMailWindowModel>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductsWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductListWindow:
                     // The id is DbProductsWindow but the view is tracked as DbProductListWindow,
                     // so the counts follow the window class name.
                     new StatisticsTracker().TrackView("DbProductListWindow");
@@ -131,41 +131,41 @@ namespace BravoMex.PV.Desktop.WPF2D
                 // Each product editor pairs its window with DbEntryViewModelForView, whose first
                 // type argument is the product view model and whose second is the product model;
                 // both must name the same product type.
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductBatteryWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewBatteryWindow:
                     // Tracked names for the product editors follow the DbEntry window classes and
                     // not the DbProduct ids.
                     new StatisticsTracker().TrackView("DbEntryBatteryWindow");
                     ProvideView<DbEntryBatteryWindow, DbEntryViewModelForView<Models.ViewModels.ProductBatteryViewModel<Models.ProductsBattery>, Models.ProductsBattery>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductBatterySystemWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewBatterySystemWindow:
                     new StatisticsTracker().TrackView("DbEntryBatterySystemWindow");
                     ProvideView<DbEntryBatterySystemWindow, DbEntryViewModelForView<Models.ViewModels.ProductBatterySystemViewModel<Models.ProductsBatterySystemOngrid>, Models.ProductsBatterySystemOngrid>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductBatteryInverterWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewBatteryInverterWindow:
                     new StatisticsTracker().TrackView("DbEntryBatteryInverterWindow");
                     ProvideView<DbEntryBatteryInverterWindow, DbEntryViewModelForView<Models.ViewModels.ProductBatteryInverterViewModel<Models.ProductsBatteryInverterOffgrid>, Models.ProductsBatteryInverterOffgrid>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductCarAndStationWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewCarAndStationWindow:
                     new StatisticsTracker().TrackView("DbEntryCarAndStationWindow");
                     ProvideView<DbEntryCarAndStationWindow, DbEntryViewModelForView<Models.ViewModels.ProductCarAndStationViewModel<Models.ProductsCarAndStation>, Models.ProductsCarAndStation>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductGeneratorWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewGeneratorWindow:
                     new StatisticsTracker().TrackView("DbEntryGeneratorWindow");
                     ProvideView<DbEntryGeneratorWindow, DbEntryViewModelForView<Models.ViewModels.ProductGeneratorViewModel<Models.ProductsGenerator>, Models.ProductsGenerator>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductInverterWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewPvInverterWindow:
                     new StatisticsTracker().TrackView("DbEntryInverterWindow");
                     ProvideView<DbEntryInverterWindow, DbEntryViewModelForView<Models.ViewModels.ProductPvInverterViewModel<Models.ProductsPVInverter>, Models.ProductsPVInverter>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductPowerOptimizerWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewPowerOptimizerWindow:
                     new StatisticsTracker().TrackView("DbEntryPowerOptimizerWindow");
                     ProvideView<DbEntryPowerOptimizerWindow, DbEntryViewModelForView<Models.ViewModels.ProductPowerOptimizerViewModel<Models.ProductsPowerOptimizer>, Models.ProductsPowerOptimizer>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbProductPvModuleWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewPvModuleWindow:
                     new StatisticsTracker().TrackView("DbEntryPvModuleWindow");
                     ProvideView<DbEntryPvModuleWindow, DbEntryViewModelForView<Models.ViewModels.ProductPvModuleViewModel<Models.ProductsPVModule>, Models.ProductsPVModule>>(message);
                     break;
-                case Infrastructure.Messenger.Tokens.PublicViewId.DbCompanyWindow:
+                case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewCompanyWindow:
                     // Companies use the same generic entry editor as products, with
                     // CompanyViewModel and Company.
                     new StatisticsTracker().TrackView("DbEntryCompanyWindow");

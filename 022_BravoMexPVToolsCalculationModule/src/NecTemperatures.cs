@@ -10,6 +10,7 @@ using System.IO;
 
 namespace BravoMex.PV.Tools.CalculationModule
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     /// <summary>
     /// Supplies the design temperatures for string sizing, from the nearest climate table entry for
     /// US sites or from the configured limits otherwise.
@@ -123,9 +124,9 @@ namespace BravoMex.PV.Tools.CalculationModule
                 // Clearing the flag on the shared limits object sends later calculations straight
                 // to the configured limits.
                 _grenzen.NecTemperatures = false;
-                _TMin = (double)_grenzen.TminMppU;
-                _TMax = (double)_grenzen.TmaxMppU;
-                _TLeerlauf = (double)_grenzen.TleerU;
+                _TMin = _grenzen.TminMppU.Value;
+                _TMax = _grenzen.TmaxMppU.Value;
+                _TLeerlauf = _grenzen.TleerU.Value;
                 return;
             }
 

@@ -5,10 +5,11 @@ namespace BravoMex.PV.DB.Core
     using BravoMex.PV.Models;
     using BravoMex.PV.Models.Enums;
     using BravoMex.PV.ProjectModel.Enums;
+    using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
     /// <summary>
     /// Delete only marks entries as deleted, so the bulk readers below exclude deleted entries by
-    /// default through ExcludeFlags.Delete. Pass different ExcludeFlags to see deleted entries.
+    /// default through ExcludeFlags.UnavailableEntries. Pass different ExcludeFlags to see deleted entries.
     /// </summary>
     public interface IDatabaseAccess
     {
@@ -60,21 +61,21 @@ namespace BravoMex.PV.DB.Core
         /// Retrieves the exact DbEntry of a version.
         /// </summary>
         T GetDbEntry<T>(Guid id, int version,
-            DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.All,
+            DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
 
         /// <summary>
         /// Retrieves the newest DbEntry with the given Guid.
         /// </summary>
-        T GetDbEntryInLatestVersion<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.All,
+        T GetDbEntryInLatestVersion<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
 
         /// <summary>
         /// Retrieves all versions of a DbEntry with the GUID.
         /// </summary>
-        List<T> GetDbEntryInAllVersions<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.All,
+        List<T> GetDbEntryInAllVersions<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
 
@@ -83,7 +84,7 @@ namespace BravoMex.PV.DB.Core
         /// </summary>
         List<T> GetDbEntriesInLatestVersion<T>(List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
@@ -93,7 +94,7 @@ namespace BravoMex.PV.DB.Core
         /// </summary>
         List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
@@ -102,7 +103,7 @@ namespace BravoMex.PV.DB.Core
         /// Variable GetDbEntryInLatestVersion to retrieve multiple DbEntries per call.
         /// </summary>
         List<DbEntryMinimal> GetCompaniesInLatestVersionMinimal<T>(List<string> dbUserIds, List<Guid> companyIdFilter = null,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : DbEntry, new();
@@ -121,7 +122,7 @@ namespace BravoMex.PV.DB.Core
         /// </summary>
         List<T> GetProductsOfCompany<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : ProductsBase, new();
@@ -132,20 +133,20 @@ namespace BravoMex.PV.DB.Core
         /// </summary>
         List<T> GetProductsOfCompanyInLatestVersion<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : ProductsBase, new();
 
         /// <summary>
-        /// This is the only getter whose defaults order by Name and set MiscFlags.ExcludeItems.
+        /// This is the only getter whose defaults order by Name and set MiscFlags.None.
         /// Callers that rely on those defaults get a different order and content than the matching
         /// GetCompanies or GetTariffs minimal calls, which default to None.
         /// </summary>
         List<DbEntryMinimal> GetProductsOfCompanyInLatestVersionMinimal<T>(Guid companyGuid, List<string> dbUserIds,
-            List<Guid> idFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
-            DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.Name,
-            DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.ExcludeItems)
+            List<Guid> idFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
+            DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
+            DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : ProductsBase, new();
 
         /// <summary>
@@ -165,14 +166,14 @@ namespace BravoMex.PV.DB.Core
         /// </summary>
         List<T> GetTariffsOfCountry<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : Tariff, new();
 
         List<T> GetTariffsOfCountryInLatestVersion<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null,
             DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : Tariff, new();
@@ -182,7 +183,7 @@ namespace BravoMex.PV.DB.Core
         /// does not follow the Name ordering used by the product minimal getter.
         /// </summary>
         List<DbEntryMinimal> GetTariffsOfCountryInLatestVersionMinimal<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.Delete,
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None,
             DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None)
             where T : Tariff, new();

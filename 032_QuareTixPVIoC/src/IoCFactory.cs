@@ -35,7 +35,7 @@ namespace QuareTix.PV.IoC
         private static void GetConteiner()
         {
             string connStringSuffix = string.Empty;
-            string connString = "Data Source={0}" + _config.ConsumptionSdfFilePath + connStringSuffix;
+            string connString = "Data Source=" + _config.ConsumptionSdfFilePath + connStringSuffix;
             // One connection is made per initialization and captured by the singleton context, so
             // every resolved context shares it.
             var connection = new SqlCeConnection($@"{connString}");

@@ -2,6 +2,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Calculation.Economy
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class EconomyHelper
     {
         private readonly ProjectModel _projectModel;

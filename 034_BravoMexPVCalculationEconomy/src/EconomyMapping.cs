@@ -9,6 +9,7 @@ using System.Globalization;
 
 namespace BravoMex.PV.Calculation.Economy
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class EconomyMapping
     {
         #region Private Attributes
@@ -73,7 +74,7 @@ namespace BravoMex.PV.Calculation.Economy
             // This uses four decimals and a plain ToString, because cost per kWh values are small.
             // For example, 0.08734 becomes 0.0873.
             this._economy.Stromgestehungskosten.Wert = Math.Round(_results.Data.Stromgestehungskosten, 4).ToString();
-            this._economy.Stromgestehungskosten.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_Kwh); ;
+            this._economy.Stromgestehungskosten.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh); ;
 
             if (model.SystemTypeInfo.HasElectricCar)
             {
@@ -293,12 +294,12 @@ namespace BravoMex.PV.Calculation.Economy
             this._economy.JaehrlicheErzeugungsverguetung.Unit = String.Format(Resources.RS_CurrencyJahr, WaehrungString, Resources.RS_Jahr);
 
 
-            this._economy.SpezifischeEinspeiseverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_Kwh);
-            this._economy.SpezifischeEigenverbrauchsverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_Kwh);
-            this._economy.SpezifischeErzeugungssverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWp, WaehrungString, Resources.RS_Kwh);
+            this._economy.SpezifischeEinspeiseverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
+            this._economy.SpezifischeEigenverbrauchsverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
+            this._economy.SpezifischeErzeugungssverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWp, WaehrungString, Resources.RS_kWh);
 
             this._economy.SolarElectricityMarketPrice.Wert = String.Format(Resources.RS_StringNumber, model.EconomyModel.Data.SolarElectricityMarketPrice);
-            this._economy.SolarElectricityMarketPrice.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_Kwh);
+            this._economy.SolarElectricityMarketPrice.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
 
             this._economy.JaehrlicheVerguetungAusDirektvermarktung.Wert = String.Format(Resources.RS_StringNumber,
                     model.EconomyModel.Data.JaehrlicheVerguetungAusDirektvermarktung[0].Round(2));
@@ -438,12 +439,12 @@ namespace BravoMex.PV.Calculation.Economy
                     VisibleText v = new VisibleText();
                     v.Wert = model.EconomyModel.Data.SpezifischerArbeitspreis.Count > i ? model.EconomyModel.Data.SpezifischerArbeitspreis[i].Value.Round(4).ToString() : "0";
 
-                    v.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_Kwh);
+                    v.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
                     v.Caption = tmpDT.Data.HTNT.EnergyTariffRanges[i].Tarifname;
                     this._economy.Strombezugspreise.Add(v);
 
                     // Savings per tariff are listed only for the self-consumption concept.
-                    if (model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Selbstverbrauch)
+                    if (model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung)
                     {
                         VisibleText v2 = new VisibleText();
                         v2.Wert = model.EconomyModel.Data.ErsparnisseProTarif.Count <= i ? "0" : String.Format(Resources.RS_StringNumber, model.EconomyModel.Data.ErsparnisseProTarif[i].Value);
@@ -456,7 +457,7 @@ namespace BravoMex.PV.Calculation.Economy
                 if (model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                 {
                     this._economy.StromUeberschussVerguetung.Wert = tmpDT.Data.DemandTariff.Round(4).ToString();
-                    this._economy.StromUeberschussVerguetung.Unit = String.Format(Resources.RS_Costs_Euro_Monat, WaehrungString, Resources.RS_Kwh);
+                    this._economy.StromUeberschussVerguetung.Unit = String.Format(Resources.RS_Costs_Euro_Monat, WaehrungString, Resources.RS_kWh);
                 }
             }
 
@@ -680,7 +681,7 @@ namespace BravoMex.PV.Calculation.Economy
                 this._economy.InvestitionskostenProJahr.Unit = WaehrungString;
                 this._economy.SpezifischeKosten.Wert = String.Format(Resources.RS_StringNumber,
                 _offGridHelper.SpezKosten.Round(2).ToInvString());
-                this._economy.SpezifischeKosten.Unit = String.Format(Resources.RS_CurrencyKWh, WaehrungString, Resources.RS_Kwh);
+                this._economy.SpezifischeKosten.Unit = String.Format(Resources.RS_CurrencyKWh, WaehrungString, Resources.RS_kWh);
 
                 // Fuel costs are shown only when a backup generator exists.
                 if (model.SystemTypeInfo.HasBackUpGenerator)

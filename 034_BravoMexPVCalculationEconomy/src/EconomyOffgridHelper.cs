@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
 using QuareTix.Common;
-using QuareTix.Common.Converter.ModelConverter;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Finance;
 
 namespace BravoMex.PV.Calculation.Economy;
+using ProjectModel = BravoMex.PV.Models.ProjectModel;
 
 public class EconomyOffgridHelper
 {

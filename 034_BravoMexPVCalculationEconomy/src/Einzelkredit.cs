@@ -1,6 +1,4 @@
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.AufdachAnlagenoptimierung.Optimization;
-using BravoMex.PV.Models.Finance;
 
 namespace BravoMex.PV.Calculation.Economy;
 

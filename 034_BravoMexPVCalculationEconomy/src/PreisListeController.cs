@@ -6,6 +6,7 @@ using BravoMex.PV.Models.Enums;
 
 namespace BravoMex.PV.Calculation.Economy
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     /// <summary>
     /// Rebuilds the economy component list from the current project configuration, carrying over
     /// user-entered costs and lifetimes for components that were already listed.
@@ -27,7 +28,7 @@ namespace BravoMex.PV.Calculation.Economy
                     {
                         Data =
                         {
-                            TypeOfProduct = TypeOfProduct.Module,
+                            TypeOfProduct = TypeOfProduct.PvModule,
                             ProductName = moduleAreaModel.Data.PvModuleModel.Data.Name,
                             InstalledElements = moduleAreaModel.UsedModulAnzahl
                         }
@@ -48,7 +49,7 @@ namespace BravoMex.PV.Calculation.Economy
                     {
                         Data =
                         {
-                            TypeOfProduct = TypeOfProduct.Inverter,
+                            TypeOfProduct = TypeOfProduct.Solarwechselrichter,
                             ProductName = wrModel.Data.Inverter.Data.DbInverter.Name,
                             InstalledElements = wrModel.Data.Quantity
                         }
@@ -66,7 +67,7 @@ namespace BravoMex.PV.Calculation.Economy
                 {
                     Data =
                     {
-                        TypeOfProduct = TypeOfProduct.BatteryInverter,
+                        TypeOfProduct = TypeOfProduct.Batteriewechselrichter,
                         ProductName = clusterModel.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Name,
                         InstalledElements = clusterModel.Data.AnzahlWR.Value
                     }
@@ -81,7 +82,7 @@ namespace BravoMex.PV.Calculation.Economy
                 {
                     Data =
                     {
-                        TypeOfProduct = TypeOfProduct.Battery,
+                        TypeOfProduct = TypeOfProduct.Batterie,
                         ProductName = clusterModel.Data.BatteryOffGridModel.Data.Battery.Name,
                         InstalledElements = clusterModel.Data.AnzahlBatt.Value
                     }
@@ -98,7 +99,7 @@ namespace BravoMex.PV.Calculation.Economy
                 {
                     Data =
                     {
-                        TypeOfProduct = TypeOfProduct.Generator,
+                        TypeOfProduct = TypeOfProduct.Zusatzgenerator,
                         ProductName = projectModel.BackupGeneratorModel.Data.ProductsGenerator.Name,
                         InstalledElements = 1
                     }
@@ -119,7 +120,7 @@ namespace BravoMex.PV.Calculation.Economy
         {
             // Batteries with different lifetimes stay as separate entries, so a merge must never
             // change their Lebensdauer.
-            if (product.Data.TypeOfProduct == TypeOfProduct.Battery)
+            if (product.Data.TypeOfProduct == TypeOfProduct.Batterie)
             {
                 if (o.Any(r =>
                     r.Data.TypeOfProduct == product.Data.TypeOfProduct &&

@@ -25,7 +25,7 @@ namespace BravoMex.PV.Calculation.Economy
             Energiekontos = calculator.Project.EconomyModel.Data.BilanzierungsModel.Data.Energiekontos;
             // With full feed-in, SellRate comes from the net metering tariff instead of the demand
             // tariff.
-            if (calculator.Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.VollstaendigEinspeisung)
+            if (calculator.Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Volleinspeisung)
             {
                 //Demand doesnt have a tariff, because Savings for FullFeedInModels must be set to 0.
                 if (this.Calculator.Project.EconomyModel.Data.NetMeteringTariffModel.Data.HTNT.EnergyTariffRanges == null)
@@ -73,7 +73,7 @@ namespace BravoMex.PV.Calculation.Economy
             {
                 double minimumPrice = 0;
                 if (Calculator.DemandTariff.Data.MinimumPriceUnit ==
-                    MindestPreisUnit.Euro.ToString())
+                    MindestPreisUnit.Euro_Jahr.ToString())
                 {
                     minimumPrice = Calculator.DemandTariff.Data.MinimumPrice;
                 }
@@ -128,7 +128,7 @@ namespace BravoMex.PV.Calculation.Economy
             {
                 double minimumPrice = 0;
                 if (Calculator.DemandTariff.Data.MinimumPriceUnit ==
-                    MindestPreisUnit.Euro.ToString())
+                    MindestPreisUnit.Euro_Jahr.ToString())
                 {
                     minimumPrice = Calculator.DemandTariff.Data.MinimumPrice;
                 }

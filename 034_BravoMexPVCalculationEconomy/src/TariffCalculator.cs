@@ -8,6 +8,7 @@ using BravoMex.PV.Models.OldModels;
 
 namespace BravoMex.PV.Calculation.Economy
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     /// <summary>
     /// Month-by-month earnings and savings of a PV project over its calculation frame. The
     /// constructor takes its inputs from the project model, and Calculate writes the results back
@@ -40,7 +41,7 @@ namespace BravoMex.PV.Calculation.Economy
 
             // For the NotStandard concept, savings use the net metering tariff. All other concepts
             // use the demand tariff.
-            if (economyModel.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NotStandard)
+            if (economyModel.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
             {
                 DemandTariff = economyModel.NetMeteringTariffModel;
             }
@@ -128,7 +129,7 @@ namespace BravoMex.PV.Calculation.Economy
         /// </summary>
         public void Calculate()
         {
-            if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept != Einspeisekonzept.NotStandard)
+            if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept != Einspeisekonzept.NetMetering)
             {
                 CalculateMonthlyEarnings();
             }
@@ -400,7 +401,7 @@ namespace BravoMex.PV.Calculation.Economy
                         double NVerg = 0; //Monatliche Nachbatterievergütung
 
                         //Autarkiemodell
-                        if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NotStandard)
+                        if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                         {
                             ConsumptionSavings = Energiekonto.Data.PeriodenErsparnisse.Value;
                             // Divides out the degradation of the same month in the first year,
@@ -454,7 +455,7 @@ namespace BravoMex.PV.Calculation.Economy
 
                     Savings.MonthlyResults.Add(savingsAmount);
                     
-                    if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NotStandard)
+                    if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                     {
                         // For this concept CalculateMonthlyEarnings does not run, so the
                         // incentives list is filled here, one entry per frame month.
@@ -470,7 +471,7 @@ namespace BravoMex.PV.Calculation.Economy
                 }
                     
 
-                if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NotStandard)
+                if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                 {
 
                     // Scales the first entry of the incentives list. For this concept that entry
@@ -779,7 +780,7 @@ namespace BravoMex.PV.Calculation.Economy
                 {
                     economyModelData.FahrkostenohnePV += Project.EconomyModel.Data.BilanzierungsModel.Data.EnergieBedarfAutoOhnePV[i] * economyModelData.SpezifischerArbeitspreis[i].Value;
                     var energiekostenfahrstrom = (Project.EconomyModel.Data.BilanzierungsModel.Data.EnergieBedarfAutoOhnePV[i] - Project.EconomyModel.Data.BilanzierungsModel.Data.EnergieBedarfAutoMitPV[i]) * economyModelData.ResultsModel.Data.Stromgestehungskosten;
-                    if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NotStandard)
+                    if (Project.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                         economyModelData.FahrkostenMitPV += (GetAveragePriceOs(i)) * Project.EconomyModel.Data.BilanzierungsModel.Data.EnergieBedarfAutoOhnePV[i];
                     else
                         economyModelData.FahrkostenMitPV += (Project.EconomyModel.Data.BilanzierungsModel.Data.EnergieBedarfAutoMitPV[i] * economyModelData.SpezifischerArbeitspreis[i].Value) + energiekostenfahrstrom;

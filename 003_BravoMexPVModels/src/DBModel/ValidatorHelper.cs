@@ -3,8 +3,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using BravoMex.PV.Models.ViewModels;
 using BravoMex.PV.Models.Enums;
-using BravoMex.Infrastructure.Resources.Resx;
-using BravoMex.PV.Models.Resx;
 
 namespace BravoMex.PV.Models.DBModel
 {
@@ -42,7 +40,7 @@ namespace BravoMex.PV.Models.DBModel
                     validator = new ProductBatteryInverterViewModelValidator<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>, ProductsBatteryInverterOffgrid>();
                     break;
                 case DbEntryType.ElectricVehicle:
-                    validator = new ProductCarAndStationViewModelValidator<ProductCarAndStationViewModel<ProductsCarAndStation>, ProductsCarAndStation>();
+                    validator = new ProductCarAndStationViewModelValidator<ProductCarAndStationViewModel<Models.ProductsCarAndStation>, Models.ProductsCarAndStation>();
                     break;
                 case DbEntryType.Generator:
                     validator = new ProductGeneratorViewModelValidator<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>();
@@ -98,7 +96,7 @@ namespace BravoMex.PV.Models.DBModel
                 case DbEntryType.BatteryInverterStandAlone:
                     return ValidatePvLibraryDbEntry<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>, ProductsBatteryInverterOffgrid>(dbEntry as ProductsBatteryInverterOffgrid);
                 case DbEntryType.ElectricVehicle:
-                    return ValidatePvLibraryDbEntry<ProductCarAndStationViewModel<ProductsCarAndStation>, ProductsCarAndStation>(dbEntry as ProductsCarAndStation);
+                    return ValidatePvLibraryDbEntry<ProductCarAndStationViewModel<Models.ProductsCarAndStation>, Models.ProductsCarAndStation>(dbEntry as Models.ProductsCarAndStation);
                 case DbEntryType.Generator:
                     return ValidatePvLibraryDbEntry<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>(dbEntry as ProductsGenerator);
                 case DbEntryType.Inverter:

@@ -1,5 +1,5 @@
 using System;
-using BravoMex.Infrastructure.Shared.PVModulEnums;
+using static BravoMex.Infrastructure.Shared.PVModulEnums;
 
 namespace BravoMex.PV.Models.Enums
 {
@@ -14,11 +14,11 @@ namespace BravoMex.PV.Models.Enums
         {
             switch (cellTypes)
             {
-                case CellTypes.Poly:
+                case CellTypes.PolySi:
                     return 1;
-                case CellTypes.Amorph:
+                case CellTypes.AmorphSi:
                     return 2;
-                case CellTypes.others:
+                case CellTypes.Other:
                     return 3;
                 case CellTypes.EFG:
                     return 4;
@@ -30,10 +30,10 @@ namespace BravoMex.PV.Models.Enums
                     return 7;
                 case CellTypes.CIS:
                     return 8;
-                case CellTypes.Mono:
+                case CellTypes.MonoSi:
                 case CellTypes.CdTe:
-                case CellTypes.tripleASi:
-                case CellTypes.micro:
+                case CellTypes.TripleASi:
+                case CellTypes.MicroSi:
                     return 0;
                 default:
                     return 0;
@@ -52,13 +52,13 @@ namespace BravoMex.PV.Models.Enums
             var cellTypes = ConvertCellType(cellType);
             switch (cellTypes)
             {
-                case CellTypes.Mono:
+                case CellTypes.MonoSi:
                     return 0;
-                case CellTypes.Poly:
+                case CellTypes.PolySi:
                     return 1;
-                case CellTypes.Amorph:
+                case CellTypes.AmorphSi:
                     return 2;
-                case CellTypes.others:
+                case CellTypes.Other:
                     return 3;
                 case CellTypes.EFG:
                     return 4;
@@ -72,9 +72,9 @@ namespace BravoMex.PV.Models.Enums
                     return 8;
                 case CellTypes.CdTe:
                     return 9;
-                case CellTypes.tripleASi:
+                case CellTypes.TripleASi:
                     return 10;
-                case CellTypes.micro:
+                case CellTypes.MicroSi:
                     return 11;
                 default:
                     return 0;
@@ -87,11 +87,11 @@ namespace BravoMex.PV.Models.Enums
             switch (cellType)
             {
                 case CellType.mono:
-                    return CellTypes.Mono;
+                    return CellTypes.MonoSi;
                 case CellType.poly:
-                    return CellTypes.Poly;
+                    return CellTypes.PolySi;
                 case CellType.amorph:
-                    return CellTypes.Amorph;
+                    return CellTypes.AmorphSi;
                 case CellType.EFG:
                     return CellTypes.EFG;
                 case CellType.Apex:
@@ -105,11 +105,11 @@ namespace BravoMex.PV.Models.Enums
                 case CellType.CdTe:
                     return CellTypes.CdTe;
                 case CellType.tripleASi:
-                    return CellTypes.tripleASi;
+                    return CellTypes.TripleASi;
                 case CellType.micro:
-                    return CellTypes.micro;
+                    return CellTypes.MicroSi;
                 case CellType.others:
-                    return CellTypes.others;
+                    return CellTypes.Other;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(cellType), cellType, null);
             }

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using System;
-using BravoMex.Infrastructure.Common.ReportDocumentConfig;
 using BravoMex.Infrastructure.Resources.Manager;
 
 namespace BravoMex.PV.Models.JsonConverter;

@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Registrations.Module;
 
 namespace BravoMex.PV.Models.OldModels
 {

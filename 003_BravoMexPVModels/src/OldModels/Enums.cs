@@ -71,7 +71,14 @@ namespace BravoMex.PV.Models.OldModels
         KeineSimulation,
         Warnung,
         Information,
-        VerschaltungNichtGueltig
+        VerschaltungNichtGueltig,
+
+        // The names the inverter configuration's validation uses: the same error and warning, and
+        // its critical and not yet known results.
+        Error = Fehler,
+        Warning = Warnung,
+        Critical = 7,
+        Unkown = 8
     }
 
     public enum TypeOfCostumer

@@ -5,7 +5,6 @@ using FluentValidation;
 using FluentValidation.Results;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Interfaces;
 
 namespace BravoMex.PV.Models.ViewModels
 {

@@ -1,7 +1,6 @@
 using FluentValidation;
 using BravoMex.Infrastructure.Common;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Models.DatabaseLogic;
 
 namespace BravoMex.PV.Models.ViewModels
 {

@@ -1,5 +1,4 @@
 using FluentValidation;
-using BravoMex.PV.Models.DatabaseLogic;
 
 namespace BravoMex.PV.Models.ViewModels
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using BravoMex.PV.Models.Entities;
 
 namespace BravoMex.PV.Models.ViewModels
 {

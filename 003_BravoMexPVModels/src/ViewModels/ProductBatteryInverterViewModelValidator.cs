@@ -1,5 +1,4 @@
 using FluentValidation;
-using BravoMex.PV.Models.Entities;
 
 namespace BravoMex.PV.Models.ViewModels
 {

@@ -3,6 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Resources.Properties;
+using Properties = BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models.DBModel;
 
 namespace BravoMex.PV.Models.ViewModels

@@ -1,6 +1,5 @@
-using BravoMex.PV.Models.Databases;
 using System.ComponentModel.DataAnnotations;
-using static BravoMex.PV.Models.ViewModels.InverterWrapper;
+using static BravoMex.PV.Models.InverterWrapper;
 
 namespace BravoMex.PV.Models.ViewModels
 {

@@ -73,6 +73,32 @@ namespace PvSystemPlanning
             HasOnlyKeyCombinations = false;
         }
 
+        /// <summary>
+        /// The variation of the string length the caller is trying, shown in the progress.
+        /// </summary>
+        public int ModulReihe;
+
+        /// <summary>
+        /// Finds the PV systems of the inverters for the areas: for one area by pairing the
+        /// module counts the inverters can take, for several areas by combining the trackers of
+        /// each inverter over the areas. Progress goes to the DTO's VerschaltungsFortschritt;
+        /// cancelling there or through the token returns what was found so far.
+        /// </summary>
+        public List<AutomaticPvSystem> Berechne(CancellationToken stopEvent)
+        {
+            var fortschritt = Settings.VerschaltungsFortschritt;
+            progressCallback = fortschritt != null ? new PvSystemBoundary.SetLabel(fortschritt.SetLabelMethod) : null;
+            systemCounter = 0;
+            wrCalculations.Clear();
+            moduleCandidates.Clear();
+            matchingModuleCounts.Clear();
+            totalModuleCount = Settings.Arealiste.Sum(area => area.Value.Modulanzahl);
+
+            return Settings.Arealiste.Count == 1
+                ? CalculateSingleAreaSystems(stopEvent)
+                : CalculateMultiAreaSystems(stopEvent);
+        }
+
         private bool MppAreEqual
         {
             get
@@ -309,7 +335,7 @@ namespace PvSystemPlanning
                                 num2++;
                             }
                         }
-                        MPPTrackerConfiguration mPPTrackerConfiguration = new MPPTrackerConfiguration(item.Data.Strings[0].Data.Strings, item.Data.Strings[0].Data.NumberInSeries, item.Data.Strings[0].Data.ModuleAreaID, aWrModel.Data.InverterConfigurationGuid, isZwischenString: false, isAbgekoppelterString: false);
+                        MPPTrackerConfiguration mPPTrackerConfiguration = new MPPTrackerConfiguration(item.Data.Strings[0].Data.Strings, item.Data.Strings[0].Data.NumberInSeries, item.Data.Strings[0].Data.ModuleAreaID, aWrModel.Data.InverterConfigurationGuid);
                         mPPTrackerConfiguration.Data.RelatedMpps.AddRange(item.Data.RelatedMpps);
                         // The trackers are kept ordered by their first related MPP number.
                         InsertMppSorted(aWrModel, mPPTrackerConfiguration);

@@ -1,6 +1,7 @@
 using System.Data;
 using ProductReaders;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.DBModel.ProductsCarAndStation;
 using BravoMex.PV.Models.Enums;
 
 namespace CarAndStationReaders

@@ -19,7 +19,7 @@ namespace ProductDataMapping
 			// Fills one module from the current row. Every column named here must exist in the
 			// record, since GetOrdinal throws IndexOutOfRangeException for an unknown name;
 			// non-nullable reads throw on DBNull.
-			module.CellType = (Enums.CellType)record.GetInt32(record.GetOrdinal("CellType"));
+			module.CellType = (BravoMex.PV.Models.Enums.CellType)record.GetInt32(record.GetOrdinal("CellType"));
 			// A NULL in this column is read as false rather than throwing; only a stored true sets
 			// the flag.
 			module.OnlyTransformerInverter = (!record.IsDBNull(record.GetOrdinal("OnlyTransformerInverter")) && record.GetBoolean(record.GetOrdinal("OnlyTransformerInverter")));

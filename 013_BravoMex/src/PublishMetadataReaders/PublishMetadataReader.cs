@@ -1,7 +1,7 @@
 using System.Data;
 using BravoMex.PV.DB.Access.DataReader;
 using BravoMex.PV.Models;
-using BravoMex.PV.Resources;
+using BravoMex.PV.DB.Access;
 
 namespace PublishMetadataReaders;
 

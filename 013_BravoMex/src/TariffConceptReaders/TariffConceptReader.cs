@@ -1,6 +1,6 @@
 using System.Data;
 using BravoMex.PV.Models;
-using BravoMex.PV.Resources;
+using BravoMex.PV.DB.Access;
 
 namespace TariffConceptReaders;
 

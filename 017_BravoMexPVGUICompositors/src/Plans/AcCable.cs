@@ -6,9 +6,7 @@ using System.Linq;
 using BravoMex.PV.GUI.Compositors.Plans.Enums;
 using System.Windows;
 using Svg;
-using BravoMex.PV.Models.Accounts;
 using BravoMex.Infrastructure.Common.Enums;
-using BravoMex.PV.GUI.Compositors.Plans.Abstracts;
 
 namespace BravoMex.PV.GUI.Compositors.Plans
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using BravoMex.PV.GUI.Compositors.Plans;
-using BravoMex.PV.Models.Common;
 
 namespace BravoMex.PV.GUI.Compositors.Plans
 {

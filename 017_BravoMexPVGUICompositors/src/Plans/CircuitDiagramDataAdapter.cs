@@ -9,13 +9,14 @@ using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
-using BravoMex.PV.Main.Utils;
 using BravoMex.PV.Main.ProjectManagement.Cable;
 
 
 
 namespace BravoMex.PV.GUI.Compositors.Plans
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
+
     
     /// <summary>
     /// Fills the wiring-diagram plan elements, legend and title block from the project models. The
@@ -125,7 +126,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                         }
                         else
                         {
-                            stringCount = mppTracker.Data.Strings.GetStringCountNotEmpty(withSubMppTrackers: false);
+                            stringCount = mppTracker.Data.Strings.GetStringCountNotEmpty(alleTeilStraenge: false);
                         }
 
                         SetInfoFromCablesModels(stringCable, cablePerMppTracker, showCableInfoText, stringCount);
@@ -175,13 +176,13 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
                 if (allCablesModel.FeedMeterInOutPossible)
                 {
-                    var securityDevices = allCablesModel.SecurityDevices_AfterConsumer.Where(x => x.DeviceType == PlanElementType.MeterTwoDirections || x.DeviceType == PlanElementType.CounterTwoDirections);
+                    var securityDevices = allCablesModel.SecurityDevices_AfterConsumer.Where(x => x.DeviceType == PlanElementType.ElectricMeter_Bi || x.DeviceType == PlanElementType.ElectricMeter_Bi_Dynamic);
                     var abc = CreateSecurityDevicesLineElements(securityDevices, withDeviceInfoText: false);
                     result.AddRange(abc);
                 }
                 if (allCablesModel.HouseConnectionPossible)
                 {
-                    var securityDevices = allCablesModel.SecurityDevices_AfterConsumer.Where(x => x.DeviceType == PlanElementType.GroundStick);
+                    var securityDevices = allCablesModel.SecurityDevices_AfterConsumer.Where(x => x.DeviceType == PlanElementType.HouseConnection);
                     var abc = CreateSecurityDevicesLineElements(securityDevices, withDeviceInfoText: false);
                     result.AddRange(abc);
                 }
@@ -238,7 +239,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             // The connector list is always emptied first, so an undefined connection type leaves
             // no connector. The list never grows when this runs again.
             dcCable.StringConnector.LineElements.Clear();
-            if (!cablePerMppTracker.DcConnectionType.Equals(DcConnectionType.Undefined))
+            if (!cablePerMppTracker.DcConnectionType.Equals(DcConnectionType.None))
             {
                 var planElementType = GetPlanElementTypeFromDcConnectionType(cablePerMppTracker.DcConnectionType);
                 var stringConnector = SvgPlanElementFactory.Instance.CreateSvgPlanElement(planElementType);
@@ -359,11 +360,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 {
                     // The heat pump and heating rod go through the security device path, so each
                     // gets its own legend entry with the type name.
-                    SetSecurityDevices(legend, new List<PlanElementType> { PlanElementType.Waermepumpe }, acGridModel);
+                    SetSecurityDevices(legend, new List<PlanElementType> { PlanElementType.HeatPump }, acGridModel);
                 }
                 if (thermalModel.HasHeizstab)
                 {
-                    SetSecurityDevices(legend, new List<PlanElementType> { PlanElementType.Heizstab }, acGridModel);
+                    SetSecurityDevices(legend, new List<PlanElementType> { PlanElementType.HeatingRodWithStorage }, acGridModel);
                 }
             }
 
@@ -382,7 +383,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// </summary>
         private void SetLegendPvModules(IPlanLegend circuitDiagramLegend, PvGeneratorModel pvGeneratorModel, List<IModuleArea> allModuleAreas, bool isShortVersion)
         {
-            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.Pv);
+            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.PvModule);
 
             // Hinweis: Title in die Legende schreiben
             var title = Resources.RS_PVModul;
@@ -500,7 +501,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// </summary>
         private void SetLegendPowerOptimizer(IPlanLegend legend, List<IModuleArea> allModuleAreas, AllInverterModel allInverterModel, bool isShortVersion)
         {
-            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.PowerOptimizer);
+            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.ExternPowerOptimizer);
             var powerOptimizerEntry = Resources.RS_Poweroptimizer;
             legendEntry.AddText(powerOptimizerEntry, 0);
 
@@ -659,8 +660,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
                 if (!isShortVersion)
                 {
-                    var correspondingBatterySystems = batterySystems.Where(battery => battery.BatterySystemGuid == key.id &&
-                                                                                      battery.BatterySystemVersion == key.version);
+                    var correspondingBatterySystems = batterySystems.Where(battery => battery.BatterySystemGuid == key.Id &&
+                                                                                      battery.BatterySystemVersion == key.Version);
 
                     foreach (var battery in correspondingBatterySystems)
                     {
@@ -685,7 +686,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 return;
             }
 
-            var planElementBatterySystem = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.Battery);
+            var planElementBatterySystem = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.BatterySystem);
 
             var subId = _svgElementIds.GetSubId(SvgElementIds.BatterySystem_SubId.TextTop);
             SvgManipulator.ChangeText(planElementBatterySystem, subId, Resources.RS_Platzhalter, false);
@@ -693,7 +694,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             var textBottom = Resources.RS_AnzahlBatterieSysteme;
             SvgManipulator.ChangeText(planElementBatterySystem, subId, textBottom, false);
             var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(planElementBatterySystem);
-            var text = _typeHelper.GetName(PlanElementType.Battery);
+            var text = _typeHelper.GetName(PlanElementType.BatterySystem);
             legendEntry.AddText(text, 0);
 
             int index = 1;
@@ -758,8 +759,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
                     if (!isShortVersion)
                     {
-                        var correspondingBatterySystems = batterySystems.Where(system => system.BatterySystemGuid == key.id &&
-                                                                                         system.BatterySystemVersion == key.version);
+                        var correspondingBatterySystems = batterySystems.Where(system => system.BatterySystemGuid == key.Id &&
+                                                                                         system.BatterySystemVersion == key.Version);
                         foreach (var system in correspondingBatterySystems)
                         {
                             SvgManipulator.ChangeText(system.SvgBatterySystem, _svgElementIds.GetSubId(SvgElementIds.BatterySystem_SubId.TextTop), indexAsString, false);
@@ -781,8 +782,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 return;
             }
 
-            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.Backup);
-            var backupLegendEntryTitle = _typeHelper.GetName(PlanElementType.Backup);
+            var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(PlanElementType.Generator);
+            var backupLegendEntryTitle = _typeHelper.GetName(PlanElementType.Generator);
             // Hinweis: Backup-Generator und Leistung ausgeben
             legendEntry.AddSingleText($"{backupLegendEntryTitle} {backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower}");
             legend.SvgLegendEntries.Add(legendEntry);
@@ -792,7 +793,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         {
             foreach (var connection in connections)
             {
-                if (connection == DcConnectionType.Undefined)
+                if (connection == DcConnectionType.None)
                 {
                     continue;
                 }
@@ -817,8 +818,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 // clipping info.
                 switch (securityDevice)
                 {
-                    case PlanElementType.CounterTwoDirections:
-                    case PlanElementType.SmartMeterGateway:
+                    case PlanElementType.ElectricMeter_Bi_Dynamic:
+                    case PlanElementType.DynamicPowerClipping:
                         SetSpgMainCommandAndInterface(legend, element, acGridModel);
                         break;
                     default:
@@ -1256,10 +1257,10 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             {
                 switch (consumersDrawingOption)
                 {
-                    case ConsumersDrawingOption.Consumption:
+                    case ConsumersDrawingOption.Single:
                         CreateConsumptionConsumer(acCable, consumptionModel);
                         break;
-                    case ConsumersDrawingOption.Details:
+                    case ConsumersDrawingOption.All:
                         foreach (var consumptionGroupModel in consumptionModel.Data.ConsumptionGroups)
                         {
                             AddConsumers(acCable, consumptionGroupModel.Data.Einzelverbraucher, consumptionModel);
@@ -1615,8 +1616,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
                 switch (securityDevice.DeviceType)
                 {
-                    case PlanElementType.CounterTwoDirections:
-                    case PlanElementType.SmartMeterGateway:
+                    case PlanElementType.ElectricMeter_Bi_Dynamic:
+                    case PlanElementType.DynamicPowerClipping:
                         _dynamicPowerClipping = (element, deviceInfoText);
                         break;
                 }
@@ -1635,78 +1636,78 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
             switch (securityDevice)
             {
-                case PlanElementType.UserDefinedCircle:
+                case PlanElementType.UserDefined_Circle:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.UserDefined_Circle_SubId.Text);
                     break;
-                case PlanElementType.UserDefinedRechteck:
+                case PlanElementType.UserDefined_Rectangle:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.UserDefined_Rectangle_SubId.Text);
                     break;
-                case PlanElementType.EnvStromflussSensorBi:
+                case PlanElementType.EnergyFlowSensor_Bi:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.EnergyFlowSensor_Bi_SubId.Text);
                     break;
-                case PlanElementType.EnvStromflussSensorUniLinks:
+                case PlanElementType.EnergyFlowSensor_UniLeft:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.EnergyFlowSensor_UniLeft_SubId.Text);
                     break;
-                case PlanElementType.EnvStromflussSensorUniRechts:
+                case PlanElementType.EnergyFlowSensor_UniRight:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.EnergyFlowSensor_UniRight_SubId.Text);
                     break;
-                case PlanElementType.SicherungKreis:
-                case PlanElementType.SicherungRechteck:
+                case PlanElementType.Fuse:
+                case PlanElementType.Fuse_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.Fuse_SubId.Text);
                     break;
-                case PlanElementType.NHSicherungKreis:
-                case PlanElementType.NHSicherungRechteck:
+                case PlanElementType.NhFuse:
+                case PlanElementType.NhFuse_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.NhFuse_SubId.Text);
                     break;
-                case PlanElementType.ErdungKreis:
-                case PlanElementType.ErdungRechteck:
+                case PlanElementType.Ground:
+                case PlanElementType.Ground_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.Ground_SubId.Text);
                     break;
-                case PlanElementType.FehlerstromSchutzKreis:
-                case PlanElementType.FehlerstromSchutzRechteck:
+                case PlanElementType.ResidualCurrentDevice:
+                case PlanElementType.ResidualCurrentDevice_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.ResidualCurrentDevice_SubId.Text);
                     break;
-                case PlanElementType.SicherungsautomatKreis:
-                case PlanElementType.SicherungsautomatRechteck:
+                case PlanElementType.CircuitBreaker:
+                case PlanElementType.CircuitBreaker_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.CircuitBreaker_SubId.Text);
                     break;
-                case PlanElementType.LastschalterKreis:
-                case PlanElementType.LastschalterRechteck:
+                case PlanElementType.LoadBreakSwitch:
+                case PlanElementType.LoadBreakSwitch_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.LoadBreakSwitch_SubId.Text);
                     break;
-                case PlanElementType.ÜberspannungsableiterKreis:
-                case PlanElementType.ÜberspannungsableiterRechteck:
+                case PlanElementType.SurgeProtectionDevice:
+                case PlanElementType.SurgeProtectionDevice_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.SurgeProtectionDevice_SubId.Text);
                     break;
-                case PlanElementType.ÜberspannungsableiterErdungKreis:
-                case PlanElementType.ÜberspannungsableiterErdungRechteck:
+                case PlanElementType.SurgeProtectionDevice_ground:
+                case PlanElementType.SurgeProtectionDevice_ground_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.SurgeProtectionDevice_ground_SubId.Text);
                     break;
-                case PlanElementType.TrafoKreis:
-                case PlanElementType.TrafoRechteck:
+                case PlanElementType.Transformer:
+                case PlanElementType.Transformer_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.Transformer_SubId.Text);
                     break;
-                case PlanElementType.GridAndSystemProtection_Simple_CE:
+                case PlanElementType.GridAndSystemProtection_Simple:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.GridAndSystemProtection_Simple_SubId.TextBottom);
                     break;
-                case PlanElementType.RippleControlReceiver_Simple_CE:
-                case PlanElementType.RippleControlReceiver_Simple_ICE:
+                case PlanElementType.RippleControlReceiver_Simple:
+                case PlanElementType.RadioRippleControlReceiver_Simple:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.RippleControlReceiver_Simple_SubId.TextBottom);
                     break;
-                case PlanElementType.RippleControlReceiver_Variant1:
-                case PlanElementType.RippleControlReceiver_Variant2:
-                case PlanElementType.RippleControlReceiver_Variant3:
+                case PlanElementType.RippleControlReceiver:
+                case PlanElementType.RadioRippleControlReceiver_InternAntenna:
+                case PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.RippleControlReceiver_SubId.Text);
                     break;
                 case PlanElementType.RadioRippleControlReceiver_ExternAntenna:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.RadioRippleControlReceiver_ExternAntenna_SubId.Text);
                     break;
-                case PlanElementType.GridAndSystemProtection_Single_CE:
-                case PlanElementType.GridAndSystemProtection_Single_ICE:
+                case PlanElementType.GridAndSystemProtection_Single:
+                case PlanElementType.GridAndSystemProtection_Single_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.GridAndSystemProtection_Single_SubId.Text);
                     break;
-                case PlanElementType.GridAndSystemProtection_Double_CE:
-                case PlanElementType.GridAndSystemProtection_Double_ICE:
+                case PlanElementType.GridAndSystemProtection_Double:
+                case PlanElementType.GridAndSystemProtection_Double_Inverter:
                     additionalInfoId = _svgElementIds.GetSubId(SvgElementIds.GridAndSystemProtection_Double_SubId.Text);
                     break;
             }
@@ -1775,14 +1776,14 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         {
             switch (dcConnectionType)
             {
-                case DcConnectionType.MultiString:
-                    return PlanElementType.StringComination;
-                case DcConnectionType.None:
-                    return PlanElementType.DefaultBorder;
-                case DcConnectionType.SiplestString:
-                    return PlanElementType.StringComination1to1;
-                case DcConnectionType.StringMitStringkombinierer:
-                    return PlanElementType.StringCombiner;
+                case DcConnectionType.GCB:
+                    return PlanElementType.GeneratorConnectionBox;
+                case DcConnectionType.TPlug:
+                    return PlanElementType.TPlug;
+                case DcConnectionType.GCB_spd:
+                    return PlanElementType.GeneratorConnectionBox_spd;
+                case DcConnectionType.TPlug_spd:
+                    return PlanElementType.TPlug_spd;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(dcConnectionType), dcConnectionType, null);
             }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using Svg;
 using BravoMex.PV.GUI.Compositors.Plans.Enums;
-using BravoMex.PV.GUI.Compositors.Plans.Interfaces;
 
 namespace BravoMex.PV.GUI.Compositors.Plans;
 

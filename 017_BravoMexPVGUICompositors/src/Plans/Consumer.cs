@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows;
 using Svg;
 using BravoMex.Infrastructure.Common.Enums;
-using BravoMex.PV.GUI.Compositors.Plans.Interfaces;
 using static BravoMex.PV.GUI.Compositors.Plans.SvgElementIds;
 
 namespace BravoMex.PV.GUI.Compositors.Plans;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows;
 using Svg;
-using BravoMex.PV.GUI.Compositors.Plans.Interfaces;
 
 namespace BravoMex.PV.GUI.Compositors.Plans;
 

@@ -1,4 +1,3 @@
-using BravoMex.PV.GUI.Compositors.StringTable;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

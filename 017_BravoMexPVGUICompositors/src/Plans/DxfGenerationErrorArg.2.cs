@@ -6,7 +6,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
     /// <summary>
     /// Carries the exception raised while generating a DXF drawing.
     /// </summary>
-    public class DxfGenerationErrorArg : EventArgs
+    public partial class DxfGenerationErrorArg : EventArgs
     {
         public Exception Exception { get; set; }
 

@@ -7,7 +7,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
     /// <summary>
     /// Datenobjekt zur Übermittlung von DXF-Daten an die GUI-Schicht der Anwendung.
     /// </summary>
-    public class DxfGenerationErrorArg
+    public partial class DxfGenerationErrorArg
     {
         /// <summary>
         /// Fehlercode.

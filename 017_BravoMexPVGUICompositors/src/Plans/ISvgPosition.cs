@@ -7,6 +7,13 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 	/// Left ports have setters because parents move them during layout; right ports are read-only
 	/// results.
 	/// </summary>
+	/// <summary>
+	/// Marks the parts of a plan that are placed on it; their ports come from the interfaces below.
+	/// </summary>
+	public interface ISvgPosition
+	{
+	}
+
 	public interface ISvgPositionPortLeft
 	{
 		Vector PortLeft { get; set; }

@@ -76,7 +76,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             //Create the battery systems
             BatterySystems = PlanElementFactory.Instance.CreateBatterySystems();
 
-            Frame = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.InverterFrame); 
+            Frame = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.Rectangle); 
 
             PhaseInfoText = SvgInfoTextFactory.Instance.CreateTextAbove();
             
@@ -284,7 +284,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <param name="positionTopLeft"></param>
         public void PlaceElements(Vector positionTopLeft)
         {
-            ISvgPlanElement svgDcCable = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.DcCable);
+            ISvgPlanElement svgDcCable = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.ConnectionLine);
             Vector techPositionTopLeft = positionTopLeft;
             techPositionTopLeft.X += _xTopLeftCornerFrame;
             techPositionTopLeft.Y += _yTopLeftCornerFrame;
@@ -347,16 +347,16 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         
         private ISvgPlanElement CreateNewInverter(bool leftIsDc, bool rightIsDc, int amountAcPhases)
         {
-            ISvgPlanElement inverterElement = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.AcMasterInverter);
+            ISvgPlanElement inverterElement = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.Inverter);
             // A DC side is labelled by a fixed text, an AC side by the phase count followed by
             // "~", e.g. 3 gives "3~".
             string textLeft = leftIsDc ? "G+" : amountAcPhases.ToString() + "~";
             string textRight = rightIsDc ? "PV+" : amountAcPhases.ToString() + "~";
             
-            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextLeft), textLeft, changeFontSize: false);
-            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextRight), textRight, changeFontSize: false);
+            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextLeft), textLeft, truncateText: false);
+            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextRight), textRight, truncateText: false);
             // Clears the legend text inside the symbol.
-            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextLegend), "", changeFontSize: false);
+            SvgManipulator.ChangeText(inverterElement, _svgElementIdsInverter.GetSubId(SvgElementIds.Inverter_SubId.TextLegend), "", truncateText: false);
 
             // AmountMppTracker must already be set, because it sizes the list of tracker offsets.
             RelativeVerticalMppTrackerPositions = SvgManipulator.GetRelativeMpptrackerPositions(inverterElement, AmountMppTracker);

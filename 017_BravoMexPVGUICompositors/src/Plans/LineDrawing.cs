@@ -426,8 +426,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
             switch (planElement.PlanElementType)
             {
-                case PlanElementType.GridAndSystemProtection_Single_Left:
-                case PlanElementType.GridAndSystemProtection_Single_Right:
+                case PlanElementType.GridAndSystemProtection_Single:
+                case PlanElementType.GridAndSystemProtection_Single_Inverter:
 
                     // Leitung
                     var pathIdLeft = svgElementIds.GetSubId(SvgElementIds.GridAndSystemProtection_Single_SubId.LineLeft);
@@ -443,8 +443,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathRight.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.GridAndSystemProtection_Double_Left:
-                case PlanElementType.GridAndSystemProtection_Double_Right:
+                case PlanElementType.GridAndSystemProtection_Double:
+                case PlanElementType.GridAndSystemProtection_Double_Inverter:
 
                     // Leitung
                     var pathIdLeftDouble = svgElementIds.GetSubId(SvgElementIds.GridAndSystemProtection_Double_SubId.LineLeft);
@@ -468,8 +468,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathRightDouble.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.Fuse_Left:
-                case PlanElementType.Fuse_Right:
+                case PlanElementType.Fuse:
+                case PlanElementType.Fuse_Inverter:
 
                     // Leitung
                     var pathIdFuseLine = svgElementIds.GetSubId(SvgElementIds.Fuse_SubId.Line);
@@ -477,8 +477,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathFuseLine.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.NhFuse_Left:
-                case PlanElementType.NhFuse_Right:
+                case PlanElementType.NhFuse:
+                case PlanElementType.NhFuse_Inverter:
 
                     // Leitung
                     var pathIdLeftNhFuse = svgElementIds.GetSubId(SvgElementIds.NhFuse_SubId.LineLeft);
@@ -494,8 +494,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathRightNhFuse.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.Ground_Left:
-                case PlanElementType.Ground_Right:
+                case PlanElementType.Ground:
+                case PlanElementType.Ground_Inverter:
 
                     // Leitung
                     var pathIdGroundLine = svgElementIds.GetSubId(SvgElementIds.Ground_SubId.Line);
@@ -503,8 +503,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathGroundLine.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.ResidualCurrentDevice_Left:
-                case PlanElementType.ResidualCurrentDevice_Right:
+                case PlanElementType.ResidualCurrentDevice:
+                case PlanElementType.ResidualCurrentDevice_Inverter:
 
                     // Leitung
                     var pathIdLeftResidualCurrentDevice = svgElementIds.GetSubId(SvgElementIds.ResidualCurrentDevice_SubId.LineLeft);
@@ -521,8 +521,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     break;
 
 
-                case PlanElementType.CircuitBreaker_Left:
-                case PlanElementType.CircuitBreaker_Right:
+                case PlanElementType.CircuitBreaker:
+                case PlanElementType.CircuitBreaker_Inverter:
 
                     // Leitung
                     var pathIdLeftCircuitBreaker = svgElementIds.GetSubId(SvgElementIds.CircuitBreaker_SubId.LineLeft);
@@ -539,8 +539,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     break;
 
 
-                case PlanElementType.LoadBreakSwitch_Left:
-                case PlanElementType.LoadBreakSwitch_Right:
+                case PlanElementType.LoadBreakSwitch:
+                case PlanElementType.LoadBreakSwitch_Inverter:
 
                     // Leitung
                     var pathIdLeftLoadBreakSwitch = svgElementIds.GetSubId(SvgElementIds.LoadBreakSwitch_SubId.LineLeft);
@@ -557,8 +557,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     break;
 
 
-                case PlanElementType.SurgeProtectionDevice_Left:
-                case PlanElementType.SurgeProtectionDevice_Right:
+                case PlanElementType.SurgeProtectionDevice:
+                case PlanElementType.SurgeProtectionDevice_Inverter:
 
                     // Leitung
                     var pathIdSurgeProtectionDevice = svgElementIds.GetSubId(SvgElementIds.SurgeProtectionDevice_SubId.Line);
@@ -566,8 +566,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathSurgeProtectionDevice.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.SurgeProtectionDevice_ground_Left:
-                case PlanElementType.SurgeProtectionDevice_ground_Right:
+                case PlanElementType.SurgeProtectionDevice_ground:
+                case PlanElementType.SurgeProtectionDevice_ground_Inverter:
 
                     // Leitung
                     var pathIdSurgeProtectionDevice_ground = svgElementIds.GetSubId(SvgElementIds.SurgeProtectionDevice_ground_SubId.Line);
@@ -575,8 +575,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     pathSurgeProtectionDevice_ground.Stroke = new SvgColourServer(color);
                     break;
 
-                case PlanElementType.Transformer_Left:
-                case PlanElementType.Transformer_Right:
+                case PlanElementType.Transformer:
+                case PlanElementType.Transformer_Inverter:
 
                     // Leitung
                     var pathIdLeftTransformer = svgElementIds.GetSubId(SvgElementIds.Transformer_SubId.LineLeft);

@@ -77,7 +77,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <summary>
         /// Always starts as a plain line element; the setter can swap it for another element.
         /// </summary>
-        private ISvgPlanElement _PolystringLineRow = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.Line);
+        private ISvgPlanElement _PolystringLineRow = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.ConnectionLine);
 
         /// <summary>
         /// Konstruktor.
@@ -91,7 +91,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             GuidPVModule = guidPVModule;
             VersionPvModule = versionPvModule;
 
-            SvgModuleArea = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.ModuleAreaStandard);
+            SvgModuleArea = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.ModuleArea);
 
             string subIdName = svgElementIds.GetSubId(SvgElementIds.ModuleArea_SubId.TextLeft);
             string subIdVersion = svgElementIds.GetSubId(SvgElementIds.ModuleArea_SubId.TextRight);

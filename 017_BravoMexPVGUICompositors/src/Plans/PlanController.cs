@@ -95,7 +95,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     RectangleF drawingAreaLegend = circuitDiagram.PlanLegend.GetDrawingAreaLegend();
                     // The legend is recoloured before scaling so all of it uses the legend colour.
                     SvgManipulator.ChangeColorSvgGroup(legendColor, svgGroupPlanLegend);
-                    planDrawer.FitSvgGroup(svgGroupPlanLegend, Infrastructure.Common.Enums.FitOption.fitOption_keepScaleFactor, drawingAreaLegend, planLegend.ScalingFactor);
+                    planDrawer.FitSvgGroup(svgGroupPlanLegend, Infrastructure.Common.Enums.FitOption.GrowAndShrink, drawingAreaLegend, planLegend.ScalingFactor);
                     svgDocument.Children.Add(svgGroupPlanLegend);
                 }
             }

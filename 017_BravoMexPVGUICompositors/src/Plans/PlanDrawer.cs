@@ -71,7 +71,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             Color planCarColor = Color.White;
             Color planAggregateColor = Color.White;
 
-            if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Color))
+            if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.BackgroundColored))
             {
                 planModuleFillColor = colors.PlanPvModules;
                 planModuleFrameColor = colors.PlanPvFrame;
@@ -81,7 +81,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 planAggregateColor = colors.PlanBackupGenerator;
             }
 
-            if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Line))
+            if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.CablesInColor))
             {
                 stringColor = colors.PlanStringColor;
                 dcColor = colors.PlanDcColor;
@@ -104,12 +104,12 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
             foreach (var inverter in inverters)
             {
-                if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Line))
+                if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.CablesInColor))
                 {
                     inverter.ColorLine = this.acCableColor;
                 }
 
-                if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Color))
+                if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.BackgroundColored))
                 {
                     inverter.ColorInverter = planInverterColor;
                     inverter.ColorInverterFrame = planModuleFrameColor;
@@ -120,7 +120,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
                 foreach (var dcCable in inverter.ConnectedDcCables.Values)
                 {
-                    if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Color))
+                    if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.BackgroundColored))
                     {
                         foreach (var stringCable in dcCable.ConnectedStringCables.Values)
                         {
@@ -132,7 +132,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                         }
                     }
 
-                    if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.Line))
+                    if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.CablesInColor))
                     {
                         foreach (var stringCable in dcCable.ConnectedStringCables.Values)
                         {
@@ -253,12 +253,12 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         {
             switch (fitOption)
             {
-                case Infrastructure.Common.Enums.FitOption.fitOption_scaleFactorNotGreaterThan1:
+                case Infrastructure.Common.Enums.FitOption.ShrinkOnly:
                     // This option only ever shrinks; a plan that is smaller than the area is kept
                     // at scale 1.
                     ScaleSvgGroup(svgGroup, Math.Min(scalingFactor, 1), possibleDrawingArea.Location);
                     break;
-                case Infrastructure.Common.Enums.FitOption.fitOption_keepScaleFactor:
+                case Infrastructure.Common.Enums.FitOption.GrowAndShrink:
                     ScaleSvgGroup(svgGroup, scalingFactor, possibleDrawingArea.Location);
                     break;
             }

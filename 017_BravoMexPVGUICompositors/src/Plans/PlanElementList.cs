@@ -144,7 +144,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             }
             // An empty list yields a zero rectangle, which the BoundingBox getter then treats as
             // "not computed".
-            return new RectangleF(boundingBox.Minimum.X, boundingBox.Minimum.Y, boundingBox.Width, boundingBox.Height);
+            return new RectangleF(boundingBox.Minimum.X, boundingBox.Minimum.Y, boundingBox.Maximum.X - boundingBox.Minimum.X, boundingBox.Maximum.Y - boundingBox.Minimum.Y);
         }
 
 

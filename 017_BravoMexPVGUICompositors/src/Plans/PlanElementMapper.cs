@@ -32,64 +32,64 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             {
                 switch (planElementType)
                 {
-                    case PlanElementType.Meter:
+                    case PlanElementType.ElectricMeter_Uni:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyMeter_Uni);
                         break;
                     // Several types share an image below, so the image alone does not show which
                     // of those types is meant.
-                    case PlanElementType.Meter_Bi:
+                    case PlanElementType.ElectricMeter_Bi:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyMeter_bi);
                         break;
-                    case PlanElementType.Meter_Dynamic:
-                    case PlanElementType.Meter_Static:
+                    case PlanElementType.ElectricMeter_Bi_Dynamic:
+                    case PlanElementType.DynamicPowerClipping:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyMeter_dynamic);
                         break;
-                    case PlanElementType.Houseconnection:
+                    case PlanElementType.HouseConnection:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_houseConnection);
                         break;
                     case PlanElementType.Fuse:
-                    case PlanElementType.Fuse_feedback:
+                    case PlanElementType.Fuse_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_fuse);
                         break;
-                    case PlanElementType.NHFuse:
-                    case PlanElementType.Disconnector:
+                    case PlanElementType.NhFuse:
+                    case PlanElementType.NhFuse_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_nhFuse);
                         break;
-                    case PlanElementType.Ground_protective:
-                    case PlanElementType.Ground_neutral_protective:
+                    case PlanElementType.Ground:
+                    case PlanElementType.Ground_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_ground);
                         break;
-                    case PlanElementType.RCD:
-                    case PlanElementType.RCD_Feedback:
+                    case PlanElementType.ResidualCurrentDevice:
+                    case PlanElementType.ResidualCurrentDevice_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_residualCurrentDevice);
                         break;
-                    case PlanElementType.MCB:
-                    case PlanElementType.Disconnector_Feedback:
+                    case PlanElementType.CircuitBreaker:
+                    case PlanElementType.CircuitBreaker_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_circuitBreaker);
                         break;
-                    case PlanElementType.CircuitBreaker:
-                    case PlanElementType.CircuitBreaker_Feedback:
+                    case PlanElementType.LoadBreakSwitch:
+                    case PlanElementType.LoadBreakSwitch_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_loadBreakSwitch);
                         break;
-                    case PlanElementType.LoadBreakSwitch_ST:
-                    case PlanElementType.FuseSwitchController:
+                    case PlanElementType.SurgeProtectionDevice:
+                    case PlanElementType.SurgeProtectionDevice_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_surgeProtectionDevice);
                         break;
-                    case PlanElementType.Surge_protection_ground_arm:
-                    case PlanElementType.Surge_protection_ground:
+                    case PlanElementType.SurgeProtectionDevice_ground:
+                    case PlanElementType.SurgeProtectionDevice_ground_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_surgeProtectionDevice_ground);
                         break;
                     case PlanElementType.Transformer:
-                    case PlanElementType.Surge_converter:
+                    case PlanElementType.Transformer_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_transformer);
                         break;
                     case PlanElementType.EnergyFlowSensor_Bi:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyFlowSensor_bi);
                         break;
-                    case PlanElementType.EnergyFlowSensor_Uni_Left:
+                    case PlanElementType.EnergyFlowSensor_UniLeft:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyFlowSensor_uniLeft);
                         break;
-                    case PlanElementType.EnergyFlowSensor_Uni_Right:
+                    case PlanElementType.EnergyFlowSensor_UniRight:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_energyFlowSensor_uniRight);
                         break;
                     case PlanElementType.UserDefined_Rectangle:
@@ -98,22 +98,22 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     case PlanElementType.UserDefined_Circle:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_userDefined_circle);
                         break;
-                    case PlanElementType.Conductor1:
+                    case PlanElementType.Conductor_One:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_one);
                         break;
-                    case PlanElementType.Conductor1_N:
+                    case PlanElementType.Conductor_One_Neutral:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_one_neutral);
                         break;
-                    case PlanElementType.Conductor1_PE:
+                    case PlanElementType.Conductor_One_Protective:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_one_protective);
                         break;
-                    case PlanElementType.Conductor1_PE_N:
+                    case PlanElementType.Conductor_One_Protective_Neutral:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_one_protective_neutral);
                         break;
-                    case PlanElementType.Conductor2:
+                    case PlanElementType.Conductor_Two:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_two);
                         break;
-                    case PlanElementType.Conductor3:
+                    case PlanElementType.Conductor_Three:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_conductor_three);
                         break;
                     case PlanElementType.GridAndSystemProtection_Simple:
@@ -122,11 +122,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                         imgForPlanElementMapper.Add(planElementType, ImagesPlanEleViews.Language.CurrentGuiLanguageTag == "de-DE" ? Images.securityDevice_gridAndSystemProtection_simple_deu : Images.securityDevice_gridAndSystemProtection_simple_en);
                         break;
                     case PlanElementType.GridAndSystemProtection_Double:
-                    case PlanElementType.GridAndSystemProtection_DoubleBox:
+                    case PlanElementType.GridAndSystemProtection_Double_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_gridAndSystemProtection_double);
                         break;
                     case PlanElementType.GridAndSystemProtection_Single:
-                    case PlanElementType.Disconnector_ST:
+                    case PlanElementType.GridAndSystemProtection_Single_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_gridAndSystemProtection_single);
                         break;
                     case PlanElementType.RippleControlReceiver_Simple:
@@ -141,13 +141,13 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     case PlanElementType.RippleControlReceiver:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_radioRippleControlReceiver);
                         break;
-                    case PlanElementType.RippleControlReceiver_InternAntenna:
+                    case PlanElementType.RadioRippleControlReceiver_InternAntenna:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_radioRippleControlReceiver_internAntenna);
                         break;
-                    case PlanElementType.RippleControlReceiver_ExternAntenna:
+                    case PlanElementType.RadioRippleControlReceiver_ExternAntenna:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_radioRippleControlReceiver_externAntenna);
                         break;
-                    case PlanElementType.RippleControlReceiver_ExternAntennaAndInverter:
+                    case PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter:
                         imgForPlanElementMapper.Add(planElementType, BravoMex.PV.GUI.Compositors.Properties.Resources.securityDevice_radioRippleControlReceiver_externAntenna_inverter);
                         break;
                     // Types without a case get no entry, so GetImage throws KeyNotFoundException

@@ -5,6 +5,7 @@ using System.Linq;
 using BravoMex.PV.Models;
 
 using SharpDX;
+using RectangleF = System.Drawing.RectangleF;
 
 namespace BravoMex.PV.GUI.Compositors.Plans
 {

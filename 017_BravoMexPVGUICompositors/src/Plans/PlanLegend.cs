@@ -146,7 +146,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// </summary>
         public RectangleF GetDrawingAreaLegend()
         {
-            if (!SvgLegendEntries.Any() || PlanLegendPosition == PlanLegendPosition.Hidden)
+            if (!SvgLegendEntries.Any() || PlanLegendPosition == PlanLegendPosition.None)
             {
                 var pointF = this.possibleDrawingAreaPage.Location;
                 pointF.X += margin;
@@ -202,7 +202,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             float height = this.possibleDrawingAreaPage.Height - 2 * margin;
 
             // With no legend, the plan gets the whole area inside the margins.
-            if (!SvgLegendEntries.Any() || PlanLegendPosition == PlanLegendPosition.Hidden)
+            if (!SvgLegendEntries.Any() || PlanLegendPosition == PlanLegendPosition.None)
             {
                 x += margin;
                 y += margin;
@@ -357,7 +357,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                         PlanVerticalLegend(ordered, portSvgLegendEntries, maxHeight);
                     }
                     break;
-                case PlanLegendPosition.Hidden:
+                case PlanLegendPosition.None:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();

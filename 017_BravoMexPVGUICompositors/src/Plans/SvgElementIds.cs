@@ -11,6 +11,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
     internal class SvgElementIds
     {
         /// <summary>
+        /// Id of the group holding a consumer's connection line.
+        /// </summary>
+        internal string PlanMain_Id_Line => "PlanMain_Line";
+
+        /// <summary>
         /// Member order and numeric values have no effect on the ids. Each id comes from an
         /// explicit switch case, so reordering members is harmless, but renaming a returned string
         /// is not.
@@ -320,158 +325,46 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         {
             switch (planElementType)
             {
-                case PlanElementType.ACDB:
-                    return "AC_DB";
-                case PlanElementType.BatSys:
+                case PlanElementType.BatterySystem:
                     return "BatterySystem";
-                case PlanElementType.Bld:
-                    return "Building";
-                case PlanElementType.Busbar:
-                    return "Busbar";
-                case PlanElementType.CableJoin:
-                    return "Cable_join";
-                case PlanElementType.Cnv:
-                    return "Converter";
-                case PlanElementType.ConnPoint:
-                    return "Connection_Point";
                 case PlanElementType.Consumer:
                     return "Consumer";
-                case PlanElementType.Coor:
-                    return "Coordinates";
-                case PlanElementType.CustomPoint:
-                    return "CustomPoint";
-                case PlanElementType.DCDB:
-                    return "DC_DB";
-                case PlanElementType.DashBdr:
-                    return "DashBorder";
-                case PlanElementType.Earthing:
-                    return "Earthing_Equipment";
-                case PlanElementType.EarthingRing:
-                    return "Earthing_Ring";
-                case PlanElementType.EdgeLight:
-                    return "EdgeLight";
-                case PlanElementType.EmSup:
-                    return "Emergency_Supply";
-                case PlanElementType.EnergyFlowSensor:
+                case PlanElementType.EnergyFlowSensor_Bi:
                     return "Energy_Flow_Sensor";
-                case PlanElementType.EV:
+                case PlanElementType.ElectricalVehicle:
                     return "Electrical_Vehicle";
-                case PlanElementType.Fall:
-                    return "Arrow_Fall";
-                case PlanElementType.FlatRoof:
-                    return "Flatroof";
-                case PlanElementType.GeneralIconsLibrary:
-                    return "";
-                case PlanElementType.Grass:
-                    return "Green_Area";
                 case PlanElementType.Grid:
                     return "Grid";
-                case PlanElementType.Gutter:
-                    return "Gutter";
-                case PlanElementType.HeatFlux:
-                    return "Heat_Flux";
                 case PlanElementType.HeatingRodWithStorage:
                     return "HeatingRodWithStorage";
                 case PlanElementType.HeatPump:
                     return "HeatPump";
-                case PlanElementType.HeatRecovery:
-                    return "Heat_Recovery";
-                case PlanElementType.House:
-                    return "Dwelling";
-                case PlanElementType.HouseConnLine:
+                case PlanElementType.HouseConnection:
                     return "house_connection_line";
                 // The second inverter, meter and module area variants map to ids carrying a "_05"
                 // suffix. These are separate template symbols from the unsuffixed ones, so the two
                 // variants must not be merged.
-                case PlanElementType.Inverter2:
+                case PlanElementType.Inverter:
                     return "Inverter_05";
-                case PlanElementType.JBox:
-                    return "JBox";
-                case PlanElementType.LiveReloadTest:
-                    return "Livereload_Test";
-                case PlanElementType.Load:
-                    return "Load";
-                case PlanElementType.MainEarthingConductor:
-                    return "Main_Earthing_Conductor";
-                case PlanElementType.Meter:
+                case PlanElementType.ElectricMeter_Uni:
                     return "Meter";
-                case PlanElementType.Meter2:
+                case PlanElementType.ElectricMeter_Bi:
                     return "Meter_05";
-                case PlanElementType.MIC:
-                    return "Mismatch_Loss_Optimizer";
-                case PlanElementType.MLPE:
-                    return "MLPE";
-                case PlanElementType.Module:
+                case PlanElementType.PvModule:
                     return "Solar_Module";
-                case PlanElementType.ModuleMin:
-                    return "Solar_Module_Min";
-                case PlanElementType.ModulesArea1:
+                case PlanElementType.ModuleArea:
                     return "Solar_Modules";
-                case PlanElementType.ModulesArea2:
-                    return "Solar_Modules_05";
-                case PlanElementType.ModulesAreaPowerOptimizer:
+                case PlanElementType.ModuleAreaPowerOptimizer:
                     return "Modules_Area_Power_Optimizer";
-                case PlanElementType.ModuleSpec:
-                    return "Solar_Module_Spec";
-                case PlanElementType.Microinverter:
-                    return "Microinverter";
-                case PlanElementType.NotFPircuitMeasureProtect:
-                    return "Circuit_Measurement_Protection_Not_PF";
-                case PlanElementType.NotFPointEarthConnect:
-                    return "NotFP_point_earthing";
-                case PlanElementType.OnLinerMinCommEquip:
-                    return "OnlinerMinimum_Communication_Equipment";
-                case PlanElementType.PlanMeasumentPoint:
-                    return "Drawn_measurement_point";
-                case PlanElementType.PowerOptimizer:
+                case PlanElementType.ExternPowerOptimizer:
                     return "Power_Optimizer";
-                case PlanElementType.PowerShape:
-                    return "Powershape";
-                case PlanElementType.PreProductCabling:
-                    return "Precabling";
-                case PlanElementType.Pump:
-                    return "Pump";
-                case PlanElementType.ReferenceArrow:
-                    return "Reference_Direction_Arrow";
-                case PlanElementType.Resistor:
-                    return "Resistor";
-                case PlanElementType.RideTypeSupp:
-                    return "Ride_Type_Support";
-                case PlanElementType.RiverBank:
-                    return "Bank";
-                case PlanElementType.Road:
-                    return "Road";
-                case PlanElementType.SafetySwitch:
-                    return "SafetySwitch";
-                case PlanElementType.SensiBus:
-                    return "SensiBus";
-                case PlanElementType.ServiceEntrance:
-                    return "Service_Entrance";
-                case PlanElementType.ServiceEntranceBox:
-                    return "Service_Entrance_Box";
-                case PlanElementType.Snow:
-                    return "Snow";
-                // The single-letter member maps to the same single letter. Keep it in step with
-                // the template id.
-                case PlanElementType.U:
-                    return "U";
-                case PlanElementType.Underground:
-                    return "Underground";
-                case PlanElementType.UserDefinedCircle:
+                case PlanElementType.UserDefined_Circle:
                     return "UserDefined_Circle";
-                case PlanElementType.UserDefinedRectangle:
+                case PlanElementType.UserDefined_Rectangle:
                     return "UserDefined_Rectangle";
-                case PlanElementType.UsualMeasurePoint:
-                    return "Usual_measuring_site";
-                case PlanElementType.Valve:
-                    // An id starting with a digit is kept as it stands because the template uses
-                    // it.
-                    return "3way_ball_valve";
                 default:
-                    // Any type without a case throws here, including enum members added later and
-                    // integer values cast to the enum. A new PlanElementType therefore fails at
-                    // its first lookup until a case is added.
-                    throw new ArgumentOutOfRangeException(nameof(planElementType), planElementType, null);
+                    // The other types are found in the symbols under their own name.
+                    return planElementType.ToString();
             }
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Svg;
+using BravoMex.Infrastructure.Common.Enums;
 
 namespace BravoMex.PV.GUI.Compositors.Plans
 {
@@ -17,7 +18,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         internal SvgInfoText(bool textAbove)
         {
             texts = new List<string>();
-            InfoTextLine = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.Line);
+            InfoTextLine = SvgPlanElementFactory.Instance.CreateSvgPlanElement(PlanElementType.ConnectionLine);
             TextAboveLine = textAbove;
         }
 

@@ -13,7 +13,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
     /// <summary>
     /// Vereinfacht den aufwendigen Umgang mit SVG-Elementen.
     /// </summary>
-    class SvgManipulator
+    static class SvgManipulator
     {
         #region Internal Methods
 
@@ -87,7 +87,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// Ersetzt alle PathElement eines KomplexProduktes mit der gegebenen Punktliste.
         /// Piktogramme mit Einzel-LineElementen (SvgMoveToSegment + SvgLinSegment) können nicht ersetzt werden.
         /// </summary>
-        internal static void ChangePathElementsInSvgPath(SvgGroup svgGroup, List<Vector> listOfPoints, LineMarker lineMarkerEnd, LineMarker lineMarkerStart)
+        internal static void ChangePathElementsInSvgPath(this SvgGroup svgGroup, List<Vector> listOfPoints, LineMarker lineMarkerEnd = LineMarker.None, LineMarker lineMarkerStart = LineMarker.None)
         {
             SvgPath svgPath = svgGroup.Children.FindSvgElementOf<SvgPath>();
             // An empty point list or a group without a path leaves the group unchanged.
@@ -147,7 +147,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <summary>
         /// Austausch der Textinhalte in einzelnen SvgElementen.
         /// </summary>
-        internal static void ReplaceText(SvgText svgText, String text)
+        internal static void ReplaceText(this SvgText svgText, String text)
         {
             // Bisherigen Text löschen
             svgText.Nodes.Clear();
@@ -199,7 +199,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <summary>
         /// Erstellt ein neues SvgText-Element.
         /// </summary>
-        public static SvgText GetSvgTextAtPosition(Vector position, String text, Single fontsize, SvgTextAnchor textAnchor)
+        public static SvgText GetSvgTextAtPosition(this Vector position, String text, Single fontsize, SvgTextAnchor textAnchor)
         {
             SvgText svgText = new SvgText
             {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using SharpDX;
+using Color = System.Drawing.Color;
+using RectangleF = System.Drawing.RectangleF;
 
 using Svg;
 using Svg.Transforms;
@@ -379,7 +381,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 				PDimens = 3;
 			}
 			// Dashed lines are drawn thinner, and this overrides the wider stroke set above.
-			if (polygon.PlanLineType == PlanLineTypes.Dashed) {
+			if (polygon.PlanLineType == PlanLineTypes.DashedLine) {
 				PDimens = 0.5f;
 			}
 

@@ -1,4 +1,5 @@
 using Svg;
+using BravoMex.Infrastructure.Common.Enums;
 
 namespace BravoMex.PV.GUI.Compositors.Plans;
 
@@ -8,6 +9,16 @@ namespace BravoMex.PV.GUI.Compositors.Plans;
 internal class SvgPlanDocumentElement : SvgPlanElement
 {
     protected string SvgId { get; }
+
+    /// <summary>
+    /// Takes a copy of the symbol svgId from the document, drawn with the plans' line width.
+    /// </summary>
+    internal SvgPlanDocumentElement(string svgId, SvgDocument svgDocument, PlanElementType planElementType,
+        double relativePositionPortLeft, double relativePositionPortRight)
+        : base(GetFromDocument(svgId, svgDocument), 0.2f, planElementType, relativePositionPortLeft, relativePositionPortRight)
+    {
+        SvgId = svgId;
+    }
 
     /// <summary>
     /// Returns a deep copy, so changes to the result leave the source document as it was. If no

@@ -62,21 +62,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             {
                 // Both meter kinds are shown in the legend as the plain user-defined rectangle
                 // symbol, not their own symbol.
-                case PlanElementType.Meter_Dynamic:
-                case PlanElementType.Meter_Static:
+                case PlanElementType.ElectricMeter_Bi_Dynamic:
+                case PlanElementType.DynamicPowerClipping:
                     // 0.7142857142857143 equals 5/7; it is used for both ports of the rectangle
                     // symbol in the legend.
                     return new SvgPlanDocumentElement("UserDefined_Rectangle", this.svgDocument, planElementType, 0.7142857142857143, 0.7142857142857143);
-
-                // In the legend the ellipse uses the circle symbol with ports at the middle,
-                // instead of 0.7333333333333333 as on the plan.
-                case PlanElementType.UserDefined_Ellipse:
-                    return new SvgPlanDocumentElement("UserDefined_Circle", this.svgDocument, planElementType, 0.5, 0.5);
-
-                // The feedback variant is drawn in the legend with the plain ground symbol, so the
-                // legend does not show the feedback line.
-                case PlanElementType.Surge_protection_ground_feedback:
-                    return new SvgPlanDocumentElement("Surge_protection_ground", this.svgDocument, planElementType, 0.5, 0.5);
 
                 default:
                     return this.CreateSvgPlanElement(planElementType);
@@ -102,93 +92,62 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             {
                 case PlanElementType.UserDefined_Rectangle:
                 case PlanElementType.UserDefined_Circle:
-                case PlanElementType.Meter_Analog:
-                case PlanElementType.Meter_Power:
-                case PlanElementType.RCD_ST:
-                case PlanElementType.Ground_protective_feedback:
-                case PlanElementType.Ground_neutral_protective_feedback:
-                case PlanElementType.Surge_protection_ground_st:
-                case PlanElementType.Meter_Uni:
-                case PlanElementType.Fuse_ST:
-                case PlanElementType.Fuse_feedback:
-                case PlanElementType.Disconnector:
-                case PlanElementType.Ground_protective:
-                case PlanElementType.Ground_neutral_protective:
-                case PlanElementType.RCD_Feedback:
-                case PlanElementType.Disconnector_Feedback:
-                case PlanElementType.CircuitBreaker_Feedback:
-                case PlanElementType.FuseSwitchController:
-                case PlanElementType.Surge_protection_ground:
+                case PlanElementType.Fuse_Inverter:
+                case PlanElementType.NhFuse_Inverter:
+                case PlanElementType.Ground:
+                case PlanElementType.Ground_Inverter:
+                case PlanElementType.ResidualCurrentDevice_Inverter:
+                case PlanElementType.CircuitBreaker_Inverter:
+                case PlanElementType.LoadBreakSwitch_Inverter:
+                case PlanElementType.SurgeProtectionDevice_Inverter:
+                case PlanElementType.SurgeProtectionDevice_ground_Inverter:
                 case PlanElementType.Transformer:
-                case PlanElementType.Surge_converter:
-                case PlanElementType.NHFuse_ST:
-                case PlanElementType.MCB_ST:
-                case PlanElementType.CircuitBreaker_ST:
-                case PlanElementType.Transformer_ST:
-                case PlanElementType.Surge_converter_ST:
-                case PlanElementType.Meter:
-                case PlanElementType.Meter_Bi:
-                case PlanElementType.Meter_Dynamic:
-                case PlanElementType.Meter_Static:
-                case PlanElementType.Houseconnection:
+                case PlanElementType.Transformer_Inverter:
+                case PlanElementType.ElectricMeter_Uni:
+                case PlanElementType.ElectricMeter_Bi:
+                case PlanElementType.ElectricMeter_Bi_Dynamic:
+                case PlanElementType.DynamicPowerClipping:
+                case PlanElementType.HouseConnection:
                 case PlanElementType.EnergyFlowSensor_Bi:
-                case PlanElementType.EnergyFlowSensor_Uni_Right:
-                case PlanElementType.EnergyFlowSensor_Uni_Left:
-                case PlanElementType.Conductor1:
-                case PlanElementType.Conductor1_N:
-                case PlanElementType.Conductor1_PE:
-                case PlanElementType.Conductor1_PE_N:
-                case PlanElementType.Conductor2:
-                case PlanElementType.Conductor3:
+                case PlanElementType.EnergyFlowSensor_UniRight:
+                case PlanElementType.EnergyFlowSensor_UniLeft:
+                case PlanElementType.Conductor_One:
+                case PlanElementType.Conductor_One_Neutral:
+                case PlanElementType.Conductor_One_Protective:
+                case PlanElementType.Conductor_One_Protective_Neutral:
+                case PlanElementType.Conductor_Two:
+                case PlanElementType.Conductor_Three:
                 case PlanElementType.GridAndSystemProtection_Single:
-                case PlanElementType.Disconnector_ST:
+                case PlanElementType.GridAndSystemProtection_Single_Inverter:
                 case PlanElementType.GridAndSystemProtection_Double:
-                case PlanElementType.GridAndSystemProtection_DoubleBox:
+                case PlanElementType.GridAndSystemProtection_Double_Inverter:
                 case PlanElementType.RippleControlReceiver:
-                case PlanElementType.RippleControlReceiver_InternAntenna:
-                case PlanElementType.RippleControlReceiver_ExternAntenna:
-                case PlanElementType.RippleControlReceiver_ExternAntennaAndInverter:
+                case PlanElementType.RadioRippleControlReceiver_InternAntenna:
+                case PlanElementType.RadioRippleControlReceiver_ExternAntenna:
+                case PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter:
                     // 18.0 / 36.0 = 0.5, so both ports sit in the middle of the symbol height.
                     return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 18.0 / 36.0, 18.0 / 36.0);
 
-                case PlanElementType.ArmIsolationSwitch:
-                case PlanElementType.ArmIsolationSwitch_ST:
-                    // 17.0 / 32.0 = 0.53125, just below the middle of the symbol.
-                    return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 17.0 / 32.0, 17.0 / 32.0);
-
-                case PlanElementType.Houseconnection_OpenEnded:
-                    // 0.6153846153846154 equals 8/13.
-                    return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.6153846153846154, 0.6153846153846154);
-
                 case PlanElementType.Fuse:
-                case PlanElementType.NHFuse:
+                case PlanElementType.NhFuse:
                     return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.6, 0.6);
 
-                case PlanElementType.UserDefined_Ellipse:
-                    // 0.7333333333333333 equals 11/15; the legend uses 0.5 with a different symbol
-                    // for this type.
-                    return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.7333333333333333, 0.7333333333333333);
-
-                case PlanElementType.Surge_protection_ground_feedback:
-                    // 27.0 / 32.0 = 0.84375, near the lower edge of the symbol.
-                    return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 27.0 / 32.0, 27.0 / 32.0);
-
-                case PlanElementType.RCD:
-                case PlanElementType.MCB:
+                case PlanElementType.ResidualCurrentDevice:
                 case PlanElementType.CircuitBreaker:
+                case PlanElementType.LoadBreakSwitch:
                     return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.7, 0.7);
 
-                case PlanElementType.LoadBreakSwitch_ST:
-                case PlanElementType.Surge_protection_ground_arm:
+                case PlanElementType.SurgeProtectionDevice:
+                case PlanElementType.SurgeProtectionDevice_ground:
                     return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.25, 0.25);
 
                 // LoopbackBox does not produce a symbol element but a black connection line.
-                case PlanElementType.LoopbackBox:
+                case PlanElementType.ConnectionLine:
                     return this.CreateConnectionLine(System.Drawing.Color.Black);
 
                 // Starts an empty group with stroke width 0.2 and ports at the middle; the caller
                 // adds the content.
-                case PlanElementType.UserDefined:
+                case PlanElementType.Custom:
                     return this.CreateCustomElement(new SvgGroup(), 0.2f);
 
                 case PlanElementType.GridAndSystemProtection_Simple:
@@ -235,9 +194,9 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     }
 
                 default:
-                    // Any type that has no case here, including ones added to the enum later,
-                    // throws instead of returning null.
-                    throw new ArgumentOutOfRangeException(nameof(planElementType), planElementType, null);
+                    // The other symbols (module areas, inverter, grid, consumers, frame …) have
+                    // their ports in the middle.
+                    return new SvgPlanDocumentElement(svgElementId, this.svgDocument, planElementType, 0.5, 0.5);
             }
         }
 
@@ -247,7 +206,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <param name="svgGroup"></param>
         /// <param name="strokeWidth"></param>
         /// <returns></returns>
-        public ISvgPlanElement CreateCustomElement(SvgGroup svgGroup, float strokeWidth)
+        public ISvgPlanElement CreateCustomElement(SvgGroup svgGroup, float strokeWidth = 0.2f)
             => this.CreateCustomElement(svgGroup, strokeWidth, 0.5, 0.5);
 
         /// <summary>
@@ -259,7 +218,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// <param name="relativePositionPortRight"></param>
         /// <returns></returns>
         public ISvgPlanElement CreateCustomElement(SvgGroup svgGroup, float strokeWidth, double relativePositionPortLeft, double relativePositionPortRight)
-            => new SvgPlanElement(svgGroup, strokeWidth, PlanElementType.UserDefined, relativePositionPortLeft, relativePositionPortRight);
+            => new SvgPlanElement(svgGroup, strokeWidth, PlanElementType.Custom, relativePositionPortLeft, relativePositionPortRight);
 
         /// <summary>
         /// erzeugt ein SvgPlanElement-Objekt für einen Linienverbinder
@@ -270,9 +229,9 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         {
             // A connection line reuses the LoopbackBox symbol id from the shared document as its
             // base path.
-            string svgElementId = this.svgElementIds.GetSvgElementId(PlanElementType.LoopbackBox);
+            string svgElementId = this.svgElementIds.GetSvgElementId(PlanElementType.ConnectionLine);
 
-            return new SvgConnectionLine(svgElementId, this.svgDocument, PlanElementType.LoopbackBox, lineColor);
+            return new SvgConnectionLine(svgElementId, this.svgDocument, PlanElementType.ConnectionLine, lineColor);
         }
 
         /// <summary>

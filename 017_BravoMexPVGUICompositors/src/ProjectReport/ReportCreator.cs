@@ -13,13 +13,15 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 
 using QuareTix.PV.Main.GUI;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 
 
 using Path = System.IO.Path;
 
 namespace BravoMex.PV.GUI.Compositors.ProjectReport
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
+
     /// <summary>
     /// Klasse zum Erstellen des Projektberichts
     /// </summary>
@@ -161,7 +163,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
         {
             // The configuration counts as title-coverless only when it has a TitleCover item that
             // is excluded from the report; with no TitleCover item at all this returns false.
-            ReportContentItemModel titleCover = m_Project.ReportModel.Data.DocumentConfigCollection[id].Data.ReportContentItems.FirstOrDefault(rci => rci.Data.Id == ReportContentItemId.TitleCover);
+            ReportContentItemModel titleCover = m_Project.ReportModel.Data.DocumentConfigCollection[id].Data.ReportContentItems.FirstOrDefault(rci => rci.Data.Id == ReportContentItemId.Titelseite);
             if (titleCover != null)
             {
                 ReportContentItemController rciC = new ReportContentItemController(titleCover);
@@ -183,7 +185,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
             // every configuration; it is only consulted after the coverless check has returned
             // false.
             return m_Project.ReportModel.Data.DocumentConfigCollection[id].Data.ReportContentItems
-                        .Any(rci => rci.Data.Id != ReportContentItemId.TitleCover);
+                        .Any(rci => rci.Data.Id != ReportContentItemId.Titelseite);
         }
 
         private void CreateDocxContent(ReportDataObject data)
@@ -425,67 +427,67 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
             switch (reportContentItem.Data.Id)
             {
                 // Titelseite
-                case ReportContentItemId.TitleCover:
+                case ReportContentItemId.Titelseite:
                 // Title cover and letter take their content from the empty report template, so
                 // only the heading step applies here.
-                case ReportContentItemId.Letter:
+                case ReportContentItemId.Uebersicht:
                     break;
 
                 // 3D-Anlagenübersicht
-                case ReportContentItemId.Overview3DPlan:
+                case ReportContentItemId.Uebersicht_3DBild:
                     m_DocxReport.Images.AddImage(m_ReportDataObject.OverviewImage3DFilePath, reportContentItem.GuiText, ParagraphJustification.Right, true, true);
                     break;
 
                 // PV-Anlagenübersicht
-                case ReportContentItemId.OverviewPVSystem:
+                case ReportContentItemId.Uebersicht_PVSystem:
                     CreateOverviewSystem();
                     break;
 
                 // Thermische Anlagenübersicht
-                case ReportContentItemId.OverviewThermalSystem:
+                case ReportContentItemId.Uebersicht_ThermischesSystem:
                     CreateOverviewThermalSystem();
                     break;
 
                 // Ertrag / Erzeugte Energie --> im EnergieFlussSchema 
-                case ReportContentItemId.OverviewPVYield:
+                case ReportContentItemId.Uebersicht_PVErtraege:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.OverviewPVYield, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                     break;
 
                 // Finanzielle Grunddaten
-                case ReportContentItemId.OverviewEconomy:
+                case ReportContentItemId.Uebersicht_Wirtschaftlichkeit:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.OverviewEconomy, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                     break;
 
                 // Hinweis zu Planungsabweichungen
-                case ReportContentItemId.OverviewDeviation:
+                case ReportContentItemId.Uebersicht_FussnoteAbweichungen:
                     m_DocxReport.Texts.AddFootNote(m_ReportDataObject.FootNoteDeviation);
                     break;
 
                 #region Systemkonfiguration
 
                 // Pure grouping items: only their heading and children are written.
-                case ReportContentItemId.SystemConfiguration:
+                case ReportContentItemId.AufbauAnlage:
                     break;
 
-                case ReportContentItemId.SystemConfigurationGrafik:
+                case ReportContentItemId.AufbauAnlage_Ueberblick:
                     break;
 
-                case ReportContentItemId.SystemConfigurationOverview1:
+                case ReportContentItemId.AufbauAnlage_Ueberblick_Anlagendaten:
                     CreateSystemSetupOverview1();
                     break;
 
-                case ReportContentItemId.SystemConfigurationDetails:
+                case ReportContentItemId.AufbauAnlage_Ueberblick_Anlagendaten_Inbetriebnahme:
                     break;
 
-                case ReportContentItemId.SystemConfigurationOverview2:
+                case ReportContentItemId.AufbauAnlage_Ueberblick_Klimadaten:
                     CreateSystemSetupOverview2();
                     break;
 
-                case ReportContentItemId.ListOfComponents:
+                case ReportContentItemId.AufbauAnlage_Ueberblick_Verbrauch:
                     CreateListOfComponents();
                     break;
 
-                case ReportContentItemId.SystemConfigurationConsumption:
+                case ReportContentItemId.AufbauAnlage_Ueberblick_Verbrauch_Verbrauchsgrafik:
                     CreateSystemSetupConsumption();
                     break;
 
@@ -496,7 +498,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
                 // The children are rendered here once for each module area, with m_ModuleAreaIndex
                 // set; rendering them again in the generic child loop would run them without an
                 // area context.
-                case ReportContentItemId.ModuleAreaComplete:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen:
                     CreateModuleAreaComplete(reportContentItem.Data.Childs, level);
                     // Child-Enträge schon hier abgearbeitet!
                     createSubItems = false;
@@ -504,45 +506,45 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 // The module-area cases below read m_ModuleAreaIndex and are meant to be reached
                 // only through CreateModuleAreaComplete.
-                case ReportContentItemId.ModuleArea:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_Daten:
                     CreateModuleArea();
                     break;
 
-                case ReportContentItemId.Overview3DPlanModuleArea:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_Bild3D:
                     CreateModuleAreaOverview3DPlanModuleArea();
                     break;
 
-                case ReportContentItemId.BuildingPlanImage:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_BildDachplan:
                     CreateModuleAreaBuildingPlan();
                     break;
 
-                case ReportContentItemId.PhotoplanImage:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_BildPhotoPlan:
                     CreateModuleAreaPhotoPlanImage();
                     break;
 
-                case ReportContentItemId.SystemConfigurationMonthPlot:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung:
                     CreateModuleMonthPlot();
                     break;
 
-                case ReportContentItemId.Table_ModuleAreas:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_Degradation:
                     break;
 
-                case ReportContentItemId.AreaTemperatureCorrection_ShadingMasterdata:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationWert:
                     CreateModuleAreaAreaTemperatureCorrection_ShadingMasterdata();
                     break;
                 
-                case ReportContentItemId.ModuleDegradationGraphic:
+                case ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationKennlinie:
                     CreateModuleAreaModuleDegradationGraphic();
                     break;
 
-                case ReportContentItemId.HorizonShading3D:
+                case ReportContentItemId.AufbauAnlage_Horizont3D:
                     CreateModuleAreaHorizon3D();
                     break;
 				#endregion Modulfläche
 
                 #region Wechselrichterkonfiguration
 
-                case ReportContentItemId.InverterConfiguration:
+                case ReportContentItemId.AufbauAnlage_WechselrichterVerschaltung:
                     CreateInverterConfiguration();
                     break;
 
@@ -550,11 +552,11 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 #region Gelbe Seiten
 
-                case ReportContentItemId.AcMainData:
+                case ReportContentItemId.AufbauAnlage_Netz:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.AcMains, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                     break;
 				
-				case ReportContentItemId.ThermalSystem:
+				case ReportContentItemId.AufbauAnlage_ThermischesSystem:
                     CreateThermalSystemDataTable();
                     break;
 
@@ -562,73 +564,73 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 #region Speicher
 
-                case ReportContentItemId.StorageSystemConfiguration:
+                case ReportContentItemId.AufbauAnlage_BatterieSystem:
                     CreateStorageSystemConfiguration();
                     break;
 
                 #endregion Speicher
 
-                case ReportContentItemId.ElectricVehicleConfiguration:
+                case ReportContentItemId.AufbauAnlage_ElekroFahrzeug:
                     CreateElectricVehicleConfiguration();
                     break;
 
-                case ReportContentItemId.OffGridConfiguration:
+                case ReportContentItemId.AufbauAnlage_Offgrid:
                     CreateOffGridConfiguration();
                     break;
 
                 #region Simulation
 
-                case ReportContentItemId.SystemResultsSystemSimulation_MainTable:
+                case ReportContentItemId.Ergebnisse:
                     break;
 
-                case ReportContentItemId.EnergyShares:
+                case ReportContentItemId.Ergebnisse_PvSystem:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.SimulationsErgebnisse.MainTable, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption, null, m_ReportDataObject.SimulationsErgebnissePieCharts.Select(x => x.FilePath).ToList());
                     break;
 
-                case ReportContentItemId.PVYieldPerformanceRatio:
+                case ReportContentItemId.Ergebnisse_ProFlaeche:
                     // A missing table of this type is skipped silently rather than treated as an
                     // error.
-                    ResultsTable performanceRatioTable = m_ReportDataObject.SimulationsErgebnisse.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.PerformanceRatioLife);
+                    ResultsTable performanceRatioTable = m_ReportDataObject.SimulationsErgebnisse.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.ResultsPerModuleArea);
                     if (performanceRatioTable != null)
                     {
                         m_DocxReport.Tables.AddFromResultTable(performanceRatioTable, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                     }
                     break;
 
-                case ReportContentItemId.PVYieldSpecificYield:
-                    ResultsTable specificYieldTable = m_ReportDataObject.SimulationsErgebnisse.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.SpecificYieldsLife);
+                case ReportContentItemId.Ergebnisse_Enev:
+                    ResultsTable specificYieldTable = m_ReportDataObject.SimulationsErgebnisse.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.ResultsEnEV);
                     if (specificYieldTable != null)
                     {
                         m_DocxReport.Tables.AddFromResultTable(specificYieldTable, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                     }
                     break;
 
-                case ReportContentItemId.SystemResultsSystemSimulation_EnergyFlowGraphic:
+                case ReportContentItemId.Ergebnisse_PvSystem_EnergieflussGrafik:
                     m_DocxReport.Images.AddImage(m_ReportDataObject.EnergieflussGrafik);
                     break;
 
-                case ReportContentItemId.SimulationDiagrams_MonthlyProduction:
-                    CreateSimulationDiagram(ChartId.MonthlyYields_Line);
-                    CreateSimulationDiagram(ChartId.HourlyYieldsPeak_Line);
+                case ReportContentItemId.Ergebnisse_PvSystem_Grafiken1Ertragsprognose:
+                    CreateSimulationDiagram(ChartId.Solarertrag);
+                    CreateSimulationDiagram(ChartId.SolarErtragMitVerbrauch);
                     break;
 
-                case ReportContentItemId.SimulationDiagrams_DailyProduction750:
-                    CreateSimulationDiagram(ChartId.DailyEnergy_750W_Line);
+                case ReportContentItemId.Ergebnisse_PvSystem_Grafiken2NutzungPVEnergie:
+                    CreateSimulationDiagram(ChartId.NutzungDerPvEnergie);
                     break;
 
-                case ReportContentItemId.SimulationDiagrams_DailyProduction1000:
-                    CreateSimulationDiagram(ChartId.DailyEnergy_1000W_Line);
+                case ReportContentItemId.Ergebnisse_PvSystem_Grafiken3Verbrauchsdeckung:
+                    CreateSimulationDiagram(ChartId.DeckungDesVerbrauchs);
                     break;
 
-                case ReportContentItemId.SimulationDiagrams_DailyProductionFull:
-                    CreateSimulationDiagram(ChartId.DailyEnergy_3500W_FULL);
+                case ReportContentItemId.Ergebnisse_PvSystem_Grafiken4Gesamtverbrauch:
+                    CreateSimulationDiagram(ChartId.DeckungDesGesamtverbrauchs);
                     break;
 
-                case ReportContentItemId.SankeyDiagram:
-                    CreateSimulationDiagram(ChartId.EnergyOutputPower_Sankey);
+                case ReportContentItemId.Ergebnisse_PvSystem_Grafiken5ThermischesSystem:
+                    CreateSimulationDiagram(ChartId.ThermischesSystem);
                     break;
 
-                case ReportContentItemId.DiagramEditorImages:
+                case ReportContentItemId.Ergebnisse_PvSystem_GrafikenAusDiagrammeditor:
                     CreateDiagramEditorImages();
                     break;
 
@@ -636,22 +638,22 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 #region Wirtschaftlichkeit
 
-                case ReportContentItemId.EconomyBalance:
+                case ReportContentItemId.Energiebilanz:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.EnergieBilanz.MainTable, SplitIntoSubTablesAtHeaderRows.No, Resources.RS_EnergieBilanz);
                     break;
 
-                case ReportContentItemId.EconomyBalance_ShareOfElectricityAvoidingCost:
+                case ReportContentItemId.Wirtschaftlichkeit:
                     break;
 
-                case ReportContentItemId.EconomyResults:
+                case ReportContentItemId.Wirtschaftlichkeit_Ueberblick:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.EconomyErgebnisse.MainTable, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
-                    CreateEnergyFeedinRevenueLines(ChartId.Amortization_MonthBar);
+                    CreateEnergyFeedinRevenueLines(ChartId.KumulierterCashflow);
                     break;
 
-                case ReportContentItemId.EconomyDetails:
+                case ReportContentItemId.Wirtschaftlichkeit_CashFlow:
                     break;
 
-                case ReportContentItemId.EconomyCashflow:
+                case ReportContentItemId.Wirtschaftlichkeit_CashFlow_Tabelle:
                     // The cashflow table is found by its localized name, so the lookup depends on
                     // the current resource language matching the one used when the tables were
                     // built.
@@ -662,72 +664,72 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
                     }
                     break;
 
-                case ReportContentItemId.EconomyAmortization:
-                    CreateEconomyDiagram(ChartId.Amortization_MonthBar);
+                case ReportContentItemId.Wirtschaftlichkeit_CashFlow_Diagramme:
+                    CreateEconomyDiagram(ChartId.KumulierterCashflow);
                     break;
 
                 #endregion Wirtschaftlichkeit
 
                 #region Energie-Konto
 
-                case ReportContentItemId.EnergieAccount_Table:
+                case ReportContentItemId.Wirtschaftlichkeit_Energiekonto:
                     CreateEnergieAccountTables();
                     break;
 
-                case ReportContentItemId.EnergieAccount_Diagram:
+                case ReportContentItemId.Datenblaetter:
                     break;
 
                 #endregion Energie-Konto
 
                 #region Datenblätter
 
-                case ReportContentItemId.DatenblaetterPVModulSystem:
+                case ReportContentItemId.DatenblattPv:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterPVModul.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterInverterSystem:
+                case ReportContentItemId.DatenblattInv:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterWechselrichter.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterPowerOptimizerSystem:
+                case ReportContentItemId.DatenblattLeistungsoptimierer:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterLeistungsoptimierer.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterAdditionalGenerator:
+                case ReportContentItemId.DatenblattZusatzGenerator:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.DatenBlaetterZusatzGenerator, SplitIntoSubTablesAtHeaderRows.No);
                     break;
 
-                case ReportContentItemId.DatenblaetterBatteryComponents:
+                case ReportContentItemId.DatenblattBatterie:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterBatterie.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterBatterySystem:
+                case ReportContentItemId.DatenblattBatterieSystem:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterBatterieSystem.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterBatteryInverterSystem:
+                case ReportContentItemId.DatenblattBatterieWr:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterBatterieWechselrichter.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
                     }
                     break;
 
-                case ReportContentItemId.DatenblaetterElectricVehicleSystem:
+                case ReportContentItemId.DatenblattElektroFahrzeug:
                     foreach (ResultsTable table in m_ReportDataObject.DatenBlaetterElektroFahrzeug.Tables)
                     {
                         m_DocxReport.Tables.AddFromResultTable(table, SplitIntoSubTablesAtHeaderRows.No);
@@ -736,17 +738,17 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 #endregion
 
-                case ReportContentItemId.PhotoplanSystemBefore:
+                case ReportContentItemId.Plaene:
                     break;
 
-                case ReportContentItemId.Photoplans:
+                case ReportContentItemId.Photoplan:
                     foreach (KeyValuePair<Guid, ReportImage> bild in m_ReportDataObject.PhotoplanBilder)
                     {
                         m_DocxReport.Images.AddImage(bild.Value);
                     }
                     break;
 
-                case ReportContentItemId.RoofPlans:
+                case ReportContentItemId.DachplanImAnhang:
                     foreach (KeyValuePair<Guid, ReportImage> bild in m_ReportDataObject.DachplanBilder)
                     {
                         m_DocxReport.Images.AddImage(bild.Value);
@@ -755,46 +757,46 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
                 #region CAD
 
-                case ReportContentItemId.CADTable_SchaltPlan:
+                case ReportContentItemId.Schaltplan:
                     m_DocxReport.Images.AddImage(m_ReportDataObject.SchaltPlan);
                     break;
 
-                case ReportContentItemId.CADTable_Uebersichtsplan:
+                case ReportContentItemId.Uebersichtsplan:
                     m_DocxReport.Images.AddImage(m_ReportDataObject.Uebersichtsplan);
                     break;
 
-                case ReportContentItemId.CADTable_Bemassungsplaene:
+                case ReportContentItemId.Bemassungsplan:
                     foreach (ReportImage image in m_ReportDataObject.Bemassungsplaene)
                     {
                         m_DocxReport.Images.AddImage(image);
                     }
                     break;
 
-                case ReportContentItemId.CADTable_Strangplaene:
+                case ReportContentItemId.Strangplan:
                     foreach (ReportImage image in m_ReportDataObject.Strangplaene)
                     {
                         m_DocxReport.Images.AddImage(image);
                     }
                     break;
 
-                case ReportContentItemId.CADTable_Kabelplaene:
+                case ReportContentItemId.Kabelplan:
                     foreach (ReportImage image in m_ReportDataObject.Kabelplaene)
                     {
                         m_DocxReport.Images.AddImage(image);
                     }
                     break;
 
-                case ReportContentItemId.CADTable_Stückliste:
+                case ReportContentItemId.Stueckliste:
                     m_DocxReport.Tables.AddFromResultTable(m_ReportDataObject.Stueckliste, SplitIntoSubTablesAtHeaderRows.No);
                     break;
 
                 #endregion CAD
 
-                case ReportContentItemId.Environment:
+                case ReportContentItemId.Screenshots:
                     CreateEnvironment(level);
                     break;
 
-                case ReportContentItemId.FurtherPictures:
+                case ReportContentItemId.WeitereAbbildungen:
                     CreateFurtherPictures();
                     break;
                     
@@ -833,7 +835,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
         private void CreateSystemSetupOverview1()
         {
-            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.SystemConfig_1);
+            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.Report_SystemSetupOverviewSystemData);
             if (tbl != null)
             {
                 m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
@@ -842,7 +844,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
         private void CreateSystemSetupOverview2()
         {
-            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.SystemConfig_2);
+            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.Report_SystemSetupOverviewClimateData);
             if (tbl != null)
             {
                 m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
@@ -884,7 +886,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
         {
             // Assumes ModuleAreas.Tables holds one entry per module area, in the same order as
             // ModuleAreaList.
-            ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.CaptionModuleArea];
+            ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.Data];
             var tables = m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
             if (tables?.Count > 0)
             {
@@ -952,7 +954,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
             // Getting the paragraph before adding the tables is what lets a degradation image
             // written just before be kept with them.
-            ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.AreaTemperatureCorrection_ShadingMasterdata];
+            ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.Degradation];
             var tables = m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
             if (tables?.Count > 0)
             {
@@ -1025,7 +1027,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
                 }
                 else
                 {
-                    ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.HeavinessOfShade];
+                    ResultsTable tbl = m_ReportDataObject.ModuleAreas.Tables[m_ModuleAreaIndex].Tables[(int)ReportDataObject.ModuleAreasSubTable.Shading];
                     m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);
                 }
             }
@@ -1057,7 +1059,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
         private void CreateListOfComponents()
         {
-            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.ListOfUsedComponents);
+            ResultsTable tbl = m_ReportDataObject.SystemSetupOverview.Tables.FirstOrDefault(t => t.TableType == ResultsTable.ResultTableType.Report_SystemSetupOverviewDataConsumption);
             if (tbl != null)
             {
                 m_DocxReport.Tables.AddFromResultTable(tbl, SplitIntoSubTablesAtHeaderRows.YesHeaderIsCaption);

@@ -1,4 +1,3 @@
-using EnergieFluss.Converter;
 using QuareTix.Common;
 using System;
 using System.Drawing.Imaging;
@@ -13,6 +12,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Desktop.WinForms.Chart
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     using Properties = BravoMex.Infrastructure.Resources.Properties;
 
     /// <summary>

@@ -14,7 +14,7 @@ using BravoMex.Infrastructure.Messenger.Messages;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.Desktop.WinForms.ViewLoader;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main._oldStructure.GUI;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;

@@ -936,7 +936,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     MemoryStream ms = new MemoryStream();
                     bmp.Save(ms, ImageFormat.Png);
                     // The bitmap goes through an in-memory PNG before it is drawn into the PDF.
-                    Image? xpng = Image.FromStream(ms);
+                    XImage xpng = XImage.FromStream(ms);
                     xgfx.DrawImage(xpng, 0, 0);
                     xpng.Dispose();
                     ms.Dispose();

@@ -2,7 +2,7 @@ using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Plan;
 using QuareTix.PV.Main.Presentation;
 using QuareTix.PV.Main.Results;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,7 +19,7 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Main.Results;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.ReportModel;
+using static BravoMex.PV.Models.ReportModel;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {

@@ -1,7 +1,7 @@
 using QuareTix.Common;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Results;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.Infrastructure.Common.Extensions;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.ProductSelection.ProductSelectionUI.UserControls;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using QuareTix.Common;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Extensions;

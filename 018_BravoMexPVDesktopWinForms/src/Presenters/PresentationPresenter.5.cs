@@ -13,6 +13,7 @@ using BravoMex.PV.Models.ViewModels;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public partial class PresentationPresenter : IDisposable
     {
         private ResultsGroup.ResultsTable GenerateTablesBattery()

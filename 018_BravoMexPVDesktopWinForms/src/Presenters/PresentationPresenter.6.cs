@@ -3,7 +3,7 @@ using System.Linq;
 using QuareTix.Common;
 using QuareTix.PV.Common;
 using QuareTix.PV.Main.Presentation;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.Common.UnitConversion;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Economy;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.PV.Calculation.Economy;
 using BravoMex.PV.Main;
 using BravoMex.PV.Models;

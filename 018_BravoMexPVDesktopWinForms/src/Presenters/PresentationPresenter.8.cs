@@ -6,7 +6,7 @@ using QuareTix.PV.Main;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Presentation;
 using QuareTix.PV.Main.PvField;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.Controller;
 using BravoMex.PV.Main.ProgramManagement;
@@ -16,11 +16,10 @@ using BravoMex.PV.Models.ViewModels;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public partial class PresentationPresenter : IDisposable
     {
         private readonly IAlsavexLogger m_logger;
-
-        internal ReportDataObject ReportData;
 
         private readonly ProjectModel m_projectModel;
 

@@ -8,7 +8,7 @@ using QuareTix.Common.Logger;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Presentation;
 using QuareTix.PV.Main.PvField;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using BravoMex.Infrastructure.DocConverter;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Services;

@@ -39,6 +39,7 @@ using BravoMex.PV.Tools.Projectreport.Document;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public partial class PresentationPresenter : IDisposable
     {
         #region Members
@@ -145,12 +146,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
                         result = fileNamePvrx;
                         break;
-                    case ReportCreator.ReportMode.SaveAsFile:
+                    case ReportCreator.ReportMode.Word:
                         ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In) + GetResourceManagerString(nameof(ReportCreatorResource.RS_ProjektberichtPVRP_ErstellenDatei)) + Constants.StringSpace + GetResourceManagerString("RS_Speichern"));
                         GenerateProjectReportDocument(cancellationToken);
                         result = ReportData.ReportPvrpFilePath;
                         break;
-                    case ReportCreator.ReportMode.SendAsEmail:
+                    case ReportCreator.ReportMode.PDF:
                         ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In_Email_versenden));
                         GenerateProjectReportDocument(cancellationToken);
                         // E-mail sends a copy of the generated document carrying the project file

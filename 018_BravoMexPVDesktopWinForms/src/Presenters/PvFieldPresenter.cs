@@ -1,5 +1,6 @@
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

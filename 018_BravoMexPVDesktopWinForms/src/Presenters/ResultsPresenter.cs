@@ -28,6 +28,7 @@ using BravoMex.PV.Models.OldModels;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class ResultsPresenter
     {
         public List<ResultsGroup> ResultsTree { get; } = new List<ResultsGroup>();

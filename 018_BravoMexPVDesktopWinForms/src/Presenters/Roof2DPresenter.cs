@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using QuareTix.Common.Forms.Helper;
 using BravoMex.PV.Main.ProgramManagement;
-using QuareTix.PV.Main.ProjectController;
 using QuareTix.PV.Main.Units;
 using static BravoMex.PV.Main.Wow6432.Wow6432;
 using BravoMex.Infrastructure.Common.GUI;
@@ -15,6 +14,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
+    using static QuareTix.PV.Main.ProjectController;
     internal class Roof2DPresenter
     {
         /// <summary>

@@ -18,6 +18,7 @@ using BravoMex.PV.Tools.InverterConfiguration;
 
 namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 {
+  using ProjectModel = BravoMex.PV.Models.ProjectModel;
   /// <summary>
   /// MppGrid
   /// </summary>

@@ -10,7 +10,7 @@ using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.Model.Serialization;
 using QuareTix.PV.Main.ProgramConfiguration;
 using QuareTix.PV.Main.PvField;
-using QuareTix.PV.Main.Serialization.Load;
+using static QuareTix.PV.Main.Serialization.Load;
 using QuareTix.PV.Main.Visual3D;
 using QuareTix.PV.Plantbuilder;
 using QuareTix.PV.Serialization1;

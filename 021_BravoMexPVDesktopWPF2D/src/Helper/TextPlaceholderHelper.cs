@@ -188,7 +188,7 @@ namespace BravoMex.PV.Desktop.WPF2D.Helper
                 // The active window handle becomes the dialog owner; IntPtr.Zero is used when no
                 // window is active.
                 if (option != null)
-                    MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<Option>(PublicViewId.ProgramOptions, option, AlsavexWindowHelper.GetActiveWindowOrForm()?.Handle ?? IntPtr.Zero)).ShowDialog();
+                    MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<Option>(PublicViewId.OptionsWindow, option, AlsavexWindowHelper.GetActiveWindowOrForm()?.Handle ?? IntPtr.Zero)).ShowDialog();
             }
         }
 

@@ -9,9 +9,12 @@ using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.DB.Core.OfflineDatabase
 {
+    using DbEntryType = BravoMex.PV.Models.Enums.DbEntryType;
+    using DbEntryTypeHelper = BravoMex.PV.Models.Enums.DbEntryTypeHelper;
     public class OfflineDatabaseAccess : IDatabaseAccess
     {
         private ISqlReader _sqlCeReader;
@@ -89,11 +92,11 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         {
             switch (DbEntryTypeHelper.GetDbEntryType<T>())
             {
-                case DbEntryType.Tariff:
+                case DbEntryType.ProductionTariff:
                     return "(latest.TariffType = 0)";
-                case DbEntryType.TariffFeedIn:
+                case DbEntryType.NetMeteringTariff:
                     return "(latest.TariffType = 1)";
-                case DbEntryType.TariffHeatPump:
+                case DbEntryType.DemandTariff:
                     return "(latest.TariffType = 2)";
                 default:
                     return "(0 = 0)";
@@ -114,25 +117,25 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                 {
                     case DbEntryType.Battery:
                         return "Product_Battery";
-                    case DbEntryType.BatteryInverter:
+                    case DbEntryType.BatteryInverterStandAlone:
                         return "Product_BatteryInverter";
-                    case DbEntryType.BatterySystem:
+                    case DbEntryType.BatterySystemGridConnected:
                         return "Product_BatterySystem";
-                    case DbEntryType.CarAndStation:
+                    case DbEntryType.ElectricVehicle:
                         return "Product_CarAndStation";
                     case DbEntryType.Company:
                         return "Company";
                     case DbEntryType.Generator:
                         return "Product_Generator";
-                    case DbEntryType.PVInverter:
+                    case DbEntryType.Inverter:
                         return "Product_PVInverter";
-                    case DbEntryType.PVModule:
+                    case DbEntryType.PvModule:
                         return "Product_PVModule";
                     case DbEntryType.PowerOptimizer:
                         return "Product_PowerOptimizer";
-                    case DbEntryType.Tariff:
-                    case DbEntryType.TariffFeedIn:
-                    case DbEntryType.TariffHeatPump:
+                    case DbEntryType.ProductionTariff:
+                    case DbEntryType.NetMeteringTariff:
+                    case DbEntryType.DemandTariff:
                         return "Tariff";
                     default:
                         throw new ArgumentOutOfRangeException();
@@ -218,7 +221,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             {
                 return defaultFilter;
             }
-            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries))
+            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.UnavailableEntries))
             {
                 // Company rows get no obsolete filter, so excluding obsolete entries has no effect
                 // on companies.
@@ -230,7 +233,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                     dbUserFilter = "(DbEntry.Obsolete = 0 or DbEntry.Obsolete != @Param_ExcludeObsolete)";
                 }
             }
-            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.BalkonModuleEntries))
+            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ModuleIntegratedPowerOptimizers))
             {
                 // The balkon-module and demo conditions apply only when T is
                 // ProductsPowerOptimizer, because only that table's columns are named here. For
@@ -238,18 +241,18 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                 if (typeof(T) == typeof(ProductsPowerOptimizer))
                 {
                     entryParameters.Add(new SqlCeParameter("@Param_ExcludeBalkonModule", false));
-                    string filter = "(Product_PowerOptimizer.BalkonModule = 0 or Product_PowerOptimizer.BalkonModule != @Param_ExcludeBalkonModule)";
+                    string filter = "(latest.BalkonModule = 0 or latest.BalkonModule != @Param_ExcludeBalkonModule)";
                     dbUserFilter = AddFilter(dbUserFilter, filter);
                 }
             }
-            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.DemoEntries))
+            if (flags.HasFlag(DatabaseAccessFlags.ExcludeFlags.NoneModuleIntegratedPowerOptimizers))
             {
                 if (typeof(T) == typeof(ProductsPowerOptimizer))
                 {
                     entryParameters.Add(new SqlCeParameter("@Param_ExcludeDemoEntries", true));
                     // With the parameter set to true, this keeps only rows whose DemoEntry column
                     // is 0.
-                    string filter = "(Product_PowerOptimizer.DemoEntry = 0 or Product_PowerOptimizer.DemoEntry != @Param_ExcludeDemoEntries)";
+                    string filter = "(latest.DemoEntry = 0 or latest.DemoEntry != @Param_ExcludeDemoEntries)";
                     dbUserFilter = AddFilter(dbUserFilter, filter);
                 }
             }
@@ -302,19 +305,19 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             if (list.Count > 30)
             {
                 //For large lists, cache the linked entries so they are not read from the DB one entry at a time.
-                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.CompanyId) || includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.AllEntries))
+                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubCompany) || includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubEntriesAll))
                 {
                     CreateCacheForCompanies();
                 }
-                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.ProductId_Battery))
+                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubBattery))
                 {
                     CreateCacheForProduct_Battery();
                 }
-                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.ProductId_PowerOptimizer))
+                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubPowerOptimizer))
                 {
                     CreateCacheForProduct_PowerOptimizer();
                 }
-                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.TariffConceptId) || includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.AllEntries))
+                if (includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubTariffConceptsAndRangeValues) || includeFlags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubEntriesAll))
                 {
                     CreateCacheForTariffConceptsAndRanges();
                 }
@@ -340,7 +343,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             //Tariff
             if (entry is Tariff entry_tariff)
             {
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.TariffConceptId))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubTariffConceptsAndRangeValues))
                 {
                     // Tariff concepts belong to one tariff version, so the key includes both the
                     // id and the version.
@@ -354,12 +357,12 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                         entry_tariff.TariffConcepts = GetTariffConceptsOfTariff(entry_tariff.Id, entry_tariff.Version);
                     }
                 }
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.CountryId))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubCountry))
                 {
                     // The country is read on every call. Countries are not cached.
                     entry_tariff.Country = GetCountry(entry_tariff.CountryId);
                 }
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.CompanyId))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubCompany))
                 {
                     // The early return is safe only because the company is the last linked entry
                     // handled for tariffs. Any step added below this one would be skipped on a
@@ -381,7 +384,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             //"Product"
             if (entry is ProductsBase entry_products)
             {
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.CompanyId))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubCompany))
                 {
                     if (_companies.ContainsKey(entry_products.CompanyId))
                     {
@@ -396,7 +399,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                 }
                 // Only on-grid battery systems carry a linked battery. For other products this
                 // flag does nothing.
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.ProductId_Battery))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubBattery))
                 {
                     if (entry is ProductsBatterySystemOngrid entry_batterySystem)
                     {
@@ -416,7 +419,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                         }
                     }
                 }
-                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.ProductId_PowerOptimizer))
+                if (flags.HasFlag(DatabaseAccessFlags.IncludeFlags.SubPowerOptimizer))
                 {
                     if (entry is ProductsPVModule entry_PVModule)
                     {
@@ -468,7 +471,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             {
                 // Batteries are loaded with their companies attached, in their latest versions,
                 // and with the default exclusion of obsolete entries.
-                List<ProductsBattery> entries = GetDbEntriesInLatestVersion<ProductsBattery>(null, null, DatabaseAccessFlags.IncludeFlags.CompanyId);
+                List<ProductsBattery> entries = GetDbEntriesInLatestVersion<ProductsBattery>(null, null, DatabaseAccessFlags.IncludeFlags.SubCompany);
                 _products_Battery = new Dictionary<string, ProductsBattery>();
                 foreach (ProductsBattery entry in entries)
                 {
@@ -602,15 +605,15 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                 return orderable;
             }
             Type type = typeof(T);
-            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.PVInverter) && type == typeof(ProductsPVInverter))
+            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderByACPowerRating) && type == typeof(ProductsPVInverter))
             {
                 return "PVInverterChargerBuiltIn desc";
             }
-            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.BatterySystemOngrid) && type == typeof(ProductsBatterySystemOngrid))
+            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderBySpecifiedOutputPower) && type == typeof(ProductsBatterySystemOngrid))
             {
                 return "AdditionalGenerators desc";
             }
-            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.PVModule) && type == typeof(ProductsPVModule))
+            if (flags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderByNominalPower) && type == typeof(ProductsPVModule))
             {
                 // Special module kinds (facade, balkon, building-integrated) sort before ordinary
                 // modules.
@@ -629,7 +632,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             {
                 return;
             }
-            if (flags.HasFlag(DatabaseAccessFlags.MiscFlags.ProductInfoMapping) && typeof(T) == typeof(ProductsCarAndStation))
+            if (flags.HasFlag(DatabaseAccessFlags.MiscFlags.NameModificationCarWithChargingTechnology) && typeof(T) == typeof(ProductsCarAndStation))
             {
                 foreach (ProductsCarAndStation entry in list.OfType<ProductsCarAndStation>())
                 {
@@ -807,7 +810,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// All versions are read and the requested one is picked in memory. The result is null when
         /// the id or that version does not exist or does not pass the maintenance-end filter.
         /// </summary>
-        public T GetDbEntry<T>(Guid id, int version, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.AllEntries, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public T GetDbEntry<T>(Guid id, int version, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<T> entries = GetDbEntryInAllVersions<T>(id, includeFlags, miscFlags);
             if (!entries.Any())
@@ -822,7 +825,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// The list comes back sorted by descending version, so the first element is the newest
         /// version that passes the date filter.
         /// </summary>
-        public T GetDbEntryInLatestVersion<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.AllEntries, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public T GetDbEntryInLatestVersion<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<T> entries = GetDbEntryInAllVersions<T>(id, includeFlags, miscFlags);
             if (!entries.Any())
@@ -837,7 +840,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// No exclude flags are used here, so obsolete versions are returned too. Passing
         /// Guid.Empty lifts the id restriction and returns every entry of the type.
         /// </summary>
-        public List<T> GetDbEntryInAllVersions<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.AllEntries, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public List<T> GetDbEntryInAllVersions<T>(Guid id, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.SubEntriesAll, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<SqlCeParameter> newParameters = new List<SqlCeParameter>();
             string tableName = GetTableName<T>();
@@ -858,7 +861,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// the default filter of this access class.
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
-        public List<T> GetDbEntriesInLatestVersion<T>(List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public List<T> GetDbEntriesInLatestVersion<T>(List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             string tableName = GetTableName<T>();
@@ -880,7 +883,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// the default filter of this access class.
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
-        public List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             string tableName = GetTableName<T>();
@@ -896,7 +899,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// Get only minimal information (Id, Version, DbUserId, Name) of the companies.
         /// </summary>
         /// <param name="companyIdFilter">If set to null, get all companies in the database, else get entries with given ids.</param>
-        public List<DbEntryMinimal> GetCompaniesInLatestVersionMinimal<T>(List<string> dbUserIds, List<Guid> companyIdFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
+        public List<DbEntryMinimal> GetCompaniesInLatestVersionMinimal<T>(List<string> dbUserIds, List<Guid> companyIdFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : DbEntry, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
 
@@ -945,13 +948,14 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// the default filter of this access class.
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
-        public List<T> GetProductsOfCompany<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : ProductsBase, new()
+        public List<T> GetProductsOfCompany<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : ProductsBase, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             string tableName = GetTableName<T>();
             // The company filter uses the "DbEntry" prefix, so its parameter @DbEntryId0 does not
             // clash with @latestId0 from the id filter below.
-            string companyFilter = GetIdFilter_Ids(new List<Guid>() { companyGuid }, parameters);
+            string companyFilter = "(latest.CompanyId = @DbEntryId0)";
+            parameters.Add(new SqlCeParameter("@DbEntryId0", companyGuid));
             string filter = GetGeneratedFilter_Latest<T>(parameters, excludeFlags, idFilter);
             string orderPart = GetOrderable<T>(orderFlags);
 
@@ -969,12 +973,13 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
         public List<T> GetProductsOfCompanyInLatestVersion<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null,
-            DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries,
+            DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries,
             DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : ProductsBase, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             string tableName = GetTableName<T>();
-            string companyFilter = GetIdFilter_Ids(new List<Guid>() { companyGuid }, parameters);
+            string companyFilter = "(latest.CompanyId = @DbEntryId0)";
+            parameters.Add(new SqlCeParameter("@DbEntryId0", companyGuid));
             string filter = GetGeneratedFilter_Latest<T>(parameters, excludeFlags, idFilter);
             string orderPart = GetOrderable<T>(orderFlags);
 
@@ -990,7 +995,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
         public List<DbEntryMinimal> GetProductsOfCompanyInLatestVersionMinimal<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null,
-            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.BatterySystemOngrid | DatabaseAccessFlags.OrderFlags.PVInverter | DatabaseAccessFlags.OrderFlags.PVModule, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.ProductInfoMapping) where T : ProductsBase, new()
+            DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.OrderBySpecifiedOutputPower | DatabaseAccessFlags.OrderFlags.OrderByACPowerRating | DatabaseAccessFlags.OrderFlags.OrderByNominalPower, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.NameModificationCarWithChargingTechnology) where T : ProductsBase, new()
         {
             // No linked entries are loaded. The defaults here sort by product-specific flags and
             // map car/station names, then reduce each product to its minimal form.
@@ -1005,37 +1010,37 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// </summary>
         public List<ProductsBase> GetDbEntriesInLatestVersionForEnumTypes(List<string> users, Dictionary<Guid, Guid> products, ProductType productType)
         {
-            if (productType == ProductType.Battery)
+            if (productType == ProductType.Batteries)
             {
                 return GetDbEntriesInLatestVersion<ProductsBattery>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.BatterySystemOngrid)
+            if (productType == ProductType.BatterySystemsGridConnected)
             {
                 return GetDbEntriesInLatestVersion<ProductsBatterySystemOngrid>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.BatteryInverterOffgrid)
+            if (productType == ProductType.BatteryInverterStandAlone)
             {
                 return GetDbEntriesInLatestVersion<ProductsBatteryInverterOffgrid>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.CarAndStation)
+            if (productType == ProductType.ElectricVehicles)
             {
                 return GetDbEntriesInLatestVersion<ProductsCarAndStation>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.Generator)
+            if (productType == ProductType.Generators)
             {
                 return GetDbEntriesInLatestVersion<ProductsGenerator>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.PVInverter)
+            if (productType == ProductType.Inverter)
             {
                 return GetDbEntriesInLatestVersion<ProductsPVInverter>(users, products.Select(x => x.Key).ToList())
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
@@ -1047,7 +1052,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
                     .Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
 
-            if (productType == ProductType.PVModuleMonocrystalline)
+            if (productType == ProductType.PvModules)
             {
                 return GetDbEntriesInLatestVersion<ProductsPVModule>(users, products.Select(x => x.Key).ToList()).Select(DbEntry => (ProductsBase)DbEntry).ToList();
             }
@@ -1143,7 +1148,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// the default filter of this access class.
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
-        public List<T> GetTariffsOfCountry<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
+        public List<T> GetTariffsOfCountry<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             // The country id is matched against the tariff row itself, and all parameters are
@@ -1172,7 +1177,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// the default filter of this access class.
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
-        public List<T> GetTariffsOfCountryInLatestVersion<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
+        public List<T> GetTariffsOfCountryInLatestVersion<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, DatabaseAccessFlags.IncludeFlags includeFlags = DatabaseAccessFlags.IncludeFlags.None, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
         {
             List<SqlCeParameter> parameters = new List<SqlCeParameter>();
             parameters.Add(new SqlCeParameter("@CountryId", countryGuid));
@@ -1196,7 +1201,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         /// </param>
         /// <param name="idFilter">If set to null, get all entries for all ids in the database, else get entries with given ids.</param>
         public List<DbEntryMinimal> GetTariffsOfCountryInLatestVersionMinimal<T>(Guid countryGuid, List<string> dbUserIds,
-            List<Guid> idFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.ObsoleteEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
+            List<Guid> idFilter = null, DatabaseAccessFlags.ExcludeFlags excludeFlags = DatabaseAccessFlags.ExcludeFlags.UnavailableEntries, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None, DatabaseAccessFlags.MiscFlags miscFlags = DatabaseAccessFlags.MiscFlags.None) where T : Tariff, new()
         {
             // Linked entries are never loaded for the minimal list; each tariff is reduced to id,
             // version, user and name.

@@ -14,6 +14,8 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.GUI.Compositors.Plans.Controller
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
+
     public class CircuitDiagramController
     {
         private readonly CircuitDiagramDataAdapter _circuitDiagramDataAdapter;
@@ -46,6 +48,16 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
             _pathToRsvgConvertExe = pathToRsvgConvertExe;
         }
 
+        /// <summary>
+        /// The form the program calls: the program's paths and user data, rsvg-convert found on PATH.
+        /// </summary>
+        public CircuitDiagramController()
+            : this(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.CircuitDiagramSvgFilePath,
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.UserData,
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.GardazoApplicationDataDir, "rsvg-convert")
+        {
+        }
+
         //---------------------------------------------------------------------------
         public void CreateCircuitDiagram(ProjectModel projectModel, ISchaltplanConfig config, bool withPlanElements,
             uint maxAmountModuleAreas = 0)
@@ -76,10 +88,10 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
         //---------------------------------------------------------------------------
         public void CreateCircuitDiagramForCable(WrModel wrModel, ProjectModel projectModel)
         {
-            _pageProperties = new PageProperties(PaperFormat.A3) {IsLandscape = true};
+            _pageProperties = new PageProperties(PaperFormat.DINA3) {IsLandscape = true};
             var sizeInMM = _pageProperties.SizeInMM;
 
-            var circuitDiagram = GetCircuitDiagramForCable(wrModel, projectModel, sizeInMM, ColorOption.UseDinColor);
+            var circuitDiagram = GetCircuitDiagramForCable(wrModel, projectModel, sizeInMM, ColorOption.CablesInColor);
 
             // The wiring area is scaled by 3 for the cable view. Its size before the margins are
             // added sets the page and the drawn area. For X 10, Y 10, W 100, H 50 the drawn area
@@ -96,7 +108,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
             // Replaces the A3 page so later PDF or PNG conversion uses the enlarged circuit size.
             _pageProperties = new PageProperties(PageUnits.Millimeter, circuitSize);
 
-            _planController.SetAndWriteCircuitDiagram(FitOption.DoNotFit, circuitDiagram, _circuitDiagramSvgFilePath,
+            _planController.SetAndWriteCircuitDiagram(FitOption.None, circuitDiagram, _circuitDiagramSvgFilePath,
                 new RectangleF(drawingArea.Location, circuitSize), drawingArea.Size, Color.Black);
         }
 
@@ -202,7 +214,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
                 : string.Empty;
             var acCable =
                 _circuitDiagramDataAdapter.GetAcCable(systemTypeInfo, acGridModel, consumptionModel,
-                    ConsumersDrawingOption.FullDetail, optionTxt, thermalModel);
+                    ConsumersDrawingOption.All, optionTxt, thermalModel);
 
             _circuitDiagramDataAdapter.SetElementsInAllInverters(acCable, inverters, allCables, acGridModel,
                 allInverterModel, moduleAreaList, true);
@@ -252,7 +264,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
         //---------------------------------------------------------------------------
         public bool ConvertCircuitDiagramToPng(string targetFilePath, string pathToSvg)
         {
-            var pageSize = _pageProperties.GetSizeInUnit(PageUnits.Centimeter);
+            var pageSize = _pageProperties.GetSizeInUnit(PageUnits.Millimeter);
 
             // PNG width is fixed at 1890 pixels, and height follows the page aspect ratio. An A3
             // landscape page of 42x29.7 cm gives a height of 1337.
@@ -312,7 +324,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
                 {
                     FileName = _pathToRsvgConvertExe,
                     Arguments =
-                        $"\"{inputPath}\"{style} -w {width} -h {height} --keep-aspect-ratio --to-file=\"{outputPath}\"",
+                        $"\"{inputPath}\"{style} -w {width} -h {height} --keep-aspect-ratio --output=\"{outputPath}\"",
                     UseShellExecute = false,
                     CreateNoWindow = true,
                     RedirectStandardError = true,

@@ -9,7 +9,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 	/// <summary>
 	/// Element lookup and unit conversion used across the report builder.
 	/// </summary>
-	internal class DocxHelper
+	internal static class DocxHelper
 	{
 		/// <summary>
 		/// Получить первый потомок типа T из parent. Если такого потомка нет, то создать его и добавить в и вернуть.
@@ -17,7 +17,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 		/// <typeparam name="T">Тип потомка.</typeparam>
 		/// <param name="parent">Родительский элемент.</param>
 		/// <returns>Первый потомок типа T из parent.</returns>
-		public static T GetOrAppendChild<T>(OpenXmlElement parent) where T : OpenXmlElement
+		public static T GetOrAppendChild<T>(this OpenXmlElement parent) where T : OpenXmlElement
 		{
 			var result = parent.GetFirstChild<T>();
 			if (result == null)
@@ -35,7 +35,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 		/// <typeparam name="T">Тип потомка.</typeparam>
 		/// <param name="parent">Родительский элемент.</param>
 		/// <returns>Первый потомок типа T из parent.</returns>
-		public static T GetOrInsertChildAt<T>(OpenXmlElement parent, int index) where T : OpenXmlElement
+		public static T GetOrInsertChildAt<T>(this OpenXmlElement parent, int index) where T : OpenXmlElement
 		{
 			var result = parent.GetFirstChild<T>();
 			if (result == null)

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
-using BravoMex.PV.GUI.Compositors.ProjectReport.Docx.package;
 
 namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 {

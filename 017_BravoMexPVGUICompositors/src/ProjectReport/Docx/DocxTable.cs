@@ -19,6 +19,15 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
         public bool IsWithImage => (tableSubType == TableTemplateId.ThreeColumnListWithImage);
 
         /// <summary>
+        /// A table laid out like the template tableSubType (its properties and grid, no rows).
+        /// </summary>
+        public DocxTable(TableTemplateId tableSubType)
+            : base(DocxTableTemplates.TableFromTemplate(tableSubType).ChildElements.Select(child => child.CloneNode(true)))
+        {
+            this.tableSubType = tableSubType;
+        }
+
+        /// <summary>
         /// Finds a Paragraph within this Table and tells it to keep together with the following element.
         /// </summary>
         public void KeepWithNextElement()

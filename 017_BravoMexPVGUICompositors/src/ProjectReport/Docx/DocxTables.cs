@@ -1,7 +1,7 @@
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 using QuareTix.PV.Main.Results;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -170,7 +170,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
         {
             switch (resultsTable.TableType)
             {
-                case ResultsTable.ResultTableType.EquipmentTable:
+                case ResultsTable.ResultTableType.PartsList:
                     if (!isWithImage) return new DocxTable(TableTemplateId.PartsList);
                     else throw new NotSupportedException();
 

@@ -55,7 +55,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 				default:
 					throw new ArgumentOutOfRangeException(nameof(reportLayout), reportLayout, null);
 			}
-			string tempReportFilePath = CreateTempFileFromByteArray(reportByteEmptyVar, "docx");
+			string tempReportFilePath = CreateTempFileFromByteArray(reportByteEmptyVar, "dotx");
 
 			// Grab a copy from the *.dotx file and save it as a *.docx file
 			CreateDocxFromDotx(reportFilePath, tempReportFilePath);
@@ -263,7 +263,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 
 		public static void CreateStylesFileFromResources(string styleFilePath)
 		{
-			string tempStyleFilePath = CreateTempFileFromByteArray(Resources.ReportStyles, "docx");
+			string tempStyleFilePath = CreateTempFileFromByteArray(Resources.ReportStyles, "dotx");
 
 			// Grab a copy from the *.dotx file and save it as a *.docx file
 			CreateDocxFromDotx(styleFilePath, tempStyleFilePath);

@@ -1,4 +1,3 @@
-using BravoMex.PV.Desktop.WPF2D.View;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.MVVM.ViewModels;
 using BravoMex.PV.Main.MVVM.ViewModels.Tools;

@@ -1,6 +1,5 @@
 using QuareTix.PV.Main.ProgramConfiguration;
 using System.Windows.Input;
-using BravoMex.PV.Desktop.WPF2D.View;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Models.ViewModels;

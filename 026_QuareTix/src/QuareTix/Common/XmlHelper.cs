@@ -1,4 +1,3 @@
-using BravoMex.Infrastructure.Common.Entities;
 using BravoMex.Infrastructure.Common.Interfaces;
 using QuareTix.Common.Logger;
 using System;

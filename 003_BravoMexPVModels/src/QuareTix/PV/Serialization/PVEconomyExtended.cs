@@ -612,11 +612,6 @@ namespace QuareTix.PV.Serialization {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public partial class PVEconomyExtendedInput {
         
         private string stromEinspeisungHTField;
@@ -624,8 +619,6 @@ namespace QuareTix.PV.Serialization {
         private string stromEinspeisungNTField;
         
         private string strombezugskosteneinsparungkWhField;
-        
-        private string pVLeistungField;
         
         private bool einschraenkung_TarifeDefinierenField;
         
@@ -661,21 +654,13 @@ namespace QuareTix.PV.Serialization {
         
         private bool degradationKonstantField;
         
-        private string inbetriebnahmeField;
-        
-        private string foerderungenField;
-        
         private string foerderungenspezifischField;
-        
-        private string betriebskostenField;
         
         private string betriebskostenspezifischField;
         
         private string investitionskostenField;
         
         private string investitionskostenspezifischField;
-        
-        private bool bruttoangabenField;
         
         private bool umsatzsteuerbefreiungField;
         
@@ -693,10 +678,6 @@ namespace QuareTix.PV.Serialization {
         
         private bool steuernberuecksichtigenField;
         
-        private string kapitalzinsField;
-        
-        private string betrachtungszeitraumField;
-        
         private string nT_nachField;
         
         private string hT_nachField;
@@ -709,10 +690,6 @@ namespace QuareTix.PV.Serialization {
 
         private int tilgungsfristField;
 
-        private string[] monatlicheEinsparungenField;
-
-        private string[] monatlicheVerguetungField;
-        
         public string StromEinspeisungHT {
             get {
                 return this.stromEinspeisungHTField;
@@ -737,15 +714,6 @@ namespace QuareTix.PV.Serialization {
             }
             set {
                 this.strombezugskosteneinsparungkWhField = value;
-            }
-        }
-        
-        public string PVLeistung {
-            get {
-                return this.pVLeistungField;
-            }
-            set {
-                this.pVLeistungField = value;
             }
         }
         
@@ -902,39 +870,12 @@ namespace QuareTix.PV.Serialization {
             }
         }
         
-        public string Inbetriebnahme {
-            get {
-                return this.inbetriebnahmeField;
-            }
-            set {
-                this.inbetriebnahmeField = value;
-            }
-        }
-        
-        public string Foerderungen {
-            get {
-                return this.foerderungenField;
-            }
-            set {
-                this.foerderungenField = value;
-            }
-        }
-        
         public string Foerderungenspezifisch {
             get {
                 return this.foerderungenspezifischField;
             }
             set {
                 this.foerderungenspezifischField = value;
-            }
-        }
-        
-        public string Betriebskosten {
-            get {
-                return this.betriebskostenField;
-            }
-            set {
-                this.betriebskostenField = value;
             }
         }
         
@@ -962,15 +903,6 @@ namespace QuareTix.PV.Serialization {
             }
             set {
                 this.investitionskostenspezifischField = value;
-            }
-        }
-        
-        public bool Bruttoangaben {
-            get {
-                return this.bruttoangabenField;
-            }
-            set {
-                this.bruttoangabenField = value;
             }
         }
         
@@ -1046,24 +978,6 @@ namespace QuareTix.PV.Serialization {
             }
         }
         
-        public string Kapitalzins {
-            get {
-                return this.kapitalzinsField;
-            }
-            set {
-                this.kapitalzinsField = value;
-            }
-        }
-        
-        public string Betrachtungszeitraum {
-            get {
-                return this.betrachtungszeitraumField;
-            }
-            set {
-                this.betrachtungszeitraumField = value;
-            }
-        }
-        
         public string NT_nach {
             get {
                 return this.nT_nachField;
@@ -1118,90 +1032,11 @@ namespace QuareTix.PV.Serialization {
             }
         }
         
-        [System.Xml.Serialization.XmlArrayItemAttribute("Wert", IsNullable=false)]
-        public string[] MonatlicheEinsparungen {
-            get {
-                return this.monatlicheEinsparungenField;
-            }
-            set {
-                this.monatlicheEinsparungenField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlArrayItemAttribute("Wert", IsNullable=false)]
-        public string[] MonatlicheVerguetung {
-            get {
-                return this.monatlicheVerguetungField;
-            }
-            set {
-                this.monatlicheVerguetungField = value;
-            }
-        }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public partial class PVEconomyExtendedResults {
         
-        private string kapitalwertField;
-        
-        private string amortisationszeitField;
-        
-        private string mindestlaufzeitField;
-        
-        private string renditeField;
-        
-        private string stromgestehungskostenField;
-        
         private string[] zahlungsFolgenField;
-        
-        public string Kapitalwert {
-            get {
-                return this.kapitalwertField;
-            }
-            set {
-                this.kapitalwertField = value;
-            }
-        }
-        
-        public string Amortisationszeit {
-            get {
-                return this.amortisationszeitField;
-            }
-            set {
-                this.amortisationszeitField = value;
-            }
-        }
-        
-        public string Mindestlaufzeit {
-            get {
-                return this.mindestlaufzeitField;
-            }
-            set {
-                this.mindestlaufzeitField = value;
-            }
-        }
-        
-        public string Rendite {
-            get {
-                return this.renditeField;
-            }
-            set {
-                this.renditeField = value;
-            }
-        }
-        
-        public string Stromgestehungskosten {
-            get {
-                return this.stromgestehungskostenField;
-            }
-            set {
-                this.stromgestehungskostenField = value;
-            }
-        }
         
         [System.Xml.Serialization.XmlArrayItemAttribute("CashFlowValue", IsNullable=false)]
         public string[] ZahlungsFolgen {

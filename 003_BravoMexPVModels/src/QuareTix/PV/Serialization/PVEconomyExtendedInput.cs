@@ -9,7 +9,7 @@ namespace QuareTix.PV.Serialization
   [System.Diagnostics.DebuggerStepThroughAttribute()]
   [System.ComponentModel.DesignerCategoryAttribute("code")]
   [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
-  public class PVEconomyExtendedInput
+  public partial class PVEconomyExtendedInput
   {
 
     private string pvLeistungField;

@@ -9,7 +9,7 @@ namespace QuareTix.PV.Serialization
   [System.Diagnostics.DebuggerStepThroughAttribute()]
   [System.ComponentModel.DesignerCategoryAttribute("code")]
   [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
-  public class PVEconomyExtendedResults
+  public partial class PVEconomyExtendedResults
   {
 
     private string kapitalwertField;

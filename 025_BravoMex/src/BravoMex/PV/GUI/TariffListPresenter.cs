@@ -10,8 +10,10 @@ using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
 using BravoMex.PV.Models.OldModels;
+using Tariff = BravoMex.PV.Models.Tariff;
+using Country = BravoMex.PV.Models.Country;
 using BravoMex.PV.ProjectModel.Enums;
-using static BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 using BravoMex.PV.ProjectModel.Extensions;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages;
@@ -48,7 +50,7 @@ namespace BravoMex.PV.GUI
             _tariffsLoadedFromProject = new List<TT>();
             _dbSelectionView = dbSelectionView;
             _dbListableItemPresenterConfiguration = dbListableItemPresenterConfiguration;
-            _database = Controller.Database.Controller;
+            _database = Main.Controller.Database.Controller;
 
             _createAndDeleteDbEntryService = new CreateAndDeleteDbEntryService(_database);
             _getDbEntriesService = new GetDbEntriesService();
@@ -139,7 +141,7 @@ namespace BravoMex.PV.GUI
             var meteoCountryCode = ProjectController.ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.Country;
             // The meteo country is added even if it has no tariffs for these users, so it can
             // still be preselected.
-            var meteodCountry = Controller.Database.Controller.GetCountries().FirstOrDefault(x => x.IsoCode.Equals(meteoCountryCode));
+            var meteodCountry = Main.Controller.Database.Controller.GetCountries().FirstOrDefault(x => x.IsoCode.Equals(meteoCountryCode));
             fillCountry(meteodCountry);
 
             // Countries are matched by ISO code against the project's climate location. When no
@@ -452,7 +454,7 @@ namespace BravoMex.PV.GUI
 
             // A new feed-in tariff starts with one band: Range 100, Key 0, price 0.1873 per kWh.
             // The consumption and generation concepts start empty.
-            IList<ProductionTariffRangeValues> feedInTariffRanges = new List<ProductionTariffRangeValues> {
+            List<ProductionTariffRangeValues> feedInTariffRanges = new List<ProductionTariffRangeValues> {
                 new ProductionTariffRangeValues
                 {
                     Id = Guid.NewGuid(),
@@ -497,14 +499,14 @@ namespace BravoMex.PV.GUI
             var productionPowerTariffViewModel = new DbDemandTarifEditViewModel();
             fillBasicAttributes(productionPowerTariffViewModel);
 
-            productionPowerTariffViewModel.MinimumPriceUnit = MindestPreisUnit.Year;
+            productionPowerTariffViewModel.MinimumPriceUnit = MindestPreisUnit.Euro_Jahr;
             productionPowerTariffViewModel.HtNt = new HtNt(0.1873);
             productionPowerTariffViewModel.Zoning = true;
-            productionPowerTariffViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monthly;
+            productionPowerTariffViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich;
             productionPowerTariffViewModel.SaldoRollover = true;
-            productionPowerTariffViewModel.ThresholdType_1 = ThreshholdType.Above.ToString();
+            productionPowerTariffViewModel.ThresholdType_1 = ThreshholdType.KwhKumuliert.ToString();
             productionPowerTariffViewModel.ThresholdValue_1 = 0.00;
-            productionPowerTariffViewModel.TypeOfCostumer = TypeOfCostumer.Household;
+            productionPowerTariffViewModel.TypeOfCostumer = TypeOfCostumer.Residential;
             productionPowerTariffViewModel.UtilityCompanyId = DefaultGuids.CompanyExample;
             productionPowerTariffViewModel.UtilityCompanyName = "FriWa";
 
@@ -622,7 +624,7 @@ namespace BravoMex.PV.GUI
             }
             else
             {
-                var selectedTariff = _database.GetDbEntry<TT>(_viewModel.SelectedTariffId, _viewModel.SelectedTariffVersion, IncludeFlags.All);
+                var selectedTariff = _database.GetDbEntry<TT>(_viewModel.SelectedTariffId, _viewModel.SelectedTariffVersion, IncludeFlags.SubEntriesAll);
                 if (selectedTariff != null)
                     SelectedTariff = selectedTariff;
             }
@@ -919,9 +921,9 @@ namespace BravoMex.PV.GUI
             var userIds = ProgramManagement.ProgramManagement.Ini.Db.Users.Ids;
             // Unavailable tariffs are excluded unless the user asked to see them. Production
             // tariffs are loaded without the Power include.
-            var notAvailableFlag = _viewModel.WithNotAvailableDatSets ? ExcludeFlags.None : ExcludeFlags.NotAvailable;
+            var notAvailableFlag = _viewModel.WithNotAvailableDatSets ? ExcludeFlags.None : ExcludeFlags.UnavailableEntries;
 
-            IncludeFlags flags = IncludeFlags.Power;
+            IncludeFlags flags = IncludeFlags.SubTariffConceptsAndRangeValues;
             if (typeTT == TariffType.Production)
                 flags = IncludeFlags.None;
 

@@ -422,7 +422,7 @@ namespace BravoMex.PV.Main
             var param = new MessageBoxWithHyperLinkModel(text, caption, button, image, defaultResult, options, hyperLink);
             //creates a Message to create a view via the messaging service.     
             var view = MessageExtension.SendAndGetResponse(MessengerService.ApplicationMessenger, 
-                new GetViewFromViewProviderMessage<MessageBoxWithHyperLinkModel>(PublicViewId.MessageBox, param, owner));
+                new GetViewFromViewProviderMessage<MessageBoxWithHyperLinkModel>(PublicViewId.MessageBoxWithHyperLink, param, owner));
             // ShowDialog is modal and returns only after the user closes the box. Result is
             // therefore final when it is read on the next line.
             view.ShowDialog();

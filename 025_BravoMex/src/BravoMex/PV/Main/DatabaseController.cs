@@ -5,10 +5,8 @@ using System.Windows.Threading;
 using FluentValidation;
 using FluentValidation.Results;
 using QuareTix.Common.Logger;
-using QuareTix.TrackingLogger;
 using BravoMex.Infrastructure.Common.GUI.Helper;
 using BravoMex.Infrastructure.Common.Interfaces;
-using BravoMex.Infrastructure.Languages;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
@@ -20,7 +18,6 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.DBModel;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.ViewModel.Dialogs.UnstableDbConnection;
 using BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 using BravoMex.PV.ProjectModel.Languages;
 
@@ -73,14 +70,14 @@ namespace BravoMex.PV.Main {
       // Online mode quietly serves the offline copy while the online database is flagged
       // unavailable. OnlineOnly always returns the online database, whatever that flag says.
       switch (Controller.Database.Mode) {
-        case DatabaseMode.Online:
+        case DatabaseMode.Automatic:
           if (!Controller.Database.Status.IsOnlineDatabaseAvailable) {
             return _offlineDb;
           }
           return _onlineDb;
         case DatabaseMode.Offline:
           return _offlineDb;
-        case DatabaseMode.OnlineOnly:
+        case DatabaseMode.Online:
           return _onlineDb;
         default:
           // Reached only for a DatabaseMode value not listed in this switch.
@@ -229,40 +226,40 @@ namespace BravoMex.PV.Main {
 
     #region DbEntry Read Access Methods
 
-    public T GetDbEntry<T>(Guid id, int version, IncludeFlags includeFlags = (IncludeFlags.Dependents | IncludeFlags.Country | IncludeFlags.Tariff), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public T GetDbEntry<T>(Guid id, int version, IncludeFlags includeFlags = (IncludeFlags.SubEntriesAll), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => GetDb().GetDbEntry<T>(id, version, includeFlags, miscFlags),  // OnDb, 
       () => _offlineDb.GetDbEntry<T>(id, version, includeFlags, miscFlags) // OffDb
     );
 
-    public T GetDbEntryInLatestVersion<T>(Guid id, IncludeFlags includeFlags = (IncludeFlags.Dependents | IncludeFlags.Country | IncludeFlags.Tariff), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public T GetDbEntryInLatestVersion<T>(Guid id, IncludeFlags includeFlags = (IncludeFlags.SubEntriesAll), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => GetDb().GetDbEntryInLatestVersion<T>(id, includeFlags, miscFlags),  // OnDb, 
       () => _offlineDb.GetDbEntryInLatestVersion<T>(id, includeFlags, miscFlags) // OffDb
     );
 
-    public List<T> GetDbEntryInAllVersions<T>(Guid id, IncludeFlags includeFlags = (IncludeFlags.Dependents | IncludeFlags.Country | IncludeFlags.Tariff), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public List<T> GetDbEntryInAllVersions<T>(Guid id, IncludeFlags includeFlags = (IncludeFlags.SubEntriesAll), MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => GetDb().GetDbEntryInAllVersions<T>(id, includeFlags, miscFlags), // OnDb, 
       () => _offlineDb.GetDbEntryInAllVersions<T>(id, includeFlags, miscFlags) // OffDb
     );
 
     public List<ProductsBase> GetDbEntriesInLatestVersionForEnumTypes(List<string> users, Dictionary<Guid, Guid> products, ProductType productType) {
-      if (productType == ProductType.Battery) {
+      if (productType == ProductType.Batteries) {
         // Only the product ids, which are the dictionary keys, are used as the filter, and unused
         // entries are excluded. The values of the dictionary are ignored here.
-        return GetDbEntriesInLatestVersion<ProductsBattery>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.BatterySystemOngrid) {
-        return GetDbEntriesInLatestVersion<ProductsBatterySystemOngrid>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.BatteryInverterOffgrid) {
-        return GetDbEntriesInLatestVersion<ProductsBatteryInverterOffgrid>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.CarAndStation) {
-        return GetDbEntriesInLatestVersion<ProductsCarAndStation>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.Generator) {
-        return GetDbEntriesInLatestVersion<ProductsGenerator>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.PVInverter) {
-        return GetDbEntriesInLatestVersion<ProductsPVInverter>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+        return GetDbEntriesInLatestVersion<ProductsBattery>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.BatterySystemsGridConnected) {
+        return GetDbEntriesInLatestVersion<ProductsBatterySystemOngrid>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.BatteryInverterStandAlone) {
+        return GetDbEntriesInLatestVersion<ProductsBatteryInverterOffgrid>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.ElectricVehicles) {
+        return GetDbEntriesInLatestVersion<ProductsCarAndStation>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.Generators) {
+        return GetDbEntriesInLatestVersion<ProductsGenerator>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.Inverter) {
+        return GetDbEntriesInLatestVersion<ProductsPVInverter>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
       } else if (productType == ProductType.PowerOptimizer) {
-        return GetDbEntriesInLatestVersion<ProductsPowerOptimizer>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
-      } else if (productType == ProductType.PVModule) {
-        return GetDbEntriesInLatestVersion<ProductsPVModule>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.Unused, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+        return GetDbEntriesInLatestVersion<ProductsPowerOptimizer>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
+      } else if (productType == ProductType.PvModules) {
+        return GetDbEntriesInLatestVersion<ProductsPVModule>(users, products.Select(x => x.Key).ToList(), IncludeFlags.None, ExcludeFlags.UnavailableEntries, OrderFlags.None, MiscFlags.None).Select(item => (ProductsBase)item).ToList();
       } else {
         // Any product type not listed above gives null, not an empty list.
         return null;
@@ -270,7 +267,7 @@ namespace BravoMex.PV.Main {
     }
     
 
-    public List<T> GetDbEntriesInLatestVersion<T>(List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public List<T> GetDbEntriesInLatestVersion<T>(List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => {
         // - ids may create errors, if the maximum number of parameters are exceeded
         // - repeat the access in chunks of 30, if more than 30 ids are given
@@ -291,7 +288,7 @@ namespace BravoMex.PV.Main {
       () => GetDb().GetDbEntriesInLatestVersion<T>(dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags)
     );
 
-    public List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => {
         // - ids may create errors, if the maximum number of parameters are exceeded
         // - repeat the access in chunks of 30, if more than 30 ids are given
@@ -311,7 +308,7 @@ namespace BravoMex.PV.Main {
       () => _offlineDb.GetDbEntriesInAllVersions<T>(dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
-    public List<DbEntryMinimal> GetCompaniesInLatestVersionMinimal<T>(List<string> dbUserIds, List<Guid> companyIdFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
+    public List<DbEntryMinimal> GetCompaniesInLatestVersionMinimal<T>(List<string> dbUserIds, List<Guid> companyIdFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
       () => GetDb().GetCompaniesInLatestVersionMinimal<T>(dbUserIds, companyIdFilter, excludeFlags, orderFlags),  // OnDb, 
       () => _offlineDb.GetCompaniesInLatestVersionMinimal<T>(dbUserIds, companyIdFilter, excludeFlags, orderFlags)  // OffDb
     );
@@ -321,18 +318,18 @@ namespace BravoMex.PV.Main {
       () => _offlineDb.GetVersionNumbers<T>(id) // OffDb
     );
 
-    public List<T> GetProductsOfCompany<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : ProductsBase, new() => ExecuteOnEitherDb(
+    public List<T> GetProductsOfCompany<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : ProductsBase, new() => ExecuteOnEitherDb(
       () => GetDb().GetProductsOfCompany<T>(companyGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags), // OnDb, 
       () => _offlineDb.GetProductsOfCompany<T>(companyGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
-    public List<T> GetProductsOfCompanyInLatestVersion<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : ProductsBase, new() => ExecuteOnEitherDb(
+    public List<T> GetProductsOfCompanyInLatestVersion<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : ProductsBase, new() => ExecuteOnEitherDb(
       () => GetDb().GetProductsOfCompanyInLatestVersion<T>(companyGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags), // OnDb, 
       () => _offlineDb.GetProductsOfCompanyInLatestVersion<T>(companyGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
     //There are 3 filter parameters
-    public List<DbEntryMinimal> GetProductsOfCompanyInLatestVersionMinimal<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.NameAsc, MiscFlags miscFlags = MiscFlags.NoTracking) where T : ProductsBase, new() => ExecuteOnEitherDb(
+    public List<DbEntryMinimal> GetProductsOfCompanyInLatestVersionMinimal<T>(Guid companyGuid, List<string> dbUserIds, List<Guid> idFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : ProductsBase, new() => ExecuteOnEitherDb(
       () => {
         // - ids may create errors, if the maximum number of parameters are exceeded
         // - repeat the access in chunks of 30, if more than 30 ids are given
@@ -362,18 +359,18 @@ namespace BravoMex.PV.Main {
       () => _offlineDb.GetCountries() // OffDb
     );
 
-    public List<T> GetTariffsOfCountry<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
+    public List<T> GetTariffsOfCountry<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
       () => GetDb().GetTariffsOfCountry<T>(countryGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags), // OnDb, 
       () => _offlineDb.GetTariffsOfCountry<T>(countryGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
-    public List<T> GetTariffsOfCountryInLatestVersion<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
+    public List<T> GetTariffsOfCountryInLatestVersion<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
       () => GetDb().GetTariffsOfCountryInLatestVersion<T>(countryGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags), // OnDb, 
       () => _offlineDb.GetTariffsOfCountryInLatestVersion<T>(countryGuid, dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
     //There are 3 filter parameters
-    public List<DbEntryMinimal> GetTariffsOfCountryInLatestVersionMinimal<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.Unused, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
+    public List<DbEntryMinimal> GetTariffsOfCountryInLatestVersionMinimal<T>(Guid countryGuid, List<string> dbUserIds, List<Guid> idFilter = null, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : Tariff, new() => ExecuteOnEitherDb(
       () => GetDb().GetTariffsOfCountryInLatestVersionMinimal<T>(countryGuid, dbUserIds, idFilter, excludeFlags, orderFlags, miscFlags),  // OnDb, 
       () => _offlineDb.GetTariffsOfCountryInLatestVersionMinimal<T>(countryGuid, dbUserIds, idFilter, excludeFlags, orderFlags, miscFlags) // OffDb
     );
@@ -425,7 +422,7 @@ namespace BravoMex.PV.Main {
         // online, runs on the offline database, or is retried after the mode is forced to Offline.
         UnstableDatabaseConnectionResult databaseConnectionResult = GetUnstableDatabaseConnectionResult();
         switch (databaseConnectionResult) {
-          case UnstableDatabaseConnectionResult.SwitchToOnlineDatabase:
+          case UnstableDatabaseConnectionResult.TryAgain:
             // Both the runtime mode and the ini setting are changed, so the choice also applies to
             // later calls, not only to this retry.
             Controller.Database.Mode = DatabaseMode.Online;
@@ -434,9 +431,9 @@ namespace BravoMex.PV.Main {
             // There is no retry limit; the loop ends only when a call succeeds or the user picks
             // another option.
             return ExecuteOnEitherDb<TResult>(primaryMethod, fallbackMethod);
-          case UnstableDatabaseConnectionResult.SwitchToOfflineDatabase:
+          case UnstableDatabaseConnectionResult.OfflineOnce:
             return ExecuteDatabaseAccess<TResult>(fallbackMethod);
-          case UnstableDatabaseConnectionResult.Undefined:
+          case UnstableDatabaseConnectionResult.OfflineAlways:
             // An undefined answer is treated as Offline. After this, GetDb() returns the offline
             // database, so the retried primary delegate normally runs offline too.
             Controller.Database.Mode = DatabaseMode.Offline;
@@ -490,7 +487,7 @@ namespace BravoMex.PV.Main {
 
       // If the dialog closes without sending a result message, this default applies and the call
       // falls back to the offline database.
-      UnstableDatabaseConnectionResult databaseConnectionResult = UnstableDatabaseConnectionResult.SwitchToOfflineDatabase;
+      UnstableDatabaseConnectionResult databaseConnectionResult = UnstableDatabaseConnectionResult.OfflineOnce;
 
       void UpdateDatabaseConnectionResult(UnstableDatabaseConnectionResult connectionResult) {
         databaseConnectionResult = connectionResult;
@@ -500,7 +497,7 @@ namespace BravoMex.PV.Main {
       // dialog closes, and any result message sent meanwhile updates the local variable through
       // this closure.
       MessengerService.ApplicationMessenger.Register<ModelMessage<UnstableDatabaseConnectionResult>>(this, messageHandler, false);
-      MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.UnstableDbConnectionDialog, AlsavexWindowHelper.GetActiveWindowOrForm()?.Handle ?? IntPtr.Zero)).ShowDialog();
+      MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.UnstableDatabaseConnectionWindow, AlsavexWindowHelper.GetActiveWindowOrForm()?.Handle ?? IntPtr.Zero)).ShowDialog();
       // The handler is unregistered right after the dialog closes, so a later dialog's result
       // cannot reach this closure.
       MessengerService.ApplicationMessenger.Unregister<ModelMessage<UnstableDatabaseConnectionResult>>(this, messageHandler);

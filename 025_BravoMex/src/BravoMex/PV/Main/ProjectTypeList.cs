@@ -208,43 +208,43 @@ namespace BravoMex.PV.Main
             // before the plain ones in enumeration order.
             if (ProgramManagement.ProgramManagement.AppInfo.IsPremium)
             {
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWithNoBattery),
+                dict.Add(new SystemType(SystemTypeId.OnGridPremium3d),
                     GetSystemTypePages(true, BatteryTypes.NoBattery, false, false, false));
 
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWithElektricityUsage),
+                dict.Add(new SystemType(SystemTypeId.OnGridPVWithElectricityUsagePremium3d),
                     GetSystemTypePages(true, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, false));
 
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWith1Battery),
+                dict.Add(new SystemType(SystemTypeId.OnGridPVWithBatteries3D),
                     GetSystemTypePages(true, BatteryTypes.OnGrid, ucVerbrauchEnabled: true, false, false));
 
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWithElektricVehicle),
+                dict.Add(new SystemType(SystemTypeId.OnGridPVWithEMobility3D),
                     GetSystemTypePages(true, BatteryTypes.OnGridElektroAuto, ucVerbrauchEnabled: true, false, false));
 
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWith1BatteryAndElektricVehicle),
+                dict.Add(new SystemType(SystemTypeId.OnGridPVWithEMobilityAndBatteries3D),
                     GetSystemTypePages(true, BatteryTypes.OnGridBatteryAndElektroAuto, ucVerbrauchEnabled: true, false, false));
 
-                dict.Add(new SystemType(SystemTypeId.System3DOnGridWith1BatteryAndHeatingDemand),
+                dict.Add(new SystemType(SystemTypeId.OnGridPVWithThermal3D),
                     GetSystemTypePages(is3DVisualisation: true, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, ucThermalEnabled: true));
 
-                dict.Add(new SystemType(SystemTypeId.Off3DGridSystem),
+                dict.Add(new SystemType(SystemTypeId.OffGridPV3D),
                 GetSystemTypePages(true, BatteryTypes.OffGrid, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
 
-                dict.Add(new SystemType(SystemTypeId.OffGridSystemWithBackupPower3DSystem),
+                dict.Add(new SystemType(SystemTypeId.OffGridPVWithBackUp3D),
                     GetSystemTypePages(true, BatteryTypes.OffGridBackup, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
             }
 
             // Only the variant without a battery leaves out the consumption page.
-            dict.Add(new SystemType(SystemTypeId.OnGridWithNoBattery), GetSystemTypePages(false, BatteryTypes.NoBattery, false, false, false));
-            dict.Add(new SystemType(SystemTypeId.OnGridWithElectricityUsage), GetSystemTypePages(false, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, false));
-            dict.Add(new SystemType(SystemTypeId.OnGridWith1Battery), GetSystemTypePages(false, BatteryTypes.OnGrid, ucVerbrauchEnabled: true, false, false));
-            dict.Add(new SystemType(SystemTypeId.OnGridWithElektricVehicle), GetSystemTypePages(false, BatteryTypes.OnGridElektroAuto, ucVerbrauchEnabled: true, false, false));
-            dict.Add(new SystemType(SystemTypeId.OnGridWith1BatteryAndElektricVehicle), GetSystemTypePages(false, BatteryTypes.OnGridBatteryAndElektroAuto, ucVerbrauchEnabled: true, false, false));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVAdvanced), GetSystemTypePages(false, BatteryTypes.NoBattery, false, false, false));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVWithElectricityUsageAdvanced), GetSystemTypePages(false, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, false));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVWithBatteries), GetSystemTypePages(false, BatteryTypes.OnGrid, ucVerbrauchEnabled: true, false, false));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVWithEMobility), GetSystemTypePages(false, BatteryTypes.OnGridElektroAuto, ucVerbrauchEnabled: true, false, false));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVWithEMobilityAndBatteries), GetSystemTypePages(false, BatteryTypes.OnGridBatteryAndElektroAuto, ucVerbrauchEnabled: true, false, false));
             // The heating-demand variant passes NoBattery, so despite its Id no battery page is
             // added; it adds the thermal page instead.
-            dict.Add(new SystemType(SystemTypeId.OnGridWith1BatteryAndHeatingDemand), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, ucThermalEnabled: true));
+            dict.Add(new SystemType(SystemTypeId.OnGridPVWithThermal), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.NoBattery, ucVerbrauchEnabled: true, false, ucThermalEnabled: true));
 
-            dict.Add(new SystemType(SystemTypeId.OffGridSystem), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.OffGrid, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
-            dict.Add(new SystemType(SystemTypeId.OffGridSystemWithBackupPower), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.OffGridBackup, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
+            dict.Add(new SystemType(SystemTypeId.OffGridPV), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.OffGrid, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
+            dict.Add(new SystemType(SystemTypeId.OffGridPVWithBackUp), GetSystemTypePages(is3DVisualisation: false, BatteryTypes.OffGridBackup, ucVerbrauchEnabled: true, ucEconomyOffgrid: true, false));
 
             // Modifies the key objects in place; changing a key's Name or SystemImage leaves its
             // place in the dictionary unaffected, so this is allowed during enumeration.
@@ -265,29 +265,29 @@ namespace BravoMex.PV.Main
         {
             switch (id)
             {
-                case SystemTypeId.System3DOnGridWithNoBattery:
-                case SystemTypeId.OnGridWithNoBattery: return systemTypeImages[SystemTypeImage.OnGrid];
+                case SystemTypeId.OnGridPremium3d:
+                case SystemTypeId.OnGridPVAdvanced: return systemTypeImages[SystemTypeImage.OnGrid];
 
-                case SystemTypeId.System3DOnGridWithElektricityUsage:
-                case SystemTypeId.OnGridWithElectricityUsage: return systemTypeImages[SystemTypeImage.OnGridOnlyConsumption];
+                case SystemTypeId.OnGridPVWithElectricityUsagePremium3d:
+                case SystemTypeId.OnGridPVWithElectricityUsageAdvanced: return systemTypeImages[SystemTypeImage.OnGridOnlyConsumption];
 
-                case SystemTypeId.System3DOnGridWith1Battery:
-                case SystemTypeId.OnGridWith1Battery: return systemTypeImages[SystemTypeImage.OnGridBatterySystem];
+                case SystemTypeId.OnGridPVWithBatteries3D:
+                case SystemTypeId.OnGridPVWithBatteries: return systemTypeImages[SystemTypeImage.OnGridBatterySystem];
 
-                case SystemTypeId.System3DOnGridWithElektricVehicle:
-                case SystemTypeId.OnGridWithElektricVehicle: return systemTypeImages[SystemTypeImage.OnGridElectricVehicle];
+                case SystemTypeId.OnGridPVWithEMobility3D:
+                case SystemTypeId.OnGridPVWithEMobility: return systemTypeImages[SystemTypeImage.OnGridElectricVehicle];
 
-                case SystemTypeId.System3DOnGridWith1BatteryAndElektricVehicle:
-                case SystemTypeId.OnGridWith1BatteryAndElektricVehicle: return systemTypeImages[SystemTypeImage.OnGridBatterySystemAndElectricVehicle];
+                case SystemTypeId.OnGridPVWithEMobilityAndBatteries3D:
+                case SystemTypeId.OnGridPVWithEMobilityAndBatteries: return systemTypeImages[SystemTypeImage.OnGridBatterySystemAndElectricVehicle];
 
-                case SystemTypeId.System3DOnGridWith1BatteryAndHeatingDemand:
-                case SystemTypeId.OnGridWith1BatteryAndHeatingDemand: return Resources.Image_SystemTypeOnGridWithThermal;
+                case SystemTypeId.OnGridPVWithThermal3D:
+                case SystemTypeId.OnGridPVWithThermal: return Resources.Image_SystemTypeOnGridWithThermal;
 
-                case SystemTypeId.Off3DGridSystem:
-                case SystemTypeId.OffGridSystem: return systemTypeImages[SystemTypeImage.OffGrid];
+                case SystemTypeId.OffGridPV3D:
+                case SystemTypeId.OffGridPV: return systemTypeImages[SystemTypeImage.OffGrid];
 
-                case SystemTypeId.OffGridSystemWithBackupPower3DSystem:
-                case SystemTypeId.OffGridSystemWithBackupPower: return systemTypeImages[SystemTypeImage.OffGridWithGenerator];
+                case SystemTypeId.OffGridPVWithBackUp3D:
+                case SystemTypeId.OffGridPVWithBackUp: return systemTypeImages[SystemTypeImage.OffGridWithGenerator];
 
                 default:
                     throw new ArgumentOutOfRangeException(nameof(id), id, null);
@@ -302,43 +302,43 @@ namespace BravoMex.PV.Main
             var result = string.Empty;
             switch (id)
             {
-                case SystemTypeId.System3DOnGridWithNoBattery:
-                case SystemTypeId.OnGridWithNoBattery:
+                case SystemTypeId.OnGridPremium3d:
+                case SystemTypeId.OnGridPVAdvanced:
                     result = Resources.RS_PVSOL_OnGrid_System;
                     break;
 
-                case SystemTypeId.System3DOnGridWithElektricityUsage:
-                case SystemTypeId.OnGridWithElectricityUsage:
+                case SystemTypeId.OnGridPVWithElectricityUsagePremium3d:
+                case SystemTypeId.OnGridPVWithElectricityUsageAdvanced:
                     result = Resources.RS_PVSOL_OnGrid_WithElecticityUsage_System;
                     break;
 
-                case SystemTypeId.System3DOnGridWith1Battery:
-                case SystemTypeId.OnGridWith1Battery:
+                case SystemTypeId.OnGridPVWithBatteries3D:
+                case SystemTypeId.OnGridPVWithBatteries:
                     result = Resources.RS_PVSOL_OnGrid_WithBatteries_System;
                     break;
 
-                case SystemTypeId.System3DOnGridWithElektricVehicle:
-                case SystemTypeId.OnGridWithElektricVehicle:
+                case SystemTypeId.OnGridPVWithEMobility3D:
+                case SystemTypeId.OnGridPVWithEMobility:
                     result = Resources.RS_PVSOL_OnGrid_WithEMobility_System;
                     break;
 
-                case SystemTypeId.System3DOnGridWith1BatteryAndElektricVehicle:
-                case SystemTypeId.OnGridWith1BatteryAndElektricVehicle:
+                case SystemTypeId.OnGridPVWithEMobilityAndBatteries3D:
+                case SystemTypeId.OnGridPVWithEMobilityAndBatteries:
                     result = Resources.RS_PVSOL_OnGrid_WithEMobilityAndBattery_System;
                     break;
 
-                case SystemTypeId.System3DOnGridWith1BatteryAndHeatingDemand:
-                case SystemTypeId.OnGridWith1BatteryAndHeatingDemand:
+                case SystemTypeId.OnGridPVWithThermal3D:
+                case SystemTypeId.OnGridPVWithThermal:
                     result = Resources.RS_PVSOL_OnGrid_WithThermal_System;
                     break;
 
-                case SystemTypeId.Off3DGridSystem:
-                case SystemTypeId.OffGridSystem:
+                case SystemTypeId.OffGridPV3D:
+                case SystemTypeId.OffGridPV:
                     result = Resources.RS_PVSOL_OffGridSystem;
                     break;
 
-                case SystemTypeId.OffGridSystemWithBackupPower3DSystem:
-                case SystemTypeId.OffGridSystemWithBackupPower:
+                case SystemTypeId.OffGridPVWithBackUp3D:
+                case SystemTypeId.OffGridPVWithBackUp:
                     result = Resources.RS_PVSOL_OffGridSystemZusatzgenerator;
                     break;
 

@@ -3,7 +3,6 @@ using QuareTix.PV.Main.Simulation;
 using BravoMex.PV.Calculation;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.ViewModel;
 using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Main

@@ -235,7 +235,7 @@ namespace QuareTix.PV.Main
 
         #region IInfoDialog Members
 
-        ILmInfo Common.IInfoPresenter.RegistrationInfo => ProgramManagement.Lm.LicenseInfo;
+        ILmInfo QuareTix.Common.IInfoPresenter.RegistrationInfo => ProgramManagement.Lm.LicenseInfo;
 
         #endregion
     }

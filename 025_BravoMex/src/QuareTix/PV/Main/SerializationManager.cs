@@ -15,6 +15,10 @@ namespace QuareTix.PV.Main
     {
         private static string _startupDirectory;
         /// <summary>
+        /// Ending of the project files (without the dot).
+        /// </summary>
+        public const string PVProjectExtension = "pvprj";
+        /// <summary>
         /// The "*." in the resource filter is replaced with the product name.
         /// </summary>
         public static string ProjFilter

@@ -1,11 +1,8 @@
 using QuareTix.Common.Forms.Helper;
 using QuareTix.Common.Helper;
-using BravoMex.Infrastructure.Common.Config;
-using BravoMex.Infrastructure.Common.Controls;
 using BravoMex.Infrastructure.Common.Forms;
 using BravoMex.Infrastructure.Common.Helper;
 using BravoMex.Infrastructure.Common.Interfaces;
-using BravoMex.Infrastructure.Common.Resources;
 using BravoMex.Infrastructure.Resources.Properties;
 using System;
 using System.Collections.Generic;

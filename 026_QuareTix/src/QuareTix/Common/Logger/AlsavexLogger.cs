@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using log4net;
 using log4net.Core;
 using log4net.Repository.Hierarchy;
-using BravoMex.Infrastructure.Common.CustomSettings;
 
 namespace QuareTix.Common.Logger;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace BravoMex.PV.Plantbuilder
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -43,7 +44,7 @@ namespace QuareTix.PV.Plantbuilder
                     continue;
                 }
 
-                MPPTracker mppTrackerInterface = AddMPPTracker(indexWechselrichter, indexVerschaltung,
+                MPPTracker mppTrackerInterface = AddMppTracker(indexWechselrichter, indexVerschaltung,
                                                                indexMppTracker, wrModel);
 
                 #region Ausrichtungen aus den benutzten ModuleAreas herausfinden
@@ -249,7 +250,7 @@ namespace QuareTix.PV.Plantbuilder
                 //MPPTracker verbinden:
                 ConnectMppTrackerPVFeld(mppTrackerInterface, module, pvFeld, pvFeldBilanzzone);
                 // Same index shift as above, because the cable lists only hold used trackers.
-                CreateWechselrichterkabelImWr(indexMppTracker - freeMppTrackers, allCablesModel, acGridModel, pvFeld,
+                SetRkabel(indexMppTracker - freeMppTrackers, allCablesModel, acGridModel, pvFeld,
                                               indexWrVerschaltung, mppTrackersInEinemKabelverbauen, visual3DShadingModel);
                 ConnectHochsetzstellerMPPTracker(hochsetzsteller, mppTrackerInterface);
             }
@@ -315,7 +316,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         protected Verteiler AddGesamtverteiler()
         {
-            var verteiler = new Verteiler(SimDict.Verteiler);
+            var verteiler = new Verteiler(SimDict.Verteiler, null);
             Plant.ComponentInterfaces.Add(verteiler);
             return verteiler;
         }
@@ -327,7 +328,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         public Netz AddNetz(double netzSpannung)
         {
-            var netz = new Netz(SimDict.Netz);
+            var netz = new Netz(SimDict.Netz, null);
             netz.Unetz.Value = netzSpannung;
             netz.Gesamtverluste.Value = 0d;
 
@@ -342,7 +343,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         protected EinspeiseAbregler AddEinspeiseAbregler(AcGridModel acGridModel, PvGeneratorModel pvGeneratorModel)
         {
-            var einspeiser = new EinspeiseAbregler(SimDict.EinspeiseAbregler);
+            var einspeiser = new EinspeiseAbregler(SimDict.EinspeiseAbregler, null);
             var mAcGridModelData = acGridModel.Data;
 
             // 1E09 W serves as the limit when no curtailment is configured.
@@ -377,7 +378,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         protected Addition AddAddition()
         {
-            var addition = new Addition(SimDict.Addition);
+            var addition = new Addition(SimDict.Addition, null);
             Plant.ComponentInterfaces.Add(addition);
             return addition;
         }
@@ -390,7 +391,7 @@ namespace QuareTix.PV.Plantbuilder
         protected UeberschussVerbraucher AddUeberschussverbraucher(string verbraucherNr,
             UeberschussverbrauchModel ueberschussverbrauch)
         {
-            var ueberschussverbraucher = new UeberschussVerbraucher(SimDict.Ueberschussverbraucher + verbraucherNr);
+            var ueberschussverbraucher = new UeberschussVerbraucher(SimDict.Ueberschussverbraucher + verbraucherNr, null);
             ueberschussverbraucher.IsDynamic.Value = ueberschussverbrauch.IsDynamisch;
             ueberschussverbraucher.MinimalPower.Value = ueberschussverbrauch.MinimaleLeistung;
             ueberschussverbraucher.RequiredPower.Value = ueberschussverbrauch.MaximaleLeistung;
@@ -406,7 +407,7 @@ namespace QuareTix.PV.Plantbuilder
         protected Verbraucher AddVerbraucher(string verbraucherNr, ConsumptionGroupModel verbrauch,
             int simulationsZeitschritt)
         {
-            var verbraucher = new Verbraucher(SimDict.Verbraucher + verbraucherNr);
+            var verbraucher = new Verbraucher(SimDict.Verbraucher + verbraucherNr, null);
             var lastSummeW = verbrauch.LastSummeW;
 
             #region mittelwert bilden
@@ -467,7 +468,7 @@ namespace QuareTix.PV.Plantbuilder
             // Without a plant nothing is created and callers receive null.
             if (Plant == null) return null;
 
-            var verteiler = new Verteiler(SimDict.Verschaltungverteiler + verschaltungNr);
+            var verteiler = new Verteiler(SimDict.Verschaltungverteiler + verschaltungNr, null);
 
             // The line is created with the total distributor, and the new distributor is wired
             // through its voltage output and current input.
@@ -486,7 +487,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         protected VerteilerNetzVerbraucher AddVerteilerNetzVerbraucher()
         {
-            var verteilerNetzVerbraucher = new VerteilerNetzVerbraucher(SimDict.VerteilerNetzVerbraucher);
+            var verteilerNetzVerbraucher = new VerteilerNetzVerbraucher(SimDict.VerteilerNetzVerbraucher, null);
             Plant.ComponentInterfaces.Add(verteilerNetzVerbraucher);
             return verteilerNetzVerbraucher;
         }
@@ -597,7 +598,7 @@ namespace QuareTix.PV.Plantbuilder
             bool externalBatterySystemIsDcCoupled)
         {
             var electricCars = model.ElectricVehiclesModel;
-            var batterySystem = new BatterySystemModelData {BatterySystem = CreateBatterySystemModel()};
+            var batterySystem = new BatterySystemModelData {BatterySystem = CreateDefault()};
             batterySystem.BatterySystem.DurationEqualisation = 0;
             batterySystem.BatterySystem.DurationFull = 0;
             batterySystem.BatterySystem.CycleEqualisation = 0;

@@ -6,6 +6,7 @@ using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 using BravoMex.Infrastructure.Shared;
 
 namespace QuareTix.PV.Plantbuilder
@@ -83,23 +84,23 @@ namespace QuareTix.PV.Plantbuilder
             var name = nr < 0 ? batterieName : batterieName + nr.ToInvString();
             // Exactly one of the lead and liIon objects is created; the other stays null, and
             // every later access checks isLeadAcid first.
-            var @lead = isLeadAcid ? new BleiBatterie(name) : null;
+            var @lead = isLeadAcid ? new BleiBatterie(name, null) : null;
             var liIon = isLeadAcid ? null : new LiIonBatterie(name);
 
             if (isLeadAcid)
             {
                 // A lead-acid type outside these three cases leaves BauartId at its default.
-                if (battery1.BatteryType == BatteryType.Geschlossen)
+                if (battery1.BatteryType == BatteryType.LeadAcidVentedType)
                 {
                     @lead.BauartId.Value = DefaultGuids.Geschlossen;
                 }
 
-                if (battery1.BatteryType == BatteryType.VerschlossenGel)
+                if (battery1.BatteryType == BatteryType.LeadAcidEnclosedGel)
                 {
                     @lead.BauartId.Value = DefaultGuids.VerschlossenGel;
                 }
 
-                if (battery1.BatteryType == BatteryType.VerschlossenAGM)
+                if (battery1.BatteryType == BatteryType.LeadAcidEnclosedAGM)
                 {
                     @lead.BauartId.Value = DefaultGuids.VerschlossenAGM;
                 }
@@ -155,7 +156,7 @@ namespace QuareTix.PV.Plantbuilder
             Enum.TryParse<BatteryType>(battery.BatteryType.ToString(), out var type);
             switch (type)
             {
-                case BatteryType.LifePO4:
+                case BatteryType.LithiumIonsLithiumIronPhosphate:
                     return 0;
 
                 case BatteryType.LiMnNiOx:
@@ -164,13 +165,13 @@ namespace QuareTix.PV.Plantbuilder
                 case BatteryType.LiNiCoAlOx:
                     return 2;
 
-                case BatteryType.LiNiMnCoOx:
+                case BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                     return 3;
 
                 case BatteryType.LiCoOx:
                     return 4;
 
-                case BatteryType.LiNiOx:
+                case BatteryType.LithiumIonsLithiumNickelOxide:
                     return 5;
 
                 case BatteryType.MobileSystem:
@@ -199,7 +200,7 @@ namespace QuareTix.PV.Plantbuilder
 
         protected BatterySystemMaster AddBatterySystemMaster(BatterySystemModel model)
         {
-            var batteryMaster = new BatterySystemMaster(SimDict.BatterySystemMaster);
+            var batteryMaster = new BatterySystemMaster(SimDict.BatterySystemMaster, null);
             Plant.ComponentInterfaces.Add(batteryMaster);
             return batteryMaster;
         }
@@ -208,7 +209,7 @@ namespace QuareTix.PV.Plantbuilder
         {
             // This overload builds the charging-station master for electric cars, unlike the plain
             // battery system master above.
-            var batteryMaster = new BatterySystemMaster(SimDict.ChargingStationMaster);
+            var batteryMaster = new BatterySystemMaster(SimDict.ChargingStationMaster, null);
             batteryMaster.IsElektroAuto.Value = true;
             batteryMaster.IsCarAndHasExternalBatteryStorage.Value = hasExternalBatterySystem;
             batteryMaster.IsExternalBatteryStorageDCCoupled.Value = externalBatterySystemIsDcCoupled;
@@ -254,7 +255,7 @@ namespace QuareTix.PV.Plantbuilder
 
             if (timedCharge.Enabled)
             {
-                var ac = new AvailabilityController(SimDict.BatterySystem + "BS" + index.ToString() + "Timed" + SimDict.Availability + "Charge");
+                var ac = new AvailabilityController(SimDict.BatterySystem + "BS" + index.ToString() + "Timed" + SimDict.Availability + "Charge", null);
                 // There are 24 hourly time points starting at 0 s, one for each entry of OnOff.
                 ac.Zeit.Value = new[] { 0.0d, 3600, 7200, 10800, 14400, 18000, 21600, 25200, 28800, 32400, 36000, 39600, 43200, 46800, 50400, 54000, 57600, 61200, 64800, 68400, 72000, 75600, 79200, 82800 };
                 var values = new List<bool>();
@@ -284,7 +285,7 @@ namespace QuareTix.PV.Plantbuilder
             
             if (timedDischarge.Enabled)
             {
-                var ac = new AvailabilityController(SimDict.BatterySystem + "BS" + index.ToString() + "Timed" + SimDict.Availability + "Discharge");
+                var ac = new AvailabilityController(SimDict.BatterySystem + "BS" + index.ToString() + "Timed" + SimDict.Availability + "Discharge", null);
                 ac.Zeit.Value = new[] { 0.0d, 3600, 7200, 10800, 14400, 18000, 21600, 25200, 28800, 32400, 36000, 39600, 43200, 46800, 50400, 54000, 57600, 61200, 64800, 68400, 72000, 75600, 79200, 82800 };
                 var values = new List<bool>();
                 for (var i = 0; i < 24; i++)
@@ -343,7 +344,7 @@ namespace QuareTix.PV.Plantbuilder
         
         protected AvailabilityController AddAvailabilityController(ElectricCarAndStationModel bs, int index)
         {
-            var availabilityController = new AvailabilityController(SimDict.Availability + "_" + index.ToString());
+            var availabilityController = new AvailabilityController(SimDict.Availability + "_" + index.ToString(), null);
             // Zeiten and Availability are used as given, so the two must have the same length.
             availabilityController.Zeit.Value = bs.Zeiten;
             availabilityController.OnOff.Value = bs.Data.Availability;

@@ -8,6 +8,7 @@ using System;
 using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 using static QuareTix.PV.Common.UnitExtension;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
@@ -19,7 +20,7 @@ namespace QuareTix.PV.Plantbuilder
     {
         protected DCBatterySystemMaster AddDcBatterySystemMaster(BatterySystemModel bs, WRVerschaltungen allInverters)
         {
-            var masterController = new DCBatterySystemMaster(SimDict.DCBatterySystemMaster);
+            var masterController = new DCBatterySystemMaster(SimDict.DCBatterySystemMaster, null);
 
             foreach (var item in bs.ListOfBatterySystems)
             {
@@ -107,7 +108,7 @@ namespace QuareTix.PV.Plantbuilder
                 // load points set in AuslastungXPVInverter.
                 var y = new[] { invPv.E0, invPv.E5, invPv.E10, invPv.E20, invPv.E30, invPv.E50, invPv.E75, invPv.E100 };
 
-                ladeRegler.AuslastungXPVInverter.Value = KD78auOZMm;
+                ladeRegler.AuslastungXPVInverter.Value = CalculationRateAcSimulationX;
                 ladeRegler.WirkungsgradYPVInverter.Value = y;
 
                 #endregion
@@ -393,7 +394,7 @@ namespace QuareTix.PV.Plantbuilder
         {
             // The surface number is appended to the name so that components of several surfaces
             // stay distinct.
-            var module = new MeteoBlockModule(SimDict.MeteoBlockModule + b.ModelflaechenNr);
+            var module = new MeteoBlockModule(SimDict.MeteoBlockModule + b.ModelflaechenNr, null);
             module.TranspositionModel.Value = b.TranspositionModel.ToString();
             module.ReflexionModel.Value = "Ashrae";
             if (b.IsHorizontVerschattung)
@@ -433,7 +434,7 @@ namespace QuareTix.PV.Plantbuilder
 
         private Nachfuehrung AddNachführung(MeteoDTO b)
         {
-            var nachf = new Nachfuehrung(SimDict.Nachfuehrung + b.ModelflaechenNr);
+            var nachf = new Nachfuehrung(SimDict.Nachfuehrung + b.ModelflaechenNr, null);
             nachf.KindOfTracking.Value = b.KindOfTracking;
             // Backtracking is passed on as an integer flag.
             nachf.Backtracking.Value = b.Backtracking.ToInt();
@@ -486,7 +487,7 @@ namespace QuareTix.PV.Plantbuilder
 
         protected KonstanteVorgabe AddEinstrahlungsComponent(double einstrahlung, PVGenerator pvGen, RefPVModul pvRefModul)
         {
-            var gKonst = new KonstanteVorgabe(SimDict.KonstanteG);
+            var gKonst = new KonstanteVorgabe(SimDict.KonstanteG, null);
             gKonst.wert.Value = einstrahlung;
 
             Plant.ComponentInterfaces.Add(gKonst);
@@ -499,7 +500,7 @@ namespace QuareTix.PV.Plantbuilder
 
         protected ArrayVorgabe AddIrradianceArrayComponent(double[] einstrahlung, PVGenerator pvGen, RefPVModul pvRefModul)
         {
-            var gKonst = new ArrayVorgabe(SimDict.KonstanteG);
+            var gKonst = new ArrayVorgabe(SimDict.KonstanteG, null);
             gKonst.Werte.Value = einstrahlung;
             Plant.ComponentInterfaces.Add(gKonst);
 
@@ -510,7 +511,7 @@ namespace QuareTix.PV.Plantbuilder
 
         protected KonstanteVorgabe AddTemperatureComponent(double temperatur)
         {
-            var tempKon = new KonstanteVorgabe(SimDict.KonstanteT);
+            var tempKon = new KonstanteVorgabe(SimDict.KonstanteT, null);
             // Temperature is converted from Celsius to SI units before it is set.
             var temperaturC = temperatur.ToSIValue(Unit.Celsius);
             tempKon.wert.Value = temperaturC;
@@ -524,7 +525,7 @@ namespace QuareTix.PV.Plantbuilder
 
         protected ArrayVorgabe AddTemperatureArrayComponent(double[] temperature)
         {
-            var tempKon = new ArrayVorgabe(SimDict.KonstanteT);
+            var tempKon = new ArrayVorgabe(SimDict.KonstanteT, null);
             // Each temperature sample is converted from Celsius to SI units individually.
             tempKon.Werte.Value = temperature.Select(x => x.ToSIValue(Unit.Celsius)).ToArray();
             OTe8E4A37m = Plant.AddConnection(tempKon, tempKon.wertOut);

@@ -38,7 +38,7 @@ namespace QuareTix.PV.Plantbuilder
         /// <returns>PVGenerator</returns>
         protected PVGenerator AddPVGenerator()
         {
-            var pvGen = new PVGenerator(SimDict.PVGenerator);
+            var pvGen = new PVGenerator(SimDict.PVGenerator, null);
 
             OTe8E4A37m.AddPort(pvGen.InTumgebung);
             Plant.ComponentInterfaces.Add(pvGen);
@@ -205,7 +205,7 @@ namespace QuareTix.PV.Plantbuilder
                 module.PowerOptimizerVocReduction.Value = pvModel.PowerOptimizer.VocReduction;
                 // X holds the shared efficiency curve points and Y holds the optimizer's
                 // efficiency values for them, so both arrays must stay the same length.
-                module.PowerOptimizerEta_EfficiencyCurve_X.Value = KD78auOZMm;
+                module.PowerOptimizerEta_EfficiencyCurve_X.Value = CalculationRateAcSimulationX;
                 module.PowerOptimizerEta_EfficiencyCurve_Y.Value = pvModel.PowerOptimizer.GetEfficiencyPoints().ToArray();
                 module.PowerOptimizerMode.Value = pvModel.PowerOptimizer.PowerOptimizerMode.ToString();
             }
@@ -312,7 +312,7 @@ namespace QuareTix.PV.Plantbuilder
             leistungsoptimierer.UmaxMppTrackerOut.Value = umaxMppTrackerOut;
             leistungsoptimierer.PDC.Value = leistungsoptModel.RatedDCOutputPower;
             leistungsoptimierer.VocReduction.Value = leistungsoptModel.VocReduction;
-            leistungsoptimierer.EfficiencyCurve_X.Value = KD78auOZMm;
+            leistungsoptimierer.EfficiencyCurve_X.Value = CalculationRateAcSimulationX;
             leistungsoptimierer.EfficiencyCurve_Y.Value = leistungsoptModel.GetEfficiencyPoints().ToArray();
             var optimizerMode = leistungsoptModel.PowerOptimizerMode.ToString();
             // ZalbeRa optimizers get an "SE" suffix on the mode string, so the simulation can
@@ -352,6 +352,14 @@ namespace QuareTix.PV.Plantbuilder
             // Negative diffuse shading values are clamped to 0.
             module.AbschattungDiffus.Value = hmez >= 0 ? hmez : 0;
             pvGen.PartInterfaces.Add(module);
+        }
+
+        /// <summary>
+        /// Splits the shading samples into their times and their horizontal and vertical degrees.
+        /// </summary>
+        private static (int[] zeit, sbyte[] shnd, sbyte[] shnv) hY48LqdKN1(List<ShadingRate> shadings)
+        {
+            return (shadings.Select(x => x.Time).ToArray(), shadings.Select(x => x.Horizontal).ToArray(), shadings.Select(x => x.Vertical).ToArray());
         }
 
         /// <summary>
@@ -492,7 +500,7 @@ namespace QuareTix.PV.Plantbuilder
             storageTank.LegionellaControlStartTime.Value = thermalModel.Data.StorageTankLegionellaControlStartTime;
             storageTank.LegionellaControlInterval.Value = thermalModel.Data.StorageTankLegionellaControlInterval;
             storageTank.HasHeatPumpConnected.Value = thermalModel.HasWaermepumpe;
-            storageTank.IsHeatPumpModePvOptimised.Value = thermalModel.Data.HeatPumpOperationMode == HeatPumpOperationMode.PvOptimised;
+            storageTank.IsHeatPumpModePvOptimised.Value = thermalModel.Data.HeatPumpOperationMode == HeatPumpOperationMode.PvOptimized;
             Plant.ComponentInterfaces.Add(storageTank);
 
             return storageTank;
@@ -554,7 +562,7 @@ namespace QuareTix.PV.Plantbuilder
         /// <returns>Boiler component</returns>
         protected Boiler AddBoiler(ThermalModel thermalModel)
         {
-            var boiler = new Boiler(SimDict.Boiler);
+            var boiler = new Boiler(SimDict.Boiler, null);
             // The fuel type enum is passed as its integer value.
             boiler.FuelType.Value = (int)thermalModel.Data.BoilerFuelType;
             boiler.HasLimitedHeatingPower.Value = thermalModel.Data.BoilerHasLimitedHeatingPower;
@@ -571,7 +579,7 @@ namespace QuareTix.PV.Plantbuilder
         /// <returns>HeatPump</returns>
         protected HeatPump AddHeatPump(ThermalModel thermalModel)
         {
-            var heatpump = new HeatPump(SimDict.HeatPump);
+            var heatpump = new HeatPump(SimDict.HeatPump, null);
             heatpump.RatedThermalPower.Value = thermalModel.Data.HeatPumpNominalPower;
             heatpump.CopA2W35.Value = thermalModel.Data.HeatPumpNominalCOP;
             heatpump.CopA_7W35.Value = thermalModel.Data.HeatPumpCOP_Am7_W35;
@@ -587,7 +595,7 @@ namespace QuareTix.PV.Plantbuilder
             heatpump.BlockingPeriod2End.Value = thermalModel.Data.HeatPumpSwitchOff2End;
             heatpump.BlockingPeriod3Start.Value = thermalModel.Data.HeatPumpSwitchOff3Start;
             heatpump.BlockingPeriod3End.Value = thermalModel.Data.HeatPumpSwitchOff3End;
-            heatpump.IsHeatPumpModePvOptimised.Value = thermalModel.Data.HeatPumpOperationMode == HeatPumpOperationMode.PvOptimised;
+            heatpump.IsHeatPumpModePvOptimised.Value = thermalModel.Data.HeatPumpOperationMode == HeatPumpOperationMode.PvOptimized;
             Plant.ComponentInterfaces.Add(heatpump);
 
             return heatpump;
@@ -599,7 +607,7 @@ namespace QuareTix.PV.Plantbuilder
         /// <returns>EnergieBilanz</returns>
         protected EnergieBilanz AddEnergiebilanz()
         {
-            var postprocessorComponent = new EnergieBilanz(SimDict.EnergieBilanz);
+            var postprocessorComponent = new EnergieBilanz(SimDict.EnergieBilanz, null);
             Plant.ComponentInterfaces.Add(postprocessorComponent);
 
             return postprocessorComponent;

@@ -4,6 +4,8 @@ using BravoMex.PV.Calculation.Services;
 using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
+using Connection = BravoMex.PV.Calculation.Services.Connection;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -50,7 +52,7 @@ namespace QuareTix.PV.Plantbuilder
                 Batterie batteryComponent = AddBleiBatterieOffGrid(clusterNumber, currentCluster);
                 ClusterV2 clusterComponent = AddCluster(clusterNumber, currentCluster, hasBackUpGenerator);
                 // Add connection from Cluster to inselnetz
-                AnschlussBatterieWechselrichter inverter = CreateAnschlussBatterieWechselrichter(inselnetz, clusterNumber, currentCluster);
+                AnschlussBatterieWechselrichter inverter = AddBatteryInverterToOffgridCluster(inselnetz, clusterNumber, currentCluster);
 
                 ConnectClusterInselnetz(clusterComponent, inverter, averageSoc);
 

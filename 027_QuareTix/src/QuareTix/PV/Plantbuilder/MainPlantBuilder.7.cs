@@ -9,6 +9,7 @@ using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Calculation.Simulation;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -114,11 +115,11 @@ namespace QuareTix.PV.Plantbuilder
                 {
                     return;
                 }
-                Gcn8qTyeq6.Error($"{nameof(BuildPVSytem)}", nullReferenceException);
+                Logger.Error($"{nameof(BuildPVSytem)}", nullReferenceException);
             }
             catch (Exception ex)
             {
-                Gcn8qTyeq6.Error($"{nameof(BuildPVSytem)}", ex);
+                Logger.Error($"{nameof(BuildPVSytem)}", ex);
             }
             finally
             {
@@ -268,8 +269,8 @@ namespace QuareTix.PV.Plantbuilder
                 WrModel wrModel = verschaltungWr[k];
 
                 //create and visualize Wechselrichter component
-                var wechselrichter = AddWechselrichterMitModul(verschaltungIndex, k, wrModel, schiebefaktor, acLimitateProzent, acGridModel);
-                ConfigureWr(moduleOffset, wechselrichter, allCablesModel, acGridModel, shadingAvailableIn3D, visual3DShadingModel);
+                var wechselrichter = AddWr(verschaltungIndex, k, wrModel, schiebefaktor, acLimitateProzent, acGridModel);
+                CreateWechselrichterkabel(moduleOffset, wechselrichter, allCablesModel, acGridModel, shadingAvailableIn3D, visual3DShadingModel);
 
                 //connect the Wechselrichter to the Verschaltungsverteiler
                 ConnectVerschaltungverteilerWechselrichter(verschaltungverteiler, wechselrichter);
@@ -278,7 +279,7 @@ namespace QuareTix.PV.Plantbuilder
                 AddHoehenWinkelSonnePort(wechselrichter);
 
                 //add HSS for WR
-                var hochsetzsteller = AddHochsetzsteller(gen, modulAreaList, verschaltungIndex, k, moduleOffset, wrModel, allCablesModel, acGridModel,
+                var hochsetzsteller = CreateWRSchaltung(gen, modulAreaList, verschaltungIndex, k, moduleOffset, wrModel, allCablesModel, acGridModel,
                     eBilanz, listOfDirectShadows, listOfDiffuseShadows, shadingAvailableIn3D, visual3DShadingModel);
 
                 ConnectWechselrichterHochsetzsteller(wechselrichter, hochsetzsteller);

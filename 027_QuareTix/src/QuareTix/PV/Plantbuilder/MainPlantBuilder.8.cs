@@ -12,6 +12,8 @@ using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
+using Connection = BravoMex.PV.Calculation.Services.Connection;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -134,12 +136,12 @@ namespace QuareTix.PV.Plantbuilder
 		{
 			// A cached list is only used when it holds entries; an empty result is never cached,
 			// so a missing or unreadable file is read again next time.
-			if (ovq8HZ7e5y.ContainsKey(filePath) && ovq8HZ7e5y[filePath].Count > 0)
+			if (_shadingModels.ContainsKey(filePath) && _shadingModels[filePath].Count > 0)
 			{
 				// The outer list is copied so a caller can add or remove entries without touching
 				// the cache, while the inner lists stay shared.
 				var returnValue = new List<List<ShadingRate>>(); 
-				returnValue.AddRange(ovq8HZ7e5y[filePath]);
+				returnValue.AddRange(_shadingModels[filePath]);
 				return returnValue;
 			}
 			/* Versuche es 5 mal zu lesen, falls es einen Speicherfehler mit Fehlermeldung - Impossible to find a memory location 
@@ -149,15 +151,15 @@ namespace QuareTix.PV.Plantbuilder
 			var ret = Retry.Do<List<List<ShadingRate>>>(() => GetDirectShadowValuesFrom3DBinaryPrivate(filePath, true), TimeSpan.FromMilliseconds(200), 4);
 			if (ret.Count > 0)
 			{
-				ovq8HZ7e5y.Add(filePath, ret);
+				_shadingModels.Add(filePath, ret);
 			}
 			return ret;
 		}
 
 		public static void ResetShadowDictionaries()
 		{
-			ovq8HZ7e5y = new Dictionary<string, List<List<ShadingRate>>>();
-			PIM8cALmbR = new Dictionary<string, string>();
+			_shadingModels = new Dictionary<string, List<List<ShadingRate>>>();
+			_moduleModelOrientation = new Dictionary<string, string>();
 		}
 
 		private static List<List<ShadingRate>> GetDirectShadowValuesFrom3DBinaryPrivate(string filePath, bool fast)
@@ -266,9 +268,9 @@ namespace QuareTix.PV.Plantbuilder
 				return new List<double>();
 			}
 
-			if (PIM8cALmbR.ContainsKey(filePath))
+			if (_moduleModelOrientation.ContainsKey(filePath))
 			{
-				return JsonConvert.DeserializeObject<List<double>>(PIM8cALmbR[filePath]);
+				return JsonConvert.DeserializeObject<List<double>>(_moduleModelOrientation[filePath]);
 				}
 
 			byte[] byteResult = File.ReadAllBytes(filePath);
@@ -286,14 +288,14 @@ namespace QuareTix.PV.Plantbuilder
 			{
 				// The list is stored as JSON and a new list is built from it on every hit, so
 				// callers never share the cached one.
-				PIM8cALmbR.Add(filePath,JsonConvert.SerializeObject(ret));
+				_moduleModelOrientation.Add(filePath,JsonConvert.SerializeObject(ret));
 			} 
 			else
 			{
-				Gcn8qTyeq6.Error("No feasable diffuse sunshine values in 3dModell found." + filePath);
+				Logger.Error("No feasable diffuse sunshine values in 3dModell found." + filePath);
 				return ret;
 			}
-			return JsonConvert.DeserializeObject<List<double>>(PIM8cALmbR[filePath]);
+			return JsonConvert.DeserializeObject<List<double>>(_moduleModelOrientation[filePath]);
 		}
 
 		public static List<double> GetCompleteDiffuseShadowValuesFrom3DBinary(string filePath)

@@ -7,6 +7,8 @@ using QuareTix.PV.Common;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
+using Connection = BravoMex.PV.Calculation.Services.Connection;
 using BravoMex.Common.UnitConversion;
 using static QuareTix.Common.AlsavexExtensionMethods;
 using Unit = BravoMex.Common.UnitConversion.Unit;
@@ -29,7 +31,7 @@ namespace QuareTix.PV.Plantbuilder
         /// </summary>
         private static readonly double[] CalculationRateAcSimulationX = { 0d, 0.05, 0.1, 0.2, 0.3, 0.5, 0.75, 1d };
 
-        private static readonly IAlsavexLogger Logger = AlsavexLogFactory.GetAlsavexLogger();
+        private static readonly IAlsavexLogger Logger = AlsavexLoggingConfiguration.GetLogger<MainPlantBuilder>();
 
         private static Dictionary<string, List<List<ShadingRate>>> _shadingModels;
         
@@ -49,6 +51,11 @@ namespace QuareTix.PV.Plantbuilder
         private Connection _anschlussVerteilerInselnetzAusgang;
         protected MeteoBlock Meteo;
         private Connection _anschlussAustauschenergieBlock;
+
+        // Outputs of the meteo block and the module surfaces, kept so later blocks add their ports
+        // to the same connections.
+        private Connection OTe8E4A37m, NxD8lXdvPe, RvL86Shox6, een8w2LXyY, EWo8iBH6Ve, Lg18BNP6wO, k6T8U8vSFW;
+        private Connection OSq8KPBQla, iey8n816xZ, lvp8veuYy7;
 
         protected Plant Plant;
 

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using QuareTix.PV.Components;
 using QuareTix.PV.Plantbuilder;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {

@@ -1,6 +1,7 @@
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {

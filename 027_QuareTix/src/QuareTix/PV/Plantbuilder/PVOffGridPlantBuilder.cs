@@ -1,7 +1,7 @@
-using QuareTix.PV.Components;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 using BravoMex.Simulation.Core.Exceptions;
 
 namespace QuareTix.PV.Plantbuilder

@@ -1,7 +1,7 @@
-using QuareTix.PV.Components;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -19,8 +19,8 @@ namespace QuareTix.PV.Plantbuilder
         {
             // These setters change the caller's DTOs: both are moved to surface 0 and the
             // characteristic-curve mode is turned off.
-            this.MeteoDTO.ModelflaechenNr = 0;
-            this.PVRefModulData.ModelflaechenNr = 0;
+            this.MeteoDTO.ModelflaechenNr = "0";
+            this.PVRefModulData.ModelflaechenNr = "0";
             this.PVRefModulData.ForKennlinie = false;
 
             Plant = new Plant();

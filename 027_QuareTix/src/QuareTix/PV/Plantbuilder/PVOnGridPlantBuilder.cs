@@ -1,12 +1,8 @@
-using QuareTix.PV.Components;
 using Newtonsoft.Json;
-using BravoMex.Common.Configurations.Helper;
-using BravoMex.Infrastructure.Common.Configurations;
 using BravoMex.PV.Calculation.Services;
-using BravoMex.PV.Calculation.Services.Importer.Json;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
-using BravoMex.Simulation.Core.Types;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {

@@ -1,7 +1,7 @@
-using QuareTix.PV.Components;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Plantbuilder
 {
@@ -19,8 +19,8 @@ namespace QuareTix.PV.Plantbuilder
 
             // The surface numbers are set to 0 and the characteristic-curve mode is turned off.
             // The DTOs are changed in place, so the caller's objects see these values.
-            this.MeteoDTO.ModelflaechenNr = 0;
-            this.PVRefModulData.ModelflaechenNr = 0;
+            this.MeteoDTO.ModelflaechenNr = "0";
+            this.PVRefModulData.ModelflaechenNr = "0";
             this.PVRefModulData.ForKennlinie = false;
 
             Plant = new Plant();

@@ -7,7 +7,6 @@ using System.Linq;
 using Dapper;
 
 using QuareTix.Common;
-using QuareTix.Common.Extensions;
 using QuareTix.Common.Helper;
 using QuareTix.PV.DB;
 
@@ -16,6 +15,10 @@ using Newtonsoft.Json;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
+using Company = BravoMex.PV.Models.Company;
+using Tariff = BravoMex.PV.Models.Tariff;
+using TariffConcept = BravoMex.PV.Models.TariffConcept;
+using TariffRangeValue = BravoMex.PV.Models.TariffRangeValue;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
 
@@ -522,7 +525,7 @@ namespace BravoMex.PV.DB
                 if (bs.IsLeadAcid())
                 {
                     var bsClone = AsNewUserDefined(bs);
-                    var activeMaterial = bsClone.BatteryType == BatteryType.ClosedLeadAcid ? "Geschlossen" : "Verschlossen";
+                    var activeMaterial = bsClone.BatteryType == BatteryType.LeadAcidVentedType ? "Geschlossen" : "Verschlossen";
 
                     bsClone.Name = bsClone.GetVoltage().ToString(_usCulture) + " V " + bsClone.CapacityAt10.ToString(_usCulture) + " Ah Blei " + activeMaterial;
 
@@ -588,7 +591,7 @@ namespace BravoMex.PV.DB
                         NominalPower = reader.GetDouble(reader.GetOrdinal("InverterPower")),
                         MaxCharge = reader.GetDouble(reader.GetOrdinal("MaxQ_AC")),
                         MaxDischarge = reader.GetDouble(reader.GetOrdinal("MaxQ_DC")),
-                        Coupling = reader.IsDBNull(reader.GetOrdinal("InverterType")) ? BatSysCouplingType.AcCoupling : (BatSysCouplingType) reader.GetInt32(reader.GetOrdinal("InverterType")),
+                        Coupling = reader.IsDBNull(reader.GetOrdinal("InverterType")) ? BatSysCouplingType.Ac : (BatSysCouplingType) reader.GetInt32(reader.GetOrdinal("InverterType")),
                         SocMin = reader.GetDouble(reader.GetOrdinal("Battlimit_1")),
                         SocBoostStart = reader.GetDouble(reader.GetOrdinal("Battlimit_2")),
                         SocBoostEnd = reader.GetDouble(reader.GetOrdinal("Battlimit_3")),

@@ -12,9 +12,8 @@ namespace QuareTix.PV.DB
         /// </summary>
         public static string ConnectionStringSqlServerCe()
         {
-            // Only the key prefix, with no file path, so a database file path must be appended
-            // before the string can open anything.
-            var connection = "Data Source =";
+            // The database file path fills {0} (string.Format).
+            var connection = "Data Source = {0}";
 
             return connection;
         }

@@ -295,10 +295,9 @@ SELECT [ConsumptionId]
           string sqlCommandInsertDestConsumption =
             $"INSERT INTO [Consumption] ({allFieldsInDbString}) VALUES ({{0}})";
 
-          // The column list is filled into the {0} slot, so the VALUES part names columns, not the
-          // @ parameters that are added below.
+          // The {0} slot takes the @ parameters that are added below, one per column.
           var cmdDestInsertCons =
-            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, allFieldsInDbString), connectionDestAll);
+            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
 
           // iterate over all fields in Consumption Table
           for (int sourceFieldCounter = 0; sourceFieldCounter < sourceReader.FieldCount; sourceFieldCounter++)
@@ -363,9 +362,9 @@ SELECT TABLE_NAME FROM information_schema.tables");
       };
 
       SqlCeDataReader readerTableNames = cmdTableNames.ExecuteReader();
-      // Names are wrapped in brackets, such as "[LogCons]", while the checks below look for bare
-      // names.
-      List<string> sourceTablesList = this.GetFieldNamesOfReaderBracket(readerTableNames);
+      // The table names are the rows of the result, bare, as the checks below look for them.
+      List<string> sourceTablesList = new List<string>();
+      while (readerTableNames.Read()) sourceTablesList.Add(readerTableNames.GetString(0));
       readerTableNames.Close();
 
       // LogCons vorhanden ?
@@ -472,7 +471,7 @@ UpdateTimestamp [datetime] Not Null)");
   Creator [nvarchar](50) Not Null,
   CreateTimestamp [datetime] Not Null,
   Updater [nvarchar](50) Not Null,
-  UpdateTimestamp datetime Not Null")
+  UpdateTimestamp datetime Not Null)")
 ;
       }
     }
@@ -572,7 +571,7 @@ CREATE TABLE [dbo].[ImportedConsumption](
               $"INSERT INTO [ImportedConsumption] ({allFieldsInDbString}) VALUES ({{0}})";
 
             var cmdDestInsertTransferTable =
-              new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, allFieldsInDbString), connectionDestAll);
+              new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
 
             // ITerate über alle Felder der Tabelle ImportedConsumption
             string name;
@@ -683,7 +682,7 @@ FROM MeasuringPoint";
             $"INSERT INTO [MeasuringPoint] ({allFieldsInDbString}) VALUES ({{0}})";
 
           var cmdDestInsertMeasuringPoints =
-            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, allFieldsInDbString), connectionDestAll);
+            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
 
           // ITerate über alle Felder der Table MeasuringPoint
           string nameParamDb;

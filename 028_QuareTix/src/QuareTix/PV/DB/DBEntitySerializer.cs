@@ -255,7 +255,7 @@ namespace QuareTix.PV.DB
                 ?.Elements().FirstOrDefault(x => x.Name.LocalName.Equals("Value"));
             if (bDLade?.Value == "MonophaseAC_230")
             {
-                bDLade.Value = LadeTechnik.MonophaseAC_230.ToString();
+                bDLade.Value = LadeTechnik.AcTyp1.ToString();
             }
 
             var car = GetObjectFromXML<CarAndStation>(carXml);

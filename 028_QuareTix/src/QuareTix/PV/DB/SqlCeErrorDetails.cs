@@ -11,5 +11,16 @@ namespace QuareTix.PV.DB {
         static SqlCeErrorDetails() {
             SqlCeErrorDetailDictionary = CreateSqlCeErrorDetailDictionary();
         }
+
+        /// <summary>
+        /// One detail per listed native error code: the code and its token.
+        /// </summary>
+        private static System.Collections.Generic.Dictionary<uint, SqlCeErrorDetail> CreateSqlCeErrorDetailDictionary() {
+            var dictionary = new System.Collections.Generic.Dictionary<uint, SqlCeErrorDetail>();
+            foreach (SqlCeNativeErrorNumToToken token in System.Enum.GetValues(typeof(SqlCeNativeErrorNumToToken))) {
+                dictionary[(uint)token] = new SqlCeErrorDetail { Code = ((uint)token).ToString(), ErrorToken = token.ToString() };
+            }
+            return dictionary;
+        }
     }
 }

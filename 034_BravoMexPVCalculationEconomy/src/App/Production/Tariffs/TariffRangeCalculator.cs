@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Calculation.Economy;
 using BravoMex.PV.Models.OldModels;
+using TariffVm = BravoMex.PV.Models.TariffVm;
 
 namespace App.Production.Tariffs
 {

@@ -16,7 +16,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
     /// <summary>
     /// _powerOptimizerCompany
     /// </summary>
-    private readonly string _powerOptimizerCompany = BravoMex.PV.Models.ZalbeRaRules.Get.PowerOptimizer;
+    private readonly string _powerOptimizerCompany = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa.ToString();
 
     /// <summary>
     /// The project model.
@@ -671,7 +671,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             ValidationWr validatedWr = ValidationFactory.GetValidationWr(wrModel, module, calcModel);
 
             List<InverterError> errorStrings = validatedWr.ErrorStrings(calcModel, pruefstellenResults, "");
-            ValidationError validationErrors = validatedWr.MppValidListe(calcModel, pruefstellenResults);
+            ValidationMPPList validationErrors = validatedWr.MppValidListe(calcModel, pruefstellenResults);
             MppErrors mppErrorStrings = validationErrors.ErrorStrings();
             // Both the inverter errors and the MPP errors must be empty; otherwise the next
             // optimizer is tried.

@@ -6,6 +6,7 @@ using Properties = BravoMex.Infrastructure.Resources.Properties;
 
 namespace BravoMex.PV.Tools.InverterConfiguration
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class ValidationFactory
     {
         /// <summary>
@@ -292,7 +293,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                     var plst1 = mymppValid.MPP.Data.Strings.GetFirstPOInString(str);
                     if (plst1 != null && !isPONurInStrings)
                     {
-                        var psy = mymppValid.IsStroemeInSubStraengenOK(plst1.ProductPowerOptimizer);
+                        var psy = mymppValid.IsStroemeInSubStraengenOK(plst1.ProductPowerOptimizer, false);
                         if (!psy.Item1)
                         {
                             // Item3 and Item2 are fractions shown as percent, so 0.05 becomes 5.0;
@@ -315,7 +316,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                 var plst = plisdic.Count > 0 ? plisdic.First().Key : null;
                 if (plst != null)
                 {
-                    var psy = mymppValid.IsStromSpannungZwischenStraengenOK(plst);
+                    var psy = mymppValid.IsStromSpannungZwischenStraengenOK(plst, false);
                     if (!psy.Item1)
                     {
                         double val1 = Math.Round(psy.Item3 * 100, 1);

@@ -6,6 +6,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Tools.InverterConfiguration
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class ValidationMppTracker
     {
         private readonly Dictionary<Guid, MppGrenzen> _grenzen;
@@ -244,7 +245,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 
             // Every allowed string count is paired with every series length in the absolute range.
             // Green wins, so a combination never appears in both groups.
-            foreach (int numberOfStrings in m.StrangListe())
+            foreach (int numberOfStrings in m.StrangListe(false))
             {
                 for (int i = m.AbsMinInReihe; i <= m.AbsMaxInReihe; i++)
                 {
@@ -349,12 +350,12 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             {
                 return true;
             }
-            return GetDefaultGrenze().StrangListe().Contains(anzahl);
+            return GetDefaultGrenze().StrangListe(false).Contains(anzahl);
         }
 
         private bool DoesNotIncludeStromeValid(int anzahl, MppGrenzen grenze)
         {
-            return grenze.StrangListe().Contains(anzahl);
+            return grenze.StrangListe(false).Contains(anzahl);
         }
 
         public  bool AbsMaxStringsValid(int strings)
@@ -364,7 +365,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                 return true;
             }
             
-            return strings <= GetDefaultGrenze().CalculateMaxStrings();
+            return strings <= GetDefaultGrenze().CalculateMaxStrings(false);
         }
 
         public  bool AbsMaxStromValid(double strom)
@@ -578,7 +579,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             return list;
         }
 
-        public double GetUMinPruef => GetSpannungPruef(StromSpannungstyp.FuerMin).Min();
+        public double GetUMinPruef => GetSpannungPruef(StromSpannungstyp.UMPPMin).Min();
 
         public (bool ok, double min, double max) IsSpannungProStrangGleich(bool abs, bool notWithPO = true)
         {
@@ -589,7 +590,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                 return (true, 0, 0);
             }
 
-            var spannung = GetSpannungPruef(StromSpannungstyp.FuerMin);
+            var spannung = GetSpannungPruef(StromSpannungstyp.UMPPMin);
 
             if (spannung.Count == 1)
             {
@@ -604,7 +605,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             var newmin = oldmin;
             var newmax = oldmax;
 
-            spannung = GetSpannungPruef(StromSpannungstyp.FuerMPP);
+            spannung = GetSpannungPruef(StromSpannungstyp.UMPPMax);
             var currentmin = spannung.Min();
             var currentmax = spannung.Max();
             var tolerance = (currentmax - currentmin) / currentmax;
@@ -709,9 +710,9 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             return currents;
         }
 
-        public double GetUMPPMaxPruef => GetSpannungPruef(StromSpannungstyp.FuerMPP).Max();
+        public double GetUMPPMaxPruef => GetSpannungPruef(StromSpannungstyp.UMPPMax).Max();
 
-        public double GetULeerPruef => GetSpannungPruef(StromSpannungstyp.FuerMax).Max();
+        public double GetULeerPruef => GetSpannungPruef(StromSpannungstyp.ULeer).Max();
 
 
         public bool MaxDcPowerValid() 
@@ -849,7 +850,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 
             // True when the limits allow no string at all. A free tracker is never reported this
             // way.
-            return GetDefaultGrenze().CalculateMaxStrings() == 0;
+            return GetDefaultGrenze().CalculateMaxStrings(false) == 0;
         }
 
         public bool LeistungNotValid()

@@ -4,11 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
-using BravoMex.PV.Models.Systemkonfigurationen.Extensions;
 using BravoMex.Infrastructure.Resources.Properties;
 
 namespace BravoMex.PV.Tools.InverterConfiguration
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
 	/// <summary>
 	/// Validates one inverter's wiring against its limits; result is 2/1/0 (green/yellow/red) from
 	/// IsInTolerance, plus readable messages from ErrorStrings.

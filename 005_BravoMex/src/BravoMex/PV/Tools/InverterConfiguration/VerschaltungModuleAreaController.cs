@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace BravoMex.PV.Tools.InverterConfiguration;
+using ProjectModel = BravoMex.PV.Models.ProjectModel;
 
 /// <summary>
 /// Compares each module area's module count with the modules the inverter list actually wires to

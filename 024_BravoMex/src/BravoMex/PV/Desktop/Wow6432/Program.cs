@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using BravoMex.Infrastructure.Common.GUI.Forms;
-using BravoMex.Infrastructure.Common.Helper;
+using QuareTix.Common.Helper;
 using BravoMex.Infrastructure.Common.Logger;
 using BravoMex.Infrastructure.Common.Wow6432Models;
 using BravoMex.Infrastructure.Ipc;
@@ -111,7 +111,7 @@ namespace BravoMex.PV.Desktop.Wow6432
                 case Wow6432Mode.PvsolDll:
                 case Wow6432Mode.Visual3D:
                 case Wow6432Mode.AssImp:
-                case Wow6432Mode.Visual3DBackgroundWorker:
+                case Wow6432Mode.Visual3D_ResultLogger:
                     infoMessage = $"Wow6432 starting, ServerProcessId {ipcClientProcessArguments.ServerProcessId}, Mode: {wow6432StartParameters.Mode}";
                     logger.Error(infoMessage);
                     break;
@@ -139,7 +139,7 @@ namespace BravoMex.PV.Desktop.Wow6432
             Application.ApplicationExit += OnApplicationExit;
             logger.Info("Enter application message loop");
 
-            if (wow6432StartParameters.Mode == Wow6432Mode.Visual3DBackgroundWorker)
+            if (wow6432StartParameters.Mode == Wow6432Mode.Visual3D_ResultLogger)
             {
                 // The background worker mode runs with an invisible form as main form; the other
                 // modes run a loop with no form.
@@ -197,7 +197,7 @@ namespace BravoMex.PV.Desktop.Wow6432
                             commandHandler = new IpcClientPvsolDllCommandHandler(ipcClient, ipcClientProcessArguments.OwnerWindowHandle);
                             break;
                         case Wow6432Mode.Visual3D:
-                        case Wow6432Mode.Visual3DBackgroundWorker:
+                        case Wow6432Mode.Visual3D_ResultLogger:
                             commandHandler = new IpcClientVisual3DCommandHandler(ipcClient, ipcClientProcessArguments.OwnerWindowHandle);
                             break;
                         case Wow6432Mode.AssImp:
@@ -210,7 +210,7 @@ namespace BravoMex.PV.Desktop.Wow6432
                     // right after the handshake is missed.
                     commandHandler.RegisterForCommands();
 
-                    initAndSyncSucceeded = ipcClient.InitAndSyncWithIpcServer(ipcClientProcessArguments.ServerInPipeHandleString, ipcClientProcessArguments.ServerOutPipeHandleString);
+                    initAndSyncSucceeded = ipcClient.InitAndSyncWithIpcServer(ipcClientProcessArguments.ServerInPipeHandleString, ipcClientProcessArguments.ServerOutPipeHandleString, 5000);
                     if (initAndSyncSucceeded == false)
                     {
                         logger?.Error("InitAndSync failed");
@@ -223,13 +223,15 @@ namespace BravoMex.PV.Desktop.Wow6432
 
                     // 0x260 is the shutdown priority level, setting where this process stands in
                     // the system shutdown order; a failure is only logged.
-                    if (SetProcessShutdownParameters(0x260, 0) == false)
+                    // Shutdown order and console control events are known to Windows only.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT && SetProcessShutdownParameters(0x260, 0) == false)
                     {
                         logger?.Error($"SetProcessShutdownParameters failed");
                     }
                     // Returning false from the handler passes every console control event on to
                     // the next handler, so this only logs it.
-                    SetConsoleCtrlHandler(OnConsoleCtrlHandler, true);
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        SetConsoleCtrlHandler(OnConsoleCtrlHandler, true);
 
                 }, CancellationToken.None, TaskCreationOptions.HideScheduler, TaskScheduler.FromCurrentSynchronizationContext());
 

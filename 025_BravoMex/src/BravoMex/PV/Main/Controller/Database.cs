@@ -5,18 +5,11 @@ using System;
 using System.Net;
 using System.Net.NetworkInformation;
 using BravoMex.Infrastructure.Common;
-using BravoMex.Infrastructure.Messenger.Messages.Db;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.ViewModel;
-using BravoMex.PV.Main.ViewModel.Shared;
-using BravoMex.PV.Main.Window;
+using BravoMex.PV.Main.PreStartUp;
 using BravoMex.PV.Models;
 using BravoMex.PV.DB.Core;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.SQL.Web;
-using BravoMex.PV.Models.Interfaces;
-using BravoMex.PV.Main.Maintenance;
-using BravoMex.PV.Models.OfflinePVsol.Databases;
 
 namespace BravoMex.PV.Main.Controller
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 #endregion
 
@@ -195,11 +196,11 @@ public class DatabaseFilter
 				ExcludeProducts(list11, excludeFlags);
 				// Optimizers first go through the shared availability filter, then through the
 				// integration-type flags. Setting both integration flags removes every optimizer.
-				if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ExcludeModuleIntegrated))
+				if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ModuleIntegratedPowerOptimizers))
 				{
 					list11.RemoveAll((ProductsPowerOptimizer x) => x.ModuleIntegrated);
 				}
-				if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ExcludeModuleExternal))
+				if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.NoneModuleIntegratedPowerOptimizers))
 				{
 					list11.RemoveAll((ProductsPowerOptimizer x) => !x.ModuleIntegrated);
 				}
@@ -217,17 +218,17 @@ public class DatabaseFilter
 		}
 		// Only the first flag whose entry type matches applies; a flag for another entry type
 		// falls through and the list is returned unsorted.
-		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.Inverter) && dbEntries is List<ProductsPVInverter> list)
+		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderByACPowerRating) && dbEntries is List<ProductsPVInverter> list)
 		{
 			// OrderBy is stable and ascending, so entries with equal power keep their input order.
 			// The cast cannot fail because T is already known to be this type.
 			return list.OrderBy((ProductsPVInverter x) => x.AC_PowerRating).ToList() as List<T>;
 		}
-		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.Battery) && dbEntries is List<ProductsBatterySystemOngrid> list2)
+		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderByNominalPower) && dbEntries is List<ProductsBatterySystemOngrid> list2)
 		{
 			return list2.OrderBy((ProductsBatterySystemOngrid x) => x.NominalPower).ToList() as List<T>;
 		}
-		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.Module) && dbEntries is List<ProductsPVModule> list3)
+		if (orderFlags.HasFlag(DatabaseAccessFlags.OrderFlags.OrderBySpecifiedOutputPower) && dbEntries is List<ProductsPVModule> list3)
 		{
 			return list3.OrderBy((ProductsPVModule x) => x.SpecifiedOutputPower).ToList() as List<T>;
 		}
@@ -236,7 +237,7 @@ public class DatabaseFilter
 
 	private void ExcludeProducts<T>(List<T> dbEntries, DatabaseAccessFlags.ExcludeFlags excludeFlags) where T : ProductsBase
 	{
-		if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ExcludeNotAvailable))
+		if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.UnavailableEntries))
 		{
 			dbEntries.RemoveAll((T x) => !x.IsAvailable);
 		}
@@ -244,7 +245,7 @@ public class DatabaseFilter
 
 	private void ExcludeTariffs<T>(List<T> dbEntries, DatabaseAccessFlags.ExcludeFlags excludeFlags) where T : Tariff
 	{
-		if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.ExcludeNotAvailable))
+		if (excludeFlags.HasFlag(DatabaseAccessFlags.ExcludeFlags.UnavailableEntries))
 		{
 			dbEntries.RemoveAll((T x) => !x.IsAvailable);
 		}

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
 using BravoMex.PV.Calculation.Simulation;
-using BravoMex.PV.Main.ProjectController;
 using BravoMex.PV.Main.ProjectManagement;
 using BravoMex.PV.Models;
 using BravoMex.Infrastructure.Shared;

@@ -36,7 +36,7 @@ namespace BravoMex.PV.Main.Controller
         {
             var flag = _contentItemModel.VisibleInOptions;
 
-            flag &= isPremium || !_contentItemModel.RestrictedTo(ReportContentItemSystemRestriction.Has3D);
+            flag &= isPremium || !_contentItemModel.RestrictedTo(ReportContentItemSystemRestriction.ThreeD);
 
             return flag;
         }
@@ -45,7 +45,7 @@ namespace BravoMex.PV.Main.Controller
         /// An item is in the report only if the project allows it and the user has checked it; the
         /// restriction test runs first, so an unchecked item still evaluates it.
         /// </summary>
-        public bool IsContentItemPartOfReport(ProjectModel projectModel)
+        public bool IsContentItemPartOfReport(Models.ProjectModel projectModel)
         {
             return IsContentItemPossiblePartOfReport(projectModel) && _contentItemModel.Data.Checked;
         }
@@ -54,7 +54,7 @@ namespace BravoMex.PV.Main.Controller
         /// Every restriction set on the item must hold; the first failing one returns false, and an
         /// item with no restrictions is always possible.
         /// </summary>
-        public bool IsContentItemPossiblePartOfReport(ProjectModel projectModel)
+        public bool IsContentItemPossiblePartOfReport(Models.ProjectModel projectModel)
         {
             var has3D = projectModel.SystemTypeInfo.Has3D;
             var hasBatterySystem = projectModel.SystemTypeInfo.HasBatterySystem;
@@ -78,25 +78,25 @@ namespace BravoMex.PV.Main.Controller
                         // every value.
                         case ReportContentItemSystemRestriction.None:
                             break;
-                        case ReportContentItemSystemRestriction.No3D:
+                        case ReportContentItemSystemRestriction.TwoD:
                             if (has3D)
                             {
                                 return false;
                             }
                             break;
-                        case ReportContentItemSystemRestriction.Has3D:
+                        case ReportContentItemSystemRestriction.ThreeD:
                             if (!has3D)
                             {
                                 return false;
                             }
                             break;
-                        case ReportContentItemSystemRestriction.AreaListHasRoofPlanModuleArea:
-                            if (moduleAreaList.FirstOrDefault(ma => ma.Data.PvSystemDesignType == PvSystemDesignType.Roof) == null)
+                        case ReportContentItemSystemRestriction.RoofPlan:
+                            if (moduleAreaList.FirstOrDefault(ma => ma.Data.PvSystemDesignType == PvSystemDesignType.Dachbelegung) == null)
                             {
                                 return false;
                             }
                             break;
-                        case ReportContentItemSystemRestriction.AreaListhasPhotoplanPicture:
+                        case ReportContentItemSystemRestriction.PhotoPlan:
                             if (moduleAreaList.FirstOrDefault(ma => ma.Data.HasPhotoplan) == null)
                             {
                                 return false;
@@ -111,7 +111,7 @@ namespace BravoMex.PV.Main.Controller
                                 return false;
                             }
                             break;
-                        case ReportContentItemSystemRestriction.PVSystemIsOffGrid:
+                        case ReportContentItemSystemRestriction.OffGrid:
                             // Non-short-circuit OR; true unless the system is off-grid and not
                             // on-grid, so a mixed on/off-grid system fails both this and the
                             // on-grid case.
@@ -121,28 +121,28 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PVSystemIsOnGrid:
+                        case ReportContentItemSystemRestriction.OnGrid:
                             if (!hasOnGrid | hasOffGrid)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PVSystemIsWithElectricCar:
+                        case ReportContentItemSystemRestriction.ElectricVehicle:
                             if (!hasElectricCar)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PVSystemIsWithBackUpGenerator:
+                        case ReportContentItemSystemRestriction.BackupGenerator:
                             if (!hasBackUpGenerator)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.HasBatteryOrOffGrid:
+                        case ReportContentItemSystemRestriction.Battery:
                             // Off-grid qualifies on its own; an on-grid system qualifies only
                             // together with a battery.
                             var b = (hasOffGrid || (hasOnGrid & hasBatterySystem));
@@ -152,37 +152,37 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.OnGridAndClimateIsGermany:
+                        case ReportContentItemSystemRestriction.Enev:
                             if (!hasOnGrid || !projectModel.MeteoModel.Data.ClimateLocationModel.IsGermany)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PvIsWithBattery:
+                        case ReportContentItemSystemRestriction.BatterySystem:
                             if (!hasBatterySystem)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.WMIsNotEinspeisen:
+                        case ReportContentItemSystemRestriction.Netmetering:
                             // Passes only when the feed-in concept is all_electricity; every other
                             // concept hides the item.
                             if (projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept !=
-                                Einspeisekonzept.all_electricity)
+                                Einspeisekonzept.NetMetering)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.Has3DScreenShotsForProjectReport:
+                        case ReportContentItemSystemRestriction.HasThreeDScreenshots:
                             // Counts only screenshots whose title differs from the main 3D title;
                             // the main view is tested separately under
                             // Has3DScreenShotsMainForProjectReport.
                             bool hasScreenshotsFor3DProjectReport =
                                 projectModel.Visual3DModel.Data.ScreenshotsProjectReport.Any(
-                                    shots => !shots.Title.Equals(Resources.StringResources.xml_a_Main3D));
+                                    shots => !shots.Title.Equals(ProjectFileStrings.xml_a_Main3D));
 
                             if (!hasScreenshotsFor3DProjectReport)
                             {
@@ -190,7 +190,7 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PlanBemassung:
+                        case ReportContentItemSystemRestriction.HasDimensioningPlan:
                             // These plan lists are static, so the result depends on shared state
                             // rather than on the project passed in; null and empty both fail.
                             if ((StandardVektoren.Bemassungsplaene == null) || (StandardVektoren.Bemassungsplaene.Count == 0))
@@ -199,16 +199,16 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PlanStrang:
+                        case ReportContentItemSystemRestriction.HasStringPlan:
                             if ((StandardVektoren.Strangplaene == null) || (StandardVektoren.Strangplaene.Count == 0))
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.Has3DScreenShotsMainForProjectReport:
+                        case ReportContentItemSystemRestriction.HasCablePlan:
                             var screenShot = projectModel.Visual3DModel.Data.ScreenshotsProjectReport.ScreenShotsForTitle(
-                                Resources.StringResources.xml_a_Main3D);
+                                ProjectFileStrings.xml_a_Main3D);
 
                             if (screenShot == null || screenShot.ScreenShots.Count == 0)
                             {
@@ -216,7 +216,7 @@ namespace BravoMex.PV.Main.Controller
                             }
                            
                             break;
-                        case ReportContentItemSystemRestriction.InverterWithoutSharedMppt:
+                        case ReportContentItemSystemRestriction.NoPolystring:
                             // Fails as soon as any inverter with a poly-string connection has a
                             // tracker whose strings are not free; with no connections at all the
                             // check passes.
@@ -236,21 +236,21 @@ namespace BravoMex.PV.Main.Controller
 
                             break;
 
-                        case ReportContentItemSystemRestriction.PVSystemIsWithConsumption:
+                        case ReportContentItemSystemRestriction.Consumption:
                             if (!hasConsumption)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.PVSystemIsWithThermal:
+                        case ReportContentItemSystemRestriction.ThermalSystem:
                             if (!hasThermal)
                             {
                                 return false;
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.ProjectHasDiagrams:
+                        case ReportContentItemSystemRestriction.HasResultDiagramsOfDiagramEditor:
                             var hasDiagramsInProjectReport =
                                 projectModel.ResultModel.DataFromDiagrammeditorForProjectReport.KennlinienListe.Any() ||
                                 projectModel.ResultModel.DataFromDiagrammeditorForProjectReport.CarpetplotListe.Any() ||
@@ -263,7 +263,7 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.ProjectHasImages:
+                        case ReportContentItemSystemRestriction.HasFurtherPictures:
                             var hasImagesInProjectReport = projectModel.ProjectInfoModel.Data.AbbildungenModel.Any();
 
                             if (!hasImagesInProjectReport)
@@ -272,7 +272,7 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.HasModulOptimizerOrPowerOptimizer:
+                        case ReportContentItemSystemRestriction.HasPowerOptimizer:
 
                             // Either optimizers on the module areas or at least one distinct power
                             // optimizer product among the inverters is sufficient.
@@ -283,7 +283,7 @@ namespace BravoMex.PV.Main.Controller
                             }
 
                             break;
-                        case ReportContentItemSystemRestriction.HasUebersichtsplan3D:
+                        case ReportContentItemSystemRestriction.HasOverviewPlan:
                         {
                             // Checks the file on disk at a fixed path, so the result can change
                             // between calls without the project changing.

@@ -1,4 +1,3 @@
-using BravoMex.Common.SerilizationHelper;
 
 namespace BravoMex.PV.Main.Mantis
 {

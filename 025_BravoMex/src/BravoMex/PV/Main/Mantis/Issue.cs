@@ -1,4 +1,3 @@
-using BravoMex.Common.SerilizationHelper;
 using QuareTix.Common.Logger;
 using BravoMex.Infrastructure.Common.GUI;
 using BravoMex.PV.Main.ProgramManagement;
@@ -381,8 +380,8 @@ namespace BravoMex.PV.Main.Mantis
 
                 // Field id 8 is the tracker's custom field id; the name is what the lookups match
                 // on.
-                var field = new CustomField(new Field(8, "UserProblemDescription"), value);
-                CustomFields.Add(field);
+                var @field = new CustomField(new Field(8, "UserProblemDescription"), value);
+                CustomFields.Add(@field);
             }
         }
 
@@ -403,8 +402,8 @@ namespace BravoMex.PV.Main.Mantis
                 if (String.IsNullOrEmpty(value))
                     return;
 
-                var field = new CustomField(new Field(7, "UserEmail"), value);
-                CustomFields.Add(field);
+                var @field = new CustomField(new Field(7, "UserEmail"), value);
+                CustomFields.Add(@field);
             }
         }
 
@@ -427,8 +426,8 @@ namespace BravoMex.PV.Main.Mantis
                 if (String.IsNullOrEmpty(value))
                     return;
 
-                var field = new CustomField(new Field(9, "DbUserId"), value);
-                CustomFields.Add(field);
+                var @field = new CustomField(new Field(9, "DbUserId"), value);
+                CustomFields.Add(@field);
             }
         }
 
@@ -448,8 +447,8 @@ namespace BravoMex.PV.Main.Mantis
                 if (String.IsNullOrEmpty(value))
                     return;
 
-                var field = new CustomField(new Field(10, "ProgramVersion"), value);
-                CustomFields.Add(field);
+                var @field = new CustomField(new Field(10, "ProgramVersion"), value);
+                CustomFields.Add(@field);
             }
         }
     }

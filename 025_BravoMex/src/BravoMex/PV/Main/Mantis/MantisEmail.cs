@@ -1,6 +1,7 @@
 using QuareTix.Common.Logger;
 using BravoMex.PV.Main.Controller;
 using BravoMex.Infrastructure.Resources.Properties;
+using Resources = BravoMex.Infrastructure.Resources.Properties.Resources;
 using BravoMex.PV.Main.Properties;
 using System;
 using System.Threading.Tasks;

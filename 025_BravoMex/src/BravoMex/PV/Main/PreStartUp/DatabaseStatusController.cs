@@ -4,7 +4,7 @@ using System.Globalization;
 using QuareTix.Common.Helper;
 
 using BravoMex.PV.DB.Core;
-using BravoMex.PV.Main.ViewModel;
+using BravoMex.PV.Main.Controller;
 using BravoMex.PV.Models.Enums;
 
 namespace BravoMex.PV.Main.PreStartUp
@@ -75,7 +75,7 @@ namespace BravoMex.PV.Main.PreStartUp
         /// True only when the database mode is not OfflineOnly and the database is reachable and
         /// not forced offline.
         /// </summary>
-        public bool IsAccessingOnlineDatabase { get { return Database.Mode != DatabaseMode.OfflineOnly && IsOnlineDatabaseAvailable; } }
+        public bool IsAccessingOnlineDatabase { get { return Database.Mode != DatabaseMode.Offline && IsOnlineDatabaseAvailable; } }
         #endregion
     }
 }

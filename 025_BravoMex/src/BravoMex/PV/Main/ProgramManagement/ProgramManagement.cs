@@ -3,7 +3,6 @@ namespace BravoMex.PV.Main.ProgramManagement
     using System;
     using System.Windows;
     using BravoMex.Infrastructure.Messenger;
-    using BravoMex.PV.Main.Helper;
     using BravoMex.PV.Main.MVVM.Models;
     using BravoMex.PV.Main.ProgramManagement.Interfaces;
     using BravoMex.PV.Main.ProgramManagement.Internal;
@@ -13,7 +12,6 @@ namespace BravoMex.PV.Main.ProgramManagement
     using BravoMex.PV.Main.ProgramManagement.Internal.Lm;
     using BravoMex.PV.Main.ProgramManagement.Internal.Paths;
     using BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo;
-    using BravoMex.PV.Main.Views.Windows;
 
     /// <summary>
     /// Manages the global program.
@@ -117,6 +115,16 @@ namespace BravoMex.PV.Main.ProgramManagement
         /// Gets the configuration of license mode.
         /// </summary>
         public static ILm Lm => ProgramManagementInternal.LmController;
+
+        /// <summary>
+        /// Gets the feature set of the program.
+        /// </summary>
+        public static IFeatures Features { get; } = new Features();
+
+        /// <summary>
+        /// Gets the program's version as it is told to the servers.
+        /// </summary>
+        public static VersionInfo VersionInfo { get; } = new VersionInfo();
 
         /// <summary>
         /// Registers and holds the reference of the MainPresenter.

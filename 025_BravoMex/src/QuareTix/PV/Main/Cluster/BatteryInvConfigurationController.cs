@@ -1,17 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuareTix.PV.Main.Controller.ModelConversion;
-using QuareTix.PV.Main.Dialog.Interface;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Main.ProgramManagement;
 using QuareTix.Common;
 using QuareTix.PV.Common;
-using QuareTix.PV.Main.Model.Interface;
 using BravoMex.PV.ProjectModel;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace QuareTix.PV.Main.Cluster
 {

@@ -1,4 +1,3 @@
-using QuareTix.PV.Models;
 using System;
 using System.Collections.Generic;
 using BravoMex.Infrastructure.Resources.Properties;

@@ -98,6 +98,34 @@ namespace QuareTix.PV.Main.Consumption
 
         }
 
+        /// <summary>
+        /// Reverse of ConvertToByte: unzips the stored bytes and reads count doubles from them.
+        /// Only count values are read, so bytes after them (GetBuffer leaves unused buffer space
+        /// behind the zipped data) are not looked at; missing data gives 0.
+        /// </summary>
+        private double[] UnzipAsDoubleArray(byte[] zipped, int count)
+        {
+            var values = new double[count];
+            if (zipped == null || zipped.Length == 0)
+            {
+                return values;
+            }
+
+            var buffer = new byte[count * sizeof(double)];
+            using (var gZipStream = new GZipStream(new MemoryStream(zipped), CompressionMode.Decompress))
+            {
+                int read = 0;
+                int n;
+                while (read < buffer.Length && (n = gZipStream.Read(buffer, read, buffer.Length - read)) > 0)
+                {
+                    read += n;
+                }
+            }
+
+            Buffer.BlockCopy(buffer, 0, values, 0, buffer.Length);
+            return values;
+        }
+
         private static int SortEinzelverbraucherByName(EinzelverbraucherViewModelItem a, EinzelverbraucherViewModelItem b)
         {
             // string.CompareTo uses the current culture, so the order can change with the UI
@@ -292,7 +320,7 @@ namespace QuareTix.PV.Main.Consumption
 
             // The map is registered on every call through the static AutoMapper API, just before
             // it is used below.
-            Mapper.CreateMap<ImportedConsumption, ConsumptionViewModelItem>();
+            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ImportedConsumption, ConsumptionViewModelItem>());
             List<ConsumptionViewModelItem> tempList = new List<ConsumptionViewModelItem>();
 
             var consumptionList = _context.ImportedConsumptions;

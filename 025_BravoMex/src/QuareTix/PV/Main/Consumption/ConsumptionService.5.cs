@@ -1,15 +1,9 @@
 using AutoMapper;
 using System;
 using System.Collections.Generic;
-using BravoMex.Common.BinFiles;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared;
 using BravoMex.PV.DB;
-using BravoMex.PV.DB.Classes_Extensions;
-using BravoMex.PV.Main.Events;
-using BravoMex.PV.Main.Factories;
-using BravoMex.PV.Main.Helpers;
-using BravoMex.PV.Main.ModelHelpers;
 
 namespace QuareTix.PV.Main.Consumption
 {

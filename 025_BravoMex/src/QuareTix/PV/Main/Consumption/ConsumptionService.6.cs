@@ -1,13 +1,6 @@
 using QuareTix.Common;
-using QuareTix.PV.Calculation;
 using QuareTix.PV.Contracts;
 using QuareTix.PV.Contracts.Model;
-using QuareTix.PV.Main.Messenger;
-using QuareTix.PV.Main.PVConsumption;
-using QuareTix.PV.Main.Gardazo;
-using QuareTix.PV.Main.ValueHelper;
-using QuareTix.PV.Tools.CalculationModule;
-using HelperResources;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -260,7 +253,7 @@ namespace QuareTix.PV.Main.Consumption
             // FirstOrDefault returns null when no row matches, and the next line then dereferences
             // the result.
             var dbEntry = MAbVrmVrRn.GeneratedConsumptions.FirstOrDefault(e => e.ID.Equals(data.Id));
-            if (dbEntry.Gruppe == 0)
+            if (dbEntry.Gruppe == "0")
                 dbEntry.UpdatedAt = DateTime.Now;
             // Setting the state to Modified makes Entity Framework write every mapped column, not
             // just the ones that changed.

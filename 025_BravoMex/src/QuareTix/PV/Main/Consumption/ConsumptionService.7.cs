@@ -2,9 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Entity.Validation;
 using QuareTix.Common.Helper;
 using QuareTix.PV.Contracts.Model;
-using QuareTix.PV.Entities;
-using QuareTix.PV.Main.ProgramData;
-using BravoMex.PV.Main.Services;
 using BravoMex.PV.Models;
 
 namespace QuareTix.PV.Main.Consumption

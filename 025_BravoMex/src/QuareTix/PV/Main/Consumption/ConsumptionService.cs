@@ -17,6 +17,21 @@ namespace QuareTix.PV.Main.Consumption
         private Dictionary<Guid, string> _standardLastgaenge;
         private Dictionary<Guid, string> _generatedEinzelverbraucher;
 
+        // The parts of this class name the context and the translation tables differently; each
+        // pair below is one value.
+        private ConsumptionDbContext _context => _ctx;
+        private ConsumptionDbContext MAbVrmVrRn => _ctx;
+        private Dictionary<Guid, string> componentNames;
+        private Dictionary<Guid, string> SVoVHSG4RG { get => componentNames; set => componentNames = value; }
+        private Dictionary<Guid, string> componentDescriptionNames;
+        private Dictionary<Guid, string> nSZVjIfWhi { get => componentDescriptionNames; set => componentDescriptionNames = value; }
+        private Dictionary<Guid, string> generatedProfilesNames;
+        private Dictionary<Guid, string> GeneratedProfilesResourcesDictionary { get => generatedProfilesNames; set => generatedProfilesNames = value; }
+        private Dictionary<Guid, string> singleConsumerNames { get => dictDefaultNames; set => dictDefaultNames = value; }
+        private double[] GetValuesPerStunde(byte[] zipped, int count) => UnzipAsDoubleArray(zipped, count);
+        private List<double> ConvertFromIntList(List<List<int>> lists) => SaveGetValuesFromListInt(lists);
+        private List<double> ConvertFromBoolList(List<List<bool>> lists) => SaveGetValuesFromListBool(lists);
+
         public ConsumptionService(ConsumptionDbContext ctx)
         {
             _ctx = ctx;
@@ -119,13 +134,13 @@ namespace QuareTix.PV.Main.Consumption
             // The map is registered on the static Mapper on every call before use, so each copy
             // needs no setup elsewhere. The result is a new K built by mapping the source onto
             // itself.
-            Mapper.CreateMap<K, K>();
+            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<K, K>());
             return Mapper.Map<K, K>(source);
         }
 
         public K CopyEinzelverbraucherViewModel<K>(K source) where K : EinzelverbraucherViewModelItem
         {
-            Mapper.CreateMap<K, K>();
+            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<K, K>());
             return Mapper.Map<K, K>(source);
         }
 

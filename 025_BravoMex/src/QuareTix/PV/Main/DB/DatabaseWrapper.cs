@@ -11,12 +11,12 @@ using BravoMex.PV.Main.Controller;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
-using BravoMex.PV.Main.View.Products.Database;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel.Enums;
 using Controller = BravoMex.PV.Main.Controller;
 using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace QuareTix.PV.Main.DB
 {

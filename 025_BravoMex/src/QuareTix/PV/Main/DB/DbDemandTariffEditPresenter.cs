@@ -5,15 +5,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Messenger;
-using BravoMex.Infrastructure.Services;
-using BravoMex.PV.Main.Controller.Database;
-using BravoMex.PV.Main.Controller.Messages;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main._oldStructure.GUI;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.GeneralTypes;
 using BravoMex.PV.Models.OldModels;
 using BravoMex.PV.ProjectModel.Enums;
+using Tariff = BravoMex.PV.Models.Tariff;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace QuareTix.PV.Main.DB
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuareTix.PV.Main.Properties;
-using QuareTix.PV.Main.View;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 

@@ -5,26 +5,18 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AutoMapper;
-using QuareTix.PV.Main.ErrorHandling.BatteryValidation;
 using QuareTix.PV.Main.Inverter;
-using QuareTix.PV.Main.LithiumBatterieDropDownLists;
 using QuareTix.PV.Main.Model.Serialization;
 using QuareTix.PV.Main.Visual3D;
 using QuareTix.PV.Plantbuilder;
 using QuareTix.PV.Serialization1;
-using QuareTix.PV.Tools.BatterieSystemDefaultEinstellungen;
 using GalaSoft.MvvmLight.Messaging;
-using BravoMex.Infrastructure.Messenger.Messenger;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.BatterySystemValidation;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
-using BravoMex.PV.Models.Products.Batteries;
-using BravoMex.PV.Models.Products.Inverter;
-using BravoMex.PV.Shared.Mapping;
 using BravoMex.PV.Tools.CalculationModule;
 using BravoMex.PV.Tools.InverterConfiguration;
 using BravoMex.PV.Tools.InverterConfiguration.Validation;
@@ -875,7 +867,7 @@ namespace QuareTix.PV.Main.ErrorHandling
 
         private IEnumerable<Error> CheckTarif(ProjectModel projectModel)
         {
-            EnergyEconomyModel energy = projectModel.EconomyModel;
+            EconomyModel energy = projectModel.EconomyModel;
             var list = new List<Error>();
             if (projectModel.SystemTypeInfo.HasOffGrid)
             {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BravoMex.PV.Main.ControlSettings;
 using BravoMex.PV.Models;
 using BravoMex.PV.Tools.CalculationModule;
 

@@ -6,6 +6,7 @@ using System.Linq;
 using QuareTix.Common;
 using QuareTix.Common.Forms;
 using BravoMex.PV.Main.ProgramManagement;
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
 
 namespace QuareTix.PV.Main.Inverter
 {

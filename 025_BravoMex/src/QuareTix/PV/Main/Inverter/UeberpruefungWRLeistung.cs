@@ -1,7 +1,5 @@
-using BravoMex.PV.BL;
 using BravoMex.PV.Models;
 using BravoMex.PV.Tools.InverterConfiguration;
-using BravoMex.PV.Tools.InverterConfiguration.DTOs;
 
 namespace QuareTix.PV.Main.Inverter;
 
@@ -46,7 +44,7 @@ public class UeberpruefungWRLeistung
 				if (anObj.IsHerstellerZalbeRa)
 				{
 					ValidationWr validationWr = ValidationFactory.GetValidationWr(anObj, areaListWR, ProjectController.ProjectModel);
-					WRGrenzenDTO getWRGrenzenDTO = validationWr.Grenze.getWRGrenzenDTO;
+					WRGrenzenDTO getWRGrenzenDTO = validationWr.Grenze.GetWRGrenzenDTO;
 					num = getWRGrenzenDTO.AbsMaxFaktor * 100.0;
 					num2 = getWRGrenzenDTO.RelMaxFaktor * 100.0;
 				}

@@ -7,6 +7,7 @@ using QuareTix.MeteoSyn.Api;
 using QuareTix.PV.IoC;
 using BravoMex.PV.Main.ProgramManagement;
 using QuareTix.Common;
+using BravoMex.Common;
 
 namespace QuareTix.PV.Main.Meteo
 {

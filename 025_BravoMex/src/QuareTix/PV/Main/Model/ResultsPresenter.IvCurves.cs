@@ -9,11 +9,10 @@ namespace QuareTix.PV.Main.Model
     using Infragistics;
     using QuareTix.PV.Plantbuilder;
     using System.Text;
-    using BravoMex.PV.Models.Visual3D;
     using BravoMex.PV.Main.ProgramManagement.Internal;
     using BravoMex.Infrastructure;
     using BravoMex.Infrastructure.Resources.Properties;
-    using BravoMex.Infrastructure.Shared.ProjectController;
+    using Ini = BravoMex.PV.Main.ProgramManagement.Internal.Ini;
 
     /// <summary>
     /// Static cache of IV curves and extra info, keyed by curve id and then by seconds since the

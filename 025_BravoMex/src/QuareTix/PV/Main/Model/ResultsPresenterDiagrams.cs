@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using QuareTix.Common.Helper;
 using QuareTix.PV.Main.GUI;
-using QuareTix.PV.Main.ProgramManagement;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Economy;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;

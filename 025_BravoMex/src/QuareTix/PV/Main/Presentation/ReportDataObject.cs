@@ -4,8 +4,6 @@ using System.IO;
 using QuareTix.Common.DirectoryMethods;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Results;
-using BravoMex.Infrastructure.Common.Extensions;
-using BravoMex.Infrastructure.Resources.Localization;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Economy;
 

@@ -2,7 +2,7 @@ using AutoMapper;
 using System;
 using System.Linq.Expressions;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;

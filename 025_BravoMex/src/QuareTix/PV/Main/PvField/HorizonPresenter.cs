@@ -368,7 +368,7 @@ namespace QuareTix.PV.Main.PvField
           {
             // File azimuths are converted to the list's orientation for the hemisphere. Results of
             // 360 or more are discarded.
-            int ownerAzimut = azimut.AzimutToAusrichtung(this.meteo.IsNorthernHemisphere);
+            int ownerAzimut = MathHelper.AzimutToAusrichtung(azimut, this.meteo.IsNorthernHemisphere);
             if (ownerAzimut < 360)
             {
               this.HorizonList.Add(ownerAzimut, hoehenwinkel);

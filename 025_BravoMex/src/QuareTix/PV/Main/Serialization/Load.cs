@@ -36,6 +36,10 @@ using BravoMex.PV.Models.OldModels;
 using BravoMex.PV.ProjectModel.Enums;
 using Controller = BravoMex.PV.Main.Controller;
 using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
+using Tariff = BravoMex.PV.Models.Tariff;
+using Company = BravoMex.PV.Models.Company;
+using TariffConcept = BravoMex.PV.Models.TariffConcept;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace QuareTix.PV.Main.Serialization
 {
@@ -2215,7 +2219,7 @@ namespace QuareTix.PV.Main.Serialization
             else
             {
                 var viewModelItem = new EinzelverbraucherViewModelItem();
-                AutoMapper.Mapper.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>();
+                AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>());
                 viewModelItem = AutoMapper.Mapper.Map(model.Data, viewModelItem);
                 var einzelverbraucherService = new MakeEinzelverbraucherProfile();
                 var values = ProjectController.ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.ValuesRadiation;

@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.Infrastructure.Resources.Helper;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Infrastructure.Utils.LogConstants;
 using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Main.ProjectManagement.Serialization;
 using BravoMex.PV.Main.ProjectManagement.Services;
@@ -27,6 +26,8 @@ using ECarCarAvailabilityStundenwerte = BravoMex.PV.Main.ProjectManagment.LoadAn
 using ModuleInverter = BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataWechselrichterVerschaltungWRObj;
 using Verbrauch = BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataVerbrauch;
 using VerbrauchVerbrauchGruppen = BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataVerbrauchVerbrauchGruppen;
+using SecurityDevice = BravoMex.PV.Main.ProjectManagment.LoadAndSave.SecurityDevice;
+using WarmwaterProfile = BravoMex.PV.Main.ProjectManagment.LoadAndSave.WarmwaterProfile;
 using VerbrauchVerbrauchGruppenPrio =
     BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataVerbrauchVerbrauchGruppenPrio;
 using VerbrauchVerbrauchGruppenVerbrauchsdefinition =

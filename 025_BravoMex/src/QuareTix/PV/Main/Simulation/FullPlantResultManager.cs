@@ -44,6 +44,8 @@ namespace QuareTix.PV.Main.Simulation
             UnitA = Resources.ResourceManager.GetString("UnitA");
             UnitWs = Resources.ResourceManager.GetString("UnitWs");
             UnitWsm = Resources.ResourceManager.GetString("UnitWs/m²");
+            UnitSoc = Resources.ResourceManager.GetString("UnitSoc");
+            UnitGG = Resources.ResourceManager.GetString("UnitGG");
 
             _simulateWithoutShadow = simulateWithoutShadow;
 
@@ -94,6 +96,8 @@ namespace QuareTix.PV.Main.Simulation
         public string UnitA;
         public string UnitWs;
         public string UnitWsm;
+        public string UnitSoc;
+        public string UnitGG;
 
         #endregion
 

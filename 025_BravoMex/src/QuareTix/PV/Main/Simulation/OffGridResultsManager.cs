@@ -16,6 +16,7 @@ namespace QuareTix.PV.Main.Simulation
   using BravoMex.PV.Models;
   using BravoMex.PV.Models.OldModels;
   using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 
 

@@ -5,10 +5,11 @@ using BravoMex.Simulation.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Properties = BravoMex.Infrastructure.Resources.Properties;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Main.Simulation
 {
+    using Properties = BravoMex.Infrastructure.Resources.Properties;
     /// <summary>
     /// This class manages the simulation of the plant and derives the results.
     /// </summary>

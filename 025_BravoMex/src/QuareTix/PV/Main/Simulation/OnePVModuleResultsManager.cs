@@ -1,4 +1,3 @@
-using BravoMex.PV.Simulation.Functions;
 using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Models;

@@ -1,8 +1,5 @@
 #region Usings
-using QuareTix.PV.Main.ProductLibrary;
 using QuareTix.PV.Plantbuilder;
-using QuareTix.PV.Main.UI;
-using QuareTix.PV.Main.ProgramManagement;
 using QuareTix.PV.Main.Updater;
 using QuareTix.PV.Main.Serialization;
 using BravoMex.PV.Main;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Data;
 using QuareTix.Common.Helper;
-using BravoMex.Common.Environment;
 using System.Security.Cryptography;
 using System.Runtime.Caching;
 using PVModelling.MinuteSplitter;
@@ -24,7 +23,6 @@ using QuareTix.PV.Main.Consumption;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.Meteo;
 using QuareTix.PV.Plantbuilder;
-using QuareTix.PV.ViewModels.Forms.Main;
 using Newtonsoft.Json;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Calculation.Simulation;
@@ -36,12 +34,12 @@ using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
 using BravoMex.PV.Main._oldStructure.Model.Simulation.ResultsManager;
-using BravoMex.PV.Main.Meteo;
-using BravoMex.PV.Main.PVGenerator;
 using BravoMex.Infrastructure.Resources;
 using SimulationManagerResult = BravoMex.PV.Models.SimulationManagerResult;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
+using Ini = BravoMex.PV.Main.ProgramManagement.Internal.Ini;
 
 namespace QuareTix.PV.Main.Simulation
 {
@@ -399,7 +397,7 @@ namespace QuareTix.PV.Main.Simulation
 
         if (withWindow)
         {
-          ErrorController.Instance.ShowErrors(ProjectController.ProjectModel.ResultModel.SimulationResultsModel.Data.SimulationNotifications, showMessageBox: true);
+          ErrorController.Instance.ShowErrors(ProjectController.ProjectModel.ResultModel.SimulationResultsModel.Data.SimulationNotifications, simulationAborted: true);
         }
         else
         {
@@ -853,7 +851,7 @@ namespace QuareTix.PV.Main.Simulation
               var viewModel = new ConsumptionGeneratedViewModelItem();
               // The map is created again for every item. Mapper.CreateMap is the static AutoMapper
               // API.
-              Mapper.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>();
+              Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>());
               viewModel = Mapper.Map(nmV.Data.Item, viewModel);
               var itemTaglastprofil = makeConsumptionProfile.Calculate(viewModel);
               nmV.Data.Values = itemTaglastprofil;

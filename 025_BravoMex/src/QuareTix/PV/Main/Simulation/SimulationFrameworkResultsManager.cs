@@ -11,9 +11,9 @@ using System.Windows.Forms;
 using System.Windows.Media.Converters;
 using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Calculation.Services;
-using BravoMex.PV.Main.ViewModel;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 
 namespace QuareTix.PV.Main.Simulation
 {

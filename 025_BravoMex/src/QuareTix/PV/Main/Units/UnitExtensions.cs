@@ -30,7 +30,7 @@ namespace QuareTix.PV.Main.Units
         /// <returns> Symbol </returns>
         public static string GetUnitSymbol(Quantity quantity)
         {
-            return UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.ID, quantity.ID).Symbol;
+            return UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.Id, quantity.ID).Symbol;
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace QuareTix.PV.Main.Units
         {
             // The standard unit of the current unit system for this quantity is looked up first,
             // then its full Unit by ID before conversion.
-            var unit = UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.ID, quantity.ID);
+            var unit = UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.Id, quantity.ID);
             return UnitConvert.ToSIvalue(value, UnitConvert.Repository.GetUnit(unit.ID));
         }
 
@@ -69,7 +69,7 @@ namespace QuareTix.PV.Main.Units
         {
             // Converting through SI: the value is taken to be in the current system's standard
             // unit, turned to SI, then expressed in unitTo.
-            var uUnit = UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.ID, quantity.ID);
+            var uUnit = UnitConvert.Repository.GetStandardUnit(UnitConvert.CurrentSystem.Id, quantity.ID);
             var si = UnitConvert.ToSIvalue(value, UnitConvert.Repository.GetUnit(uUnit.ID));
             return UnitConvert.ToUserValue(si, unitTo);
         }

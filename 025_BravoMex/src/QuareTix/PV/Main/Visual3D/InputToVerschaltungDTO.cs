@@ -1,6 +1,5 @@
 using BravoMex.PV.Models;
 using QuareTix.PV.Serialization;
-using QuareTix.Lm;
 
 namespace QuareTix.PV.Main.Visual3D
 {

@@ -10,6 +10,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Vektor2DType = QuareTix.PV.Serialization.Vektor2DType;
 
 namespace QuareTix.PV.Main.Visual3D
 {

@@ -20,6 +20,7 @@ using BravoMex.Infrastructure.Shared;
 using BravoMex.Simulation.Core;
 using ProductsPowerOptimizer = BravoMex.PV.Models.ProductsPowerOptimizer;
 using QuareTix.PV.Main.ErrorHandling;
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
 
 namespace QuareTix.PV.Main.Visual3D
 {
@@ -855,7 +856,7 @@ namespace QuareTix.PV.Main.Visual3D
                     wrTemp.WithPolyStringConnection);
                 if (wrTemp.WithPowerOptimizerProduct && !wrTemp.WithPolyStringConnection)
                 {
-                    mppTrackerConfiguration.Data.Strings[0].AddPowerOptimizer();
+                    mppTrackerConfiguration.Data.Strings[0].AddPowerOptimizer(null);
                     if (verschaltungTypeTeilAnlageWechselRichterMppTracker.Strang != null &&
                         verschaltungTypeTeilAnlageWechselRichterMppTracker.Strang[0].Optimizer != null)
                     {
@@ -931,7 +932,7 @@ namespace QuareTix.PV.Main.Visual3D
 
                                     if (wrTemp.WithPowerOptimizerProduct)
                                     {
-                                        strang.AddPowerOptimizer();
+                                        strang.AddPowerOptimizer(null);
                                         if (subString.Optimizer != null)
                                         {
                                             strang.Data.PowerOptimizer.Data.NumberInSeries =
@@ -999,7 +1000,7 @@ namespace QuareTix.PV.Main.Visual3D
                                     verschaltungTypeTeilAnlageWechselRichterMppTrackerStrang.Modul.Count();
                                 if (wrTemp.WithPowerOptimizerProduct)
                                 {
-                                    strang.AddPowerOptimizer();
+                                    strang.AddPowerOptimizer(null);
                                     if (verschaltungTypeTeilAnlageWechselRichterMppTrackerStrang.Optimizer !=
                                         null)
                                     {
@@ -1371,7 +1372,7 @@ namespace QuareTix.PV.Main.Visual3D
             }
         }
 
-        private static void ReadHorizonFile(string path, SortedDictionary<int, double> horPoints)
+        private static void ReadHorizonFile(string path, IDictionary<int, double> horPoints)
         {
             using (StreamReader stream = new StreamReader(path))
             {

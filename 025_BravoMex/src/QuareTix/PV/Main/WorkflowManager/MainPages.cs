@@ -38,6 +38,21 @@ namespace QuareTix.PV.Main.WorkflowManager
         public static Dictionary<string, MainPageItem> PageItemsReachable => PageItems.Where(entry => entry.Value.IsReachable)
             .ToDictionary(entry => entry.Key, entry => entry.Value);
 
+        // Page keys under the names the status reporter uses for them.
+        public const string ProjectInfo = nameof(MainPagesEnum.ucProject);
+        public const string Grid = nameof(MainPagesEnum.ucSystem);
+        public const string Consumption = nameof(MainPagesEnum.ucVerbrauch);
+        public const string Therm = nameof(MainPagesEnum.ucThermalSystem);
+        public const string Module = nameof(MainPagesEnum.uc3DVisualization);
+        public const string Storage = nameof(MainPagesEnum.ucPvField);
+        public const string AllInverter = nameof(MainPagesEnum.ucInverters);
+        public const string Leitung = nameof(MainPagesEnum.ucCable);
+        public const string Backup = nameof(MainPagesEnum.ucZusatzgenerator);
+        public const string Cluster = nameof(MainPagesEnum.ucClusters);
+        public const string BatterySys = nameof(MainPagesEnum.ucBatterySystem);
+        public const string Car = nameof(MainPagesEnum.ucElektroAuto);
+        public const string Economy = nameof(MainPagesEnum.ucEconomy);
+
         #region ### public Methods ###
 
         /// <summary>
@@ -127,59 +142,59 @@ namespace QuareTix.PV.Main.WorkflowManager
 
             // The order of the calls below sets the order of the wizard pages used by
             // NextReachablePageName and PreviousReachablePageName.
-            AddPageItem(name: nameof(MainPagesEnum.Welcome),
+            AddPageItem(name: nameof(MainPagesEnum.ucWelcomePicture),
                 captionMember: res => Resources.RS_Willkommen);
 
-            AddPageItem(name: nameof(MainPagesEnum.ProjectInfo),
+            AddPageItem(name: nameof(MainPagesEnum.ucProject),
                 captionMember: res => Resources.RS_Projektdaten);
 
-            AddPageItem(name: nameof(MainPagesEnum.Systemonfiguration_Startwahl),
+            AddPageItem(name: nameof(MainPagesEnum.ucSystem),
                 captionMember: res => Resources.RS_ArtDerAnlage);
 
-            AddPageItem(name: nameof(MainPagesEnum.Systemonfiguration_Consumation),
+            AddPageItem(name: nameof(MainPagesEnum.ucVerbrauch),
                 captionMember: res => Resources.RS_Verbrauch);
 
-            AddPageItem(name: nameof(MainPagesEnum.Systemonfiguration_Heatsystem),
+            AddPageItem(name: nameof(MainPagesEnum.ucThermalSystem),
                 captionMember: res => Resources.RS_ThermischesSystem);
 
-            AddPageItem(name: nameof(MainPagesEnum.Design),
+            AddPageItem(name: nameof(MainPagesEnum.uc3DVisualization),
                 captionMember: res => Resources.RS_3D_Planung);
 
-            AddPageItem(name: nameof(MainPagesEnum.ModuleDevices),
+            AddPageItem(name: nameof(MainPagesEnum.ucPvField),
                 captionMember: res => Resources.RS_PVModule);
 
-            AddPageItem(name: nameof(MainPagesEnum.InverterDevices),
+            AddPageItem(name: nameof(MainPagesEnum.ucInverters),
                 captionMember: res => Resources.RS_WechselrichterPlural);
 
-            AddPageItem(name: nameof(MainPagesEnum.ElectricCars),
+            AddPageItem(name: nameof(MainPagesEnum.ucElektroAuto),
                 captionMember: res => Resources.RS_ElektroAutos);
 
-            AddPageItem(name: nameof(MainPagesEnum.BatterySystemDevices),
+            AddPageItem(name: nameof(MainPagesEnum.ucBatterySystem),
                 captionMember: res => Resources.RS_Batteriesystem);
 
-            AddPageItem(name: nameof(MainPagesEnum.BackupGeneratorDevices),
+            AddPageItem(name: nameof(MainPagesEnum.ucZusatzgenerator),
                 captionMember: res => Resources.RS_Zusatzgenerator);
 
-            AddPageItem(name: nameof(MainPagesEnum.InverterClusterMain),
+            AddPageItem(name: nameof(MainPagesEnum.ucClusters),
                 captionMember: res => Resources.RS_Clusters);
 
-            AddPageItem(name: nameof(MainPagesEnum.CableDevices),
+            AddPageItem(name: nameof(MainPagesEnum.ucCable),
                 captionMember: res => Resources.RS_Kabels);
 
-            AddPageItem(name: nameof(MainPagesEnum.PlanDesign),
+            AddPageItem(name: nameof(MainPagesEnum.ucPlan),
                 captionMember: res => Resources.RS_PläneUStueckliste);
 
-            AddPageItem(name: nameof(MainPagesEnum.Profitability),
+            AddPageItem(name: nameof(MainPagesEnum.ucEconomy),
                 captionMember: res => Resources.RS_Wirtschaftlichkeit);
 
             // Calculation uses the same caption as Profitability.
-            AddPageItem(name: nameof(MainPagesEnum.Calculation),
+            AddPageItem(name: nameof(MainPagesEnum.ucEconomyOffGrid),
                 captionMember: res => Resources.RS_Wirtschaftlichkeit);
 
-            AddPageItem(name: nameof(MainPagesEnum.Results),
+            AddPageItem(name: nameof(MainPagesEnum.ucResults),
                 captionMember: res => Resources.RS_Ergebnisse);
 
-            AddPageItem(name: nameof(MainPagesEnum.Presentation),
+            AddPageItem(name: nameof(MainPagesEnum.ucPresentation),
                 captionMember: res => Resources.RS_Presentation);
 
 
@@ -200,20 +215,20 @@ namespace QuareTix.PV.Main.WorkflowManager
             bool NeedsSimulation(string pageName)
             {
                 // Only Results and Presentation are marked as coming after the simulation.
-                return pageName == (nameof(MainPagesEnum.Results))
-                       || pageName == (nameof(MainPagesEnum.Presentation));
+                return pageName == (nameof(MainPagesEnum.ucResults))
+                       || pageName == (nameof(MainPagesEnum.ucPresentation));
             }
 
             bool NeedsDesign(string pageName)
             {
                 // This is a blacklist. Every page that is not named here, including any page added
                 // later, is marked as coming after the 3D design step.
-                return ((pageName != nameof(MainPagesEnum.Welcome))
-                        && (pageName != nameof(MainPagesEnum.ProjectInfo))
-                        && (pageName != nameof(MainPagesEnum.Systemonfiguration_Startwahl))
-                        && (pageName != nameof(MainPagesEnum.Systemonfiguration_Consumation))
-                        && (pageName != nameof(MainPagesEnum.Systemonfiguration_Heatsystem))
-                        && (pageName != nameof(MainPagesEnum.Design)));
+                return ((pageName != nameof(MainPagesEnum.ucWelcomePicture))
+                        && (pageName != nameof(MainPagesEnum.ucProject))
+                        && (pageName != nameof(MainPagesEnum.ucSystem))
+                        && (pageName != nameof(MainPagesEnum.ucVerbrauch))
+                        && (pageName != nameof(MainPagesEnum.ucThermalSystem))
+                        && (pageName != nameof(MainPagesEnum.uc3DVisualization)));
             }
         }
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using QuareTix.Common;
 using QuareTix.Common.Forms;
-using Inf;
 using Infragistics.Win.Misc;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement;

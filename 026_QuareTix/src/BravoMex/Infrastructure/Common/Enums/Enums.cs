@@ -282,7 +282,80 @@ namespace BravoMex.Infrastructure.Common.Enums
     [EnumIdString("ElementType_HeatingRodWithStorage")]
     HeatingRodWithStorage = 63,
     [EnumIdString("ElementType_HeatPump")]
-    HeatPump = 64
+    HeatPump = 64,
+
+    // Protective devices of the circuit diagram: on the cable side and (WRUe) integrated in the inverter.
+    [EnumIdString("ElementType_FISecurityDriven")]
+    FISecurityDriven = 65,
+
+    [EnumIdString("ElementType_FISecurityDrivenSpd")]
+    FISecurityDrivenSpd = 66,
+
+    [EnumIdString("ElementType_KSFI")]
+    KSFI = 67,
+
+    [EnumIdString("ElementType_KSFISpd")]
+    KSFISpd = 68,
+
+    [EnumIdString("ElementType_KSFISpdRejection")]
+    KSFISpdRejection = 69,
+
+    [EnumIdString("ElementType_KsFiSpdSpd")]
+    KsFiSpdSpd = 70,
+
+    [EnumIdString("ElementType_Lsi")]
+    Lsi = 71,
+
+    [EnumIdString("ElementType_LsiSpd")]
+    LsiSpd = 72,
+
+    [EnumIdString("ElementType_NallSec1")]
+    NallSec1 = 73,
+
+    [EnumIdString("ElementType_NallSpd")]
+    NallSpd = 74,
+
+    [EnumIdString("ElementType_Nsui")]
+    Nsui = 75,
+
+    [EnumIdString("ElementType_NsuiSpd")]
+    NsuiSpd = 76,
+
+    [EnumIdString("ElementType_WRUeHofschutzschalter")]
+    WRUeHofschutzschalter = 77,
+
+    [EnumIdString("ElementType_WRUeHofschutzschalterSpd")]
+    WRUeHofschutzschalterSpd = 78,
+
+    [EnumIdString("ElementType_WRUeKeineNennung")]
+    WRUeKeineNennung = 79,
+
+    [EnumIdString("ElementType_WRUeKeineNennungSpd")]
+    WRUeKeineNennungSpd = 80,
+
+    [EnumIdString("ElementType_WRUeKeineNennungSpdRejection")]
+    WRUeKeineNennungSpdRejection = 81,
+
+    [EnumIdString("ElementType_WRUeKeineNennungSpdSpd")]
+    WRUeKeineNennungSpdSpd = 82,
+
+    [EnumIdString("ElementType_WRUeLochinvertierender")]
+    WRUeLochinvertierender = 83,
+
+    [EnumIdString("ElementType_WRUeLochinvertierenderSpd")]
+    WRUeLochinvertierenderSpd = 84,
+
+    [EnumIdString("ElementType_WRUeNallstromsensitivitaet")]
+    WRUeNallstromsensitivitaet = 85,
+
+    [EnumIdString("ElementType_WRUeNallstromsensitivitaetSpd")]
+    WRUeNallstromsensitivitaetSpd = 86,
+
+    [EnumIdString("ElementType_WRUeNurLeitungsschutzkonform")]
+    WRUeNurLeitungsschutzkonform = 87,
+
+    [EnumIdString("ElementType_WRUeNurLeitungsschutzkonformSpd")]
+    WRUeNurLeitungsschutzkonformSpd = 88
   };
 
   #endregion

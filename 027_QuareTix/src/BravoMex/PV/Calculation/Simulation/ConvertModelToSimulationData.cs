@@ -9,6 +9,7 @@ using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Calculation.Simulation
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class ConvertModelToSimulationData
     {
         public PVRefModulDto PVRefModulData { get; set; }

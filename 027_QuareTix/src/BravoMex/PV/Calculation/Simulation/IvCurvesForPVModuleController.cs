@@ -6,6 +6,7 @@ using System.Linq;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
+using Plant = BravoMex.PV.Calculation.Services.Plant;
 using BravoMex.PV.ProjectModel;
 using BravoMex.Infrastructure.Shared;
 using Newtonsoft.Json;

@@ -20,6 +20,7 @@ using TariffRangeValueReaders;
 using Tariffs.Loading;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Models.DBModel.ProductsCarAndStation;
 
 namespace BravoMex.PV.DB.Access.DataReader;
 
@@ -73,33 +74,33 @@ public class DbDataReader
             {
                 // All three tariff kinds share one loader, so they are expected to share one
                 // column layout.
-                case DbEntryType.Tariff:
-                case DbEntryType.RegenerativeEnergyTariff:
-                case DbEntryType.SupplierTariff:
+                case DbEntryType.ProductionTariff:
+                case DbEntryType.NetMeteringTariff:
+                case DbEntryType.DemandTariff:
                     ReadTariff((dbEntry2 as Tariff)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsBattery:
+                case DbEntryType.Battery:
                     ReadProductsBattery((dbEntry2 as ProductsBattery)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     ReadProductsBatterySystemOngrid((dbEntry2 as ProductsBatterySystemOngrid)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     ReadProductsBatteryInverterOffgrid((dbEntry2 as ProductsBatteryInverterOffgrid)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     ReadProductsCarAndStation((dbEntry2 as ProductsCarAndStation)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsGenerator:
+                case DbEntryType.Generator:
                     ReadProductsGenerator((dbEntry2 as ProductsGenerator)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsPVInverter:
+                case DbEntryType.Inverter:
                     ReadProductsPVInverter((dbEntry2 as ProductsPVInverter)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     ReadProductsPowerOptimizer((dbEntry2 as ProductsPowerOptimizer)!, dataRecord);
                     return true;
-                case DbEntryType.ProductsPVModule:
+                case DbEntryType.PvModule:
                     ReadProductsPVModule((dbEntry2 as ProductsPVModule)!, dataRecord);
                     return true;
 
@@ -183,8 +184,8 @@ public class DbDataReader
     private TariffConceptReader TariffConceptReader => _tariffConceptReader ??= new();
     private void ReadTariffConcept(TariffConcept concept, IDataRecord record) => TariffConceptReader.ReadTariffConcept(concept, record);
 
-    private TariffRangeValueReader? _tariffRangeValueReader;
-    private TariffRangeValueReader TariffRangeValueReader => _tariffRangeValueReader ??= new();
+    private TariffRangeValueReaders.TariffRangeValueReader? _tariffRangeValueReader;
+    private TariffRangeValueReaders.TariffRangeValueReader TariffRangeValueReader => _tariffRangeValueReader ??= new();
     private void ReadTariffRangeValue(TariffRangeValue rangeValue, IDataRecord record) => TariffRangeValueReader.ReadTariffRangeValue(rangeValue, record);
 
     private DbEntryReader? _dbEntryReader;
@@ -207,9 +208,9 @@ public class DbDataReader
     private BatteryLoader BatteryLoader => _batteryLoader ??= new(ProductBaseReader);
     private void ReadProductsBattery(ProductsBattery product, IDataRecord record) => BatteryLoader.LoadBattery(product, record);
 
-    private BatterySystemOngridLoader? _batterySystemOngridLoader;
-    private BatterySystemOngridLoader BatterySystemOngridLoader => _batterySystemOngridLoader ??= new(ProductBaseReader);
-    private void ReadProductsBatterySystemOngrid(ProductsBatterySystemOngrid product, IDataRecord record) => BatterySystemOngridLoader.LoadBatterySystemOngrid(product, record);
+    private BatterySystemOngridReader? _batterySystemOngridLoader;
+    private BatterySystemOngridReader BatterySystemOngridLoader => _batterySystemOngridLoader ??= new(ProductBaseReader);
+    private void ReadProductsBatterySystemOngrid(ProductsBatterySystemOngrid product, IDataRecord record) => BatterySystemOngridLoader.Read(product, record);
 
     private OffgridInverterLoader? _offgridInverterLoader;
     private OffgridInverterLoader OffgridInverterLoader => _offgridInverterLoader ??= new(ProductBaseReader);
@@ -228,8 +229,8 @@ public class DbDataReader
     private PvModuleMapper PvModuleMapper => _pvModuleMapper ??= new(ProductBaseReader);
     private void ReadProductsPVModule(ProductsPVModule product, IDataRecord record) => PvModuleMapper.MapRecord(product, record);
 
-    private PowerOptimizerReader? _powerOptimizerReader;
-    private PowerOptimizerReader PowerOptimizerReader => _powerOptimizerReader ??= new(ProductBaseReader);
+    private PowerOptimizerReaders.PowerOptimizerReader? _powerOptimizerReader;
+    private PowerOptimizerReaders.PowerOptimizerReader PowerOptimizerReader => _powerOptimizerReader ??= new(ProductBaseReader);
     private void ReadProductsPowerOptimizer(ProductsPowerOptimizer product, IDataRecord record) => PowerOptimizerReader.ReadPowerOptimizer(product, record);
 
     private PvInverterReader? _pvInverterReader;

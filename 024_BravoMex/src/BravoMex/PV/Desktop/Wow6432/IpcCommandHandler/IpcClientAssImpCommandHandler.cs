@@ -1,5 +1,5 @@
 using System;
-using BravoMex.Infrastructure.Common.Helper;
+using QuareTix.Common.Helper;
 using BravoMex.Infrastructure.Common.Logger;
 using BravoMex.Infrastructure.Common.Wow6432Models;
 using BravoMex.Infrastructure.Ipc.Interfaces;
@@ -93,11 +93,11 @@ namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler
                     // extra steps below.
                     var postProcessModelFlags = (AssImpWrapper.Flags)0;
                     postProcessModelFlags |= AssImpWrapper.FlagPreset.TargetRealTimeMaximumQuality;
-                    postProcessModelFlags |= AssImpWrapper.Flags.GenSmoothNormals;
-                    postProcessModelFlags |= AssImpWrapper.Flags.CalcTangentSpace;
+                    postProcessModelFlags |= AssImpWrapper.Flags.GenerateSmoothNormals;
+                    postProcessModelFlags |= AssImpWrapper.Flags.CalculateTangentSpace;
                     postProcessModelFlags |= AssImpWrapper.Flags.FindDegenerates;
                     postProcessModelFlags |= AssImpWrapper.Flags.FindInvalidData;
-                    postProcessModelFlags |= AssImpWrapper.Flags.FixInfacingNormals;
+                    postProcessModelFlags |= AssImpWrapper.Flags.FixInFacingNormals;
                     postProcessModelFlags |= AssImpWrapper.Flags.ImproveCacheLocality;
                     postProcessModelFlags |= AssImpWrapper.Flags.JoinIdenticalVertices;
 

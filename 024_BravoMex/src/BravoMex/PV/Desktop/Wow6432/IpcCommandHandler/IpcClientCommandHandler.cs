@@ -1,5 +1,5 @@
 using System;
-using BravoMex.Infrastructure.Common.Logger;
+using BravoMex.Infrastructure.Logger;
 using BravoMex.Infrastructure.Ipc.Interfaces;
 
 namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler

@@ -69,7 +69,7 @@ namespace BravoMex.PV.Main.MVVM.Models
         /// <param name="batteryVoltageMin">The battery voltage minimum.</param>
         /// <param name="batteryVoltageMax">The battery voltage maximum.</param>
         public DbProductListWindowModel(double batteryVoltageMin, double batteryVoltageMax)
-            : this(BravoMex.PV.Models.Enums.ProductType.Battery, null, DbProductListAccessMode.BatterySelectionMultipleProducts, null, batteryVoltageMin, batteryVoltageMax, false)
+            : this(BravoMex.PV.Models.Enums.ProductType.Batteries, null, DbProductListAccessMode.BatterySelectionMultipleProducts, null, batteryVoltageMin, batteryVoltageMax, false)
         {
         }
 
@@ -81,7 +81,7 @@ namespace BravoMex.PV.Main.MVVM.Models
         /// <param name="batteryVoltageMax">The battery voltage maximum.</param>
         /// <param name="accessMode">The access mode.</param>
         public DbProductListWindowModel(BravoMex.PV.Models.ProductsBase selectedProduct, double batteryVoltageMin, double batteryVoltageMax, DbProductListAccessMode accessMode)
-            : this(BravoMex.PV.Models.Enums.ProductType.Battery, selectedProduct, accessMode, null, batteryVoltageMin, batteryVoltageMax, false)
+            : this(BravoMex.PV.Models.Enums.ProductType.Batteries, selectedProduct, accessMode, null, batteryVoltageMin, batteryVoltageMax, false)
         {
         }
 

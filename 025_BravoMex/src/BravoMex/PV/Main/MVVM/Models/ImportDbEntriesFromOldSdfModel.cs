@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Models;
-using BravoMex.PV.Main.MVVM.Hmi;
 
 namespace BravoMex.PV.Main.MVVM.Models
 {

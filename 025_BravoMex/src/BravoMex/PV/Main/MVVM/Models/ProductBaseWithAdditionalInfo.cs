@@ -1,8 +1,5 @@
 using System;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.OldModels.Common;
-using BravoMex.PV.Models.OldModels.Meteo;
-using BravoMex.PV.Models.OldModels.Pv;
 
 namespace BravoMex.PV.Main.MVVM.Models
 {

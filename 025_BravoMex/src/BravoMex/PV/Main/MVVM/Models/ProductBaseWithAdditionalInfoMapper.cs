@@ -35,21 +35,21 @@ namespace BravoMex.PV.Main.MVVM.Models
             // both GetModel and GetModels.
             switch (product.ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     return GetViewModel<ProductBatteryViewModel<ProductsBattery>, ProductsBattery>(product);
-                case ProductType.BatteryInverterOnGridOutput: 
+                case ProductType.BatterySystemsGridConnected: 
                     return GetViewModel<ProductBatterySystemViewModel<ProductsBatterySystemOngrid>, ProductsBatterySystemOngrid>(product);
-                case ProductType.BatteryInverterOffGridOutput:
+                case ProductType.BatteryInverterStandAlone:
                     return GetViewModel<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>, ProductsBatteryInverterOffgrid>(product);
-                case ProductType.CarAndStationProducts:
+                case ProductType.ElectricVehicles:
                     return GetViewModel<ProductCarAndStationViewModel<ProductsCarAndStation>, ProductsCarAndStation>(product);
-                case ProductType.Generator:
+                case ProductType.Generators:
                     return GetViewModel<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>(product);
-                case ProductType.GridTieInverter:
+                case ProductType.Inverter:
                     return GetViewModel<ProductPvInverterViewModel<ProductsPVInverter>, ProductsPVInverter>(product);
                 case ProductType.PowerOptimizer:
                     return GetViewModel<ProductPowerOptimizerViewModel<ProductsPowerOptimizer>, ProductsPowerOptimizer>(product);
-                case ProductType.PvModule:
+                case ProductType.PvModules:
                     return GetViewModel<ProductPvModuleViewModel<ProductsPVModule>, ProductsPVModule>(product );
 
                 default:

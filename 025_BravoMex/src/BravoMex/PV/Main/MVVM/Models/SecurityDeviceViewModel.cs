@@ -86,6 +86,15 @@ namespace BravoMex.PV.Main.MVVM.Models
         public  bool IsReadOnlyText => _isReadOnlyText;
 
         /// <summary>
+        /// A row for a stored device: its type, count and info text, the counterpart of GetModel.
+        /// </summary>
+        public SecurityDeviceViewModel(SecurityDevice securityDevice) : this(securityDevice.DeviceType)
+        {
+            AmountDevices = securityDevice.AmountDevices;
+            InfoText = securityDevice.InfoText;
+        }
+
+        /// <summary>
         /// Only type, count and info text are stored; name, image and the selection state stay on
         /// the screen side.
         /// </summary>

@@ -52,7 +52,7 @@ namespace BravoMex.PV.Main.MVVM.Models
             {
                 if (_notifications != null)
                 {
-                    return !_notifications.Any(x => x.ErrorType == ErrorType.ERROR);
+                    return !_notifications.Any(x => x.ErrorType == ErrorType.Error);
                 }
                 else
                 {

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight;
 using BravoMex.Infrastructure.Messenger;
+using BravoMex.Infrastructure.Messenger.NotificationMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.PV.Main.MVVM.Helper;
 using BravoMex.PV.Main.MVVM.Interfaces;
@@ -93,6 +94,20 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // "Blend"; with no managed entry assembly the result is false.
                 return entryAssembly != null && (entryAssembly.FullName.Contains("devenv") || entryAssembly.FullName.Contains("Blend"));
             }
+        }
+
+        /// <summary>
+        /// Tells the window that holds this view whether the view's inputs are valid; the window
+        /// listens on the shared window token.
+        /// </summary>
+        protected void SendInputsAreValidNotification(bool inputsAreValid)
+        {
+            MessengerInstance.Send(new NotifyInputsAreValidMessage(inputsAreValid, PrivateViewId), WindowContextToken);
+        }
+
+        protected void CloseWindow()
+        {
+            Window.Close();
         }
 
         public IAsyncResult BeginInvoke(Delegate method, object[] args) => _synchronizeInvokeHelper.BeginInvoke(method, args);

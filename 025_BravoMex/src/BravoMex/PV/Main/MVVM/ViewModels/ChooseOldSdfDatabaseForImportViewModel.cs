@@ -24,7 +24,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
   using QuareTix.PV.Main.ProgramConfiguration;
   using BravoMex.PV.Main.ProgramManagement;
   using BravoMex.PV.Main.ProgramManagement.Interfaces;
-  using BravoMex.PV.Main.Controller.Database;
+  using static BravoMex.PV.Main.Controller.Database;
 
   public class ChooseOldSdfDatabaseForImportViewModel : AlsavexViewModelBase
   {
@@ -42,7 +42,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     private bool databasePreselectedBackingField;
 
     public ChooseOldSdfDatabaseForImportViewModel()
-      : base(PublicViewId.ChooseOldSdfDatabase, true)
+      : base(PublicViewId.ChooseOldSdfDatabaseForImport, true)
     {
       this.databaseNotValid = Resources.RS_UngueltigeDatenbank;
       this.onlineDatabaseNotReachableText = Resources.RS_DiePVSOLOnlineDatenbankenSindNichtErreichbar;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GalaSoft.MvvmLight.CommandWpf;
-using BravoMex.PV.Main.MVVM.ViewModels.Base;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
@@ -37,7 +36,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         #endregion
         #region constructor
 
-        public DatabaseChangelogViewModel() : base(PublicViewId.DatabaseChangelogView, true)
+        public DatabaseChangelogViewModel() : base(PublicViewId.DatabaseChangelogWindow, true)
         {
             if (IsInDesignMode)
             {
@@ -154,28 +153,28 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             switch (model.DbEntryTypeEnum)
             {
-                case DbEntryType.ProductsBattery:
+                case DbEntryType.Battery:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsBattery>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsBatterySystemOngrid>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsBatteryInverterOffgrid>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsCarAndStation>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsGenerator:
+                case DbEntryType.Generator:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsGenerator>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsPVInverter:
+                case DbEntryType.Inverter:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsPVInverter>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsPowerOptimizer>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
-                case DbEntryType.ProductsPVModule:
+                case DbEntryType.PvModule:
                     _openDbEntryViewService.OpenDbEntryViewReadOnly<ProductsPVModule>(dbEntryGuid, dbEntryVersion, windowHandle);
                     break;
                 case DbEntryType.ProductionTariff:

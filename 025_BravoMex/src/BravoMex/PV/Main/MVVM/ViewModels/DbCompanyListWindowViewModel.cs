@@ -15,7 +15,6 @@ using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main._oldStructure.GUI;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
@@ -52,10 +51,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private bool m_deleteButtonIsVisibleAndEnabled;
         private bool m_copyButtonIsVisibleAndEnabled;
 
-        public DbCompanyListWindowViewModel() : base(PublicViewId.Window_CompanyDatabase)
+        public DbCompanyListWindowViewModel() : base(PublicViewId.DbCompanyListWindow)
         {
             m_cursorHelper = new CursorHelper();
-            m_dbController = Controller.Controller.Database;
+            m_dbController = Controller.Database.Controller;
             m_getDbEntriesService = new GetDbEntriesService();
             m_openDbEntryViewService = new OpenDbEntryViewService();
             m_createAndDeleteDbEntryService = new CreateAndDeleteDbEntryService(m_dbController);
@@ -66,7 +65,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             MessengerInstance.Register<DbEntrySavedMessage<Company>>(this, SavedDbEntryMessageReceived);
             MessengerInstance.Register<DbEntryDeletedMessage<Company>>(this, DeletedDbEntryMessageReceived);
-            Controller.Controller.Database.Status.OnlineDatabaseAvailableChanged += StatusOnOnlineDatabaseAvailableChanged;
+            Controller.Database.Status.OnlineDatabaseAvailableChanged += StatusOnOnlineDatabaseAvailableChanged;
             Window.Closed += WindowOnClosed;
         }
 
@@ -178,7 +177,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return Model.AccessMode == DbProductListAccessMode.DatabaseManagement
+                return Model.AccessMode == DbProductListAccessMode.Normal
                     ? Resources.RS_Schliessen
                     : Resources.RS_Abbrechen;
             }
@@ -441,7 +440,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private void UpdateButtonConfiguration()
         {
-            var isOnline = DatabaseStatusController.IsAccessingOnlineDatabase;
+            var isOnline = Controller.Database.DatabaseStatusController.IsAccessingOnlineDatabase;
             IsNotOnline = !isOnline;
             OnlineStatusText = isOnline ? Resources.RS_Online : Resources.RS_Offline;
 
@@ -462,7 +461,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Detaches from the database status event so a closed window is no longer reloaded and
             // the status controller does not keep it alive; the messenger registrations are not
             // removed here.
-            Controller.Controller.Database.Status.OnlineDatabaseAvailableChanged -= StatusOnOnlineDatabaseAvailableChanged;
+            Controller.Database.Status.OnlineDatabaseAvailableChanged -= StatusOnOnlineDatabaseAvailableChanged;
         }
 
         #region Helpers

@@ -15,7 +15,6 @@ using BravoMex.PV.Models.ViewModels;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using System.Windows.Media;
-using BravoMex.PV.Main.Models;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -35,7 +34,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         Dictionary<System.Enum, string> batteryTypes;
 
-        public DbEntryViewBatteryBusinessLogic() : base(PublicViewId.DbEntryViewBattery)
+        public DbEntryViewBatteryBusinessLogic() : base(PublicViewId.DbEntryViewBatteryWindow)
         {
             // The designer has no program settings or loaded model, so all wiring is skipped
             // there.
@@ -44,7 +43,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             lifeCyclesCalculator = new BatteryLifeCyclesCalculator();
 
-            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.Products_Battery];
+            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.Battery];
 
             // Subscribed before Init so that later edits update the points Init creates; Init
             // itself only reads the current values.
@@ -214,7 +213,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             IsLoading = true;
 
-            BatteryTypes = typeof(BatteryType).GetEnumDictionaryForDisplay();
+            BatteryTypes = EnumExtensions.GetEnumDictionaryForDisplay(typeof(BatteryType));
             // Computed here because the change handler only fires on later edits, not for the
             // values already loaded.
             ChangeRatedVoltage();

@@ -11,13 +11,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     {
         #region Konstruktor
 
-        public DbEntryViewBatteryInverterBusinessLogic() : base(PublicViewId.DbEntryViewBatteryInverter)
+        public DbEntryViewBatteryInverterBusinessLogic() : base(PublicViewId.DbEntryViewBatteryInverterWindow)
         {
             // Stops early in the designer, where the program settings used below are not loaded.
             if (IsInDesignMode)
                 return;
 
-            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.BatteryInverterOffgrid];
+            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.BatteryInverterStandAlone];
         }
 
         #endregion Konstruktor

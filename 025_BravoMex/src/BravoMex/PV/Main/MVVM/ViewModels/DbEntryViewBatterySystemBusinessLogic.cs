@@ -7,7 +7,6 @@ using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
@@ -29,7 +28,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         #region Konstruktor
 
-        public DbEntryViewBatterySystemBusinessLogic() : base(PublicViewId.DbEntryViewBatterySystem)
+        public DbEntryViewBatterySystemBusinessLogic() : base(PublicViewId.DbEntryViewBatterySystemWindow)
         {
             // The designer has no program settings or model, so setup stops here.
             if (IsInDesignMode)
@@ -37,7 +36,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             _batterySystemCalculator = new BatterySystemCalculator();
 
-            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.BatterySystemOngrid];
+            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.BatterySystemGridConnected];
 
             Couplings = EnumExtensions.GetEnumDictionaryForDisplay(typeof(BatSysCouplingType));
 
@@ -92,10 +91,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             switch (args.PropertyName)
             {
                 case nameof(ProductsBatterySystemOngrid.BatteryId):
-                case nameof(ProductsBatterySystemOngrid.VoltageLimitMin):
-                case nameof(ProductsBatterySystemOngrid.VoltageLimitMax):
-                case nameof(ProductsBatterySystemOngrid.Couplings):
-                case nameof(ProductsBatterySystemOngrid.CouplingsCount):
+                case nameof(ProductsBatterySystemOngrid.NumberOfBatteriesPerString):
+                case nameof(ProductsBatterySystemOngrid.NumberOfBatteryStrings):
+                case nameof(ProductsBatterySystemOngrid.Coupling):
+                case nameof(ProductsBatterySystemOngrid.BatteryVersion):
                     // Voltage and capacity are always recalculated together, so both stay
                     // consistent with the same entry.
                     CalculateBatteryVoltage();

@@ -22,14 +22,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         #region CTOR.
         
-        public DbEntryViewCarBusinessLogic() : base(PublicViewId.DbEntryViewCar)
+        public DbEntryViewCarBusinessLogic() : base(PublicViewId.DbEntryViewCarAndStationWindow)
         {
             if (IsInDesignMode) { return; }
 
-            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.CarAndStation];
+            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.ElectricVehicle];
             // Keys are the enum values and the strings are their display texts, for binding to a
             // selection control.
-            LadeTechniken = typeof(LadeTechnik).GetEnumDictionaryForDisplay();
+            LadeTechniken = EnumExtensions.GetEnumDictionaryForDisplay(typeof(LadeTechnik));
         }
 
         #endregion

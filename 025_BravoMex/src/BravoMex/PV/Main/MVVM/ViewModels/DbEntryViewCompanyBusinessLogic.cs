@@ -20,7 +20,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     /// </summary>
     public class DbEntryViewCompanyBusinessLogic : DbEntryViewDbEntryBusinessLogic<CompanyViewModel<Company>, Company>
     {
-        public DbEntryViewCompanyBusinessLogic() : base(PublicViewId.Main)
+        public DbEntryViewCompanyBusinessLogic() : base(PublicViewId.DbEntryViewCompanyWindow)
         {
             if (IsInDesignMode)
             {

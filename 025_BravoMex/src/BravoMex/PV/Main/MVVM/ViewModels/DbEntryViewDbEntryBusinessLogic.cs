@@ -455,19 +455,19 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             string viewTitle;
             switch (Model.ViewModel.DbEntryType)
             {
-                case DbEntryType.BatteryDc:
+                case DbEntryType.Battery:
                     viewTitle = Resources.RS_Batterie;
                     break;
-                case DbEntryType.BatterySystem:
+                case DbEntryType.BatterySystemGridConnected:
                     viewTitle = Resources.RS_Batteriesystem;
                     break;
-                case DbEntryType.BatteryInverter:
+                case DbEntryType.BatteryInverterStandAlone:
                     viewTitle = Resources.RS_Batteriewechselrichter;
                     break;
                 case DbEntryType.ElectricVehicle:
                     viewTitle = Resources.RS_ElektroAuto;
                     break;
-                case DbEntryType.BackupGenerator:
+                case DbEntryType.Generator:
                     viewTitle = Resources.RS_Generator;
                     break;
                 case DbEntryType.Inverter:
@@ -479,13 +479,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case DbEntryType.PvModule:
                     viewTitle = Resources.RS_PVModul;
                     break;
-                case DbEntryType.TariffFeedIn:
+                case DbEntryType.ProductionTariff:
                     viewTitle = Resources.RS_Einspeisetarif;
                     break;
-                case DbEntryType.TariffNetMetering:
+                case DbEntryType.NetMeteringTariff:
                     viewTitle = Resources.RS_NetMeteringTariff;
                     break;
-                case DbEntryType.TariffRefExt:
+                case DbEntryType.DemandTariff:
                     viewTitle = Resources.RS_Bezugstarif;
                     break;
                 case DbEntryType.Company:
@@ -561,19 +561,19 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             switch (Model.ViewModel.DbEntryType)
             {
-                case DbEntryType.BatteryDc:
+                case DbEntryType.Battery:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_Batteries);
                     break;
-                case DbEntryType.BatterySystem:
+                case DbEntryType.BatterySystemGridConnected:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_BatterySystemsOnGrid);
                     break;
-                case DbEntryType.BatteryInverter:
+                case DbEntryType.BatteryInverterStandAlone:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_BatteryInvertersOffGrid);
                     break;
                 case DbEntryType.ElectricVehicle:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_ElectricVehicles);
                     break;
-                case DbEntryType.BackupGenerator:
+                case DbEntryType.Generator:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_BackupGenerators);
                     break;
                 case DbEntryType.Inverter:
@@ -586,9 +586,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_PvModules);
                     break;
                 // Tariff types have no help page, so the command does nothing for them.
-                case DbEntryType.TariffFeedIn:
-                case DbEntryType.TariffNetMetering:
-                case DbEntryType.TariffRefExt:
+                case DbEntryType.ProductionTariff:
+                case DbEntryType.NetMeteringTariff:
+                case DbEntryType.DemandTariff:
                     break;
                 case DbEntryType.Company:
                     this.helpController.ShowHelp(HelpIDs.Databases_Components_Companies);

@@ -9,6 +9,7 @@ using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.ViewModels;
 using DefaultGeometries = LiveCharts.Wpf.DefaultGeometries;
 
@@ -29,7 +30,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         #region CTOR.
         
-        public DbEntryViewGeneratorBusinessLogic() : base(PublicViewId.DbEntryViewGenerator)
+        public DbEntryViewGeneratorBusinessLogic() : base(PublicViewId.DbEntryViewGeneratorWindow)
         {
             if (IsInDesignMode) { return; }
 

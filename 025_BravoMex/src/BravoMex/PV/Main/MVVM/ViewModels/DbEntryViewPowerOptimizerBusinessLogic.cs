@@ -30,13 +30,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// The base constructor has already loaded the companies and set SelectedCompany before
         /// this body runs.
         /// </summary>
-        public DbEntryViewPowerOptimizerBusinessLogic() : base(PublicViewId.DbEntryViewPowerOptimizer)
+        public DbEntryViewPowerOptimizerBusinessLogic() : base(PublicViewId.DbEntryViewPowerOptimizerWindow)
         {
             if (IsInDesignMode) { return; }
 
             IsLoading = true;
 
-            PowerOptimizerModes = typeof(PowerOptimizerMode).GetEnumDictionaryForDisplay();
+            PowerOptimizerModes = EnumExtensions.GetEnumDictionaryForDisplay(typeof(PowerOptimizerMode));
             IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.PowerOptimizer];
 
             // The handler is attached after the base class set SelectedCompany, so that first

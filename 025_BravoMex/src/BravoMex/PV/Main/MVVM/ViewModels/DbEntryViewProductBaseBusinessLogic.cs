@@ -9,7 +9,6 @@ using GalaSoft.MvvmLight.CommandWpf;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using BravoMex.PV.DB.Core.Utils;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
@@ -93,7 +92,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             if (GetCompanyForEditMode() is not { } company) { return; }
 
             var selectionModel = new DbCompanyListModel(company, DbProductListAccessMode.SelectSingleProductOnlyFromDatabase, Model.DbUsers);
-            var d1 = MessengerInstance.SendAndGetResponse(new GetViewFromViewProviderMessage<DbCompanyListModel>(PublicViewId.DbCompanyList, selectionModel, Window.Handle));
+            var d1 = MessengerInstance.SendAndGetResponse(new GetViewFromViewProviderMessage<DbCompanyListModel>(PublicViewId.DbCompanyListWindow, selectionModel, Window.Handle));
             d1.ShowDialog();
         }
         /// <summary>
@@ -155,7 +154,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             switch (Model.Status)
             {
                 case PageStatus.Edit:
-                case PageStatus.New:
+                case PageStatus.Create:
                     CompanyButtonVisibility = true;
                     break;
 

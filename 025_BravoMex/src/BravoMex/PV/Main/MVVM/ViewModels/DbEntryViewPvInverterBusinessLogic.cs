@@ -1,5 +1,3 @@
-using My.Extension.Helper;
-using PropertyChanged;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,15 +5,12 @@ using System.Windows;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Main.MVVM.MsgsTokens;
-using BravoMex.PV.Main.MVVM.ViewModels.BoilerPlates;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.ProgramManagement.Config;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
-using BravoMex.PV.Models.InverterWrapper;
 using BravoMex.PV.Models.ViewModels;
+using static BravoMex.PV.Models.InverterWrapper;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -244,13 +239,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         #region CTor
 
         public DbEntryViewPvInverterBusinessLogic() 
-            : base(PublicViewId.ProductDbEntry_HalfPage_PvInverter)
+            : base(PublicViewId.DbEntryViewPvInverterWindow)
         {
             Log.Usage();
 
             if (IsInDesignMode) { return; }
 
-            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.PvInverter];
+            IniViewSettings = ProgramManagement.ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.Inverter];
 
             // Subscribe before Init so that the count checks are active for later edits. Init
             // itself runs with IsLoading set.

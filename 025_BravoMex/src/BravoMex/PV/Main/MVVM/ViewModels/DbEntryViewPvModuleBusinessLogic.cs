@@ -74,7 +74,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         #region Konstruktor
         /// <summary>Initializes a new instance of the <see cref="DbEntryViewPvModuleBusinessLogic" /> class.</summary>
-        public DbEntryViewPvModuleBusinessLogic() : base(PublicViewId.DbEntryPvModuleView)
+        public DbEntryViewPvModuleBusinessLogic() : base(PublicViewId.DbEntryViewPvModuleWindow)
         {
             // In the designer there is no program state, so all wiring and loading is skipped.
             if (IsInDesignMode)
@@ -843,7 +843,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Suppresses UpdateViews while the lists and selection are set up. It runs once
             // explicitly at the end.
             IsLoading = true;
-            CellTypes = typeof(CellType).GetEnumDictionaryForDisplay();
+            CellTypes = EnumExtensions.GetEnumDictionaryForDisplay(typeof(CellType));
             var emptyEntryId = Guid.Empty;
             var emtpyEntryVersion = 0;
             var emtpyEntryName = Resources.RS_KeineAuswahl;

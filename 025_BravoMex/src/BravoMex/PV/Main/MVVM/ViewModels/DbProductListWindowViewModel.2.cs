@@ -5,14 +5,11 @@ using FuzzySharp;
 using BravoMex.Infrastructure.Common;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.PV.Main.Helper;
 using BravoMex.PV.Main.MVVM.Models;
-using BravoMex.PV.Main.MVVM.Views;
-using BravoMex.PV.Main.VHelper;
-using BravoMex.PV.Main.VIoc.Factories;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -24,7 +21,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // other flag value would change which companies appear.
             var filterMode = ShowNotAvailableProductsAsWell
                 ? DatabaseAccessFlags.ExcludeFlags.None
-                : DatabaseAccessFlags.ExcludeFlags.NotAvail;
+                : DatabaseAccessFlags.ExcludeFlags.UnavailableEntries;
 
             // A null list means no restriction by company. With the ZalbeRa restriction the
             // query is limited to that one company id.
@@ -38,7 +35,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // here throws.
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsBattery>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
@@ -46,7 +43,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     // both calls appears twice.
                     companies.AddRange(GetCompaniesByProductsModules<ProductsBattery>(companies));
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsBatterySystemOngrid>(
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
@@ -54,7 +51,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     companies.AddRange(
                         GetCompaniesByProductsModules<ProductsBatterySystemOngrid>(companies)); //Needed for references
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsBatteryInverterOffgrid>(
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
@@ -62,7 +59,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     companies.AddRange(
                         GetCompaniesByProductsModules<ProductsBatteryInverterOffgrid>(companies)); //Needed for references
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsCarAndStation>(
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
@@ -70,14 +67,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     companies.AddRange(
                         GetCompaniesByProductsModules<ProductsCarAndStation>(companies)); //Needed for references
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsGenerator>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
                         GetCompaniesByProductsModules<ProductsGenerator>(companies)); //Needed for references
                     break;
-                case ProductType.PVInverter:
+                case ProductType.Inverter:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVInverter>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
@@ -89,7 +86,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(GetCompaniesByProductsModules<ProductsPowerOptimizer>(companies));
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVModule>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
@@ -101,7 +98,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             //In multiselection, when selecting an inverter BUT no zalbera restriction:
             //Zalbera should be unavailable -> Remove it from companies, so no products from zalbera will be in list
-            if (ProductType == ProductType.PVInverter &&
+            if (ProductType == ProductType.Inverter &&
                 AccessMode == DbProductListAccessMode.InverterSelectionMultipleProducts &&
                 !Model.RestrictToZalbeRa)
             {
@@ -211,14 +208,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             var availabilityFilter = l29zktugif
                 ? DatabaseAccessFlags.ExcludeFlags.None
-                : DatabaseAccessFlags.ExcludeFlags.NotAvail;
+                : DatabaseAccessFlags.ExcludeFlags.UnavailableEntries;
 
             // Each type loads its base products with its own include and order flags. Only modules
             // and on-grid battery systems request extra fields. Only inverters and modules have a
             // sort order set.
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsBattery>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
@@ -226,35 +223,35 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     // additionals are derived from them and appended to the same list.
                     products.AddRange(GetBaseProductsAdditionals<ProductsBattery>(products));
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsBatterySystemOngrid>(
                             DatabaseAccessFlags.IncludeFlags.BatterySoCMin,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     products.AddRange(GetBaseProductsAdditionals<ProductsBatterySystemOngrid>(products));
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsBatteryInverterOffgrid>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     products.AddRange(GetBaseProductsAdditionals<ProductsBatteryInverterOffgrid>(products));
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsCarAndStation>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     products.AddRange(GetBaseProductsAdditionals<ProductsCarAndStation>(products));
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsGenerator>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     products.AddRange(GetBaseProductsAdditionals<ProductsGenerator>(products));
                     break;
-                case ProductType.PVInverter:
+                case ProductType.Inverter:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsPVInverter>(DatabaseAccessFlags.IncludeFlags.None,
-                            availabilityFilter, DatabaseAccessFlags.OrderFlags.NominalPower));
+                            availabilityFilter, DatabaseAccessFlags.OrderFlags.OrderByNominalPower));
                     products.AddRange(GetBaseProductsAdditionals<ProductsPVInverter>(products));
                     break;
                 case ProductType.PowerOptimizer:
@@ -263,10 +260,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     products.AddRange(GetBaseProductsAdditionals<ProductsPowerOptimizer>(products));
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     products.AddRange(
                         GetProductBaseWithAdditionalInfo<ProductsPVModule>(DatabaseAccessFlags.IncludeFlags.NominalModulePowerModified,
-                            availabilityFilter, DatabaseAccessFlags.OrderFlags.NominalModulePowerOriginal));
+                            availabilityFilter, DatabaseAccessFlags.OrderFlags.OrderByNominalPower));
                     products.AddRange(GetBaseProductsAdditionals<ProductsPVModule>(products));
                     break;
                 default:
@@ -274,14 +271,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             }
 
             //Just give selected product back
-            if (ProductType == ProductType.PVInverter &&
+            if (ProductType == ProductType.Inverter &&
                 (AccessMode == DbProductListAccessMode.InverterSelectionMultipleProducts ||
                 AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
                 //Just give the selected product back. It will be filtered if the product is not in the system
                 wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
             }
-            else if (ProductType == ProductType.Battery &&
+            else if (ProductType == ProductType.Batteries &&
                      (AccessMode == DbProductListAccessMode.BatterySelectionMultipleProducts ||
                       AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
@@ -292,12 +289,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
             }
-            else if (ProductType == ProductType.Generator &&
+            else if (ProductType == ProductType.Generators &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
                 wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
             }
-            else if (ProductType == ProductType.BatteryInverterOffgrid &&
+            else if (ProductType == ProductType.BatteryInverterStandAlone &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
                 wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products

@@ -3,20 +3,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using BravoMex.Infrastructure.Common.Resources;
 using BravoMex.Infrastructure.Resources;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.PV.Interfaces.Utilities;
-using BravoMex.PV.Main.Controller.Database;
-using BravoMex.PV.Main.MVVM.GUI;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProjectManagement.Services;
-using BravoMex.PV.Main.Repositories;
-using BravoMex.PV.Main.Tools;
-using BravoMex.PV.Main.Views;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -29,7 +24,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         //------------------
         #region Private Methods
 
-        private List<ProductBaseWithAdditionalInfo> GetProductBasesOfCompany<THasAdditionalInfo>(DatabaseAccessFlags.IncludeFlags includeFlags, DatabaseAccessFlags.ExcludeFlags excludeFlags, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.ByOrdinal)
+        private List<ProductBaseWithAdditionalInfo> GetProductBasesOfCompany<THasAdditionalInfo>(DatabaseAccessFlags.IncludeFlags includeFlags, DatabaseAccessFlags.ExcludeFlags excludeFlags, DatabaseAccessFlags.OrderFlags orderFlags = DatabaseAccessFlags.OrderFlags.None)
             where THasAdditionalInfo : ProductsBase, new()
         {
             var lAllProductBasesOfCompany = new List<ProductsBase>();
@@ -212,28 +207,28 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // gives null from the cast, and a ProductType not listed throws.
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsBattery);
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsBatterySystemOngrid);
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsBatteryInverterOffgrid);
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsCarAndStation);
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsGenerator);
                     break;
-                case ProductType.InverterOngrid:
+                case ProductType.Inverter:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsPVInverter);
                     break;
                 case ProductType.PowerOptimizer:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsPowerOptimizer);
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     mCreateAndDeleteDbEntryService.Delete(mSelectedProduct.ImplementedProduct as ProductsPVModule);
                     break;
                 default:
@@ -256,33 +251,33 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Manufacturer and project-only entries open read-only, and only the user's own
             // database entries can be edited.
-            PageStatus lEditMode = mSelectedProduct.ImplementedProduct.IsManufacturerEntry() || mSelectedProduct.IsInProjectFileOnly ? PageStatus.OpenReadonly : PageStatus.OpenCanEdit;
+            PageStatus lEditMode = mSelectedProduct.ImplementedProduct.IsManufacturerEntry() || mSelectedProduct.IsInProjectFileOnly ? PageStatus.ReadOnly : PageStatus.Edit;
 
             ValueTuple<bool, ProductsBase> lResult;
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsBattery, lEditMode, Window.Handle);
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsBatterySystemOngrid, lEditMode, Window.Handle);
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsBatteryInverterOffgrid, lEditMode, Window.Handle);
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsCarAndStation, lEditMode, Window.Handle);
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsGenerator, lEditMode, Window.Handle);
                     break;
-                case ProductType.InverterOngrid:
+                case ProductType.Inverter:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsPVInverter, lEditMode, Window.Handle);
                     break;
                 case ProductType.PowerOptimizer:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsPowerOptimizer, lEditMode, Window.Handle);
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     lResult = mOpenDbEntryViewService.OpenDbEntryView(mSelectedProduct.ImplementedProduct as ProductsPVModule, lEditMode, Window.Handle);
                     break;
                 default:
@@ -308,28 +303,28 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsBattery>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsBatterySystemOngrid>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsBatteryInverterOffgrid>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsCarAndStation>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsGenerator>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.InverterOngrid:
+                case ProductType.Inverter:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsPVInverter>(selectedCompanyId, Window.Handle);
                     break;
                 case ProductType.PowerOptimizer:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsPowerOptimizer>(selectedCompanyId, Window.Handle);
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     valueTuple = mOpenDbEntryViewService.CreateProduct<ProductsPVModule>(selectedCompanyId, Window.Handle);
                     break;
                 default:
@@ -347,28 +342,28 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             ValueTuple<bool, ProductsBase> valueTuple;
             switch (ProductType)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsBattery, true, Window.Handle);
                     break;
-                case ProductType.BatterySystemOngrid:
+                case ProductType.BatterySystemsGridConnected:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsBatterySystemOngrid, true, Window.Handle);
                     break;
-                case ProductType.BatteryInverterOffgrid:
+                case ProductType.BatteryInverterStandAlone:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsBatteryInverterOffgrid, true, Window.Handle);
                     break;
-                case ProductType.CarAndStation:
+                case ProductType.ElectricVehicles:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsCarAndStation, true, Window.Handle);
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsGenerator, true, Window.Handle);
                     break;
-                case ProductType.InverterOngrid:
+                case ProductType.Inverter:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsPVInverter, true, Window.Handle);
                     break;
                 case ProductType.PowerOptimizer:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsPowerOptimizer, true, Window.Handle);
                     break;
-                case ProductType.PVModule:
+                case ProductType.PvModules:
                     valueTuple = mOpenDbEntryViewService.Copy(SelectedProduct.ImplementedProduct as ProductsPVModule, true, Window.Handle);
                     break;
                 default:

@@ -35,7 +35,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             string[] paths = openFileDialog.FileNames;
 
             ImportPanFilesModel importPanFilesModel = new ImportPanFilesModel(paths, xjAzR53ybi);
-            IView importPanFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportPanFilesModel>(PublicViewId.ImportPanFilesView, importPanFilesModel, Window.Handle));
+            IView importPanFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportPanFilesModel>(PublicViewId.ImportPanFilesWindow, importPanFilesModel, Window.Handle));
             importPanFilesDialog.ShowDialog();
             // Reloads after the import dialog closes so that imported products appear. It also
             // runs when nothing was imported.
@@ -57,7 +57,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             string[] paths = openFileDialog.FileNames;
             
             ImportOndFilesModel importOndFilesModel = new ImportOndFilesModel(paths, xjAzR53ybi);
-            IView importOndFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportOndFilesModel>(PublicViewId.ImportOndFilesView, importOndFilesModel, Window.Handle));
+            IView importOndFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportOndFilesModel>(PublicViewId.ImportOndFilesWindow, importOndFilesModel, Window.Handle));
             importOndFilesDialog.ShowDialog();
             ReloadData();
         }
@@ -173,7 +173,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 object typedProduct = null;
                 switch (ProductType)
                 {
-                    case ProductType.Battery:
+                    case ProductType.Batteries:
                         typedProduct = (ProductsBattery)product.ImplementedProduct;
                         break;
                     case ProductType.SystemOngrid:
@@ -194,7 +194,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     case ProductType.PowerOptimizer:
                         typedProduct = (ProductsPowerOptimizer)product.ImplementedProduct;
                         break;
-                    case ProductType.Module:
+                    case ProductType.PvModules:
                         typedProduct = (ProductsPVModule)product.ImplementedProduct;
                         break;
                     default:
@@ -394,7 +394,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case ProductType.Inverter:
                     TransferLastSelectedProducts(ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters);
                     break;
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     TransferLastSelectedProducts(ProgramManagement.ProgramManagement.Ini.Verschaltung.Batterie.LastSelectedBatteries);
                     break;
                 case ProductType.PowerOptimizer:

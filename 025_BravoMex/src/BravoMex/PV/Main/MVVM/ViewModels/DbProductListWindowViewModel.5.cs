@@ -6,25 +6,18 @@ using AutoMapper;
 using QuareTix.PV.Main.ProgramConfiguration;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
-using BravoMex.Infrastructure.Common.Extensions;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.Infrastructure.Shared.Extensions;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main.MVVM.Models;
-using BravoMex.PV.Main.MVVM.ViewModels.Inverter;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.Properties;
-using BravoMex.PV.Main.Services;
-using BravoMex.PV.Main.Tools;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
 using BravoMex.PV.Models.ViewModels;
 using BravoMex.PV.ProjectModel.Enums;
-using BravoMex.PV.ProjectModel.Services;
-using BravoMex.PV.Tools.InverterConfiguration.Backend.Inverter;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -37,9 +30,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Any product type other than Wechselrichter and Batterie reads the power optimizer
             // list, so a new type with its own recent list must be added here and in
             // UpdateViewCompanies.
-            var lastSelectedProducts = _productType == ProductType.Wechselrichter
+            var lastSelectedProducts = _productType == ProductType.Inverter
                                            ? ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters
-                                           : _productType == ProductType.Batterie
+                                           : _productType == ProductType.Batteries
                                                ? ProgramManagement.ProgramManagement.Ini.Verschaltung.Batterie.LastSelectedBatteries
                                                : ProgramManagement.ProgramManagement.Ini.Verschaltung.PowerOptimizer.LastSelectedPowerOptimizers;
 
@@ -66,7 +59,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 ProductsBase product;
 
                                 // Produkt-Hersteller aus der Datenbank finden
-                                if (_productType != ProductType.Wechselrichter) // Batterien, Power Optimizer
+                                if (_productType != ProductType.Inverter) // Batterien, Power Optimizer
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsBattery>(lastSelectedProduct.Id);
                                 else // PV-Wechselrichter
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPVInverter>(lastSelectedProduct.Id);
@@ -98,9 +91,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private void UpdateViewCompanies(DbEntryMinimalWithFavorite selectedCompany = null)
         {
-            var lastSelectedProducts = _productType == ProductType.Wechselrichter
+            var lastSelectedProducts = _productType == ProductType.Inverter
                 ? ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters
-                : _productType == ProductType.Batterie
+                : _productType == ProductType.Batteries
                     ? ProgramManagement.ProgramManagement.Ini.Verschaltung.Batterie.LastSelectedBatteries
                     : ProgramManagement.ProgramManagement.Ini.Verschaltung.PowerOptimizer.LastSelectedPowerOptimizers;
 
@@ -137,7 +130,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 ProductsBase product;
 
                                 // Produkt-Hersteller aus der Datenbank finden
-                                if (_productType != ProductType.Wechselrichter) // Batterien, Power Optimizer
+                                if (_productType != ProductType.Inverter) // Batterien, Power Optimizer
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsBattery>(lastSelectedProduct.Id);
                                 else // PV-Wechselrichter
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPVInverter>(lastSelectedProduct.Id);
@@ -268,30 +261,30 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             switch (ProductType)
             {
-                case ProductType.Batterie:
+                case ProductType.Batteries:
                     // Each case must use the same model type as GetModelType and GetViewModelType,
                     // or the selected product does not match the listed view models.
                     Model.SelectedProduct = Database.GetDbEntry<ProductsBattery>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.BatterieSystem:
+                case ProductType.BatterySystemsGridConnected:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsBatterySystemOngrid>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.Stromspeicher:
+                case ProductType.BatteryInverterStandAlone:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsBatteryInverterOffgrid>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.ElektroAuto:
+                case ProductType.ElectricVehicles:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsCarAndStation>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.Generator:
+                case ProductType.Generators:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsGenerator>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.Wechselrichter:
+                case ProductType.Inverter:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsPVInverter>(SelectedProductId, SelectedProductVersion);
                     break;
                 case ProductType.PowerOptimizer:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsPowerOptimizer>(SelectedProductId, SelectedProductVersion);
                     break;
-                case ProductType.PVModul:
+                case ProductType.PvModules:
                     Model.SelectedProduct = Database.GetDbEntry<ProductsPVModule>(SelectedProductId, SelectedProductVersion);
                     break;
                 // An unknown type throws before Close, so the window stays open without a selected
@@ -320,21 +313,21 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             switch (productType)
             {
-                case ProductType.Batterie:
+                case ProductType.Batteries:
                     return typeof(ProductBatteryViewModel<ProductsBattery>);
-                case ProductType.BatterieSystem:
+                case ProductType.BatterySystemsGridConnected:
                     return typeof(ProductBatterySystemViewModel<ProductsBatterySystemOngrid>);
-                case ProductType.Stromspeicher:
+                case ProductType.BatteryInverterStandAlone:
                     return typeof(ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>);
-                case ProductType.ElektroAuto:
+                case ProductType.ElectricVehicles:
                     return typeof(ProductCarAndStationViewModel<ProductsCarAndStation>);
-                case ProductType.Generator:
+                case ProductType.Generators:
                     return typeof(ProductGeneratorViewModel<ProductsGenerator>);
-                case ProductType.Wechselrichter:
+                case ProductType.Inverter:
                     return typeof(ProductPvInverterViewModel<ProductsPVInverter>);
                 case ProductType.PowerOptimizer:
                     return typeof(ProductPowerOptimizerViewModel<ProductsPowerOptimizer>);
-                case ProductType.PVModul:
+                case ProductType.PvModules:
                     return typeof(ProductPvModuleViewModel<ProductsPVModule>);
                 default: throw new ArgumentOutOfRangeException(nameof(ProductType), _productType, null);
             }
@@ -344,21 +337,21 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             switch (productType)
             {
-                case ProductType.Batterie:
+                case ProductType.Batteries:
                     return typeof(ProductsBattery);
-                case ProductType.BatterieSystem:
+                case ProductType.BatterySystemsGridConnected:
                     return typeof(ProductsBatterySystemOngrid);
-                case ProductType.Stromspeicher:
+                case ProductType.BatteryInverterStandAlone:
                     return typeof(ProductsBatteryInverterOffgrid);
-                case ProductType.ElektroAuto:
+                case ProductType.ElectricVehicles:
                     return typeof(ProductsCarAndStation);
-                case ProductType.Generator:
+                case ProductType.Generators:
                     return typeof(ProductsGenerator);
-                case ProductType.Wechselrichter:
+                case ProductType.Inverter:
                     return typeof(ProductsPVInverter);
                 case ProductType.PowerOptimizer:
                     return typeof(ProductsPowerOptimizer);
-                case ProductType.PVModul:
+                case ProductType.PvModules:
                     return typeof(ProductsPVModule);
                 default: throw new ArgumentOutOfRangeException(nameof(ProductType), _productType, null);
             }
@@ -378,21 +371,21 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             switch (firstProduct.ProductType)
             {
-                case ProductType.Batterie:
+                case ProductType.Batteries:
                     return _allProducts.GetViewModels<ProductsBattery>(Mapper);
-                case ProductType.BatterieSystem:
+                case ProductType.BatterySystemsGridConnected:
                     return _allProducts.GetViewModels<ProductsBatterySystemOngrid>(Mapper);
-                case ProductType.Stromspeicher:
+                case ProductType.BatteryInverterStandAlone:
                     return _allProducts.GetViewModels<ProductsBatteryInverterOffgrid>(Mapper);
-                case ProductType.ElektroAuto:
+                case ProductType.ElectricVehicles:
                     return _allProducts.GetViewModels<ProductsCarAndStation>(Mapper);
-                case ProductType.Generator:
+                case ProductType.Generators:
                     return _allProducts.GetViewModels<ProductsGenerator>(Mapper);
-                case ProductType.Wechselrichter:
+                case ProductType.Inverter:
                     return _allProducts.GetViewModels<ProductsPVInverter>(Mapper);
                 case ProductType.PowerOptimizer:
                     return _allProducts.GetViewModels<ProductsPowerOptimizer>(Mapper);
-                case ProductType.PVModul:
+                case ProductType.PvModules:
                     return _allProducts.GetViewModels<ProductsPVModule>(Mapper);
                 default: throw new ArgumentOutOfRangeException();
             }

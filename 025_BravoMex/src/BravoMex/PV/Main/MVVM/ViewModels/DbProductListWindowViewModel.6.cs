@@ -22,11 +22,6 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             return a.Id.Equals(kZXz7LFjJ3());
         }
 
-        private bool IsSelectedCompany(DbEntryMinimalWithFavorite a)
-        {
-            return a.Id.Equals(SelectedCompanyId);
-        }
-
         private bool IsPreferredCompanyInList(DbEntryMinimalWithFavorite a)
         {
             return a.Id.Equals(kZXz7LFjJ3());

@@ -13,30 +13,19 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
 using BravoMex.Infrastructure.Common;
-using BravoMex.Infrastructure.Common.GUI.Controls.WPF.LoadingIndicator;
 using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using BravoMex.Infrastructure.Ipc;
 using BravoMex.Infrastructure.Messenger.Messages;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using BravoMex.Infrastructure.Resources.Extensions;
-using BravoMex.Infrastructure.Resources.MessageBoxes;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.Infrastructure.Shared.Window;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.File;
-using BravoMex.PV.Main.MVVM.GUI.Database;
 using BravoMex.PV.Main.MVVM.Helper;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.ProgramManagement.Ini;
 using BravoMex.PV.Main.ProjectManagement.Services;
-using BravoMex.PV.Main.Tools;
-using BravoMex.PV.Main.Tools.PanImportWindow;
-using BravoMex.PV.Main.Tools.WarningWindow;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.Extensions;
-using BravoMex.PV.Models.Filters;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -96,7 +85,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     "760;J806000J0R1T00B;8"
                 }
             },
-            { ProductType.Battery,
+            { ProductType.Batteries,
                 new List<string>()
                 {
                     "1500;J795900E0;9",
@@ -476,7 +465,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 // Every access mode except ManageDatabase counts as a selection mode, including
                 // the multi-selection modes.
-                return AccessMode != DbProductListAccessMode.ManageDatabase;
+                return AccessMode != DbProductListAccessMode.Normal;
             }
         }
 

@@ -4,13 +4,13 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.MVVM.Helper;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.ViewModels;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -316,7 +316,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             IsToolBarButtonDeleteVisible = isOnline && SelectedProductIsUserDefined && !isOnlyInProjectFile && !noProductIsSelected;
             IsToolBarButtonSelectAllVisible = IsInMultiSelection;
             IsToolBarButtonDeselectAllVisible = IsInMultiSelection;
-            IsToolBarButtonImportPanVisible = ProductType == ProductType.Module;
+            IsToolBarButtonImportPanVisible = ProductType == ProductType.PvModules;
             IsToolBarButtonImportOndVisible = ProductType == ProductType.Inverter;
 
         }        
@@ -375,7 +375,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             if (AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
                 if (ProductType is ProductType.Inverter 
-                                 or ProductType.Battery 
+                                 or ProductType.Batteries 
                                  or ProductType.PowerOptimizer 
                                  or ProductType.BackupPowerController)
                 {
@@ -423,7 +423,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             var productProperties = typeof(ProductBaseViewModel<ProductsBase>).GetProperties();
             AddToColumnSelectionList(productProperties, columnSelectionList, visibleColumnNames);
 
-            if (ProductType == ProductType.Module)
+            if (ProductType == ProductType.PvModules)
             {
                 columnSelectionList.Add(new ColumnDescriptor
                 {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.CommandWpf;
 using BravoMex.Infrastructure.Messenger;
-using BravoMex.Infrastructure.Messenger.DataMessages;
 using BravoMex.Infrastructure.Messenger.HandshakeMessages;
 using BravoMex.Infrastructure.Messenger.NotificationMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
@@ -34,7 +33,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
     /// </summary>
     readonly Stack<DbUserIdsConfigWindowChildControlType> navigationHistory;
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public DbUserIdsConfigWindowViewModel() : base(HandshakeToken.DbUserIdsConfigWindow)
+    public DbUserIdsConfigWindowViewModel() : base(PublicViewId.DbUserIdsConfigWindow)
     {
         cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
         selectOptionModel = new DbUserIdConfigSelectOptionModel();
@@ -43,12 +42,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
         idListModel = new DbUserIdConfigIdListModel();
         navigationHistory = new Stack<DbUserIdsConfigWindowChildControlType>();
         MessengerInstance.Register<NotifyInputsAreValidMessage>(this, WindowContextToken, OnInputsAreValid);
-        HandshakeHelper.RegisterForHandshakeWithLogicalChild<DbUserIdConfigSelectOptionModel>(HandshakeToken.DbUserIdConfigSelectOption, OnSelectOptionHandshake);
+        new HandshakeHelperForLogicalParents(MessengerInstance).RegisterForHandshakeWithLogicalChild<DbUserIdConfigSelectOptionModel>(PublicViewId.DbUserIdConfigSelectOption, OnSelectOptionHandshake);
         // The create and enter pages share one handshake token, so each of these two handlers must
         // keep its own sender token to address only its own page.
-        HandshakeHelper.RegisterForHandshakeWithLogicalChild<DbUserIdConfigEditIdModel>(HandshakeToken.DbUserIdConfigEditId, OnCreateNewIdHandshake);
-        HandshakeHelper.RegisterForHandshakeWithLogicalChild<DbUserIdConfigEditIdModel>(HandshakeToken.DbUserIdConfigEditId, OnEnterExistingIdHandshake);
-        HandshakeHelper.RegisterForHandshakeWithLogicalChild<DbUserIdConfigIdListModel>(HandshakeToken.DbUserIdConfigIdList, OnIdListHandshake);
+        new HandshakeHelperForLogicalParents(MessengerInstance).RegisterForHandshakeWithLogicalChild<DbUserIdConfigEditIdModel>(PublicViewId.DbUserIdConfigEditId, OnCreateNewIdHandshake);
+        new HandshakeHelperForLogicalParents(MessengerInstance).RegisterForHandshakeWithLogicalChild<DbUserIdConfigEditIdModel>(PublicViewId.DbUserIdConfigEditId, OnEnterExistingIdHandshake);
+        new HandshakeHelperForLogicalParents(MessengerInstance).RegisterForHandshakeWithLogicalChild<DbUserIdConfigIdListModel>(PublicViewId.DbUserIdConfigIdList, OnIdListHandshake);
         // Preselects entering an existing ID when the configuration already holds IDs, otherwise
         // creating a new one.
         selectOptionModel.SelectedOption = (Model.DbConfig.Users.Ids.Any() ? SelectedOption.EnterExistingUserId : SelectedOption.CreateNewUserId);

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Input;
 using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
-using BravoMex.Infrastructure.IoC;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.Controller;
@@ -19,6 +18,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Text;
 using QuareTix.GlobalResources;
 using BravoMex.PV.Main.Properties;
+using Resources = BravoMex.Infrastructure.Resources.Properties.Resources;
+using Cursor = System.Windows.Forms.Cursor;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -177,7 +178,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             if (successfullyEmailSent)
             {
-                notification.ErrorType = ErrorType.Message;
+                notification.ErrorType = ErrorType.Information;
                 notification.Text = Resources.RS_DieEmailWurdeErfolgreichVersandt;
             }
             else

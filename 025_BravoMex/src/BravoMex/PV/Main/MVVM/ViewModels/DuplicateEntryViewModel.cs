@@ -23,7 +23,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// <summary>
         /// Creates a new <see cref="DuplicateEntryViewModel"/>.
         /// </summary>
-        public DuplicateEntryViewModel() : base( PublicViewId.DuplicateDbEntryView )
+        public DuplicateEntryViewModel() : base( PublicViewId.DuplicateDbEntryWindow )
         {
             _openDbEntryViewService = new OpenDbEntryViewService();
             _createAndDeleteDbEntryService = new CreateAndDeleteDbEntryService( Controller.Database.Controller );

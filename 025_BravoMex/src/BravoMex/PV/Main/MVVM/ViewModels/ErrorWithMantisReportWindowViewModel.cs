@@ -6,10 +6,8 @@ using System.Windows.Input;
 using QuareTix.Common.Forms;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
-using QuareTix.Common.UnhandledExceptions;
 using GalaSoft.MvvmLight.CommandWpf;
 using BravoMex.PV.Main.MVVM.Models;
-using BravoMex.PV.Main.MVVM.ViewModels.Base;
 using BravoMex.PV.Main.Mantis;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement;
@@ -42,7 +40,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         #endregion
 
         #region constructor
-        public ErrorWithMantisReportWindowViewModel() : base(PublicViewId.MantisReportWindowView)
+        public ErrorWithMantisReportWindowViewModel() : base(PublicViewId.ErrorWithMantisReportWindow)
         {
             if (IsInDesignMode)
             {
@@ -79,12 +77,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     var hyperLink = new MessageBoxHyperLink(link, url);
 
                     AlsavexMessageBoxWithHyperLink.Show(
-                        Text: CompositeResourceStrings.AntivirusRelatedError,
-                        Caption: Properties.Resources.RS_Fehler,
-                        Button: MessageBoxButton.OK,
-                        Image: MessageBoxImage.Hand,
-                        DefaultResult: MessageBoxResult.OK,
-                        HyperLink: hyperLink);
+                        text: CompositeResourceStrings.AntivirusRelatedError,
+                        caption: Properties.Resources.RS_Fehler,
+                        button: MessageBoxButton.OK,
+                        image: MessageBoxImage.Hand,
+                        defaultResult: MessageBoxResult.OK,
+                        hyperLink: hyperLink);
                 }
             }
             catch (Exception exception)
@@ -118,12 +116,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     var hyperLink = new MessageBoxHyperLink(link, url);
 
                     AlsavexMessageBoxWithHyperLink.Show(
-                        Text: builder.ToString(),
-                        Caption: Properties.Resources.RS_Fehler,
-                        Button: MessageBoxButton.OK,
-                        Image: MessageBoxImage.Asterisk,
-                        DefaultResult: MessageBoxResult.OK,
-                        HyperLink: hyperLink);
+                        text: builder.ToString(),
+                        caption: Properties.Resources.RS_Fehler,
+                        button: MessageBoxButton.OK,
+                        image: MessageBoxImage.Asterisk,
+                        defaultResult: MessageBoxResult.OK,
+                        hyperLink: hyperLink);
                 }
             }
             catch (Exception exception)
@@ -228,7 +226,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // The preview shows the same cached issue that Send submits, so both show the same
             // data.
             var view = MessengerInstance.SendAndGetResponse(
-                new GetViewFromViewProviderMessage<string>(PublicViewId.MantisViewWindowView, MantisReportIssue.Description,
+                new GetViewFromViewProviderMessage<string>(PublicViewId.ErrorReportContentWindow, MantisReportIssue.Description,
                                                            Window.Handle));
 
             view?.ShowDialog();
@@ -256,7 +254,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         private Issue MantisReportIssue =>
             _bugReportIssue ??= new Issue(Model.Exception ?? new Exception("Exception in CheckIsOnlineProject was null."),
-                                          Model.IsCrash ? Issue.SeverityType.Crash : Issue.SeverityType.Feature);
+                                          Model.IsCrash ? Issue.SeverityType.Crash : Issue.SeverityType.Minor);
 
         #endregion
     }

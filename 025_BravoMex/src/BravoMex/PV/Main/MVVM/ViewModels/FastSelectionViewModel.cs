@@ -11,6 +11,7 @@ using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -184,7 +185,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             var currentEditProductIsInLatestDatabase = Product.Id == oldProduct.Id && Product.Version == oldProduct.Version;
 
             // Car and station products can have the same version but different extensions
-            if (Product.DbEntryType == DbEntryType.CarAndStationProduct)
+            if (Product.DbEntryType == DbEntryType.ElectricVehicle)
             {
                 // Car and station entries can share a version and differ only in extension, so the
                 // extension and version are added to the names for display.
@@ -446,9 +447,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         public void SetLatestProductVersion()
         {
-            // The latest version is looked up by Id with IncludeFlags.Any. If nothing is found,
+            // The latest version is looked up by Id with IncludeFlags.SubEntriesAll. If nothing is found,
             // Product is left unchanged.
-            var databaseProduct = controller.GetDbEntryInLatestVersion<T>(Product.Id, DatabaseAccessFlags.IncludeFlags.Any, DatabaseAccessFlags.MiscFlags.None);
+            var databaseProduct = controller.GetDbEntryInLatestVersion<T>(Product.Id, DatabaseAccessFlags.IncludeFlags.SubEntriesAll, DatabaseAccessFlags.MiscFlags.None);
 
             if (databaseProduct is not null)
             {

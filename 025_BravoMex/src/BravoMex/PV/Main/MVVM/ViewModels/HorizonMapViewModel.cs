@@ -28,16 +28,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     using SharpMap.Utilities;
     using BravoMex.Infrastructure.Messenger;
     using BravoMex.Infrastructure.Messenger.Tokens;
-    using BravoMex.PV.Main.MVVM.Dialogs;
     using BravoMex.PV.Main.MVVM.Helper.PVSolMap;
     using BravoMex.PV.Main.MVVM.Interfaces.PVSolMap;
     using BravoMex.PV.Main.MVVM.Models.PVSolMap;
     using BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider;
-    using BravoMex.PV.Main.MVVM.Report;
     using BravoMex.PV.Main.ProgramManagement;
-    using BravoMex.PV.Models.Entities;
     using BravoMex.PV.Models.Enums;
-    using BravoMex.PV.Models.Helper.ComboboxItems;
     using Int32 = System.Int32;
     using Resources = BravoMex.Infrastructure.Resources;
 
@@ -94,7 +90,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private System.Collections.ObjectModel.ObservableCollection<ILayer> mapLayers;
 
         #region constructor
-        public HorizonMapViewModel() : base(PublicViewId.PvgisHorizon)
+        public HorizonMapViewModel() : base(PublicViewId.HorizonMapWindow)
         {
             stopPolling = new ManualResetEventSlim();
             pollingStopped = new ManualResetEventSlim();
@@ -209,8 +205,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             Envelope env = new Envelope(new Coordinate(Model.LongitudeOfHorizonLocation, Model.LatitudeOfHorizonLocation));
             // The start view is a single-point envelope at the stored horizon location, projected
             // into the provider's CRS.
-            Coordinate bl = transformation.ConvertCoordinate(EpsgCode.Wgs84, mapProvider.Type.EpsgCodeType(), env.BottomLeft());
-            Coordinate tr = transformation.ConvertCoordinate(EpsgCode.Wgs84, mapProvider.Type.EpsgCodeType(), env.TopRight());
+            Coordinate bl = transformation.ConvertCoordinate(EpsgCode.EPSG_4326, mapProvider.Type.EpsgCodeType(), env.BottomLeft());
+            Coordinate tr = transformation.ConvertCoordinate(EpsgCode.EPSG_4326, mapProvider.Type.EpsgCodeType(), env.TopRight());
 
             ZoomToEnvelope = new Envelope(bl.X, tr.X, bl.Y, tr.Y);
 
@@ -339,8 +335,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 if (envelope == null) return;
 
                 // is the result within current viewport?
-                Coordinate bl = transformation.ConvertCoordinate(EpsgCode.Wgs84, mapProvider.Type.EpsgCodeType(), envelope.BottomLeft());
-                Coordinate tr = transformation.ConvertCoordinate(EpsgCode.Wgs84, mapProvider.Type.EpsgCodeType(), envelope.TopRight());
+                Coordinate bl = transformation.ConvertCoordinate(EpsgCode.EPSG_4326, mapProvider.Type.EpsgCodeType(), envelope.BottomLeft());
+                Coordinate tr = transformation.ConvertCoordinate(EpsgCode.EPSG_4326, mapProvider.Type.EpsgCodeType(), envelope.TopRight());
                 Envelope env = new Envelope(bl.X, tr.X, bl.Y, tr.Y);
                 // Results outside the tile layer's extent are rejected with a message instead of
                 // zooming there.

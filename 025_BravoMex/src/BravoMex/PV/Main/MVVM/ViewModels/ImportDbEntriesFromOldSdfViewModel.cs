@@ -19,6 +19,10 @@ using BravoMex.PV.Models.DBModel;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
 using QuareTix.PV.Main.ProgramConfiguration;
+using Tariff = BravoMex.PV.Models.Tariff;
+using Tokens = BravoMex.Infrastructure.Messenger.Tokens;
+using TariffConcept = BravoMex.PV.Models.TariffConcept;
+using TariffRangeValue = BravoMex.PV.Models.TariffRangeValue;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -44,7 +48,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private bool _anyDbEntriesToImport;
         private string _headerText;
 
-        public ImportDbEntriesFromOldSdfViewModel() : base(Tokens.PublicViewId.ImportDbEntriesView)
+        public ImportDbEntriesFromOldSdfViewModel() : base(Tokens.PublicViewId.ImportDbEntriesFromOldSdf)
         {
             if(IsInDesignMode)
             {
@@ -219,7 +223,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 switch (displayModel.DbEntry.DbEntryType)
                 {
-                    case DbEntryType.SystemBattery:
+                    case DbEntryType.Battery:
 
                         if (displayModel.DbEntry is ProductsBattery battery)
                         {
@@ -229,7 +233,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.SystemBatteryOnGridCombination:
+                    case DbEntryType.BatterySystemGridConnected:
 
                         // The battery inside the on-grid system is created first, because the
                         // system stores its id. If the battery fails, the system is not created
@@ -247,7 +251,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.InverterBatteryOffGrid:
+                    case DbEntryType.BatteryInverterStandAlone:
 
                         if (displayModel.DbEntry is ProductsBatteryInverterOffgrid batterySystemOffgrid)
                         {
@@ -257,7 +261,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.SystemMobileCharger:
+                    case DbEntryType.ElectricVehicle:
 
                         if (displayModel.DbEntry is ProductsCarAndStation carAndStation)
                         {
@@ -266,7 +270,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.SystemGenerator:
+                    case DbEntryType.Generator:
 
                         if (displayModel.DbEntry is ProductsGenerator generator)
                         {
@@ -275,7 +279,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break; 
-                    case DbEntryType.InverterMain:
+                    case DbEntryType.Inverter:
 
                         if (displayModel.DbEntry is ProductsPVInverter pvInverter)
                         {
@@ -284,7 +288,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.InverterDC:
+                    case DbEntryType.PowerOptimizer:
 
                         if (displayModel.DbEntry is ProductsPowerOptimizer powerOptimizer)
                         {
@@ -293,7 +297,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         }
 
                         break;
-                    case DbEntryType.PVModule:
+                    case DbEntryType.PvModule:
 
                         if (displayModel.DbEntry is ProductsPVModule pvModule)
                         {
@@ -360,8 +364,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 return;
             }
             displayModel.Status = successful
-                ? ImportDbEntryFromSdfDisplayModel.ImportStatus.Successful
-                : ImportDbEntryFromSdfDisplayModel.ImportStatus.Failed;
+                ? ImportDbEntryFromSdfDisplayModel.ImportStatus.Imported
+                : ImportDbEntryFromSdfDisplayModel.ImportStatus.ImportFailed;
 
         }
 

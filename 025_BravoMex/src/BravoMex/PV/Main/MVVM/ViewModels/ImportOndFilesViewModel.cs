@@ -13,9 +13,7 @@ using System.Windows.Input;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.HelpController;
-using BravoMex.PV.Main.MGWUsers.CompanyUserViews;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using QuareTix.PV.Main.ProgramConfiguration;
@@ -25,6 +23,8 @@ using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
 using System.Windows.Forms;
 using BravoMex.PV.Main._oldStructure.GUI;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -125,7 +125,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private readonly List<ProbableManufacturersForOndFiles> _allManufacturersCompaniesInDB;
 
-        public ImportOndFilesViewModel() : base(PublicViewId.ImportOndFiles)
+        public ImportOndFilesViewModel() : base(PublicViewId.ImportOndFilesWindow)
         {
             if (IsInDesignMode)
                 return;
@@ -392,7 +392,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                         var pvInverterListPossibleCompanies =
                             Controller.Database.Controller.GetProductsOfCompanyInLatestVersionMinimal<ProductsPVInverter>(list.Id, companyIdsInAllDatabases, null,
-                                DatabaseAccessFlags.ExcludeFlags.None, DatabaseAccessFlags.OrderFlags.Name,
+                                DatabaseAccessFlags.ExcludeFlags.None, DatabaseAccessFlags.OrderFlags.None,
                                 DatabaseAccessFlags.MiscFlags.OnlyGroup10);
                         // The model counts as existing when an inverter name of this company
                         // contains the model text, compared without case. Each pass overwrites the

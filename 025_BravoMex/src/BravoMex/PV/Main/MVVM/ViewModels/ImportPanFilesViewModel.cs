@@ -6,11 +6,9 @@ using GalaSoft.MvvmLight.Command;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.ProjectManagement.CustomEventArgs;
 using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Main._oldStructure.GUI;
 using BravoMex.PV.Models;
@@ -23,6 +21,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -35,7 +34,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 	{
 		#region Constructors
 
-		public ImportPanFilesViewModel() : base( PublicViewId.ImportPanView )
+		public ImportPanFilesViewModel() : base( PublicViewId.ImportPanFilesWindow )
 		{
             // The designer has no program configuration or database, so nothing after this point
             // may run there.

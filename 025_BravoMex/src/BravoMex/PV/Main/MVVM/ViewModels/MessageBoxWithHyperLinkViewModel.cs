@@ -37,7 +37,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// <summary>
         /// Initializes a new instance of the <see cref="MessageBoxWithHyperLinkViewModel"/> class.
         /// </summary>
-        public MessageBoxWithHyperLinkViewModel() : base( PublicViewId.MessageBoxWithHyperlink )
+        public MessageBoxWithHyperLinkViewModel() : base( PublicViewId.MessageBoxWithHyperLink )
         {
             // In the designer no model is available, so the constructor stops here and every field
             // keeps its default.

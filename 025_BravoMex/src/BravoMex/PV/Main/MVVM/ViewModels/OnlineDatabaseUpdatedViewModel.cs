@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using GalaSoft.MvvmLight.CommandWpf;
-using BravoMex.PV.Main.MVVM.ViewModels.Base;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
@@ -28,7 +27,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         #region constructor
 
-        public OnlineDatabaseUpdatedViewModel() : base(PublicViewId.OnlineDatabaseUpdatedView)
+        public OnlineDatabaseUpdatedViewModel() : base(PublicViewId.OnlineDatabaseUpdatedWindow)
         {
             if (IsInDesignMode)
             {
@@ -67,7 +66,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             Window.Close();
 
             var view = MessengerInstance.SendAndGetResponse(
-                new GetViewFromViewProviderMessage(PublicViewId.DatabaseChangelogView, Window.Handle));
+                new GetViewFromViewProviderMessage(PublicViewId.DatabaseChangelogWindow, Window.Handle));
 
             view.ShowDialog();
         }

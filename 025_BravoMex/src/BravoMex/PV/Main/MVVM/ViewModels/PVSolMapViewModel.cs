@@ -12,7 +12,6 @@ using System.Windows.Threading;
 using BruTile;
 using QuareTix.Common.Forms;
 using QuareTix.Common.Logger;
-using QuareTix.Common.Threads;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Infrastructure;
 using QuareTix.PV.Main.ProgramConfiguration;
@@ -34,7 +33,6 @@ using SharpMap.Layers;
 using SharpMap.Rendering.Decoration;
 using SharpMap.UI.WPF;
 using SharpMap.Utilities;
-using BravoMex.Infrastructure.IoC;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
@@ -229,7 +227,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
           #region ctor
 
-          public PVSolMapViewModel() : base(PublicViewId.TS_Allgemein)
+          public PVSolMapViewModel() : base(PublicViewId.PVSolMapWindow)
           {
                _cts = new ManualResetEventSlim();
                _waitHandle = new ManualResetEventSlim();
@@ -441,8 +439,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     }
 
                     // The start box is in WGS84 and is converted into the initial provider's CRS.
-                    bottomLeft = _transformation.ConvertCoordinate(EpsgCode._4326, MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), viewport.BottomLeft());
-                    topRight = _transformation.ConvertCoordinate(EpsgCode._4326, MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), viewport.TopRight());
+                    bottomLeft = _transformation.ConvertCoordinate(EpsgCode.EPSG_4326, MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), viewport.BottomLeft());
+                    topRight = _transformation.ConvertCoordinate(EpsgCode.EPSG_4326, MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), viewport.TopRight());
 
                     ZoomToEnvelope = new Envelope(bottomLeft.X, topRight.X, bottomLeft.Y, topRight.Y);
                }
@@ -850,9 +848,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                     // The geolocator returns a WGS84 box. It is brought into the current
                     // provider's CRS before it is compared with that provider's extent.
-                    var bottomLeft = _transformation.ConvertCoordinate(EpsgCode._4326,
+                    var bottomLeft = _transformation.ConvertCoordinate(EpsgCode.EPSG_4326,
                         MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), envelope.BottomLeft());
-                    var topRight = _transformation.ConvertCoordinate(EpsgCode._4326,
+                    var topRight = _transformation.ConvertCoordinate(EpsgCode.EPSG_4326,
                          MapProviderTypeHelper.EpsgCodeType(_tileMapProvider.Type), envelope.TopRight());
 
                     var zoomEnvelope = new Envelope(bottomLeft.X, topRight.X, bottomLeft.Y, topRight.Y);
@@ -1404,10 +1402,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                          var bottomLeftC = coordinate.Transform(CurrentViewPort.BottomLeft());
                          var bottomRightC = coordinate.Transform(CurrentViewPort.BottomRight());
 
-                         var distance = Convert.ToInt32(GeoSpatialMath
+                         var bottomDistance = Convert.ToInt32(GeoSpatialMath
                               .GreatCircleDistance(bottomLeftC.X, bottomRightC.X, bottomLeftC.Y));
 
-                         return distance;
+                         return bottomDistance;
                }
 
 
@@ -1510,12 +1508,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                var lowerleft = _transformation.ConvertCoordinate(
                     MapProviderTypeHelper.EpsgCodeType(type),
-                    EpsgCode._3857,
+                    EpsgCode.EPSG_3857,
                     CurrentViewPort.BottomLeft());
 
                var upperright = _transformation.ConvertCoordinate(
                     MapProviderTypeHelper.EpsgCodeType(type),
-                    EpsgCode._3857,
+                    EpsgCode.EPSG_3857,
                     CurrentViewPort.TopRight());
 
                ZoomToEnvelope = new Envelope(lowerleft.X, upperright.X, lowerleft.Y, upperright.Y);

@@ -38,7 +38,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         #region Konstruktor
 
         public ProjektvergleichViewModel()
-            : base(PublicViewId.Projektvergleich)
+            : base(PublicViewId.ProjektvergleichWindow)
         {
             // In the designer no model is loaded, so headers, data and commands stay null.
             if (this.IsInDesignMode == true)

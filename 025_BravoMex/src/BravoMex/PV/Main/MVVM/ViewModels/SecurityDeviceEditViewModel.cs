@@ -57,7 +57,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// <summary>
         /// The ViewModel for editing a template of security devices.
         /// </summary>
-        public SecurityDeviceEditViewModel() : base(PublicViewId.SecurityDeviceEditView)
+        public SecurityDeviceEditViewModel() : base(PublicViewId.SecurityDeviceTemplateEditWindow)
         {
             if (IsInDesignMode)
             {
@@ -406,7 +406,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             var deviceSelectionModel = new SecurityDeviceSelectionModel(SecurityDeviceTemplateLocation, isSwitchFieldBoxAsSFBAllowedInCalculation);
             var message =
                 new GetViewFromViewProviderMessage<SecurityDeviceSelectionModel>(
-                        PublicViewId.SecurityDeviceSelectionView, deviceSelectionModel, Window.Handle);
+                        PublicViewId.SecurityDeviceSelectionWindow, deviceSelectionModel, Window.Handle);
             var view = MessengerInstance.SendAndGetResponse(message);
 
             // The handler is bound to this dialog's private window id and only for the modal

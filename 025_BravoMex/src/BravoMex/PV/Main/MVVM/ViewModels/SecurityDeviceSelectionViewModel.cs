@@ -21,7 +21,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 		private readonly ObservableCollection<SecurityDeviceViewModel> _securityDevices;
 		private readonly string _header;
 
-		public SecurityDeviceSelectionViewModel() : base(PublicViewId.SecurityDeviceSelection)
+		public SecurityDeviceSelectionViewModel() : base(PublicViewId.SecurityDeviceSelectionWindow)
 		{
 			if (IsInDesignMode)
 			{

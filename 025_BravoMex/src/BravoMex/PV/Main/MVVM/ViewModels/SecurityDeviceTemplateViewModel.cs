@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Input;
 using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Messenger;
-using BravoMex.Infrastructure.Messenger.Editors;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.PV.Main.MVVM.Models;
@@ -23,7 +22,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private readonly Dictionary<Guid, SecurityDeviceTemplate> _dictSecurityDeviceTemplates;
         private readonly ObservableCollection<SecurityDeviceTemplate> _securityDeviceTemplates;
 
-        public SecurityDeviceTemplateViewModel() : base(PublicViewId.SecurityDeviceTemplate)
+        public SecurityDeviceTemplateViewModel() : base(PublicViewId.SecurityDeviceTemplateWindow)
         {
             if (IsInDesignMode)
             {
@@ -142,7 +141,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Registration lasts only while the modal editor is open; Unregister removes every
             // registration of this view model, not just this one.
             MessengerInstance.Register<ModelMessage<SecurityDeviceTemplate>>(this, OnSecurityDeviceTemplateSaved);
-            IView view = MessengerInstance.SendAndGetResponse(new GetViewFromViewProviderMessage<SecurityDeviceTemplate>(PublicViewId.SecurityDeviceTemplateEditor, template, Window.Handle));
+            IView view = MessengerInstance.SendAndGetResponse(new GetViewFromViewProviderMessage<SecurityDeviceTemplate>(PublicViewId.SecurityDeviceTemplateEditWindow, template, Window.Handle));
             view.ShowDialog();
             MessengerInstance.Unregister(this);
         }

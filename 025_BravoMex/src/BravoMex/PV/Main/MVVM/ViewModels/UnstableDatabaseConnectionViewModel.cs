@@ -13,9 +13,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// <summary>
         /// Starts as NotSet so a receiver can tell when no choice was made before Continue.
         /// </summary>
-        public UnstableDatabaseConnectionViewModel() : base(PublicViewId.UnstableDatabaseConnection, true)
+        public UnstableDatabaseConnectionViewModel() : base(PublicViewId.UnstableDatabaseConnectionWindow, true)
         {
-            DatabaseConnectionResult = UnstableDatabaseConnectionResult.NotSet;
+            DatabaseConnectionResult = UnstableDatabaseConnectionResult.TryAgain;
         }
 
         public UnstableDatabaseConnectionResult DatabaseConnectionResult

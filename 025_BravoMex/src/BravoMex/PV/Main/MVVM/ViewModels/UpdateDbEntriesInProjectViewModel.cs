@@ -12,6 +12,7 @@ using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
 using QuareTix.PV.Main.ProgramConfiguration;
+using Tariff = BravoMex.PV.Models.Tariff;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
@@ -31,7 +32,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// up, so nothing past this check runs.
         /// </summary>
         public UpdateDbEntriesInProjectViewModel()
-        : base(PublicViewId.PVDatabaseEntryChangedMessageView)
+        : base(PublicViewId.UpdateDbEntriesInProject)
         {
             if (IsInDesignMode) return;
 

@@ -2,14 +2,14 @@ using System;
 using System.Globalization;
 using GalaSoft.MvvmLight.CommandWpf;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main.ProgramManagement;
+using static BravoMex.PV.Main.Controller.Database;
 
 namespace BravoMex.PV.Main.MVVM.ViewModels
 {
     public class UserIsOfflineViewModel : AlsavexViewModelBase
     {
-        public UserIsOfflineViewModel() : base(PublicViewId.UserIsOffline, true)
+        public UserIsOfflineViewModel() : base(PublicViewId.UserIsOfflineWindow, true)
         {
         }
 

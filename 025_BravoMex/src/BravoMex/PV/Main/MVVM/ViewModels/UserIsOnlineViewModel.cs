@@ -7,7 +7,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 {
     public class UserIsOnlineViewModel : AlsavexViewModelBase
     {
-        public UserIsOnlineViewModel() : base(PublicViewId.UserIsOnline, true)
+        public UserIsOnlineViewModel() : base(PublicViewId.UserIsOnlineWindow, true)
         {}
 
         public bool MaintenanceExpired

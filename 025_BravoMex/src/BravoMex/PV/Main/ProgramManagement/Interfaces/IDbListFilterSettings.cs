@@ -5,5 +5,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
         bool ShowOnlyUserDefinedEntries { get; set; }
         bool ShowNotAvailableProductsAsWell { get; set; }
         bool ShowEntriesInAllVersions { get; set; }
+
+        void Load(System.Xml.Linq.XElement parent);
+
+        void Save(System.Xml.Linq.XElement parent);
     }
 }

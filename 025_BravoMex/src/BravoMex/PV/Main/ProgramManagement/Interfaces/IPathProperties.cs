@@ -1,6 +1,5 @@
 #region
 using JetBrains.Annotations;
-using BravoMex.Infrastructure.CommonSimple.Enums;
 
 #endregion
 
@@ -340,5 +339,33 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
         string ZalbeRaRulesFilePath { get; }
         [NotNull]
         string EnevFilePath { get; }
+        [NotNull]
+        string MeteoDbPath { get; }
+        [NotNull]
+        string ApplicationDataFolderPath { get; }
+        [NotNull]
+        string IniRoot { get; }
+        [NotNull]
+        string IniNameStandardPremiumMigration { get; }
+        [NotNull]
+        string ProgramNameGeneric { get; }
+        [NotNull]
+        string ProgramSuffixPremium { get; }
+        [NotNull]
+        string ProgramSuffixStandard { get; }
+        [NotNull]
+        string ProjectsFolderName { get; }
+        [NotNull]
+        string ProjectFileTempDirReplacement { get; }
+        [NotNull]
+        string DesktopIni { get; }
+        [NotNull]
+        string PlanImagePatternBemassung { get; }
+        [NotNull]
+        string PlanImagePatternStrang { get; }
+        [NotNull]
+        string Visu3DKabelplanImagePattern { get; }
+        [NotNull]
+        Visu3DFileNames Visu3D { get; }
     }
 }

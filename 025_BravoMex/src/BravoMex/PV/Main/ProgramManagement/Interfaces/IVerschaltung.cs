@@ -54,9 +54,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
 
     public interface IVerschaltungsGrenzen
     {
-        void CopyTo(VerschaltungsGrenzen grenzen);
+        void CopyTo(BravoMex.PV.Models.VerschaltungsGrenzen grenzen);
 
-        void AssignFrom(VerschaltungsGrenzen grenzen);
+        void AssignFrom(BravoMex.PV.Models.VerschaltungsGrenzen grenzen);
     }
 
     public interface IVerschaltungskriterien

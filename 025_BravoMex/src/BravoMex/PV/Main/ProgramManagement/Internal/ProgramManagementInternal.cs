@@ -3,22 +3,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal
     using System;
     using System.Reflection;
     using BravoMex.Infrastructure.Common.GUI;
-    using BravoMex.Infrastructure.Common.Helpers;
-    using BravoMex.Infrastructure.IoC;
-    using BravoMex.Infrastructure.IoC.Interfaces;
+    using AlsavexCursors = BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
     using BravoMex.Infrastructure.Resources.Properties;
-    using BravoMex.PV.Main.Control;
-    using BravoMex.PV.Main.Controls;
-    using BravoMex.PV.Main.Controls.Models;
-    using BravoMex.PV.Main.Helper;
-    using BravoMex.PV.Main.Helper.MessageBoxModels.MessageBoxHyperLinkCommands;
     using BravoMex.PV.Main.MVVM.Models;
-    using BravoMex.PV.Main.Services;
-    using BravoMex.PV.Main.Services.Addons;
-    using BravoMex.PV.Main.Services.PVData;
-    using BravoMex.PV.Main.Services.PVData.PV3D;
-    using BravoMex.PV.Main.Services.PVData.PV3D.TemperatureCalculation;
-    using BravoMex.PV.Main.Services.PVDrogon.DrogonCalculationHelpers;
     using BravoMex.PV.Main.ProgramManagement.Internal.General;
     using BravoMex.PV.Main.ProgramManagement.Internal.Gui;
     using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
@@ -73,7 +60,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal
             {
                 // Logging is configured at Debug level in the log directory of the paths
                 // controller, so PathsController must already exist.
-                QuareTix.Common.Logger.AlsavexLoggingConfiguration.Configure(QuareTix.Common.Logger.AlsavexLoggingConfigType.File,
+                QuareTix.Common.Logger.AlsavexLoggingConfiguration.Configure(QuareTix.Common.Logger.AlsavexLoggingConfigType.Default,
                                                                PathsController.LogDirPath,
                                                                "",
                                                                QuareTix.Common.Logger.AlsavexLogLevel.Debug);
@@ -132,7 +119,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal
                 logDirPath = PathsController.LogDirPath;
             }
 
-            QuareTix.Common.Logger.AlsavexLoggingConfiguration.Configure(QuareTix.Common.Logger.AlsavexLoggingConfigType.File,
+            QuareTix.Common.Logger.AlsavexLoggingConfiguration.Configure(QuareTix.Common.Logger.AlsavexLoggingConfigType.Default,
                                                                logDirPath,
                                                                "",
                                                                QuareTix.Common.Logger.AlsavexLogLevel.Debug);
@@ -198,7 +185,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal
             // The view is resolved through the messenger by view ID, with no owner window handle;
             // the call blocks until the dialog closes.
             var view = BravoMex.Infrastructure.Messenger.MessageExtension.SendAndGetResponse(BravoMex.Infrastructure.Messenger.MessengerService.ApplicationMessenger,
-                                                                                        new BravoMex.Infrastructure.Messenger.Messages.DialogMessages.GetViewFromViewProviderMessage<ErrorWithMantisReportWindowModel>(BravoMex.Infrastructure.Messenger.Tokens.PublicViewId.ViewId38,
+                                                                                        new BravoMex.Infrastructure.Messenger.Messages.DialogMessages.GetViewFromViewProviderMessage<ErrorWithMantisReportWindowModel>(BravoMex.Infrastructure.Messenger.Tokens.PublicViewId.ErrorWithMantisReportWindow,
                                                                                                                                                                                 modelAreaReportWindow,
                                                                                                                                                                                 IntPtr.Zero));
             view.ShowDialog();

@@ -36,24 +36,24 @@ public class PlanElementTypeHelper
     {
         return
         [
-            PlanElementType.SicherungRechts,
-            PlanElementType.NHSicherungRechts,
-            PlanElementType.ErdungRechts,
-            PlanElementType.FehlerstromSchutzschalterRechts,
-            PlanElementType.LeitungsschutzschalterRechts,
-            PlanElementType.LasttrennschalterRechts,
-            PlanElementType.UeberspannungsschutzRechts,
-            PlanElementType.UeberspannungsschutzMitErdungRechts,
-            PlanElementType.TransformatorRechts,
-            PlanElementType.Benutzerdefiniert,
-            PlanElementType.NetzundAnlagenschutzVereinfacht,
-            PlanElementType.NetzundAnlagenschutzEinfachtRecht,
-            PlanElementType.NetzundAnlagenschutzDoppeltRecht,
-            PlanElementType.RundsteuerempfaengerVereinfachtUnten,
-            PlanElementType.RundsteuerempfaengerUnten,
-            PlanElementType.FunkrundsteuerempfaengerVereinfachtOben,
-            PlanElementType.FunkrundsteuerempfaengerUnten,
-            PlanElementType.FunkrundsteuerempfaengerOben
+            PlanElementType.Fuse_Inverter,
+            PlanElementType.NhFuse_Inverter,
+            PlanElementType.Ground_Inverter,
+            PlanElementType.ResidualCurrentDevice_Inverter,
+            PlanElementType.CircuitBreaker_Inverter,
+            PlanElementType.LoadBreakSwitch_Inverter,
+            PlanElementType.SurgeProtectionDevice_Inverter,
+            PlanElementType.SurgeProtectionDevice_ground_Inverter,
+            PlanElementType.Transformer_Inverter,
+            PlanElementType.Custom,
+            PlanElementType.GridAndSystemProtection_Simple,
+            PlanElementType.GridAndSystemProtection_Single_Inverter,
+            PlanElementType.GridAndSystemProtection_Double_Inverter,
+            PlanElementType.RippleControlReceiver_Simple,
+            PlanElementType.RippleControlReceiver,
+            PlanElementType.RadioRippleControlReceiver_Simple,
+            PlanElementType.RadioRippleControlReceiver_InternAntenna,
+            PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter
         ];
     }
 
@@ -64,7 +64,7 @@ public class PlanElementTypeHelper
     private List<PlanElementType> GetAcElements()
     {
         var acElements = GetDcElements();
-        acElements.Add(PlanElementType.DynamischeEinspeiseabregelung);
+        acElements.Add(PlanElementType.DynamicPowerClipping);
         return acElements;
     }
 
@@ -76,34 +76,34 @@ public class PlanElementTypeHelper
     {
         return
         [
-            PlanElementType.SicherungUnten,
-            PlanElementType.NHSicherungUnten,
-            PlanElementType.ErdungUnten,
-            PlanElementType.FehlerstromSchutzschalterUnten,
-            PlanElementType.LeitungsschutzschalterUnten,
-            PlanElementType.LasttrennschalterUnten,
-            PlanElementType.UeberspannungsschutzUnten,
-            PlanElementType.UeberspannungsschutzMitErdungUnten,
-            PlanElementType.TransformatorUnten,
-            PlanElementType.EnergieflusssensorAllgemein,
-            PlanElementType.EnergieflusssensorMitWandlerUnten,
-            PlanElementType.EnergieflusssensorMitWandlerOben,
-            PlanElementType.Benutzerdefiniert,
-            PlanElementType.ElektrischeLeitung,
-            PlanElementType.EinLeiter,
-            PlanElementType.ZweiLeiter,
-            PlanElementType.DreiLeiter,
-            PlanElementType.NeutralleiterN,
-            PlanElementType.SchutzleiterPE,
-            PlanElementType.NeutralleiterSchutzfunktionPEN,
-            PlanElementType.NetzundAnlagenschutzVereinfacht,
-            PlanElementType.NetzundAnlagenschutzAverfachtUnten,
-            PlanElementType.NetzundAnlagenschutzDoppeltUnten,
-            PlanElementType.RundsteuerempfaengerVereinfachtUnten,
-            PlanElementType.RundsteuerempfaengerUnten,
-            PlanElementType.FunkrundsteuerempfaengerVereinfachtOben,
-            PlanElementType.FunkrundsteuerempfaengerUnten,
-            PlanElementType.FunkrundsteuerempfaengerMitte
+            PlanElementType.Fuse,
+            PlanElementType.NhFuse,
+            PlanElementType.Ground,
+            PlanElementType.ResidualCurrentDevice,
+            PlanElementType.CircuitBreaker,
+            PlanElementType.LoadBreakSwitch,
+            PlanElementType.SurgeProtectionDevice,
+            PlanElementType.SurgeProtectionDevice_ground,
+            PlanElementType.Transformer,
+            PlanElementType.EnergyFlowSensor_Bi,
+            PlanElementType.EnergyFlowSensor_UniLeft,
+            PlanElementType.EnergyFlowSensor_UniRight,
+            PlanElementType.Custom,
+            PlanElementType.ConnectionLine,
+            PlanElementType.Conductor_One,
+            PlanElementType.Conductor_Two,
+            PlanElementType.Conductor_Three,
+            PlanElementType.Conductor_One_Neutral,
+            PlanElementType.Conductor_One_Protective,
+            PlanElementType.Conductor_One_Protective_Neutral,
+            PlanElementType.GridAndSystemProtection_Simple,
+            PlanElementType.GridAndSystemProtection_Single,
+            PlanElementType.GridAndSystemProtection_Double,
+            PlanElementType.RippleControlReceiver_Simple,
+            PlanElementType.RippleControlReceiver,
+            PlanElementType.RadioRippleControlReceiver_Simple,
+            PlanElementType.RadioRippleControlReceiver_InternAntenna,
+            PlanElementType.RadioRippleControlReceiver_ExternAntenna
         ];
     }
 
@@ -115,13 +115,13 @@ public class PlanElementTypeHelper
     {
         switch (location)
         {
-            case SecurityDeviceTemplateLocation.DC:
+            case SecurityDeviceTemplateLocation.DcCable:
                 return _dcElements;
 
-            case SecurityDeviceTemplateLocation.Data:
+            case SecurityDeviceTemplateLocation.InverterIntegrated:
                 return _dataElements;
 
-            case SecurityDeviceTemplateLocation.AC:
+            case SecurityDeviceTemplateLocation.AcCable:
                 return _acElements;
 
             default:
@@ -139,129 +139,129 @@ public class PlanElementTypeHelper
     {
         switch (deviceType)
         {
-            case PlanElementType.Waermepumpe:
+            case PlanElementType.HeatPump:
                 return Resources.RS_Wärmepumpe;
 
-            case PlanElementType.Heizstab:
+            case PlanElementType.HeatingRodWithStorage:
                 return Resources.RS_Heizstab;
 
-            case PlanElementType.ZweirichtungszaehlerMitIntegrierterDynamischerEinspeiseabregelung:
+            case PlanElementType.ElectricMeter_Bi_Dynamic:
                 return Resources.RS_ZweirichtungszaehlerMitIntegrierterDynamischerEinspeiseabregelung;
 
-            case PlanElementType.DynamischeEinspeiseabregelung:
+            case PlanElementType.DynamicPowerClipping:
                 return Resources.RS_DynamischeEinspeiseabregelung;
 
-            case PlanElementType.SicherungUnten:
-            case PlanElementType.SicherungRechts:
+            case PlanElementType.Fuse:
+            case PlanElementType.Fuse_Inverter:
                 return Resources.RS_Sicherung;
-            case PlanElementType.NHSicherungUnten:
-            case PlanElementType.NHSicherungRechts:
+            case PlanElementType.NhFuse:
+            case PlanElementType.NhFuse_Inverter:
                 return Resources.RS_NHSicherung;
-            case PlanElementType.ErdungUnten:
-            case PlanElementType.ErdungRechts:
+            case PlanElementType.Ground:
+            case PlanElementType.Ground_Inverter:
                 return Resources.RS_Erdung;
-            case PlanElementType.FehlerstromSchutzschalterUnten:
-            case PlanElementType.FehlerstromSchutzschalterRechts:
+            case PlanElementType.ResidualCurrentDevice:
+            case PlanElementType.ResidualCurrentDevice_Inverter:
                 return Resources.RS_Fehlerstromschutzschalter;
-            case PlanElementType.LeitungsschutzschalterUnten:
-            case PlanElementType.LeitungsschutzschalterRechts:
+            case PlanElementType.CircuitBreaker:
+            case PlanElementType.CircuitBreaker_Inverter:
                 return Resources.RS_Leitungsschutzschalter;
-            case PlanElementType.LasttrennschalterUnten:
-            case PlanElementType.LasttrennschalterRechts:
+            case PlanElementType.LoadBreakSwitch:
+            case PlanElementType.LoadBreakSwitch_Inverter:
                 return Resources.RS_Lasttrennschalter;
-            case PlanElementType.UeberspannungsschutzUnten:
-            case PlanElementType.UeberspannungsschutzRechts:
+            case PlanElementType.SurgeProtectionDevice:
+            case PlanElementType.SurgeProtectionDevice_Inverter:
                 return Resources.RS_Ueberspannungsschutz;
-            case PlanElementType.UeberspannungsschutzMitErdungUnten:
-            case PlanElementType.UeberspannungsschutzMitErdungRechts:
+            case PlanElementType.SurgeProtectionDevice_ground:
+            case PlanElementType.SurgeProtectionDevice_ground_Inverter:
                 return Resources.RS_UeberspannungsschutMitErdung;
-            case PlanElementType.TransformatorUnten:
-            case PlanElementType.TransformatorRechts:
+            case PlanElementType.Transformer:
+            case PlanElementType.Transformer_Inverter:
                 return Resources.RS_Transformator;
-            case PlanElementType.GeneratoranschlusskastenUnten:
+            case PlanElementType.GeneratorConnectionBox:
                 return Resources.RS_Generatoranschlusskasten;
-            case PlanElementType.GeneratoranschlusskastenMitUeberspannungsschutzUnten:
+            case PlanElementType.GeneratorConnectionBox_spd:
                 return Resources.RS_GeneratoranschlusskastenMitUeberspannungsschutz;
-            case PlanElementType.TStecker:
+            case PlanElementType.TPlug:
                 return Resources.RS_T_Stecker;
-            case PlanElementType.TSteckerMitUeberspannungsschutz:
+            case PlanElementType.TPlug_spd:
                 return Resources.RS_TSteckerMitUeberspannungsschutz;
-            case PlanElementType.EinspeisezählerMitDrehstromWandler:
+            case PlanElementType.ElectricMeter_Uni:
                 return Resources.RS_Einspeisezähler;
-            case PlanElementType.ZweirichtungszaehlerMitDrehstromWandler:
+            case PlanElementType.ElectricMeter_Bi:
                 return Resources.RS_Zweirichtungszähler;
 
-            case PlanElementType.HausanschlusskastenAllgemein:
+            case PlanElementType.HouseConnection:
                 return Resources.RS_Hausanschluss;
 
-            case PlanElementType.Solarmodul:
+            case PlanElementType.ModuleArea:
                 return Resources.RS_Modulflaeche;
 
-            case PlanElementType.SolarmodulMitPowerOptimizerOben:
+            case PlanElementType.ModuleAreaPowerOptimizer:
                 return Resources.RS_ModulflaecheMitLeistungsoptimierer;
-            case PlanElementType.Wechselrichter:
+            case PlanElementType.Inverter:
                 return Resources.RS_Wechselrichter;
 
             case PlanElementType.Generator:
                 return Resources.RS_Generator;
 
-            case PlanElementType.Batterie:
+            case PlanElementType.BatterySystem:
                 return Resources.RS_Batteriesystem;
 
-            case PlanElementType.ElektroAuto:
+            case PlanElementType.ElectricalVehicle:
                 return Resources.RS_ElektroAuto;
-            case PlanElementType.PvModul:
+            case PlanElementType.PvModule:
                 return Resources.RS_PVModul;
-            case PlanElementType.PowerOptimizer:
+            case PlanElementType.ExternPowerOptimizer:
                 return Resources.RS_Poweroptimizer;
 
-            case PlanElementType.EnergieflusssensorAllgemein:
-            case PlanElementType.EnergieflusssensorMitWandlerOben:
-            case PlanElementType.EnergieflusssensorMitWandlerUnten:
+            case PlanElementType.EnergyFlowSensor_Bi:
+            case PlanElementType.EnergyFlowSensor_UniRight:
+            case PlanElementType.EnergyFlowSensor_UniLeft:
                 return Resources.RS_Energieflusssensor;
 
             // A plain electrical line is shown under the same name as a custom element.
-            case PlanElementType.Benutzerdefiniert:
-            case PlanElementType.ElektrischeLeitung:
+            case PlanElementType.Custom:
+            case PlanElementType.ConnectionLine:
                 return Resources.RS_Benutzerdefiniert;
 
-            case PlanElementType.EinLeiter:
+            case PlanElementType.Conductor_One:
                 return Resources.RS_EinLeiter;
-            case PlanElementType.NeutralleiterN:
+            case PlanElementType.Conductor_One_Neutral:
                 return Resources.RS_NeutralleiterN;
-            case PlanElementType.SchutzleiterPE:
+            case PlanElementType.Conductor_One_Protective:
                 return Resources.RS_SchutzleiterPE;
-            case PlanElementType.NeutralleiterSchutzfunktionPEN:
+            case PlanElementType.Conductor_One_Protective_Neutral:
                 return Resources.RS_NeutralleiterSchutzfunktionPEN;
-            case PlanElementType.ZweiLeiter:
+            case PlanElementType.Conductor_Two:
                 return Resources.RS_ZweiLeiter;
-            case PlanElementType.DreiLeiter:
+            case PlanElementType.Conductor_Three:
                 return Resources.RS_DreiLeiter;
-            case PlanElementType.NetzundAnlagenschutzVereinfacht:
+            case PlanElementType.GridAndSystemProtection_Simple:
                 return Resources.RS_NetzUndAnlagenschutz_vereinfacht;
             // The single-protection variants for both orientations map to the same resource.
-            case PlanElementType.NetzundAnlagenschutzAverfachtUnten:
+            case PlanElementType.GridAndSystemProtection_Single:
                 return Resources.RS_NetzUndAnlagenschutz_einfach;
-            case PlanElementType.NetzundAnlagenschutzEinfachtRecht:
+            case PlanElementType.GridAndSystemProtection_Single_Inverter:
                 return Resources.RS_NetzUndAnlagenschutz_einfach;
-            case PlanElementType.NetzundAnlagenschutzDoppeltUnten:
+            case PlanElementType.GridAndSystemProtection_Double:
                 return Resources.RS_NetzUndAnlagenschutz_doppelt;
-            case PlanElementType.NetzundAnlagenschutzDoppeltRecht:
+            case PlanElementType.GridAndSystemProtection_Double_Inverter:
                 return Resources.RS_NetzUndAnlagenschutz_doppelt;
-            case PlanElementType.RundsteuerempfaengerVereinfachtUnten:
+            case PlanElementType.RippleControlReceiver_Simple:
                 return Resources.RS_Rundsteuerempfaenger_Vereinfacht;
-            case PlanElementType.FunkrundsteuerempfaengerVereinfachtOben:
+            case PlanElementType.RadioRippleControlReceiver_Simple:
                 return Resources.RS_Funkrundsteuerempfaenger_Vereinfacht;
-            case PlanElementType.RundsteuerempfaengerUnten:
+            case PlanElementType.RippleControlReceiver:
                 return Resources.RS_Rundsteuerempfaenger;
 
-            case PlanElementType.FunkrundsteuerempfaengerUnten:
+            case PlanElementType.RadioRippleControlReceiver_InternAntenna:
                 return Resources.RS_Funkrundsteuerempfaenger_IntegrierteAntenne;
             // Both placements of this receiver, Mitte and Oben, share the detached-antenna name,
             // while the Unten variant uses the integrated-antenna name.
-            case PlanElementType.FunkrundsteuerempfaengerMitte:
+            case PlanElementType.RadioRippleControlReceiver_ExternAntenna:
                 return Resources.RS_Funkrundsteuerempfaenger_AbgesetzteAntenne;
-            case PlanElementType.FunkrundsteuerempfaengerOben:
+            case PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter:
                 return Resources.RS_Funkrundsteuerempfaenger_AbgesetzteAntenne;
             default:
                 return string.Empty;

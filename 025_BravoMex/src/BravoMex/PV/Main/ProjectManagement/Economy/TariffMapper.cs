@@ -8,6 +8,8 @@ using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
 using Tariff = BravoMex.PV.Models.Tariff;
+using TariffConcept = BravoMex.PV.Models.TariffConcept;
+using TariffRangeValue = BravoMex.PV.Models.TariffRangeValue;
 
 namespace BravoMex.PV.Main.ProjectManagement.Economy
 {
@@ -400,10 +402,10 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
                     // sub-tariff, and the last one sets the unit.
                     switch ((ProductionTariffConcept)tariffConcept.Concept)
                     {
-                        case ProductionTariffConcept.Feedin:
+                        case ProductionTariffConcept.FeedIn:
                             MapTariffConceptToTariffVm(vm.FeedInTariff, tariffConcept);
                             break;
-                        case ProductionTariffConcept.Electricity:
+                        case ProductionTariffConcept.Consumption:
                             MapTariffConceptToTariffVm(vm.ConsumptionTariff, tariffConcept);
                             break;
                         case ProductionTariffConcept.Generation:
@@ -495,7 +497,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
             // wins over a value just parsed from PeriodicDuration.
             if (vm.PeriodicDuration == BilanzierungsPeriodenDauer.OneWeek)
             {
-                vm.PeriodicDuration = BilanzierungsPeriodenDauer.OneYear;
+                vm.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich;
             }
 
             if (demandTariff.TariffConcepts != null && demandTariff.TariffConcepts.Any())
@@ -507,13 +509,13 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
                     var tariffRangeValue = tariffConcept.TariffRangeValues.FirstOrDefault(x => x.TariffConceptId == tariffConcept.Id);
                     switch ((DemandTariffConcept)tariffConcept.Concept)
                     {
-                        case DemandTariffConcept.BaseTarif:
+                        case DemandTariffConcept.Base:
                             vm.BaseTariff = tariffRangeValue?.Value ?? 0;
                             break;
-                        case DemandTariffConcept.AnnualDemandTarif:
+                        case DemandTariffConcept.Demand:
                             vm.DemandTariff = tariffRangeValue?.Value ?? 0;
                             break;
-                        case DemandTariffConcept.ElectricityTariff:
+                        case DemandTariffConcept.Energy:
                             // An HtNt already read from HtNtJson takes precedence. The plain
                             // electricity concept only seeds a single-range HtNt when no JSON was
                             // stored.
@@ -538,7 +540,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
                 vm.BaseTariff = 0;
                 vm.DemandTariff = 0;
                 vm.MinimumPrice = 0;
-                vm.MinimumPriceUnit = MindestPreisUnit.kWh;
+                vm.MinimumPriceUnit = MindestPreisUnit.kWh_Monat;
                 vm.HtNt = new HtNt(0.1873);
             }
 

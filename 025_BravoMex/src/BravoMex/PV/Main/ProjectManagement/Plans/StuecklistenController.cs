@@ -14,13 +14,13 @@ using QuareTix.PV.Serialization1;
 using Application = System.Windows.Application;
 using System.Runtime.CompilerServices;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Main.ProgramManagement.IniSectionClasses;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
 using ProjectController = QuareTix.PV.Main.ProjectController;
 
 namespace BravoMex.PV.Main.ProjectManagement.Plans
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class StuecklistenController
     {
         readonly char mmSplitChar = '#';

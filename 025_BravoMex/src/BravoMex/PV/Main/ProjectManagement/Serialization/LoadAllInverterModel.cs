@@ -1,9 +1,6 @@
 using QuareTix.Common;
 using QuareTix.Common.Forms.Helper;
 using QuareTix.PV.Main;
-using QuareTix.PV.Main.Controller;
-using QuareTix.PV.Main.ProjectManagement;
-using QuareTix.PV.Main.ProjectManagment.LoadAndSave;
 using QuareTix.PV.Main.Serialization;
 using System;
 using System.Collections.Generic;
@@ -14,6 +11,7 @@ using BravoMex.PV.Main.ProjectManagment.LoadAndSave;
 using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.Main.ProjectManagement.Serialization
 {
@@ -191,7 +189,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             var databaseEntries = QuareTix.PV.Main.Serialization.Load.DatabaseEntries;
             switch (databaseEntries.Source)
             {
-                case (QuareTix.PV.Main.DatabaseEntries.DataSource.Xml):
+                case (DatabaseEntries.DataSource.Xml):
 
                     // An inverter listed as no longer compatible is not looked up at all. The
                     // project is flagged as having imported and changed inverters, and the default
@@ -212,7 +210,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                             // reuse it. With no versions known, version 0 is requested.
                             var versions = Controller.Database.Controller.GetVersionNumbers<ProductsPVInverter>(invUid);
                             var minVersion = versions.Any() ? versions.Min() : 0;
-                            result = Controller.Database.Controller.GetDbEntry<ProductsPVInverter>(invUid, minVersion, DatabaseAccessFlags.IncludeAll);
+                            result = Controller.Database.Controller.GetDbEntry<ProductsPVInverter>(invUid, minVersion, DatabaseAccessFlags.IncludeFlags.SubEntriesAll);
                             if (result != null)
                                 databaseEntries.PVInverters.Add(result);
                         }
@@ -228,7 +226,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
                     break;
 
-                case (QuareTix.PV.Main.DatabaseEntries.DataSource.Json):
+                case (DatabaseEntries.DataSource.Json):
                     // The JSON source must already hold the exact ID and version. First throws if
                     // it does not, and no default is substituted here; a non-numeric version
                     // string also throws.

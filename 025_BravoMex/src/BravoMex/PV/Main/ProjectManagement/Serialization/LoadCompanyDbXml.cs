@@ -14,7 +14,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
         public static Models.Company MapCompany(Models.OldModels.Company companyDbXml)
         {
-            Models.Company company = companyDbXml.MapDbEntryMinimal();
+            Models.Company company = LoadDbEntryMinimal.MapDbEntryMinimal(companyDbXml);
 
             company.ShortName = companyDbXml.ShortName;
             company.Description = companyDbXml.Description;
@@ -32,7 +32,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
         /// </summary>
         public static Models.Company MapCompany(UtilityCompany utilityCompanyDbXml)
         {
-            Models.Company company = utilityCompanyDbXml.MapDbEntryMinimal();
+            Models.Company company = LoadDbEntryMinimal.MapDbEntryMinimal(utilityCompanyDbXml);
 
             company.ShortName = string.Empty;
             company.Description = string.Empty;

@@ -1,5 +1,4 @@
 using QuareTix.Common;
-using QuareTix.Common.PersistentStorage;
 using BravoMex.Simulation.Core;
 using BravoMex.Infrastructure.Resources.Properties;
 using QuareTix.MeteoSyn.Api;
@@ -124,8 +123,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
             // The bounds are stored as invariant-culture strings. A stored value outside them is
             // clamped: with bounds 0..5, the value 7 becomes 5.
-            double max = double.Parse(meteoData.LossesDueToSpectralMismatch.Max, CultureInfo.InvariantCulture);
-            double min = double.Parse(meteoData.LossesDueToSpectralMismatch.Min, CultureInfo.InvariantCulture);
+            double max = double.Parse(Convert.ToString(meteoData.LossesDueToSpectralMismatch.Max, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+            double min = double.Parse(Convert.ToString(meteoData.LossesDueToSpectralMismatch.Min, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
             if (value > max)
             {
                 value = max;

@@ -101,18 +101,18 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
         /// </summary>
         private static CellType MapCellTypeOrignal(Guid id)
         {
-            if (id.Equals(DefaultGuids.CellTypeMono)) return CellType.MonoCrystalline;
-            if (id.Equals(DefaultGuids.CellTypePoly)) return CellType.PolyCrystalline;
-            if (id.Equals(DefaultGuids.CellTypeAmorph)) return CellType.Amorph;
+            if (id.Equals(DefaultGuids.CellTypeMono)) return CellType.mono;
+            if (id.Equals(DefaultGuids.CellTypePoly)) return CellType.poly;
+            if (id.Equals(DefaultGuids.CellTypeAmorph)) return CellType.amorph;
             if (id.Equals(DefaultGuids.CellTypeApex)) return CellType.Apex;
             if (id.Equals(DefaultGuids.CellTypeCIS)) return CellType.CIS;
             if (id.Equals(DefaultGuids.CellTypeCdTe)) return CellType.CdTe;
             if (id.Equals(DefaultGuids.CellTypeEFG)) return CellType.EFG;
             if (id.Equals(DefaultGuids.CellTypeHIT)) return CellType.HIT;
-            if (id.Equals(DefaultGuids.CellTypeMicro)) return CellType.Micromorph;
-            if (id.Equals(DefaultGuids.CellTypeRibbon)) return CellType.Ribbon;
-            if (id.Equals(DefaultGuids.CellTypeTripleASi)) return CellType.ThreefoldAmorphous;
-            return CellType.Unknown;
+            if (id.Equals(DefaultGuids.CellTypeMicro)) return CellType.micro;
+            if (id.Equals(DefaultGuids.CellTypeRibbon)) return CellType.ribbon;
+            if (id.Equals(DefaultGuids.CellTypeTripleASi)) return CellType.tripleASi;
+            return CellType.others;
         }
 
         #endregion

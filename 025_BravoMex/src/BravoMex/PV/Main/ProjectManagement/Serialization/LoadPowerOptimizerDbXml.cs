@@ -69,7 +69,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             // Efficiency points from the legacy entry are applied after the defaults, so the
             // defaults must be set first; 0.6 is passed as minimum efficiency, equal to the 0%
             // default.
-            modelLegacy.SetEfficiencyPoints(modelOld.InvEfficiencyPoints, MinimumEffi: 0.6);
+            modelLegacy.SetEfficiencyPoints(modelOld.InvEfficiencyPoints, e0DefaultValue: 0.6);
 
 
             return modelLegacy;

@@ -15,7 +15,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
         public static T MapProductBase<T>(Product productDbXml) where T : ProductsBase, new()
         {
-            T product = productDbXml.MapDbEntryMinimal<T>();
+            T product = LoadDbEntryMinimal.MapDbEntryMinimal<T>(productDbXml);
 
             // Products belonging to the CompanyPVSOL company are reassigned to CompanyExample with
             // no company object attached.
@@ -48,7 +48,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
         /// </summary>
         public static ProductsCarAndStation MapProductBase(CarAndStation carAndStationDbXml)
         {
-            ProductsCarAndStation product = carAndStationDbXml.MapDbEntryMinimal<ProductsCarAndStation>();
+            ProductsCarAndStation product = LoadDbEntryMinimal.MapDbEntryMinimal(carAndStationDbXml);
             product.CompanyId =  carAndStationDbXml.CompanyID.Equals(DefaultGuids.CompanyPVSOL)? DefaultGuids.CompanyExample : carAndStationDbXml.CompanyID;
             product.Company = null;
             product.IsCorrupt = carAndStationDbXml.IsCorrupted ?? false;

@@ -232,7 +232,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                         counter++;
                     }
                 }
-                else if (moduleAreaModel.Data.PvModuleDegradationModel.Data.TypeOfDegradation == ModuleDegradation.None)
+                else if (moduleAreaModel.Data.PvModuleDegradationModel.Data.TypeOfDegradation == ModuleDegradation.Linear)
                 {
                     moduleAreaModel.Data.PvModuleDegradationModel.Data.LinearPoints.Clear();
                     moduleAreaModel.Data.PvModuleDegradationModel.Data.LinearPoints.Add(moduleAreaModel.Data.PvModuleDegradationModel.Data.LastYear.Value,
@@ -306,7 +306,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
                 // The module count can only be calculated once the module is set, because it needs
                 // the module's width and height in metres.
-                if (!moduleAreaModel.Data.BifacialityModel.Data.BacksideIrradianceModel.Equals(BacksideIrradianceModel.NoSpecificationOnUserShadow))
+                if (!moduleAreaModel.Data.BifacialityModel.Data.BacksideIrradianceModel.Equals(BravoMex.Simulation.Core.MeteoBacksideIrradianceModelType.None.ToString()))
                 {
                     moduleAreaModel.Data.BifacialityModel.SetNrOfModulesAfterLoad(moduleAreaModel.Data.PvModuleModel.BreiteInMetern(), moduleAreaModel.Data.PvModuleModel.HoeheInMetern());
                 }

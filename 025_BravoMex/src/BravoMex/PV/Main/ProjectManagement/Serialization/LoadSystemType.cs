@@ -32,7 +32,7 @@ public class LoadSystemType
             anlagenTyp.SystemType = "Einspeisemessung*Volleinspeisung";
 
         // Default used when no enum name matches the converted text.
-        var type = SystemTypeId.ClassicPvWithEegCounter;
+        var type = SystemTypeId.OnGridPVAdvanced;
         foreach (SystemTypeId sysType in Enum.GetValues(typeof(SystemTypeId)))
         {
             // Only "-" is removed, so "Einspeisemessung-Volleinspeisung" is compared as

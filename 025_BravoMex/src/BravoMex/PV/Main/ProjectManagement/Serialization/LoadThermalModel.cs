@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using BravoMex.PV.Main.ProjectManagment.LoadAndSave;
 using BravoMex.PV.Models;
+using WarmwaterProfile = BravoMex.PV.Models.WarmwaterProfile;
 
 namespace BravoMex.PV.Main.ProjectManagement.Serialization
 {

@@ -2,6 +2,7 @@ using QuareTix.PV.Main;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Main.ProjectManagement.Serialization;

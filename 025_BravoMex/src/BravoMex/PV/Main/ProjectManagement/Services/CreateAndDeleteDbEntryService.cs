@@ -15,6 +15,7 @@ using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel.Enums;
 using Resources = BravoMex.Infrastructure.Resources.Properties.Resources;
+using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.Main.ProjectManagement.Services
 {
@@ -69,7 +70,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
 
                     // Loads the stored entry with the same Id and Version and all includes, so the
                     // dialog can compare it with the entry being saved.
-                    T db = _databaseController.GetDbEntry<T>(dbEntry.Id, dbEntry.Version, DatabaseAccessFlags.IncludeFlags.IncludeAll);
+                    T db = _databaseController.GetDbEntry<T>(dbEntry.Id, dbEntry.Version, DatabaseAccessFlags.IncludeFlags.SubEntriesAll);
                     if (db == null)
                     {
                         _logger.Error("db == null; Warum kann es dass es noch nicht existiert obwohl schon eine doppelte Entry existiert");
@@ -80,7 +81,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
                     else
                     {
                         var duplicateEntryModel = new DuplicateEntryModel(dbEntry, db);
-                        var view = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DuplicateEntryModel>(PublicViewId.DuplicateEntryDialogView, duplicateEntryModel, childViewOwnerHandle));
+                        var view = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DuplicateEntryModel>(PublicViewId.DuplicateDbEntryWindow, duplicateEntryModel, childViewOwnerHandle));
                         view.ShowDialog();
 
                         // The dialog replaces the error message box, so the method returns here

@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.Database;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
+using Company = BravoMex.PV.Models.Company;
+using Tariff = BravoMex.PV.Models.Tariff;
 
 namespace BravoMex.PV.Main.ProjectManagement.Services
 {
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
     /// <summary>
     /// Implements IGetDatabaseEntries by reading the database entries referenced by the currently
     /// open project instead of querying the whole database. Each call reads the project afresh, so
@@ -37,15 +39,15 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             {
                 case DbEntryType.Battery:
                     return GetBatteries() as List<T>;
-                case DbEntryType.BatterySystemOnGridModel:
+                case DbEntryType.BatterySystemGridConnected:
                     return GetBatterySystemOnGrid() as List<T>;
-                case DbEntryType.BatteryInverterOffGrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     return GetBatteryInverterOffGrids() as List<T>;
-                case DbEntryType.CarAndStation:
+                case DbEntryType.ElectricVehicle:
                     return GetCarAndStations() as List<T>;
                 case DbEntryType.Generator:
                     return GetGenerators() as List<T>;
-                case DbEntryType.PvInverter:
+                case DbEntryType.Inverter:
                     return GetPvInverters() as List<T>;
                 case DbEntryType.PowerOptimizer:
                     return GetPowerOptimizers() as List<T>;

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuareTix.Common;
+using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Main.ProjectManagement.Serialization;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.CloneEntries;
 using BravoMex.PV.Models.Enums;
 
 namespace BravoMex.PV.Main.ProjectManagement.Services
@@ -201,22 +201,22 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             DbEntryType entryType = DbEntryTypeHelper.GetDbEntryType<T>();
             switch (entryType)
             {
-                case DbEntryType.WBatteries:
+                case DbEntryType.Battery:
                     t = ObjectMemories.Batteries as List<T>;
                     break;
-                case DbEntryType.WBatterySystems:
+                case DbEntryType.BatterySystemGridConnected:
                     t = ObjectMemories.BatterySystems as List<T>;
                     break;
-                case DbEntryType.WBatteryInvertersOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     t = ObjectMemories.BatteryInvertersOffgrid as List<T>;
                     break;
-                case DbEntryType.WCarsAndStations:
+                case DbEntryType.ElectricVehicle:
                     t = ObjectMemories.CarsAndStations as List<T>;
                     break;
-                case DbEntryType.WGenerators:
+                case DbEntryType.Generator:
                     t = ObjectMemories.Generators as List<T>;
                     break;
-                case DbEntryType.PVInverters:
+                case DbEntryType.Inverter:
                     // Inverters, optimizers and modules are merged from two sources into a fresh
                     // list, so adding to the result does not touch the loaded data; the other
                     // cases hand back the loaded list itself.
@@ -233,7 +233,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
                     powerOptimizers.AddRange(ObjectMemories.PowerOptimizersFrom3D);
                     t = powerOptimizers as List<T>;
                     break;
-                case DbEntryType.PVModules:
+                case DbEntryType.PvModule:
                     var pvModules = new List<ProductsPVModule>();
                     pvModules.AddRange(ObjectMemories.PVModules);
                     pvModules.AddRange(ObjectMemories.PVModulesFrom3D);

@@ -341,7 +341,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         p.Modultyp_Version_XML = versionDbe;
       }
 
-      Visu3DXmlWriter.WriteXml(dateiZuAnpassen, visu3DModul_VerschaltungPath);
+      Visu3DXmlWriter.WriteXml<Modulverschaltung_PVSol>(dateiZuAnpassen, visu3DModul_VerschaltungPath);
 
       var dateiGeometrisch = Visual3DXmlReader.ReadXml<VerschDatenGesamt>(visu3DGeometrischeDatenPath);
 
@@ -368,7 +368,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         p.Modultyp_Version_XML = versionDbe;
       }
 
-      Visu3DXmlWriter.WriteXml(dateiGeometrisch, visu3DGeometrischeDatenPath);
+      Visu3DXmlWriter.WriteXml<VerschDatenGesamt>(dateiGeometrisch, visu3DGeometrischeDatenPath);
     }
 
     private void AnpassenEintragInModulverschaltung_PVSol(ProductsPVInverter dbePvInverter)
@@ -405,7 +405,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         }
       }
 
-      Visu3DXmlWriter.WriteXml(dateiZuAnpassen, visu3DModul_VerschaltungPath);
+      Visu3DXmlWriter.WriteXml<Modulverschaltung_PVSol>(dateiZuAnpassen, visu3DModul_VerschaltungPath);
     }
 
     private void AnpassenEintragInModulverschaltung_PVSol(ProductsPowerOptimizer dbePowerOptimizer)
@@ -461,7 +461,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         }
       }
 
-      Visu3DXmlWriter.WriteXml(dateiZuAnpassen, visu3DModul_VerschaltungPath);
+      Visu3DXmlWriter.WriteXml<Modulverschaltung_PVSol>(dateiZuAnpassen, visu3DModul_VerschaltungPath);
     }
 
     #endregion

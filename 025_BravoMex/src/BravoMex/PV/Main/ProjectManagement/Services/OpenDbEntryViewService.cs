@@ -5,11 +5,8 @@ using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Main.Controller.Database.Utilities;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.ViewInterfaces.Models;
-using BravoMex.PV.Main.ViewInterfaces.Primary;
 using BravoMex.PV.Models.DBModel;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
@@ -50,47 +47,47 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             // the cast gives null and the typed overload returns without opening a dialog.
             switch (dbEntry.DbEntryType)
             {
-                case DbEntryType.ProductBattery:
+                case DbEntryType.Battery:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsBattery, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsBatterySystemOngrid, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsBatteryInverterOffgrid, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsCarAndStation, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductGenerator:
+                case DbEntryType.Generator:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsGenerator, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductPvInverter:
+                case DbEntryType.Inverter:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsPVInverter, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsPowerOptimizer, ownerViewHandle);
                     break;
 
-                case DbEntryType.ProductPvModule:
+                case DbEntryType.PvModule:
                     OpenDbEntryViewReadOnly(dbEntry as ProductsPVModule, ownerViewHandle);
                     break;
 
-                case DbEntryType.TariffProduction:
+                case DbEntryType.ProductionTariff:
                     OpenDbEntryViewReadOnly(dbEntry as ProductionTariff, ownerViewHandle);
                     break;
 
-                case DbEntryType.TariffNetMetering:
+                case DbEntryType.NetMeteringTariff:
                     OpenDbEntryViewReadOnly(dbEntry as NetMeteringTariff, ownerViewHandle);
                     break;
 
-                case DbEntryType.TariffDemand:
+                case DbEntryType.DemandTariff:
                     OpenDbEntryViewReadOnly(dbEntry as DemandTariff, ownerViewHandle);
                     break;
 
@@ -134,35 +131,35 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             // and tariffs have no create path in this class.
             switch (DbEntryTypeHelper.GetDbEntryType<T>())
             {
-                case DbEntryType.ProductBattery:
+                case DbEntryType.Battery:
                     return CreateProduct<ProductBatteryViewModel<ProductsBattery>, ProductsBattery>(
                         preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     return CreateProduct<ProductBatterySystemViewModel<ProductsBatterySystemOngrid>,
                         ProductsBatterySystemOngrid>(preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     return CreateProduct<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>,
                         ProductsBatteryInverterOffgrid>(preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     return CreateProduct<ProductCarAndStationViewModel<ProductsCarAndStation>, ProductsCarAndStation>(
                         preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductGenerator:
+                case DbEntryType.Generator:
                     return CreateProduct<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>(
                         preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductPvInverter:
+                case DbEntryType.Inverter:
                     return CreateProduct<ProductPvInverterViewModel<ProductsPVInverter>, ProductsPVInverter>(
                         preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     return CreateProduct<ProductPowerOptimizerViewModel<ProductsPowerOptimizer>,
                         ProductsPowerOptimizer>(preselectedCompanyId, ownerViewHandle);
 
-                case DbEntryType.ProductPvModule:
+                case DbEntryType.PvModule:
                     return CreateProduct<ProductPvModuleViewModel<ProductsPVModule>, ProductsPVModule>(
                         preselectedCompanyId, ownerViewHandle);
 
@@ -197,41 +194,41 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         {
             switch (dbEntryType)
             {
-                case DbEntryType.ProductBattery:
-                    return PublicViewId.DialogBattery;
+                case DbEntryType.Battery:
+                    return PublicViewId.DbEntryViewBatteryWindow;
 
-                case DbEntryType.ProductBatterySystemOngrid:
-                    return PublicViewId.DialogBatterySystem;
+                case DbEntryType.BatterySystemGridConnected:
+                    return PublicViewId.DbEntryViewBatterySystemWindow;
 
-                case DbEntryType.ProductBatteryInverterOffgrid:
-                    return PublicViewId.DialogBatteryInverter;
+                case DbEntryType.BatteryInverterStandAlone:
+                    return PublicViewId.DbEntryViewBatteryInverterWindow;
 
-                case DbEntryType.ProductCarAndStation:
-                    return PublicViewId.DialogCarAndStation;
+                case DbEntryType.ElectricVehicle:
+                    return PublicViewId.DbEntryViewCarAndStationWindow;
 
-                case DbEntryType.ProductGenerator:
-                    return PublicViewId.DialogGenerator;
+                case DbEntryType.Generator:
+                    return PublicViewId.DbEntryViewGeneratorWindow;
 
-                case DbEntryType.ProductPvInverter:
-                    return PublicViewId.DialogInverter;
+                case DbEntryType.Inverter:
+                    return PublicViewId.DbEntryViewPvInverterWindow;
 
-                case DbEntryType.ProductPowerOptimizer:
-                    return PublicViewId.DialogPowerOptimizer;
+                case DbEntryType.PowerOptimizer:
+                    return PublicViewId.DbEntryViewPowerOptimizerWindow;
 
-                case DbEntryType.ProductPvModule:
-                    return PublicViewId.DialogPvModule;
+                case DbEntryType.PvModule:
+                    return PublicViewId.DbEntryViewPvModuleWindow;
 
                 case DbEntryType.Company:
-                    return PublicViewId.DialogCompany;
+                    return PublicViewId.DbEntryViewCompanyWindow;
 
-                case DbEntryType.TariffProduction:
-                    return PublicViewId.DialogProductionTariff;
+                case DbEntryType.ProductionTariff:
+                    return PublicViewId.ProductionTariffWindow;
 
-                case DbEntryType.TariffNetMetering:
-                    return PublicViewId.DialogNetMeteringTariff;
+                case DbEntryType.NetMeteringTariff:
+                    return PublicViewId.NetMeteringTariffWindow;
 
-                case DbEntryType.TariffDemand:
-                    return PublicViewId.DialogDemandTariff;
+                case DbEntryType.DemandTariff:
+                    return PublicViewId.DemandTariffWindow;
 
                 default:
                     throw new ArgumentOutOfRangeException(
@@ -258,35 +255,35 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             // Tariffs are not in this list, so copying a tariff throws.
             switch (dbEntry.DbEntryType)
             {
-                case DbEntryType.ProductBattery:
+                case DbEntryType.Battery:
                     return Copy<ProductBatteryViewModel<ProductsBattery>, ProductsBattery>(
                         dbEntry as ProductsBattery, ownerViewHandle);
 
-                case DbEntryType.ProductBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     return Copy<ProductBatterySystemViewModel<ProductsBatterySystemOngrid>,
                         ProductsBatterySystemOngrid>(dbEntry as ProductsBatterySystemOngrid, ownerViewHandle);
 
-                case DbEntryType.ProductBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     return Copy<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>,
                         ProductsBatteryInverterOffgrid>(dbEntry as ProductsBatteryInverterOffgrid, ownerViewHandle);
 
-                case DbEntryType.ProductCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     return Copy<ProductCarAndStationViewModel<ProductsCarAndStation>, ProductsCarAndStation>(
                         dbEntry as ProductsCarAndStation, ownerViewHandle);
 
-                case DbEntryType.ProductGenerator:
+                case DbEntryType.Generator:
                     return Copy<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>(
                         dbEntry as ProductsGenerator, ownerViewHandle);
 
-                case DbEntryType.ProductPvInverter:
+                case DbEntryType.Inverter:
                     return Copy<ProductPvInverterViewModel<ProductsPVInverter>, ProductsPVInverter>(
                         dbEntry as ProductsPVInverter, ownerViewHandle);
 
-                case DbEntryType.ProductPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     return Copy<ProductPowerOptimizerViewModel<ProductsPowerOptimizer>, ProductsPowerOptimizer>(
                         dbEntry as ProductsPowerOptimizer, ownerViewHandle);
 
-                case DbEntryType.ProductPvModule:
+                case DbEntryType.PvModule:
                     return Copy<ProductPvModuleViewModel<ProductsPVModule>, ProductsPVModule>(
                         dbEntry as ProductsPVModule, ownerViewHandle);
 
@@ -393,38 +390,38 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             // DbEntryViewModel.
             switch (dbEntry.DbEntryType)
             {
-                case DbEntryType.ProductBattery:
+                case DbEntryType.Battery:
                     return OpenDbEntryView<ProductBatteryViewModel<ProductsBattery>, ProductsBattery>(
                         dbEntry as ProductsBattery, pageStatus, version, ownerViewHandle);
 
-                case DbEntryType.ProductBatterySystemOngrid:
+                case DbEntryType.BatterySystemGridConnected:
                     return OpenDbEntryView<ProductBatterySystemViewModel<ProductsBatterySystemOngrid>,
                         ProductsBatterySystemOngrid>(dbEntry as ProductsBatterySystemOngrid, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.ProductBatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     return OpenDbEntryView<ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>,
                         ProductsBatteryInverterOffgrid>(dbEntry as ProductsBatteryInverterOffgrid, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.ProductCarAndStation:
+                case DbEntryType.ElectricVehicle:
                     return OpenDbEntryView<ProductCarAndStationViewModel<ProductsCarAndStation>,
                         ProductsCarAndStation>(dbEntry as ProductsCarAndStation, pageStatus, version, ownerViewHandle);
 
-                case DbEntryType.ProductGenerator:
+                case DbEntryType.Generator:
                     return OpenDbEntryView<ProductGeneratorViewModel<ProductsGenerator>, ProductsGenerator>(
                         dbEntry as ProductsGenerator, pageStatus, version, ownerViewHandle);
 
-                case DbEntryType.ProductPvInverter:
+                case DbEntryType.Inverter:
                     return OpenDbEntryView<ProductPvInverterViewModel<ProductsPVInverter>, ProductsPVInverter>(
                         dbEntry as ProductsPVInverter, pageStatus, version, ownerViewHandle);
 
-                case DbEntryType.ProductPowerOptimizer:
+                case DbEntryType.PowerOptimizer:
                     return OpenDbEntryView<ProductPowerOptimizerViewModel<ProductsPowerOptimizer>,
                         ProductsPowerOptimizer>(dbEntry as ProductsPowerOptimizer, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.ProductPvModule:
+                case DbEntryType.PvModule:
                     return OpenDbEntryView<ProductPvModuleViewModel<ProductsPVModule>, ProductsPVModule>(
                         dbEntry as ProductsPVModule, pageStatus, version, ownerViewHandle);
 
@@ -432,15 +429,15 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
                     return OpenDbEntryView<CompanyViewModel<Company>, Company>(dbEntry as Company, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.TariffProduction:
+                case DbEntryType.ProductionTariff:
                     return OpenTariffEntryView<ProductionTariff>(dbEntry as ProductionTariff, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.TariffNetMetering:
+                case DbEntryType.NetMeteringTariff:
                     return OpenTariffEntryView<NetMeteringTariff>(dbEntry as NetMeteringTariff, pageStatus, version,
                         ownerViewHandle);
 
-                case DbEntryType.TariffDemand:
+                case DbEntryType.DemandTariff:
                     return OpenTariffEntryView<DemandTariff>(dbEntry as DemandTariff, pageStatus, version,
                         ownerViewHandle);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using BravoMex.Common.UnitConversion;
-using BravoMex.Infrastructure.Shared.MultiLanguage;
 using BravoMex.PV.Main.Properties;
 
 namespace BravoMex.PV.Main.ProjectManagment.LoadAndSave

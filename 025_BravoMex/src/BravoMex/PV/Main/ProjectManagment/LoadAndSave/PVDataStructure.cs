@@ -1,4 +1,3 @@
-using BravoMex.PV.DB.Enums;
 
 namespace BravoMex.PV.Main.ProjectManagment.LoadAndSave
 {

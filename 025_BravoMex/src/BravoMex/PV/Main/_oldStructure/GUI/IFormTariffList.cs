@@ -1,12 +1,8 @@
 #region
 using System;
 using System.Windows.Forms;
-using BravoMex.PV.Main.ProgramManagement.Interfaces.ProgramConfiguration;
-using BravoMex.PV.Main.ProjectManagement.Interfaces.Projects;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
-using DGr = BravoMex.Infrastructure.Resources.Resources.DoNotCrowdInMain;
-using DlgLang = BravoMex.Infrastructure.Resources.Resources;
 
 #endregion
 

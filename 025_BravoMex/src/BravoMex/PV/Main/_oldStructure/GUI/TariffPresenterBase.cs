@@ -8,13 +8,17 @@ namespace BravoMex.PV.Main._oldStructure.GUI
     using QuareTix.PV.Contracts;
     using FluentValidation;
     using Main.Controller;
-    using Main.Controller.Database;
+    using static Main.Controller.Database;
     using Main.ProjectManagement.Economy;
     using Main.ProjectManagement.Services;
     using MVVM.Models;
     using Infrastructure.Resources.Properties;
     using Models;
     using Models.OldModels;
+    using Tariff = BravoMex.PV.Models.Tariff;
+    using TariffConcept = BravoMex.PV.Models.TariffConcept;
+    using TariffRangeValue = BravoMex.PV.Models.TariffRangeValue;
+    using Country = BravoMex.PV.Models.Country;
     using ProjectModel.Extensions;
     using Infrastructure.Messenger;
     using Infrastructure.Messenger.Messages;
@@ -230,7 +234,7 @@ namespace BravoMex.PV.Main._oldStructure.GUI
                     saved = true;
                 }
             }
-            CreateAndDeleteDbEntryService saveService = new CreateAndDeleteDbEntryService(Controller.Database.Controller);
+            CreateAndDeleteDbEntryService saveService = new CreateAndDeleteDbEntryService(Controller);
             MessengerService.ApplicationMessenger.Register<DbEntrySavedMessage<T>>(this, HandleDbEntrySavedMessage);
             saveService.Save(dbTariff, View.Handle);
             // Unregister right after Save so that this presenter does not keep receiving save

@@ -1,7 +1,6 @@
 using QuareTix.Common;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
-using QuareTix.Common.FileSystemInteractions;
 using QuareTix.PV.Main.Model.Serialization;
 using System;
 using System.Collections.Concurrent;
@@ -17,10 +16,9 @@ using BravoMex.PV.Main.Properties;
 
 namespace QuareTix.PV.Main.Model.Serialization;
 
-using static QuareTix.PV.Main.Model.Serialization.SerializationManager;
+using static QuareTix.PV.Main.SerializationManager;
 using static QuareTix.PV.Main.Serialization.Save;
 using static BravoMex.PV.Main.ProgramManagement.ProgramManagement;
-using static BravoMex.PV.Main.Presentation.VMLocator;
 
 /// <summary>
 /// Times a background save of the open project into the autosave folder, keeps at most ten of this

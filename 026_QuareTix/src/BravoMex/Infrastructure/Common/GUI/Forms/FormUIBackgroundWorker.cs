@@ -58,7 +58,7 @@ namespace BravoMex.Infrastructure.Common.GUI.Forms
             ultraProgressBar.Visible = false;
 
             _buttonCancel.Visible = showCancelButton;
-            _buttonCancel.Text = Resources.RS_Abbrechen;
+            _buttonCancel.Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Abbrechen;
         }
         
         /// <summary>

@@ -79,6 +79,16 @@ namespace QuareTix.PV.Main.GUI.Helper
         private int mThreadExceptionOccured;
 
         /// <summary>
+        /// Constructor. Shows the standard progress window with the given text; the worker
+        /// disposes that window when it is done.
+        /// </summary>
+        /// <param name="formText">The text to show on the progress window.</param>
+        public UIBackgroundWorker(String formText) : this(new FormUIBackgroundWorker(formText))
+        {
+            mDisposeForm = true;
+        }
+
+        /// <summary>
         /// Constructor. Use this if you want to use your own Form.
         /// </summary>
         /// <param name="backgroundWorkerForm">The form to show.</param>

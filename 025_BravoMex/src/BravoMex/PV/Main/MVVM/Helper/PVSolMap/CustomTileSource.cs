@@ -5,7 +5,6 @@ using SharpMap.Layers;
 using SharpMap.Utilities;
 using System;
 using System.Threading;
-using BravoMex.PV.Infrastructure.Common;
 
 namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
 {
@@ -32,7 +31,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
             PersistentCache = persistentCache ?? new NullCache();
             // The default fetcher downloads through MapTileDownloadHelper and passes the
             // cancellation token on.
-            _tileFetcher = tileFetcher ?? ((u, token) => new MapTileDownloadHelper().GetImageFromUrl(u, token));
+            _tileFetcher = tileFetcher ?? ((Func<Uri, CancellationToken, byte[]>)((u, token) => new MapTileDownloadHelper().GetImageFromUrl(u, token)));
             _schema = tileSchema;
             Name = name ?? string.Empty;
             Attribution = attribution ?? new Attribution();

@@ -1,7 +1,6 @@
 using System;
 using BruTile;
 using BruTile.Web;
-using BravoMex.PV.Infrastructure.Common;
 
 namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
 {

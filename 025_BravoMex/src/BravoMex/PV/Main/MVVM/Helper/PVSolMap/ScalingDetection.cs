@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap;
+namespace BravoMex.Infrastructure.Common.Helper;
 
 public static class ScalingDetection
 {

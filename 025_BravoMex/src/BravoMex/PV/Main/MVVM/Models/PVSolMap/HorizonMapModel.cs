@@ -11,7 +11,6 @@ using BravoMex.Infrastructure.Resources;
 using BravoMex.Infrastructure.Resources.CountryNames;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Helper;
 
 #endregion
 
@@ -54,13 +53,13 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
             // projection needs its own code here.
             _mapProviderEpsgCode = new Dictionary<MapProviderType, EpsgCode>
                                    {
-                                        {MapProviderType.Http_Topplus_Web_1_0_0, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_DOP20, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_Nrw, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_BW_DOP20_1_Belta, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_MTB_DOP20_1_Belta, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_BW_DOP20_2_Belta, EpsgCode.Wgs84PseudoMercator},
-                                        {MapProviderType.Http_OpenTopoMap_org_a_c, EpsgCode.Wgs84PseudoMercator}
+                                        {MapProviderType.Http_Topplus_Web_1_0_0, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_DOP20, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_Nrw, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_BW_DOP20_1_Belta, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_MTB_DOP20_1_Belta, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_BW_DOP20_2_Belta, EpsgCode.EPSG_3857},
+                                        {MapProviderType.Http_OpenTopoMap_org_a_c, EpsgCode.EPSG_3857}
                                     };
         }
 

@@ -13,7 +13,6 @@ using SharpMap.UI;
 using BravoMex.Infrastructure.Resources;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Helper;
 using GeoAPI.CoordinateSystems;
 using GeoAPI.CoordinateSystems.Transformations;
 

@@ -158,13 +158,13 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
         {
             switch (crsCode)
             {
-                case EpsgCode.EPSG3857:
+                case EpsgCode.EPSG_3857:
                     return GetMerc3857To4326().MathTransform;
-                case EpsgCode.EPSG25832:
+                case EpsgCode.EPSG_25832:
                     return GetMerc25832To4326().MathTransform;
-                case EpsgCode.EPSG25833:
+                case EpsgCode.EPSG_25833:
                     return GetMerc25833To4326().MathTransform;
-                case EpsgCode.EPSG31467:
+                case EpsgCode.EPSG_31467:
                     return GetMerc31467To4326().MathTransform;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(crsCode), crsCode, null);
@@ -186,20 +186,20 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
             // case here and throw, even though getters for 31467 exist.
             switch (sourceCrs)
             {
-                case EpsgCode.EPSG3857:
+                case EpsgCode.EPSG_3857:
                     switch (targetCrs)
                     {
-                        case EpsgCode.EPSG4326:
+                        case EpsgCode.EPSG_4326:
                             {
                                 var math = GetMerc3857To4326().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25832:
+                        case EpsgCode.EPSG_25832:
                             {
                                 var math = GetMerc3857To25832().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25833:
+                        case EpsgCode.EPSG_25833:
                             {
                                 var math = GetMerc3857To25833().MathTransform;
                                 return new Coordinate(math.Transform(c));
@@ -210,60 +210,60 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
                     // after the outer switch.
                     break;
 
-                case EpsgCode.EPSG4326:
+                case EpsgCode.EPSG_4326:
                     switch (targetCrs)
                     {
-                        case EpsgCode.EPSG3857:
+                        case EpsgCode.EPSG_3857:
                             {
                                 var math = GetMerc4326To3857().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25832:
+                        case EpsgCode.EPSG_25832:
                             {
                                 var math = GetMerc4326To25832().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25833:
+                        case EpsgCode.EPSG_25833:
                             {
                                 var math = GetMerc4326To25833().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
                     }
                     break;
-                case EpsgCode.EPSG25832:
+                case EpsgCode.EPSG_25832:
                     switch (targetCrs)
                     {
-                        case EpsgCode.EPSG3857:
+                        case EpsgCode.EPSG_3857:
                             {
                                 var math = GetMerc25832to3857().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG4326:
+                        case EpsgCode.EPSG_4326:
                             {
                                 var math = GetMerc25832To4326().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25833:
+                        case EpsgCode.EPSG_25833:
                             {
                                 var math = GetMerc25832To25833().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
                     }
                     break;
-                case EpsgCode.EPSG25833:
+                case EpsgCode.EPSG_25833:
                     switch (targetCrs)
                     {
-                        case EpsgCode.EPSG3857:
+                        case EpsgCode.EPSG_3857:
                             {
                                 var math = GetMerc25833To3857().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG4326:
+                        case EpsgCode.EPSG_4326:
                             {
                                 var math = GetMerc25833To4326().MathTransform;
                                 return new Coordinate(math.Transform(c));
                             }
-                        case EpsgCode.EPSG25832:
+                        case EpsgCode.EPSG_25832:
                             {
                                 var math = GetMerc25833To25832().MathTransform;
                                 return new Coordinate(math.Transform(c));

@@ -1,5 +1,4 @@
 using QuareTix.Common;
-using QuareTix.Common.Extensions;
 using QuareTix.Common.Forms.Helper;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
@@ -15,9 +14,8 @@ using System.Text;
 using System.Windows.Forms;
 using BravoMex.PV.ProjectModel.Extensions;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
-using BravoMex.PV.Main.Controller.Database;
+using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Models.Enums;
-using static BravoMex.PV.Main.Controller.Database.Controller;
 
 namespace BravoMex.PV.Main.ProgramManagement.Internal.General
 {
@@ -72,7 +70,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.General
         public string CountryNameByIsoCode(string countryIsoCode)
         {
             // Matching is exact and case-sensitive; an unknown code returns null.
-            var region = GetCountries().FirstOrDefault(x => x.IsoCode.Equals(countryIsoCode));
+            var region = Main.Controller.Database.Controller.GetCountries().FirstOrDefault(x => x.IsoCode.Equals(countryIsoCode));
 
             if (region == null)
             {

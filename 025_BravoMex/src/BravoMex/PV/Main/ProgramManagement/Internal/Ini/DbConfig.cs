@@ -3,7 +3,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using BravoMex.PV.Main.Controller.Database;
+    using static BravoMex.PV.Main.Controller.Database;
     using BravoMex.PV.Main.ProgramManagement.Interfaces;
     using BravoMex.PV.Models;
     using BravoMex.PV.Models.Enums;

@@ -61,11 +61,11 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         {
             switch (type)
             {
-                case TariffType.BattMonitor:
+                case TariffType.NetMetering:
                     return "BattMonitor";
-                case TariffType.DcOptimizer:
+                case TariffType.Demand:
                     return "DcOptimizer";
-                case TariffType.FeedTariff:
+                case TariffType.Production:
                     return "FeedTariff";
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, null);

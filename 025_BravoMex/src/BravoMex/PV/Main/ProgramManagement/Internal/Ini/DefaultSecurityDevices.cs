@@ -174,7 +174,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         private void AddDefaultInsulationMonitor()
         {
             var listBeforeConsumer = this.SecurityDevices_BeforeConsumer;
-            var defItem = new SecurityDevice(PlanElementType.SecurityDeviceInsulationMonitor);
+            var defItem = new SecurityDevice(PlanElementType.ResidualCurrentDevice);
             if (listBeforeConsumer.All(x => x.DeviceType != defItem.DeviceType))
             {
                 listBeforeConsumer.Add(defItem);
@@ -189,13 +189,13 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         {
             var list = this.SecurityDevices_AfterConsumer;
 
-            var defItem = new SecurityDevice(PlanElementType.SecurityDeviceSurgeArrester);
+            var defItem = new SecurityDevice(PlanElementType.SurgeProtectionDevice);
             if (list.All(x => x.DeviceType != defItem.DeviceType))
             {
                 list.Insert(0, defItem);
             }
 
-            var defItem2 = new SecurityDevice(PlanElementType.SecurityDeviceOvervoltageCategory);
+            var defItem2 = new SecurityDevice(PlanElementType.SurgeProtectionDevice_ground);
             if (list.All(x => x.DeviceType != defItem2.DeviceType))
             {
                 list.Insert(0, defItem2);

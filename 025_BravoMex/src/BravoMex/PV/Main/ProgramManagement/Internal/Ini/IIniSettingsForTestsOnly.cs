@@ -1,5 +1,4 @@
 #region
-using BravoMex.Infrastructure.CommonSimple.Enums;
 #endregion
 
 namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini

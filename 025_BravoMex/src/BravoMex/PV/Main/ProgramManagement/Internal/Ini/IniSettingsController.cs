@@ -12,7 +12,6 @@ using AutoMapper;
 using QuareTix.Common;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
-using QuareTix.PV.Main.Language;
 using QuareTix.PV.Main.Units;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
-using BravoMex.Infrastructure.Common.Xml;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 
@@ -137,28 +136,28 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
 		{
 			switch (productType)
 			{
-				case ProductType.Module:
+				case ProductType.PvModules:
 					return Extensions._("Module");
 
-				case ProductType.ModuleScaling:
+				case ProductType.BatterySystemsGridConnected:
 					return Extensions._("ModuleScaling");
 
 				case ProductType.Inverter:
 					return Extensions._("Inverter");
 
-				case ProductType.InverterConfiguration:
+				case ProductType.BatteryInverterStandAlone:
 					return Extensions._("InverterConfiguration");
 
-				case ProductType.Battery:
+				case ProductType.Batteries:
 					return Extensions._("Battery");
 
-				case ProductType.DcOptimizer:
+				case ProductType.PowerOptimizer:
 					return Extensions._("DCOptimizer");
 
-				case ProductType.Washer:
+				case ProductType.ElectricVehicles:
 					return Extensions._("Washer");
 
-				case ProductType.WasherScaling:
+				case ProductType.Generators:
 					return Extensions._("WasherScaling");
 
 				// Every ProductType needs a case here; Load, Save and the constructor walk all

@@ -1,4 +1,3 @@
-using BravoMex.Infrastructure.Messenger.Enums;
 namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
 {
     /// <summary>

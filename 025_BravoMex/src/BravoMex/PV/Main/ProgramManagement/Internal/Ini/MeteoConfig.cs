@@ -7,6 +7,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
     using System.Xml.Linq;
     using BravoMex.PV.Main.ProgramManagement.Interfaces;
     using BravoMex.PV.Main._oldStructure.Model.Meteo;
+    using MeteoSynPresenter = BravoMex.PV.Main._oldStructure.Model.Meteo.MeteoSynPresenter;
     using BravoMex.PV.Models;
     using BravoMex.Simulation.Core;
 

@@ -19,7 +19,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
 
         public ProjectTypeOnProgramStart()
         {
-            SystemTypeId = SystemTypeId.Roof;
+            SystemTypeId = SystemTypeId.OnGridPVAdvanced;
             LoadFixProjectType = false;
         }
 

@@ -24,13 +24,13 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         {
             // The defaults are set first and their id strings are taken from them, so the data
             // object starts out agreeing with these properties before anything is loaded.
-            PlanLegendPosition = PlanLegendPosition.RightBottom;
+            PlanLegendPosition = PlanLegendPosition.Right;
             string planLegendPositionId = EnumIdStringAttribute.GetIdStringByEnumValue(PlanLegendPosition);
 
-            ConsumersDrawingOption = ConsumersDrawingOption.DrawNothing;
+            ConsumersDrawingOption = ConsumersDrawingOption.Single;
             string consumersDrawingOptionId = EnumIdStringAttribute.GetIdStringByEnumValue(ConsumersDrawingOption);
 
-            FitOption = FitOption.Fit;
+            FitOption = FitOption.GrowAndShrink;
             string fitOptionId = EnumIdStringAttribute.GetIdStringByEnumValue(FitOption);
 
             // A4 landscape is the page used when no stored page can be read.
@@ -118,7 +118,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             try
             {
                 PaperFormat format = EnumIdStringAttribute.GetEnumValueByIdString<PaperFormat>(Data.Page_PaperFormatId);
-                if (format != PaperFormat.UserDefined)
+                if (format != PaperFormat.Custom)
                 {
                     return new PageProperties(format) { IsLandscape = Data.Page_IsLandscape };
                 }

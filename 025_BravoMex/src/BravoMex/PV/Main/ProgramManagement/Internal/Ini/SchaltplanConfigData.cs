@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 
 using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Common.Interfaces;
-using BravoMex.Infrastructure.Common.PageBorderSettings;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Models;
@@ -50,7 +49,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             PlanLegendPositionId = planLegendPositionId;
             FitOptionId = fitOptionId;
             ConsumersDrawingOptionId = consumersDrawingOptionId;
-            ColorOption = ColorOption.Color;
+            ColorOption = ColorOption.CablesInColor;
             LegendColor = Color.FromArgb(91, 155, 213);
 
             SetPageProperties(pageProperties);

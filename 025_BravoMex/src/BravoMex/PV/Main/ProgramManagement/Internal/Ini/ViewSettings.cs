@@ -146,13 +146,13 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
                     // Find screen which contains minimum visible rectangle
                     AlsavexScreen[] screens = AlsavexScreen.AllScreens;
                     AlsavexScreen containingScreen = screens.FirstOrDefault(screen =>
-                        screen.Contains(visibleRect, AlsavexScreen.ResolutionType.HighDpi));
+                        screen.Contains(visibleRect, AlsavexScreen.ResolutionType.Physical));
 
                     // On screens which do not support high dpi use only standard resolution
                     if (containingScreen == null && screens.Any(screen => screen.IsScaled))
                     {
                         containingScreen = screens.FirstOrDefault(screen =>
-                            screen.Contains(visibleRect, AlsavexScreen.ResolutionType.Standard)
+                            screen.Contains(visibleRect, AlsavexScreen.ResolutionType.Scaled)
                         );
                     }
 

@@ -4,12 +4,12 @@ using System.Linq;
 using System.Drawing;
 using QuareTix.Lm;
 using QuareTix.LM.CP;
+using LicenseValues = QuareTix.Lm.LicenseValues;
 using System.Collections.Generic;
 
 using QuareTix.Common.Logger;
 using QuareTix.Common.Helper;
 
-using BravoMex.Infrastructure.Resources.Helpers;
 
 using IO = System.IO;
 using Reg = Microsoft.Win32;
@@ -283,11 +283,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Lm
             {
                 // Raised asynchronously on the UI main thread, because LicenseChanged may arrive
                 // on another thread and handlers may touch forms.
-                ThreadHelper.BeginInvokeEventHandlerOnUIMainThread(this.m_NetworkLicenseStatusChangedEvent, new object[]
-                {
+                ThreadHelper.BeginInvokeEventHandlerOnUIMainThread(this.m_NetworkLicenseStatusChangedEvent,
                     this,
-                    new EventArgs()
-                });
+                    new EventArgs());
             }
         }
 

@@ -291,7 +291,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Paths
     public string RssFeedsWelcomePath => Path.Combine(_programDataDir, RS.RSS_WELCOME_PATH);
 
     // PLZ-Tabelle
-    public string UnitConverterData => Path.Combine(_programDataDir, RS.PostalcodeTableJson);
+    public string UnitConverterData => Path.Combine(_programDataDir, RS.UnitConverterDataXml);
 
     public string ZalbeRaRulesFilePath => Path.Combine(_programDataDir, RS.ZalbeRaRulesJson);
 
@@ -730,6 +730,54 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Paths
         : Path.Combine(StartUpDir, DirName.Examples);
 
     #endregion user project dir
+
+  #region settings file and project file names
+
+  /// <summary>
+  /// The roaming application data folder; the user's temp folders lie below it.
+  /// </summary>
+  public string ApplicationDataFolderPath => Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+
+  /// <summary>
+  /// Root element of the settings file.
+  /// </summary>
+  public string IniRoot => "Installation";
+
+  /// <summary>
+  /// Settings file of a standard version, taken over when a premium version finds no own one.
+  /// </summary>
+  public string IniNameStandardPremiumMigration => "vesini.xml";
+
+  /// <summary>
+  /// Program folder of an earlier version: {0} documents root, {1} version (as ProgramFolderName).
+  /// </summary>
+  public string ProgramNameGeneric => "{0}\\{1}";
+
+  public string ProgramSuffixPremium => " Premium";
+
+  public string ProgramSuffixStandard => string.Empty;
+
+  public string ProjectsFolderName => DirName.Projects;
+
+  /// <summary>
+  /// The folder that stands in for PrjTempDir for files written beside the project's temp folder.
+  /// </summary>
+  public string ProjectFileTempDirReplacement => TempDir;
+
+  /// <summary>
+  /// Lower case, compared with lower-cased file names.
+  /// </summary>
+  public string DesktopIni => "desktop.ini";
+
+  public string PlanImagePatternBemassung => "PlanBemassung{0}.png";
+
+  public string PlanImagePatternStrang => "PlanStrang{0}.png";
+
+  public string Visu3DKabelplanImagePattern => "Visu3DKabelplan{0}.png";
+
+  public Visu3DFileNames Visu3D { get; } = new Visu3DFileNames();
+
+  #endregion settings file and project file names
     #endregion new from PreResultFactoryT
   }
 }

@@ -7,7 +7,6 @@ using QuareTix.Common.Forms;
 using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Main.Properties;
-using BravoMex.PV.Main.Utilities;
 using BravoMex.Infrastructure.Shared;
 
 namespace BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo

@@ -6,7 +6,6 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Main.ProjectManagment.LoadAndSave;
 using BravoMex.PV.Models;
-using BravoMex.PV.Models.Services;
 using SecurityDevice = BravoMex.PV.Models.SecurityDevice;
 
 namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
@@ -59,17 +58,17 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
             {
                 var beforeConsumer = new List<SecurityDevice>();
                 if (cables.HasFeedMeterIn)
-                    beforeConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.Einspeisezaehler));
+                    beforeConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni));
                 beforeConsumer.AddRange(SecurityDevice.GetListSecurityDevices(ConvertToTupleListForLoading(cables.SecurityDevices_AfterFeedMeterIn)));
                 allCablesModel.SecurityDevices_BeforeConsumer = beforeConsumer;
 
                 var afterConsumer = new List<SecurityDevice>();
                 afterConsumer.AddRange(SecurityDevice.GetListSecurityDevices(ConvertToTupleListForLoading(cables.SecurityDevices_BeforeFeedMeterInOut)));
                 if (cables.HasFeedMeterInOut)
-                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.EinspeisezaehlerAC));
+                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni));
                 afterConsumer.AddRange(SecurityDevice.GetListSecurityDevices(ConvertToTupleListForLoading(cables.SecurityDevices_AfterFeedMeterInOut)));
                 if (cables.HasHouseConnection)
-                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.Hausanschluss));
+                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.HouseConnection));
                 allCablesModel.SecurityDevices_AfterConsumer = afterConsumer;
             }
             else
@@ -97,7 +96,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
             // entry for each inverter.
             allCablesModel.SynchronizeWithAllInverterModel(allInverterModel, false);
             if (pvDataKabelModel.HasZaehler != null && pvDataKabelModel.HasZaehler.ToBool()) // Fallback = ACHTUNG: wird nicht überschrieben, wenn gespeichert wird
-                allCablesModel.SecurityDevices_BeforeConsumer = new List<SecurityDevice> { new(Infrastructure.Common.Enums.PlanElementType.EinspeisezaehlerAC) };
+                allCablesModel.SecurityDevices_BeforeConsumer = new List<SecurityDevice> { new(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni) };
             
             // In total loss mode the individual cable values are not loaded and the default
             // devices are not set.

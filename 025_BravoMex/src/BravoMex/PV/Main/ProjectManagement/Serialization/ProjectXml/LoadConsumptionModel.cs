@@ -484,8 +484,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml
                 var viewModelItem = new EinzelverbraucherViewModelItem();
                 // The map is re-created on every call, through the static AutoMapper API, before
                 // mapping the model data onto the view item that the profile calculator consumes.
-                Mapper.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>();
-                viewModelItem = Mapper.Map<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>(model.Data, viewModelItem); //map 
+                var mapper = new MapperConfiguration(cfg => cfg.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>()).CreateMapper();
+                viewModelItem = mapper.Map<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>(model.Data, viewModelItem); //map 
                 var consumptionProfile = new MakeEinzelverbraucherProfile(); // init
                 // Non-user-defined single appliances are recalculated from the project's current
                 // climate location radiation. This means the meteo model must already be loaded
@@ -629,8 +629,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml
 
                 // The generated profile is rebuilt from the loaded shape lists, so every AddRange
                 // above must run before this mapping.
-                Mapper.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>();
-                viewModelItem = Mapper.Map<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>(model.Data, viewModelItem);
+                var mapper = new MapperConfiguration(cfg => cfg.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>()).CreateMapper();
+                viewModelItem = mapper.Map<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>(model.Data, viewModelItem);
 
                 var consumptionProfile = new MakeProfile();
                 ConsumptionListModel values = consumptionProfile.Calculate(viewModelItem);

@@ -58,7 +58,7 @@ namespace BravoMex.PV.Main._oldStructure.Model.Meteo
 
         public string GetMeteoName(string meteoFile)
         {
-            WbvHeaderReader.Header hdr = WbvHeaderReader.GetHeader(meteoFile);
+            WbvHeader hdr = WbvHeaderReader.GetHeader(meteoFile);
             return hdr.Name;
         }
     }

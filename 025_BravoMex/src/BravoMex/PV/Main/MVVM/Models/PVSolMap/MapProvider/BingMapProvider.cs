@@ -13,7 +13,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
     public class BingMapProvider : MapProvider
     {
         public BingMapProvider()
-            : base(MapProviderType.Bing)
+            : base(MapProviderType.BingRoads)
         {
             TileSource = CreateTileSource();
             Layers = new ILayer[]

@@ -66,7 +66,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
             // added to a case, or its requests go out with no user agent.
             switch (type)
             {
-                case MapProviderType.OpenStreetMap:
+                case MapProviderType.OSM:
                 case MapProviderType.WaymarkedTrails:
                 case MapProviderType.WaymarkedCycleTrails:
                 case MapProviderType.DeepZoomMaps:
@@ -97,10 +97,10 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
                 case MapProviderType.Hillshading:
                 case MapProviderType.GooglePhysicalMap:
                 case MapProviderType.GoogleHybrid:
-                case MapProviderType.GoogleMap:
+                case MapProviderType.Google:
                 case MapProviderType.JSUrl:
                 case MapProviderType.RussiaMap:
-                case MapProviderType.SouthTyrolMap:
+                case MapProviderType.SouthTyrol:
                     _userAgent = "Mozilla/5.0 (X11; Ubuntu; Linux x86_64; rv:95.0) Gecko/20100101 Firefox/95.0";
                     break;
                 case MapProviderType.GISMap:
@@ -294,7 +294,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
         /// Copies in 32 KB chunks and rewinds the result to position 0. Passing true also rewinds
         /// the input, which requires a seekable stream such as a file or memory stream.
         /// </summary>
-        protected MemoryStream CopyStream(Stream inputStream, bool SeekOriginBegin)
+        protected MemoryStream CopyStream(Stream inputStream, bool SeekOriginBegin = false)
         {
             byte[] buffer = new byte[32768];
             MemoryStream ms = new MemoryStream();

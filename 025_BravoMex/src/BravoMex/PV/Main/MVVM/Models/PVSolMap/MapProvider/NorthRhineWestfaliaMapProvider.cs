@@ -24,7 +24,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
         private readonly string NWWmtsCapabilities = "http://www.wms.nrw.de/geobasis/wmts_nw_dop_cir/?request=GetCapabilities&service=WMTS";
         private readonly string NWWmtsCapabilitiesRGB = "http://www.wms.nrw.de/geobasis/wmts_nw_dop/?request=GetCapabilities&service=WMTS";
 
-        public NorthRhineWestfaliaMapProvider() : base(MapProviderType.NorthRhineWestfalia)
+        public NorthRhineWestfaliaMapProvider() : base(MapProviderType.NRW)
         {
         
             // The envelope is built from two corners; it spans from UPPER_EDGE up to ORIGIN, since

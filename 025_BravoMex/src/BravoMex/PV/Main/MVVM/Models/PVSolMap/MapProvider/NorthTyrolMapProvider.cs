@@ -27,7 +27,7 @@ internal class NorthTyrolMapProvider : MapProvider
     private ICanceableTileSource _tileSourceTwoYear;
     private bool _singleYear;
 
-    public NorthTyrolMapProvider() : base(MapProviderType.NordTirol)
+    public NorthTyrolMapProvider() : base(MapProviderType.NorthTyrol)
     {
         _coordMax = new Coordinate(1172465.6298330384, 6044068.764934631);
         _coordMin = new Coordinate(1430012.065759688, 5840208.746677196);

@@ -43,7 +43,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
         /// Initializes a new instance of the <see cref="OpenStreetMapMapProvider" /> class.
         /// </summary>
         public OpenStreetMapMapProvider()
-            : base(MapProviderType.OpenStreetMap)
+            : base(MapProviderType.OSM)
         {
             _random = new Random();
             TileSource = this.CreatePrivateTileSource();

@@ -18,7 +18,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
 
         #region Public Methods
 
-        public SouthTyrolMapProvider() : base(MapProviderType.SouthTyrolMap)
+        public SouthTyrolMapProvider() : base(MapProviderType.SouthTyrol)
         {
             this.TileSource = GetSourceLayer();
 

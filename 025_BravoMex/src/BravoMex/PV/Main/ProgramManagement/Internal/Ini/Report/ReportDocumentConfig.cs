@@ -50,21 +50,21 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
                 // throws.
                 switch (DocumentConfigType)
                 {
-                    case ReportDocumentConfigType.Presentation:
+                    case ReportDocumentConfigType.CustomerExtended:
                         if (string.IsNullOrEmpty(Name))
                         {
                             return Resources.RS_Kundenpraesentation;
                         }
                         return Name;
 
-                    case ReportDocumentConfigType.Documentation:
+                    case ReportDocumentConfigType.SystemPlanner:
                         if (string.IsNullOrEmpty(Name))
                         {
                             return Resources.RS_Dokumentation;
                         }
                         return Name;
 
-                    case ReportDocumentConfigType.Ew:
+                    case ReportDocumentConfigType.UserCreated:
                         return Name;
 
                     default:
@@ -162,7 +162,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
             // Id must be set before AddDefaultContentItems, because the defaults are chosen
             // through DocumentConfigType.
             Id = buffId;
-            Layout = documentConfigElement.ReadElementValue(Constants.ConfigKeys.ReportDocumentConfigLayout, ReportLayout.None);
+            Layout = documentConfigElement.ReadElementValue(Constants.ConfigKeys.ReportDocumentConfigLayout, ReportLayout.CustomerExtended);
             Name = documentConfigElement.ReadElementValue(Constants.ConfigKeys.ReportDocumentConfigName, "");
 
             XElement contentItemsSortedElement = documentConfigElement.Element(Constants.ConfigKeys.ReportDocumentConfigContentItemsSorted);

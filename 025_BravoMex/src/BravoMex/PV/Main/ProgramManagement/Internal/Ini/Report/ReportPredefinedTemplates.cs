@@ -33,19 +33,19 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
 
                 switch (t)
                 {
-                    case ReportDocumentConfigType.Predefined:
+                    case ReportDocumentConfigType.CustomerExtended:
                         id = ReportDocumentConfigModel.PredefinedDocumentConfigIdCustomerExtended;
-                        layout = ReportLayout.Landscape;
+                        layout = ReportLayout.CustomerExtended;
                         break;
 
-                    case ReportDocumentConfigType.Documentation:
+                    case ReportDocumentConfigType.SystemPlanner:
                         id = ReportDocumentConfigModel.PredefinedDocumentConfigIdDocumentation;
-                        layout = ReportLayout.Portrait;
+                        layout = ReportLayout.SystemPlanner;
                         break;
 
                     // Custom templates are created by the user, so no built-in one exists for this
                     // type.
-                    case ReportDocumentConfigType.Custom:
+                    case ReportDocumentConfigType.UserCreated:
                         continue;
 
                     // A new enum value without a case here makes template creation fail, rather

@@ -119,7 +119,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
                     }
 
                     if (string.IsNullOrEmpty(readReport.Name) &&
-                        readReport.DocumentConfigType == ReportDocumentConfigType.Custom)
+                        readReport.DocumentConfigType == ReportDocumentConfigType.UserCreated)
                     {
                         // Leere Namen unerlaubt, also anhand von "Benutzerdefiniert" ersetzen,
                         // was unter Versionen vor 7.0.6 möglich gewesen ist

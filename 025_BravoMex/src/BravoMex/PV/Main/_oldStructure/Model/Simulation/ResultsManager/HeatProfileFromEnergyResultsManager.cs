@@ -3,7 +3,6 @@ using System.Collections.Generic;
 namespace BravoMex.PV.Main._oldStructure.Model.Simulation.ResultsManager
 {
     using QuareTix.PV.Main;
-    using QuareTix.PV.Main.ProjectController;
     using QuareTix.PV.Main.Simulation;
     using BravoMex.Simulation.Core;
     using BravoMex.PV.Calculation.Services;
@@ -44,7 +43,7 @@ namespace BravoMex.PV.Main._oldStructure.Model.Simulation.ResultsManager
             // lists keep their earlier contents.
             resultGroups = new List<SimulationManagerResult>();
 
-            SimulationResult heatEnergyDemand = ProjectModel.ResultModel.SimulationResultsModel.Data.ResultsThermal.HeatingEnergyDemand;
+            SimulationResult heatEnergyDemand = ProjectController.ProjectModel.ResultModel.SimulationResultsModel.Data.ResultsThermal.HeatingEnergyDemand;
             SimulationManagerResult heatEnergyDemandGroup = new SimulationManagerResult();
 
             heatEnergyDemandGroup.DirectResultsList.Add(heatEnergyDemand, CalculateSum);

@@ -1,8 +1,0 @@
-using BravoMex.PV.Main.MVVM.Models;
-
-namespace BravoMex.PV.Main.MVVM.ViewModels
-{
-    public partial class DbProductListWindowViewModel : AlsavexViewModelBaseWithModel<DbProductListWindowModel>
-    {
-    }
-}

@@ -1,0 +1,59 @@
+namespace QuareTix.PV.Main.GUI
+{
+    using System;
+    using System.Collections.Generic;
+
+    using BravoMex.PV.Models;
+
+    using ProgramManagement = BravoMex.PV.Main.ProgramManagement.ProgramManagement;
+
+    /// <summary>
+    /// Equally spaced values of one result or profile, from Start on, with the name and unit shown
+    /// for them.
+    /// </summary>
+    public class DataSeries
+    {
+        /// <summary>
+        /// Reads the values of a simulation result between von and bis from the project's result
+        /// file; name and unit come from the result name.
+        /// </summary>
+        public DataSeries(string logName, DateTime von, DateTime bis)
+        {
+            var seriesInfo = new SeriesUnitInfo(logName);
+            SeriesName = seriesInfo.SeriesName;
+            Unit = seriesInfo.Unit;
+            UnitDisplay = seriesInfo.UnitDisplay;
+            Start = von;
+
+            var simResultsHourlyPath = ProgramManagement.Paths.SimResultsHourlyPath;
+            var isIrradianceInOneMinuteResolution = ProjectController.ProjectModel.MeteoModel.Data.IsIrradianceInOneMinuteResolution;
+            Values = ResultsToFileWriteController.GetSimulationValues(logName, von, bis, false, simResultsHourlyPath, isIrradianceInOneMinuteResolution);
+            StepInSeconds = ResultsToFileWriteController.IsInOneMinuteResolution(simResultsHourlyPath, isIrradianceInOneMinuteResolution) ? 60 : 3600;
+        }
+
+        /// <summary>
+        /// Hourly values of a year (for example a load profile), starting on the 1st of January.
+        /// </summary>
+        public DataSeries(string seriesName, string unit, List<double> values)
+        {
+            SeriesName = seriesName;
+            Unit = unit;
+            UnitDisplay = unit;
+            Values = values;
+            Start = new DateTime(DateTime.Today.Year, 1, 1);
+            StepInSeconds = 3600;
+        }
+
+        public string SeriesName { get; }
+
+        public string Unit { get; }
+
+        public string UnitDisplay { get; }
+
+        public List<double> Values { get; }
+
+        public DateTime Start { get; }
+
+        public int StepInSeconds { get; }
+    }
+}

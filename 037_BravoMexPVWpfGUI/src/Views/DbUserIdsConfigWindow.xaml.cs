@@ -1,8 +1,0 @@
-namespace BravoMex.PV.WpfGUI.Views {
-    public partial class DbUserIdsConfigWindow : System.Windows.Window {
-        public DbUserIdsConfigWindow() {
-            // Loads the XAML, which creates the BtnBackward and BtnForward fields.
-            this.InitializeComponent();
-        }
-    }
-}
