@@ -122,9 +122,18 @@ namespace BravoMex.PV.Calculation.Services
             _defSim.OnSimStep = ReportSimulationProgress;
         }
 
-        public void StartSimulation(bool noshadow = false)
+        /// <summary>
+        /// With ignoreErrors a simulation error ends the run without an exception.
+        /// </summary>
+        public void StartSimulation(bool noshadow = false, bool ignoreErrors = false)
         {
-            _defSim.StartSimulation(noshadow);
+            try
+            {
+                _defSim.StartSimulation(noshadow);
+            }
+            catch (SimulationException) when (ignoreErrors)
+            {
+            }
         }
 
         public void StopSimulation()

@@ -231,6 +231,41 @@ namespace BravoMex.PV.Models
 			return delta;
 		}
 
+		/// <summary>
+		/// The car's traction battery as a battery system for the simulation: one string of
+		/// lithium cells of a mobile system (3.7 V, 96 in series), charged and discharged with the
+		/// car's charging powers, kept between SOC 0.2 and 0.9.
+		/// </summary>
+		public ProductsBatterySystemOngrid GetBatterySystem()
+		{
+			return new ProductsBatterySystemOngrid
+			{
+				Name = Data.CarAndStation.Name,
+				NominalPower = Data.CarAndStation.LadeLeistung,
+				MaxCharge = Data.CarAndStation.LadeLeistung,
+				MaxDischarge = Data.CarAndStation.EntLadeLeistung,
+				Coupling = BatSysCouplingType.DcIntermediate,
+				SocMin = 0.2,
+				SocBoostStart = 0.9,
+				SocBoostEnd = 0.9,
+				NumberOfBatteriesPerString = 1,
+				NumberOfBatteryStrings = 1,
+				Battery = new ProductsBattery
+				{
+					BatteryType = BatteryType.MobileSystem,
+					RatedVoltage = 3.7,
+					NumberOfCellsSerie = 96,
+					NumberOfCellsParallel = 1,
+					InternalResistance = 0.001,
+					Selfdischarge = 0.03,
+					LifeCycles20 = 8000,
+					LifeCycles40 = 4000,
+					LifeCycles60 = 2500,
+					LifeCycles80 = 1500,
+				},
+			};
+		}
+
 		public double GetVerbrauchBerechnet() //verbrauch kWh/100 = (akku in kWh)/reichweite*100
 		{
 			return Data.CarAndStation.AkkuKapazitaet / Data.CarAndStation.ReichweiteNefc * 100;

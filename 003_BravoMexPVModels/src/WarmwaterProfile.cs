@@ -8,6 +8,8 @@ namespace BravoMex.PV.Models
     {
         public string Id { get; set; }
 
+        public string Name { get; set; }
+
         public double[] Year { get; set; }
 
         public double[] Week { get; set; }

@@ -5,7 +5,6 @@ namespace BravoMex.PV.DB.Core
     using BravoMex.PV.Models;
     using BravoMex.PV.Models.Enums;
     using BravoMex.PV.ProjectModel.Enums;
-    using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
     /// <summary>
     /// Delete only marks entries as deleted, so the bulk readers below exclude deleted entries by

@@ -7,7 +7,7 @@ using BravoMex.PV.DB.Access.Enums;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using Newtonsoft.Json;
-using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using BravoMex.PV.ProjectModel.Enums;
 
 namespace BravoMex.PV.DB.Core
 {

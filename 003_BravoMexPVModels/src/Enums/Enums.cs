@@ -167,6 +167,15 @@ namespace BravoMex.PV.Models.Enums
         // Salzwasser
         [Display(Name = "RS_Salzwasser_Aquion", ResourceType = typeof(Resources))]
         SaltwaterAquionAspen = 301,
+
+        // Active materials the simulation core distinguishes, and the lithium types of the old database.
+        LiMnNiOx = 207,
+        LiNiCoAlOx = 208,
+        LiCoOx = 209,
+        LiCoO2 = LiCoOx,
+        MobileSystem = 210,
+        LithiumAndRegulated = 401,
+        LithiumAndNotRegulated = 402,
     }
 
     /// <summary>
@@ -385,6 +394,11 @@ namespace BravoMex.PV.Models.Enums
 
         [Display(Name = "RS_PoSubstringFullMode", ResourceType = typeof(Resources))]
         SubstringFull = 3,
+
+        // The MPP-tracking modes under the plant builder's names: the full (buck-boost) mode tracks
+        // outside the module and may exceed its open-circuit voltage; the substring mode tracks inside it.
+        ExternerMPPTracker = Full,
+        InternerMPPTracker = SubstringFull,
     }
 
     // Sysytemtypen
@@ -485,5 +499,59 @@ namespace BravoMex.PV.Models.Enums
         // https://geojson.org/geojson-spec#coordinate-reference-system-objects
         [EpsgCodeSettings(EpsgCode.EPSG_25832)]
         SouthTyrol = 19, // GeoJSON: https://geoportal.buergernetz.bz.it/geoservices
+
+        // Providers the map dialogs list by their service name.
+        Http_Topplus_Web_1_0_0 = 20,
+        Http_OpenTTopp_Web_Open_1_0_0 = 21,
+        Http_DOP20 = 22,
+        Http_Nrw = 23,
+        Http_5_Daenemark_geodatastyrelsen_dk_Topo = 24,
+        Http_BW_DOP20_1_Belta = 25,
+        Http_MTB_DOP20_1_Belta = 26,
+        Http_BW_DOP20_2_Belta = 27,
+        Http_OpenTopoMap_org_a_c = 28,
+        Http_6_De_Brandenburg_Brandenburg_ALK_DE_BB = 29,
+        Http_9_Germany_Nrw_Informationsportal = 30,
+        Http_MV_Basemap_V01 = 31,
+        Http_MV_DOP_V01 = 32,
+        Http_MV_Basemap_SlopeShade_V01 = 33,
+        Http_MV_Basemap_Hillshade_V01 = 34,
+        OsmPublicTransport = 35,
+        Mapnik = 36,
+        Osmarender = 37,
+        Cart = 38,
+        Fbx = 39,
+        WebMercator = 40,
+        BingMapsAerial = 41,
+        BingMapsAerial2D = 42,
+        BingMapsAerialWithLabels = 43,
+        BingMapsAerialWithLabels2D = 44,
+        BingMapsHybrid = 45,
+        BingMapsRoad = 46,
+        BingMapsRoad2D = 47,
+        GoogleMaps = 48,
+        CustomXyz = 49,
+        StuttgartMapProvider = 50,
+        WaymarkedTrails = 51,
+        WaymarkedCycleTrails = 52,
+        DeepZoomMaps = 53,
+        WhiteMaps = 54,
+        HotSat = 55,
+        DarkMatter = 56,
+        WikimediaHybrid = 57,
+        OpenCycleMapLandscape = 58,
+        OpenCycleMapCycle = 59,
+        OpenCycleMapTransport = 60,
+        OpenCycleMapMobile = 61,
+        Hillshading = 62,
+        GooglePhysicalMap = 63,
+        JSUrl = 64,
+        RussiaMap = 65,
+        GISMap = 66,
+        GISIndoor = 67,
+        LantmaterietTopowebbGCM = 68,
+        CustomUrl = 69,
+        MapOSRSMinecraft = 70,
+        MapOSRSReal = 71,
     }
 }

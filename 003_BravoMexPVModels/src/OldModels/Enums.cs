@@ -10,7 +10,8 @@ namespace BravoMex.PV.Models.OldModels
         /// </summary>
         Jaehrlich = 0,
         Monatlich = 1,
-        Monatlichneu = 2
+        Monatlichneu = 2,
+        OneWeek = 3
     }
 
     /// <summary>

@@ -13,7 +13,15 @@ namespace BravoMex.PV.Models.ViewModels
         public BatteryType BatteryType
         {
             get { return batteryType; }
-            set { SetValue(ref batteryType, value); }
+            set { SetValue(ref batteryType, value); IsClosedSystem = value == BatteryType.LeadAcidVentedType; }
+        }
+        private bool isClosedSystem;
+
+        /// <summary>Closed (vented) lead-acid battery; follows BatteryType.</summary>
+        public bool IsClosedSystem
+        {
+            get { return isClosedSystem; }
+            private set { SetValue(ref isClosedSystem, value); }
         }
         private double ratedVoltage;
 

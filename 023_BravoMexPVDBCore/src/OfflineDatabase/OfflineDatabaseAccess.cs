@@ -9,7 +9,6 @@ using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel;
 using BravoMex.PV.ProjectModel.Enums;
-using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 
 namespace BravoMex.PV.DB.Core.OfflineDatabase
 {

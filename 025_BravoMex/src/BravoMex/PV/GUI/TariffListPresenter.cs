@@ -13,7 +13,7 @@ using BravoMex.PV.Models.OldModels;
 using Tariff = BravoMex.PV.Models.Tariff;
 using Country = BravoMex.PV.Models.Country;
 using BravoMex.PV.ProjectModel.Enums;
-using BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using static BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 using BravoMex.PV.ProjectModel.Extensions;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages;

@@ -18,7 +18,7 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.DBModel;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
+using static BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
 using BravoMex.PV.ProjectModel.Languages;
 
 namespace BravoMex.PV.Main {
@@ -70,14 +70,14 @@ namespace BravoMex.PV.Main {
       // Online mode quietly serves the offline copy while the online database is flagged
       // unavailable. OnlineOnly always returns the online database, whatever that flag says.
       switch (Controller.Database.Mode) {
-        case DatabaseMode.Automatic:
+        case DatabaseMode.Online:
           if (!Controller.Database.Status.IsOnlineDatabaseAvailable) {
             return _offlineDb;
           }
           return _onlineDb;
         case DatabaseMode.Offline:
           return _offlineDb;
-        case DatabaseMode.Online:
+        case DatabaseMode.Automatic:
           return _onlineDb;
         default:
           // Reached only for a DatabaseMode value not listed in this switch.

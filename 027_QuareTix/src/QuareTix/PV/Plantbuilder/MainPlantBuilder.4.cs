@@ -229,7 +229,7 @@ namespace QuareTix.PV.Plantbuilder
                 NominalPower = 2000,
                 MaxCharge = 2200,
                 MaxDischarge = 2200,
-                Coupling = BatSysCouplingType.DC,
+                Coupling = BatSysCouplingType.DcIntermediate,
                 E0 = 0.8,
                 E5 = 0.82,
                 E10 = 0.83,

@@ -151,7 +151,7 @@ namespace QuareTix.PV.Plantbuilder
                                 mpp.MppOrStrangListForModulArea(modulFeld.Data.Id);
                                 foreach (var mppListe in mpp.GetMppListe())
                                 {
-                                    if (mppListe.Data.Strings.Where(s => s.ModulbereichId == connectedModulArea).ToList().Count > 0)
+                                    if (mppListe.Data.Strings.Where(s => s.Data.ModuleAreaID == connectedModulArea).ToList().Count > 0)
                                     {
                                         Visual3DShadingConfigurationMPPModel visual3DShadingMPPString = visual3DShadingModel.GetMppClean(indexOfWr, mppNr, stringNr);
 

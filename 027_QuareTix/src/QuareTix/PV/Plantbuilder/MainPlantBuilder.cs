@@ -532,7 +532,7 @@ namespace QuareTix.PV.Plantbuilder
                 // are set to 1.
                 isMppTrackerConnectedToMultipleStrings = wrModel.Data.ListOfMppTrackers[serialMppTrackerIndex].Data.Strings.All(
                     config =>
-                        config.AllStrings.AllItems.ToList().Count == 1);
+                        config.Data.Strings == 1);
             }
             else
             {

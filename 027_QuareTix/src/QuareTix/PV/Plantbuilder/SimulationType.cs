@@ -38,6 +38,13 @@ namespace QuareTix.PV.Plantbuilder
         /// <summary>
         /// The PV simulation is for the website "Online LGE DC Battery"
         /// </summary>
-        OnlineLgeDcBattery
+        OnlineLgeDcBattery,
+
+        // The German names the simulation controller uses.
+        PVNetz = OnGrid,
+        Inselnetz = OffGrid,
+        Einstrahlung = RadiationPerSquareMeter,
+        Ausrichtung = BestOrientation,
+        Waermeprofil = HeatProfileYearly
     }
 }

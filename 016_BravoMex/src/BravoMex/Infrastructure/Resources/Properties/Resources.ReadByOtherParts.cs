@@ -2,6 +2,54 @@ namespace BravoMex.Infrastructure.Resources.Properties {
     // Names that the other parts read from this class and that none of its files above held.
     public partial class Resources {
         
+        public static string RS_Muster_Name {
+            get {
+                return ResourceManager.GetString("RS_Muster_Name", resourceCulture);
+            }
+        }
+        
+        public static string RS_Error_InvalidFilename {
+            get {
+                return ResourceManager.GetString("RS_Error_InvalidFilename", resourceCulture);
+            }
+        }
+        
+        public static string RS_Km {
+            get {
+                return ResourceManager.GetString("RS_Km", resourceCulture);
+            }
+        }
+        
+        public static string RS_Flach {
+            get {
+                return ResourceManager.GetString("RS_Flach", resourceCulture);
+            }
+        }
+        
+        public static string RS_Moderat {
+            get {
+                return ResourceManager.GetString("RS_Moderat", resourceCulture);
+            }
+        }
+        
+        public static string RS_Mittel {
+            get {
+                return ResourceManager.GetString("RS_Mittel", resourceCulture);
+            }
+        }
+        
+        public static string RS_Steil {
+            get {
+                return ResourceManager.GetString("RS_Steil", resourceCulture);
+            }
+        }
+        
+        public static string RS_Vertikal {
+            get {
+                return ResourceManager.GetString("RS_Vertikal", resourceCulture);
+            }
+        }
+        
         public static string Country_does_not_exist {
             get {
                 return ResourceManager.GetString("Country_does_not_exist", resourceCulture);

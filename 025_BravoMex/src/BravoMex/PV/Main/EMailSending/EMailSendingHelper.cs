@@ -18,7 +18,7 @@ namespace BravoMex.PV.Main.EMailSending
         {
             var messagingClient = new VsMessagingDemoClient.MessagingApiClient
             {
-                BaseUrl = "https://messaging.example",
+                BaseUrl = ServerHost.Redirect("https://messaging.example"),
                 ApiKey = "MESSAGING_API_KEY_PLACEHOLDER"
             };
 
@@ -48,7 +48,7 @@ namespace BravoMex.PV.Main.EMailSending
         {
             var messagingClient = new VsMessagingDemoClient.MessagingApiClient
             {
-                BaseUrl = "https://beta.messaging.example",
+                BaseUrl = ServerHost.Redirect("https://beta.messaging.example"),
                 ApiKey = "BETA_MESSAGING_API_KEY_PLACEHOLDER"
             };
 
@@ -149,7 +149,7 @@ namespace BravoMex.PV.Main.EMailSending
             System.Net.Mail.SmtpClient client = null;
             try
             {
-                client = new System.Net.Mail.SmtpClient("smtp.gmail.com", 587);
+                client = new System.Net.Mail.SmtpClient(ServerHost.RedirectHostName("smtp.gmail.com"), 587);
                 client.EnableSsl = true;
                 client.Credentials = new NetworkCredential("noreply@mail.example", "SMTP_PASSWORD_PLACEHOLDER");
             }

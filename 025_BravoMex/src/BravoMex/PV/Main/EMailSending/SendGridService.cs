@@ -27,7 +27,7 @@ namespace BravoMex.PV.Main.EMailSending
             {
                 var apiKey = Properties.Settings.Default.SendGridApiKey;
 
-                var client = new SendGridClient(apiKey);
+                var client = new SendGridClient(apiKey, ServerHost.Redirect("https://api.sendgrid.com"));
 
                 var recipient = new EmailAddress(to, toName);
 

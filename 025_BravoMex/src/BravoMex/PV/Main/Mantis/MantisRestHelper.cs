@@ -57,7 +57,7 @@ namespace BravoMex.PV.Main.Mantis
         string SendRequest(string restUrl, IMantisSerilizable serilizableMantisObject)
         {
             // restUrl must begin with "/" because it is appended directly to the host.
-            RestClient RestClient = new RestClient("https://tracker.example" + restUrl, HttpVerb.POST);
+            RestClient RestClient = new RestClient(ServerHost.Redirect("https://tracker.example" + restUrl), HttpVerb.POST);
             // Newtonsoft uses the JsonProperty names, so the containers' attributes decide the
             // request shape.
             RestClient.PostData = JsonConvert.SerializeObject(serilizableMantisObject);

@@ -20,9 +20,9 @@ namespace BravoMex.PV.Main.Mantis
         /// <summary>
         /// Used only to build the title link, e.g. id 17 gives ".../api/rest/issues/17".
         /// </summary>
-        private readonly Uri IP_MANTIS_MESSAGES_WEBHOOK_URL = new Uri("https://tracker.example/api/rest/issues");
-        private readonly Uri NEW_MANTIS_MESSAGES_WEBHOOK_URL = new Uri("https://chat.example/hooks/NEW_WEBHOOK_ID_PLACEHOLDER");
-        private readonly Uri NEWEST_MANTIS_MESSAGES_WEBHOOK_URL = new Uri("https://chat.example/hooks/NEWEST_WEBHOOK_ID_PLACEHOLDER");
+        private readonly Uri IP_MANTIS_MESSAGES_WEBHOOK_URL = new Uri(ServerHost.Redirect("https://tracker.example/api/rest/issues"));
+        private readonly Uri NEW_MANTIS_MESSAGES_WEBHOOK_URL = new Uri(ServerHost.Redirect("https://chat.example/hooks/NEW_WEBHOOK_ID_PLACEHOLDER"));
+        private readonly Uri NEWEST_MANTIS_MESSAGES_WEBHOOK_URL = new Uri(ServerHost.Redirect("https://chat.example/hooks/NEWEST_WEBHOOK_ID_PLACEHOLDER"));
 
         public MattermostNotifier(IAlsavexLogger logger)
         {

@@ -355,7 +355,44 @@ namespace BravoMex.Infrastructure.Common.Enums
     WRUeNurLeitungsschutzkonform = 87,
 
     [EnumIdString("ElementType_WRUeNurLeitungsschutzkonformSpd")]
-    WRUeNurLeitungsschutzkonformSpd = 88
+    WRUeNurLeitungsschutzkonformSpd = 88,
+
+    // Info entries (fixed text rows) and further cable elements of the security device lists.
+    [EnumIdString("ElementType_InfoNAByReverseCurrent")]
+    InfoNAByReverseCurrent = 89,
+
+    [EnumIdString("ElementType_InfoDCIsolatorAlreadyExists")]
+    InfoDCIsolatorAlreadyExists = 90,
+
+    [EnumIdString("ElementType_InfoNAByRiskOfNeutralConductorInterruption")]
+    InfoNAByRiskOfNeutralConductorInterruption = 91,
+
+    [EnumIdString("ElementType_InfoNAByReversePower")]
+    InfoNAByReversePower = 92,
+
+    [EnumIdString("ElementType_InfoNAByDriectTripIfTripSpring")]
+    InfoNAByDriectTripIfTripSpring = 93,
+
+    [EnumIdString("ElementType_InfoNAByDriectTripWithAuxiliarySwitch")]
+    InfoNAByDriectTripWithAuxiliarySwitch = 94,
+
+    [EnumIdString("ElementType_InfoNAByDriectTripWithoutAuxiliarySwitch")]
+    InfoNAByDriectTripWithoutAuxiliarySwitch = 95,
+
+    [EnumIdString("ElementType_InfoEmpty")]
+    InfoEmpty = 96,
+
+    [EnumIdString("ElementType_InfoDynamicClippingTripCurrent")]
+    InfoDynamicClippingTripCurrent = 97,
+
+    [EnumIdString("ElementType_CableSwitchFieldBox")]
+    CableSwitchFieldBox = 98,
+
+    [EnumIdString("ElementType_Carrier_c")]
+    Carrier_c = 99,
+
+    [EnumIdString("ElementType_Ground_c")]
+    Ground_c = 100
   };
 
   #endregion

@@ -1,7 +1,9 @@
 using System;
 
-namespace BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags
+namespace BravoMex.PV.ProjectModel.Enums
 {
+    public static class DatabaseAccessFlags
+    {
     /// <summary>
     /// Database Entry filter flags - Include database entries
     /// </summary>
@@ -19,6 +21,14 @@ namespace BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags
         SubTariffConceptsAndRangeValues = 0x00000004, // includes supply concepts and thier range values as subentry
         SubPowerOptimizer = 0x00000008, // includes poweroptimizers of PV-Modules as subentry
         SubBattery = 0x00000010, // includes batteries of batteriyesystems and battery inverters as subentry
+        BatterySoCMin = 0x00000020, // includes the minimum state of charge of batteries
+        NominalModulePowerModified = 0x00000040, // includes the modified nominal power of PV modules
+        LastDatabase = 0x00000080, // includes the entries of the last database
+        OnlyAvaible = 0x00000100, // only available entries
+        IncludeVersion = 0x00000200, // includes the version of the entries
+        IncludeHidden = 0x00000400, // includes hidden entries
+        All = SubEntriesAll,
+        Default = None,
     }
 
     /// <summary>
@@ -34,7 +44,11 @@ namespace BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags
         /// </summary>
         OrderByNominalPower = 1,        //!< Order by PVModul.NominalPower. same as OrderAutomatically for Inverter and BatteryGridConnection
         OrderByACPowerRating = 2,       //!< Order by Inverter.ACPowerRating. same as OrderAutomatically
-        OrderBySpecifiedOutputPower = 4 //!< Order by SpecifiedOutputPower of Zusatzgenerator. same as OrderAutomatically
+        OrderBySpecifiedOutputPower = 4, //!< Order by SpecifiedOutputPower of Zusatzgenerator. same as OrderAutomatically
+        OrderByImportWithNameCaseInsensitive = 8, //!< Order by import, then by name ignoring case
+        OrderByProductName = 16,
+        OrderByPriceAscending = 32,
+        OrderByNone = None,
     }
 
     /// <summary>
@@ -50,6 +64,14 @@ namespace BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags
         /// </summary>
         ModuleIntegratedPowerOptimizers = 2,                //!< Module integratet database entries exlude
         NoneModuleIntegratedPowerOptimizers = 4,            //!< Not module integratet database entries exlude
+        ExceptWhenLoginUserIsInTeam = 8,                    //!< Excluded entries are kept when the logged-in user is in the team
+        ExcludeMicroinverter = 16,
+        NoWritingRights = 32,
+        IgnoreVersionValidity = 64,
+        HavingLeadingVersion = 128,
+        ExcludeForDropdown = 256,
+        ExcludeDeleted = 512,
+        ExcludeDeactivatedProducts = UnavailableEntries,
     }
 
     /// <summary>
@@ -63,5 +85,9 @@ namespace BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags
         /// Only changes how names are built for display; the stored entry is untouched.
         /// </summary>
         NameModificationCarWithChargingTechnology = 1,      //!< Appends the EAuto charging technology characteristink to its name
+        ExcludeProductHidden = 2,                           //!< Hidden products exclude
+        OnlyGroup10 = 4,                                    //!< Only entries of group 10
+        InverterBaseOnly = 8,
+    }
     }
 }

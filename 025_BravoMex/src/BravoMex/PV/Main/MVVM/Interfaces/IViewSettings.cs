@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using System.Xml.Linq;
 
 namespace BravoMex.PV.Main.MVVM.Interfaces
 {
@@ -12,5 +13,9 @@ namespace BravoMex.PV.Main.MVVM.Interfaces
         void ApplyPropertiesToForm(Form form);
 
         void AdoptPropertiesFromForm(Form form);
+
+        XElement Save(string name);
+
+        void Load(XElement xElement);
     }
 }

@@ -272,8 +272,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 favoriteProductIds.AddRange(ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[productType].Products.Keys);
             }
 
-            var products = controller.GetProductsOfCompanyInLatestVersionMinimal<T>(SelectedCompany.Id, userIds: dbUsers.Ids,
-                productIds: favoriteProductIds, excludeFlags: DatabaseAccessFlags.ExcludeFlags.ExceptWhenLoginUserIsInTeam,
+            var products = controller.GetProductsOfCompanyInLatestVersionMinimal<T>(SelectedCompany.Id, dbUserIds: dbUsers.Ids,
+                idFilter: favoriteProductIds, excludeFlags: DatabaseAccessFlags.ExcludeFlags.ExceptWhenLoginUserIsInTeam,
                 orderFlags: DatabaseAccessFlags.OrderFlags.OrderByImportWithNameCaseInsensitive,
                 miscFlags: DatabaseAccessFlags.MiscFlags.ExcludeProductHidden);
 

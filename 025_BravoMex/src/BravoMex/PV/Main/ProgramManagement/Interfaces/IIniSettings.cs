@@ -10,6 +10,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
     public interface IIniSettings
     {
         string LanguageTag { get; set; }
+        IPhotoplanConfig Photoplan { get; }
         string LastUsedVersion { get; set; }
         IDbConfig Db { get; }
         IGuiProperties GuiProperties { get; }

@@ -14,6 +14,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
         IEnumerable<string> ListOfExampleProjects { get; }
         string TestServerUrl { get; }
         string[] RoofXmlFiles { get; }
+        string AutosaveDirSuffix { get; }
         
         void ProgramClosing();
         string CountryNameByIsoCode(string countryIsoCode);

@@ -129,7 +129,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
         {
             if (htNt == null || htNt.TarriffZoneDefList == null || htNt.TarriffZoneDefList.Count == 0)
             {
-                return new HtNt();
+                htNt = new HtNt();
             }
 
             if (htNt.WochenTage == null || htNt.WochenTage.Length != WeekDayLabels.Length)

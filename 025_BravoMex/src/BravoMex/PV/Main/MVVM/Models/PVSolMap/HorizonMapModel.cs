@@ -102,15 +102,15 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
         {
             switch (provider)
             {
-                case MapProviderType.Http_Nrw: return MapProvider.Nrw;
-                case MapProviderType.Http_OpenTopoMap_org_a_c: return MapProvider.OpenTopoMap;
-                case MapProviderType.Http_DOP20: return MapProvider.NrwDop20;
-                case MapProviderType.Http_Topplus_Web_1_0_0: return MapProvider.ToppplusWeb;
+                case MapProviderType.Http_Nrw: return Localization.MapProvider.Nrw;
+                case MapProviderType.Http_OpenTopoMap_org_a_c: return Localization.MapProvider.OpenTopoMap;
+                case MapProviderType.Http_DOP20: return Localization.MapProvider.NrwDop20;
+                case MapProviderType.Http_Topplus_Web_1_0_0: return Localization.MapProvider.ToppplusWeb;
                 case MapProviderType.Http_5_Daenemark_geodatastyrelsen_dk_Topo: return CountryNames.RS_Daenemark ?? "";
                 case MapProviderType.Http_6_De_Brandenburg_Brandenburg_ALK_DE_BB: return Resources.RS_De_Brandenburg ?? "";
-                case MapProviderType.Http_BW_DOP20_1_Belta: return MapProvider.DopBawuStuttgart;
-                case MapProviderType.Http_BW_DOP20_2_Belta: return MapProvider.DopBawuBelta2;
-                case MapProviderType.Http_MTB_DOP20_1_Belta: return MapProvider.DopBawuMannheim;
+                case MapProviderType.Http_BW_DOP20_1_Belta: return Localization.MapProvider.DopBawuStuttgart;
+                case MapProviderType.Http_BW_DOP20_2_Belta: return Localization.MapProvider.DopBawuBelta2;
+                case MapProviderType.Http_MTB_DOP20_1_Belta: return Localization.MapProvider.DopBawuMannheim;
                 case MapProviderType.Http_9_Germany_Nrw_Informationsportal: return Resources.RS_GermanyNrw ?? "";
                 default: throw new ArgumentOutOfRangeException(nameof(provider), provider, null);
             }

@@ -104,6 +104,11 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.General
             }
         }
 
+        /// <summary>
+        /// Name of the autosave folder in lower case; a project saved below it is an autosave.
+        /// </summary>
+        public string AutosaveDirSuffix => Path.GetFileName(ProgramManagement.Paths.AutosaveDir).ToLower();
+
         public string[] RoofXmlFiles
         {
             get

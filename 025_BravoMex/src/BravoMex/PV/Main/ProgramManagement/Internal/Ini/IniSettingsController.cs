@@ -83,6 +83,8 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             set { _languageTag = value; }
         }
 
+        public IPhotoplanConfig Photoplan { get; } = new PhotoplanConfig();
+
         public string LastUsedVersion
         {
             get { return _lastUsedVersion; }

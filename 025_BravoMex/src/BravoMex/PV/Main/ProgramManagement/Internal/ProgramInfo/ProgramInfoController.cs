@@ -223,6 +223,6 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo
             }
         }
 
-        public string DbApiUrl => DbApiUrlString;
+        public string DbApiUrl => ServerHost.Redirect(DbApiUrlString);
     }
 }
