@@ -20,6 +20,20 @@ namespace BravoMex.PV.Models
         [EnumIdString("dcConnection_gcbSpd")]
         GCB_spd = 2,
         [EnumIdString("dcConnection_tPlugSpd")]
-        TPlug_spd = 3
+        TPlug_spd = 3,
+
+        // The names the cable calculation uses for the same connections.
+        [EnumIdString("dcConnection_none")]
+        SimpleConnected = None,
+        [EnumIdString("dcConnection_none")]
+        Off = None,
+        [EnumIdString("dcConnection_gcb")]
+        TSteckerParallel = GCB,
+        [EnumIdString("dcConnection_tPlug")]
+        Cross = TPlug,
+        [EnumIdString("dcConnection_gcbSpd")]
+        TSteckerCross = GCB_spd,
+        [EnumIdString("dcConnection_tPlugSpd")]
+        Parallel = TPlug_spd
     }
 }

@@ -18,7 +18,7 @@ namespace BravoMex.PV.Models
         {
             SignalName = signalName;
         }
-        public SimulationManagerLogging(Port port, string signalName, int decimalPlaces)
+        public SimulationManagerLogging(Port port, string signalName, int decimalPlaces = 0)
         {
             string se = port.FullName;
 
@@ -48,7 +48,7 @@ namespace BravoMex.PV.Models
             ExportInCsv = true;
         }
 
-        public SimulationManagerLogging(StateVariable sv, string signalName, int decimalPlaces)
+        public SimulationManagerLogging(StateVariable sv, string signalName, int decimalPlaces = 0)
         {
             string se = sv.FullName;
 

@@ -70,7 +70,7 @@ namespace BravoMex.PV.Models
             return YearlyValueSI.ToUserValue(nachkommastellen, this.Quantity);
         }
 
-        public object[] MonthlyValuesInCurrentUnitSystem(int nachkommastellen, bool negativ = false)
+        public object[] MonthlyValuesInCurrentUnitSystem(int nachkommastellen = 1, bool negativ = false)
         {
             int negative = 1;
 
@@ -125,7 +125,7 @@ namespace BravoMex.PV.Models
         {
             return this.YearlyValueSI.ToUserValueAndUnitWithDecimalPlaces(nachkommastellen, this.Quantity);
         }
-        public string ValueAndUnitPerYear(int nachkommastellen, bool negativ = false)
+        public string ValueAndUnitPerYear(int nachkommastellen = 0, bool negativ = false)
         {
             // Infinite totals, e.g. from dividing by a zero yearly value, are shown as text
             // instead of being converted.

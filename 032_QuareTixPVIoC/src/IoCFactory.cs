@@ -54,13 +54,13 @@ namespace QuareTix.PV.IoC
 
             registry.Scan(x =>
             {
-                x.Assembly("BravoMex.Infrastructure.IoC");
+                x.Assembly("BravoMex.PV.Main");
                 x.WithDefaultConventions();
             });
 
             registry.Scan(x =>
             {
-                x.Assembly("BravoMex.PV.Forms");
+                x.Assembly("BravoMex.PV.Main");
                 x.WithDefaultConventions();
             });
 
@@ -73,7 +73,7 @@ namespace QuareTix.PV.IoC
 
             registry.Scan(x =>
             {
-                x.Assembly("BravoMex.PV");
+                x.Assembly("BravoMex.PV.Main");
                 x.WithDefaultConventions();
             });
 
@@ -81,18 +81,14 @@ namespace QuareTix.PV.IoC
             {
                 scanner.ConnectImplementationsToTypesClosing(typeof(IRequestHandler<>));
                 scanner.ConnectImplementationsToTypesClosing(typeof(IRequestHandler<,>));
-                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncRequestHandler<>));
-                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncRequestHandler<,>));
                 scanner.ConnectImplementationsToTypesClosing(typeof(INotificationHandler<>));
-                scanner.ConnectImplementationsToTypesClosing(typeof(IAsyncNotificationHandler<>));
             });
 
             registry.For<ProjectLoadNotificationHandler>().Use<ProjectLoadNotificationHandler>();
             registry.For<WarningNotificationHandler>().Use<WarningNotificationHandler>();
-            // Mediator finds its handlers through these two factories, which delegate to the
-            // container for one handler or for all of them.
-            registry.For<SingleInstanceFactory>().Use<SingleInstanceFactory>(ctx => t => ctx.GetInstance(t));
-            registry.For<MultiInstanceFactory>().Use<MultiInstanceFactory>(ctx => t => ctx.GetAllInstances(t));
+            // Mediator finds its handlers through this factory, which delegates to the container
+            // for one handler or for all of them (asked as IEnumerable<handler>).
+            registry.For<ServiceFactory>().Use<ServiceFactory>(ctx => ctx.GetInstance);
 
             registry.For<MediatR.IMediator>().Use<Mediator>();
             _container = new Container(registry);

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 
 namespace QuareTix.PV.IoC
 {
-    public class ProjectLoadNotificationHandler : INotificationHandler<ProjectLoadNotification>
+    public class ProjectLoadNotificationHandler : NotificationHandler<ProjectLoadNotification>
     {
-        public void Handle(ProjectLoadNotification notification)
+        protected override void Handle(ProjectLoadNotification notification)
         {
             // The modal box blocks the publishing thread until the user closes it.
             MessageBox.Show(notification.Message, notification.Title);

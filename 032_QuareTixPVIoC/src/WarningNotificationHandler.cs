@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 namespace QuareTix.PV.IoC
 {
-    public class WarningNotificationHandler : INotificationHandler<WarningNotification>
+    public class WarningNotificationHandler : NotificationHandler<WarningNotification>
     {
-        public void Handle(WarningNotification notification)
+        protected override void Handle(WarningNotification notification)
         {
             // Only an OK button is offered, and the call blocks until the user closes the box.
             AlsavexMessageBox.Show(notification.Message, notification.Title, MessageBoxButtons.OK);

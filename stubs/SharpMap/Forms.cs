@@ -1,5 +1,5 @@
 // Stand-in for SharpMap.Forms (MapBox and its image generators) and SharpMap.UI.WPF's refresh
-// message: the MapBox draws its map into a Windows Forms control; the layer-list generator draws
+// and screenshot messages: the MapBox draws its map into a Windows Forms control; the layer-list generator draws
 // the layers (waiting for the tiles) and tells the MvvmLight messenger when all are done.
 using System;
 using System.Drawing;
@@ -141,5 +141,16 @@ namespace SharpMap.UI.WPF
     /// <summary>Asks the map control, through the MvvmLight messenger, to draw its map anew.</summary>
     public class RefreshNeededMessage
     {
+    }
+
+    /// <summary>Asks the map control, through the MvvmLight messenger, to save its map image to ImagePath.</summary>
+    public class TakeScreenshotMessage
+    {
+        public TakeScreenshotMessage(string imagePath)
+        {
+            ImagePath = imagePath;
+        }
+
+        public string ImagePath { get; }
     }
 }

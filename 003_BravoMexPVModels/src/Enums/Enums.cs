@@ -124,6 +124,13 @@ namespace BravoMex.PV.Models.Enums
 
         [Display(Name = "RS_Netzautark", ResourceType = typeof(Resources))]
         Offgrid = 3,
+
+        // No concept stored in the project, and none chosen yet for a system with consumption.
+        [Display(Name = "RS_Keine", ResourceType = typeof(Resources))]
+        NoData = 4,
+
+        [Display(Name = "RS_Keine", ResourceType = typeof(Resources))]
+        NotSpecified = 5,
     }
 
     /// <summary>
@@ -375,7 +382,14 @@ namespace BravoMex.PV.Models.Enums
         Batteriewechselrichter = 1,
         Batterie = 2,
         Zusatzgenerator = 3,
-        PvModule = 4
+        PvModule = 4,
+
+        // The component names of the older off-grid project files.
+        Battery = 5,
+        Inverter = 6,
+        BCR = 7,
+        BatteryInverter = 8,
+        BatteryInverterOffgrid = 9
     }
 
     /// <summary>
@@ -454,6 +468,8 @@ namespace BravoMex.PV.Models.Enums
 
     public enum MapProviderType
     {
+        /// <summary>No provider chosen yet.</summary>
+        Unknown = -1,
         /// <summary>
         /// The attribute gives the coordinate system tiles are requested in; a provider with the
         /// wrong code will be misplaced on the map.

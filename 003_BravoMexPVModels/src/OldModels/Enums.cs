@@ -79,7 +79,22 @@ namespace BravoMex.PV.Models.OldModels
         Error = Fehler,
         Warning = Warnung,
         Critical = 7,
-        Unkown = 8
+        Unkown = 8,
+
+        // The names the error checks, the error list and the simulation notifications use.
+        Result = KeineErgebnisse,
+        Inexistent = KeineSimulation,
+        InValide = VerschaltungNichtGueltig,
+        Hint = Warnung,
+        Success = Warnung,
+        weak = Warnung,
+        crit = Fehler,
+        Fatal = Fehler,
+        Meteo = Fehler,
+        Info = Information,
+        Message = Information,
+        Hinweis = Information,
+        General = 9
     }
 
     public enum TypeOfCostumer

@@ -791,113 +791,113 @@ namespace QuareTix.PV.Main.Cable
         {
             switch (deviceType)
             {
-                case PlanElementType.Generic_Wärmepumpe:
+                case PlanElementType.HeatPump:
                     return Resources.RS_Wärmepumpe;
-                case PlanElementType.Generic_Heizstab_Humidity:
+                case PlanElementType.HeatingRodWithStorage:
                     return Resources.RS_Heizstab;
-                case PlanElementType.DynamischeEinspeiseabregelungInkl_Briefwandler:
+                case PlanElementType.ElectricMeter_Bi_Dynamic:
                     return Resources.RS_ZweirichtungszaehlerMitIntegrierterDynamischerEinspeiseabregelung;
-                case PlanElementType.Dyn_MSB:
+                case PlanElementType.DynamicPowerClipping:
                     return Resources.RS_DynamischeEinspeiseabregelung;
-                case PlanElementType.SK1:
-                case PlanElementType.SK1_2:
+                case PlanElementType.Fuse:
+                case PlanElementType.Fuse_Inverter:
                     return Resources.RS_Sicherung;
-                case PlanElementType.SK2:
-                case PlanElementType.SK2_2:
+                case PlanElementType.NhFuse:
+                case PlanElementType.NhFuse_Inverter:
                     return Resources.RS_NHSicherung;
-                case PlanElementType.ER1:
-                case PlanElementType.ER1_2:
+                case PlanElementType.Ground:
+                case PlanElementType.Ground_Inverter:
                     return Resources.RS_Erdung;
-                case PlanElementType.FI1:
-                case PlanElementType.FI1_2:
+                case PlanElementType.ResidualCurrentDevice:
+                case PlanElementType.ResidualCurrentDevice_Inverter:
                     return Resources.RS_Fehlerstromschutzschalter;
-                case PlanElementType.LS1:
-                case PlanElementType.LS1_2:
+                case PlanElementType.CircuitBreaker:
+                case PlanElementType.CircuitBreaker_Inverter:
                     return Resources.RS_Leitungsschutzschalter;
-                case PlanElementType.LT1:
-                case PlanElementType.LT1_2:
+                case PlanElementType.LoadBreakSwitch:
+                case PlanElementType.LoadBreakSwitch_Inverter:
                     return Resources.RS_Lasttrennschalter;
-                case PlanElementType.UV1:
-                case PlanElementType.UV1_2:
+                case PlanElementType.SurgeProtectionDevice:
+                case PlanElementType.SurgeProtectionDevice_Inverter:
                     return Resources.RS_Ueberspannungsschutz;
-                case PlanElementType.UVE1:
-                case PlanElementType.UVE1_2:
+                case PlanElementType.SurgeProtectionDevice_ground:
+                case PlanElementType.SurgeProtectionDevice_ground_Inverter:
                     return Resources.RS_UeberspannungsschutMitErdung;
-                case PlanElementType.TRA_LVP:
-                case PlanElementType.TRA_LVP_2:
+                case PlanElementType.Transformer:
+                case PlanElementType.Transformer_Inverter:
                     return Resources.RS_Transformator;
-                case PlanElementType.GAK:
+                case PlanElementType.GeneratorConnectionBox:
                     return Resources.RS_Generatoranschlusskasten;
-                case PlanElementType.GAK_UeSchA:
+                case PlanElementType.GeneratorConnectionBox_spd:
                     return Resources.RS_GeneratoranschlusskastenMitUeberspannungsschutz;
-                case PlanElementType.TSteckerOhneSchalter:
+                case PlanElementType.TPlug:
                     return Resources.RS_T_Stecker;
-                case PlanElementType.TSteckerMitSchalter:
+                case PlanElementType.TPlug_spd:
                     return Resources.RS_TSteckerMitUeberspannungsschutz;
-                case PlanElementType.EinspeisezaehlerAC:
+                case PlanElementType.ElectricMeter_Uni:
                     return Resources.RS_Einspeisezähler;
-                case PlanElementType.ZweirichtungszaehlerAC:
+                case PlanElementType.ElectricMeter_Bi:
                     return Resources.RS_Zweirichtungszähler;
-                case PlanElementType.USVE_HZP:
+                case PlanElementType.HouseConnection:
                     return Resources.RS_Hausanschluss;
-                case PlanElementType.Generic_Modulflaeche:
+                case PlanElementType.ModuleArea:
                     return Resources.RS_Modulflaeche;
-                case PlanElementType.Los_MPP:
+                case PlanElementType.ModuleAreaPowerOptimizer:
                     return Resources.RS_ModulflaecheMitLeistungsoptimierer;
-                case PlanElementType.LSI:
+                case PlanElementType.Inverter:
                     return Resources.RS_Wechselrichter;
-                case PlanElementType.xGenerator_UV:
+                case PlanElementType.Generator:
                     return Resources.RS_Generator ;
-                case PlanElementType.Generic_Speicher:
+                case PlanElementType.BatterySystem:
                     return Resources.RS_Batteriesystem;
-                case PlanElementType.EVStation:
+                case PlanElementType.ElectricalVehicle:
                     return Resources.RS_ElektroAuto;
-                case PlanElementType.Generic_Modul:
+                case PlanElementType.PvModule:
                     return Resources.RS_PVModul;
-                case PlanElementType.Poweroptimizer_Generisch:
+                case PlanElementType.ExternPowerOptimizer:
                     return Resources.RS_Poweroptimizer;
-                case PlanElementType.Mobotix_Energieflusssensor:
-                case PlanElementType.Mobotix_Energieflusssensor_KSEM:
-                case PlanElementType.Mobotix_Energieflusssensor_KSEM_Battery:
+                case PlanElementType.EnergyFlowSensor_Bi:
+                case PlanElementType.EnergyFlowSensor_UniRight:
+                case PlanElementType.EnergyFlowSensor_UniLeft:
                     return Resources.RS_Energieflusssensor;
                 // Benutzerdefiniert
-                case PlanElementType.Generic_Benutzerdefiniert:
-                case PlanElementType.Generic_Benutzerdefiniert_lila:
+                case PlanElementType.UserDefined_Rectangle:
+                case PlanElementType.UserDefined_Circle:
                     return Resources.RS_Benutzerdefiniert;
                 //  Kabelzusatz
-                case PlanElementType.EinLeiter:
+                case PlanElementType.Conductor_One:
                     return Resources.RS_EinLeiter;
-                case PlanElementType.NeutralleiterN:
+                case PlanElementType.Conductor_One_Neutral:
                     return Resources.RS_NeutralleiterN;
-                case PlanElementType.SchutzleiterPE:
+                case PlanElementType.Conductor_One_Protective:
                     return Resources.RS_SchutzleiterPE;
-                case PlanElementType.NeutralleiterSchutzfunktionPEN:
+                case PlanElementType.Conductor_One_Protective_Neutral:
                     return Resources.RS_NeutralleiterSchutzfunktionPEN;
-                case PlanElementType.ZweiLeiter:
+                case PlanElementType.Conductor_Two:
                     return Resources.RS_ZweiLeiter;
-                case PlanElementType.DreiLeiter:
+                case PlanElementType.Conductor_Three:
                     return Resources.RS_DreiLeiter;
-                case PlanElementType.NetzUndAnlagenschutz_vereinfacht:
+                case PlanElementType.GridAndSystemProtection_Simple:
                     return Resources.RS_NetzUndAnlagenschutz_vereinfacht;
-                case PlanElementType.NetzUndAnlagenschutz_einfach:
+                case PlanElementType.GridAndSystemProtection_Single:
                     return Resources.RS_NetzUndAnlagenschutz_einfach;
-                case PlanElementType.VerbrauchHaushalt:
+                case PlanElementType.GridAndSystemProtection_Single_Inverter:
                     return Resources.RS_NetzUndAnlagenschutz_einfach;
-                case PlanElementType.NetzUndAnlagenschutz:
+                case PlanElementType.GridAndSystemProtection_Double:
                     return Resources.RS_NetzUndAnlagenschutz_doppelt;
-                case PlanElementType.NetzUndAnlagenschutz_doppelt:
+                case PlanElementType.GridAndSystemProtection_Double_Inverter:
                     return Resources.RS_NetzUndAnlagenschutz_doppelt;
-                case PlanElementType.HYP_RSE_ZE:
+                case PlanElementType.RippleControlReceiver_Simple:
                     return Resources.RS_Rundsteuerempfaenger_Vereinfacht;
-                case PlanElementType.RSE_v:
+                case PlanElementType.RadioRippleControlReceiver_Simple:
                     return Resources.RS_Funkrundsteuerempfaenger_Vereinfacht;
-                case PlanElementType.HYP_RSE:
+                case PlanElementType.RippleControlReceiver:
                     return Resources.RS_Rundsteuerempfaenger;
-                case PlanElementType.RuSuFu:
+                case PlanElementType.RadioRippleControlReceiver_InternAntenna:
                     return Resources.RS_Funkrundsteuerempfaenger_IntegrierteAntenne;
-                case PlanElementType.RuSuFu_Antenne:
+                case PlanElementType.RadioRippleControlReceiver_ExternAntenna:
                     return Resources.RS_Funkrundsteuerempfaenger_AbgesetzteAntenne;
-                case PlanElementType.RuSuFu_Antenne_sten:
+                case PlanElementType.RadioRippleControlReceiver_ExternAntenna_Inverter:
                     return Resources.RS_Funkrundsteuerempfaenger_AbgesetzteAntenne;
                 default:
                     return string.Empty;
@@ -913,26 +913,26 @@ namespace QuareTix.PV.Main.Cable
         {
             switch (deviceType)
             {
-                case PlanElementType.Generic_Benutzerdefiniert:
-                case PlanElementType.Generic_Benutzerdefiniert_lila:
-                case PlanElementType.Generic_Modulflaeche:
-                case PlanElementType.Los_MPP:
-                case PlanElementType.SK1_2:
-                case PlanElementType.SK2_2:
-                case PlanElementType.ER1:
-                case PlanElementType.ER1_2:
-                case PlanElementType.FI1_2:
-                case PlanElementType.LS1_2:
-                case PlanElementType.LT1_2:
-                case PlanElementType.UV1_2:
-                case PlanElementType.UVE1_2:
-                case PlanElementType.TRA_LVP_2:
-                case PlanElementType.EinLeiter:
-                case PlanElementType.NeutralleiterN:
-                case PlanElementType.SchutzleiterPE:
-                case PlanElementType.NeutralleiterSchutzfunktionPEN:
-                case PlanElementType.ZweiLeiter:
-                case PlanElementType.DreiLeiter:
+                case PlanElementType.UserDefined_Rectangle:
+                case PlanElementType.UserDefined_Circle:
+                case PlanElementType.ModuleArea:
+                case PlanElementType.ModuleAreaPowerOptimizer:
+                case PlanElementType.Fuse_Inverter:
+                case PlanElementType.NhFuse_Inverter:
+                case PlanElementType.Ground:
+                case PlanElementType.Ground_Inverter:
+                case PlanElementType.ResidualCurrentDevice_Inverter:
+                case PlanElementType.CircuitBreaker_Inverter:
+                case PlanElementType.LoadBreakSwitch_Inverter:
+                case PlanElementType.SurgeProtectionDevice_Inverter:
+                case PlanElementType.SurgeProtectionDevice_ground_Inverter:
+                case PlanElementType.Transformer_Inverter:
+                case PlanElementType.Conductor_One:
+                case PlanElementType.Conductor_One_Neutral:
+                case PlanElementType.Conductor_One_Protective:
+                case PlanElementType.Conductor_One_Protective_Neutral:
+                case PlanElementType.Conductor_Two:
+                case PlanElementType.Conductor_Three:
                     return false;
                 default:
                     return true;

@@ -919,7 +919,7 @@ namespace QuareTix.PV.Main.ErrorHandling
 
             if (projectModel.SystemTypeInfo.HasConsumption)
             {
-                if (energy.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.TotalDemand)
+                if (energy.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Volleinspeisung)
                 {
                     if (land != energy.Data.DemandTariffModel.Data.CountryIso)
                     {

@@ -823,7 +823,7 @@ namespace QuareTix.PV.Main.Simulation
 
     private void PrepareNetMeteringConsumptions()
     {
-      if (ProjectController.ProjectModel.SystemTypeInfo.HasConsumption && ProjectController.ProjectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Einspeisekonzept3)
+      if (ProjectController.ProjectModel.SystemTypeInfo.HasConsumption && ProjectController.ProjectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
       {
         foreach (var verbrauchsGruppe in ProjectController.ProjectModel.ConsumptionModel.Data.ConsumptionGroups)
         {

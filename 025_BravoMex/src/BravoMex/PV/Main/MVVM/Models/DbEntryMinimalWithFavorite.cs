@@ -12,6 +12,9 @@ namespace BravoMex.PV.Main.MVVM.Models
         private bool _isFavorite;
         private bool _isInProjectFileOnly;
 
+        /// <summary>The company's city, searched by the company filter.</summary>
+        public string City { get; set; } = string.Empty;
+
         /// <summary>
         /// Gets or sets a value indicating whether the entry is marked as favorite.
         /// </summary>

@@ -13,6 +13,17 @@ namespace BravoMex.PV.Main.MVVM.Models
         /// If true, the user has this DbEntry type in its selection in the options dialog.
         /// </summary>
         public bool IsInSelection { get; set; }
+        /// <summary>The selection check box of the list: the same value as IsInSelection.</summary>
+        public bool IsSelected { get => IsInSelection; set => IsInSelection = value; }
+        /// <summary>A project entry that no plant of the project uses.</summary>
+        public bool IsUnused { get; set; }
+        /// <summary>Kept number of the entry in the project; 0 for an entry no plant uses.</summary>
+        public int OrdinalBackup { get; set; }
+        public string ProductName => Name;
+        /// <summary>The name of the product's company, empty when it has none.</summary>
+        public string ChipName => Company?.Name ?? string.Empty;
+        public DateTime? Date => PublishedAt;
+        public string ImplementedDataBaseEntryId => ImplementedProduct?.GetUniqueId();
         /// <summary>
         /// If false, this DBentry is displayed in the list, but it is not suitable for the project.
         /// Example: A library CEC inverter if the project is in Europe (uses .INI inverters).

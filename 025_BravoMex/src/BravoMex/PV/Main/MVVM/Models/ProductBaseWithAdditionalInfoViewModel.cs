@@ -16,6 +16,8 @@ namespace BravoMex.PV.Main.MVVM.Models
         /// If true, the user has this DbEntry type in its selection in the options dialog.
         /// </summary>
         public bool IsInSelection { get; set; }
+        /// <summary>The selection check box column binds this name: the same value as IsInSelection.</summary>
+        public bool IsSelected { get => IsInSelection; set => IsInSelection = value; }
         /// <summary>
         /// If false, this DBentry is displayed in the list, but it is not suitable for the project.
         /// Example: A library CEC inverter if the project is in Europe (uses .INI inverters).

@@ -41,7 +41,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         DatabaseAccessFlags.MiscFlags.None);
                     // AddRange does not check for duplicates, so a company that is returned by
                     // both calls appears twice.
-                    companies.AddRange(GetCompaniesByProductsModules<ProductsBattery>(companies));
+                    companies.AddRange(GetCompanies<ProductsBattery>(companies));
                     break;
                 case ProductType.BatterySystemsGridConnected:
                     companies = Controller.Database.Controller
@@ -49,7 +49,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
-                        GetCompaniesByProductsModules<ProductsBatterySystemOngrid>(companies)); //Needed for references
+                        GetCompanies<ProductsBatterySystemOngrid>(companies)); //Needed for references
                     break;
                 case ProductType.BatteryInverterStandAlone:
                     companies = Controller.Database.Controller
@@ -57,7 +57,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
-                        GetCompaniesByProductsModules<ProductsBatteryInverterOffgrid>(companies)); //Needed for references
+                        GetCompanies<ProductsBatteryInverterOffgrid>(companies)); //Needed for references
                     break;
                 case ProductType.ElectricVehicles:
                     companies = Controller.Database.Controller
@@ -65,32 +65,32 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                             PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
-                        GetCompaniesByProductsModules<ProductsCarAndStation>(companies)); //Needed for references
+                        GetCompanies<ProductsCarAndStation>(companies)); //Needed for references
                     break;
                 case ProductType.Generators:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsGenerator>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
-                        GetCompaniesByProductsModules<ProductsGenerator>(companies)); //Needed for references
+                        GetCompanies<ProductsGenerator>(companies)); //Needed for references
                     break;
                 case ProductType.Inverter:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVInverter>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
-                    companies.AddRange(GetCompaniesByProductsModules<ProductsPVInverter>(companies));
+                    companies.AddRange(GetCompanies<ProductsPVInverter>(companies));
                     break;
                 case ProductType.PowerOptimizer:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPowerOptimizer>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
-                    companies.AddRange(GetCompaniesByProductsModules<ProductsPowerOptimizer>(companies));
+                    companies.AddRange(GetCompanies<ProductsPowerOptimizer>(companies));
                     break;
                 case ProductType.PvModules:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVModule>(
                         PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
-                    companies.AddRange(GetCompaniesByProductsModules<ProductsPVModule>(companies));
+                    companies.AddRange(GetCompanies<ProductsPVModule>(companies));
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -127,7 +127,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 return x;
             }).ToList();
 
-            Companies = CreateCompaniesTreeWithFavorites(bgIzjRFTGr, YBbzp9CSlH);
+            Companies = GetModifiedCompanies(bgIzjRFTGr, YBbzp9CSlH);
 
             // Must run after Companies is assigned, because the "all companies" category takes
             // that collection as it is.
@@ -217,54 +217,54 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 case ProductType.Batteries:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsBattery>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsBattery>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
                     // The list passed in already holds the base products just loaded, so the
                     // additionals are derived from them and appended to the same list.
-                    products.AddRange(GetBaseProductsAdditionals<ProductsBattery>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsBattery>(products));
                     break;
                 case ProductType.BatterySystemsGridConnected:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsBatterySystemOngrid>(
+                        GetProductBasesOfCompany<ProductsBatterySystemOngrid>(
                             DatabaseAccessFlags.IncludeFlags.BatterySoCMin,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsBatterySystemOngrid>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsBatterySystemOngrid>(products));
                     break;
                 case ProductType.BatteryInverterStandAlone:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsBatteryInverterOffgrid>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsBatteryInverterOffgrid>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsBatteryInverterOffgrid>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsBatteryInverterOffgrid>(products));
                     break;
                 case ProductType.ElectricVehicles:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsCarAndStation>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsCarAndStation>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsCarAndStation>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsCarAndStation>(products));
                     break;
                 case ProductType.Generators:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsGenerator>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsGenerator>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsGenerator>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsGenerator>(products));
                     break;
                 case ProductType.Inverter:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsPVInverter>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsPVInverter>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.OrderByNominalPower));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsPVInverter>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsPVInverter>(products));
                     break;
                 case ProductType.PowerOptimizer:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsPowerOptimizer>(DatabaseAccessFlags.IncludeFlags.None,
+                        GetProductBasesOfCompany<ProductsPowerOptimizer>(DatabaseAccessFlags.IncludeFlags.None,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.None));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsPowerOptimizer>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsPowerOptimizer>(products));
                     break;
                 case ProductType.PvModules:
                     products.AddRange(
-                        GetProductBaseWithAdditionalInfo<ProductsPVModule>(DatabaseAccessFlags.IncludeFlags.NominalModulePowerModified,
+                        GetProductBasesOfCompany<ProductsPVModule>(DatabaseAccessFlags.IncludeFlags.NominalModulePowerModified,
                             availabilityFilter, DatabaseAccessFlags.OrderFlags.OrderByNominalPower));
-                    products.AddRange(GetBaseProductsAdditionals<ProductsPVModule>(products));
+                    products.AddRange(GetAdditionalProductBases<ProductsPVModule>(products));
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -276,38 +276,38 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
                 //Just give the selected product back. It will be filtered if the product is not in the system
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyInverterInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.Batteries &&
                      (AccessMode == DbProductListAccessMode.BatterySelectionMultipleProducts ||
                       AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyBatteryInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.PowerOptimizer &&
                      AccessMode == DbProductListAccessMode.PowerOptimizerSelectionMultipleProducts)
             {
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyPowerOptimizerInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.Generators &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyGeneratorInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.BatteryInverterStandAlone &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyOffgridBatteryInverterInfo).ToList(); //Can lead to null in Products
             }
             else
             {
-                wAHzYwdtQv = products.Select(FilterSelectedProduct).ToList(); //Can lead to null in Products
+                wAHzYwdtQv = products.Select(ApplyProductFavorite).ToList(); //Can lead to null in Products
             }
             
 
             // UpdateProducts works on the list built above, which may contain null entries from
             // FilterSelectedProduct.
-            Products = UpdateProducts(pT7zHtuxTT);
+            Products = GetModifiedProducts(pT7zHtuxTT);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Each ProductsBase is wrapped for the list; the lookup above decides whether all
             // versions or only the latest version are included.
-            return lAllProductBasesOfCompany.Select(ProductBasesToProductBaseWithAdditionalInfo<THasAdditionalInfo>).ToList();
+            return lAllProductBasesOfCompany.Select(GetProductWithAdditionalInfo<THasAdditionalInfo>).ToList();
         }
 
         private List<ProductBaseWithAdditionalInfo> GetAdditionalProductBases<THasAdditionalInfo>(List<ProductBaseWithAdditionalInfo> pAllProductBasesOfCompany)
@@ -102,13 +102,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // Matching is on ImplementedProduct equality, so the selected product is added
                 // only when no listed base wraps the same product; this keeps it from appearing
                 // twice.
-                var lNewProductExistsInProjectOnly = !pAllProductBasesOfCompany.Any(pProductBase => pProductBase.ImplementedProduct.Equals(Model.SelectedProduct.ImplementedProduct));
+                var lNewProductExistsInProjectOnly = !pAllProductBasesOfCompany.Any(pProductBase => pProductBase.ImplementedProduct.Equals(Model.SelectedProduct));
 
                 // PVP-608
                 // Include the new selected product only in case it doesn't already exists
                 if (lNewProductExistsInProjectOnly)
                 {
-                    var productBaseWithAdditionalInfo = ProductBasesToProductBaseWithAdditionalInfo<THasAdditionalInfo>(Model.SelectedProduct);
+                    var productBaseWithAdditionalInfo = GetProductWithAdditionalInfo<THasAdditionalInfo>(Model.SelectedProduct);
                     productBaseWithAdditionalInfo.IsInProjectFileOnly = true;
 
                     // This appends to the caller's list, not to additionalBases, so the caller
@@ -125,13 +125,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // and from the project.
                 additionalBases.AddRange(mGetDbEntriesService.GetProductsForCompany<THasAdditionalInfo>(SelectedCompanyId)
                     .Where(x => pAllProductBasesOfCompany.All(b => b.ImplementedDataBaseEntryId != x.GetUniqueId()))
-                    .Select(ProductBasesToProductBaseWithAdditionalInfo<THasAdditionalInfo>).Select(x =>
+                    .Select(GetProductWithAdditionalInfo<THasAdditionalInfo>).Select(x =>
                     {
                         // An entry counts as unused only if it is already flagged project-only and
                         // its OrdinalBackup is 0; any other additional entry is then marked
                         // project-only, so every entry from this branch ends up either unused or
                         // project-only.
-                        x.IsUnused = x.IsInProjectFileOnly && x.ImplementedProduct.OrdinalBackup == 0;
+                        x.IsUnused = x.IsInProjectFileOnly && x.OrdinalBackup == 0;
                         if (!x.IsUnused) x.IsInProjectFileOnly = true;
                         return x;
                     }).ToList());
@@ -151,7 +151,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // result holds just the companies that the project adds on top of the given list.
                 dbEntriesByCompany.AddRange(mGetDbEntriesService.GetCompaniesForProductType<THasAdditionalInfo>()
                     .Where(x => allCompanies.All(b => b.GetUniqueId() != x.GetUniqueId()))
-                    .Select(CompanyToDbEntryMinimalWithFavorite)
+                    .Select(GetDbEntryMinimalWithFavorite)
                     .Select(x => x)
                     .ToList());
             }
@@ -187,7 +187,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Command availability depends on the selection and whether it is user defined, so it
             // is refreshed after both are set.
-            RefreshCommandStates();
+            UpdateToolBarButtonEnabled();
         }
 
         private void DeleteSelectedProduct()
@@ -236,7 +236,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             }
 
             // Refresh List
-            SearchProduct();
+            ReloadData();
 
             SelectedProduct = Products.FirstOrDefault();
         }
@@ -284,7 +284,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     throw new ArgumentOutOfRangeException();
             }
 
-            HandleDbEntryViewResult(lResult);
+            LoadWindowData(lResult);
         }
 
         /// <summary>Opens Product details GUI to create new product with user parameters.</summary>
@@ -331,7 +331,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     throw new ArgumentOutOfRangeException();
             }
 
-            HandleDbEntryViewResult(valueTuple);
+            LoadWindowData(valueTuple);
         }
 
         /// <summary>Opens Product details GUI to edit a copy of currently selected product.</summary>
@@ -370,7 +370,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     throw new ArgumentOutOfRangeException();
             }
 
-            HandleDbEntryViewResult(valueTuple);
+            LoadWindowData(valueTuple);
         }
 
         #endregion

@@ -74,7 +74,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             if (message.shouldLoadDbProductListWindow)
             {
-                UpdateIsFavorite();
+                UpdateIsFavorite(ShowOnlyFavoriteCompanies);
                 
                 // Setting SelectedCompanyId on a change is expected to trigger its own reload.
                 // When the company is unchanged, data is reloaded explicitly instead. In both
@@ -136,7 +136,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 .Where(x => string.IsNullOrEmpty(modificationText)
                             || filter.All(mt => -1 < x.ProductName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
                                                 || -1 < x.ChipName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
-                                                || -1 < (x.Version ?? "").IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
+                                                || -1 < x.Version.ToString().IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
                                                 || x.Id.ToString().Contains(mt)
                                                 || BuildPropertyValueString(x, mt)
                             )
@@ -165,7 +165,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // The properties come from the type for the current ProductType and are read from
             // ImplementedProduct cast to that same type. The cast throws if ImplementedProduct has
             // a different concrete type.
-            Type productsType = GetProductsType(ProductType);
+            Type productsType = GetModelType(ProductType);
             IList<PropertyInfo> objectProperties = new List<PropertyInfo>(productsType.GetProperties());
 
             foreach (PropertyInfo property in objectProperties)
@@ -176,16 +176,16 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     case ProductType.Batteries:
                         typedProduct = (ProductsBattery)product.ImplementedProduct;
                         break;
-                    case ProductType.SystemOngrid:
+                    case ProductType.BatterySystemsGridConnected:
                         typedProduct = (ProductsBatterySystemOngrid)product.ImplementedProduct;
                         break;
-                    case ProductType.OffgridInverter:
+                    case ProductType.BatteryInverterStandAlone:
                         typedProduct = (ProductsBatteryInverterOffgrid)product.ImplementedProduct;
                         break;
-                    case ProductType.CarStation:
+                    case ProductType.ElectricVehicles:
                         typedProduct = (ProductsCarAndStation)product.ImplementedProduct;
                         break;
-                    case ProductType.EmergencyGenerator:
+                    case ProductType.Generators:
                         typedProduct = (ProductsGenerator)product.ImplementedProduct;
                         break;
                     case ProductType.Inverter:
@@ -403,7 +403,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             }
 
             DbEntryMinimalWithFavorite lastSelectedCompany = BwfzTiOEbA.FirstOrDefault(IsSelectedCompany);
-            SelectCompanyCommand(lastSelectedCompany);
+            SelectedCompany = lastSelectedCompany;
         }
 
 

@@ -67,7 +67,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 // A recently chosen product that is no longer in the database is
                                 // skipped and gets no suggestion entry.
                                 if (product == null) continue;
-                                company = product.Company;
+                                company = GetDbEntryMinimalWithFavorite(product.Company);
                             }
 
                             var filterEntry = new DbEntryMinimalWithFavorite
@@ -138,7 +138,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 // A product missing from the database is skipped entirely, so it
                                 // is neither cached nor counted.
                                 if (product == null) continue;
-                                company = product.Company;
+                                company = GetDbEntryMinimalWithFavorite(product.Company);
                             }
 
                             dbEntryMinimalWithFavorite = new DbEntryMinimalWithFavorite
@@ -188,7 +188,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Runs in both branches, so the company display is refreshed even when the lists were
             // emptied.
-            RefreshCompanies();
+            UpdateCompanies();
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             // Products are reloaded first, so the list matches the database that is now in use
             // before scrolling and the status text are updated.
-            LoadProduct();
+            ReloadData();
             DataGridCanBeScrolled();
             UpdateDatabaseStatus();
         }
@@ -448,7 +448,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private bool IsCurrentCompany(DbEntryMinimalWithFavorite company)
         {
-            return company.Id.Equals(GetSelectedCompanyId());
+            return company.Id.Equals(SelectedCompanyId);
         }
     }
 }

@@ -77,14 +77,6 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     "540;J401000E0R1T00B;2"
                 }
             },
-            { ProductType.StringBox,
-                new List<string>()
-                {
-                    "712;J736000J0R1T00B;2",
-                    "750;J826000C0R2T00B;4",
-                    "760;J806000J0R1T00B;8"
-                }
-            },
             { ProductType.Batteries,
                 new List<string>()
                 {
@@ -101,33 +93,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     "1000;J641600F0;7"
                 }
             },
-            { ProductType.PowerBox,
-                new List<string>()
-                {
-                    "601;J715900C0;6",
-                    "1500;J297200J0;4",
-                    "1000;J297200K0;1"
-                }
-            },
-            { ProductType.ChargeController,
-                new List<string>()
-                {
-                    "12;J101100C0;3",
-                    "24;J101100D0;8",
-                    "48;J101100E0;2",
-                    "150;J101100F0;6",
-                    "250;J101100G0;9"
-                }
-            },
-            { ProductType.HeatPump,
-                new List<string>()
-                {
-                    "230;J202200C0;4",
-                    "400;J202200D0;7",
-                    "690;J202200E0;1"
-                }
-            },
-            { ProductType.ElectricVehicle,
+            { ProductType.ElectricVehicles,
                 new List<string>()
                 {
                     "230;J303300C0;5",
@@ -187,7 +153,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Unsubscribed in OnWindowClosed. This event source can outlive the window, and
             // unsubscribing keeps it from holding on to this view model.
-            Controller.Database.Status.OnlineDatabaseAvailableChanged += OnOnlineDatabaseAvailableChanged;
+            Controller.Database.Status.OnlineDatabaseAvailableChanged += DatabaseStatus;
             Window.Closed += OnWindowClosed;
 
             _accessMode = Model.AccessMode;
@@ -217,11 +183,11 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Companies must be filled before a company is preselected below, because every
             // FirstOrDefault here searches this list.
-            UpdateCompanies();
+            GetAllCompanies();
 
             if (Model.SelectedProduct != null && Model.SelectedProduct.Company != null)
             {
-                SelectedCompany = Companies.FirstOrDefault(IsCompanyOfSelectedProduct);
+                SelectedCompany = Companies.FirstOrDefault(IsSelectedProductCompany);
             }
             else
             {
@@ -229,7 +195,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // still opens with a company.
                 try
                 {
-                    SelectedCompany = Companies.FirstOrDefault(IsPreselectedCompany);
+                    SelectedCompany = Companies.FirstOrDefault(IsPreferredCompany);
                 }
                 catch (Exception)
                 {
@@ -247,8 +213,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 SelectedCompanyId = AllSelectedCompaniesGuid;
             }
 
-            LoadColumns();
-            UpdateCompanyTreeView();
+            InitColumnSelectionList();
+            UpdateCompanies();
 
             // The favourites checkbox is enabled when favourites exist, or when fast selection is
             // limited to favourites.
@@ -273,7 +239,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // This runs before the unsubscribe, so favourite changes made in this window are
             // announced once the window closes.
             SendFavoritesChangedMessages();
-            Controller.Database.Status.OnlineDatabaseAvailableChanged -= OnOnlineDatabaseAvailableChanged;
+            Controller.Database.Status.OnlineDatabaseAvailableChanged -= DatabaseStatus;
         }
 
         /// <summary>
@@ -305,7 +271,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(CreateInverter);
+                return new RelayCommand(CreateNewProduct);
             }
         }
 
@@ -313,7 +279,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(OpenProductInEditWindow);
+                return new RelayCommand(EditSelectedProduct);
             }
         }
 
@@ -321,7 +287,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(CopyProductInEditWindow);
+                return new RelayCommand(CopySelectedProduct);
             }
         }
 
@@ -329,7 +295,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(DeleteProduct);
+                return new RelayCommand(DeleteSelectedProduct);
             }
         }
 
@@ -337,7 +303,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(UpdateColumns);
+                return new RelayCommand(UpdateColumnSettings);
             }
         }
 
@@ -346,7 +312,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             get
             {
                 // This binds the same handler as UpdateFavoriteCommand.
-                return new RelayCommand<bool>(UpdateFavorite);
+                return new RelayCommand<bool>(UpdateIsFavorite);
             }
         }
 
@@ -354,7 +320,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand<bool>(UpdateFavorite);
+                return new RelayCommand<bool>(UpdateIsFavorite);
             }
         }
 
@@ -362,7 +328,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(UpdateSelection);
+                return new RelayCommand(TransferLastSelectedProduct);
             }
         }
 
@@ -378,7 +344,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(ShowHelp);
+                return new RelayCommand(ShowHelpDatabaseComponents);
             }
         }
 
@@ -402,7 +368,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(OpenImportPanWindow);
+                return new RelayCommand(OpenPanFile);
             }
         }
 
@@ -410,7 +376,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             get
             {
-                return new RelayCommand(OpenImportOndWindow);
+                return new RelayCommand(OpenOndFile);
             }
         }
 
@@ -515,9 +481,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     ShowOnlyFavoriteCompanies = false;
                 }
 
-                UpdateCompanies();
+                GetAllCompanies();
 
-                UpdateProductsDataView();
+                GetAllProducts();
 
                 // If no company matches after the type change, all-companies mode is kept as it
                 // is. Otherwise the first company is chosen.
@@ -589,7 +555,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     if (value == null)
                     {
                         CompanyFilterText = "";
-                        value = Companies.FirstOrDefault(w => (w.Name == Values.DefaultCompany.Name));
+                        value = Companies.FirstOrDefault(w => (w.Id == _zalbeRaId));
                     }
                 }
 
@@ -625,7 +591,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 System.Windows.Forms.Cursor.Current = GardazoCursors.WaitCursor;
 
                 if (selectedCompanyHasChanged)
-                    UpdateProductsDataView();
+                    GetAllProducts();
 
                 UpdateFilteredProducts();
 

@@ -30,7 +30,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 Set(ref e58zAOPpWH, value);
                 // Assigning the list also rebuilds the grid row view models, so changes made
                 // inside the existing list instance do not reach the grid.
-                ProductViewModels = CreateProductViewModels(value);
+                ProductViewModels = ConvertToViewModels(value);
                 // Select all and Deselect all are enabled only while the list has at least one
                 // row; a null or empty list disables both.
                 IsToolBarButtonSelectAllEnabled = value != null && value.Count > 0;
@@ -54,10 +54,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                 // This runs on every assignment, including null and the same value again, so
                 // toolbar state is refreshed even when nothing changed.
-                HandleNewProductOrFilterSelection();
+                RefreshProductAndCompanyName();
                 if (lGrKLqISvh7)
                 {
-                    this.SelectedProductViewModel = GetSelectedProductViewModel();
+                    this.SelectedProductViewModel = RefreshProductViewModel();
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 Set(ref bgIzjRFTGr, value);
                 // Both the text filter and the favourite toggle rebuild Companies from the current
                 // value of both, so each setter must run the same pair of calls in the same order.
-                Companies = GetCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
+                Companies = GetModifiedCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
                 HandleCompanyFilterChanged();
             }
         }
@@ -159,7 +159,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             set
             {
                 Set(ref pT7zHtuxTT, value);
-                Products = GetProducts(pT7zHtuxTT);
+                Products = GetModifiedProducts(pT7zHtuxTT);
             }
         }
 
@@ -169,7 +169,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             set
             {
                 Set(ref YBbzp9CSlH, value);
-                Companies = GetCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
+                Companies = GetModifiedCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
                 HandleCompanyFilterChanged();
             }
         }
@@ -180,7 +180,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             set
             {
                 Set(ref q45z9q80f8, value);
-                Products = GetProducts(pT7zHtuxTT);
+                Products = GetModifiedProducts(pT7zHtuxTT);
             }
         }
         public bool ShowNotAvailableProductsAsWell
@@ -326,7 +326,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 // Products must be filled before this runs, or this throws. If no entry matches
                 // both ProductId and Version, SelectedProduct becomes null.
-                SelectedProduct = Products.FirstOrDefault(p => p.ProductId == Model.SelectedProduct.ProductId
+                SelectedProduct = Products.FirstOrDefault(p => p.Id == Model.SelectedProduct.Id
                                                             && p.Version == Model.SelectedProduct.Version);
             }
         }
@@ -376,8 +376,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 if (ProductType is ProductType.Inverter 
                                  or ProductType.Batteries 
-                                 or ProductType.PowerOptimizer 
-                                 or ProductType.BackupPowerController)
+                                 or ProductType.PowerOptimizer)
                 {
                     columnSelectionList.Add(new ColumnDescriptor
                     {
@@ -445,7 +444,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 });
             }
 
-            var specializedProductType = GetSpecializedProductType(ProductType);
+            var specializedProductType = GetViewModelType(ProductType);
 
             var properties = specializedProductType.GetProperties();
             // Specialized properties are bound through "Product.", e.g. a property Pmax binds to

@@ -234,7 +234,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 dbUsers.Ids,
                 excludeFlags: DatabaseAccessFlags.ExcludeFlags.ExceptWhenLoginUserIsInTeam,
                 orderFlags: DatabaseAccessFlags.OrderFlags.None, miscFlags: 0,
-                companyIds: favoriteCompanyIds);
+                companyIdFilter: favoriteCompanyIds);
 
             return companies;
         }

@@ -29,6 +29,11 @@ public class Autosave
 {
     private const int ERROR_ACCESS_DENIED = 5;
 
+    /// <summary>
+    /// Autosave files end like project files.
+    /// </summary>
+    public const string Extension = PVProjectExtension;
+
     private static IAlsavexLogger logger = AlsavexLoggingConfiguration.GetLogger<Autosave>();
 
     private static Timer autosaveTimer;

@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BravoMex.PV.Main.MVVM.Helper;
+using BravoMex.PV.Main.MVVM.Models;
+using BravoMex.PV.Main.ProjectManagement.Services;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+
+namespace BravoMex.PV.Main.MVVM.ViewModels
+{
+    /// <summary>
+    /// The members the other parts of this view model read: the backing fields of its properties,
+    /// the names under which they read the plain members, and the steps they call.
+    /// </summary>
+    public partial class DbProductListWindowViewModel
+    {
+        #region Backing fields
+
+        private List<ProductBaseWithAdditionalInfo> e58zAOPpWH;
+        private ProductBaseWithAdditionalInfo FUXKLLbVcQZ;
+        /// <summary>True while a new SelectedProduct is handed on to the grid's view model.</summary>
+        private bool lGrKLqISvh7 = true;
+        private object wUoKL0ykEBp;
+        private object CUXKL4VK3Vf;
+        private string PFTz3CKk44;
+        private Guid w0kzrBZSYF;
+        private int hmkzzsvshL;
+        private bool YncKLcqFGP7;
+        private ModuleAreaList hxmzFWSun9;
+        private List<ColumnDescriptor> jRUzER4K02;
+        private List<ColumnDescriptor> Uahz2lvvfu;
+        private string bgIzjRFTGr;
+        private string pT7zHtuxTT;
+        private bool YBbzp9CSlH;
+        private bool q45z9q80f8;
+        private bool l29zktugif;
+        private bool yHPzULbnJH;
+        private string U4wKLochBTv;
+        private bool i7eKLmLI20v;
+        private bool TafKLO4RZMW;
+        private bool gGQKLN8pabk;
+        private bool VDUKLJ4MLGZ;
+        private bool MhCKL8iVatW;
+        private bool N5TKLnaXEUx;
+        private bool fs6KLdg4iMA;
+        private bool h81KLXt3xp9;
+        private bool ANCKLSwx0pY;
+        private bool OJUKLG9kJYx;
+        private bool J3DKLyqGnjv;
+        private bool NGMKLxl61IM;
+        private bool MYWKLb4M94E;
+        private bool tI2KLVsYVDa;
+        private string TxRKLll3maq;
+
+        /// <summary>All companies of the product type, before the company filter.</summary>
+        private List<DbEntryMinimalWithFavorite> rJVze8qGOd = new List<DbEntryMinimalWithFavorite>();
+
+        /// <summary>All products of the selected company, before the product filter.</summary>
+        private List<ProductBaseWithAdditionalInfo> wAHzYwdtQv = new List<ProductBaseWithAdditionalInfo>();
+
+        /// <summary>The company stored as the last one chosen.</summary>
+        private Guid kI2zvjd8mN;
+
+        /// <summary>Start folder of the .pan/.ond file dialogs; none set, so the dialog's own.</summary>
+        private string bLgKLf1Y3eB;
+
+        /// <summary>Columns shown on first start per product type, besides IsAvailable.</summary>
+        private readonly Dictionary<ProductType, List<string>> jHPzBN8Tkt =
+            Enum.GetValues(typeof(ProductType)).Cast<ProductType>().ToDictionary(type => type, type => new List<string>());
+
+        /// <summary>Property names never offered as columns.</summary>
+        private readonly List<string> FZkziX0UuK = new List<string>();
+
+        #endregion
+
+        #region Other names of the plain members
+
+        private List<string> PXOzu8JRom => _userIds;
+        private List<string> mFilenames => _userIds;
+        private IEnumerable<DbUserIdEntry> xjAzR53ybi => _users;
+        private OpenDbEntryViewService mOpenDbEntryViewService => _openDbEntryViewService;
+        private CreateAndDeleteDbEntryService mCreateAndDeleteDbEntryService => _createAndDeleteDbEntryService;
+        private GetDbEntriesService mGetDbEntriesService => _getDbEntriesService;
+        private GetDbEntriesService Database => _getDbEntriesService;
+        private ProductBaseWithAdditionalInfoMapper kueztgGUtq => _productMapper;
+        private ProductBaseWithAdditionalInfoMapper _allProducts => _productMapper;
+        private ProductBaseWithAdditionalInfo mSelectedProduct => SelectedProduct;
+        private Guid mSelectedCompanyId => SelectedCompanyId;
+        private ProductType cZtzWxIHm3 => Model.SelectedProductType;
+        private Dictionary<ProductType, string> bbVzIGKLvU => _iniContentsOnLoading;
+        private List<DbEntryMinimalWithFavorite> mCompanies => _selectedCompanies;
+        private List<DbEntryMinimalWithFavorite> CompanyInListFilter => rJVze8qGOd;
+        private List<DbEntryMinimalWithFavorite> BwfzTiOEbA => Companies;
+        private List<DbEntryMinimalWithFavorite> QkrKLKq2O82 => ProductCompanies;
+        private Dictionary<Guid, (int suitable, int selected)> EJbKLDl8AYl => ProductTotalCountInCompanies;
+        private List<ProductBaseWithAdditionalInfo> _productsWithAdditionalInfo => wAHzYwdtQv;
+        private List<ProductBaseWithAdditionalInfo> Mapper => Products;
+        private object _productViewModelsTemp => ProductViewModels;
+
+        private Guid kZXz7LFjJ3() => _zalbeRaId;
+
+        #endregion
+
+        /// <summary>The companies of the last selected products, shown in the selection category.</summary>
+        public List<DbEntryMinimalWithFavorite> ProductCompanies { get; set; } = new List<DbEntryMinimalWithFavorite>();
+
+        /// <summary>Per company: how many of the last selected products it has, and how many of them are suitable.</summary>
+        public Dictionary<Guid, (int TargetCount, int FilterCount)> ProductTotalCountInCompanies { get; set; } = new Dictionary<Guid, (int TargetCount, int FilterCount)>();
+
+        /// <summary>The company of each last selected product, keyed "{Id}-{Version}".</summary>
+        public Dictionary<string, DbEntryMinimalWithFavorite> CompanyListFilterSuggestion { get; set; } = new Dictionary<string, DbEntryMinimalWithFavorite>();
+
+        /// <summary>Loads companies and products of the product type again from the database.</summary>
+        private void ReloadData()
+        {
+            GetAllCompanies();
+            GetAllProducts();
+        }
+
+        private void UpdateFilteredProducts()
+        {
+            Products = GetModifiedProducts(ProductsFilterText);
+        }
+
+        /// <summary>The display settings changed which entries are loaded, so all are loaded again.</summary>
+        private void AllSelectedCompanyIdEqualsSelectedCompanyId()
+        {
+            ReloadData();
+        }
+
+        private void HandleCompanyFilterChanged()
+        {
+            UpdateCompanies();
+        }
+
+        private void UpdateFavoriteCheckboxEnabled()
+        {
+            IsFavoriteCheckboxEnabled = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType].Any();
+        }
+
+        private void SetIsFilterVisibleAndViewFilterSuggestions()
+        {
+            UpdateViewFilterCompanies();
+            UpdateViewCompanies();
+        }
+
+        private List<ProductBaseWithAdditionalInfo> UpdateProductCollectionView(object productViewModels)
+        {
+            return kueztgGUtq.GetModels(productViewModels);
+        }
+
+        /// <summary>Tells the grid to bring the selected product into view again.</summary>
+        private void DataGridCanBeScrolled()
+        {
+            RaisePropertyChanged(nameof(SelectedProductViewModel));
+        }
+
+        private bool isFirstInArray(DbEntryMinimalWithFavorite company)
+        {
+            return company == Companies.FirstOrDefault();
+        }
+
+        /// <summary>A company the user's own entries belong to; else the default company.</summary>
+        private Guid GetUserDefinedCompanyId()
+        {
+            var userCompany = Companies.FirstOrDefault(company => _userIds.Contains(company.DbUserId));
+            return userCompany?.Id ?? _zalbeRaId;
+        }
+
+        private void SelectAllCompanies()
+        {
+            _selectedCompanies.Clear();
+            _selectedCompanies.AddRange(Companies);
+        }
+
+        /// <summary>Adds the company to the selected companies or takes it out, and shows the tree anew.</summary>
+        private void UpdateCompanySelection(DbEntryMinimalWithFavorite company)
+        {
+            if (company != null && !_selectedCompanies.Remove(company))
+            {
+                _selectedCompanies.Add(company);
+            }
+
+            UpdateCompanies();
+        }
+
+        private void SelectAllProducts()
+        {
+            SetIsSelectedOfAllProducts(true);
+        }
+
+        private void DeselectAllProducts()
+        {
+            SetIsSelectedOfAllProducts(false);
+        }
+
+        private void SetIsSelectedOfAllProducts(bool isSelected)
+        {
+            foreach (var product in Products)
+            {
+                product.IsSelected = isSelected;
+            }
+
+            ProductViewModels = ConvertToViewModels(Products);
+        }
+
+        /// <summary>
+        /// Takes over the choice: in multi-selection the selected products become the last
+        /// selected ones; otherwise the selected product is handed back. Closes the window.
+        /// </summary>
+        private void Commit()
+        {
+            if (IsInMultiSelection)
+            {
+                TransferLastSelectedProduct();
+                Window.Close();
+            }
+            else
+            {
+                SelectProduct();
+            }
+        }
+    }
+}
