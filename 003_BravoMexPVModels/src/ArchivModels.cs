@@ -99,6 +99,10 @@ namespace BravoMex.PV.Models
         /// InUseFrom
         /// </summary>
         public DateTime InUseFrom { get; set; }
+
+        public System.Collections.Generic.List<Guid> HeatPumps { get; set; }
+
+        public Guid? AssignedHeatPumpId { get; set; }
     }
 }
 

@@ -213,6 +213,14 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
+        /// The highest load of the year in the user's unit, for display.
+        /// </summary>
+        public string VerbrauchsleistungMaxText
+        {
+            get { return UnitConvert.ToUserValueAndUnitWithDecimalPlaces(VerbrauchsleistungMaxWatt, Quantity.Leistung, 1); }
+        }
+
+        /// <summary>
         /// How many values in a row the highest load lasts at the longest.
         /// </summary>
         public double VerbrauchsleistungMaxZeit

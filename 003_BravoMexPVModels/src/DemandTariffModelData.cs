@@ -61,4 +61,16 @@ public class DemandTariffModelData
     public double ThresholdValue_1 { get; set; }
 
     public double DemandTariff { get; set; }
+
+    public System.Collections.Generic.List<Guid> AssignedHeatPumps { get; set; }
+
+    public DateTime InUseFrom { get; set; }
+
+    public bool IsInterruptible { get; set; }
+
+    public bool IsHeatPumpT1T2Compatible { get; set; }
+
+    public string GridNumber { get; set; }
+
+    public string GridOperator { get; set; }
 }

@@ -135,6 +135,18 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public const double HoursPerYear = 8760.0;
         public const double DaysPerYear = 365.0;
+        public const int ANZAHL_DER_MINUTEN_IN_EINEM_JAHR = 525600;
+        public const int ANZAHL_MINUTEN_IN_EINER_STUNDE = 60;
+        public const int ANZAHL_DER_STUNDEN_IN_EINEM_JAHR = 8760;
+        public const int ANZAHL_SEKUNDEN_IN_EINER_STUNDE = 3600;
+        #endregion
+
+        #region Names
+        /// <summary>
+        /// Separator between the numbers in a component name; it holds no dot, since a port's full
+        /// name is split at its first dot into component and port.
+        /// </summary>
+        public const string DotUndUnterstrich = "_";
         #endregion
     }
 }

@@ -171,7 +171,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public String FullName
         {
-            get { return CompName + "|" + myName; }
+            get { return CompName + "." + myName; }
         }
 
         /// <summary>

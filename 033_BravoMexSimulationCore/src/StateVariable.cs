@@ -88,7 +88,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public string FullName
         {
-            get { return CompName + "|" + myName; }
+            get { return CompName + "." + myName; }
         }
         /// <summary>
         /// If this is set to <b>true</b>, this state variable will be displayed in charts.

@@ -191,6 +191,11 @@ namespace BravoMex.Simulation.Core
         }
 
         /// <summary>
+        /// Position of this subcomponent among the subcomponents of its component.
+        /// </summary>
+        public int Index => component.SubComponents.IndexOf(this);
+
+        /// <summary>
         /// Returns the type as string
         /// </summary>
         /// <returns></returns>

@@ -110,6 +110,9 @@ namespace BravoMex.PV.Models.OldModels
 
         [DataMember]
         public string Tarifname { get; set; }
+
+        [DataMember]
+        public int Jahr { get; set; }
     }
 
     [DataContract(IsReference = true, Namespace = "")]

@@ -91,10 +91,10 @@ namespace BravoMex.PV.Models.OldModels
         crit = Fehler,
         Fatal = Fehler,
         Meteo = Fehler,
-        Info = Information,
-        Message = Information,
         Hinweis = Information,
-        General = 9
+        General = 9,
+        Info = General,
+        Message = General
     }
 
     public enum TypeOfCostumer

@@ -22,6 +22,7 @@ namespace System.Data.SqlServerCe
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", Options);
         private static readonly Regex InfoTables = new Regex(@"\bINFORMATION_SCHEMA\s*\.\s*TABLES\b", Options);
         private static readonly Regex InfoColumns = new Regex(@"\bINFORMATION_SCHEMA\s*\.\s*COLUMNS\b", Options);
+        private static readonly Regex Collation = new Regex(@"\bCOLLATE\s+(?!(NOCASE|BINARY|RTRIM)\b)(?<name>\w+)", Options);
 
         private const string TablesView =
             "(SELECT name COLLATE NOCASE AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite\\_%' ESCAPE '\\')";
@@ -43,6 +44,8 @@ namespace System.Data.SqlServerCe
             text = GetDate.Replace(text, "strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')");
             text = GetUtcDate.Replace(text, "strftime('%Y-%m-%d %H:%M:%f', 'now')");
             text = CastGuid.Replace(text, "AS TEXT)");
+            // SQL Server collations: case-insensitive ones (..._CI_...) become NOCASE, the others BINARY.
+            text = Collation.Replace(text, m => m.Groups["name"].Value.IndexOf("_CI", StringComparison.OrdinalIgnoreCase) >= 0 ? "COLLATE NOCASE" : "COLLATE BINARY");
             if (Regex.IsMatch(text, @"^\s*(CREATE|ALTER)\b", Options))
             {
                 text = BracketType.Replace(text, "$1");

@@ -142,6 +142,9 @@ namespace BravoMex.Simulation.Core
     {
         Simple = 0,
         Bourges = 1,
+        // Named by the plant builder; computed by the simple model (MeteoClearSkyModel's default).
+        Ineichen = 2,
+        simplified_solis = 3,
     }
 
     public enum ReflexionModelType
@@ -529,6 +532,11 @@ namespace BravoMex.Simulation.Core
             get;
         }
 
+        int Index
+        {
+            get;
+        }
+
         string Type
         {
             get;
@@ -651,7 +659,9 @@ namespace BravoMex.Simulation.Core
     public enum SunpositionModelType
     {
         Din5034 = 0,
-        NREL = 1
+        NREL = 1,
+        // The plant builder names NREL's SOLPOS algorithm by its own name.
+        solpos = NREL
     }
 
     public enum DiffuseModelType
@@ -663,7 +673,12 @@ namespace BravoMex.Simulation.Core
         BRL2010 = 4,
         PerezIneichen = 5,
         Hofmann = 6,
-        Skartveit = 7
+        Skartveit = 7,
+        REINDL_Enhanced = 8,
+        // Names the program's simulation controller uses: the models' default (Hofmann, as a new
+        // meteo model sets it) and model 5.
+        Default = Hofmann,
+        NZeroDefault5 = PerezIneichen
     }
 
 

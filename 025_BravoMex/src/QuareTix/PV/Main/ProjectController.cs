@@ -154,7 +154,7 @@ namespace QuareTix.PV.Main
         }
         private static void SetDefaultReportValues(ProjectModel projectModel)
         {
-            ProgramManagement.ProgramManagement.Ini.Report.CopyTo(projectModel.ReportModel);
+            ProgramManagement.ProgramManagement.Ini.Report.CopyTo(projectModel.ReportModel, true);
         }
         public static NetMeteringTariffModel GetDefaultNetMeteringTariff()
         {
@@ -181,25 +181,25 @@ namespace QuareTix.PV.Main
             Guid id;
             switch (type)
             {
-                case DbEntryType.BatteryInverterOffgrid:
+                case DbEntryType.BatteryInverterStandAlone:
                     id = Guid.Parse(@"d15c4cac-5aba_4199-a443-10a4645e3840");
                     break;
                 case DbEntryType.Battery:
                     id = Guid.Parse(@"c464a837-0321-44bb-978d-071022f889b0");
                     break;
-                case DbEntryType.BatterySystem:
+                case DbEntryType.BatterySystemGridConnected:
                     id = Guid.Parse(@"a6effb6c-0085-41de-88ab-59e6c7a91b8f");
                     break;
-                case DbEntryType.PVInverter:
+                case DbEntryType.Inverter:
                     id = Guid.Parse(@"2eb31ff2-e8a1-4ada-b7b8-892c5cd17d62");
                     break;
-                case DbEntryType.PVModule:
+                case DbEntryType.PvModule:
                     id = Guid.Parse(@"50877eb2-d736-4937-9187-d896b5891e46");
                     break;
                 case DbEntryType.PowerOptimizer:
                     id = Guid.Parse(@"bbbe7286-520d-4760-a53d-30fb101d2af5");
                     break;
-                case DbEntryType.CarAndStation:
+                case DbEntryType.ElectricVehicle:
                     id = Guid.Parse(@"9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1");
                     break;
                 case DbEntryType.Generator:
@@ -230,11 +230,11 @@ namespace QuareTix.PV.Main
             var dbController = BravoMex.PV.Main.Controller.Database.Controller;
             var users = ProgramManagement.ProgramManagement.Ini.Db.Users.Ids;
             var defaultInverters = dbController.GetProductsOfCompany<ProductsPVInverter>(
-                DefaultGuids.CompanyExample, useIds: users);
+                DefaultGuids.CompanyExample, dbUserIds: users);
             var result = defaultInverters.FirstOrDefault(i => i.GetNrOfMPPTrackers() == amountMppTracker);
             if (result == null)
             {
-                var allInverters = dbController.GetDbEntriesInLatestVersion<ProductsPVInverter>(useIds: users);
+                var allInverters = dbController.GetDbEntriesInLatestVersion<ProductsPVInverter>(dbUserIds: users);
                 result = allInverters.FirstOrDefault(i => i.GetNrOfMPPTrackers() == amountMppTracker);
             }
             return result;
@@ -271,7 +271,7 @@ namespace QuareTix.PV.Main
             //Einstellungen der Ini-Datei aktualisieren
             ProgramManagement.ProgramManagement.Ini.Meteo.CopyTo(ProjectModel.MeteoModel, ProgramManagement.ProgramManagement.Paths.PrjTempDir);
             ProgramManagement.ProgramManagement.Ini.AcNetz.CopyTo(ProjectModel.AcGridModel);
-            ProgramManagement.ProgramManagement.Ini.Report.CopyTo(ProjectModel.ReportModel);
+            ProgramManagement.ProgramManagement.Ini.Report.CopyTo(ProjectModel.ReportModel, true);
             ProjectModel.BatterySystemModel.ListOfBatterySystems.ForEach(x => ProgramManagement.ProgramManagement.Ini.Ladestrategie.CopyTo(x.BatterySystem));
             ProgramManagement.ProgramManagement.Ini.Wirkungsgrad.CopyTo(ProjectModel.BatterySystemModel);
             ProgramManagement.ProgramManagement.Ini.Verschaltung.Grenzen.CopyTo(ProjectModel.AllInverterModel.Verschaltungsgrenzen);

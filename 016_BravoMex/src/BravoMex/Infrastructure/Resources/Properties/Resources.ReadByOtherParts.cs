@@ -2,6 +2,12 @@ namespace BravoMex.Infrastructure.Resources.Properties {
     // Names that the other parts read from this class and that none of its files above held.
     public partial class Resources {
         
+        // Signal names of the simulation loggings.
+        public static class Loggings {
+            public static string LogPStart => ResourceManager.GetString("LogPStart", resourceCulture);
+            public static string EIdealLoggingStart => ResourceManager.GetString("EIdealLoggingStart", resourceCulture);
+        }
+        
         public static string RS_Muster_Name {
             get {
                 return ResourceManager.GetString("RS_Muster_Name", resourceCulture);

@@ -1136,10 +1136,10 @@ namespace QuareTix.PV.Main.ErrorHandling
                 string errorText;
                 switch (reportError)
                 {
-                    case ReportModel.ReportErrors.Schaltschema:
+                    case ReportModel.ReportErrors.SchematicDiagramCreationFailed:
                         errorText = Resources.RS_DasSchaltschemaKonnteNichtErstelltWerden;
                         break;
-                    case ReportModel.ReportErrors.Schaltplan:
+                    case ReportModel.ReportErrors.CircuitDiagramCreationFailed:
                         errorText = Resources.RS_DerSchaltplanKonnteNichtErstelltWerden;
                         break;
                     // Any report error type not mapped here throws, so a new enum value needs its

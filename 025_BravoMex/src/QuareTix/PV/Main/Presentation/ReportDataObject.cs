@@ -4,6 +4,7 @@ using System.IO;
 using QuareTix.Common.DirectoryMethods;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Results;
+using BravoMex.Infrastructure.Resources.Localization;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Calculation.Economy;
 

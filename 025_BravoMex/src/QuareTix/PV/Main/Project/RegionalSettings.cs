@@ -134,7 +134,7 @@ namespace QuareTix.PV.Main.Project
                     projectModel.EconomyModel.Data.NetMeteringTariffModel = GetNetMeteringTariffModel(DefaultGuids.NetMeteringTariff_BRA);
                     // Switches the Einspeisekonzept carried over from the previous project to
                     // energy feed-in for this country.
-                    projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.EnergieEinspeisung;
+                    projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
                     projectModel.AcGridModel.Data.NetzSpannung.Value = 127;                    
 
                     // A fresh PaymentSequenceModel is created before writing Positionen[0], so
@@ -159,7 +159,7 @@ namespace QuareTix.PV.Main.Project
                     projectModel.EconomyModel.Data.ProductionTariffList.ProductionTariffModels = GetTariffModels(
                         DefaultGuids.NetMeteringTariff_NLD);
                     projectModel.EconomyModel.Data.NetMeteringTariffModel = GetNetMeteringTariffModel(DefaultGuids.NetMeteringTariff_NLD);
-                    projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.EnergieEinspeisung;
+                    projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
                     projectModel.AcGridModel.Data.NetzSpannung.Value = 230;
 
                     projectModel.EconomyModel.Data.Investitionen = new PaymentSequenceModel();
@@ -204,7 +204,7 @@ namespace QuareTix.PV.Main.Project
 
                     projectModel.PvGeneratorModel.Data.ModuleAreaList
                         .ForEach(anArea => anArea.Data.PvModuleDegradationModel.Data.TypeOfDegradation =
-                            ModuleDegradation.Linear20Years);
+                            ModuleDegradation.Linear);
                     // The degradation curve runs from 95 % in the first year to 80 % at the end of
                     // the Linear20Years span.
                     projectModel.PvGeneratorModel.Data.ModuleAreaList

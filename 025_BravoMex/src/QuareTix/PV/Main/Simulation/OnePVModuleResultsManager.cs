@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
 using BravoMex.Common.UnitConversion;
 using BravoMex.PV.Calculation.Services;
@@ -59,11 +60,11 @@ namespace QuareTix.PV.Main.Simulation
             EnergyCorr.DirectResultsList.Add(EnergyCorrResult, null);
             // A separate PVGenerator is created only to supply the quantity that is logged. The
             // logging sums its values over the run.
-            EnergyCorr.Loggings.Add(new SimulationManagerLogging(new PVGenerator(SimDict.PVGenerator, null).P, Resources.Loggings.LogPStart, StatisticFunctionType.Sum));
+            EnergyCorr.Loggings.Add(new SimulationManagerLogging(new PVGenerator(SimDict.PVGenerator, null).P, Resources.Loggings.LogPStart));
             resultGroups.Add(EnergyCorr);
 
             EnergyIdeal.DirectResultsList.Add(EnergyIdealResult, null);
-            EnergyIdeal.Loggings.Add(new SimulationManagerLogging(new PVGenerator(SimDict.PVGenerator, null).EIdeal, Resources.Loggings.EIdealLoggingStart, StatisticFunctionType.Sum));
+            EnergyIdeal.Loggings.Add(new SimulationManagerLogging(new PVGenerator(SimDict.PVGenerator, null).EIdeal, Resources.Loggings.EIdealLoggingStart));
             resultGroups.Add(EnergyIdeal);
 
         }

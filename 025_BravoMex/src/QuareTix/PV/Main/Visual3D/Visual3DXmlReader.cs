@@ -436,7 +436,7 @@ namespace QuareTix.PV.Main.Visual3D
                 moduleAreaModel.Data.ModulneigungDirekteEingabe.Value = Convert.ToInt32(inclination);
                 double orientation = MathHelper.RadToDeg(moduleType.AusrichtungStatisch.Azimut.ToDouble());
                 moduleAreaModel.Data.ModulausrichtungDirekteEingabe.Value = Convert.ToInt32(orientation);
-                moduleAreaModel.Data.PvSystemDesignType = PvSystemDesignType.Articles_manually;
+                moduleAreaModel.Data.PvSystemDesignType = PvSystemDesignType.Modulanzahl;
                 int moduleCount = moduleType.ModulAnzahl.ToInt();
                 moduleAreaModel.Data.ModulanzahlDirekteEingabe.Value = moduleCount;
                 moduleAreaModel.Data.Name = moduleType.FlaechenBezeichnung;

@@ -217,7 +217,7 @@ namespace QuareTix.PV.Main.WorkflowManager
             Einspeisekonzept amortization = ProjectController.ProjectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept;
             switch (amortization)
             {
-                case Einspeisekonzept.Einspeisetarif:
+                case Einspeisekonzept.Ueberschusseinspeisung:
                     foreach (ProductionTariffModel prodTariff in ProjectController.ProjectModel.EconomyModel.Data.ProductionTariffList.ProductionTariffModels)
                     {
                         string caption = countOfItems == 0 ? Resources.RS_Einspeisetarife : string.Empty;
@@ -226,7 +226,7 @@ namespace QuareTix.PV.Main.WorkflowManager
                     }
                     rows.Add(new Row(Resources.RS_Bezugstarif, ProjectController.ProjectModel.EconomyModel.Data.DemandTariffModel.FullName));
                     break;
-                case Einspeisekonzept.Bruttoeinspeisung:
+                case Einspeisekonzept.Volleinspeisung:
                     foreach (ProductionTariffModel prodTariff in ProjectController.ProjectModel.EconomyModel.Data.ProductionTariffList.ProductionTariffModels)
                     {
                         string caption = countOfItems == 0 ? Resources.RS_Einspeisetarife : string.Empty;
@@ -234,11 +234,11 @@ namespace QuareTix.PV.Main.WorkflowManager
                         ++countOfItems;
                     }
                     break;
-                case Einspeisekonzept.Nettomessung:
+                case Einspeisekonzept.NetMetering:
                     rows.Add(new Row(Resources.RS_Bezugstarif, ProjectController.ProjectModel.EconomyModel.Data.NetMeteringTariffModel.FullName));
                     break;
                 // Off-grid has no tariff rows; only the investment cost is listed.
-                case Einspeisekonzept.OffGrid:
+                case Einspeisekonzept.Offgrid:
                     break;
             }
             

@@ -479,6 +479,8 @@ namespace BravoMex.PV.Main.ProjectManagment.LoadAndSave
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class ClusterType
     {
+        // Name a new cluster model starts with, the same as the first cluster of a new configuration.
+        public const string DefaultCluster0Name = "1";
 
         private string clusterNameField;
 
