@@ -310,144 +310,144 @@ namespace BravoMex.PV.Models
         [EnumIdString("FurtherPictures")]
         [ReportContentItemSettings(Restrictions = ReportContentItemSystemRestriction.HasFurtherPictures)]
         WeitereAbbildungen,
-        // Items of the default report tree that ReportDocumentConfig.AddDefaultContentItems builds.
-        [EnumIdString("Product")]
+        // Items of the default report tree that ReportDocumentConfig.AddDefaultContentItems builds; checked by default.
+        [EnumIdString("Product"), ReportContentItemSettings]
         Product,
-        [EnumIdString("Cover")]
+        [EnumIdString("Cover"), ReportContentItemSettings]
         Cover,
-        [EnumIdString("Company")]
+        [EnumIdString("Company"), ReportContentItemSettings]
         Company,
-        [EnumIdString("GeneratorOverview")]
+        [EnumIdString("GeneratorOverview"), ReportContentItemSettings]
         GeneratorOverview,
-        [EnumIdString("ManufacturerDescripton")]
+        [EnumIdString("ManufacturerDescripton"), ReportContentItemSettings]
         ManufacturerDescripton,
-        [EnumIdString("YieldCalculation")]
+        [EnumIdString("YieldCalculation"), ReportContentItemSettings]
         YieldCalculation,
-        [EnumIdString("PositionPlan")]
+        [EnumIdString("PositionPlan"), ReportContentItemSettings]
         PositionPlan,
-        [EnumIdString("ConfigurationLists")]
+        [EnumIdString("ConfigurationLists"), ReportContentItemSettings]
         ConfigurationLists,
-        [EnumIdString("OpticsAndShadowing")]
+        [EnumIdString("OpticsAndShadowing"), ReportContentItemSettings]
         OpticsAndShadowing,
-        [EnumIdString("OpticalDataset")]
+        [EnumIdString("OpticalDataset"), ReportContentItemSettings]
         OpticalDataset,
-        [EnumIdString("Logo")]
+        [EnumIdString("Logo"), ReportContentItemSettings]
         Logo,
-        [EnumIdString("CurstomerData")]
+        [EnumIdString("CurstomerData"), ReportContentItemSettings]
         CurstomerData,
-        [EnumIdString("Project")]
+        [EnumIdString("Project"), ReportContentItemSettings]
         Project,
-        [EnumIdString("ProjectImage")]
+        [EnumIdString("ProjectImage"), ReportContentItemSettings]
         ProjectImage,
-        [EnumIdString("FooterLeft")]
+        [EnumIdString("FooterLeft"), ReportContentItemSettings]
         FooterLeft,
-        [EnumIdString("FooterRight")]
+        [EnumIdString("FooterRight"), ReportContentItemSettings]
         FooterRight,
-        [EnumIdString("General")]
+        [EnumIdString("General"), ReportContentItemSettings]
         General,
-        [EnumIdString("WorkPeople")]
+        [EnumIdString("WorkPeople"), ReportContentItemSettings]
         WorkPeople,
-        [EnumIdString("WorkPeopleImage")]
+        [EnumIdString("WorkPeopleImage"), ReportContentItemSettings]
         WorkPeopleImage,
-        [EnumIdString("GeneralText")]
+        [EnumIdString("GeneralText"), ReportContentItemSettings]
         GeneralText,
-        [EnumIdString("PersonalData")]
+        [EnumIdString("PersonalData"), ReportContentItemSettings]
         PersonalData,
-        [EnumIdString("PersonalDataText")]
+        [EnumIdString("PersonalDataText"), ReportContentItemSettings]
         PersonalDataText,
-        [EnumIdString("PerformanceProfile")]
+        [EnumIdString("PerformanceProfile"), ReportContentItemSettings]
         PerformanceProfile,
-        [EnumIdString("ProfileProjects")]
+        [EnumIdString("ProfileProjects"), ReportContentItemSettings]
         ProfileProjects,
-        [EnumIdString("ProfileMileStones")]
+        [EnumIdString("ProfileMileStones"), ReportContentItemSettings]
         ProfileMileStones,
-        [EnumIdString("ProfileFactories")]
+        [EnumIdString("ProfileFactories"), ReportContentItemSettings]
         ProfileFactories,
-        [EnumIdString("ProfileGenerators")]
+        [EnumIdString("ProfileGenerators"), ReportContentItemSettings]
         ProfileGenerators,
-        [EnumIdString("ProfileProducts")]
+        [EnumIdString("ProfileProducts"), ReportContentItemSettings]
         ProfileProducts,
-        [EnumIdString("ProfileFuturePlans")]
+        [EnumIdString("ProfileFuturePlans"), ReportContentItemSettings]
         ProfileFuturePlans,
-        [EnumIdString("ProfileFuturePlansImage")]
+        [EnumIdString("ProfileFuturePlansImage"), ReportContentItemSettings]
         ProfileFuturePlansImage,
-        [EnumIdString("ProfileFuturePlansText")]
+        [EnumIdString("ProfileFuturePlansText"), ReportContentItemSettings]
         ProfileFuturePlansText,
-        [EnumIdString("CompanyPresentation")]
+        [EnumIdString("CompanyPresentation"), ReportContentItemSettings]
         CompanyPresentation,
-        [EnumIdString("CompanyText")]
+        [EnumIdString("CompanyText"), ReportContentItemSettings]
         CompanyText,
-        [EnumIdString("CompanyEntry")]
+        [EnumIdString("CompanyEntry"), ReportContentItemSettings]
         CompanyEntry,
-        [EnumIdString("CompanyImages")]
+        [EnumIdString("CompanyImages"), ReportContentItemSettings]
         CompanyImages,
-        [EnumIdString("CompanyCorporateDesign")]
+        [EnumIdString("CompanyCorporateDesign"), ReportContentItemSettings]
         CompanyCorporateDesign,
-        [EnumIdString("CompanyWorkProcess")]
+        [EnumIdString("CompanyWorkProcess"), ReportContentItemSettings]
         CompanyWorkProcess,
-        [EnumIdString("CompanyQualityAssurance")]
+        [EnumIdString("CompanyQualityAssurance"), ReportContentItemSettings]
         CompanyQualityAssurance,
-        [EnumIdString("SystemOverview")]
+        [EnumIdString("SystemOverview"), ReportContentItemSettings]
         SystemOverview,
-        [EnumIdString("SystemOverviewImage")]
+        [EnumIdString("SystemOverviewImage"), ReportContentItemSettings]
         SystemOverviewImage,
-        [EnumIdString("SystemOverviewText")]
+        [EnumIdString("SystemOverviewText"), ReportContentItemSettings]
         SystemOverviewText,
-        [EnumIdString("SystemOverviewTable")]
+        [EnumIdString("SystemOverviewTable"), ReportContentItemSettings]
         SystemOverviewTable,
-        [EnumIdString("SystemOverviewPeakPower")]
+        [EnumIdString("SystemOverviewPeakPower"), ReportContentItemSettings]
         SystemOverviewPeakPower,
-        [EnumIdString("SystemOverviewPower")]
+        [EnumIdString("SystemOverviewPower"), ReportContentItemSettings]
         SystemOverviewPower,
-        [EnumIdString("SystemOverviewModulesCount")]
+        [EnumIdString("SystemOverviewModulesCount"), ReportContentItemSettings]
         SystemOverviewModulesCount,
-        [EnumIdString("SystemOverviewPreliminaryTemperatureSingleDiagram")]
+        [EnumIdString("SystemOverviewPreliminaryTemperatureSingleDiagram"), ReportContentItemSettings]
         SystemOverviewPreliminaryTemperatureSingleDiagram,
-        [EnumIdString("GeneratorOverviewGeneratorList")]
+        [EnumIdString("GeneratorOverviewGeneratorList"), ReportContentItemSettings]
         GeneratorOverviewGeneratorList,
-        [EnumIdString("GeneratorOverviewGeneratorConnection")]
+        [EnumIdString("GeneratorOverviewGeneratorConnection"), ReportContentItemSettings]
         GeneratorOverviewGeneratorConnection,
-        [EnumIdString("PositionPlanGeometry")]
+        [EnumIdString("PositionPlanGeometry"), ReportContentItemSettings]
         PositionPlanGeometry,
-        [EnumIdString("PositionPlanTopologyDetail")]
+        [EnumIdString("PositionPlanTopologyDetail"), ReportContentItemSettings]
         PositionPlanTopologyDetail,
-        [EnumIdString("PositionPlanShadowing")]
+        [EnumIdString("PositionPlanShadowing"), ReportContentItemSettings]
         PositionPlanShadowing,
-        [EnumIdString("PositionPlanySatellitView")]
+        [EnumIdString("PositionPlanySatellitView"), ReportContentItemSettings]
         PositionPlanySatellitView,
-        [EnumIdString("PositionPlancAdLayout")]
+        [EnumIdString("PositionPlancAdLayout"), ReportContentItemSettings]
         PositionPlancAdLayout,
-        [EnumIdString("PositionPlancAdGeometry")]
+        [EnumIdString("PositionPlancAdGeometry"), ReportContentItemSettings]
         PositionPlancAdGeometry,
-        [EnumIdString("PositionPlanPhotorealisticView")]
+        [EnumIdString("PositionPlanPhotorealisticView"), ReportContentItemSettings]
         PositionPlanPhotorealisticView,
-        [EnumIdString("PositionPlanOrthogonalView")]
+        [EnumIdString("PositionPlanOrthogonalView"), ReportContentItemSettings]
         PositionPlanOrthogonalView,
-        [EnumIdString("YieldSummary")]
+        [EnumIdString("YieldSummary"), ReportContentItemSettings]
         YieldSummary,
-        [EnumIdString("YieldCalculationPerformanceRatio")]
+        [EnumIdString("YieldCalculationPerformanceRatio"), ReportContentItemSettings]
         YieldCalculationPerformanceRatio,
-        [EnumIdString("YieldCalculationPerformanceRatioDiagram")]
+        [EnumIdString("YieldCalculationPerformanceRatioDiagram"), ReportContentItemSettings]
         YieldCalculationPerformanceRatioDiagram,
-        [EnumIdString("YieldCalculationPerformanceRatioTable")]
+        [EnumIdString("YieldCalculationPerformanceRatioTable"), ReportContentItemSettings]
         YieldCalculationPerformanceRatioTable,
-        [EnumIdString("YieldCalculationPowerDistribution")]
+        [EnumIdString("YieldCalculationPowerDistribution"), ReportContentItemSettings]
         YieldCalculationPowerDistribution,
-        [EnumIdString("ConfigurationHardwareGeneratorList")]
+        [EnumIdString("ConfigurationHardwareGeneratorList"), ReportContentItemSettings]
         ConfigurationHardwareGeneratorList,
-        [EnumIdString("ConfigurationHardwareGeneratorConnection")]
+        [EnumIdString("ConfigurationHardwareGeneratorConnection"), ReportContentItemSettings]
         ConfigurationHardwareGeneratorConnection,
-        [EnumIdString("ConfigurationHardwarePlannedProducts")]
+        [EnumIdString("ConfigurationHardwarePlannedProducts"), ReportContentItemSettings]
         ConfigurationHardwarePlannedProducts,
-        [EnumIdString("ConfigurationHardwareProductFrames")]
+        [EnumIdString("ConfigurationHardwareProductFrames"), ReportContentItemSettings]
         ConfigurationHardwareProductFrames,
-        [EnumIdString("ConfigurationHardwareModuleProperties")]
+        [EnumIdString("ConfigurationHardwareModuleProperties"), ReportContentItemSettings]
         ConfigurationHardwareModuleProperties,
-        [EnumIdString("ConfigurationHardwareGeneratorProperties")]
+        [EnumIdString("ConfigurationHardwareGeneratorProperties"), ReportContentItemSettings]
         ConfigurationHardwareGeneratorProperties,
-        [EnumIdString("ConfigurationHardwareOverview")]
+        [EnumIdString("ConfigurationHardwareOverview"), ReportContentItemSettings]
         ConfigurationHardwareOverview,
-        [EnumIdString("ConfigurationHardwareNominalPowers")]
+        [EnumIdString("ConfigurationHardwareNominalPowers"), ReportContentItemSettings]
         ConfigurationHardwareNominalPowers
     }
 }

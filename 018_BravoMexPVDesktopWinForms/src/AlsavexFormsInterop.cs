@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Common.GUI.Helper;
-using BravoMex.Infrastructure.IoC;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.PV.Main.ProgramManagement;
 

@@ -253,7 +253,7 @@ public class UcBatterieAuswahl : UserControl
 			return;
 		}
 		DbProductListWindowModel model = new DbProductListWindowModel(cluster.WRType.Batt_MinInputVoltage, cluster.WRType.Batt_MaxInputVoltage);
-		MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbProductListWindowModel>(PublicViewId.WdwBatterieauswahl, model, base.Handle)).ShowDialog();
+		MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbProductListWindowModel>(PublicViewId.DbProductListWindow, model, base.Handle)).ShowDialog();
 		// Reread after the modal picker closes, because the picker updates the saved selection
 		// rather than returning it.
 		initDb();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using BravoMex.PV.Main;
 using QuareTix.Common.Forms;
-using f = BravoMex.Infrastructure.Resources.Properties.Forms;
+using f = BravoMex.Infrastructure.Resources.Properties.Resources.Forms;
 using r = BravoMex.Infrastructure.Resources.Properties.Resources;
 using BravoMex.PV.Models.Enums;
 

@@ -88,7 +88,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             this.helpButton.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.helpButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.helpButton.Image = global::BravoMex.PV.Desktop.Images.help;
+            this.helpButton.Image = global::BravoMex.PV.Desktop.WinForms.Images.help;
             this.helpButton.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.helpButton.Location = new System.Drawing.Point(194, 4);
             this.helpButton.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);

@@ -3,15 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BravoMex.Infrastructure.Common.Events;
-using BravoMex.Infrastructure.Common.Extensions;
-using BravoMex.PV.Common;
-using BravoMex.PV.Desktop.WinForms.UserControls;
-using BravoMex.PV.DesktopEventArguments;
-using BravoMex.PV.Main.Enums;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Models.Interfaces;
-using BravoMex.PV.Resources;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

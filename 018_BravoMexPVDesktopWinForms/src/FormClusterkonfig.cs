@@ -10,7 +10,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using BravoMex.Infrastructure.Common.GUI.PageSelection;
 using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.HelpController;

@@ -8,7 +8,6 @@ using BravoMex.Infrastructure.Common.Interfaces;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Forms;
 using QuareTix.Common.Logger;
-using BravoMex.PV.Main.Help;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main._oldStructure.Model.Consumption;
 using BravoMex.PV.Main.ProgramManagement;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.FormsBase;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.HelpController;
 using QuareTix.Common.Forms;

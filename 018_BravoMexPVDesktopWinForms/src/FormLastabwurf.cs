@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BravoMex.PV.DB.Collections;
-using BravoMex.PV.Desktop.WinForms.Controls;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;

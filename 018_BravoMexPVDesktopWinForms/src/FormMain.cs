@@ -667,12 +667,12 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
                     {
                         if (ProgramManagement.Ini.GuiProperties.ShowUserIsOnlineWindow)
                         {
-                            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.DatabaseUserIsOnline, Handle)).ShowDialog();
+                            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.UserIsOnlineWindow, Handle)).ShowDialog();
                         }
                     }
                     else if (ProgramManagement.Ini.GuiProperties.ShowUserIsOfflineWindow)
                     {
-                        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.DatabaseUserIsOffline, Handle)).ShowDialog();
+                        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.UserIsOfflineWindow, Handle)).ShowDialog();
                     }
                 }
                 catch (Exception exception)
@@ -1026,7 +1026,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
         CheckPvsolDll();
         if (ProgramManagement.Ini.GuiProperties.ShowWelcomeWindow)
         {
-            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.Welcome, Handle)).ShowDialog();
+            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.WelcomeWindow, Handle)).ShowDialog();
         }
         // The availability handler is subscribed before the first check, so a change during the
         // check is not missed. Only the offline state gets an immediate dialog here.
@@ -1104,7 +1104,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
             {
                 ProgramManagement.Ini.Db.OnlineDb.LastUpdated = publishDate;
                 Controller.Database.Controller.ResetUserAgentIdentifierForCacheControlVary();
-                MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DateTime>(PublicViewId.OnlineDatabaseUpdated, publishDate.Value, Handle)).ShowDialog();
+                MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DateTime>(PublicViewId.OnlineDatabaseUpdatedWindow, publishDate.Value, Handle)).ShowDialog();
             }
         }
         else
@@ -1393,7 +1393,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
         MessengerService.ApplicationMessenger.Register<DbFavoritesChangedMessage<ProductType>>(this, Handle_FavoritesChanged, false);
         new StatisticsTracker().TrackView(StringDecryptor.Get(1339560774 ^ 1339574138) + productType.ToString());
         DbProductListWindowModel model = new DbProductListWindowModel(productType);
-        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbProductListWindowModel>(PublicViewId.DbProductList, model, Handle)).ShowDialog();
+        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbProductListWindowModel>(PublicViewId.DbProductListWindow, model, Handle)).ShowDialog();
         MessengerService.ApplicationMessenger.Unregister<DbFavoritesChangedMessage<ProductType>>(this, Handle_FavoritesChanged);
         MessengerService.ApplicationMessenger.Unregister<DbEntrySavedOrDeletedMessage>(this, OnDbEntrySavedOrDeleted);
     }
@@ -1483,19 +1483,19 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
     {
         new StatisticsTracker().TrackView(StringDecryptor.Get(1257637047 ^ 1257656529));
         DbCompanyListModel model = new DbCompanyListModel(null, DbProductListAccessMode.Edit, ProgramManagement.Ini.Db.Users);
-        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbCompanyListModel>(PublicViewId.DbCompanyList, model, Handle)).ShowDialog();
+        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbCompanyListModel>(PublicViewId.DbCompanyListWindow, model, Handle)).ShowDialog();
     }
 
     private void Handle_AlteDatenbankenImportieren(object sender, EventArgs e)
     {
         new StatisticsTracker().TrackView(StringDecryptor.Get(1536152748 ^ 1536131086));
-        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.ImportOldDatabases, Handle)).ShowDialog();
+        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.ChooseOldSdfDatabaseForImport, Handle)).ShowDialog();
     }
 
     private void Handle_Changelog(object sender, EventArgs e)
     {
         new StatisticsTracker().TrackView(StringDecryptor.Get(-1418999846 ^ -1419013314));
-        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.Changelog, Handle)).ShowDialog();
+        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.DatabaseChangelogWindow, Handle)).ShowDialog();
     }
 
     /// <summary>
@@ -1720,7 +1720,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
 
     private void Handle_ShowWelcomeWindow(object sender, EventArgs e)
     {
-        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.Welcome, Handle)).ShowDialog();
+        MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.WelcomeWindow, Handle)).ShowDialog();
     }
 
     private void ThrowIoException(object sender, EventArgs e)
@@ -1882,7 +1882,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
     private void Handle_OpenMap(object sender, EventArgs e)
     {
         PVSolMapModel model = new PVSolMapModel(ownMapProvider, 0, new Envelope(), new Envelope(), "", new Coordinate(), "", 0f);
-        GetViewFromViewProviderMessage<PVSolMapModel> message = new GetViewFromViewProviderMessage<PVSolMapModel>(PublicViewId.PVSolMap, model, Handle);
+        GetViewFromViewProviderMessage<PVSolMapModel> message = new GetViewFromViewProviderMessage<PVSolMapModel>(PublicViewId.PVSolMapWindow, model, Handle);
         MessengerService.ApplicationMessenger.SendAndGetResponse(message).ShowDialog();
     }
 

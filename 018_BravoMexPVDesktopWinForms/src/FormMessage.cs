@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuareTix.Common.Forms;
 using Infragistics.Win.UltraWinProgressBar;
-using BravoMex.Infrastructure.Common.Interfaces.Models;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Main.Extension.Common;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 

@@ -63,7 +63,7 @@ namespace BravoMex.PV.Desktop.WinForms
             //
             this.m_toolstrip_help.Anchor = System.Windows.Forms.AnchorStyles.Right;
             this.m_toolstrip_help.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.m_toolstrip_help.Image = global::BravoMex.PV.Desktop.Images.help;
+            this.m_toolstrip_help.Image = global::BravoMex.PV.Desktop.WinForms.Images.help;
             this.m_toolstrip_help.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.m_toolstrip_help.Location = new System.Drawing.Point(589, 4);
             this.m_toolstrip_help.Margin = new System.Windows.Forms.Padding(4);

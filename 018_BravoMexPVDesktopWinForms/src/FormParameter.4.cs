@@ -618,7 +618,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             var viewMessage = new GetViewFromViewProviderMessage
                               <ReportTemplateEditNameWindowModel>
-                                  (PublicViewId.ReportTemplateEdit, templateModel, Handle);
+                                  (PublicViewId.ReportTemplateEditNameWindow, templateModel, Handle);
 
             var windowResponse = MessengerService.ApplicationMessenger.SendAndGetResponse(viewMessage);
             var showDialog = windowResponse.ShowDialog();

@@ -4,8 +4,6 @@ using QuareTix.Common.Logger;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.GUI;
 using QuareTix.PV.Main.Infrastructure;
-using QuareTix.PV.Main.MVVM.ViewModels.WindowInterfaces;
-using QuareTix.PV.Main.ProgramManagement.Interfaces.Project;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -30,14 +28,11 @@ using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main._oldStructure;
 using static BravoMex.PV.Main.Controller.Database;
-using BravoMex.PV.Main.ExtensionMethods;
 using BravoMex.PV.Main.MVVM.Models;
-using BravoMex.PV.Main.MVVM.ViewModels.WindowInterfaces.Modules;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Helper;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
@@ -60,7 +55,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             string textBeforeChange = JtXpyfySQZ.SelectedDocumentConfig.GuiText;
             ReportTemplateEditNameWindowModel reportTemplateEditNameWindowModel = new ReportTemplateEditNameWindowModel(ReportTemplateEditNameWindowModel.ReportTemplateNameEditMode.Edit) { Name = textBeforeChange };
-            var responseGetView = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<ReportTemplateEditNameWindowModel>(PublicViewId.ReportTemplateEditName, reportTemplateEditNameWindowModel, Handle));
+            var responseGetView = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<ReportTemplateEditNameWindowModel>(PublicViewId.ReportTemplateEditNameWindow, reportTemplateEditNameWindowModel, Handle));
             var dialogResult = responseGetView.ShowDialog();
 
             if (dialogResult == true)
@@ -559,7 +554,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private bool ShowDbUserIdEditDialog(DbUserIdEditWindowModel dbUserIdEditWindowModel)
         {
-            var responseGetView = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbUserIdEditWindowModel>(PublicViewId.DbUserIdEdit, dbUserIdEditWindowModel, Handle));
+            var responseGetView = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbUserIdEditWindowModel>(PublicViewId.DbUserIdEditWindow, dbUserIdEditWindowModel, Handle));
             var dialogResult = responseGetView.ShowDialog();
 
             // A dialog closed without a result counts as false.

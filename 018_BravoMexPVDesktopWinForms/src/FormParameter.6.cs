@@ -69,7 +69,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void btnAddClaim_Click(object sender, EventArgs e)
         {
-            var userIdCollectionViewFactory = Messenger.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.UserIdPropertiesView, Handle));
+            var userIdCollectionViewFactory = Messenger.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.DbUserIdsConfigWindow, Handle));
             // The view returned for this handle is shown modally, so this handler waits until it
             // closes.
             userIdCollectionViewFactory.ShowDialog();

@@ -17,10 +17,8 @@ using BravoMex.PV.Main._oldStructure;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Tools.InverterConfiguration.Models.Odyne;
 using Control = System.Windows.Forms.Control;
 using AlsavexTreeNodes = BravoMex.PV.Main._oldStructure.TreeNodes;
-using BravoMex.PV.GUI.Compositors.Components.ConfigurationView.Models;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -317,7 +317,7 @@ namespace BravoMex.PV.Desktop.WinForms
             model.Dateiname4 = model0.Dateiname4;
             model.Dateiname5 = model0.Dateiname5;
 
-            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<ProjektvergleichModel>(PublicViewId.Projektvergleich, model, Owner.Handle)).ShowDialog();
+            MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<ProjektvergleichModel>(PublicViewId.ProjektvergleichWindow, model, Owner.Handle)).ShowDialog();
             // Loading the comparison files replaced the open project. This restores the project
             // that was open before, or starts a new one if none was open.
             if (string.IsNullOrEmpty(_aktuellesProjekt))

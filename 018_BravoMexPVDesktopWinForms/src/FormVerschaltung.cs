@@ -2,19 +2,16 @@ using BravoMex.PV.Models;
 using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.PV.Main.HelpController;
 using QuareTix.Common.Forms;
-using BravoMex.PV.WpfGUI;
 using QuareTix.PV.Main.ProgramConfiguration;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Calculation.Validation;
 using BravoMex.Infrastructure.Common.GUI;
 using QuareTix.PV.Main.Inverter;
 using BravoMex.PV.Tools.InverterConfiguration;
 using BravoMex.PV.Tools.CalculationModule;
 using BravoMex.PV.Main._oldStructure;
 using QuareTix.Common;
-using QuareTix.Simulation.General;
 using GMap.NET.WindowsForms;
 using QuareTix.PV.Main.DB;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
@@ -24,7 +21,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using Infragistics.Win.Misc;
 using System.Linq;
-using BravoMex.PV.Tools.InverterConfiguration.AssistedInsertion;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

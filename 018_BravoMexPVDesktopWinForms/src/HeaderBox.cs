@@ -222,7 +222,7 @@ namespace BravoMex.PV.Desktop.WinForms
       // imgMessage
       // 
       this.imgMessage.Cursor = System.Windows.Forms.Cursors.Hand;
-      this.imgMessage.Image = global::BravoMex.PV.Desktop.Images.meldungen_info;
+      this.imgMessage.Image = global::BravoMex.PV.Desktop.WinForms.Images.meldungen_info;
       this.imgMessage.Location = new System.Drawing.Point(158, -3);
       this.imgMessage.Name = "imgMessage";
       this.imgMessage.Size = new System.Drawing.Size(26, 26);

@@ -461,7 +461,7 @@ namespace BravoMex.PV.Desktop.WinForms
             var horizonMapModel = new HorizonMapModel(_initialMapProvider, latitude, longitude, horizonLatitude, horizonLongitude);
 
             var getViewFromViewProviderMessage = 
-                new GetViewFromViewProviderMessage<HorizonMapModel>(PublicViewId.Horizon_View, horizonMapModel, Handle);
+                new GetViewFromViewProviderMessage<HorizonMapModel>(PublicViewId.HorizonMapWindow, horizonMapModel, Handle);
             
             // The map view comes from a view provider through the messenger. ShowDialog returns a
             // nullable result, so anything except true, including null, counts as cancelled.

@@ -8,7 +8,6 @@ using QuareTix.Common;
 using QuareTix.Common.Forms.Helper;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.GUI;
-using QuareTix.PV.Main.Renderman.GUI;
 using QuareTix.PV.Main.Units;
 using BravoMex.Infrastructure.Common.Helper;
 using BravoMex.Infrastructure.Resources.Properties;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
-using BravoMex.PV.Misc;
 using BravoMex.PV.Models;
 using BravoMex.PV.ProjectModel;
 using BravoMex.PV.Tools.InverterConfiguration;

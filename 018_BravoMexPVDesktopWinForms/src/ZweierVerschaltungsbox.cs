@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QuareTix.Common.Forms;
-using BravoMex.PV.Main.Gui.ResourceManager;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
@@ -196,7 +195,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // pictureBoxInfoWR2
             // 
             this.pictureBoxInfoWR2.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBoxInfoWR2.Image = global::BravoMex.PV.Desktop.Images.meldungen_info;
+            this.pictureBoxInfoWR2.Image = global::BravoMex.PV.Desktop.WinForms.Images.meldungen_info;
             this.pictureBoxInfoWR2.Location = new System.Drawing.Point(654, 50);
             this.pictureBoxInfoWR2.Name = "pictureBoxInfoWR2";
             this.pictureBoxInfoWR2.Size = new System.Drawing.Size(26, 18);
@@ -216,7 +215,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // pictureBoxInfoWR1
             // 
             this.pictureBoxInfoWR1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pictureBoxInfoWR1.Image = global::BravoMex.PV.Desktop.Images.meldungen_info;
+            this.pictureBoxInfoWR1.Image = global::BravoMex.PV.Desktop.WinForms.Images.meldungen_info;
             this.pictureBoxInfoWR1.Location = new System.Drawing.Point(654, 12);
             this.pictureBoxInfoWR1.Name = "pictureBoxInfoWR1";
             this.pictureBoxInfoWR1.Size = new System.Drawing.Size(26, 18);

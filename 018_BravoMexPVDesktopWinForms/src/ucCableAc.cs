@@ -5,7 +5,6 @@ using BravoMex.Common.Interfaces;
 using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Desktop.WinForms.Presenters;
-using BravoMex.PV.Main.Interfaces;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 

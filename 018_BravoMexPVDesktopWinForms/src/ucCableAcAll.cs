@@ -6,8 +6,6 @@ using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Desktop.WinForms.Presenters;
 using BravoMex.PV.Main.Controller;
-using BravoMex.PV.Main.Interfaces;
-using BravoMex.PV.Main.Models.DataViewModels;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 

@@ -233,7 +233,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             var hasAnyDynamicClippingElement = ProjectController.ProjectModel.AllCablesModel.HasDynamicClippingElement;
             var securityDeviceSelectionModel = new SecurityDeviceSelectionModel(templateLocation, hasAnyDynamicClippingElement);
-            var requestMessage = new GetViewFromViewProviderMessage<SecurityDeviceSelectionModel>(PublicViewId.VIEW_ID_APP_TEMPLATE_SELECTION, securityDeviceSelectionModel, this.ParentForm.Handle);
+            var requestMessage = new GetViewFromViewProviderMessage<SecurityDeviceSelectionModel>(PublicViewId.SecurityDeviceSelectionWindow, securityDeviceSelectionModel, this.ParentForm.Handle);
             var urlTempEditor = MessengerService.ApplicationMessenger.SendAndGetResponse(requestMessage);
 
             // The callback has to be registered before ShowDialog, because the modal window sends
@@ -250,7 +250,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             var templateModel = new SecurityDeviceTemplateModel(_securityDevicePresenter.GetSecurityDeviceTemplateLocation(), lblLabelAkkusSicherung.Text);
 
-            var requestMessage = new GetViewFromViewProviderMessage<SecurityDeviceTemplateModel>(PublicViewId.VIEW_ID_APP_SECURITY_DEVICE_TEMPLATE, templateModel, this.ParentForm.Handle);
+            var requestMessage = new GetViewFromViewProviderMessage<SecurityDeviceTemplateModel>(PublicViewId.SecurityDeviceTemplateWindow, templateModel, this.ParentForm.Handle);
             var urlLFExplorer = MessengerService.ApplicationMessenger.SendAndGetResponse(requestMessage);
 
             // Same register, show, unregister order as the symbol picker, here for a whole list of

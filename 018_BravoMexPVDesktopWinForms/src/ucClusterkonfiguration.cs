@@ -11,7 +11,6 @@ using BravoMex.Infrastructure.Resources.Properties;
 using QuareTix.PV.Main.Serialization;
 using QuareTix.PV.Main.ErrorHandling;
 using BravoMex.Infrastructure.Shared;
-using BravoMex.Infrastructure.Common.ExeptionHandling;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsNew
             // 
-            this.CtsNew.Image = global::BravoMex.PV.Desktop.Images.neu;
+            this.CtsNew.Image = global::BravoMex.PV.Desktop.WinForms.Images.neu;
             this.CtsNew.Name = "CtsNew";
             this.CtsNew.Size = new System.Drawing.Size(208, 22);
             this.CtsNew.Text = "x";
@@ -244,7 +244,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsBtnRename
             // 
-            this.CtsBtnRename.Image = global::BravoMex.PV.Desktop.Images.bearbeiten;
+            this.CtsBtnRename.Image = global::BravoMex.PV.Desktop.WinForms.Images.bearbeiten;
             this.CtsBtnRename.Name = "CtsBtnRename";
             this.CtsBtnRename.Size = new System.Drawing.Size(208, 22);
             this.CtsBtnRename.Text = "x";
@@ -252,7 +252,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsDuplicate
             // 
-            this.CtsDuplicate.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.CtsDuplicate.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.CtsDuplicate.Name = "CtsDuplicate";
             this.CtsDuplicate.Size = new System.Drawing.Size(208, 22);
             this.CtsDuplicate.Text = "x";
@@ -260,7 +260,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsDelete
             // 
-            this.CtsDelete.Image = global::BravoMex.PV.Desktop.Images.loeschen;
+            this.CtsDelete.Image = global::BravoMex.PV.Desktop.WinForms.Images.loeschen;
             this.CtsDelete.Name = "CtsDelete";
             this.CtsDelete.Size = new System.Drawing.Size(208, 22);
             this.CtsDelete.Text = "x";
@@ -273,7 +273,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsCopyAllFromCurrentCar
             // 
-            this.CtsCopyAllFromCurrentCar.Image = global::BravoMex.PV.Desktop.Images.EAutoFuerAlleUebernehmen;
+            this.CtsCopyAllFromCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.EAutoFuerAlleUebernehmen;
             this.CtsCopyAllFromCurrentCar.Name = "CtsCopyAllFromCurrentCar";
             this.CtsCopyAllFromCurrentCar.Size = new System.Drawing.Size(208, 22);
             this.CtsCopyAllFromCurrentCar.Text = "x";
@@ -281,7 +281,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsCopyFromCurrentCar
             // 
-            this.CtsCopyFromCurrentCar.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.CtsCopyFromCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.CtsCopyFromCurrentCar.Name = "CtsCopyFromCurrentCar";
             this.CtsCopyFromCurrentCar.Size = new System.Drawing.Size(208, 22);
             this.CtsCopyFromCurrentCar.Text = "x";
@@ -289,7 +289,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // CtsPasteToCurrentCar
             // 
-            this.CtsPasteToCurrentCar.Image = global::BravoMex.PV.Desktop.Images.einfuegen;
+            this.CtsPasteToCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.einfuegen;
             this.CtsPasteToCurrentCar.Name = "CtsPasteToCurrentCar";
             this.CtsPasteToCurrentCar.Size = new System.Drawing.Size(208, 22);
             this.CtsPasteToCurrentCar.Text = "x";
@@ -330,7 +330,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnNew
             // 
             this.BtnNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnNew.Image = global::BravoMex.PV.Desktop.Images.neu;
+            this.BtnNew.Image = global::BravoMex.PV.Desktop.WinForms.Images.neu;
             this.BtnNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnNew.Name = "BtnNew";
             this.BtnNew.Size = new System.Drawing.Size(23, 20);
@@ -341,7 +341,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnRename
             // 
             this.BtnRename.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnRename.Image = global::BravoMex.PV.Desktop.Images.bearbeiten;
+            this.BtnRename.Image = global::BravoMex.PV.Desktop.WinForms.Images.bearbeiten;
             this.BtnRename.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnRename.Name = "BtnRename";
             this.BtnRename.Size = new System.Drawing.Size(23, 20);
@@ -351,7 +351,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnCopy
             // 
             this.BtnCopy.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnCopy.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.BtnCopy.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.BtnCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnCopy.Name = "BtnCopy";
             this.BtnCopy.Size = new System.Drawing.Size(23, 20);
@@ -362,7 +362,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnDel
             // 
             this.BtnDel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnDel.Image = global::BravoMex.PV.Desktop.Images.loeschen;
+            this.BtnDel.Image = global::BravoMex.PV.Desktop.WinForms.Images.loeschen;
             this.BtnDel.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnDel.Name = "BtnDel";
             this.BtnDel.Size = new System.Drawing.Size(23, 20);
@@ -378,7 +378,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnCopyAllFromCurrentCar
             // 
             this.BtnCopyAllFromCurrentCar.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnCopyAllFromCurrentCar.Image = global::BravoMex.PV.Desktop.Images.EAutoFuerAlleUebernehmen;
+            this.BtnCopyAllFromCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.EAutoFuerAlleUebernehmen;
             this.BtnCopyAllFromCurrentCar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnCopyAllFromCurrentCar.Name = "BtnCopyAllFromCurrentCar";
             this.BtnCopyAllFromCurrentCar.Size = new System.Drawing.Size(23, 20);
@@ -389,7 +389,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnCopyFromCurrentCar
             // 
             this.BtnCopyFromCurrentCar.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnCopyFromCurrentCar.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.BtnCopyFromCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.BtnCopyFromCurrentCar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnCopyFromCurrentCar.Name = "BtnCopyFromCurrentCar";
             this.BtnCopyFromCurrentCar.Size = new System.Drawing.Size(23, 20);
@@ -400,7 +400,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // BtnPasteToCurrentCar
             // 
             this.BtnPasteToCurrentCar.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.BtnPasteToCurrentCar.Image = global::BravoMex.PV.Desktop.Images.einfuegen;
+            this.BtnPasteToCurrentCar.Image = global::BravoMex.PV.Desktop.WinForms.Images.einfuegen;
             this.BtnPasteToCurrentCar.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.BtnPasteToCurrentCar.Name = "BtnPasteToCurrentCar";
             this.BtnPasteToCurrentCar.Size = new System.Drawing.Size(23, 20);
@@ -1056,7 +1056,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // btnSelectAll
             // 
-            this.btnSelectAll.Image = global::BravoMex.PV.Desktop.Images.auswahl_hinzufuegen;
+            this.btnSelectAll.Image = global::BravoMex.PV.Desktop.WinForms.Images.auswahl_hinzufuegen;
             this.btnSelectAll.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnSelectAll.Name = "btnSelectAll";
             this.btnSelectAll.Size = new System.Drawing.Size(92, 20);
@@ -1066,7 +1066,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // btnUseDaysOfWeekForAllOthers
             // 
-            this.btnUseDaysOfWeekForAllOthers.Image = global::BravoMex.PV.Desktop.Images.EAutoFuerAlleUebernehmen;
+            this.btnUseDaysOfWeekForAllOthers.Image = global::BravoMex.PV.Desktop.WinForms.Images.EAutoFuerAlleUebernehmen;
             this.btnUseDaysOfWeekForAllOthers.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnUseDaysOfWeekForAllOthers.Name = "btnUseDaysOfWeekForAllOthers";
             this.btnUseDaysOfWeekForAllOthers.Size = new System.Drawing.Size(175, 20);
@@ -1076,7 +1076,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // btnCopyWeek
             // 
-            this.btnCopyWeek.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.btnCopyWeek.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.btnCopyWeek.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnCopyWeek.Name = "btnCopyWeek";
             this.btnCopyWeek.Size = new System.Drawing.Size(123, 20);
@@ -1086,7 +1086,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // btnPasteWeek
             // 
-            this.btnPasteWeek.Image = global::BravoMex.PV.Desktop.Images.einfuegen;
+            this.btnPasteWeek.Image = global::BravoMex.PV.Desktop.WinForms.Images.einfuegen;
             this.btnPasteWeek.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.btnPasteWeek.Name = "btnPasteWeek";
             this.btnPasteWeek.Size = new System.Drawing.Size(123, 20);

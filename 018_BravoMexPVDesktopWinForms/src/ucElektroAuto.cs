@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.Main.Helper;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;

@@ -1,6 +1,5 @@
 using QuareTix.Common.Forms;
 using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
-using BravoMex.Infrastructure.Common.Util;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.MVVM.Models;

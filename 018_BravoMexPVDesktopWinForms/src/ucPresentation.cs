@@ -24,7 +24,6 @@ using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using PdfiumViewer;
 using BravoMex.Infrastructure.Common.GUI.Helper;
-using BravoMex.PV.Calculation.Economy.Reports;
 using BravoMex.PV.GUI.Compositors.ProjectReport;
 using BravoMex.PV.GUI.Forms;
 using BravoMex.PV.Main._oldStructure;

@@ -19,14 +19,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Common.Helper;
-using BravoMex.Infrastructure.Common.ValidationRules;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
-using BravoMex.PV.Main.RollbackSupport;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
-using BravoMex.PV.Models.Helper;
 using BravoMex.PV.ProjectModel;
 
 namespace BravoMex.PV.Desktop.WinForms

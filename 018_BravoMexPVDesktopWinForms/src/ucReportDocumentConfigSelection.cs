@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.PV.DB.DataSet;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 

@@ -12,7 +12,6 @@ namespace BravoMex.PV.Desktop.WinForms
     using QuareTix.PV.Main.Visual3D;
     using QuareTix.PV.Main.WorkflowManager;
     using BravoMex.Infrastructure.Resources.Properties;
-    using BravoMex.Infrastructure.StringLiterals;
     using BravoMex.PV.Main;
     using BravoMex.PV.Main._oldStructure;
     using BravoMex.PV.Main.ProgramManagement;

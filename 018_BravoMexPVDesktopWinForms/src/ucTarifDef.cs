@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BravoMex.PV.DB;
-using BravoMex.PV.Main.App;
 using MvvmCore = BravoMex.PV.Main.MVVM;
 using System.Globalization;
 using System.Resources;

@@ -5,11 +5,7 @@ using System.Windows.Forms;
 
 using BravoMex.PV.Models;
 using QuareTix.PV.Main;
-using QuareTix.PV.Main.BaseClasses;
-using QuareTix.PV.Main.Controller;
 using QuareTix.PV.Main.ErrorHandling;
-using QuareTix.PV.Main.Managers;
-using QuareTix.PV.Main.Messenger;
 using QuareTix.PV.Main.WorkflowManager;
 using Resources = BravoMex.Infrastructure.Resources;
 using BravoMex.PV.DB;

@@ -1,6 +1,5 @@
 using QuareTix.Common.Forms;
 using QuareTix.PV.Main;
-using QuareTix.PV.Main.Utilities;
 using QuareTix.PV.Main.WorkflowManager;
 using System;
 using System.Collections.Generic;
@@ -11,11 +10,9 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Common;
-using BravoMex.Infrastructure.Common.Drawing;
 using BravoMex.Infrastructure.Common.Forms;
 using BravoMex.Infrastructure.Common.GUI.CustomControls;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.Infrastructure.Shared.Text;
 using BravoMex.PV.DB;
 using BravoMex.PV.Models;
 

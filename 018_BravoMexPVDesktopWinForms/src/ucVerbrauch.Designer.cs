@@ -4,7 +4,6 @@ namespace BravoMex.PV.Desktop.WinForms
     using Infragistics.Win.UltraWinTree;
     using Infragistics.Win.Misc;
 	using BravoMex.Infrastructure.Resources.Properties;
-	using QuareTix.Common.Translation;
 	using System.Windows.Forms;
 	using System;
 	using QuareTix.Common.Forms;
@@ -277,7 +276,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // tsbNew
             // 
             this.tsbNew.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbNew.Image = global::BravoMex.PV.Desktop.Images.neu;
+            this.tsbNew.Image = global::BravoMex.PV.Desktop.WinForms.Images.neu;
             this.tsbNew.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbNew.Name = "tsbNew";
             this.tsbNew.Size = new System.Drawing.Size(23, 20);
@@ -288,7 +287,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // tsbDuplicate
             // 
             this.tsbDuplicate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbDuplicate.Image = global::BravoMex.PV.Desktop.Images.kopieren;
+            this.tsbDuplicate.Image = global::BravoMex.PV.Desktop.WinForms.Images.kopieren;
             this.tsbDuplicate.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbDuplicate.Name = "tsbDuplicate";
             this.tsbDuplicate.Size = new System.Drawing.Size(23, 20);
@@ -299,7 +298,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // tsbDelete
             // 
             this.tsbDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsbDelete.Image = global::BravoMex.PV.Desktop.Images.loeschen;
+            this.tsbDelete.Image = global::BravoMex.PV.Desktop.WinForms.Images.loeschen;
             this.tsbDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsbDelete.Name = "tsbDelete";
             this.tsbDelete.Size = new System.Drawing.Size(23, 20);

@@ -1,11 +1,7 @@
 using QuareTix.Common.Forms;
-using QuareTix.Common.WinFormsExtensions;
-using QuareTix.PV.Main.Actions;
-using QuareTix.PV.Main.Components;
 using QuareTix.PV.Main.Consumption;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.GUI;
-using QuareTix.PV.Main.Tools;
 using QuareTix.PV.Main.WorkflowManager;
 using Infragistics.Shared;
 using Infragistics.Win;

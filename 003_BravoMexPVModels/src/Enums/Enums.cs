@@ -179,7 +179,6 @@ namespace BravoMex.PV.Models.Enums
         LiMnNiOx = 207,
         LiNiCoAlOx = 208,
         LiCoOx = 209,
-        LiCoO2 = LiCoOx,
         MobileSystem = 210,
         LithiumAndRegulated = 401,
         LithiumAndNotRegulated = 402,
@@ -408,11 +407,6 @@ namespace BravoMex.PV.Models.Enums
 
         [Display(Name = "RS_PoSubstringFullMode", ResourceType = typeof(Resources))]
         SubstringFull = 3,
-
-        // The MPP-tracking modes under the plant builder's names: the full (buck-boost) mode tracks
-        // outside the module and may exceed its open-circuit voltage; the substring mode tracks inside it.
-        ExternerMPPTracker = Full,
-        InternerMPPTracker = SubstringFull,
     }
 
     // Sysytemtypen

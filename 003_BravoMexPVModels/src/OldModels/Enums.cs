@@ -94,7 +94,22 @@ namespace BravoMex.PV.Models.OldModels
         Hinweis = Information,
         General = 9,
         Info = General,
-        Message = General
+        Message = General,
+
+        // The error bar's own kinds, each with its own image.
+        SimulationError = 10,
+        SimulationWarning = 11,
+        SimulationInfo = 12,
+        AkkuError = 13,
+
+        // The project list's simulation states, each with its own image, and a notification's loading state.
+        NoSimulationButFile = 14,
+        NoSimulationWarning = 15,
+        NoSimulation = 16,
+        NoSimulationWithoutFile = 17,
+        Simulated = 18,
+        NoMonthsGraph = 19,
+        Loading = 20
     }
 
     public enum TypeOfCostumer

@@ -275,7 +275,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 origin.X * (1 - scalingFactor), origin.Y * (1 - scalingFactor)
             };
             SvgMatrix svgMatrix = new SvgMatrix(matrix);
-            svgGroup.Transforms.Add(svgMatrix);
+            (svgGroup.Transforms ??= new SvgTransformCollection()).Add(svgMatrix);
         }
 
         /// <summary>

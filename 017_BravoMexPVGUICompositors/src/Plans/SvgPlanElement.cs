@@ -247,7 +247,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         /// </summary>
         private void RebuildMainTransform()
         {
-            var transformationMatrix = SvgElement.Transforms.GetMatrix();
+            var transformationMatrix = (SvgElement.Transforms ??= new SvgTransformCollection()).GetMatrix();
 
             // Remove possibilities of x, y aim.
             var floatArray = transformationMatrix.Elements;

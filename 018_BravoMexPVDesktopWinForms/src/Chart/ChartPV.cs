@@ -12,8 +12,6 @@ using QuareTix.PV.Main.GUI;
 using QuareTix.Common;
 using QuareTix.Common.Forms;
 using QuareTix.Common.Logger;
-using QuareTix.Common.Settings;
-using QuareTix.Common.Shared;
 using BravoMex.Infrastructure.Resources.Properties;
 using System.Security.Cryptography;
 using Encoder = System.Drawing.Imaging.Encoder;

@@ -6,7 +6,6 @@ using System.Security;
 using System.Windows;
 using System.Windows.Forms;
 using System.Xml;
-using BravoMex.PV.Desktop.ExtensionMethods;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 

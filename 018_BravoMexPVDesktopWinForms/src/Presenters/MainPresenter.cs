@@ -18,7 +18,6 @@ using static BravoMex.PV.Main.Controller.Database;
 using BravoMex.PV.Main._oldStructure.GUI;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
-using BravoMex.PV.Main.WorkflowManager.Pages.EnergySystem;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.DBModel;
 using BravoMex.PV.Models.OldModels;

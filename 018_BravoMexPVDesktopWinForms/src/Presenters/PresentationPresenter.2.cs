@@ -17,7 +17,6 @@ using BravoMex.PV.GUI.Compositors.Plans.Controller;
 using BravoMex.PV.Main.Controller;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
-using BravoMex.PV.Main.Results;
 using BravoMex.PV.Models;
 using static BravoMex.PV.Models.ReportModel;
 

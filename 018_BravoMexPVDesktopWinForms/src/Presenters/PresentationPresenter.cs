@@ -1,9 +1,7 @@
 using QuareTix.Common;
 using QuareTix.Common.Logger;
-using QuareTix.Meteo.Api;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Presentation;
-using QuareTix.PV.Presentation.PDF;
 using Infragistics.Win.UltraWinGrid;
 using System;
 using System.ComponentModel;
@@ -18,24 +16,14 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BravoMex.Infrastructure.Application.ErrorManagement;
 using BravoMex.Infrastructure.Common;
 using BravoMex.Infrastructure.Common.Helper;
 using BravoMex.Infrastructure.Resources.Properties;
-using BravoMex.Infrastructure.View.Messages;
-using BravoMex.PV.Desktop.WinForms.Components.Controls.DevExpress;
-using BravoMex.PV.Environment.Exceptions;
 using BravoMex.PV.GUI.Compositors.ProjectReport;
 using BravoMex.PV.Main.Controller;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement.Services;
-using BravoMex.PV.Main.Tools.Energy;
-using BravoMex.PV.Main.Tools.Meteo;
-using BravoMex.PV.Main.Tools.Meteo.MeteoSyn;
-using BravoMex.PV.Main.Tools.Meteo.Old;
 using BravoMex.PV.Models;
-using BravoMex.PV.Tools.Energy.Benefit.DBAccess;
-using BravoMex.PV.Tools.Projectreport.Document;
 
 namespace BravoMex.PV.Desktop.WinForms.Presenters
 {

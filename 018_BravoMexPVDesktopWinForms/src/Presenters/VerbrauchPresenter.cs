@@ -6,7 +6,6 @@ using QuareTix.PV.IoC;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Consumption;
 using QuareTix.PV.Main.ProgramConfiguration;
-using QuareTix.PV.Main.ProjectEditGui;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -243,7 +242,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var gen = vmSelect.SelectedGeneratedItem;
 
                 //ein Profil zum verschieben wird nicht erstellt
-                Mapper.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>();
+                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>());
                 im.Data = Mapper.Map(gen, im.Data);
                 var list = new MakeProfile().Calculate(gen);
                 im.Data.Values = list;
@@ -256,7 +255,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var einzelV = vmSelect.SelectedEinzelverbraucherItem;
 
                 //ein Profil zum verschieben wird nicht erstellt
-                Mapper.CreateMap<EinzelverbraucherViewModelItem, EinzelverbraucherModelData>();
+                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EinzelverbraucherViewModelItem, EinzelverbraucherModelData>());
                 im.Data = Mapper.Map(einzelV, im.Data);
                 var profile = new MakeEinzelverbraucherProfile();
                 // The single-consumer profile is calculated from the project's global radiation
@@ -275,7 +274,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var im = new ImportedConsumptionModel();
                 ConsumptionViewModelItem selectedItem = vmSelect.SelecedItem;
 
-                Mapper.CreateMap<ConsumptionViewModelItem, ImportedConsumptionModelData>();
+                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ConsumptionViewModelItem, ImportedConsumptionModelData>());
                 im.Data = Mapper.Map(selectedItem, im.Data);
 
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace BravoMex.PV.Desktop.WinForms.Properties {
+namespace BravoMex.PV.Desktop.WinForms.Annotations {
     public enum AssertionConditionType {
         IS_TRUE,
         IS_FALSE,

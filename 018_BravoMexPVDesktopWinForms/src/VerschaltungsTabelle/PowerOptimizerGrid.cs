@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using QuareTix.Common.Forms;
 using QuareTix.PV.Main;
-using BravoMex.Extensions;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Shared;
 using BravoMex.PV.Main.ProjectManagement.Services;
@@ -33,7 +32,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 		private bool fireChange;
 
 		private WrModel verschalWrModel;
-		private readonly DatabaseController _dbController;
+		private readonly BravoMex.PV.Main.DatabaseController _dbController;
 
 		#region Konstructors
 

@@ -5,15 +5,12 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using QuareTix.PV.Main.DB;
-using BravoMex.PV.Main.Guis2D;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Tools.InverterConfiguration;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.Infrastructure.Common.Interfaces;
 using BravoMex.Infrastructure.Resources;
-using BravoMex.Infrastructure.Common.Logging;
-using BravoMex.Infrastructure.Common.Extensions;
 using QuareTix.Common.Forms;
 using QuareTix.Common;
 

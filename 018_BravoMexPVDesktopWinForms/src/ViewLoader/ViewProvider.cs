@@ -1,11 +1,6 @@
 using System.Windows.Forms;
-using BravoMex.Infrastructure.Common.ExceptionHandling;
-using BravoMex.Infrastructure.IoC;
 using BravoMex.Infrastructure.Messenger;
-using BravoMex.PV.Main.Gui.ResourceManager;
-using BravoMex.PV.Main.Gui.UserControls;
 using BravoMex.PV.Main.ProgramManagement;
-using BravoMex.PV.Main.Views;
 
 namespace BravoMex.PV.Desktop.WinForms.ViewLoader
 {

@@ -8,10 +8,7 @@ using BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using BravoMex.PV.Desktop.WinForms.Views;
 using BravoMex.PV.GUI.DB;
-using BravoMex.PV.GUI.DB.Forms.Tarifs.FixedTariff;
-using BravoMex.PV.GUI.DB.Forms.Tarifs.IFeedInTariff;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Main.MVVM.Models;
@@ -43,13 +40,13 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
         case PublicViewId.LightFrame_Parameter_Share:
           this.ShowParameter(msg);
           break;
-        case PublicViewId.LightFrame_FixedTariff:
+        case PublicViewId.ProductionTariffWindow:
           this.EditProductionTariff(msg);
           break;
-        case PublicViewId.LightFrame_NetMeteringTariffs:
+        case PublicViewId.NetMeteringTariffWindow:
           this.EditNetMeteringTariff(msg);
           break;
-        case PublicViewId.LightFrame_DemandTariffs:
+        case PublicViewId.DemandTariffWindow:
           this.EditDemandTariff(msg);
           break;
         case PublicViewId.ErrorMessage:

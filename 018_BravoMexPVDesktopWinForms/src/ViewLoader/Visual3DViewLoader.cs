@@ -1,5 +1,4 @@
 using QuareTix.Common.DirectoryMethods;
-using QuareTix.Common.FileMethods;
 using QuareTix.Common.Forms.Helper;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
@@ -48,7 +47,7 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using Visual3DController = BravoMex.PV.Main.Wow6432.Wow6432.Visual3DController;
+using static BravoMex.PV.Main.Wow6432.Wow6432;
 
 namespace BravoMex.PV.Desktop.WinForms.ViewLoader
 {
@@ -635,7 +634,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
 
             PVSolMapModel mapModel = new PVSolMapModel(sInitMapProvider, sInitRotAngle, sInitBoundingBox, sNonRotatedRefPointToNonRotatedViewport, sInitLocName, sInitCenterCoordinate, sInitLocWbv, QuareTix.Common.Forms.Splash.InitScalingFactor);
 
-            GetViewFromViewProviderMessage<PVSolMapModel?> getView = new GetViewFromViewProviderMessage<PVSolMapModel?>(PublicViewId.PVSolMapView, mapModel, owner?.Handle ?? IntPtr.Zero);
+            GetViewFromViewProviderMessage<PVSolMapModel?> getView = new GetViewFromViewProviderMessage<PVSolMapModel?>(PublicViewId.PVSolMapWindow, mapModel, owner?.Handle ?? IntPtr.Zero);
             var pvSolMapView = MessageExtension.SendAndGetResponse(MessengerService.ApplicationMessenger, getView);
             try {
                 bool? retVal = pvSolMapView.ShowDialog();

@@ -19,6 +19,8 @@ namespace BravoMex.PV.Desktop.WPF2D.Properties
         Assign = 2,
         /// <summary>Indicates implicit instantiation of a type.</summary>
         Instantiated = 4,
+        InstantiatedWithFixedConstructorSignature = 4,
+        InstantiatedNoFixedConstructorSignature = 8
     }
     /// <summary>
     /// Also bit flags; WithMembers is Itself | Members = 1 | 2 = 3.

@@ -1,6 +1,5 @@
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.MVVM.ViewModels;
-using BravoMex.PV.Main.MVVM.ViewModels.Tools;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.ViewModels;
 

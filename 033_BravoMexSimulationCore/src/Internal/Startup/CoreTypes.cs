@@ -126,7 +126,11 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         Percentage = 0,
         DiffuseOnly = 1,
-        Horizon = 2
+        Horizon = 2,
+        // The plant builder's names of the same models.
+        Verschattung10Prozent = Percentage,
+        Verschattung5Prozent = DiffuseOnly,
+        polynomial = Horizon
     }
 
     public enum TranspositionModelType

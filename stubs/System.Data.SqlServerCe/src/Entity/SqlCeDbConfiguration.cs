@@ -1,6 +1,5 @@
 // Stand-in for SQL Server Compact (System.Data.SqlServerCe): hands Entity Framework 6 the
 // provider of the SQLite-backed replacement for a SqlCeConnection, without any app.config entry.
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.Entity;
@@ -10,7 +9,6 @@ using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Infrastructure.DependencyResolution;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Linq;
-using System.Reflection;
 
 namespace System.Data.SqlServerCe.Entity
 {
@@ -34,47 +32,6 @@ namespace System.Data.SqlServerCe.Entity
             {
                 // Entity Framework's configuration is already in use: only a context built earlier
                 // could have done that, and then there is nothing left to register.
-            }
-            MarkUnlistableAssembliesSearched();
-        }
-
-        /// <summary>
-        /// Entity Framework searches the assembly of each context once for a DbConfiguration. Mono
-        /// lists an assembly's types lazily, so where some of them cannot be loaded (the main
-        /// library's WPF types: Mono has no PresentationFramework) the error escapes Entity
-        /// Framework's own guard. Such assemblies (they hold no DbConfiguration) are entered in its
-        /// list of assemblies already searched.
-        /// </summary>
-        private static void MarkUnlistableAssembliesSearched()
-        {
-            object manager = typeof(DbConfiguration).Assembly
-                .GetType("System.Data.Entity.Infrastructure.DependencyResolution.DbConfigurationManager")
-                .GetProperty("Instance", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
-                .GetValue(null);
-            var searched = (IDictionary)manager.GetType()
-                .GetField("_knownAssemblies", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(manager);
-
-            void Mark(Assembly assembly)
-            {
-                if (assembly.IsDynamic || assembly.GetReferencedAssemblies().All(n => n.Name != "EntityFramework"))
-                {
-                    return;
-                }
-                try
-                {
-                    assembly.GetTypes();
-                }
-                catch (ReflectionTypeLoadException)
-                {
-                    searched[assembly] = assembly;
-                }
-            }
-
-            AppDomain.CurrentDomain.AssemblyLoad += (sender, args) => Mark(args.LoadedAssembly);
-            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Mark(assembly);
             }
         }
 

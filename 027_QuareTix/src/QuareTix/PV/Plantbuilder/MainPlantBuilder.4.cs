@@ -253,7 +253,7 @@ namespace QuareTix.PV.Plantbuilder
                 NumberOfBatteryStrings = 1,
                 Battery = new ProductsBattery
                 {
-                    BatteryType = BatteryType.LiCoO2,
+                    BatteryType = BatteryType.LiCoOx,
                     RatedVoltage = 2,
                     NumberOfCellsSerie = 1,
                     NumberOfCellsParallel = 15,

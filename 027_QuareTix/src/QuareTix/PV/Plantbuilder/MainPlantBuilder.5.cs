@@ -169,7 +169,7 @@ namespace QuareTix.PV.Plantbuilder
 
                 // Only the external and internal MPP tracker optimizer modes count here. Other
                 // optimizer modes keep the diode losses.
-                var hasPowerOptimizerWithOptimizerMode = pvModel.PowerOptimizer is not null && (pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.ExternerMPPTracker || pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.InternerMPPTracker);
+                var hasPowerOptimizerWithOptimizerMode = pvModel.PowerOptimizer is not null && (pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.Full || pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.SubstringFull);
                 // Diode losses are zero when shading is not simulated or when an MPP-tracking
                 // optimizer is present; otherwise the configured value is used.
                 module.Ver_Dioden.Value = SimulateWithoutShadow || hasPowerOptimizerWithOptimizerMode
@@ -191,7 +191,7 @@ namespace QuareTix.PV.Plantbuilder
                 // The optimizer's own maximum output voltage applies only with an internal SE
                 // optimizer and inverter, or in external MPP tracker mode. Otherwise it is capped
                 // at the module's open-circuit voltage.
-                double maxOutputVoltage = pvRefModulDto.HasInternalSEPowerOptimizerAndInverter || pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.ExternerMPPTracker
+                double maxOutputVoltage = pvRefModulDto.HasInternalSEPowerOptimizerAndInverter || pvModel.PowerOptimizer.PowerOptimizerMode == PowerOptimizerMode.Full
                     ? pvModel.PowerOptimizer.MaxOutputVoltage
                     : pvModel.OpenCircuitVoltage;
 

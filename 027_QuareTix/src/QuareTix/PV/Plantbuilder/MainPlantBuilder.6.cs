@@ -171,10 +171,10 @@ namespace QuareTix.PV.Plantbuilder
             // Multiplikation and Division are registered in Plant.ComponentInterfaces directly,
             // not through an Add helper, so they must be added here or their ports are not part of
             // the plant.
-            Multiplikation multiplikation = new Multiplikation("", null);
+            Multiplikation multiplikation = new Multiplikation("multiplikation", null);
             Plant.ComponentInterfaces.Add(multiplikation);
 
-            Division divisionPlantAccess = new Division("", null);
+            Division divisionPlantAccess = new Division("divisionPlantAccess", null);
             Plant.ComponentInterfaces.Add(divisionPlantAccess);
 
             StorageTank storageTank = AddStorageTank(model.ThermalModel);
@@ -182,16 +182,16 @@ namespace QuareTix.PV.Plantbuilder
 
             // The four orientation arrays are filled from ThermalModel and registered as plant
             // components. Each feeds the matching input of the heating profile generator.
-            AdaptiveParameterArray eGlobalNorth = new AdaptiveParameterArray("", null);
+            AdaptiveParameterArray eGlobalNorth = new AdaptiveParameterArray("eGlobalNorth", null);
             eGlobalNorth.ArrayParameters.SetValueFromArray(model.ThermalModel.EGlobalNorth);
             Plant.ComponentInterfaces.Add(eGlobalNorth);
-            AdaptiveParameterArray eGlobalEast = new AdaptiveParameterArray("", null);
+            AdaptiveParameterArray eGlobalEast = new AdaptiveParameterArray("eGlobalEast", null);
             eGlobalEast.ArrayParameters.SetValueFromArray(model.ThermalModel.EGlobalEast);
             Plant.ComponentInterfaces.Add(eGlobalEast);
-            AdaptiveParameterArray eGlobalSouth = new AdaptiveParameterArray("", null);
+            AdaptiveParameterArray eGlobalSouth = new AdaptiveParameterArray("eGlobalSouth", null);
             eGlobalSouth.ArrayParameters.SetValueFromArray(model.ThermalModel.EGlobalSouth);
             Plant.ComponentInterfaces.Add(eGlobalSouth);
-            AdaptiveParameterArray eGlobalWest = new AdaptiveParameterArray("", null);
+            AdaptiveParameterArray eGlobalWest = new AdaptiveParameterArray("eGlobalWest", null);
             eGlobalWest.ArrayParameters.SetValueFromArray(model.ThermalModel.EGlobalWest);
             Plant.ComponentInterfaces.Add(eGlobalWest);
             WarmWaterProfileGenerator warmWaterProfileGenerator = AddWarmWaterProfileGenerator(model.ThermalModel);

@@ -8,6 +8,13 @@ namespace BravoMex.Infrastructure.Resources.Properties {
             public static string EIdealLoggingStart => ResourceManager.GetString("EIdealLoggingStart", resourceCulture);
         }
         
+        // Texts of the forms (the database choice).
+        public static class Forms {
+            public static string FrmChooseDbLocal => ResourceManager.GetString("FrmChooseDbLocal", resourceCulture);
+            public static string FrmChooseDbNetwork => ResourceManager.GetString("FrmChooseDbNetwork", resourceCulture);
+            public static string FrmChooseDbNetworkBackup => ResourceManager.GetString("FrmChooseDbNetworkBackup", resourceCulture);
+        }
+        
         public static string RS_Muster_Name {
             get {
                 return ResourceManager.GetString("RS_Muster_Name", resourceCulture);

@@ -334,6 +334,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.General
             var pathToConfigDb = ProgramManagement.Paths.DbConsumptionConfigPath;
             if (!File.Exists(pathToUserDb))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(pathToUserDb));
                 File.Copy(pathToConfigDb, pathToUserDb, true);
                 return;
             }
