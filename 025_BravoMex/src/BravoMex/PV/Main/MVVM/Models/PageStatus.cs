@@ -7,6 +7,11 @@ namespace BravoMex.PV.Main.MVVM.Models
     {
         Create,
         Edit,
-        ReadOnly
+        ReadOnly,
+
+        // The names the tariff forms use, and their copy of a record.
+        Add = Create,
+        View = ReadOnly,
+        Clone
     }
 }

@@ -1,0 +1,40 @@
+using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.Models;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Calculation
+{
+    /// <summary>
+    /// The battery calculators of the calculation services (002).
+    /// </summary>
+    public class BatteryCalculatorTests
+    {
+        [Fact]
+        public void UsableEnergy_IsTheC10EnergyInTheSocWindow()
+        {
+            var system = new ProductsBatterySystemOngrid
+            {
+                Battery = new ProductsBattery { RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 200 },
+                NumberOfBatteriesPerString = 24,
+                NumberOfBatteryStrings = 2,
+                SocMin = 0.3,
+                SocBoostEnd = 0.9,
+            };
+
+            // 400 Ah at 48 V is 19.2 kWh, of which 60 % lie between SOC 0.3 and 0.9.
+            Assert.Equal(11.5, new BatterySystemCalculator().CalculateBatteryEnergyInKwh(system));
+        }
+
+        [Fact]
+        public void LifeCycles_AreDerivedFromTheOneGivenDepthOfDischarge()
+        {
+            // A lithium battery (not closed lead acid): the 40 % value is the reference.
+            var battery = new ProductsBattery { BatteryType = BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate, LifeCycles40 = 5000 };
+
+            var cycles = new BatteryLifeCyclesCalculator().Calculate(battery).LifeCycles;
+
+            Assert.Equal(5000, cycles[1].Item2);
+            Assert.True(cycles[0].Item2 > 5000 && cycles[2].Item2 < 5000 && cycles[3].Item2 < cycles[2].Item2);
+        }
+    }
+}

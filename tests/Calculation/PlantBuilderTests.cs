@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.Models;
+using BravoMex.PV.Plantbuilder;
+using BravoMex.PV.ProjectModel;
+using BravoMex.Simulation.Core;
+using QuareTix.PV.Plantbuilder;
+using Xunit;
+
+namespace BravoMex.PV.Tests
+{
+    /// <summary>
+    /// Plants made by the plant builder (027), loaded through the SimulationManager (002) into the
+    /// engine (033) and simulated, with one output metered.
+    /// </summary>
+    [Collection("Engine plants")]
+    public class PlantBuilderTests
+    {
+        private static double IdealEnergy(string meter, params double[] irradiance)
+        {
+            var module = new ProductsPVModule
+            {
+                CellCount = 60, DiodeCount = 3, MPP_Voltage = 31.5, MPP_Current = 9.0, OpenCircuitVoltage = 38.5, ShortCircuitCurrent = 9.5,
+                SpecifiedOutputPower = 283.5, StandardPartLoadOperation = true, G2 = 200, Umpp2 = 30, Impp2 = 1.8, Uoc2 = 36.5, Isc2 = 1.9,
+                VoltageCoefficient = -120, CurrentCoefficient = 5, OutputpowerCoefficient = -0.4, Width = 1, Height = 1.6, Weight = 18,
+            };
+            var builder = new PVModuleIVCurvesFixedTemperaturePlantBuilder
+            {
+                Einstrahlung = irradiance, Temperatur = 25, SimulateWithoutShadow = true,
+                PVRefModulData = new PVRefModulDto { PvModuleModel = new PvModuleModel { Data = module }, ModelflaechenNr = "1", ModulflaechenId = "M1", ForKennlinie = true },
+            };
+            var plant = builder.BuildPlant();
+            var energy = new EnergyMeter(meter, null);
+            plant.ComponentInterfaces.Add(energy);
+            plant.AddConnection(plant.ComponentInterfaces.OfType<PVGenerator>().Single().EIdeal, energy.In);
+
+            var manager = new SimulationManager(Path.Combine(Path.GetTempPath(), "BravoMex.PV.Tests.Plant"));
+            manager.LoadSystem(plant, new SimulationInfos(1, 0, 1, 0, irradiance.Length, false));
+            manager.StartSimulation();
+            return EnergyMeter.Totals[meter];
+        }
+
+        private static double Run(BravoMex.PV.Calculation.Services.Plant plant, Port port, string meter, int hours)
+        {
+            var energy = new EnergyMeter(meter, null);
+            plant.ComponentInterfaces.Add(energy);
+            plant.AddConnection(port, energy.In);
+            var manager = new SimulationManager(Path.Combine(Path.GetTempPath(), "BravoMex.PV.Tests.Plant"));
+            manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, hours * 3600, false));
+            manager.StartSimulation();
+            return EnergyMeter.Totals[meter];
+        }
+
+        private static double HeatDemand(string meter, double ambientKelvin)
+        {
+            var meteo = new MeteoModel();
+            meteo.Data.DiffuseModel = DiffuseModelType.ErbsKleinDuffie;
+            var climate = meteo.Data.ClimateLocationModel.Data;
+            climate.LatitudeInDegrees = 50;
+            climate.LongitudeInDegrees = 10;
+            climate.TimeZone = 1;
+            climate.ValuesTemperature = Enumerable.Repeat(ambientKelvin, 8760).ToList();
+            climate.ValuesRadiation = Enumerable.Range(0, 8760).Select(h => h % 24 >= 8 && h % 24 < 16 ? 300.0 : 0).ToList();
+            var plant = new HeatProfileFromEnergyPlantBuilder(new ThermalModel(), meteo).BuildPlant();
+            return Run(plant, plant.ComponentInterfaces.OfType<ProfileGenerator>().Single().OutEHeat, meter, 48);
+        }
+
+        [Fact]
+        public void HeatProfilePlantAsksForHeatOnlyBelowTheHeatingThreshold()
+        {
+            // The default thermal model heats below 12 °C: in January at -5 °C it does, at 20 °C not.
+            Assert.True(HeatDemand("HeatCold", 268.15) > 0);
+            Assert.Equal(0, HeatDemand("HeatWarm", 293.15));
+        }
+
+        [Fact]
+        public void ModulePlantGivesTheModulesPowerAtStcAndAtItsPartLoadPoint()
+        {
+            // Two steps at 1000 W/m² and 25 °C give twice the MPP power at STC (9 A x 31.5 V).
+            Assert.Equal(2 * 283.5, IdealEnergy("Stc", 1000, 1000), 1);
+            // At the datasheet's part-load irradiance the power is near its part-load point (30 V x 1.8 A).
+            Assert.Equal(54, IdealEnergy("PartLoad", 200), 0);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Linq;
+using BravoMex.PV.Calculation.Economy;
+using BravoMex.PV.Models;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Economy
+{
+    /// <summary>
+    /// The economy part (034): the P90 yield reduction and the yearly price increase.
+    /// </summary>
+    public class EconomyTests
+    {
+        [Fact]
+        public void P90ReductionFactor_FollowsTheCombinedVariability()
+        {
+            var p90 = new P90Model();
+            p90.Data.VariabilityGlobalIrradiation = 0.03;
+            p90.Data.VariabilitySimulation = 0.04;
+            p90.Data.P50P90PCustom = 90;
+
+            // The two variabilities add as independent normals to 5 %; P90 lies 1.28 standard
+            // deviations below the median.
+            Assert.Equal(1 - 1.2816 * 0.05, new P90Calculator().GetP90ReductionFactor(p90), 2);
+        }
+
+        [Fact]
+        public void P50_IsNotReduced()
+        {
+            Assert.Equal(1.0, new P90Calculator().GetP90ReductionFactor(new P90Model()));
+        }
+
+        [Fact]
+        public void PriceIncrease_StepsOncePerYear()
+        {
+            var monthly = new PriceIncrease(36, 0.02).Monthly;
+
+            Assert.Equal(36, monthly.Count);
+            Assert.All(monthly.Take(12), f => Assert.Equal(1.0, f));
+            Assert.All(monthly.Skip(12).Take(12), f => Assert.Equal(1.02, f));
+            Assert.All(monthly.Skip(24), f => Assert.Equal(1.0404, f));
+        }
+    }
+}
