@@ -5,7 +5,7 @@ using QuareTix.Common.DirectoryMethods;
 using QuareTix.PV.IoC;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Infrastructure;
-using QuareTix.PV.Main.Results.ResultsGroup;
+using static QuareTix.PV.Main.Results.ResultsGroup;
 using QuareTix.PV.Main.Serialization;
 using QuareTix.PV.Main.Simulation;
 using QuareTix.PV.Main.Tests;
@@ -54,9 +54,9 @@ namespace BravoMex.PV.Internal.ResultLogger
             get
             {
                 if (!IsResultsMachine)
-                { return @"D:\_pv_tests_jdoe"; }
+                { return ResultLoggerFolders.Results; }
 
-                return @"S:\_pv_tests_jdoe";
+                return ResultLoggerFolders.Results;
             }
         }
         private bool IsResultsMachine
@@ -68,7 +68,7 @@ namespace BravoMex.PV.Internal.ResultLogger
                 return Environment.MachineName.ToLower().Equals("hp1") || Environment.MachineName.ToLower().Equals("hp2") || true;
             }
         }
-        public string DirTempResults { get { return DirResults + @"\temp"; } }
+        public string DirTempResults { get { return Path.Combine(DirResults, "temp"); } }
 
         // Methoden
         public string GetKalenderWocheUndJahrBezeichnung()
@@ -135,7 +135,7 @@ namespace BravoMex.PV.Internal.ResultLogger
 
             if (projectType != ProjectType.Only3D)
             {
-                foreach (string fileName in Directory.GetFiles(@"D:\data\SPP_DATA\PVPV\Projekte"))
+                foreach (string fileName in Directory.GetFiles(ResultLoggerFolders.Projects))
                 {
                     // The test is Contains, not an exact match, so any extension that includes
                     // "pvprj" is accepted. The same applies to "p3d" below.
@@ -144,13 +144,13 @@ namespace BravoMex.PV.Internal.ResultLogger
                         files.Add(fileName);
                     }
                 }
-                System.IO.DirectoryInfo di = new DirectoryInfo("D:\\data\\SPP_DATA\\PVPV\\Projekte");
+                System.IO.DirectoryInfo di = new DirectoryInfo(ResultLoggerFolders.Projects);
                 FileInfo[] fisl = di.GetFiles();
             }
 
             if (projectType != ProjectType.OnlyNon3D)
             {
-                foreach (string fileName in Directory.GetFiles(@"d:\data\SPP_DATA\_3D_Projekte"))
+                foreach (string fileName in Directory.GetFiles(ResultLoggerFolders.Projects3D))
                 {
                     if (Path.GetExtension(fileName).ToLower().Contains("p3d"))
                     {
@@ -177,7 +177,7 @@ namespace BravoMex.PV.Internal.ResultLogger
         }
         public void LeseIni()
         {
-            string fileName = @"F:\PVSOL-premium-2025_svn3\TORSATRO\QuareTix.PV.Main.Tests.ResultLogger/ResultLogger.ini";
+            string fileName = ResultLoggerFolders.IniFile;
 
             // Without the ini file the form keeps its defaults. Bad content is swallowed by the
             // catch below.
@@ -229,7 +229,7 @@ namespace BravoMex.PV.Internal.ResultLogger
         }
         public void SchreibeIni()
         {
-            string filePath = @"F:\PVSOL-premium-2025_svn3\TORSATRO\QuareTix.PV.Main.Tests.ResultLogger/ResultLogger.ini";
+            string filePath = ResultLoggerFolders.IniFile;
 
             // Settings are written only if the ini file already exists, so a missing file is never
             // created here.
@@ -248,7 +248,7 @@ namespace BravoMex.PV.Internal.ResultLogger
                         new XAttribute("_Referenzen_Vergleichsdirectory_oder_Datei_", resultFolderOne),
                         new XAttribute("_Ergebnisse_Vergleichsdirectory_oder_Datei_", resultFolderTwo)));
 
-                xmldoc.Save(@"F:\PVSOL-premium-2025_svn3\TORSATRO\QuareTix.PV.Main.Tests.ResultLogger/ResultLogger.ini");
+                xmldoc.Save(ResultLoggerFolders.IniFile);
             }
             catch
             { }
@@ -412,12 +412,12 @@ namespace BravoMex.PV.Internal.ResultLogger
                 // nutzereingaben
                 if (formresultLogger.checkBoxNo3D.Checked)
                 {
-                    FillList(@"D:\data\SPP_DATA\PVPV\Projekte");
+                    FillList(ResultLoggerFolders.Projects);
                 }
 
                 if (formresultLogger.checkBox3D.Checked)
                 {
-                    FillList(@"d:\data\SPP_DATA\_3D_Projekte");
+                    FillList(ResultLoggerFolders.Projects3D);
                 }
             }
             else
@@ -425,12 +425,12 @@ namespace BravoMex.PV.Internal.ResultLogger
                 // programmintern
                 if (projectType != ProjectType.Only3D)
                 {
-                    FillList(@"D:\data\SPP_DATA\PVPV\Projekte");
+                    FillList(ResultLoggerFolders.Projects);
                 }
 
                 if (projectType != ProjectType.OnlyNon3D)
                 {
-                    FillList(@"d:\data\SPP_DATA\_3D_Projekte");
+                    FillList(ResultLoggerFolders.Projects3D);
                 }
             }
         }
@@ -466,7 +466,7 @@ namespace BravoMex.PV.Internal.ResultLogger
                 return;
             }
 
-            destPath = Path.Combine(DirResults + @"\", dirSave);
+            destPath = Path.Combine(DirResults, dirSave);
 
             // Only interactive saves ask before overwriting. Silent saves copy over an existing
             // folder.
@@ -588,13 +588,13 @@ namespace BravoMex.PV.Internal.ResultLogger
                 }
 
                 // simulieren
-                if (File.Exists(Path.Combine(@"D:\data\SPP_DATA\PVPV\Projekte", currentProjectPath)))
+                if (File.Exists(Path.Combine(ResultLoggerFolders.Projects, currentProjectPath)))
                 {
-                    simResult = new SimulationTestMethoden().SimulateProjectResultLogger(Path.Combine(@"D:\data\SPP_DATA\PVPV\Projekte", currentProjectPath), false, isIrradianceInOneMinuteResolution, intPtr);
+                    simResult = new SimulationTestMethoden().SimulateProjectResultLogger(Path.Combine(ResultLoggerFolders.Projects, currentProjectPath), false, isIrradianceInOneMinuteResolution, intPtr);
                 }
-                else if (File.Exists(Path.Combine(@"d:\data\SPP_DATA\_3D_Projekte", currentProjectPath)))
+                else if (File.Exists(Path.Combine(ResultLoggerFolders.Projects3D, currentProjectPath)))
                 {
-                    simResult = new SimulationTestMethoden().SimulateProjectResultLogger(Path.Combine(@"d:\data\SPP_DATA\_3D_Projekte", currentProjectPath), true, isIrradianceInOneMinuteResolution, intPtr);
+                    simResult = new SimulationTestMethoden().SimulateProjectResultLogger(Path.Combine(ResultLoggerFolders.Projects3D, currentProjectPath), true, isIrradianceInOneMinuteResolution, intPtr);
                 }
 
                 // This checkbox is read even in silent mode. When it is set, the project is saved
@@ -603,7 +603,7 @@ namespace BravoMex.PV.Internal.ResultLogger
                 {
                     lock (SerializationManager.AutosaveLockObject)
                     {
-                        Save.SaveProjectAndZip(Path.Combine(@"S:\EDV Dateien\Projekte_PVSOL_V5.0\DefaultUser", currentProjectPath));
+                        Save.SaveProjectAndZip(Path.Combine(ResultLoggerFolders.SavedProjects, currentProjectPath));
                     }
                 }
                 else
