@@ -166,7 +166,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 PathData = SvgPathBuilder.Parse("M 1.8301887e-9,5 10,0 1.8301887e-9,-5 0,0 Z")
             };
             // Scale 0.6 turns the 10-unit arrow, 10 long and 10 high, into 6 by 6.
-            arrowPath.Transforms.Add(new SvgScale(0.6f));
+            (arrowPath.Transforms ??= new SvgTransformCollection()).Add(new SvgScale(0.6f));
 
             // StrokeWidth units make the marker grow with line thickness; auto orient turns it
             // along the line.
@@ -194,7 +194,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 PathData = SvgPathBuilder.Parse("M 10 0 A 4 4 0 0 1 8 3.4641016 A 4 4 0 0 0 8 -3.4641016 A 4 4 0 0 1 10 0 z ")
             };
             // Transforms run in list order on the path: scaled by 0.4, then shifted by (7.4, 1).
-            semicirclePath.Transforms.Add(new SvgScale(0.4f));
+            (semicirclePath.Transforms ??= new SvgTransformCollection()).Add(new SvgScale(0.4f));
             semicirclePath.Transforms.Add(new SvgTranslate(7.4f, 1));
 
             var markerSemiCircle = new SvgMarker

@@ -177,7 +177,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 			float y = -1 * bounds.Y;
 			// Moves the top-left corner of the content bounds to the origin so no drawing falls at
 			// negative coordinates.
-			scaleGroup.Transforms.Add(new SvgTranslate(x, y));
+			(scaleGroup.Transforms ??= new SvgTransformCollection()).Add(new SvgTranslate(x, y));
 
 			// Uniform scale from width alone. For example, bounds 2000 wide and 500 high with
 			// PxWidth 800 give scale 0.4 and PxHeight 200. Zero-width bounds make the scale
@@ -186,7 +186,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 			PxHeight = (int)Math.Ceiling(bounds.Height * _scale);
 		// The scale sits on the outer group so it applies after the translation on the inner
 		// group.
-		mainGroup.Transforms.Add(new SvgScale((float)_scale));
+		(mainGroup.Transforms ??= new SvgTransformCollection()).Add(new SvgScale((float)_scale));
 			_doc.Width = new SvgUnit(SvgUnitType.Pixel, PxWidth);
 			_doc.Height = new SvgUnit(SvgUnitType.Pixel, PxHeight);
 		}

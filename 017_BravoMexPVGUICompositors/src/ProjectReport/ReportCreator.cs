@@ -211,30 +211,30 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
         private void CreateDocxGeneralReplaceData(ReportDataObject data)
         {
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Datum", data.ReplaceData.General.DateToday);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Personenanrede", data.ReplaceData.General.ContactPerson);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Anrede", data.ReplaceData.General.CustomerData);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Firma", data.ReplaceData.General.Company);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Address", data.ReplaceData.General.Address);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Address_Installation", data.ReplaceData.General.AddressOfInstallation);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Phone", data.ReplaceData.General.Phone);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Fax", data.ReplaceData.General.Fax);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Mail", data.ReplaceData.General.Mail);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Number", data.ReplaceData.General.CustomerNo);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Number_Only", data.ReplaceData.General.CustomerNumber);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Projekttitel", data.ReplaceData.General.ProjectTitel);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Projektdaten", data.ReplaceData.General.ProjectData);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Number", data.ReplaceData.General.ProjectNo);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Number_Only", data.ReplaceData.General.ProjectNumber);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Projekt_Designer", data.ReplaceData.General.ProjectDesigner);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Projektbeschreibung", data.ReplaceData.General.ProjectDescription);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Document_Title", data.ReplaceData.General.DocumentTitle);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Seite", data.ReplaceData.General.Page);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Seite_von", data.ReplaceData.General.PageOf);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Ort", data.ReplaceData.General.Location);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Datei", data.ReplaceData.General.CreatedWith);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_PVSOLProgramNameAndVersion", data.ReplaceData.General.PVSOL_ProgramNameAndVersion);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_GardazoCompanyName", data.ReplaceData.General.GardazoCompanyName);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Datum>", data.ReplaceData.General.DateToday);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Personenanrede>", data.ReplaceData.General.ContactPerson);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Anrede>", data.ReplaceData.General.CustomerData);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Firma>", data.ReplaceData.General.Company);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Address>", data.ReplaceData.General.Address);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Address_Installation>", data.ReplaceData.General.AddressOfInstallation);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Phone>", data.ReplaceData.General.Phone);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Fax>", data.ReplaceData.General.Fax);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Mail>", data.ReplaceData.General.Mail);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Number>", data.ReplaceData.General.CustomerNo);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Number_Only>", data.ReplaceData.General.CustomerNumber);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Projekttitel>", data.ReplaceData.General.ProjectTitel);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Projektdaten>", data.ReplaceData.General.ProjectData);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Number>", data.ReplaceData.General.ProjectNo);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Number_Only>", data.ReplaceData.General.ProjectNumber);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Projekt_Designer>", data.ReplaceData.General.ProjectDesigner);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Projektbeschreibung>", data.ReplaceData.General.ProjectDescription);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Document_Title>", data.ReplaceData.General.DocumentTitle);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Seite>", data.ReplaceData.General.Page);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Seite_von>", data.ReplaceData.General.PageOf);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Ort>", data.ReplaceData.General.Location);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Datei>", data.ReplaceData.General.CreatedWith);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_PVSOLProgramNameAndVersion>", data.ReplaceData.General.PVSOL_ProgramNameAndVersion);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_GardazoCompanyName>", data.ReplaceData.General.GardazoCompanyName);
         }
 
         private void CreateDocxCustomerReplaceData(ReportDataObject data)
@@ -243,12 +243,12 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
             string customerNumber = data.ReplaceData.Customer.Number;
             string customerContactPerson = data.ReplaceData.Customer.ContactPerson;
 
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Company", customerCompany);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Number", customerNumber);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_ContactPerson", customerContactPerson);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Phone", data.ReplaceData.Customer.Phone);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Fax", data.ReplaceData.Customer.Fax);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Customer_Mail", data.ReplaceData.Customer.Mail);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Company>", customerCompany);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Number>", customerNumber);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_ContactPerson>", customerContactPerson);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Phone>", data.ReplaceData.Customer.Phone);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Fax>", data.ReplaceData.Customer.Fax);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Customer_Mail>", data.ReplaceData.Customer.Mail);
 
             int i = 0;
 
@@ -256,7 +256,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
             // keeps its placeholder, because only as many lines are replaced as the list holds.
             foreach (string address in data.ReplaceData.Customer.Address)
             {
-                string placeholder = "PlaceHolder_Customer_Address_Line_" + (i + 1);
+                string placeholder = "<PlaceHolder_Customer_Address_Line_" + (i + 1) + ">";
                 m_DocxReport.Texts.ReplacePlaceHolder(placeholder, address, true);
 
                 i++;
@@ -264,10 +264,10 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
             // Kombination Customernr. 
             string combineCustomer_Number = string.IsNullOrEmpty(customerNumber) ? string.Empty : data.ReplaceData.General.CustomerNo + ": "; 
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Customer_Number", combineCustomer_Number, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Customer_Number>", combineCustomer_Number, true);
             // Kombination Company und Contactperson und Customer
             string combineCompany = string.IsNullOrEmpty(customerCompany) ? string.Empty : data.ReplaceData.General.Company + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Customer_Company", combineCompany, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Customer_Company>", combineCompany, true);
 
             // Builds "Company, Contact" when both are set, only one of them when the other is
             // empty, and an empty string when both are empty; e.g. "Solar AG" and "M. Braun" give
@@ -285,52 +285,52 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
                 }
             }
 
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Customer_ContactPerson", combinePerson);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Customer_ContactPerson>", combinePerson);
 
             // The "Customer: " label depends on the combined text, so it disappears only when both
             // company and contact person are empty.
             string combineCustomer = string.IsNullOrEmpty(combinePerson) ? string.Empty : data.ReplaceData.General.Customer + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Customer", combineCustomer, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Customer>", combineCustomer, true);
         }
 
         private void CreateDocxSystemplannerReplaceData(ReportDataObject data)
         {
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Firma", data.ReplaceData.SystemPlanner.Company);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Address_Line_1", data.ReplaceData.SystemPlanner.Address1);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Address_Line_2", data.ReplaceData.SystemPlanner.Address2);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Address_Line_3", data.ReplaceData.SystemPlanner.AddressCountry);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Firma>", data.ReplaceData.SystemPlanner.Company);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Address_Line_1>", data.ReplaceData.SystemPlanner.Address1);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Address_Line_2>", data.ReplaceData.SystemPlanner.Address2);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Address_Line_3>", data.ReplaceData.SystemPlanner.AddressCountry);
 
             string contactPerson = data.ReplaceData.SystemPlanner.ContactPerson;
             string phone = data.ReplaceData.SystemPlanner.Phone;
             string fax = data.ReplaceData.SystemPlanner.Fax;
             string mail = data.ReplaceData.SystemPlanner.Mail;
 
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_ContactPerson", contactPerson);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Phone", phone);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Fax", fax);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Systemplaner_Mail", mail);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_ContactPerson>", contactPerson);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Phone>", phone);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Fax>", fax);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Systemplaner_Mail>", mail);
 
             // The contact label appears if at least one of contact person, phone, fax or mail is
             // set; when all four are empty it is replaced with an empty string.
             if (string.IsNullOrEmpty(contactPerson) && string.IsNullOrEmpty(phone) && string.IsNullOrEmpty(fax) && string.IsNullOrEmpty(mail))
             {
-                m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Contact_Data", string.Empty, true);
+                m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Contact_Data>", string.Empty, true);
             }
             else
             {
-                m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Contact_Data", data.ReplaceData.General.ContactPerson + ": ");
+                m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Contact_Data>", data.ReplaceData.General.ContactPerson + ": ");
             }
 
             // Each label is tied to its own value, so a missing fax removes only the "Fax: " label
             // while phone and mail keep theirs.
             string phoneReplaceText = string.IsNullOrEmpty(phone) ? string.Empty : data.ReplaceData.General.Phone + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_PhoneWithText", phoneReplaceText, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_PhoneWithText>", phoneReplaceText, true);
 
             string faxReplaceText = string.IsNullOrEmpty(fax) ? string.Empty : data.ReplaceData.General.Fax + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_FaxWithText", faxReplaceText, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_FaxWithText>", faxReplaceText, true);
 
             string mailReplaceText = string.IsNullOrEmpty(mail) ? string.Empty : data.ReplaceData.General.Mail + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_MailWithText", mailReplaceText, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_MailWithText>", mailReplaceText, true);
         }
 
         private void CreateDocxProjectReplaceData(ReportDataObject data)
@@ -340,16 +340,16 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
             string projectDesigner = data.ReplaceData.Project.Designer;
             string projectDescription = data.ReplaceData.Project.Description;
 
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Number", projectNumber);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Title", projectTitle);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Designer", projectDesigner);
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Project_Description", projectDescription);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Number>", projectNumber);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Title>", projectTitle);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Designer>", projectDesigner);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Project_Description>", projectDescription);
 
             int i = 0;
 
             foreach (string projectAddress in data.ReplaceData.Project.Address)
             {
-                string placeholder = "PlaceHolder_Project_Address_Line_" + (i + 1);
+                string placeholder = "<PlaceHolder_Project_Address_Line_" + (i + 1) + ">";
                 m_DocxReport.Texts.ReplacePlaceHolder(placeholder, projectAddress, true);
 
                 i++;
@@ -357,21 +357,21 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
             // Kombi-Textbausteine
             string combineProjectTitle = string.IsNullOrEmpty(projectTitle) ? string.Empty : data.ReplaceData.General.ProjectTitel + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Project_Title", combineProjectTitle, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Project_Title>", combineProjectTitle, true);
 
             string combineProjectNumber = string.IsNullOrEmpty(projectNumber) ? string.Empty : data.ReplaceData.General.ProjectNo + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Project_Number", combineProjectNumber, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Project_Number>", combineProjectNumber, true);
 
             // Uses the same project number check as the line above but a different label text from
             // the general data.
             string combineProjectNumberYouMarked = string.IsNullOrEmpty(projectNumber) ? string.Empty : data.ReplaceData.General.ProjectNumber + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Project_Project_NumberYouMarked", combineProjectNumberYouMarked, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Project_Project_NumberYouMarked>", combineProjectNumberYouMarked, true);
 
             string combineProjectDescription = string.IsNullOrEmpty(projectDescription) ? string.Empty : data.ReplaceData.General.ProjectDescription + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Project_Description", combineProjectDescription, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Project_Description>", combineProjectDescription, true);
 
             string combineProjectDesigner = string.IsNullOrEmpty(projectDesigner) ? string.Empty : data.ReplaceData.General.ProjectDesigner + ": ";
-            m_DocxReport.Texts.ReplacePlaceHolder("PlaceHolder_Combine_Project_Designer", combineProjectDesigner, true);
+            m_DocxReport.Texts.ReplacePlaceHolder("<PlaceHolder_Combine_Project_Designer>", combineProjectDesigner, true);
         }
 
         /// <summary>
@@ -382,11 +382,11 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
         {
             if (File.Exists(imageFilepath))
             {
-                m_DocxReport.Images.ReplacePlaceHolder(placeholder, imageFilepath);
+                m_DocxReport.Images.ReplacePlaceHolder("[[" + placeholder + "]]", imageFilepath);
             }
             else
             {
-                m_DocxReport.Texts.ReplacePlaceHolder(placeholder, "", false);
+                m_DocxReport.Texts.ReplacePlaceHolder("<" + placeholder + ">", "", false);
             }
         }
 

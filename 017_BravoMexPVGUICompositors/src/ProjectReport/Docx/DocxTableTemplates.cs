@@ -24,7 +24,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
         {
             _tableTemplates = new Dictionary<TableTemplateId, DocxTableTemplate>();
 
-            IterateBodyElements(mainDocumentPart.Document.Body);
+            IterateBodyElements(mainDocumentPart.Document.GetFirstChild<Body>());
         }
 
         private static void IterateBodyElements(Body body)

@@ -119,9 +119,9 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 		public void ReplacePlaceHolder(string placeHolder, string replaceString, bool removeIfEmpty = false)
 		{
 			// Placeholder prepare
-			if (!placeHolder.StartsWith("&lt;") || !placeHolder.EndsWith("&gt;"))
+			if (!placeHolder.StartsWith("<") || !placeHolder.EndsWith(">"))
 			{
-				throw new ArgumentException("replacestring should start with &lt; and end with &gt;");
+				throw new ArgumentException("replacestring should start with < and end with >");
 			}
 
 			// treat null as empty
