@@ -35,15 +35,15 @@ namespace BravoMex.PV.Desktop.WinForms
             // alsavexNumericEditor15 down to 14.
             if ((((double)alsavexNumericEditor15.Value) + 273.15) >= tHeatingTresholdKelvin)
             {
-                BusinessLogic.HeatingProfileTHeatingThreshold = ((double)alsavexNumericEditor15.Value) + 273.15 - 1d;
+                TmD.HeatingProfileTHeatingThreshold = ((double)alsavexNumericEditor15.Value) + 273.15 - 1d;
                 // Writing the lowered value back into the editor keeps the control and
                 // BusinessLogic in step. Line 43 then stores whatever the editor holds, so the
                 // editor value is what is kept.
-                alsavexNumericEditor15.Value = (decimal)(BusinessLogic.HeatingProfileTHeatingThreshold - 273.15);
+                alsavexNumericEditor15.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
             }
             // This runs on both branches, so the stored value always matches alsavexNumericEditor15 in
             // kelvin.
-            BusinessLogic.HeatingProfileTHeatingThreshold = (double)alsavexNumericEditor15.Value + 273.15;
+            TmD.HeatingProfileTHeatingThreshold = (double)alsavexNumericEditor15.Value + 273.15;
             OnThermalSystemValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -59,7 +59,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (_lock || _form_closing)
                 return;
 
-            BusinessLogic.HeatingProfileAreaEffective = (double)this.alsavexNumericEditor14.Value;
+            TmD.HeatingProfileAreaEffective = (double)this.alsavexNumericEditor14.Value;
 
             this.OnThermalSystemValueChanged(sender, e);
 
@@ -85,14 +85,14 @@ namespace BravoMex.PV.Desktop.WinForms
             // an editor showing 15 °C.
             if ((((double)txtHLTemperature.Value) + 273.15) >= tHeatingTresholdKelvin)
             {
-                BusinessLogic.HeatingProfileTAmbNominal = ((double)txtHLTemperature.Value) + 273.15 - 1d;
+                TmD.HeatingProfileTAmbNominal = ((double)txtHLTemperature.Value) + 273.15 - 1d;
                 // The editor is reset to the stored value minus the kelvin offset, so the control
                 // shows the corrected value.
-                txtHLTemperature.Value = (decimal)(BusinessLogic.HeatingProfileTAmbNominal - 273.15);
+                txtHLTemperature.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
             }
             else
             {
-                BusinessLogic.HeatingProfileTAmbNominal = (double)txtHLTemperature.Value + 273.15;
+                TmD.HeatingProfileTAmbNominal = (double)txtHLTemperature.Value + 273.15;
             }
             OnThermalSystemValueChanged(sender, e);
 
@@ -113,7 +113,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The editor shows kilowatts and BusinessLogic takes watts. For example, 12 becomes
             // 12000.
-            BusinessLogic.HeatingProfileHeatingLoadAtNominalTemperature = ((double)alsavexNumericEditor10.Value) * 1000;
+            TmD.HeatingProfileHeatingLoadAtNominalTemperature = ((double)alsavexNumericEditor10.Value) * 1000;
             OnThermalSystemValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -133,7 +133,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The editor shows kilowatt-hours per year and BusinessLogic takes joules, at 3600 s ×
             // 1000 W per kWh. For example, 5 kWh becomes 18,000,000 J.
-            BusinessLogic.HeatingProfileEHeatingTargetYear = ((double)alsavexNumericEditor1.Value) * 3600 * 1000;
+            TmD.HeatingProfileEHeatingTargetYear = ((double)alsavexNumericEditor1.Value) * 3600 * 1000;
             OnThermalSystemValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -152,7 +152,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             // Night setback is on when rbHLPre1995 is checked.
-            BusinessLogic.HeatingProfileIsNightTemperatureLowered = rbHLPre1995.Checked;
+            TmD.HeatingProfileIsNightTemperatureLowered = rbHLPre1995.Checked;
             OnThermalSystemValueChanged(sender, e);
 
             // The remaining controls are updated only after the new setback flag is stored.
@@ -174,7 +174,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This is the same rule as the other setback handler, read from the opposite radio
             // button: setback is on unless rbHLPost1995 is checked.
-            BusinessLogic.HeatingProfileIsNightTemperatureLowered = !rbHLPost1995.Checked;
+            TmD.HeatingProfileIsNightTemperatureLowered = !rbHLPost1995.Checked;
             OnThermalSystemValueChanged(sender, e);
 
             ChechChecked();
@@ -196,7 +196,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The time is stored as whole seconds after refDateTime. For example, a picker 22 h
             // after refDateTime gives 79200.
-            BusinessLogic.HeatingProfileLoweredNightStart = (int)(tpHLActiveStart.Value - refDateTime).TotalSeconds;
+            TmD.HeatingProfileLoweredNightStart = (int)(tpHLActiveStart.Value - _luckyDate).TotalSeconds;
             OnThermalSystemValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -216,7 +216,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This uses the same seconds-after-refDateTime encoding as the start time, so start
             // and end can be compared directly.
-            BusinessLogic.HeatingProfileLoweredNightEnd = (int)(alsavexHourPicker12.Value - refDateTime).TotalSeconds;
+            TmD.HeatingProfileLoweredNightEnd = (int)(alsavexHourPicker12.Value - _luckyDate).TotalSeconds;
             OnThermalSystemValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // When true, the heat load at nominal temperature is the input and the yearly demand
             // is derived. When false, it is the other way round.
-            BusinessLogic.HeatingUserInputHeatload = rbHLDecreasing.Checked;
+            TmD.HeatingUserInputHeatload = rbHLDecreasing.Checked;
             // This recalculates the derived value and switches which of the two editors can be
             // edited.
             this.ShowHideControlsSwitchOptionHeatingTargetEnergy();
@@ -256,7 +256,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This is the counterpart of rbHLDecreasing, so both radio handlers set the same flag
             // consistently.
-            BusinessLogic.HeatingUserInputHeatload = !rbHLNonDecreasing.Checked;
+            TmD.HeatingUserInputHeatload = !rbHLNonDecreasing.Checked;
             this.ShowHideControlsSwitchOptionHeatingTargetEnergy();
         }
 
@@ -282,7 +282,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The start is stored as a day of year (1–366), so only the date part of the picker
             // counts.
-            BusinessLogic.HeatingInactiveStart = tpHLActiveStart3.Value.DayOfYear;
+            TmD.HeatingInactiveStart = tpHLActiveStart3.Value.DayOfYear;
 
             // The heating demand is recalculated only when the day differs from the remembered
             // one, which avoids needless recalculation.
@@ -313,7 +313,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
 
             // The end of the season without heating is stored as a day of year, like the start.
-            BusinessLogic.HeatingInactiveEnd = tpHLActiveEnd11.Value.DayOfYear;
+            TmD.HeatingInactiveEnd = tpHLActiveEnd11.Value.DayOfYear;
 
             if (HeatingInactiveFromTime != tpHLActiveEnd11.Value.DayOfYear)
             {
@@ -328,7 +328,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // When true, the heat load is the input and the static heating demand is derived. When
             // false, the yearly energy is the input and the heat values are derived.
-            bool isDemandAtNormTemperature = BusinessLogic.HeatingUserInputHeatload;
+            bool isDemandAtNormTemperature = TmD.HeatingUserInputHeatload;
 
             if (!isDemandAtNormTemperature)
             {
@@ -356,7 +356,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // If rbHLSpecificValue is checked, the fuel is heating oil. Otherwise, if
             // rbHLEstimateFromBuildingDescription is checked, it is natural gas, and if neither is
             // checked it is liquid gas.
-            BusinessLogic.BoilerFuelType = rbHLSpecificValue.Checked
+            TmD.BoilerFuelType = rbHLSpecificValue.Checked
                 ? BoilerFuelType.Heizoel
                 : rbHLEstimateFromBuildingDescription.Checked ? BoilerFuelType.Erdgas : BoilerFuelType.Fluessiggas;
         }
@@ -366,16 +366,16 @@ namespace BravoMex.PV.Desktop.WinForms
             // The label lists the nominal COP followed by the A-7/W35, A7/W35 and A10/W35 values.
             // The numbers are formatted in the current culture.
             lblHpCop.Text = Resource.VS_CD_COP +
-                            BusinessLogic.HeatPumpNominalCOP.ToString(CultureInfo.CurrentCulture) + "; " +
+                            TmD.HeatPumpNominalCOP.ToString(CultureInfo.CurrentCulture) + "; " +
                             Resource.VS_DETAILED_COP +
-                            BusinessLogic.HeatPumpCOP_Am7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
+                            TmD.HeatPumpCOP_Am7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
                             Resource.VS_DETAILED_COP +
-                            BusinessLogic.HeatPumpCOP_A7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
+                            TmD.HeatPumpCOP_A7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
                             Resource.VS_DETAILED_COP +
-                            BusinessLogic.HeatPumpCOP_A10_W35.ToString(CultureInfo.CurrentCulture) + ")";
+                            TmD.HeatPumpCOP_A10_W35.ToString(CultureInfo.CurrentCulture) + ")";
 
 
-            bool switchOffOn = BusinessLogic.HeatPumpHasSwitchOff;
+            bool switchOffOn = TmD.HeatPumpHasSwitchOff;
 
             alsavexNumericEditor11.Enabled = switchOffOn;
             tpHLActiveEnd.Enabled = switchOffOn;
@@ -387,19 +387,19 @@ namespace BravoMex.PV.Desktop.WinForms
             tpHLActiveEnd1.Enabled = switchOffOn && alsavexNumericEditor11.Value > 2;
             tpHLActiveEnd3.Enabled = switchOffOn && alsavexNumericEditor11.Value > 2;
 
-            if (BusinessLogic.HeatPumpNumberOfSwitchOffPhases == 1)
+            if (TmD.HeatPumpNumberOfSwitchOffPhases == 1)
             {
                 // The last end picker of the active phase count may reach exactly 24 h after
                 // refDateTime, so a period can end at midnight.
-                tpHLActiveStart2.MaxDate = refDateTime.AddHours(24);
+                tpHLActiveStart2.MaxDate = _luckyDate.AddHours(24);
             }
-            if (BusinessLogic.HeatPumpNumberOfSwitchOffPhases == 2)
+            if (TmD.HeatPumpNumberOfSwitchOffPhases == 2)
             {
-                tpHLActiveStart1.MaxDate = refDateTime.AddHours(24);
+                tpHLActiveStart1.MaxDate = _luckyDate.AddHours(24);
             }
-            if (BusinessLogic.HeatPumpNumberOfSwitchOffPhases == 3)
+            if (TmD.HeatPumpNumberOfSwitchOffPhases == 3)
             {
-                tpHLActiveEnd3.MaxDate = refDateTime.AddHours(24);
+                tpHLActiveEnd3.MaxDate = _luckyDate.AddHours(24);
             }
 
             // The old chart is always removed first. When switch-off is off, or the panel has no
@@ -415,35 +415,35 @@ namespace BravoMex.PV.Desktop.WinForms
                 {
                     Text = Resource.VS_HEAT_PUMP_OFF + 1,
                     Pen = ProgramManagement.Gui.Pens.Red,
-                    TimeStart = BusinessLogic.HeatPumpSwitchOff1Start / 60,
-                    TimeEnd = BusinessLogic.HeatPumpSwitchOff1End / 60,
+                    TimeStart = TmD.HeatPumpSwitchOff1Start / 60,
+                    TimeEnd = TmD.HeatPumpSwitchOff1End / 60,
                     ValueBottom = 0,
                     ValueTop = 1
                 });
 
                 // Further zones are added only up to the number of off phases set, so the chart
                 // shows as many bars as there are active periods.
-                if (BusinessLogic.HeatPumpNumberOfSwitchOffPhases > 1)
+                if (TmD.HeatPumpNumberOfSwitchOffPhases > 1)
                 {
                     zones.Add(new Zone
                     {
                         Text = Resource.VS_HEAT_PUMP_OFF + 2,
                         Pen = ProgramManagement.Gui.Pens.Red,
-                        TimeStart = BusinessLogic.HeatPumpSwitchOff2Start / 60,
-                        TimeEnd = BusinessLogic.HeatPumpSwitchOff2End / 60,
+                        TimeStart = TmD.HeatPumpSwitchOff2Start / 60,
+                        TimeEnd = TmD.HeatPumpSwitchOff2End / 60,
                         ValueBottom = 0,
                         ValueTop = 1
                     });
                 }
 
-                if (BusinessLogic.HeatPumpNumberOfSwitchOffPhases > 2)
+                if (TmD.HeatPumpNumberOfSwitchOffPhases > 2)
                 {
                     zones.Add(new Zone
                     {
                         Text = Resource.VS_HEAT_PUMP_OFF + 3,
                         Pen = ProgramManagement.Gui.Pens.Red,
-                        TimeStart = BusinessLogic.HeatPumpSwitchOff3Start / 60,
-                        TimeEnd = BusinessLogic.HeatPumpSwitchOff3End / 60,
+                        TimeStart = TmD.HeatPumpSwitchOff3Start / 60,
+                        TimeEnd = TmD.HeatPumpSwitchOff3End / 60,
                         ValueBottom = 0,
                         ValueTop = 1
                     });
@@ -472,7 +472,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
 
             // The editor shows kilowatts and BusinessLogic takes watts.
-            BusinessLogic.HeatPumpNominalPower = (double)this.alsavexNumericEditor13.Value * 1000;
+            TmD.HeatPumpNominalPower = (double)this.alsavexNumericEditor13.Value * 1000;
             UpdateStatusPanel();
         }
 
@@ -485,11 +485,11 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpType = (int)txtHLThreshold.SelectedValue;
+            TmD.HeatPumpType = (int)txtHLThreshold.SelectedValue;
 
             // The COP values are set from the new heat pump type before the GUI refresh, so the
             // label shows the new type's values.
-            BusinessLogicRelevantInputData.SetCopFromHeatpumpType(BusinessLogic.HeatPumpType);
+            BusinessLogicRelevantInputData.SetCopFromHeatpumpType(TmD.HeatPumpType);
 
             UpdateWaermepumpenGui();
             UpdateStatusPanel();
@@ -504,7 +504,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpHasSwitchOff = chkHLSummit.Checked;
+            TmD.HeatPumpHasSwitchOff = chkHLSummit.Checked;
             UpdateWaermepumpenGui();
         }
 
@@ -514,7 +514,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             // The new count is stored before the refresh, because UpdateWaermepumpenGui reads it
             // to enable pickers and add zones.
-            BusinessLogic.HeatPumpNumberOfSwitchOffPhases = (int)alsavexNumericEditor11.Value;
+            TmD.HeatPumpNumberOfSwitchOffPhases = (int)alsavexNumericEditor11.Value;
             UpdateWaermepumpenGui();
         }
 
@@ -524,7 +524,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             // Off-period times use the same seconds-after-refDateTime encoding as the night
             // setback.
-            BusinessLogic.HeatPumpSwitchOff1Start = (int)(tpHLActiveEnd.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff1Start = (int)(tpHLActiveEnd.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -532,7 +532,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpSwitchOff1End = (int)(tpHLActiveStart2.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff1End = (int)(tpHLActiveStart2.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -540,7 +540,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpSwitchOff2Start = (int)(tpHLActiveEnd2.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff2Start = (int)(tpHLActiveEnd2.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -548,7 +548,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpSwitchOff2End = (int)(tpHLActiveStart1.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff2End = (int)(tpHLActiveStart1.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -556,7 +556,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpSwitchOff3Start = (int)(tpHLActiveEnd1.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff3Start = (int)(tpHLActiveEnd1.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -564,7 +564,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            BusinessLogic.HeatPumpSwitchOff3End = (int)(tpHLActiveEnd3.Value - refDateTime).TotalSeconds;
+            TmD.HeatPumpSwitchOff3End = (int)(tpHLActiveEnd3.Value - _luckyDate).TotalSeconds;
 
             UpdateWaermepumpenGui();
         }
@@ -572,7 +572,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void ThermalSystemHeatPumpHasSwitchOffYMNChanged(object sender, EventArgs e)
         {
             // Switch-off is on when chkHLPositiveClosure is not checked.
-            BusinessLogic.HeatPumpHasSwitchOff = !chkHLPositiveClosure.Checked;
+            TmD.HeatPumpHasSwitchOff = !chkHLPositiveClosure.Checked;
 
             UpdateWaermepumpenGui();
         }
@@ -585,7 +585,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void ThermalSystemHeatPumpHasSwitchOffTChecked(object sender, EventArgs e)
         {
             // rbHPSwitchOnly selects monoenergetic mode. Anything else is bivalent.
-            BusinessLogic.HeatPumpOperationMode = rbHPSwitchOnly.Checked
+            TmD.HeatPumpOperationMode = rbHPSwitchOnly.Checked
                 ? HeatPumpOperationMode.Monoenergetic
                 : HeatPumpOperationMode.Bivalent;
         }

@@ -1,3 +1,5 @@
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
+using Controller = BravoMex.PV.Main.Controller;
 using System;
 using System.Windows.Forms;
 using BravoMex.PV.Main;

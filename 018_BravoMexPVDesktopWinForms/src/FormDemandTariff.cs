@@ -294,7 +294,7 @@ namespace BravoMex.PV.Desktop.WinForms
             BindUtilityCompanies();
             MandatingCo.Text = ViewModel.Name;
             cityTextEditor.Text = ViewModel.City;
-            commercialRadioButton.Checked = ViewModel.TypeOfCostumer == TypeOfCostumer.Gewerbe;
+            commercialRadioButton.Checked = ViewModel.TypeOfCostumer == TypeOfCostumer.Commercial;
             privateRadioButton.Checked = !commercialRadioButton.Checked;
             MindestartPreisTypCombobox.Items.Clear();
             MindestartPreisTypCombobox.Items.Add(Currency + "/" + Resources.RS_Jahr);
@@ -345,7 +345,7 @@ namespace BravoMex.PV.Desktop.WinForms
             PeriodenCombobox.Items.Clear();
             PeriodenCombobox.Items.Add(Resources.RS_jährliche_Bilanzierung);
             PeriodenCombobox.Items.Add(Resources.RS_monatliche_Bilanzierung);
-            PeriodenCombobox.SelectedIndex = ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.annual ? 0 : 1;
+            PeriodenCombobox.SelectedIndex = ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Jaehrlich ? 0 : 1;
 
             SetEditorValue(ViewModel.DemandTariff, demandTariffEditor);
             demandTariffUnitLabel.Text = Currency + "/kWh";
@@ -414,7 +414,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // If neither or both radio buttons are checked, the stored customer type stays
             // unchanged.
             if (commercialRadioButton.Checked && !privateRadioButton.Checked)
-                ViewModel.TypeOfCostumer = TypeOfCostumer.Gewerbe;
+                ViewModel.TypeOfCostumer = TypeOfCostumer.Commercial;
             else if (!commercialRadioButton.Checked && privateRadioButton.Checked)
                 ViewModel.TypeOfCostumer = TypeOfCostumer.privat;
 
@@ -433,15 +433,15 @@ namespace BravoMex.PV.Desktop.WinForms
             ViewModel.HtNt.TimePlusXMinutes = PointsOfTimeCombobox.SelectedIndex * 15;
 
             if (PeriodenCombobox.SelectedIndex == 0)
-                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.annual;
+                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich;
             else
-                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.monthly;
+                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich;
 
             // A tariff that is not net metering is always stored with annual balancing, whatever
             // the hidden period combo shows.
             if (!ViewModel.IsNetMetering)
                 {
-                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.annual;
+                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich;
                 }
 
             ViewModel.Zoning = zoneTariffRadioButton.Checked;
@@ -673,7 +673,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return string.Format(Resources.RS_Bei_unterschiedlichen_Tarifzeiten_kann_die_Mindestmenge_nicht_in_kWh_Monat_angegeben_werden, "kWh/" + Resources.RS_Monat);
                 }
             //Mindestmenge in kWh pro Monat bei jährlicher Bilanzierung nicht möglich
-            if (ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.annual &&
+            if (ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Jaehrlich &&
                 ViewModel.MinimumPriceUnit == MindestPreisUnit.kWhPerMonth &&
                 ViewModel.MinimumPrice > 0)
                 {
@@ -882,7 +882,7 @@ namespace BravoMex.PV.Desktop.WinForms
             weekdayAssignmentLabel.Visible = enabled;
             // The rollover box is visible only with monthly balancing.
             // UpdateSaldoRolloverVisibility applies the same rule from the combo.
-            SaldieniKannIn.Visible = ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.monthly;
+            SaldieniKannIn.Visible = ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Monatlich;
             timeDefinitionsGroupBox.Visible = enabled;
             // The time offset applies only to net-metering tariffs with several tariffs.
             GmtTimeshiftLabel.Visible = enabled && ViewModel.IsNetMetering;
@@ -1175,9 +1175,9 @@ namespace BravoMex.PV.Desktop.WinForms
             {
             var paymentType = PeriodenCombobox.SelectedIndex;
             if (paymentType == 0)
-                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.annual;
+                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich;
             else
-                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.monthly;
+                ViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich;
 
             // The tariff editor header depends on annual versus monthly balancing.
             UcTarifDef.setHeader(paymentType == 0);

@@ -10,10 +10,10 @@ using QuareTix.PV.Main;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Models;
-using Properties = BravoMex.Infrastructure.Resources.Properties;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using Properties = BravoMex.Infrastructure.Resources.Properties;
     public class FormLadestrategieBatterie : Form
     {
         private readonly DbBatterySystemViewModel _batterySystemViewModel;

@@ -1,3 +1,5 @@
+using Controller = BravoMex.PV.Main.Controller;
+using AlsavexCursors = BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1060,7 +1062,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
         {
             InitPvsolDllErrorCode errorCode = task.Result;
             TaskStatus status = task.Status;
-            if (status == TaskStatus.RanToCompletion && errorCode == InitPvsolDllErrorCode.Success)
+            if (status == TaskStatus.RanToCompletion && errorCode == InitPvsolDllErrorCode.NoError)
             {
                 Wow6432.PvsolDllController.SetLanguage();
                 Wow6432.PvsolDllController.SetHelpPath(((IPathProperties)ProgramManagement.Paths).HelpPath);
@@ -1070,7 +1072,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
             // code and the task status. Only AccessDenied goes further than the log.
             string strError = string.Format(StringDecryptor.Get(959667804 ^ 959576248), errorCode, status);
             logger.Error(strError);
-            if (errorCode == InitPvsolDllErrorCode.AccessDenied)
+            if (errorCode == InitPvsolDllErrorCode.FailedThrowError)
             {
                 // The exception is posted to the dispatcher instead of being thrown inside the
                 // continuation. Thrown there, it would only fault the continuation task and nobody

@@ -1,3 +1,4 @@
+using Controller = BravoMex.PV.Main.Controller;
 using System;
 using System.Data.SqlServerCe;
 using System.Linq;

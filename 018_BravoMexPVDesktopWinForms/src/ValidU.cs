@@ -1,5 +1,6 @@
 namespace BravoMex.PV.Desktop.WinForms
 {
+    using Properties = BravoMex.Infrastructure.Resources.Properties;
     using QuareTix.PV.Common;
     using QuareTix.PV.Main.Inverter;
     using System;

@@ -1,5 +1,6 @@
 namespace BravoMex.PV.Desktop.WinForms
 {
+	using Properties = BravoMex.Infrastructure.Resources.Properties;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

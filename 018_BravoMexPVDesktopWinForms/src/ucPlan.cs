@@ -7,6 +7,7 @@ using QuareTix.PV.Main.Plan;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.GUI.Compositors.Plans.Controller;
 using BravoMex.PV.Models;
+using BravoMex.PV.Desktop.WinForms.Presenters;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -149,7 +149,7 @@ public partial class ucPvField : Page, IPvFieldView
 	private void AddHorizon()
 	{
 		// Erstelle einen neuen Horizont
-		Horizon horizon = new(new HorizonPresenter(GetActiveModuleArea().Data.ShadingModel.Data, QuareTix.PV.Main.ProjectController.ProjectModel.MeteoModel.Data.ClimateLocationModel))
+		Horizon horizon = new(new HorizonPresenter(GetSelectedModuleArea().Data.ShadingModel.Data, QuareTix.PV.Main.ProjectController.ProjectModel.MeteoModel.Data.ClimateLocationModel))
 		{
 			Dock = DockStyle.Fill,
 			// Füge ein paar Rand damit der Horizont nicht ganz links abschließt
@@ -227,15 +227,15 @@ public partial class ucPvField : Page, IPvFieldView
 	{
 		// Deleting needs at least two module areas, so the last remaining area can never be
 		// deleted.
-		bool b = bActive && GetModuleAreas().Count > 1;
+		bool b = bActive && ModuleAreas.Count > 1;
 
 		tsbtnDelete.Enabled = b;
 		tsmiDelete.Enabled = b;
 
 		// Setting deletion is allowed in degradation mode even outside a module area node, as long
 		// as there are two or more areas.
-		tsbtnDeleteSetting.Enabled = (GetModuleAreas().Count > 1 && mIsDegradation) || b;
-		tsmiDeleteSetting.Enabled = (GetModuleAreas().Count > 1 && mIsDegradation) || b;
+		tsbtnDeleteSetting.Enabled = (ModuleAreas.Count > 1 && mIsDegradation) || b;
+		tsmiDeleteSetting.Enabled = (ModuleAreas.Count > 1 && mIsDegradation) || b;
 	}
 
 	/// <summary>
@@ -330,16 +330,16 @@ public partial class ucPvField : Page, IPvFieldView
 	private void InitPage()
 	{
 		// Objekt der Präsentationsschicht erstellen
-		this.mPresenter = new PvFieldPresenter(this);
+		this._presenter = new PvFieldPresenter(this);
 
 		this.mContextMenu = this.cmsModuleArea;
 
 		// Assumes at least one module area exists. ElementAt(0) throws on an empty collection.
-		ModuleAreaModel mod = GetModuleAreas().ElementAt(0);
+		ModuleAreaModel mod = ModuleAreas.ElementAt(0);
 
 		// Besonderheit: Regler ist von Datenmodell des ersten Feldes abhängig
 		((NumericUpDown)nudGeneratorPower).Minimum = (decimal)mod.Data.GewuenschteGeneratorleistung.Min.ToDouble();
-		((NumericUpDown)nudGeneratorPower).Maximum = (decimal)mPresenter.GeneratorMaximum(mod.Data.PvModuleModel.NennleistungInKw(), mod.Data.ModulanzahlDirekteEingabe!.Max.ToInt());
+		((NumericUpDown)nudGeneratorPower).Maximum = (decimal)_presenter.GeneratorMaximum(mod.Data.PvModuleModel.NennleistungInKw(), mod.Data.ModulanzahlDirekteEingabe!.Max.ToInt());
 
 		// Globale Benutzeroberflächen-Konfiguration auf das Steuerelement anwenden
 		QuareTix.Common.Forms.GuiConfig.Instance.ConfigureControl(cboMountingSituation);
@@ -506,7 +506,7 @@ public partial class ucPvField : Page, IPvFieldView
 		pbDrawing.Refresh();
 
 		// Azimuthhinweis
-		lblAzimuthHint.Text = mPresenter.AzimutHint(GetActiveModuleArea());
+		lblAzimuthHint.Text = _presenter.AzimutHint(GetSelectedModuleArea());
 	}
 
 	#endregion
@@ -536,7 +536,7 @@ public partial class ucPvField : Page, IPvFieldView
 	private void UpdatePhotoPlanPicture()
 	{
 		BravoMex.PV.Main.ProgramManagement.Interfaces.IPathProperties paths = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths;
-		PhotoPlanModel ppm = new(GetActiveModuleArea(), paths.PhotoplanDir, paths.StartUpDir);
+		PhotoPlanModel ppm = new(GetSelectedModuleArea(), paths.PhotoplanDir, paths.StartUpDir);
 
 		UpdatePhotoPlanInfo(ppm);
 
@@ -629,7 +629,7 @@ public partial class ucPvField : Page, IPvFieldView
 		pnlShading.Visible = false;
 
 		// Only the field-properties view counts as a module area for enabling the toolbar buttons.
-		EnableControls(GetModuleAreas().Count, am == PVSettings.PVFeldEigenschaften);
+		EnableControls(ModuleAreas.Count, am == PVSettings.PVFeldEigenschaften);
 
 		switch (am)
 		{
@@ -676,8 +676,8 @@ public partial class ucPvField : Page, IPvFieldView
 	private void UpdateLayout()
 	{
 		// Ein- Ausblenden von Panels in Abhängigkeit der gewählten Vorlage
-		btnPhotoPlan.TabStop = GetActiveModuleArea().Data.HasPhotoplan;
-		pnlRoof.TabStop = GetActiveModuleArea().IsRoof;
+		btnPhotoPlan.TabStop = GetSelectedModuleArea().Data.HasPhotoplan;
+		pnlRoof.TabStop = GetSelectedModuleArea().IsRoof;
 		nudModuleCount.TabStop = !chkLockInput.Checked;
 		nudGeneratorPower.TabStop = !chkLockInput.Checked;
 		cboModule.TabStop = !chkLockInput.Checked;
@@ -691,21 +691,21 @@ public partial class ucPvField : Page, IPvFieldView
 		// The row after the photo-plan row is a spacer. It is only shown when both the photo plan
 		// and the roof panel are visible.
 		int iRowIndex = tlpMain.GetRow(pbPhotoPlan);
-		tlpMain.RowStyles[iRowIndex].Height = GetActiveModuleArea().Data.HasPhotoplan ? 80 : 0;
+		tlpMain.RowStyles[iRowIndex].Height = GetSelectedModuleArea().Data.HasPhotoplan ? 80 : 0;
 		int iRowIndexRoof = tlpMain.GetRow(pnlRoof);
-		tlpMain.RowStyles[iRowIndexRoof].Height = GetActiveModuleArea().IsRoof ? 90 : 0;
-		pnlRoof.Visible = GetActiveModuleArea().IsRoof;
-		tlpMain.RowStyles[iRowIndex + 1].Height = GetActiveModuleArea().Data.HasPhotoplan && GetActiveModuleArea().IsRoof ? 10 : 0;
+		tlpMain.RowStyles[iRowIndexRoof].Height = GetSelectedModuleArea().IsRoof ? 90 : 0;
+		pnlRoof.Visible = GetSelectedModuleArea().IsRoof;
+		tlpMain.RowStyles[iRowIndex + 1].Height = GetSelectedModuleArea().Data.HasPhotoplan && GetSelectedModuleArea().IsRoof ? 10 : 0;
 		iRowIndex = tlpMain.GetRow(pnlRoofData);
-		tlpMain.RowStyles[iRowIndex].Height = GetActiveModuleArea().IsRoof ? 130 : 0;
+		tlpMain.RowStyles[iRowIndex].Height = GetSelectedModuleArea().IsRoof ? 130 : 0;
 		iRowIndex = tlpMain.GetRow(pnlFieldData);
-		tlpMain.RowStyles[iRowIndex].Height = GetActiveModuleArea().IsRoof ? 0 : 260;
+		tlpMain.RowStyles[iRowIndex].Height = GetSelectedModuleArea().IsRoof ? 0 : 260;
 		int iRowIndex2 = tlpMain.GetRow(tlpMountingSituation);
-		tlpMain.RowStyles[iRowIndex2].Height = GetActiveModuleArea().IsRoof ? 0 : 80;
+		tlpMain.RowStyles[iRowIndex2].Height = GetSelectedModuleArea().IsRoof ? 0 : 80;
 
 		// Bifaziale Eingaben nur bei bifazialem Modul anzeigen
-		bool hasBifaciality = GetActiveModuleArea().Data.BifacialityModel.HasBifaciality;
-		bool bifacial = GetActiveModuleArea().Data.PvModuleModel.Data.BifacialityFactor > 0;
+		bool hasBifaciality = GetSelectedModuleArea().Data.BifacialityModel.HasBifaciality;
+		bool bifacial = GetSelectedModuleArea().Data.PvModuleModel.Data.BifacialityFactor > 0;
 		mBifacialControl.Visible = bifacial;
 		pnlBifacial.Visible = true;
 
@@ -713,13 +713,13 @@ public partial class ucPvField : Page, IPvFieldView
 		tlpMain.RowStyles[iRowIndex].Height = hasBifaciality ? 230 : 90;
 
 		// Steuerelemente für aufgeständerte Module ein-/ausblenden
-		lblMountingStructure.Visible = GetActiveModuleArea().IsAufgestaendert;
-		ctlMountingStructure.Visible = GetActiveModuleArea().IsAufgestaendert;
-		lblMountingAngle.Visible = GetActiveModuleArea().IsAufgestaendert;
-		ctlMountingAngle.Visible = GetActiveModuleArea().IsAufgestaendert;
+		lblMountingStructure.Visible = GetSelectedModuleArea().IsAufgestaendert;
+		ctlMountingStructure.Visible = GetSelectedModuleArea().IsAufgestaendert;
+		lblMountingAngle.Visible = GetSelectedModuleArea().IsAufgestaendert;
+		ctlMountingAngle.Visible = GetSelectedModuleArea().IsAufgestaendert;
 
 		// Einbausituation für Dachmodule ein-/ausblenden
-		pnlRoofMountingSituation.Visible = GetActiveModuleArea().IsRoof;
+		pnlRoofMountingSituation.Visible = GetSelectedModuleArea().IsRoof;
 
 		// Position der Einbausituation anpassen
 		cboMountingSituation.Location = new Point(nudModuleCount.Location.X, lblMountingSituation.Location.Y - 4);
@@ -758,11 +758,11 @@ public partial class ucPvField : Page, IPvFieldView
 	{
 		// Only these three tracking types are simulated. For any other type the tilt stays
 		// unchanged.
-		if (GetActiveModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
+		if (GetSelectedModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
 		{
 			iMainPresenter.SetCursorWaiting();
 			double east = Math.Round(((NumericUpDown)nudAzimuth).Value.ToDouble(), 0);
-			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclinationFixedAzimuth(GetActiveModuleArea().Data.Id, east);
+			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclinationFixedAzimuth(GetSelectedModuleArea().Data.Id, east);
 			// A negative simulated tilt is clamped to 0 for fixed mounting.
 			nudTilt.Value = (decimal)Math.Max(ang, 0.0);
 			iMainPresenter.SetCursorDefault();
@@ -770,20 +770,20 @@ public partial class ucPvField : Page, IPvFieldView
 			new QuareTix.PV.Main.Infrastructure.StatisticsTracker().TrackView(Resources.RS_NachfuehrungKeine);
 		}
 
-		if (GetActiveModuleArea().Data.PvTrackingModel.HasEinachsigNord)
+		if (GetSelectedModuleArea().Data.PvTrackingModel.HasEinachsigNord)
 		{
 			iMainPresenter.SetCursorWaiting();
-			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetActiveModuleArea().Data.Id);
+			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetSelectedModuleArea().Data.Id);
 			nudTilt.Value = (decimal)ang;
 			iMainPresenter.SetCursorDefault();
 
 			new QuareTix.PV.Main.Infrastructure.StatisticsTracker().TrackView(Resources.RS_EinachsigNord);
 		}
 
-		if (GetActiveModuleArea().Data.PvTrackingModel.HasEinachsigVertikaleDrehachse)
+		if (GetSelectedModuleArea().Data.PvTrackingModel.HasEinachsigVertikaleDrehachse)
 		{
 			iMainPresenter.SetCursorWaiting();
-			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetActiveModuleArea().Data.Id);
+			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetSelectedModuleArea().Data.Id);
 			nudTilt.Value = (decimal)ang;
 			iMainPresenter.SetCursorDefault();
 
@@ -802,9 +802,9 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="e">Ereignisparameter</param>
 	private void OnCopyModuleArea(object sender, EventArgs e)
 	{
-		mPresenter.CopyModuleArea(GetActiveModuleArea());
-		lblGeneratorPower.Text = GetModuleAreas().GeneratorleistungText;
-		lblGeneratorArea.Text = GetModuleAreas().GeneratorflaecheText;
+		_presenter.CopyModuleArea(GetSelectedModuleArea());
+		lblGeneratorPower.Text = ModuleAreas.GeneratorleistungText;
+		lblGeneratorArea.Text = ModuleAreas.GeneratorflaecheText;
 
 		base.UpdateStatusPanel();
 	}
@@ -827,12 +827,12 @@ public partial class ucPvField : Page, IPvFieldView
 		mIsDeleting = true;
 
 		// Löschen der Modulfläche
-		mPresenter.DeleteModuleArea(GetActiveModuleArea().Data.Id);
-		lblGeneratorPower.Text = GetModuleAreas().GeneratorleistungText;
-		lblGeneratorArea.Text = GetModuleAreas().GeneratorflaecheText;
+		_presenter.DeleteModuleArea(GetSelectedModuleArea().Data.Id);
+		lblGeneratorPower.Text = ModuleAreas.GeneratorleistungText;
+		lblGeneratorArea.Text = ModuleAreas.GeneratorflaecheText;
 
 		// Steuerelemente aktualisieren
-		this.EnableControls(GetModuleAreas().Count, treeModuleAreas.SelectedNodes[0].Level == 0);
+		this.EnableControls(ModuleAreas.Count, treeModuleAreas.SelectedNodes[0].Level == 0);
 		// Erst wenn alles erfolgreich ausgeführt wurde
 		this.mIsDeleting = false;
 		base.UpdateStatusPanel();

@@ -35,14 +35,14 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             (numNeigungsWinkel.Tag as ValueForGui<int>).Value = numNeigungsWinkel.Value.ToInt();
-            RefreshArea(GetModuleArea());
+            RefreshArea(GetSelectedModuleArea());
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
         }
 
         private void btnNewArea_Click(object sender, EventArgs e)
         {
-            Presenter.NewModuleArea();
+            _presenter.NewModuleArea();
             lblGeneratorleistung.Text = GetPvFieldModel().GeneratorleistungText;
             lblGeneratorflaeche.Text = GetPvFieldModel().GeneratorflaecheText;
             base.UpdateStatusPanel();
@@ -74,13 +74,13 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 if (_tabIndex == 0)
                 {
-                    GetModuleArea().CopyVerschattung(_currentModuleArea);
+                    GetSelectedModuleArea().CopyVerschattung(_currentModuleArea);
                     SetzeWerteVerschattung((selectedTreeNode.Tag as ModuleAreaModel).Data.ShadingModel);
                 }
             }
             else if (_tabIndex == 1)
             {
-                GetModuleArea().CopyDegradation(_currentModuleArea);
+                GetSelectedModuleArea().CopyDegradation(_currentModuleArea);
                 SetzeWerteVerlust(selectedTreeNode.Tag as ModuleAreaModel);
             }
         }
@@ -97,7 +97,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             _currentModuleArea = new ModuleAreaModel(Guid.Empty, string.Empty);
-            _currentModuleArea.CopyVerluste(GetModuleArea());
+            _currentModuleArea.CopyVerluste(GetSelectedModuleArea());
 
             SetControlValues(true);
         }
@@ -112,16 +112,16 @@ namespace BravoMex.PV.Desktop.WinForms
             // Compares against the stored count so that a programmatic change that leaves the
             // count as it is does not trigger a recalculation. This also stops the loop with
             // numGenLeistung_ValueChanged, which sets this control in turn.
-            if (GetModuleArea().Data.ModulanzahlDirekteEingabe.Value == numAnzahlFelder.Value.ToInt())
+            if (GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value == numAnzahlFelder.Value.ToInt())
             {
                 // no value change
                 return;
             }
 
-            GetModuleArea().Data.ModulanzahlDirekteEingabe.Value = numAnzahlFelder.Value.ToInt();
+            GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value = numAnzahlFelder.Value.ToInt();
             // Output follows from the module count times the module's rated output in kW, rounded
             // to two places; for example 24 modules at 0.4 kW give 9.6.
-            var generatorLeistung = (GetModuleArea().Data.ModulanzahlDirekteEingabe.Value * GetModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(2);
+            var generatorLeistung = (GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value * GetSelectedModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(2);
             numGenLeistung.Value = (decimal)generatorLeistung;
 
             SetInformationText();
@@ -132,7 +132,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void numHorizont_ValueChanged(object sender, EventArgs e)
         {
             // Prozentausdruck setzen.
-            GetModuleArea().Data.ShadingModel.Data.ShadingInPercent.Value = numHorizont.Value.ToDouble();
+            GetSelectedModuleArea().Data.ShadingModel.Data.ShadingInPercent.Value = numHorizont.Value.ToDouble();
         }
 
         private void TreeView1_AfterSelect(object sender, SelectEventArgs e)
@@ -179,7 +179,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            string newName = Presenter.RenameModulArea(GetModuleArea(), _vorEditText.ToString());
+            string newName = _presenter.RenameModulArea(GetSelectedModuleArea(), _vorEditText.ToString());
             if (newName != _vorEditText.ToString())
             {
                 MessageBox.Show(Resources.RS_ModulflaechenNameZuLang);
@@ -210,7 +210,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             (numAusrichtung.Tag as ValueForGui<int>).Value = numAusrichtung.Value.ToInt();
 
-            if (GetModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
+            if (GetSelectedModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
             {
                 LoadArea();
             }
@@ -225,8 +225,8 @@ namespace BravoMex.PV.Desktop.WinForms
             lblStartDach.Enabled = false;// flackert sonst
             try
             {
-                Presenter.StartRoof(GetModuleArea());
-                RefreshArea(GetModuleArea());
+                _presenter.StartRoof(GetSelectedModuleArea());
+                RefreshArea(GetSelectedModuleArea());
             }
             finally
             {
@@ -254,7 +254,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 new StatisticsTracker().TrackView(Resources.RV_Main_PhotoPlan);
 
-                var photoPlanModel = new PhotoPlanModel(GetModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir);
+                var photoPlanModel = new PhotoPlanModel(GetSelectedModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir);
 
                 photoPlanModel.StartPhotoplan(UnitSystems.UnitSystemIsWithAwg(), new HelpController().GetHelpUri(HelpIDs.PvModules_PhotoPlan));
 
@@ -279,8 +279,8 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            GetModuleArea().Data.EinbausituationDirekteEingabe.Value = cPlattenModulTyp.SelectedIndex;
-            RefreshArea(GetModuleArea());
+            GetSelectedModuleArea().Data.EinbausituationDirekteEingabe.Value = cPlattenModulTyp.SelectedIndex;
+            RefreshArea(GetSelectedModuleArea());
             LayoutnumAnzahlFelder();
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
@@ -289,16 +289,16 @@ namespace BravoMex.PV.Desktop.WinForms
         private void linkModule_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             new StatisticsTracker().TrackView(Resources.RV_Main_ModulpreissYstemRechner);
-            Presenter.ModulAnzahlAusVerbrauchForm(GetModuleArea());
+            _presenter.ModulAnzahlAusVerbrauchForm(GetSelectedModuleArea());
         }
 
         private void optStatistik_ValueChanged(object sender, EventArgs e)
         {
             // Index 0 of opt1Y means no horizon shading. The percentage input is shown only then,
             // and the horizon panel only otherwise.
-            GetModuleArea().Data.ShadingModel.Data.IsHorizonShading = opt1Y.CheckedIndex != 0;
+            GetSelectedModuleArea().Data.ShadingModel.Data.IsHorizonShading = opt1Y.CheckedIndex != 0;
 
-            var isHorizontVerschattung = GetModuleArea().Data.ShadingModel.Data.IsHorizonShading;
+            var isHorizontVerschattung = GetSelectedModuleArea().Data.ShadingModel.Data.IsHorizonShading;
 
             numHorizont.Visible = !isHorizontVerschattung;
             lblHorizont.Visible = !isHorizontVerschattung;
@@ -309,7 +309,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // The field id passed to the dialog is the area's position in the generator's module
             // area list. The status panel is refreshed only when the dialog returns OK.
-            if (new FormParameter(OptionsGroup.Inst.SimulationModulfeld) { FeldId = ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Index(GetModuleArea().Data.Id) }.ShowDialog() == DialogResult.OK)
+            if (new FormParameter(OptionsGroup.Inst.SimulationModulfeld) { FeldId = ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Index(GetSelectedModuleArea().Data.Id) }.ShowDialog() == DialogResult.OK)
             {
                 base.UpdateStatusPanel();
             }
@@ -333,7 +333,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void chkFotoplanImportieren_CheckedChanged(object sender, EventArgs e)
         {
-            GetModuleArea().Data.HasPhotoplan = chkFotoplanImportieren.Checked;
+            GetSelectedModuleArea().Data.HasPhotoplan = chkFotoplanImportieren.Checked;
             LayoutPhotoPlan();
             LayoutnumAnzahlFelder();
         }
@@ -344,16 +344,16 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void btnImportPhotoplan_Click(object sender, EventArgs e)
         {
-            var photoPlanModel = new PhotoPlanModel(GetModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir).PhotoPlanResultsModel;
+            var photoPlanModel = new PhotoPlanModel(GetSelectedModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir).PhotoPlanResultsModel;
 
             if (NotImportPhotoplanToRoofOrField(photoPlanModel))
             {
                 return;
             }
 
-            if (GetModuleArea().IsRoof)
+            if (GetSelectedModuleArea().IsRoof)
             {
-                Presenter.ImportPhotoplanToRoof(GetModuleArea());
+                _presenter.ImportPhotoplanToRoof(GetSelectedModuleArea());
                 LoadRoof();
             }
             else
@@ -371,18 +371,18 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void ResetEditor_Value_Changed(object sender, EventArgs e)
         {
-            GetModuleArea().Data.PvSystemDesignType = chkFeldAlsDachsystem.Checked ? PvSystemDesignType.Roof : PvSystemDesignType.Field;
+            GetSelectedModuleArea().Data.PvSystemDesignType = chkFeldAlsDachsystem.Checked ? PvSystemDesignType.Roof : PvSystemDesignType.Field;
 
-            if (GetModuleArea().Data.PvSystemDesignType == PvSystemDesignType.Roof)
+            if (GetSelectedModuleArea().Data.PvSystemDesignType == PvSystemDesignType.Roof)
             {
-                GetModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = 0;
+                GetSelectedModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = 0;
             }
 
             LoadRoof();
             LayoutnumAnzahlFelder();
-            LoadArea(GetModuleArea());
+            LoadArea(GetSelectedModuleArea());
 
-            Presenter.ActivateWarning(GetModuleArea());
+            _presenter.ActivateWarning(GetSelectedModuleArea());
         }
 
         /// <summary>
@@ -391,15 +391,15 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void numGenLeistung_ValueChanged(object sender, EventArgs e)
         {
-            if (GetModuleArea().Data.GewuenschteGeneratorleistung.Value == numGenLeistung.Value.ToDouble())
+            if (GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value == numGenLeistung.Value.ToDouble())
             {
                 return;
             }
-            GetModuleArea().Data.GewuenschteGeneratorleistung.Value = (double)numGenLeistung.Value;
+            GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value = (double)numGenLeistung.Value;
             // The count is output divided by the module's rated output, rounded to a whole number
             // and held at least 1; for example 9.6 kW at 0.4 kW gives 24, and 0.1 kW gives 1
             // rather than 0.
-            var anzahl = (GetModuleArea().Data.GewuenschteGeneratorleistung.Value / GetModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(0).ToInt();
+            var anzahl = (GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value / GetSelectedModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(0).ToInt();
             numAnzahlFelder.Value = Math.Max(anzahl, 1);
             SetInformationText();
             base.UpdateStatusPanel();
@@ -415,26 +415,26 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            GetModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = tlaETyp.SelectedIndex;
-            GetModuleArea().LimitsNachfuehrung();
-            GetModuleArea().DefaultWerteNachfuehrung(ProjectModel.MeteoModel.Data.ClimateLocationModel.IsNorthernHemisphere);
-            LayoutTrackerPeriod(GetModuleArea());
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = tlaETyp.SelectedIndex;
+            GetSelectedModuleArea().LimitsNachfuehrung();
+            GetSelectedModuleArea().DefaultWerteNachfuehrung(ProjectModel.MeteoModel.Data.ClimateLocationModel.IsNorthernHemisphere);
+            LayoutTrackerPeriod(GetSelectedModuleArea());
             base.UpdateStatusPanel();
         }
 
         private void chkBacktracking_CheckedChanged(object sender, EventArgs e)
         {
-            GetModuleArea().Data.PvTrackingModel.Data.Backtracking.Value = chkBacktracking.Checked;
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.Backtracking.Value = chkBacktracking.Checked;
         }
         
         private void numGST_ValueChanged(object sender, EventArgs e)
         {
-            GetModuleArea().Data.PvTrackingModel.Data.GroundUtilization.Value = numGST.Value.ToDouble();
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.GroundUtilization.Value = numGST.Value.ToDouble();
         }
 
         private void cmbVsb_SelectedIndexChanged(object sender, EventArgs e)
         {
-            GetPvFieldModel().NewModul(GetModuleArea());
+            GetPvFieldModel().NewModul(GetSelectedModuleArea());
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
         }
@@ -450,12 +450,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void mnuSetzeDegradationAlleFelder_Click(object sender, EventArgs e)
         {
-            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetModuleArea());
+            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
         }
 
         private void mnuSetzeDegradationAlleFelder_Click_1(object sender, EventArgs e)
         {
-            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetModuleArea());
+            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
         }
 
         protected override void Dispose(bool disposing)

@@ -33,15 +33,15 @@ namespace BravoMex.PV.Desktop.WinForms
         private IPvFieldPresenter _presenter; // Presenter
 
         #region Properties
-        private ModuleAreaModel _selectedArea;
+        private ModuleAreaModel _currentModuleArea;
         private object _updateInformationErrorCollector;
         private bool _showAlways;
         private int _maxModulanzahl;
         private bool _lastPhotoplan;
         private string _tmpImageFilename;
         private System.Windows.Forms.ComboBox cbEinbausituation;
-        private ucBifacial _ucBifacial;
-        private bool _isLoading;
+        private ucBifacial mBifacialControl;
+        private bool _isInitSohw;
 
         private Control _emptyTab;
         private ucFastSelection<ProductsPVModule> _ucFastSelection;

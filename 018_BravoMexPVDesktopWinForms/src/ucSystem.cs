@@ -639,7 +639,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 nameof(MeteoValueForGui.Location)));
 
             this.lblSimulationsparameter.Visible = ProgramManagement.Features.WithMeteoParameter;
-            var presenter = new DB.PVDBViewLoader();
+            var presenter = new ViewLoader.PVDBViewLoader();
 
             // The fast-selection presenter is given this page's callbacks for picking a file,
             // changing the location and saving the id. It starts on the project's current meteo

@@ -8,6 +8,7 @@ using QuareTix.PV.Main;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.WorkflowManager;
 using Resources = BravoMex.Infrastructure.Resources;
+using ThermalSystemIcons = BravoMex.PV.Desktop.WinForms.ucThermalSystem.DeviceType;
 using BravoMex.PV.DB;
 using BravoMex.PV.DB.Core;
 using BravoMex.PV.Main;
@@ -57,63 +58,63 @@ namespace BravoMex.PV.Desktop.WinForms
       inAdjust = true;
       #region System Einstellungen
 
-      ucstwSystemConfigurationSelection.SelectedValue = GetConfig().SystemType;
+      ucstwSystemConfigurationSelection.SelectedValue = TmD.SystemType;
       lblSteplessPowerOutput.Text = Resources.Properties.Resources.RS_Stufenlos;
-      rbtnSteplessPowerOutput.Checked = GetConfig().StorageTankHasHeatingRodSteplessPowerOutput;
-      rbtnStepControl.Checked = !GetConfig().StorageTankHasHeatingRodSteplessPowerOutput;
+      rbtnSteplessPowerOutput.Checked = TmD.StorageTankHasHeatingRodSteplessPowerOutput;
+      rbtnStepControl.Checked = !TmD.StorageTankHasHeatingRodSteplessPowerOutput;
       #endregion
 
       #region Speicher
       numHeatingRodPowerGui.Minimum = 0.01m;
       numHeatingRodPowerGui.Maximum = 100;
-      SetNumberEditorValue(numHeatingRodPowerGui, getHeizung().HeizstabMaxLeistung);
+      SetNumberEditorValue(numHeatingRodPowerGui, ThermalModel.HeizstabMaxLeistung);
 
       numNumberOfSteps.Minimum = 1m;
       numNumberOfSteps.Maximum = 100;
-      SetNumberEditorValue(numNumberOfSteps, GetConfig().StorageTankHeatingRodPowerSteps.Length);
+      SetNumberEditorValue(numNumberOfSteps, TmD.StorageTankHeatingRodPowerSteps.Length);
 
       numVolumeGui.Minimum = 1m;
       numVolumeGui.Maximum = 10000;
       // Volume in litres from a cylinder: height * diameter² * π / 4 gives m³, times 1000 gives
       // litres. Example: 1.5 m high and 0.6 m across gives about 0.424 m³, which rounds to 424 l.
-      SetNumberEditorValue(numVolumeGui, Math.Round(GetConfig().StorageTankHeight * GetConfig().StorageTankDiameter* GetConfig().StorageTankDiameter* Math.PI / 4 *1000, 0));
+      SetNumberEditorValue(numVolumeGui, Math.Round(TmD.StorageTankHeight * TmD.StorageTankDiameter* TmD.StorageTankDiameter* Math.PI / 4 *1000, 0));
 
       numHeightGui.Minimum = 0.1m;
       numHeightGui.Maximum = 100;
-      SetNumberEditorValue(numHeightGui, GetConfig().StorageTankHeight);
+      SetNumberEditorValue(numHeightGui, TmD.StorageTankHeight);
 
       numIsolationGui.Minimum = 1m;
       numIsolationGui.Maximum = 1000;
       // Insulation is stored in metres and edited in millimetres.
-      SetNumberEditorValue(numIsolationGui, GetConfig().StorageTankIsolationThickness*1000);
+      SetNumberEditorValue(numIsolationGui, TmD.StorageTankIsolationThickness*1000);
 
       numRoomTemp.Minimum = 0m;
       numRoomTemp.Maximum = 50;
-      SetNumberEditorValue(numRoomTemp, GetConfig().StorageTankMeanTemperatureInHeatedSideRooms);
+      SetNumberEditorValue(numRoomTemp, TmD.StorageTankMeanTemperatureInHeatedSideRooms);
 
       numTemperatureForBoiler.Minimum = 20;
       numTemperatureForBoiler.Maximum = 100;
-      SetNumberEditorValue(numTemperatureForBoiler, GetConfig().StorageTankMaxTemperatureForBoiler);
+      SetNumberEditorValue(numTemperatureForBoiler, TmD.StorageTankMaxTemperatureForBoiler);
 
       numTemperature.Minimum = 20;
       numTemperature.Maximum = 100;
-      SetNumberEditorValue(numTemperature, GetConfig().StorageTankMaxTemperatureForHeatingRod);
+      SetNumberEditorValue(numTemperature, TmD.StorageTankMaxTemperatureForHeatingRod);
 
-      checkLegionella.Checked = GetConfig().StorageTankIsLegionellaControlActive;
+      checkLegionella.Checked = TmD.StorageTankIsLegionellaControlActive;
       // Two checkboxes show one flag, inverted on the second. Their handlers both write the same
       // flag.
-      checkBoxLegionella.Checked = !GetConfig().StorageTankIsLegionellaControlActive;
+      checkBoxLegionella.Checked = !TmD.StorageTankIsLegionellaControlActive;
 
       numRoomTempLegionella.Minimum = 20;
       numRoomTempLegionella.Maximum = 100;
-      SetNumberEditorValue(numRoomTempLegionella, GetConfig().StorageTankLegionellaTargetTemperature);
+      SetNumberEditorValue(numRoomTempLegionella, TmD.StorageTankLegionellaTargetTemperature);
 
       // Times of day are stored as seconds after midnight and shown as a time on referenceDay. The
       // setter subtracts referenceDay again.
-      dateTimeControlStart.Value = referenceDay.AddSeconds(GetConfig().StorageTankLegionellaControlStartTime);
+      dateTimeControlStart.Value = _luckyDate.AddSeconds(TmD.StorageTankLegionellaControlStartTime);
       // The interval is stored in seconds and offered in days. Example: 604800 s is shown as 7
       // days. Integer division drops any part of a day.
-      comboBoxCounter.SelectedValue = GetConfig().StorageTankLegionellaControlInterval / 24 / 3600;
+      comboBoxCounter.SelectedValue = TmD.StorageTankLegionellaControlInterval / 24 / 3600;
       #endregion
 
       #region Warmwasser
@@ -121,100 +122,100 @@ namespace BravoMex.PV.Desktop.WinForms
       numYearlyWarmWaterDemand.Maximum = 100000;
       // Energies are stored in joules and shown in kWh (1 kWh = 3.6e6 J). Example: 7.2e9 J is
       // shown as 2000 kWh.
-      SetNumberEditorValue(numYearlyWarmWaterDemand, GetConfig().WarmWaterProfileYearlyEnergyDemand / 3.6e6);
-      cbWarmwaterProfil.SelectedValue = GetConfig().WarmwaterProfile.Id;
+      SetNumberEditorValue(numYearlyWarmWaterDemand, TmD.WarmWaterProfileYearlyEnergyDemand / 3.6e6);
+      cbWarmwaterProfil.SelectedValue = TmD.WarmwaterProfile.Id;
       #endregion
 
       #region Heizung
       numRoomTempGui.Minimum = 15;
       numRoomTempGui.Maximum = 40;
-      SetNumberEditorValue(numRoomTempGui, GetConfig().HeatingProfileTRoomNominal - 273.15);
+      SetNumberEditorValue(numRoomTempGui, TmD.HeatingProfileTRoomNominal - 273.15);
 
       numHeatingThresholdGui.Minimum = (decimal)0;
       numHeatingThresholdGui.Maximum = (decimal)40;
-      SetNumberEditorValue(numHeatingThresholdGui, GetConfig().HeatingProfileTHeatingThreshold - 273.15);
+      SetNumberEditorValue(numHeatingThresholdGui, TmD.HeatingProfileTHeatingThreshold - 273.15);
 
       numAreaEffweheGui.Minimum = (decimal)10;
       numAreaEffweheGui.Maximum = (decimal)10000;
-      SetNumberEditorValue(numAreaEffweheGui, GetConfig().HeatingProfileAreaEffective);
+      SetNumberEditorValue(numAreaEffweheGui, TmD.HeatingProfileAreaEffective);
 
       numNominalTemperatureGui.Minimum = (decimal)-20;
       numNominalTemperatureGui.Maximum = (decimal)20;
-      SetNumberEditorValue(numNominalTemperatureGui, GetConfig().HeatingProfileTAmbNominal - 273.15);
+      SetNumberEditorValue(numNominalTemperatureGui, TmD.HeatingProfileTAmbNominal - 273.15);
 
-      checkBoxUserInputHeatload.Checked = GetConfig().HeatingUserInputHeatload;
-      checkBoxUserInputHeatingEnergy.Checked = !GetConfig().HeatingUserInputHeatload;
+      checkBoxUserInputHeatload.Checked = TmD.HeatingUserInputHeatload;
+      checkBoxUserInputHeatingEnergy.Checked = !TmD.HeatingUserInputHeatload;
 
       numHeatingRodPower.Minimum = 1m;
       numHeatingRodPower.Maximum = 100000m;
       // Heating load is stored in W and shown in kW.
-      SetNumberEditorValue(numHeatingRodPower, GetConfig().HeatingProfileHeatingLoadAtNominalTemperature / 1000.0);
+      SetNumberEditorValue(numHeatingRodPower, TmD.HeatingProfileHeatingLoadAtNominalTemperature / 1000.0);
 
       numHeatingEnergy.Minimum = 1m;
       numHeatingEnergy.Maximum = 100000000m;
-      SetNumberEditorValue(numHeatingEnergy, GetConfig().HeatingProfileEHeatingTargetYear / 3.6e6);
+      SetNumberEditorValue(numHeatingEnergy, TmD.HeatingProfileEHeatingTargetYear / 3.6e6);
 
-      checkBoxNightTemperatureLowering.Checked = GetConfig().HeatingProfileIsNightTemperatureLowered;
-      checkBoxNightVal.Checked = !GetConfig().HeatingProfileIsNightTemperatureLowered;
+      checkBoxNightTemperatureLowering.Checked = TmD.HeatingProfileIsNightTemperatureLowered;
+      checkBoxNightVal.Checked = !TmD.HeatingProfileIsNightTemperatureLowered;
 
       numDecreaseGui.Minimum = (decimal)0;
       numDecreaseGui.Maximum = (decimal)20;
-      SetNumberEditorValue(numDecreaseGui, GetConfig().HeatingProfileDeltaTRoomNight);
+      SetNumberEditorValue(numDecreaseGui, TmD.HeatingProfileDeltaTRoomNight);
 
       // Night-lowering times are seconds after midnight, placed on a fixed day only so they can be
       // shown as a time.
-      dateTimeNightStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(GetConfig().HeatingProfileLoweredNightStart);
-      dateTimeNightEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(GetConfig().HeatingProfileLoweredNightEnd);
+      dateTimeNightStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightStart);
+      dateTimeNightEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightEnd);
       // Inactive heating days are 1-based day-of-year numbers, so day 1 maps to the first day of
       // the year.
-      dateTimeHeatingDownDayStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(GetConfig().HeatingInactiveStart - 1);
-      dateTimeHeatingDayDayEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(GetConfig().HeatingInactiveEnd - 1);
+      dateTimeHeatingDownDayStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveStart - 1);
+      dateTimeHeatingDayDayEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveEnd - 1);
       #endregion
 
       #region Kessel
-      radioBEOil.Checked = getHeizung().BoilerFuelTypeIsOil;
-      radioBEGas.Checked = getHeizung().BoilerFuelTypeIsGas;
-      radioBEWood.Checked = getHeizung().BoilerFuelTypeIsWood;
+      radioBEOil.Checked = ThermalModel.BoilerFuelTypeIsOil;
+      radioBEGas.Checked = ThermalModel.BoilerFuelTypeIsGas;
+      radioBEWood.Checked = ThermalModel.BoilerFuelTypeIsWood;
       #endregion
 
       #region Wärmepumpe
       #region Electric input power
       numElectricInputPower.Minimum = (decimal)0.1;
       numElectricInputPower.Maximum = (decimal)1000;
-      SetNumberEditorValue(numElectricInputPower, GetConfig().HeatPumpNominalPower / 1000);
+      SetNumberEditorValue(numElectricInputPower, TmD.HeatPumpNominalPower / 1000);
       #endregion
       #region Heat pump type
-      cmbHeisspumpenart.SelectedValue = GetConfig().HeatPumpType;
+      cmbHeisspumpenart.SelectedValue = TmD.HeatPumpType;
       #endregion
       #region Betriebsweise der Wärmepumpe
-      rbtnMonovalent.Checked = GetConfig().HeatPumpOperationMode == HeatPumpOperationMode.Monovalent;
-      rbtnBivalent.Checked = GetConfig().HeatPumpOperationMode == HeatPumpOperationMode.Bivalent;
+      rbtnMonovalent.Checked = TmD.HeatPumpOperationMode == HeatPumpOperationMode.Monovalent;
+      rbtnBivalent.Checked = TmD.HeatPumpOperationMode == HeatPumpOperationMode.Bivalent;
       #endregion
 
       #region Schaltkasten der Wärmepumpe
-      rbutHeatPumpHasSwitchOff.Checked = GetConfig().HeatPumpHasSwitchOff;
-      rbutHeatPumpHasNoSwitchOff.Checked = !GetConfig().HeatPumpHasSwitchOff;
+      rbutHeatPumpHasSwitchOff.Checked = TmD.HeatPumpHasSwitchOff;
+      rbutHeatPumpHasNoSwitchOff.Checked = !TmD.HeatPumpHasSwitchOff;
       #endregion
 
       #region Anzahl der Abschaltphasen
       numSwitchOffPhases.Minimum = 1;
       numSwitchOffPhases.Maximum = 3;
-      SetNumberEditorValue(numSwitchOffPhases, GetConfig().HeatPumpNumberOfSwitchOffPhases);
+      SetNumberEditorValue(numSwitchOffPhases, TmD.HeatPumpNumberOfSwitchOffPhases);
       #endregion
 
       #region Sperrzeit 1
-      dateTimeSwitchOffOnePhase.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff1Start);
-      dateTimeSwitchOffTwoPhase.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff1End);
+      dateTimeSwitchOffOnePhase.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1Start);
+      dateTimeSwitchOffTwoPhase.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1End);
       #endregion
 
       #region Sperrzeit 2
-      dateTimeSwitchOffOnePhase2.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff2Start);
-      dateTimeSwitchOffTwoPhase2.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff2End);
+      dateTimeSwitchOffOnePhase2.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2Start);
+      dateTimeSwitchOffTwoPhase2.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2End);
       #endregion
 
       #region Sperrzeit 3
-      dateTimeSwitchOffOnePhase3.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff3Start);
-      dateTimeSwitchOffTwoPhase3.Value = referenceDay.AddSeconds(GetConfig().HeatPumpSwitchOff3End);
+      dateTimeSwitchOffOnePhase3.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3Start);
+      dateTimeSwitchOffTwoPhase3.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3End);
       #endregion
 
       #region Wärmebedarf
@@ -322,7 +323,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust) return;
       // The system type is written before the views are refreshed, because both read it from the
       // config.
-      GetConfig().SystemType = (ThermalSystemType)ucstwSystemConfigurationSelection.SelectedValue;
+      TmD.SystemType = (ThermalSystemType)ucstwSystemConfigurationSelection.SelectedValue;
       UpdateSystemConfigurationGui();
       GesamtWaermeBedarfGui();
       base.UpdateStatusPanel();
@@ -395,8 +396,8 @@ namespace BravoMex.PV.Desktop.WinForms
     private void UpdateStorageGui()
     {
       #region Speicher
-      numNumberOfSteps.Enabled = !GetConfig().StorageTankHasHeatingRodSteplessPowerOutput;
-      lblSpeicherInfo.Text = getHeizung().HeizstabInfoText;
+      numNumberOfSteps.Enabled = !TmD.StorageTankHasHeatingRodSteplessPowerOutput;
+      lblSpeicherInfo.Text = ThermalModel.HeizstabInfoText;
       base.UpdateStatusPanel();
       #endregion
     }
@@ -409,7 +410,7 @@ namespace BravoMex.PV.Desktop.WinForms
       // blockEvent stops the heat-related handlers from reacting while one of heat load or yearly
       // heating energy is derived from the other. Without it they would feed back into each other.
       blockEvent = true;
-      if (GetConfig().HeatingUserInputHeatload)
+      if (TmD.HeatingUserInputHeatload)
         HeatLoadToHeatingEnergyGui();
       else
         HeatingEnergyToHeatLoadGui();
@@ -424,11 +425,11 @@ namespace BravoMex.PV.Desktop.WinForms
     /// <remarks>für AoS</remarks>
     private void GesamtWaermeBedarfGui()
     {
-      lblFirstEnergy.Text = Resources.Properties.Resources.RS_Waermebedarf_Gesamt + ": " + getHeizung().GesamtWaermebedarfInKWhString;
-      if (getHeizung().HasHeizung)
-        lblSecondEnergy.Text = Resources.Properties.Resources.RS_Endenergiebedarf + ": " + Resources.Properties.Resources.RS_Energieeffizienzklasse + ": " + getHeizung().SpezifischerWaermeBedarfInKwhm2String + " " + getHeizung().EnergieEffizienzklasse + " ";
+      lblFirstEnergy.Text = Resources.Properties.Resources.RS_Waermebedarf_Gesamt + ": " + ThermalModel.GesamtWaermebedarfInKWhString;
+      if (ThermalModel.HasHeizung)
+        lblSecondEnergy.Text = Resources.Properties.Resources.RS_Endenergiebedarf + ": " + Resources.Properties.Resources.RS_Energieeffizienzklasse + ": " + ThermalModel.SpezifischerWaermeBedarfInKwhm2String + " " + ThermalModel.EnergieEffizienzklasse + " ";
       else
-        lblSecondEnergy.Text = Resources.Properties.Resources.RS_Endenergiebedarf + ": " + getHeizung().SpezifischerWaermeBedarfInKwhm2String;
+        lblSecondEnergy.Text = Resources.Properties.Resources.RS_Endenergiebedarf + ": " + ThermalModel.SpezifischerWaermeBedarfInKwhm2String;
     }
 
     /// <summary>
@@ -437,14 +438,14 @@ namespace BravoMex.PV.Desktop.WinForms
     private void HeatingEnergyToHeatLoadGui()
     {
       // Runs only when yearly heating energy is the input; heat load is then the derived value.
-      if (GetConfig().HeatingUserInputHeatload) return;
+      if (TmD.HeatingUserInputHeatload) return;
 
       blockEvent = true;
       // While loading, the cursor is left unchanged. It is switched only for user-triggered
       // recalculation.
       if (!inAdjust)
         iMainPresenter.SetCursorWaiting();
-      double dHeatingLoadNominal = new ThermalSystemService().SetHeatLoadFromHeatingEnergy(getHeizung());
+      double dHeatingLoadNominal = new ThermalSystemService().SetHeatLoadFromHeatingEnergy(ThermalModel);
 
       Decimal min = numHeatingRodPower.Minimum;
       Decimal max = numHeatingRodPower.Maximum;
@@ -464,11 +465,11 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       // Runs only when heat load is the input; yearly energy is then the derived value. It is
       // shown without unit conversion, unlike the load.
-      if (!GetConfig().HeatingUserInputHeatload) return;
+      if (!TmD.HeatingUserInputHeatload) return;
       if (!inAdjust)
         iMainPresenter.SetCursorWaiting();
 
-      Decimal eHeating = (Decimal)new ThermalSystemService().SetHeatingEnergyFromHeatLoad(getHeizung());
+      Decimal eHeating = (Decimal)new ThermalSystemService().SetHeatingEnergyFromHeatLoad(ThermalModel);
 
       Decimal min = numHeatingEnergy.Minimum;
       Decimal max = numHeatingEnergy.Maximum;
@@ -490,7 +491,7 @@ namespace BravoMex.PV.Desktop.WinForms
     /// </remarks>
     private void rbtnSteplessPowerOutput_CheckedChanged(object sender, EventArgs e)
     {
-      GetConfig().StorageTankHasHeatingRodSteplessPowerOutput = rbtnSteplessPowerOutput.Checked;
+      TmD.StorageTankHasHeatingRodSteplessPowerOutput = rbtnSteplessPowerOutput.Checked;
       UpdateStorageGui();
     }
 
@@ -505,7 +506,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       // Both radio buttons write the same flag, so the one unchecked in a switch and the one
       // checked agree on the result.
-      GetConfig().StorageTankHasHeatingRodSteplessPowerOutput = !rbtnStepControl.Checked;
+      TmD.StorageTankHasHeatingRodSteplessPowerOutput = !rbtnStepControl.Checked;
       UpdateStorageGui();
     }
 
@@ -514,8 +515,8 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust || blockEvent)
         return;
       double power = (double)numHeatingRodPowerGui.Value * 1000;
-      for (int i = 0, n = GetConfig().StorageTankHeatingRodPowerSteps.Length; i < n; i++)
-        GetConfig().StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
+      for (int i = 0, n = TmD.StorageTankHeatingRodPowerSteps.Length; i < n; i++)
+        TmD.StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
       UpdateStorageGui();
       ErrorController.Instance.CollectErrorsAndSend();
     }
@@ -527,19 +528,19 @@ namespace BravoMex.PV.Desktop.WinForms
       // A new array replaces the old one, so the step count is the array length. LoadValues reads
       // the count back from that length. The editor's minimum of 1 keeps the array from being
       // empty.
-      GetConfig().StorageTankHeatingRodPowerSteps = new double[(int)numNumberOfSteps.Value];
+      TmD.StorageTankHeatingRodPowerSteps = new double[(int)numNumberOfSteps.Value];
       // The steps are rebuilt from the power shown in the editor, not from the stored steps, so a
       // change in the count keeps the same maximum power.
       double power = (double)numHeatingRodPowerGui.Value * 1000;
-      for (int i = 0, n = GetConfig().StorageTankHeatingRodPowerSteps.Length; i < n; i++)
-        GetConfig().StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
+      for (int i = 0, n = TmD.StorageTankHeatingRodPowerSteps.Length; i < n; i++)
+        TmD.StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
       UpdateStorageGui();
     }
 
     private void UpdateDiameterGui()
     {
       // The label shows the stored diameter rounded to two decimals.
-      lblDiameterGui.Text = string.Format("{0} {1:0.#0}", Resources.Properties.Resources.RS_Radius, Math.Round(GetConfig().StorageTankDiameter, 2));
+      lblDiameterGui.Text = string.Format("{0} {1:0.#0}", Resources.Properties.Resources.RS_Radius, Math.Round(TmD.StorageTankDiameter, 2));
     }
 
     /// <summary>
@@ -558,7 +559,7 @@ namespace BravoMex.PV.Desktop.WinForms
       // Inverts the volume formula. 1.2732395447351628 is 4/π, so diameter = sqrt(4 * V[m³] / (π *
       // height)). Example: 424 l at 1.5 m height gives about 0.6 m. The volume itself is not
       // stored; it is rebuilt from height and diameter on each load.
-      GetConfig().StorageTankDiameter = Math.Sqrt(1.2732395447351628 * volume / 1000.0 / GetConfig().StorageTankHeight);
+      TmD.StorageTankDiameter = Math.Sqrt(1.2732395447351628 * volume / 1000.0 / TmD.StorageTankHeight);
       UpdateDiameterGui();
       ErrorController.Instance.CollectErrorsAndSend();
     }
@@ -572,12 +573,12 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
       // Height must be stored before the diameter is computed, because that computation divides by
       // it.
-      GetConfig().StorageTankHeight = (double)numHeightGui.Value;
+      TmD.StorageTankHeight = (double)numHeightGui.Value;
 
       double volume = (double)numVolumeGui.Value;
       // Height changes while the shown volume stays fixed, so the diameter is recomputed from that
       // volume. Without this step the volume derived at the next load would drift.
-      GetConfig().StorageTankDiameter = Math.Sqrt(1.2732395447351628 * volume / 1000.0 / GetConfig().StorageTankHeight);
+      TmD.StorageTankDiameter = Math.Sqrt(1.2732395447351628 * volume / 1000.0 / TmD.StorageTankHeight);
 
       UpdateDiameterGui();
       ErrorController.Instance.CollectErrorsAndSend();
@@ -593,7 +594,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankIsolationThickness = (double)numIsolationGui.Value/1000;
+      TmD.StorageTankIsolationThickness = (double)numIsolationGui.Value/1000;
     }
 
     /// <summary>
@@ -607,7 +608,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankMeanTemperatureInHeatedSideRooms = (double)numRoomTemp.Value;
+      TmD.StorageTankMeanTemperatureInHeatedSideRooms = (double)numRoomTemp.Value;
       ErrorController.Instance.CollectErrorsAndSend();
     }
 
@@ -618,7 +619,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankMaxTemperatureForBoiler = (double)numTemperatureForBoiler.Value;
+      TmD.StorageTankMaxTemperatureForBoiler = (double)numTemperatureForBoiler.Value;
     }
 
     /// <summary>
@@ -628,7 +629,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankMaxTemperatureForHeatingRod = (double)numTemperature.Value;
+      TmD.StorageTankMaxTemperatureForHeatingRod = (double)numTemperature.Value;
     }
 
     /// <summary>
@@ -642,7 +643,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankIsLegionellaControlActive = checkLegionella.Checked;
+      TmD.StorageTankIsLegionellaControlActive = checkLegionella.Checked;
       BeschalbarkeitLegionellenProgrammGui();
     }
 
@@ -657,7 +658,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankIsLegionellaControlActive = !checkBoxLegionella.Checked;
+      TmD.StorageTankIsLegionellaControlActive = !checkBoxLegionella.Checked;
       BeschalbarkeitLegionellenProgrammGui();
     }
 
@@ -672,7 +673,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankLegionellaTargetTemperature = (double)numRoomTempLegionella.Value;
+      TmD.StorageTankLegionellaTargetTemperature = (double)numRoomTempLegionella.Value;
     }
 
     /// <summary>
@@ -686,7 +687,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      GetConfig().StorageTankLegionellaControlStartTime = (int)(dateTimeControlStart.Value - referenceDay).TotalSeconds;
+      TmD.StorageTankLegionellaControlStartTime = (int)(dateTimeControlStart.Value - _luckyDate).TotalSeconds;
     }
 
     private void comboBoxCounter_ValueChanged(object sender, EventArgs e)
@@ -694,7 +695,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust)
         return;
       // Days from the combo box are converted back to seconds. Example: 7 → 604800.
-      GetConfig().StorageTankLegionellaControlInterval = (int)comboBoxCounter.SelectedValue * 24 * 3600;
+      TmD.StorageTankLegionellaControlInterval = (int)comboBoxCounter.SelectedValue * 24 * 3600;
     }
 
 
@@ -708,9 +709,9 @@ namespace BravoMex.PV.Desktop.WinForms
     private void BeschalbarkeitLegionellenProgrammGui()
     {
       // The legionella settings can only be edited while the program is active.
-      numRoomTempLegionella.Enabled = GetConfig().StorageTankIsLegionellaControlActive;
-      dateTimeControlStart.Enabled = GetConfig().StorageTankIsLegionellaControlActive;
-      comboBoxCounter.Enabled = GetConfig().StorageTankIsLegionellaControlActive;
+      numRoomTempLegionella.Enabled = TmD.StorageTankIsLegionellaControlActive;
+      dateTimeControlStart.Enabled = TmD.StorageTankIsLegionellaControlActive;
+      comboBoxCounter.Enabled = TmD.StorageTankIsLegionellaControlActive;
     }
     #endregion
 
@@ -725,7 +726,7 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
      
       // The kWh entered is converted back to joules for storage.
-      GetConfig().WarmWaterProfileYearlyEnergyDemand = (double)numYearlyWarmWaterDemand.Value * 3.6e6;
+      TmD.WarmWaterProfileYearlyEnergyDemand = (double)numYearlyWarmWaterDemand.Value * 3.6e6;
 
       GesamtWaermeBedarfGui();
       base.UpdateStatusPanel();
@@ -738,7 +739,7 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
       // The profile is looked up by the id held in the combo box. LoadValues selects it by
       // WarmwaterProfile.Id.
-      GetConfig().WarmwaterProfile = ProfileManager.GetProfile( (string)cbWarmwaterProfil.SelectedValue);
+      TmD.WarmwaterProfile = ProfileManager.GetProfile( (string)cbWarmwaterProfil.SelectedValue);
       base.UpdateStatusPanel();
     }
 
@@ -752,7 +753,7 @@ namespace BravoMex.PV.Desktop.WinForms
     /// </summary>
     private void SetNightModeActiveGui()
     {
-      bool active = GetConfig().HeatingProfileIsNightTemperatureLowered;
+      bool active = TmD.HeatingProfileIsNightTemperatureLowered;
       // The night-lowering settings can only be edited while night lowering is on.
       numDecreaseGui.Enabled = active;
       dateTimeNightStartGui.Enabled = active;
@@ -776,19 +777,19 @@ namespace BravoMex.PV.Desktop.WinForms
       // temperature. If either one reaches the room value, it is pulled down to room − 1 K.
       if ((double)numNominalTemperatureGui.Value + 273.15 >= tRoom)
       {
-        GetConfig().HeatingProfileTAmbNominal = (double)numRoomTempGui.Value + 273.15 - 1;
+        TmD.HeatingProfileTAmbNominal = (double)numRoomTempGui.Value + 273.15 - 1;
         // blockEvent is not set here, so writing the editor value can fire its own ValueChanged
         // handler. The model is written first so that handler finds a consistent value.
-        numNominalTemperatureGui.Value = (decimal)(GetConfig().HeatingProfileTAmbNominal - 273.15);
+        numNominalTemperatureGui.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
       }
       if (tHTG >= tRoom)
       {
-        GetConfig().HeatingProfileTHeatingThreshold = (double)numRoomTempGui.Value + 273.15 - 1;
-        numHeatingThresholdGui.Value = (decimal)(GetConfig().HeatingProfileTHeatingThreshold - 273.15);
+        TmD.HeatingProfileTHeatingThreshold = (double)numRoomTempGui.Value + 273.15 - 1;
+        numHeatingThresholdGui.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
       }
       // Stored last, after the other two limits are adjusted. Temperatures are kept in Kelvin in
       // the config; the editors show °C, hence the offset of 273.15.
-      GetConfig().HeatingProfileTRoomNominal = (double)numRoomTempGui.Value + 273.15;
+      TmD.HeatingProfileTRoomNominal = (double)numRoomTempGui.Value + 273.15;
 
       numericEditorValueChanged(sender, e);
       ErrorController.Instance.CollectErrorsAndSend();
@@ -805,7 +806,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust || blockEvent)
         return;
-      GetConfig().HeatingProfileDeltaTRoomNight = (double)numDecreaseGui.Value;
+      TmD.HeatingProfileDeltaTRoomNight = (double)numDecreaseGui.Value;
 
       numericEditorValueChanged(sender, e);
       ErrorController.Instance.CollectErrorsAndSend();

@@ -8,7 +8,7 @@ namespace BravoMex.PV.Desktop.WinForms
     public partial class ucThermalSystem : Page
     {
         #region Nested Classes, Structures, Enums
-        enum DeviceType
+        internal enum DeviceType
         {
             Speicher,
             Heizstab,
@@ -40,16 +40,16 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             // Cancelling the pending delay makes its Task.Delay throw, so only the newest request
             // goes on to refresh.
-            WMVMdoCSVI?.Cancel();
-            WMVMdoCSVI = new CancellationTokenSource();
+            _cancellationToken?.Cancel();
+            _cancellationToken = new CancellationTokenSource();
             try
             {
-                await RefreshAfterDelayAsync(WMVMdoCSVI.Token);
+                await RefreshAfterDelayAsync(_cancellationToken.Token);
             }
             catch (OperationCanceledException)
             {
             }
-            WMVMdoCSVI = null;
+            _cancellationToken = null;
         }
         #endregion
     }

@@ -19,6 +19,7 @@ using BravoMex.PV.Models;
 namespace BravoMex.PV.Desktop.WinForms
 {
     using ProjectModel = BravoMex.PV.Models.ProjectModel;
+    using ThermalSection = ucThermalSystem.DeviceType;
     /// <summary>
     /// Thermal system settings
     /// </summary>
@@ -261,7 +262,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// Images of the tree
         /// </summary>
-        private ImageList _imageList;
+        private ImageList iThermalSystemIcons;
 
         /// <summary>
         /// Initialize component
@@ -375,12 +376,12 @@ namespace BravoMex.PV.Desktop.WinForms
             // Thermal system types
             var items = new Dictionary<string, ThermalSystemType>
             {
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.BoilerSplit), ThermalSystemType.BoilerSplit },
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.HeatPumpSplit), ThermalSystemType.HeatPumpSplit },
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.HeatPumpIntegrated), ThermalSystemType.HeatPumpIntegrated },
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.GasBoilerWithElectricityStorageHeater), ThermalSystemType.GasBoilerWithElectricityStorageHeater },
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.Highly), ThermalSystemType.Highly },
-                { ThermalModel.GetSystemTypeString(ThermalSystemType.BoilerIntegrated), ThermalSystemType.BoilerIntegrated },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.HeizstabNurWarmwasser), ThermalSystemType.HeizstabNurWarmwasser },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.HeizstabNurHeizung), ThermalSystemType.HeizstabNurHeizung },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.HeizstabWarmwasserHeizung), ThermalSystemType.HeizstabWarmwasserHeizung },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.WaermepumpeNurWarmwasser), ThermalSystemType.WaermepumpeNurWarmwasser },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.WaermepumpeNurHeizung), ThermalSystemType.WaermepumpeNurHeizung },
+                { ThermalModel.GetSystemTypeString(ThermalSystemType.WaermepumpeWarmwasserHeizung), ThermalSystemType.WaermepumpeWarmwasserHeizung },
             };
             // Binding a BindingSource over a dictionary exposes KeyValuePair items, so the display
             // text comes from "Key" and the selected value from "Value". Dictionary keys must be
@@ -442,7 +443,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // The image list must be assigned before nodes are added so their ImageKey values
             // resolve. Keys are the enum names of ThermalSection, so the images have to be
             // registered under the same names.
-            treeController.ImageList = GetImageList();
+            treeController.ImageList = InitiImageList();
             treeController.Nodes.Clear();
             // Keeps the selected section highlighted when focus moves to the editor controls on
             // the right.

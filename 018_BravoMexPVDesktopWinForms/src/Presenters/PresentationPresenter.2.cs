@@ -24,6 +24,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
   public partial class PresentationPresenter : IDisposable
   {
+    private BravoMex.PV.Models.ProjectModel project => _projectModel;
+    private QuareTix.Common.Logger.IAlsavexLogger logger => _logger;
+    private ResultsPresenter resultsPresenter => _resultsPresenter;
+    private int planBitmapWidth => _imageWidthFromProgram;
+    private int planBitmapHeight => _imageHeightFromProgram;
+
     private void CollectReportContent(ReportContentItemModel item, bool includeChildren = true)
     {
       if (!new ReportContentItemController(item).IsContentItemPartOfReport(this.project))
@@ -31,20 +37,20 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
       switch (item.Data.Id)
       {
-        case ReportContentItemId.OverviewImage3D:
+        case ReportContentItemId.Uebersicht_3DBild:
           ReportData.OverviewImage3DFilePath = ProgramManagement.Paths.ProjScreenShot3DPath;
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OverviewPlan:
-          ReportData.OverviewPVSystem = this.CreateOverviewPVSystem();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersicht_PVSystem:
+          ReportData.OverviewPVSystem = this.TableSystem();
 
           try
           {
             CircuitDiagramController circuitDiagramController = new CircuitDiagramController();
-            circuitDiagramController.CreateCircuitDiagram(this.project, new PageProperties(PaperFormat.A4)
+            circuitDiagramController.CreateCircuitDiagram(this.project, new PageProperties(PaperFormat.DINA4)
             {
               IsLandscape = true
-            }, FitOption.PageWidth, ColorOption.BlackWhite, false, PlanLegendPosition.DoesNotDraw, Color.Black, false, ConsumersDrawingOption.Invisible, 4U);
+            }, FitOption.GrowAndShrink, ColorOption.BlackAndWhite, false, PlanLegendPosition.None, Color.Black, false, ConsumersDrawingOption.Single, 4U);
 
             if (!circuitDiagramController.ConvertCircuitDiagramToPng(ReportData.Schaltschema.FilePath))
               throw new Exception(Resources.RS_FehlerBeimErzeugenDesSchaltplans);
@@ -55,144 +61,144 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
           catch (Exception ex)
           {
             this.logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
-            this.project.ReportModel.ReportCreationErrors.Add(ReportErrors.FehlerSchaltschema);
+            this.project.ReportModel.ReportCreationErrors.Add(ReportErrors.SchematicDiagramCreationFailed);
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OverviewPVYield:
-          ReportData.OverviewPVYield = this.CreateOverviewPVYield();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersicht_PVErtraege:
+          ReportData.OverviewPVYield = this.TablePvSystem();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OverviewThermalSystem:
-          ReportData.OverviewThermalSystem = this.CreateOverviewThermalSystem();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersicht_ThermischesSystem:
+          ReportData.OverviewThermalSystem = this.ThermalTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OverviewEconomy:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersicht_Wirtschaftlichkeit:
           ReportData.EconomyData = this.resultsPresenter.MappingOfEconomy();
 
-          ReportData.OverviewEconomy = this.CreateOverviewEconomy(ReportData.EconomyData);
+          ReportData.OverviewEconomy = this.InitEconomyResultsTable(ReportData.EconomyData);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OverviewFootNoteDeviation:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersicht_FussnoteAbweichungen:
           ReportData.FootNoteDeviation = Resources.RS_DieErgebnisseSindDurchEineMathematischeModellrechnungDerFirma;
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SystemSetupOverview:
-          ReportData.SystemSetupOverview = this.CreateSystemSetupOverview();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick:
+          ReportData.SystemSetupOverview = this.CreateResultBoxElement();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SystemSetup_Module:
-          this.AddSystemSetupModules(ReportData.SystemSetupOverview);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick_Anlagendaten:
+          this.FillResultsTableProjektData(ReportData.SystemSetupOverview);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SystemSetup_Inverters:
-          this.AddSystemSetupInverters(ReportData.SystemSetupOverview);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick_Anlagendaten_Inbetriebnahme:
+          this.AddInbetriebnahmeDatumToTable(ReportData.SystemSetupOverview);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SystemSetup_Battery:
-          this.AddSystemSetupBattery(ReportData.SystemSetupOverview);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick_Klimadaten:
+          this.FillResultsTableKlimaData(ReportData.SystemSetupOverview);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SystemSetup_ElektroFahrzeug:
-          this.AddSystemSetupElectricVehicle(ReportData.SystemSetupOverview);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick_Verbrauch:
+          this.AddVerbrauch(ReportData.SystemSetupOverview);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.ModulAreaOverview:
-          this.CreateModuleAreaOverview();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Ueberblick_Verbrauch_Verbrauchsgrafik:
+          this.CreateVerbrauchsGrafikPowerPoint();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Stricken:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen:
           if (ReportData.ModuleAreas == null)
-            ReportData.ModuleAreas = this.CreateModuleAreas();
+            ReportData.ModuleAreas = this.InitializeModuleAreaData();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Stricken_Offnungswinkel:
-          this.AddModuleAreaOpeningAngles(ReportData.ModuleAreas);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_Daten:
+          this.AddModuleAreaTablesTo(ReportData.ModuleAreas);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Modulwechsel:
-        case ReportContentItemId.Modulflaechen_Stringflaechen:
-        case ReportContentItemId.Modulflaechen_Stringflaechen_Offnungswinkel:
-          this.CreateModuleAreaImages(item.Data.Id);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_BildDachplan:
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_BildPhotoPlan:
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_Bild3D:
+          this.CreateUserGuiChartsToBitmaps(item.Data.Id);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Stricken_NachAusrichtungNeigung:
-          this.AddModuleAreaOrientation(ReportData.ModuleAreas);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_Degradation:
+          this.ModuleAreaTablesDegradationWith(ReportData.ModuleAreas);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Stricken_NachInbetriebnahme:
-          this.CreateModuleAreaImages(item.Data.Id);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationKennlinie:
+          this.CreateUserGuiChartsToBitmaps(item.Data.Id);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_NachNummerierung:
-          this.CreateModuleAreaImages(item.Data.Id);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung:
+          this.CreateUserGuiChartsToBitmaps(item.Data.Id);
 
-          this.AddModuleAreaNumbering(ReportData.ModuleAreas);
+          this.GeneratorAreaTablesShadingWith(ReportData.ModuleAreas);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Modulflaechen_Bruch:
-          this.CreateModuleAreaImages(item.Data.Id);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Horizont3D:
+          this.CreateUserGuiChartsToBitmaps(item.Data.Id);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.WechselrichterKonfigurationsliste:
-          ReportData.InverterConfiguration = this.CreateInverterConfiguration();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_WechselrichterVerschaltung:
+          ReportData.InverterConfiguration = this.CreateInverterAndInverterDataTable_FotovoltaikGenerator();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AcNetz:
-          ReportData.AcMains = this.CreateAcMains();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Netz:
+          ReportData.AcMains = this.CreateAcGridTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.ThermalSystem:
-          ReportData.ThermalSystem = this.CreateThermalSystem();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ThermischesSystem:
+          ReportData.ThermalSystem = this.InitThermalResultsTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.BatterieSystem:
-          ReportData.BatterySystem = this.CreateBatterySystem();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_BatterieSystem:
+          ReportData.BatterySystem = this.CreateBatterySystemTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.ElectricVehicle:
-          ReportData.ElectricVehicle = this.CreateElectricVehicle();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_ElekroFahrzeug:
+          ReportData.ElectricVehicle = this.CreateElektroauto();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.OffGrid:
-          ReportData.OffGrid = this.CreateOffGrid();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.AufbauAnlage_Offgrid:
+          ReportData.OffGrid = this.CreateBackupGeneratorResultBox();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SimulationsErgebnisse:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Ergebnisse_PvSystem:
           ReportData.SimulationsErgebnisse = this.resultsPresenter.CreateGridSimulation(true);
 
-          List<ChartDTO> chartDtos = ReportData.SimulationsErgebnisse.TablesWithCharts.Select(x => x.Chart).Where(y => y != null).ToList();
+          List<ChartDTO> chartDtos = ReportData.SimulationsErgebnisse.TablesWithCharts.Select(x => x.Charts).Where(y => y != null).SelectMany(y => y).ToList();
 
-          ReportData.SimulationsErgebnissePieCharts = this.CreatePieCharts(chartDtos, ReportData.ReportDataPath, Resources.RS_Tortengrafik, 1, 250, 250);
+          ReportData.SimulationsErgebnissePieCharts = this.CreateGuiModuldegradationsToBitmaps(chartDtos, ReportData.ReportDataPath, Resources.RS_Tortengrafik, 1, 250, 250);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.SimulationsBilder:
-          ReportData.SimulationsBilder = this.CreateSimulationImages(ReportData.ReportDataPath);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Ergebnisse:
+          ReportData.SimulationsBilder = this.CreateFurtherGuiChartsToBitmaps(ReportData.ReportDataPath);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.EnergieflussGrafik:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Ergebnisse_PvSystem_EnergieflussGrafik:
           Image energieflussdiagram = this.resultsPresenter.CreateEnergieflussGrafik();
           energieflussdiagram?.Save(ReportData.EnergieflussGrafik.FilePath);
           energieflussdiagram?.Dispose();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.TabelleErgebnisberichtGrafiken:
-          this.CreateResultTableGraphics();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Ergebnisse_PvSystem_GrafikenAusDiagrammeditor:
+          this.CreateDiagrammeditorBilder();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.EnergieBilanz:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Energiebilanz:
           ReportData.EnergieBilanz = this.resultsPresenter.CreateGridEnergieBilanz(false);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.EconomyReport:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Wirtschaftlichkeit:
           if (ReportData.EconomyData == null)
             ReportData.EconomyData = this.resultsPresenter.MappingOfEconomy();
 
-          ReportData.EconomyBilder = this.CreateEconomyImages(ReportData.ReportDataPath);
+          ReportData.EconomyBilder = this.CreateGuiChartsToBitmaps(ReportData.ReportDataPath);
 
           ReportData.EconomyErgebnisse = this.resultsPresenter.EconomyResultGroup();
 
-          ResultsTable tableEnergieKonto = ReportData.EconomyErgebnisse.Tables.FirstOrDefault(x => x.TableStyle == (int)EconomyReportController.TableStyle.EnergieKonto);
+          ResultsTable tableEnergieKonto = ReportData.EconomyErgebnisse.Tables.FirstOrDefault(x => x.TableName == Resources.RS_Energiekonto);
 
           if (tableEnergieKonto != null)
           {
@@ -206,52 +212,52 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             }
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangModulDatenblatt:
-          ReportData.DatenBlaetterPVModul = this.CreateModuleDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattPv:
+          ReportData.DatenBlaetterPVModul = this.CreateDataTablePvMoudle();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangWechselrichterDatenblatt:
-          ReportData.DatenBlaetterWechselrichter = this.CreateInverterDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattInv:
+          ReportData.DatenBlaetterWechselrichter = this.CreateInverterTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangLeistungsoptimiererDatenblatt:
-          ReportData.DatenBlaetterLeistungsoptimierer = this.CreatePowerOptimizerDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattLeistungsoptimierer:
+          ReportData.DatenBlaetterLeistungsoptimierer = this.CreateDataTablePowerOptimizers();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangZusatzGeneratorDatenblatt:
-          ReportData.DatenBlaetterZusatzGenerator = this.CreateAdditionalGeneratorDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattZusatzGenerator:
+          ReportData.DatenBlaetterZusatzGenerator = this.GenerateTableGeneratorValues();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangBatterieDatenblatt:
-          ReportData.DatenBlaetterBatterie = this.CreateBatteryDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattBatterie:
+          ReportData.DatenBlaetterBatterie = this.CreateBatteryTable();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangBatterieSystemDatenblatt:
-          ReportData.DatenBlaetterBatterieSystem = this.CreateBatterySystemDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattBatterieSystem:
+          ReportData.DatenBlaetterBatterieSystem = this.GenerateTablesBattery();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangBatterieWechselrichterDatenblatt:
-          ReportData.DatenBlaetterBatterieWechselrichter = this.CreateBatteryInverterDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattBatterieWr:
+          ReportData.DatenBlaetterBatterieWechselrichter = this.GenerateTablesBatteryOffgrid();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.AnhangElektroFahrzeugDatenblatt:
-          ReportData.DatenBlaetterElektroFahrzeug = this.CreateElectricVehicleDataSheets();
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.DatenblattElektroFahrzeug:
+          ReportData.DatenBlaetterElektroFahrzeug = this.GenerateTablesElectricCar();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.ModulAreas_Image3D:
-        case ReportContentItemId.ModulAreas_ImageVis2D:
-          this.CreateModuleAreaImages(item.Data.Id);
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Photoplan:
+        case ReportContentItemId.DachplanImAnhang:
+          this.CreateUserGuiChartsToBitmaps(item.Data.Id);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.Schaltschema:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Schaltplan:
           try
           {
             CircuitDiagramController circuitDiagramController = new CircuitDiagramController();
 
             ISchaltplanConfig ini = ProgramManagement.Ini.Schaltplan;
 
-            IPageProperties pageProperties = new PageProperties(PaperFormat.A3)
+            IPageProperties pageProperties = new PageProperties(PaperFormat.DINA3)
             {
               IsLandscape = ini.PageProperties.IsLandscape
             };
@@ -277,14 +283,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
           catch (Exception ex)
           {
             this.logger.Error(MethodInfo.GetCurrentMethod().Name, ex);
-            this.project.ReportModel.ReportCreationErrors.Add(ReportErrors.FehlerSchaltplan);
+            this.project.ReportModel.ReportCreationErrors.Add(ReportErrors.CircuitDiagramCreationFailed);
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.UebersichtSchaltplan:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Uebersichtsplan:
         {
           if (!File.Exists(ProgramManagement.Paths.Visu3DUebersichtsplanFilePath))
-            goto case ReportContentItemId.OverviewVoidRoot;
+            goto case ReportContentItemId.Uebersicht;
 
           PlanPresenter planPresenter = new PlanPresenter
           {
@@ -321,12 +327,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
           ReportData.Uebersichtsplan = planReportImage;
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         }
-        case ReportContentItemId.Bemassungsplaene:
+        case ReportContentItemId.Bemassungsplan:
         {
           if (StandardVektoren.Bemassungsplaene == null)
-            goto case ReportContentItemId.OverviewVoidRoot;
+            goto case ReportContentItemId.Uebersicht;
 
           PlanPresenter planPresenter = new PlanPresenter
           {
@@ -370,12 +376,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             counter++;
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         }
-        case ReportContentItemId.Strangplaene:
+        case ReportContentItemId.Strangplan:
         {
           if (StandardVektoren.Strangplaene == null)
-            goto case ReportContentItemId.OverviewVoidRoot;
+            goto case ReportContentItemId.Uebersicht;
 
           PlanPresenter planPresenter = new PlanPresenter
           {
@@ -397,7 +403,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
           {
             planPresenter.CurrentPath = kvp.Key;
 
-            planPresenter.GeneratePlan(PlanType.StrangPlan);
+            planPresenter.GeneratePlan(PlanType.Strangplan);
 
             planPresenter.CalculateBitmapSize(width);
 
@@ -419,14 +425,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             counter++;
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         }
-        case ReportContentItemId.Kabelplaene:
+        case ReportContentItemId.Kabelplan:
         {
           ScreenShotsPerTitle screenShotsPerTitle = this.project.Visual3DModel.Data.ScreenshotsProjectReport.ScreenShotsForTitle(Resources.RS_Kabelplan);
 
           if (screenShotsPerTitle == null)
-            goto case ReportContentItemId.OverviewVoidRoot;
+            goto case ReportContentItemId.Uebersicht;
 
           int screenshotCounter = 0;
 
@@ -450,13 +456,13 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             screenshotCounter++;
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         }
         case ReportContentItemId.Stueckliste:
-          ReportData.Stueckliste = this.CreatePartsList(this.project);
+          ReportData.Stueckliste = this.MakeStuecklistenTablePresentation(this.project);
 
-          goto case ReportContentItemId.OverviewVoidRoot;
-        case ReportContentItemId.VisualisierungenRaum3DModulflaechen:
+          goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Screenshots:
         {
           int count = 0;
 
@@ -506,32 +512,32 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             }
           }
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         }
-        case ReportContentItemId.EinlageDatenblaetter:
-          this.AddDataSheetInserts();
+        case ReportContentItemId.WeitereAbbildungen:
+          this.CreateAbbildungen();
 
-          goto case ReportContentItemId.OverviewVoidRoot;
+          goto case ReportContentItemId.Uebersicht;
         default:
           throw new ArgumentOutOfRangeException();
-        case ReportContentItemId.OverviewVoidRoot:
-        case ReportContentItemId.Overview:
-        case ReportContentItemId.Modulflaechen:
-        case ReportContentItemId.Modulflaechen_Bruch_division:
-        case ReportContentItemId.Bilder3DImport:
-        case ReportContentItemId.DeklarationDivisionRoot:
-        case ReportContentItemId.DeklarationDivison:
-        case ReportContentItemId.DeklarationDivison1:
-        case ReportContentItemId.DeklarationDivison2:
-        case ReportContentItemId.DeklarationDivison3:
-        case ReportContentItemId.EinlageDatenBlattDivision:
-        case ReportContentItemId.EinlageDatenBlattDivision1:
-        case ReportContentItemId.EinlageDatenBlattDivision2:
-        case ReportContentItemId.EinlageDatenBlattDivision3:
-        case ReportContentItemId.EinlageDatenBlattDivision4:
-        case ReportContentItemId.EinlageDatenBlattDivision5:
-        case ReportContentItemId.EinlageDatenBlattDivision6:
-        case ReportContentItemId.EinlageDatenBlattDivision7:
+        case ReportContentItemId.Uebersicht:
+        case ReportContentItemId.Titelseite:
+        case ReportContentItemId.AufbauAnlage:
+        case ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationWert:
+        case ReportContentItemId.Ergebnisse_ProFlaeche:
+        case ReportContentItemId.Ergebnisse_Enev:
+        case ReportContentItemId.Ergebnisse_PvSystem_Grafiken1Ertragsprognose:
+        case ReportContentItemId.Ergebnisse_PvSystem_Grafiken2NutzungPVEnergie:
+        case ReportContentItemId.Ergebnisse_PvSystem_Grafiken3Verbrauchsdeckung:
+        case ReportContentItemId.Ergebnisse_PvSystem_Grafiken4Gesamtverbrauch:
+        case ReportContentItemId.Ergebnisse_PvSystem_Grafiken5ThermischesSystem:
+        case ReportContentItemId.Wirtschaftlichkeit_Ueberblick:
+        case ReportContentItemId.Wirtschaftlichkeit_CashFlow:
+        case ReportContentItemId.Wirtschaftlichkeit_CashFlow_Tabelle:
+        case ReportContentItemId.Wirtschaftlichkeit_CashFlow_Diagramme:
+        case ReportContentItemId.Wirtschaftlichkeit_Energiekonto:
+        case ReportContentItemId.Datenblaetter:
+        case ReportContentItemId.Plaene:
           if (includeChildren)
           {
             foreach (ReportContentItemModel childItem in item.Data.Childs)

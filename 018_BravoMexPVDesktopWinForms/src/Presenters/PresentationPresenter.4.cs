@@ -11,6 +11,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 {
    public partial class PresentationPresenter : IDisposable
    {
+      private BravoMex.PV.Models.ProjectModel _model => _projectModel;
+
       /// <summary>
       /// Wechselrichter
       /// </summary>
@@ -182,10 +184,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
       {
          var retTable = InitTable(0);
 
-         if (IsBatteriesUsed())
+         if (HasBatterySystem)
          {
             // bestimmen, welche Batterietypen im Projekt vorkommen
-            foreach (var myData in _model.BatterySystemModel.ListOfBatterySystems.Select(e => e.Batteries.Model).Distinct())
+            foreach (var myData in _model.BatterySystemModel.ListOfBatterySystems.Select(e => e.BatterySystem.Battery).Distinct())
             {
                // nun zeichnen wir die Tabellen für die einzelnen Batterietypen
                retTable.Tables.Add(DoCreateSingleBatteryTable(myData));
@@ -194,7 +196,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
          // Cluster batteries are added after the storage-system batteries without removing
          // duplicates between the two lists, so a model used in both places gets two tables.
-         if (IsClusterUsed())
+         if (HasOffGrid)
          {
             // bestimmen, welche Batterietypen im Projekt vorkommen
             foreach (var myData in _model.ClusterConfigurationModel.AllBatteries)
@@ -239,7 +241,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
          retTable.AddEmptyRow();
          // Only LiFePo4 batteries use the cycle count at 60 % depth of discharge. All other types
          // use the 40 % figure, and the row label names whichever depth was used.
-         var is60 = v.BatteryType == Models.Enums.BatteryType._Lithium_LiFePo4;
+         var is60 = v.BatteryType == Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate;
          var lifeCycles = is60 ? v.LifeCycles60 : v.LifeCycles40;
          var depthOfDischarge = is60 ? "60" : "40";
 

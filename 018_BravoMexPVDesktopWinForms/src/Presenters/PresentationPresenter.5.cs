@@ -21,7 +21,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // The outer table has zero columns and only holds one three-column child table per
             // battery system; with no battery system it is returned empty.
             var resData = GenerateHorizontalTable(0);
-            if (HasBatterySystem())
+            if (HasBatterySystem)
             {
                 var calculator = new BatterySystemCalculator();
                 foreach (var batSys in _model.BatterySystemModel.ListOfBatterySystems)
@@ -69,7 +69,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // Holds one table per off-grid battery inverter; empty when the project has no
             // off-grid battery system.
             var resData = GenerateHorizontalTable(0);
-            if (HasOffgridBatterySystem())
+            if (HasOffGrid)
             {
                 var batInvs = _model.ClusterConfigurationModel.AllBatterieInverters;
                 foreach (var batInv in batInvs)
@@ -96,7 +96,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             //create a new resTable
             var resData = GenerateHorizontalTable(7);
-            resData.TableType = ResultsGroup.ResultsTable.ResultTableType.StuecklistenTable;
+            resData.TableType = ResultsGroup.ResultsTable.ResultTableType.PartsList;
             resData.TableName = Resources.RS_Stueckliste;
             // The bold first row is the column heading and must keep the same seven-column order
             // as the data rows below.
@@ -104,7 +104,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 Resources.RS_Hersteller, Resources.RS_Name, Resources.RS_Menge, Resources.RS_Einheit);
             // Entries are read from the project controller's model, not from the model parameter;
             // only entries passing StuecklistenEntry.IsVisible are listed.
-            var entries = QuareTix.PV.Main.ProjectController.ProjectModel.StuecklistenModel.Liste.Where(StuecklistenEntry.IsVisible);
+            var entries = QuareTix.PV.Main.ProjectController.ProjectModel.StuecklistenModel.Liste.Where(e => e.IsVisible);
             foreach (var currentEntry in entries)
             {
                 resData.AddRow(
@@ -334,7 +334,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // Builds a three-level skeleton: one table per module area, each holding one empty
             // table per ModuleAreasSubTable value, so sub tables can be addressed by enum
             // position.
-            foreach (var moduleArea in GetModuleAreaList()) //first level tables- module area
+            foreach (var moduleArea in PVModuleAreaList) //first level tables- module area
             {
                 ResultsGroup.ResultsTable currentInfoData = GenerateHorizontalTable(0);
                 mainTable.Tables.Add(currentInfoData);

@@ -30,7 +30,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 // Tables are placed by running position, not by an id, so b.Tables must already
                 // hold a block for every module area at index numbCount. The degradation and
                 // shading tables later use the same index for the same area.
-                b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.ModuleArea.ToInt()] = tableModuleArea;
+                b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.Data.ToInt()] = tableModuleArea;
 
                 var header = Resources.RS_PVGenerator + " " + GetModuleAreaNumber(numbCount);
 
@@ -72,11 +72,11 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var module = GetModuleAreas()[numbCount];
             // A sub-table that already has columns was filled before and is left as it is. Calling
             // this again for the same area adds no second header or duplicate rows.
-            if (b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.ModuleDegradation.ToInt()].Columns.Count != 0)
+            if (b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.Degradation.ToInt()].Columns.Count != 0)
                 return;
 
             var tableModuleDegradationModel = TablePageHeader(3);
-            b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.ModuleDegradation.ToInt()] = tableModuleDegradationModel;
+            b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.Degradation.ToInt()] = tableModuleDegradationModel;
             var header = Resources.rs_Moduldegradation + " " + GetModuleAreaNumber(numbCount);
 
             tableModuleDegradationModel.AddHeaderRow(header);
@@ -104,7 +104,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         tableModuleDegradationModel.AddRow(name, value, unit);
                     }
                     break;
-                case ModuleDegradation.Exponential:
+                case ModuleDegradation.Logarithmisch:
                     tableModuleDegradationModel.AddRow(Resources.RS_KennlinienVerlauf, Resources.RS_Exponentiell);
                     // For exponential degradation only the first and last points are listed. The
                     // curve between them is not shown.
@@ -147,11 +147,11 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         {
             // Same guard as for degradation: an already filled shading sub-table is kept, so
             // repeated calls do not append rows twice.
-            if (b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.AnnualShading.ToInt()].Columns.Count != 0)
+            if (b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.Shading.ToInt()].Columns.Count != 0)
                 return;
 
             var tableAnnualShading = TablePageHeader(3);
-            b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.AnnualShading.ToInt()] = tableAnnualShading;
+            b.Tables[numbCount].Tables[ReportDataObject.ModuleAreasSubTable.Shading.ToInt()] = tableAnnualShading;
             string header = Resources.RS_Verschattung + " " + GetModuleAreaNumber(numbCount);
             
             tableAnnualShading.AddHeaderRow(header);
@@ -210,18 +210,18 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // Self-sufficiency is shown only for grid-connected systems. Off-grid systems show the
             // solar coverage ratio under a different caption instead, and both use the same
             // SolarCoverageRatio value.
-            if (CanHaveFEW() && !CanHaveOffGrid())
+            if (HasConsumption && !HasOffGrid)
             {
                 b.AddEmptyRow();
-                AddRowToTable(b, Resources.RS_Autarkiegrad, GetResultsModel().Data.ResultsConsumption.SolarCoverageRatio, 1);
+                AddRowToTable(b, Resources.RS_Autarkiegrad, SimulationResultsModel.Data.ResultsConsumption.SolarCoverageRatio, 1);
             }
-            if (CanHaveOffGrid())
+            if (HasOffGrid)
             {
                 b.AddEmptyRow();
-                AddRowToTable(b, Resources.RS_SolareDeckungsrate, GetResultsModel().Data.ResultsConsumption.SolarCoverageRatio, 1);
-                AddRowToTable(b, Resources.RS_Systemwirkungsgrad, GetResultsModel().Data.ResultsOffGrid.SystemEfficiency, 1);
+                AddRowToTable(b, Resources.RS_SolareDeckungsrate, SimulationResultsModel.Data.ResultsConsumption.SolarCoverageRatio, 1);
+                AddRowToTable(b, Resources.RS_Systemwirkungsgrad, SimulationResultsModel.Data.ResultsOffGrid.SystemEfficiency, 1);
                 // Avoided CO2 is rounded to whole kilograms and formatted with group separators.
-                b.AddRow(Resources.RS_VermiedeneCO2Emissionen, GetResultsModel().Emissionseinsparung(_projectModel).Round(0).ToString("n0"), Resources.ReportWriter_ErgebnisseFuerUebersicht_kg_Jahr);
+                b.AddRow(Resources.RS_VermiedeneCO2Emissionen, SimulationResultsModel.Emissionseinsparung(_projectModel).Round(0).ToString("n0"), Resources.ReportWriter_ErgebnisseFuerUebersicht_kg_Jahr);
             }
             return b;
         }
@@ -235,8 +235,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             b.AddHeaderRow(ProjectTypeList.GetSystemNameWith3DFromSystemType(_projectModel.SystemTypeInfo.Data.CurrentSystemType.Id));
          
             // Shows the location followed by its data period, wrapped as " -period-".
-            b.AddRow(GetMeteoModel().GetMeteoValueForGui.Caption, GetMeteoModel().Data.ClimateLocationModel.GetCityAndCountryString() + " -" + GetMeteoModel().Data.ClimateLocationModel.Data.DataPeriod + "-");
-            b.AddRow(Resources.RS_Quelle_der_Werte, GetMeteoModel().Data.ClimateLocationModel.Data.ClimateDataSource);
+            b.AddRow(MeteoModel.GetMeteoValueForGui.Caption, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + " -" + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + "-");
+            b.AddRow(Resources.RS_Quelle_der_Werte, MeteoModel.Data.ClimateLocationModel.Data.ClimateDataSource);
 
             b.AddRow(Resources.RS_PVGeneratorleistung, GetModuleAreas().Generatorleistung.Round(2), Resources.RS_kWp);
             b.AddRow(Resources.RS_Generatorflaeche, GetModuleAreas().Generatorflaeche.ToUserValueWithDecimalPlaces(1, Quantity.Flaeche), Quantity.Flaeche.GetUnitSymbol());
@@ -244,25 +244,25 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             b.AddRow(Resources.RS_AnzahlPVModule, GetModuleAreas().ModulAnzahl, string.Empty);
             b.AddRow(Resources.RS_AnzahlWechselrichter, _projectModel.AllInverterModel.AnzahlWR, string.Empty);
 
-            if (CanHaveOffGrid())
+            if (HasOffGrid)
             {
                 b.AddRow(Resources.RS_AnzahlBatterieWR, _projectModel.ClusterConfigurationModel.AnzahlBatterieWr, string.Empty);
                 var numberOfBatteries = _projectModel.ClusterConfigurationModel.AnzahlBatterien;
                 b.AddRow(Resources.RS_AnzahlBatterien, numberOfBatteries, string.Empty);
             }
 
-            if (CanHaveBatterySystems())
+            if (HasBatterySystem)
             {
                 // Counts sum the quantity of each entry, not the number of list entries. For
                 // example, two entries of 3 and 2 systems give 5. The same applies to the vehicle
                 // count below.
-                var batterySystemCount = _projectModel.BatterySystemModel.ListOfBatterySystems.Sum(x => x.Anzahl);
+                var batterySystemCount = _projectModel.BatterySystemModel.ListOfBatterySystems.Sum(x => x.AnzahlBatterieSysteme);
                 b.AddRow(Resources.RS_AnzahlBatterieSysteme, batterySystemCount, string.Empty);
             }
 
-            if (CanHaveEMoblility())
+            if (HasElectricCar)
             {
-                var amountOfVehicles = _projectModel.ElectricVehiclesModel.ListOfCars.Sum(x => x.Anzahl);
+                var amountOfVehicles = _projectModel.ElectricVehiclesModel.ListOfCars.Sum(x => x.Data.AnzahlFahrzeuge);
                 b.AddRow(Resources.RS_AnzahlFahrzeuge, amountOfVehicles, string.Empty);
             }
 

@@ -247,6 +247,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
       return resultsTable;
     }
 
+    private BravoMex.PV.Models.ProjectModel mProject => _projectModel;
+
     private SimulationResultsModel SimulationResultsModel => mProject.ResultModel.SimulationResultsModel;
 
     private ModuleAreaList PVModuleAreaList => mProject.PvGeneratorModel.Data.ModuleAreaList;
@@ -278,7 +280,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
       // The ProjectData type tag is what AddInbetriebnahmeDatumToTable looks for, so this method
       // has to run first or the commissioning date is never added.
-      projectTable.TableType = ResultsTable.ResultTableType.ProjectData;
+      projectTable.TableType = ResultsTable.ResultTableType.Report_SystemSetupOverviewSystemData;
       resultsTable.Tables.Add(projectTable);
 
       projectTable.AddHeaderRow(Resources.RS_Anlagendaten);
@@ -292,7 +294,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
     void AddInbetriebnahmeDatumToTable(ResultsTable resultsTable) {
       // With no project data table present the null-conditional skips the row silently. If several
       // such tables exist, only the first one receives the date.
-      ResultsTable projectTable = resultsTable.Tables.FirstOrDefault(item => item.TableType == ResultsTable.ResultTableType.ProjectData);
+      ResultsTable projectTable = resultsTable.Tables.FirstOrDefault(item => item.TableType == ResultsTable.ResultTableType.Report_SystemSetupOverviewSystemData);
       projectTable?.AddRow(mProject.ProjectInfoModel.Data.InbetriebnahmeDatum.ShortCaption, mProject.ProjectInfoModel.Data.InbetriebnahmeDatum.Value.ToShortDateString());
     }
 
@@ -300,7 +302,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
     void FillResultsTableKlimaData(ResultsTable resultsTable) {
       ResultsTable climateTable = InitNewTable(2);
 
-      climateTable.TableType = ResultsTable.ResultTableType.ClimateData;
+      climateTable.TableType = ResultsTable.ResultTableType.Report_SystemSetupOverviewClimateData;
       resultsTable.Tables.Add(climateTable);
 
       climateTable.AddHeaderRow(Resources.RS_Klimadaten);

@@ -19,9 +19,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
     using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public partial class PresentationPresenter : IDisposable
     {
-        private readonly IAlsavexLogger m_logger;
+        private IAlsavexLogger m_logger => _logger;
 
-        private readonly ProjectModel m_projectModel;
+        private ProjectModel m_projectModel => _projectModel;
 
         private void AddVerbrauch(ResultsTable verbrauchTable)
         {
@@ -30,12 +30,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             if (m_projectModel.SystemTypeInfo.HasConsumption == true)
             {
                 //Verbrauch
-                var verbrauchRowAufbau = GetTable(ResultTablePresentation.Align3Cols);
-                verbrauchRowAufbau.TableType = ResultsTable.ResultTableType.Verbrauch;
+                var verbrauchRowAufbau = CreateEmptyResultsTable(3);
+                verbrauchRowAufbau.TableType = ResultsTable.ResultTableType.Report_SystemSetupOverviewDataConsumption;
                 verbrauchTable.Tables.Add(verbrauchRowAufbau);
                 verbrauchRowAufbau.AddHeaderRow(Resources.RS_Verbrauch);
                 verbrauchRowAufbau.AddRow(Resources.RS_Gesamtverbrauch,
-                                          GetJeweiligePlanungsvariante().Verbrauch.JahreswertkWh,
+                                          ConsumptionModel.Verbrauch.JahreswertkWh,
                                           Resources.RS_kWhPerAnno);
                 foreach (ConsumptionGroupModel group in m_projectModel.ConsumptionModel.Data.ConsumptionGroups)
                 {
@@ -83,7 +83,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
                 // Peak load goes last so it follows all individual consumers in the table.
                 verbrauchRowAufbau.AddRow(Resources.RS_Spitzenlast,
-                                          GetJeweiligePlanungsvariante().VerbrauchsleistungMaxkW,
+                                          ConsumptionModel.VerbrauchsleistungMaxkW,
                                           Resources.RS_kW);
             }
         }
@@ -91,7 +91,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         
         private ResultsTable CreateResultBoxElement()
         {
-            return GetTable(ResultTablePresentation.Default);
+            return CreateEmptyResultsTable(0);
         }
 
         private void CreateVerbrauchsGrafikPowerPoint()
@@ -301,7 +301,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var backupGeneratorTable = CreateResultBoxElement();
 
             // generator
-            var sectionGenerator = GetTable(ResultTablePresentation.Align3Cols);
+            var sectionGenerator = CreateEmptyResultsTable(3);
             sectionGenerator.AddHeaderRow(Resources.RS_Zusatzgenerator);
             sectionGenerator.AddRow(Resources.RS_Modell ?? "",
                                     $"{m_projectModel.BackupGeneratorModel.Data.ProductsGenerator.Name} {m_projectModel.BackupGeneratorModel.Data.ProductsGenerator.Version}");
@@ -314,7 +314,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             backupGeneratorTable.Tables.Add(sectionGenerator);
 
             // inverter
-            var sectionInverter = GetTable(ResultTablePresentation.Align3Cols);
+            var sectionInverter = CreateEmptyResultsTable(3);
             sectionInverter.AddHeaderRow(new object[] { Resources.RS_Batteriewechselrichter + " " + Resources.RS_und + " " + Resources.RS_Batterie });
             sectionInverter.AddRow(Resources.RS_Gesamtleistung, backupGeneratorModel.GesamtLeistung.Round(1), Resources.RS_kW);
             sectionInverter.AddRow(Resources.RS_Gesamtbatterieenergie,
@@ -359,10 +359,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         {
             var elektroModel = m_projectModel.ElectricVehiclesModel;
             // Outer table in two-column layout, with one three-column sub-table per car.
-            var autoresultTable = GetTable(ResultTablePresentation.Align2Cols);
+            var autoresultTable = CreateEmptyResultsTable(2);
             foreach (var autoItem in elektroModel.ListOfCars)
             {
-                var autoresult = GetTable(ResultTablePresentation.Align3Cols);
+                var autoresult = CreateEmptyResultsTable(3);
                 // Added to the outer table before it is filled; rows added later still appear
                 // because the same object is referenced.
                 autoresultTable.Tables.Add(autoresult);

@@ -111,6 +111,18 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             return resultsTable;
         }
 
+        private ResultsTable CreateDataTableHeader(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
+        private ResultsTable InitTable(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
+        private ResultsTable InitNewTable(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
+        private ResultsTable GenerateHorizontalTable(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
+        private ResultsTable TablePageHeader(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
+        private ModuleAreaList GetModuleAreas() => PVModuleAreaList;
+        private string GetModuleAreaNumber(int index) => (index + 1).ToString();
+        private BravoMex.PV.Models.ProjectModel KXyeAJDZYhm => _projectModel;
+        private IAlsavexLogger M6eeAtqOW9C => _logger;
+        private ResultsPresenter WyeeAciikKN => _resultsPresenter;
+        private BravoMex.PV.Main.ProjectManagement.Services.GetDbEntriesService fKmeAKd3Y7r => _getGeneralDbEntriesService;
+
         /// <summary>
         /// The outer table only holds one subtable per connection. Connection and inverter numbers
         /// shown are one-based.
@@ -219,8 +231,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 foreach (var area in KXyeAJDZYhm.PvGeneratorModel.Data.ModuleAreaList)
                 {
                     var id = area.Data.Id;
-                    if (reportContentItemId == ReportContentItemId.ModulFlaechen ||
-                        reportContentItemId == ReportContentItemId.ModulFlaechen_Detailliert)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_BildDachplan ||
+                        reportContentItemId == ReportContentItemId.DachplanImAnhang)
                     {
                         if (area.IsRoof)
                         {
@@ -248,8 +260,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
                     }
 
-                    if (reportContentItemId == ReportContentItemId.Fotovorschau_pro_Modulfläche ||
-                        reportContentItemId == ReportContentItemId.Fotovorschau)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_BildPhotoPlan ||
+                        reportContentItemId == ReportContentItemId.Photoplan)
                     {
                         if (area.Data.HasPhotoplan)
                         {
@@ -284,7 +296,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
                     }
 
-                    if (reportContentItemId == ReportContentItemId.Moduldegradation)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationKennlinie)
                     {
                         if (ReportData.ModuldegradationBilder.ContainsKey(id))
                         {
@@ -295,7 +307,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
                         // The cast to int drops any fractional part of the period.
                         var year = (int) KXyeAJDZYhm.EconomyModel.Data.Betrachtungszeitraum;
-                        var moduldegradation = new Moduldegradation(area, Moduldegradation.Schrittweite.Tag);
+                        var moduldegradation = new Moduldegradation(area, Moduldegradation.Schrittweite.Monatlich);
                         // A failure is logged and the loop moves on, so one bad chart does not
                         // stop the other areas or image types. In that case no entry is added for
                         // this id.
@@ -321,12 +333,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     var createHorizonChart = false;
                     // For the per-area shading item only the first area gets a horizon chart,
                     // while the general shading item draws one for every area.
-                    if (counter == 0 && reportContentItemId == ReportContentItemId.Schattenanalyse_für_Modulfläche)
+                    if (counter == 0 && reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung)
                     {
                         createHorizonChart = true;
                     }
 
-                    if (reportContentItemId == ReportContentItemId.Schattenanalyse)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_Horizont3D)
                     {
                         createHorizonChart = true;
                     }
@@ -395,7 +407,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
                     }
 
-                    if (reportContentItemId == ReportContentItemId.sce_ModulFlaechen)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_Bild3D)
                     {
                         if (KXyeAJDZYhm.Visual3DModel.Data.ScreenshotsPerModuleArea != null)
                         {
@@ -445,7 +457,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var index = 1;
             // The index only advances for charts that are set, so file numbers stay contiguous.
             // With three charts where the second is unset, the files are _01 and _02.
-            foreach (var chartDto in chartDtos.Where(chartDTO => chartDTO.IsSet))
+            foreach (var chartDto in chartDtos.Where(chartDTO => chartDTO.IsPartOfReport))
             {
                 var reportImage =
                     new ReportImage(Path.Combine(reportBasePath, string.Format("{0}_{1:00}.png", fileNamePrefix, index)), chartDto.Titel);
@@ -461,7 +473,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var reportImages = new List<ReportImage>();
             var index = 1;
 
-            foreach (var chartDto in chartDtos.Where(ok => ok.IsSet))
+            foreach (var chartDto in chartDtos.Where(ok => ok.IsPartOfReport))
             {
                 var reportImage = new ReportImage(Path.Combine(reportBasePath, string.Format("{0}_{1:00}.png", fileNamePrefix, index)), chartDto.Titel);
                 CreateDiagrammBitmap(chartDto, reportImage.FilePath, quality, width, height);

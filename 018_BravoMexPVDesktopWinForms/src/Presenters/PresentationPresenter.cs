@@ -84,7 +84,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // restore it and GetResourceManagerString always reads progress texts in that culture,
             // not the report language.
             _savedCurrentUICulture = Thread.CurrentThread.CurrentUICulture;
-            ProgressReporter.OnProgressChanged(5);
+            ProgressReporter.OnProgressChanged(5, null);
 
             try
             {
@@ -221,8 +221,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private Task ConvertProjectReport()
         {
 #pragma warning disable CS0436
-            return Task.Run(() => BinServicesManager.Services.DocumentConverter.Convert("-pvrx", ReportData.ReportPvrxFilePath,
-                "-out", ReportData.ReportPvrpFilePath));
+            return Task.Run(() => ConvertRtfToPdf());
 #pragma warning restore CS0436
         }
 
@@ -294,12 +293,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 }
 
                 ProgressReporter.OnProgressChanged(progress += progressWeight, progressText + Constants.StringSpace + reportContentItemModel.GuiText);
-                DetermineProjectResults(reportContentItemModel, true);
+                CollectReportContent(reportContentItemModel, true);
 
                 cancellationToken.ThrowIfCancellationRequested();
             }
 
-            ProgressReporter.OnProgressChanged(progressTo);
+            ProgressReporter.OnProgressChanged(progressTo, null);
         }
 
         private void MapReplaceDataGeneral(ReportLayout reportLayout)
@@ -329,12 +328,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             String documentTitle;
             switch (reportLayout)
             {
-                case ReportLayout.PersonalCover:
+                case ReportLayout.CustomerExtended:
                     // The personal cover names the planner's company from the user data and falls
                     // back to the plain title when none is set.
                     documentTitle = String.IsNullOrEmpty(ProgramManagement.Ini.UserData.Unternehmen) ? Resources.RS_Ihre_PV_Anlage : Resources.RS_Ihre_PV_Anlage_von + Constants.StringSpace + ProgramManagement.Ini.UserData.Unternehmen;
                     break;
-                case ReportLayout.StandardCover:
+                case ReportLayout.SystemPlanner:
                     String projectNumber = _projectModel.ProjectInfoModel.Data.Projektnummer.Value;
                     // The standard cover adds the project number only when one is entered.
                     documentTitle = String.IsNullOrEmpty(projectNumber) ? Resources.RS_Dokumentation : Resources.RS_Dokumentation + Constants.StringSpace + projectNumber;
@@ -452,7 +451,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 filePath = ProgramManagement.Paths.ProjectImageFilePath;
             }
-            else if (CanRenderProject3DProjectImage() && File.Exists(ProgramManagement.Paths.ProjScreenShot3DPath))
+            else if (Has3D && File.Exists(ProgramManagement.Paths.ProjScreenShot3DPath))
             {
                 filePath = ProgramManagement.Paths.ProjScreenShot3DPath;
             }

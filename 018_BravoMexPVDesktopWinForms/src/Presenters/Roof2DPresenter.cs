@@ -1,3 +1,4 @@
+using AlsavexCursors = BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using System;
 using System.Drawing;
 using System.IO;

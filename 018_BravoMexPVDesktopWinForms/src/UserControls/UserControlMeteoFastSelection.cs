@@ -1,3 +1,4 @@
+using AlsavexCursors = BravoMex.Infrastructure.Common.GUI.AlsavexCursors;
 using BravoMex.Infrastructure.Common.GUI;
 using QuareTix.Common.Forms;
 using System;

@@ -1,3 +1,4 @@
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

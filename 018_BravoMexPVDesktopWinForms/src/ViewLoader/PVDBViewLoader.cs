@@ -24,6 +24,9 @@ using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
+using Tariff = BravoMex.PV.Models.Tariff;
+using TariffConcept = BravoMex.PV.Models.TariffConcept;
+using TariffRangeValue = BravoMex.PV.Models.TariffRangeValue;
 using BravoMex.PV.ProjectModel.Extensions;
 
 namespace BravoMex.PV.Desktop.WinForms.ViewLoader

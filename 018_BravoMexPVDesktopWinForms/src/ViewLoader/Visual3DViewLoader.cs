@@ -1,4 +1,6 @@
+using QuareTix.PV.Contracts;
 using QuareTix.Common.DirectoryMethods;
+using QuareTix.Common.FileMethods;
 using QuareTix.Common.Forms.Helper;
 using QuareTix.Common.Helper;
 using QuareTix.Common.Logger;
@@ -179,10 +181,10 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
         }
 
         private static
-            Action
+            AlsavexShowHelp
             CreateShowHelpAction(string helpId)
         {
-            return () =>
+            return sender =>
             {
                 new HelpController().ShowHelp(helpId);
             };
@@ -1059,7 +1061,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
         {
             if (IntPtr.Size == 8)
                 return SetWindowLongPtr64(hWnd, nIndex, dwNewLong);
-            return new IntPtr(SetWindowLong32(hWnd, nIndex, dwNewLong.ToInt32()));
+            return new IntPtr(SetWindowLong32(hWnd, nIndex, ((IntPtr)dwNewLong).ToInt32()));
         }
     }
 }

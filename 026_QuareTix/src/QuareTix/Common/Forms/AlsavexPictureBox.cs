@@ -211,7 +211,8 @@ namespace QuareTix.Common.Forms
 		public enum BorderStyles
 		{
 			Standard,
-			None
+			None,
+			ShadowFrame
 		}
 	}
 }

@@ -1202,5 +1202,59 @@ namespace BravoMex.Infrastructure.Resources.Properties {
                 return ResourceManager.GetString("Wrb_Ueberpruefung", resourceCulture);
             }
         }
+        
+        public static string RS_Anlage1 {
+            get {
+                return ResourceManager.GetString("RS_Anlage1", resourceCulture);
+            }
+        }
+        
+        public static string RS_Carpetplot {
+            get {
+                return ResourceManager.GetString("RS_Carpetplot", resourceCulture);
+            }
+        }
+        
+        public static string RS_Entfernen {
+            get {
+                return ResourceManager.GetString("RS_Entfernen", resourceCulture);
+            }
+        }
+        
+        public static string RS_Erstellen {
+            get {
+                return ResourceManager.GetString("RS_Erstellen", resourceCulture);
+            }
+        }
+        
+        public static string RS_MeineTestAnlage {
+            get {
+                return ResourceManager.GetString("RS_MeineTestAnlage", resourceCulture);
+            }
+        }
+        
+        public static string RS_Png {
+            get {
+                return ResourceManager.GetString("RS_Png", resourceCulture);
+            }
+        }
+        
+        public static string RS_Svg {
+            get {
+                return ResourceManager.GetString("RS_Svg", resourceCulture);
+            }
+        }
+        
+        public static string RS_VerschaltungsUeberpruefung {
+            get {
+                return ResourceManager.GetString("RS_VerschaltungsUeberpruefung", resourceCulture);
+            }
+        }
+        
+        public static string RS_proKWh {
+            get {
+                return ResourceManager.GetString("RS_proKWh", resourceCulture);
+            }
+        }
     }
 }
