@@ -141,6 +141,12 @@ namespace BravoMex.Infrastructure.Ipc {
 			//The server part uses in for reading and out for writing from it's perspective.
 			//Therefore we need to mirror the pipes for us (sorry, you'll got a bit confused)
 			try {
+				// A process started elsewhere than Windows inherits no pipe handles: the server's
+				// client ends are opened anew through its /proc entries (read-only, write-only).
+				if (Environment.OSVersion.Platform != PlatformID.Win32NT) {
+					serverOutPipeHandle = open($"/proc/{partnerProcessId}/fd/{serverOutPipeHandle}", 0).ToString();
+					serverInPipeHandle = open($"/proc/{partnerProcessId}/fd/{serverInPipeHandle}", 1).ToString();
+				}
 				// The server writes on its out pipe and reads on its in pipe, so the client reads
 				// from the server's out handle and writes to the server's in handle.
 				inputPipe = new AnonymousPipeClientStream(PipeDirection.In, serverOutPipeHandle);
@@ -167,6 +173,9 @@ namespace BravoMex.Infrastructure.Ipc {
 			isListening = true;
 			return true;
 		}
+
+		[System.Runtime.InteropServices.DllImport("libc")]
+		private static extern int open(string path, int flags);
 
 		private void SetupClientSynchronization() {
 			manualResetEvObject = new ManualResetEventSlim();

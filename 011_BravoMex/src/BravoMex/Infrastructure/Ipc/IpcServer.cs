@@ -34,8 +34,11 @@ namespace BravoMex.Infrastructure.Ipc
             var process = StartClientProcess(processFileName, clientArgs, additionalArgsCmdLine, waitForInputIdleTimeout);
             // The child inherited its own copies of the client ends at start; dropping the
             // parent's copies lets a read see end-of-stream once the child exits instead of
-            // blocking forever.
-            CloseLocalPipesForClient();
+            // blocking forever. Elsewhere than Windows the child inherits no handles and opens the
+            // client ends through this process's /proc entries, so they are kept until the handshake.
+            var pipesForClient = new[] { inputPipe, outputPipe };
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT || process == null)
+                CloseLocalPipesForClient();
 
             if (process == null)
             {
@@ -48,7 +51,10 @@ namespace BravoMex.Infrastructure.Ipc
 
             // On a failed handshake the child is killed and the streams closed, so a later start
             // begins from a clean state.
-            if (!SyncWithClient(syncTimeOutInMs))
+            var synced = SyncWithClient(syncTimeOutInMs);
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                Array.ForEach(pipesForClient, pipe => ((AnonymousPipeServerStream)pipe).DisposeLocalCopyOfClientHandle());
+            if (!synced)
             {
                 logger.Error(string.Format(Resources.ProcessStartedButSyncFailed, PartnerPid));
                 KillPartnerProcess();
