@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using BravoMex.Infrastructure.Common.Enums;
+using BravoMex.Infrastructure.Common.InterfaceImplementations;
+using BravoMex.PV.GUI.Compositors.Plans;
+using BravoMex.PV.GUI.Compositors.Plans.Controller;
+using BravoMex.PV.Main.ProgramManagement.Interfaces;
+using BravoMex.PV.Models;
+using DocumentFormat.OpenXml.Packaging;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Compositors
+{
+    using ProjectModel = BravoMex.PV.Models.ProjectModel;
+
+    /// <summary>
+    /// Plans of 017 made from a small project: one module area on one inverter. The program is set
+    /// up once for all tests that share its statics (collection "Project").
+    /// </summary>
+    [Collection("Project")]
+    public class PlansTests
+    {
+        private class UserData : IUserData
+        {
+            public string Ansprechpartner { get; set; } = "Ann Planner";
+            public string Unternehmen { get; set; } = "Planning Ltd";
+            public string Adresse1 { get; set; } = "1 Main Street";
+            public string Adresse2 { get; set; } = "Springfield";
+            public string Land { get; set; } = "DE";
+            public string Telefon { get; set; }
+            public string Telefax { get; set; }
+            public string EMail { get; set; }
+            public string Bildpfad { get; set; }
+        }
+
+        internal static ProjectModel SmallProject()
+        {
+            var project = new ProjectModel();
+            project.ProjectInfoModel.Data.Projekttitel.Value = "Test project";
+            var area = project.PvGeneratorModel.Data.ModuleAreaList[0];
+            area.Data.Name = "South roof";
+            var module = area.Data.PvModuleModel.Data;
+            module.Name = "TM-400";
+            module.Company = new Company { Name = "Test Solar" };
+            module.SpecifiedOutputPower = 400;
+            var inverter = project.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter;
+            inverter.Name = "TI-5000";
+            inverter.Company = new Company { Name = "Test Inverters" };
+            inverter.AC_PowerRating = 5000;
+            inverter.NumberOfPhases = 3;
+            inverter.MPPT1_NrOf = 1;
+            return project;
+        }
+
+        [Fact]
+        public void CircuitDiagram_SvgHoldsModuleAreaAndInverter()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "compositors-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var svgPath = Path.Combine(dir, "CircuitDiagram.svg");
+            var controller = new CircuitDiagramController(svgPath, new UserData(), dir, "rsvg-convert");
+
+            controller.CreateCircuitDiagram(SmallProject(), new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
+                FitOption.None, ColorOption.None, true, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.Single);
+
+            var svg = File.ReadAllText(svgPath);
+            Assert.Contains("South roof", svg);
+            Assert.Contains("TM-400", svg);
+            Assert.Contains("1 x 9", svg);
+            Assert.Contains("TI-5000", svg);
+            Assert.Contains("Test project", svg);
+            Assert.Contains("Planning Ltd", svg);
+
+            var png = Path.Combine(dir, "CircuitDiagram.png");
+            Assert.True(controller.ConvertCircuitDiagramToPng(png));
+            Assert.True(new FileInfo(png).Length > 0);
+        }
+
+        [Fact]
+        public void DxfPainter_WritesThePlanTexts()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxf");
+            var painter = new DxfGraphicPainter();
+            painter.DrawItems(new List<PlanElement> { new PlanText(new SharpDX.Vector2(10, 20), new SharpDX.Vector2(40, 5)) { Text = "South roof", Layer = new PlanLayer { Name = "Text" } } }, 1f);
+
+            Assert.True(painter.SaveDxfFile(file));
+            Assert.Contains("South roof", File.ReadAllText(file));
+        }
+    }
+
+    /// <summary>
+    /// The docx project report of 017 made from the small project.
+    /// </summary>
+    [Collection("Project")]
+    public class ProjectReportTests
+    {
+        public ProjectReportTests()
+        {
+            BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.CreateNewTempDir();
+        }
+
+        [Fact]
+        public void Report_DocxHoldsTitleAndTableValues()
+        {
+            var project = PlansTests.SmallProject();
+            var config = new ReportDocumentConfigModel();
+            config.Data.Id = Guid.NewGuid();
+            config.Data.Layout = ReportLayout.SystemPlanner;
+            var item = new ReportContentItemModel();
+            item.Data.Id = ReportContentItemId.Uebersicht_PVErtraege;
+            item.Data.Checked = true;
+            config.Data.ReportContentItems.Add(item);
+            project.ReportModel.Data.DocumentConfigCollection.Add(config);
+
+            var dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var data = new QuareTix.PV.Main.Presentation.ReportDataObject(dir);
+            data.ReplaceData.General.ProjectTitel = "Test project";
+            var table = new QuareTix.PV.Main.Results.ResultsGroup.ResultsTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Value");
+            table.AddHeaderRow("PV generator", "");
+            table.Rows.Add("South roof", "3.6 kWp");
+            data.OverviewPVYield = table;
+
+            new BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator().Create(config.Data, data, project);
+
+            string text;
+            using (var doc = WordprocessingDocument.Open(data.ReportPvrxFilePath, false))
+            {
+                text = doc.MainDocumentPart.Document.Body.InnerText;
+            }
+            Assert.Contains("Test project", text);
+            Assert.Contains("South roof", text);
+            Assert.Contains("3.6 kWp", text);
+        }
+    }
+}
