@@ -35,13 +35,13 @@ namespace BravoMex.PV.Desktop.WinForms
             m_networkBackupDatabaseRb.Text = f.FrmChooseDbNetworkBackup;
             switch (Controller.Database.Mode)
             {
-                case DatabaseMode.LocalPvSolDatabase:
+                case DatabaseMode.Offline:
                     m_localDatabaseRb.Checked = true;
                     break;
-                case DatabaseMode.NetworkPvSolDatabase:
+                case DatabaseMode.Automatic:
                     m_networkDatabaseRb.Checked = true;
                     break;
-                case DatabaseMode.NetworkBackupPvSolDatabase:
+                case DatabaseMode.Online:
                     m_networkBackupDatabaseRb.Checked = true;
                     break;
                 default:
@@ -86,23 +86,23 @@ namespace BravoMex.PV.Desktop.WinForms
             ShowDbStatus();
             if (m_localDatabaseRb.Checked)
             {
-                Controller.Database.Mode = DatabaseMode.LocalPvSolDatabase;
-                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.LocalPvSolDatabase;
+                Controller.Database.Mode = DatabaseMode.Offline;
+                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.Offline;
             }
             else if (m_networkBackupDatabaseRb.Checked)
             {
-                Controller.Database.Mode = DatabaseMode.NetworkBackupPvSolDatabase;
-                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.NetworkBackupPvSolDatabase;
+                Controller.Database.Mode = DatabaseMode.Online;
+                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.Online;
             }
             else if (m_networkDatabaseRb.Checked)
             {
-                Controller.Database.Mode = DatabaseMode.NetworkPvSolDatabase;
-                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.NetworkPvSolDatabase;
+                Controller.Database.Mode = DatabaseMode.Automatic;
+                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.Automatic;
             }
             else
             {
-                Controller.Database.Mode = DatabaseMode.LocalPvSolDatabase;
-                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.LocalPvSolDatabase;
+                Controller.Database.Mode = DatabaseMode.Offline;
+                ProgramManagement.ProgramManagement.Ini.Db.DatabaseMode = DatabaseMode.Offline;
             }
         }
 

@@ -66,7 +66,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             return new Dictionary<FitOption, string>
                       {
-                          { FitOption.Fit, Resources.RS_AnSeitenformatAnpassen },
+                          { FitOption.GrowAndShrink, Resources.RS_AnSeitenformatAnpassen },
                           { FitOption.None, Resources.RS_Keine }
                       };
         }
@@ -109,7 +109,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private string ItemText(IPageProperties pageProperties, string itemCaption)
         {
             // Gives "caption width x height unit". Any unit other than mm is labelled "inch".
-            return string.Format("{0} {1} x {2} {3}", itemCaption, pageProperties.SizeInUnit.Width, pageProperties.SizeInUnit.Height, (pageProperties.Unit == PageUnits.mm ? "mm" : "inch"));
+            return string.Format("{0} {1} x {2} {3}", itemCaption, pageProperties.SizeInUnit.Width, pageProperties.SizeInUnit.Height, (pageProperties.Unit == PageUnits.Millimeter ? "mm" : "inch"));
         }
         #endregion
     }

@@ -49,7 +49,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void InitializeColorProperties()
         {
             this.backgroundColoredCheckBox.Checked = _presenter.ColorOption.HasFlag(ColorOption.BackgroundColored);
-            this.cablesColoredCheckBox.Checked = _presenter.ColorOption.HasFlag(ColorOption.CablesColored);
+            this.cablesColoredCheckBox.Checked = _presenter.ColorOption.HasFlag(ColorOption.CablesInColor);
         }
 
         private void Internationalize()
@@ -136,7 +136,7 @@ namespace BravoMex.PV.Desktop.WinForms
             ColorOption colorOption = 0;
             if (this.cablesColoredCheckBox.Checked)
             {
-                colorOption |= ColorOption.CablesColored;
+                colorOption |= ColorOption.CablesInColor;
             }
             if (this.backgroundColoredCheckBox.Checked)
             {

@@ -103,7 +103,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // restores it from the same key.
             if (ViewModel.IsNetMetering)
                 {
-                ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.MeteringTariff].AdoptPropertiesFromForm(this);
+                ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.NetMeteringTariff].AdoptPropertiesFromForm(this);
                 }
             else
                 {
@@ -416,7 +416,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (commercialRadioButton.Checked && !privateRadioButton.Checked)
                 ViewModel.TypeOfCostumer = TypeOfCostumer.Commercial;
             else if (!commercialRadioButton.Checked && privateRadioButton.Checked)
-                ViewModel.TypeOfCostumer = TypeOfCostumer.privat;
+                ViewModel.TypeOfCostumer = TypeOfCostumer.Residential;
 
             ViewModel.BaseTariff = (double)Platzhalter4.Value;
             ViewModel.MinimumPrice = (double)minimumPriceEditor.Value;
@@ -513,11 +513,11 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The threshold value can be edited only when a threshold type other than None is
             // stored.
-            thresholdValueEditor.Enabled = ViewModel.ThresholdType_1 != ThreshholdType.None.ToString();
+            thresholdValueEditor.Enabled = ViewModel.ThresholdType_1 != ThreshholdType.none.ToString();
 
             if (ViewModel.IsNetMetering)
                 {
-                ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.MeteringTariff].ApplyPropertiesToForm(this);
+                ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.NetMeteringTariff].ApplyPropertiesToForm(this);
                 }
             else
                 {
@@ -667,14 +667,14 @@ namespace BravoMex.PV.Desktop.WinForms
                     }
                 }
             //Mindestmenge in kWh pro Monat bei unterschiedlichen Tarifzeiten nicht möglich
-            if (ViewModel.HtNt.EnergyTariffRanges.Count > 1 && ViewModel.MinimumPriceUnit == MindestPreisUnit.kWhPerMonth &&
+            if (ViewModel.HtNt.EnergyTariffRanges.Count > 1 && ViewModel.MinimumPriceUnit == MindestPreisUnit.kWh_Monat &&
                 ViewModel.MinimumPrice > 0)
                 {
                 return string.Format(Resources.RS_Bei_unterschiedlichen_Tarifzeiten_kann_die_Mindestmenge_nicht_in_kWh_Monat_angegeben_werden, "kWh/" + Resources.RS_Monat);
                 }
             //Mindestmenge in kWh pro Monat bei jährlicher Bilanzierung nicht möglich
             if (ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Jaehrlich &&
-                ViewModel.MinimumPriceUnit == MindestPreisUnit.kWhPerMonth &&
+                ViewModel.MinimumPriceUnit == MindestPreisUnit.kWh_Monat &&
                 ViewModel.MinimumPrice > 0)
                 {
                 return string.Format(Resources.RS_Mindestmenge_nicht_in_X_angegeben, "kWh/" + Resources.RS_Monat);
@@ -763,7 +763,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void EditUtilityCompanyButton_Click(object c, EventArgs args)
             {
-            var companyListModel = new DbCompanyListModel(Controller.GetDbEntryInLatestVersion<Company>(ViewModel.UtilityCompanyId, DatabaseAccessFlags.IncludeFlags.All, DatabaseAccessFlags.MiscFlags.None), DbProductListAccessMode.Select, ProgramManagement.Ini.Db.Users);
+            var companyListModel = new DbCompanyListModel(Controller.GetDbEntryInLatestVersion<Company>(ViewModel.UtilityCompanyId, DatabaseAccessFlags.IncludeFlags.All, DatabaseAccessFlags.MiscFlags.None), DbProductListAccessMode.SelectSingleProduct, ProgramManagement.Ini.Db.Users);
             var message = new DialogOpenDbCompanyListMessage<DbCompanyListModel>(companyListModel, true, Handle);
             MessengerService.ApplicationMessenger.Send(message);
             }

@@ -1402,27 +1402,27 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
 
     private void Handle_MenuBatteries(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.Battery);
+        ShowProductList(ProductType.Batteries);
     }
 
     private void Handle_MenuBatterySystems(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.BatterySystem);
+        ShowProductList(ProductType.BatterySystemsGridConnected);
     }
 
     private void Handle_MenuBatteryInverters(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.BatteryInverter);
+        ShowProductList(ProductType.BatteryInverterStandAlone);
     }
 
     private void Handle_MenuElectricVehicles(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.ElectricVehicle);
+        ShowProductList(ProductType.ElectricVehicles);
     }
 
     private void Handle_MenuPvModules(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.PvModule);
+        ShowProductList(ProductType.PvModules);
     }
 
     private void Handle_MenuInverters(object sender, EventArgs e)
@@ -1432,7 +1432,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
 
     private void Handle_MenuBackupGenerators(object sender, EventArgs e)
     {
-        ShowProductList(ProductType.BackupGenerator);
+        ShowProductList(ProductType.Generators);
     }
 
     private void Handle_MenuPowerOptimizers(object sender, EventArgs e)
@@ -1484,7 +1484,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
     private void Handle_Companies(object sender, EventArgs e)
     {
         new StatisticsTracker().TrackView(StringDecryptor.Get(1257637047 ^ 1257656529));
-        DbCompanyListModel model = new DbCompanyListModel(null, DbProductListAccessMode.Edit, ProgramManagement.Ini.Db.Users);
+        DbCompanyListModel model = new DbCompanyListModel(null, DbProductListAccessMode.Normal, ProgramManagement.Ini.Db.Users);
         MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbCompanyListModel>(PublicViewId.DbCompanyListWindow, model, Handle)).ShowDialog();
     }
 
@@ -1839,22 +1839,22 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
             DbEntryType entryType;
             switch (msg.Type)
             {
-                case ProductType.Battery:
+                case ProductType.Batteries:
                     entryType = DbEntryType.Battery;
                     break;
-                case ProductType.BatterySystem:
+                case ProductType.BatterySystemsGridConnected:
                     pages.AddRange(Controls.Find(StringDecryptor.Get(-954395552 ^ -954383724), true).OfType<Page>());
-                    entryType = DbEntryType.BatterySystem;
+                    entryType = DbEntryType.BatterySystemGridConnected;
                     break;
-                case ProductType.BatteryInverter:
-                    entryType = DbEntryType.BatteryInverter;
+                case ProductType.BatteryInverterStandAlone:
+                    entryType = DbEntryType.BatteryInverterStandAlone;
                     break;
-                case ProductType.ElectricVehicle:
+                case ProductType.ElectricVehicles:
                     pages.AddRange(Controls.Find(StringDecryptor.Get(945465980 ^ 945487210), true).OfType<Page>());
                     entryType = DbEntryType.ElectricVehicle;
                     break;
-                case ProductType.BackupGenerator:
-                    entryType = DbEntryType.BackupGenerator;
+                case ProductType.Generators:
+                    entryType = DbEntryType.Generator;
                     break;
                 case ProductType.Inverter:
                     pages.AddRange(Controls.Find(StringDecryptor.Get(-990257020 ^ 2145752008 ^ -1155783560), true).OfType<Page>());
@@ -1863,7 +1863,7 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
                 case ProductType.PowerOptimizer:
                     entryType = DbEntryType.PowerOptimizer;
                     break;
-                case ProductType.PvModule:
+                case ProductType.PvModules:
                     pages.AddRange(Controls.Find(StringDecryptor.Get(185703548 >> 6 ^ 2887999), true).OfType<Page>());
                     entryType = DbEntryType.PvModule;
                     break;
@@ -1912,16 +1912,16 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
                         pages.AddRange(Controls.Find(StringDecryptor.Get(unchecked(-1082035678 - -1762821881) ^ 680767159), true).OfType<Page>());
                         pages.AddRange(Controls.Find(StringDecryptor.Get(unchecked(-(-2089197587)) ^ 2089219815), true).OfType<Page>());
                         break;
-                    case DbEntryType.BatterySystem:
+                    case DbEntryType.BatterySystemGridConnected:
                         pages.AddRange(Controls.Find(StringDecryptor.Get(unchecked(381219678 + -1389968401) ^ -1008737863), true).OfType<Page>());
                         break;
-                    case DbEntryType.BatteryInverter:
+                    case DbEntryType.BatteryInverterStandAlone:
                         pages.AddRange(Controls.Find(StringDecryptor.Get(-537227184 ^ -537212932), true).OfType<Page>());
                         break;
                     case DbEntryType.ElectricVehicle:
                         pages.AddRange(Controls.Find(StringDecryptor.Get(~5962238 ^ -5943017), true).OfType<Page>());
                         break;
-                    case DbEntryType.BackupGenerator:
+                    case DbEntryType.Generator:
                         pages.AddRange(Controls.Find(StringDecryptor.Get(1413496007 ^ 1413507843), true).OfType<Page>());
                         break;
                     case DbEntryType.Inverter:

@@ -55,7 +55,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // The cast relies on the item order above matching IvLoggingEnum: no, all, selected
             // MPP tracker. WriteProgramOptions casts the index back the same way.
             cbWithIVCurves.SelectedIndex = (int)ProgramManagement.Ini.Results.WithIvCurves;
-            bool withOneSelected = ProgramManagement.Ini.Results.WithIvCurves == IvLoggingEnum.Selection;
+            bool withOneSelected = ProgramManagement.Ini.Results.WithIvCurves == IvLoggingEnum.SpecificMppTracker;
             nupIVCurvesMPPTrackerNr.Value = ProgramManagement.Ini.Results.IvCurvesMppTrackerNr;
             // The tracker number only matters when a single MPP tracker is logged, so it is shown
             // only for Selection.

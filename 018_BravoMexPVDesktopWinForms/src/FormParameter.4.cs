@@ -611,7 +611,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // saves it as a template under its current name instead of creating a copy.
             bool addNewPresentation = ProgramManagement.Ini.Report.Templates[SelectedPresentationId] == null;
 
-            var templateModel = new ReportTemplateEditNameWindowModel(ReportTemplateEditNameWindowModel.ReportTemplateNameEditMode.Rename);
+            var templateModel = new ReportTemplateEditNameWindowModel(ReportTemplateEditNameWindowModel.ReportTemplateNameEditMode.Edit);
             if (addNewPresentation)
             {
                 templateModel.Name = _reportModelTemp.SelectedDocumentConfig.GuiText;

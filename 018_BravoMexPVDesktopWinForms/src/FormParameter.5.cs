@@ -566,7 +566,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void btnAddDbUserIdManually_Click(object sender, EventArgs e)
         {
-            var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddDbUserIdManually);
+            var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddNew);
 
             // The warning dialog appears only when two or more user IDs exist; with fewer the add
             // goes on without asking.
@@ -614,7 +614,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     return;
                 }
 
-                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddDbUserIdWithOnlineDatabaseService)
+                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddExisting)
                 {
                     DbUserId = newDbUserId
                 };
@@ -666,7 +666,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 DataGridViewRow row = tPuvbCjQMZ.SelectedRows[0];
                 DbUserIdEntry dbUserId = GetDbUserIdFromRow(row);
 
-                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.EditDbUserId)
+                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.EditName)
                 {
                     DbUserId = dbUserId.Id,
                     Name = dbUserId.Name

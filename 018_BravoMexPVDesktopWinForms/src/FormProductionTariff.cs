@@ -268,7 +268,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		private void OnFormClosed(object sender, EventArgs e)
 		{
-			ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.MainProductionTariff].AdoptPropertiesFromForm(this);
+			ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.ProductionTariff].AdoptPropertiesFromForm(this);
 		}
 
 		private void ApplyTexts()
@@ -364,7 +364,7 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			LoadViewModel();
 			ConfigureForViewStatus();
-			ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.MainProductionTariff].ApplyPropertiesToForm(this);
+			ProgramManagement.Ini.GuiProperties.DbEntryViews[DbEntryType.ProductionTariff].ApplyPropertiesToForm(this);
 			Text = formTitle;
 		}
 

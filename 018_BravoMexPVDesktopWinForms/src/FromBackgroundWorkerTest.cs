@@ -308,16 +308,16 @@ namespace BravoMex.PV.Desktop.WinForms
             // progress window is used with intervals of 200, 2000 and 0 ms, and each of the last
             // three raises a nested event that must come back to the UI thread within one second.
             BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, updateIntervalMilliseconds: 200),
+                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, showWindowDelayInMs: 200),
                 () => Thread.Sleep(1000));
             BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, updateIntervalMilliseconds: 200),
+                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, showWindowDelayInMs: 200),
                 RaiseNestedEvent);
             BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, updateIntervalMilliseconds: 2000),
+                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, showWindowDelayInMs: 2000),
                 RaiseNestedEvent);
             BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, updateIntervalMilliseconds: 0),
+                new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(e.ProgressWindow, showWindowDelayInMs: 0),
                 RaiseNestedEvent);
 
             AppendStatus("okay");
@@ -637,7 +637,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 FromBackgroundWorkerTest.AppendStatus("--- Test1 start");
 
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings
-                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(@"first", updateIntervalMilliseconds: 2000);
+                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(@"first", showWindowDelayInMs: 2000);
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(background_worker_settings, Test1_1);
 
                 FromBackgroundWorkerTest.AppendStatus("--- Test1 done");
@@ -654,7 +654,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     FromBackgroundWorkerTest.AppendStatus(String.Format("{0}: updateIntervalMilliseconds={1}/logic={2}/totalLogic={3}", "Test1_1", 600, 600 * (i + 1), 4800));
                 }
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings
-                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(@"second", updateIntervalMilliseconds: 1000);
+                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(@"second", showWindowDelayInMs: 1000);
                 FromBackgroundWorkerTest.AppendStatus("Realx...");
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(background_worker_settings, Test1_2);
                 FromBackgroundWorkerTest.AppendStatus("Realx...done");
@@ -676,7 +676,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 1000; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 2000),
+                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 2000),
                         () =>
                         {
                         });
@@ -686,7 +686,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 1000; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 2000),
+                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 2000),
                         () =>
                         {
                         });
@@ -699,7 +699,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 500; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                       new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 2000),
+                       new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 2000),
                         () =>
                         {
                             Thread.Sleep(1);
@@ -710,7 +710,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 500; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 2000),
+                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 2000),
                         () =>
                         {
                             Thread.Sleep(1);
@@ -722,7 +722,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 5; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 500),
+                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 500),
                         () =>
                         {
                             // Each job sleeps 2000 ms, which is longer than the 500 ms interval,
@@ -735,7 +735,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 for (int i = 0; i < 5; i++)
                 {
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 500),
+                        new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 500),
                         () =>
                         {
                             Thread.Sleep(500);
@@ -744,7 +744,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 FromBackgroundWorkerTest.AppendStatus("*** --> single long period (0)");
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(
-                    new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 0),
+                    new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 0),
                     () =>
                     {
                         // An interval of 0 is combined with a single five-second job.
@@ -755,7 +755,7 @@ namespace BravoMex.PV.Desktop.WinForms
             public void Test3()
             {
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings
-                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 0);
+                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 0);
                 // The same settings object is reused for all 200 workers.
                 for (int i = 0; i < 200; i++)
                 {
@@ -770,7 +770,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 var q = new EventRaiser();
                 BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings
-                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 0);
+                    = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 0);
 
                 FromBackgroundWorkerTest.AppendStatus("--> 10 * 0ms");
                 for (int i = 0; i < 10; ++i)
@@ -789,7 +789,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     // iterations despite the "10 *" status text.
                     int i1 = i;
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings2
-                        = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 2000);
+                        = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 2000);
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(background_worker_settings2, () => q.FunctionForTest4_2(i1));
                 }
             }
@@ -801,7 +801,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 {
                     int i1 = i;
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings background_worker_settings2
-                        = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, updateIntervalMilliseconds: 1000);
+                        = new BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorkerSettings(wnd, showWindowDelayInMs: 1000);
                     BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker.DoWork(background_worker_settings2, () => FunctionForTest5(i1));
                 }
             }

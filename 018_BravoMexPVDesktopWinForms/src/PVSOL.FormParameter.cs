@@ -83,7 +83,7 @@ public partial class FormParameter : Form
 		if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
 		{
 			// The chosen folder is stored with a trailing separator.
-			textBoxDirectory.Text = folderBrowserDialog.SelectedPath.IncludeSlash();
+			textBoxDirectory.Text = FileFunctions.IncludeSlash(folderBrowserDialog.SelectedPath);
 		}
 	}
 
@@ -221,7 +221,7 @@ public partial class FormParameter : Form
 	private void UpdateDatabaseView()
 	{
 		FillUserGrid(ProgramManagement.Ini.Db.Users);
-		databaseMode = Controller.Database.Mode;
+		databaseMode = Main.Controller.Database.Mode;
 		UpdateDatabaseModeControls();
 	}
 

@@ -144,7 +144,7 @@ namespace BravoMex.PV.Desktop.WinForms
             var selectedBambo = Cluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Id;
             var version = Cluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Version;
 
-            var viewModel = new DbProductListWindowModel(ProductType.BatteryInverterOnOffgrid, Cluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid);
+            var viewModel = new DbProductListWindowModel(ProductType.BatteryInverterStandAlone, Cluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid);
             ShowDBProductListWindow(viewModel);
 
             if (viewModel.SelectedProduct == null)

@@ -264,7 +264,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
     {
         // Only changes to battery-system favourites are passed on. Other entry types leave this
         // page untouched.
-        if (dbEntryType != DbEntryType.BatterySystem)
+        if (dbEntryType != DbEntryType.BatterySystemGridConnected)
         {
             return;
         }

@@ -121,8 +121,8 @@ namespace BravoMex.PV.Desktop.WinForms
         ///<summary>init the rows, the UltraTree</summary>
         private void InitPage()
         {
-            _clusterModels = ProjectModel.ClusterConfigurationModel;
-            _consumptionModel = ProjectModel.ConsumptionModel;
+            _clusterModels = QuareTix.PV.Main.ProjectController.ProjectModel.ClusterConfigurationModel;
+            _consumptionModel = QuareTix.PV.Main.ProjectController.ProjectModel.ConsumptionModel;
             // The presenter, both child controls and their event subscriptions are created anew on
             // each page load.
             _clustersPresenter = new ClustersPresenter(_clusterModels);
@@ -225,7 +225,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void DrawGesamtbatterieenegieBalken()
         {
-            double pvGenLeistungkW = ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Generatorleistung;
+            double pvGenLeistungkW = QuareTix.PV.Main.ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Generatorleistung;
             // The target energy is 4.8 times the PV generator output, e.g. 5 kW gives 24.
             double istWertGesamtWatt = 4.8 * pvGenLeistungkW;
 
@@ -419,7 +419,7 @@ namespace BravoMex.PV.Desktop.WinForms
             tsiBatteryDel.Enabled = _clusterModels.Data.Clusters.Count > 1 & isCluster;
             // Duplicating clusters is allowed only for a three-phase AC grid and only with a
             // cluster selected.
-            tsiBatteryDupl.Enabled = ProjectModel.AcGridModel.IsDreiPhasig & isCluster;
+            tsiBatteryDupl.Enabled = QuareTix.PV.Main.ProjectController.ProjectModel.AcGridModel.IsDreiPhasig & isCluster;
         }
 
         private void Elements_Changed(object sender, EventArgs e)

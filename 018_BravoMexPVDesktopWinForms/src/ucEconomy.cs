@@ -553,9 +553,9 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			Einspeisekonzept einspeisekonzept = this.EconomyModelData.BilanzierungsModel.Data.Einspeisekonzept;
 
-			bool isVollstaendigeEinspeisung = einspeisekonzept == Einspeisekonzept.Vollständige_Einspeisung;
-			bool isUeberschusseinspeisung = einspeisekonzept == Einspeisekonzept.Uberschusseinspeisung;
-			bool isEigenverbrauch = einspeisekonzept == Einspeisekonzept.Eigenverbrauch_ohne_Einspeisung;
+			bool isVollstaendigeEinspeisung = einspeisekonzept == Einspeisekonzept.Volleinspeisung;
+			bool isUeberschusseinspeisung = einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung;
+			bool isEigenverbrauch = einspeisekonzept == Einspeisekonzept.EigenverbrauchOhneEinspeisung;
 
 			bool systemHasHeatPump = ProjectController.ProjectModel.SystemHasPvConsumptionAndThermal;
 			bool systemHasHeatingElement = systemHasHeatPump && ProjectController.ProjectModel.ThermalModel.HasHeizstab;
@@ -761,19 +761,19 @@ namespace BravoMex.PV.Desktop.WinForms
 			// without feed-in.
 			if (info.HasOffGrid)
 			{
-				konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Inselkonzept), BravoMex.PV.Models.Enums.Einspeisekonzept.Inselkonzept);
+				konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Offgrid), BravoMex.PV.Models.Enums.Einspeisekonzept.Offgrid);
 			}
 			else
 			{
 				if (!info.HasConsumption)
 				{
-					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Vollständige_Einspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Vollständige_Einspeisung);
+					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Volleinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Volleinspeisung);
 				}
 
 				if (info.HasConsumption)
 				{
-					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Uberschusseinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Uberschusseinspeisung);
-					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Eigenverbrauch_ohne_Einspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Eigenverbrauch_ohne_Einspeisung);
+					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Ueberschusseinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Ueberschusseinspeisung);
+					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.EigenverbrauchOhneEinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.EigenverbrauchOhneEinspeisung);
 				}
 			}
 
@@ -807,7 +807,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// Only these two concepts are remembered as the feed-in model in the result settings.
 			// Other concepts leave the stored value unchanged.
 			Einspeisekonzept einspeisekonzept = ((KeyValuePair<string, Einspeisekonzept>)feedInConceptComboBox.SelectedItem).Value;
-			if (einspeisekonzept == Einspeisekonzept.Uberschusseinspeisung || einspeisekonzept == Einspeisekonzept.Eigenverbrauch_ohne_Einspeisung)
+			if (einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung || einspeisekonzept == Einspeisekonzept.EigenverbrauchOhneEinspeisung)
 			{
 				ProgramManagement.Ini.Results.FeedInModel = einspeisekonzept.ToInt();
 			}

@@ -293,11 +293,11 @@ namespace BravoMex.PV.Desktop.WinForms
 				{
 					dataGridElement[0] = Properties.Resources.RS_Batterien;
 				}
-				else if (comp.Data.TypeOfProduct == TypeOfProduct.BatteryVerterMultiFunc)
+				else if (comp.Data.TypeOfProduct == TypeOfProduct.Batteriewechselrichter)
 				{
 					dataGridElement[0] = Properties.Resources.RS_BatterieWRplural;
 				}
-				else if (comp.Data.TypeOfProduct == TypeOfProduct.Modul)
+				else if (comp.Data.TypeOfProduct == TypeOfProduct.PvModule)
 				{
 					dataGridElement[0] = Properties.Resources.RS_Module;
 				}
@@ -305,7 +305,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				{
 					dataGridElement[0] = Properties.Resources.RS_WechselrichterPlural;
 				}
-				else if (comp.Data.TypeOfProduct == TypeOfProduct.ExtraGenerator)
+				else if (comp.Data.TypeOfProduct == TypeOfProduct.Zusatzgenerator)
 				{
 					dataGridElement[0] = Properties.Resources.RS_Zusatzgeneratoren;
 				}

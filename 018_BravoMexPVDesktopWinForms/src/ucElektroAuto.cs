@@ -133,7 +133,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         public override void OnFavoritesChanged(DbEntryType dbEntryType)
         {
-            if (dbEntryType != DbEntryType.ElectricCarAndStation) return;
+            if (dbEntryType != DbEntryType.ElectricVehicle) return;
 
             base.OnFavoritesChanged(dbEntryType);
 

@@ -658,7 +658,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <param name="consumptions">Die aktuelle Verbraucherprofile</param>
         private void DrawPlot(ConsumptionGroupModel consumptions)
         {
-            Cursor.Current = BravoMex.Infrastructure.Common.GUI.AlsavexCursors.GardazoCursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = BravoMex.Infrastructure.Common.GUI.AlsavexCursors.GardazoCursors.WaitCursor;
             // The order of the six lists must match UpdateListe and createColors so the bars,
             // legend and colours line up.
             List<IConsumption> listAllerVerbraeuche = new List<IConsumption>();
@@ -805,7 +805,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // released immediately.
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            Cursor.Current = Cursors.Default;
+            System.Windows.Forms.Cursor.Current = Cursors.Default;
         }
 
         /// <summary>
@@ -855,9 +855,9 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void btnImport_Click(object sender, EventArgs e)
         {
-            Cursor.Current = BravoMex.Infrastructure.Common.GUI.AlsavexCursors.GardazoCursors.WaitCursor;
+            System.Windows.Forms.Cursor.Current = BravoMex.Infrastructure.Common.GUI.AlsavexCursors.GardazoCursors.WaitCursor;
             createProfile(null, _consumption.Data.ImportedLastprofil, (int)Verbrauchsart.ImportierterVerbrauch);
-            Cursor.Current = Cursors.Default;
+            System.Windows.Forms.Cursor.Current = Cursors.Default;
         }
 
         /// <summary>

@@ -188,7 +188,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		public ucPlanContent()
 		{
-			_lastPlanType = PlanType.None;
+			_lastPlanType = PlanType.Undefined;
 			// There is one zoom slot per plan type, indexed through ZoomIndex. All start at 0,
 			// which fits the plan to the panel.
 			_zoomValues = new int[4];
@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				case PlanType.Strangplan:
 					result = 2;
 					break;
-				case PlanType.UebersichtsInfo:
+				case PlanType.Uebersichtsplan:
 					result = 3;
 					break;
 				default:
@@ -963,7 +963,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		private void verbrauchereinzelnAnzeigenToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			ConsumersDrawingOption consumersDrawingOption = (verbrauchereinzelnAnzeigenToolStripMenuItem.Checked ? ConsumersDrawingOption.Single : ConsumersDrawingOption.Summarized);
+			ConsumersDrawingOption consumersDrawingOption = (verbrauchereinzelnAnzeigenToolStripMenuItem.Checked ? ConsumersDrawingOption.Single : ConsumersDrawingOption.All);
 			SchaltplanConfig.ConsumersDrawingOption = consumersDrawingOption;
 			_planPresenter.ConsumersDrawingOption = consumersDrawingOption;
 			ShowPlan(PlanType.Schaltplan);
@@ -1257,8 +1257,8 @@ namespace BravoMex.PV.Desktop.WinForms
 			mi_schaltText.Visible = planType == PlanType.Strangplan;
 			mi_schwarzWeiss.Visible = planType == PlanType.Strangplan;
 			mi_auf_bemass.Visible = planType == PlanType.Bemassungsplan;
-			mi_schwarzen_weiss.Visible = planType == PlanType.Bemassungsplan || planType == PlanType.UebersichtsInfo;
-			mi_sperrflaechen.Visible = (mi_aktivenBauwerken.Visible = (mi_Umgebung.Visible = planType == PlanType.UebersichtsInfo));
+			mi_schwarzen_weiss.Visible = planType == PlanType.Bemassungsplan || planType == PlanType.Uebersichtsplan;
+			mi_sperrflaechen.Visible = (mi_aktivenBauwerken.Visible = (mi_Umgebung.Visible = planType == PlanType.Uebersichtsplan));
 			if (SelectedPlanType() == PlanType.Schaltplan)
 			{
 				mi_export_dxf.Visible = false;
@@ -1345,7 +1345,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// dimension plan, 3 string plan, 4 parts list.
 			tviPlanTypes.Nodes.Clear();
 			tviPlanTypes.Nodes.Add(Resources.RS_Schaltplan).Tag = PlanType.Schaltplan;
-			tviPlanTypes.Nodes.Add(Resources.RS_Uebersichtsplan).Tag = PlanType.UebersichtsInfo;
+			tviPlanTypes.Nodes.Add(Resources.RS_Uebersichtsplan).Tag = PlanType.Uebersichtsplan;
 			tviPlanTypes.Nodes.Add(Resources.RS_Bemassungsplan).Tag = PlanType.Bemassungsplan;
 			tviPlanTypes.Nodes.Add(Resources.RS_Strangplan).Tag = PlanType.Strangplan;
 			tviPlanTypes.Nodes.Add(Resources.RS_Stueckliste).Tag = PlanType.Stueckliste;

@@ -35,7 +35,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             (numNeigungsWinkel.Tag as ValueForGui<int>).Value = numNeigungsWinkel.Value.ToInt();
-            RefreshArea(GetSelectedModuleArea());
+            LoadArea(GetSelectedModuleArea());
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
         }
@@ -43,8 +43,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private void btnNewArea_Click(object sender, EventArgs e)
         {
             _presenter.NewModuleArea();
-            lblGeneratorleistung.Text = GetPvFieldModel().GeneratorleistungText;
-            lblGeneratorflaeche.Text = GetPvFieldModel().GeneratorflaecheText;
+            lblGeneratorleistung.Text = ModuleAreas.GeneratorleistungText;
+            lblGeneratorflaeche.Text = ModuleAreas.GeneratorflaecheText;
             base.UpdateStatusPanel();
         }
 
@@ -64,7 +64,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            var selectedTreeNode = tvTree.SelectedNodes[0];
+            var selectedTreeNode = TvwModulFl.SelectedNodes[0];
 
             if (selectedTreeNode.Level == 0)
             {
@@ -91,9 +91,9 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void mnuEinfügen_Click(object sender, EventArgs e)
         {
-            if (tvTree.SelectedNodes[0].Level != 0)
+            if (TvwModulFl.SelectedNodes[0].Level != 0)
             {
-                _tabIndex = tvTree.SelectedNodes[0].Index;
+                _tabIndex = TvwModulFl.SelectedNodes[0].Index;
             }
 
             _currentModuleArea = new ModuleAreaModel(Guid.Empty, string.Empty);
@@ -151,7 +151,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             _isNew = false;
 
-            var node = tvTree.SelectedNodes[0];
+            var node = TvwModulFl.SelectedNodes[0];
             UntabedControlValuesIndex untabedControlValues = default(UntabedControlValuesIndex);
 
             if (node.Level != 0)
@@ -212,7 +212,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             if (GetSelectedModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
             {
-                LoadArea();
+                LoadArea(GetSelectedModuleArea());
             }
 
             base.UpdateStatusPanel();
@@ -226,7 +226,7 @@ namespace BravoMex.PV.Desktop.WinForms
             try
             {
                 _presenter.StartRoof(GetSelectedModuleArea());
-                RefreshArea(GetSelectedModuleArea());
+                LoadArea(GetSelectedModuleArea());
             }
             finally
             {
@@ -280,7 +280,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
             GetSelectedModuleArea().Data.EinbausituationDirekteEingabe.Value = cPlattenModulTyp.SelectedIndex;
-            RefreshArea(GetSelectedModuleArea());
+            LoadArea(GetSelectedModuleArea());
             LayoutnumAnzahlFelder();
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
@@ -320,7 +320,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void mnuSetzeDegradationNachfolgende_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            var selectedTreeNode = tvTree.SelectedNodes[0];
+            var selectedTreeNode = TvwModulFl.SelectedNodes[0];
             var mnu = mnuCopyVerlust;
 
             if (selectedTreeNode.Level == 0)
@@ -424,17 +424,17 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void chkBacktracking_CheckedChanged(object sender, EventArgs e)
         {
-            GetSelectedModuleArea().Data.PvTrackingModel.Data.Backtracking.Value = chkBacktracking.Checked;
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.Backtracking.Value = cbPvTrackingHasBacktracking.Checked;
         }
         
         private void numGST_ValueChanged(object sender, EventArgs e)
         {
-            GetSelectedModuleArea().Data.PvTrackingModel.Data.GroundUtilization.Value = numGST.Value.ToDouble();
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.GroundUtilization.Value = NudPvTrackingGroundUtilization.Value.ToDouble();
         }
 
         private void cmbVsb_SelectedIndexChanged(object sender, EventArgs e)
         {
-            GetPvFieldModel().NewModul(GetSelectedModuleArea());
+            ModuleAreas.NewModul(GetSelectedModuleArea());
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
         }
@@ -450,12 +450,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void mnuSetzeDegradationAlleFelder_Click(object sender, EventArgs e)
         {
-            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
+            ModuleAreas.CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
         }
 
         private void mnuSetzeDegradationAlleFelder_Click_1(object sender, EventArgs e)
         {
-            GetPvFieldModel().CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
+            ModuleAreas.CopyDegradationToAllModuleAreas(GetSelectedModuleArea());
         }
 
         protected override void Dispose(bool disposing)

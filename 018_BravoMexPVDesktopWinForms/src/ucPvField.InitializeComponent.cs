@@ -202,6 +202,20 @@ namespace BravoMex.PV.Desktop.WinForms
             splitContainer2.Panel1.Controls.Add(alsavexGroupBox7);
             splitContainer2.Panel2.Controls.Add(panelAngaben);
 
+            // Handlers written in ucPvField.3.cs for these controls.
+            TvwModulFl.AfterSelect += TreeView1_AfterSelect;
+            TvwModulFl.BeforeCellExitEditMode += tvTree_BeforeCellExitEdit;
+            TvwModulFl.CellValueChanged += tvTree_CellValueChanged;
+            tscmNew.Click += btnNewArea_Click;
+            tsbtnModuleAreaCreate.Click += btnNewArea_Click;
+            tscmCopy.Click += mnuKopieren_Click;
+            tscmPaste.Click += mnuEinfügen_Click;
+            tsbtnPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click;
+            tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
+            cbPvTrackingHasBacktracking.CheckedChanged += chkBacktracking_CheckedChanged;
+            NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
+            Layout += ucPvField_Layout;
+
             AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(splitContainer2);
             Name = "ucPvField";

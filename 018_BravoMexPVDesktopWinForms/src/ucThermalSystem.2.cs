@@ -265,12 +265,12 @@ namespace BravoMex.PV.Desktop.WinForms
     /// </remarks>
     private void SetItemAnzeigeParameter()
     {
-      grpSpeicher.Visible = false;
-      label13.Visible = false;
+      grpStorageTank.Visible = false;
+      grpHeatingElement.Visible = false;
       grpWaermepumpe.Visible = false;
-      ultraGroupBox1.Visible = false;
-      ultraGroupBox3.Visible = false;
-      grpKessel1.Visible = false;
+      grpHeating.Visible = false;
+      grpDomesticHotWater.Visible = false;
+      grpBoiler.Visible = false;
     }
 
     /// <summary>
@@ -282,27 +282,27 @@ namespace BravoMex.PV.Desktop.WinForms
       SetItemAnzeigeParameter();
       // Each tree node's Tag is expected to hold a ThermalSystemIcons value. A node without one
       // cannot be handled here.
-      switch ((ThermalSystemIcons)tvThermalSystem.SelectedNode.Tag)
+      switch ((ThermalSystemIcons)treeController.SelectedNode.Tag)
       {
         case ThermalSystemIcons.Speicher:
-          grpSpeicher.Visible = true;
+          grpStorageTank.Visible = true;
           break;
 
         case ThermalSystemIcons.Heizstab:
-          label13.Visible = true;
+          grpHeatingElement.Visible = true;
           break;
 
         case ThermalSystemIcons.Waermepumpe:
           grpWaermepumpe.Visible = true;
           break;
         case ThermalSystemIcons.Heizung:
-          ultraGroupBox1.Visible = true;
+          grpHeating.Visible = true;
           break;
         case ThermalSystemIcons.Warmwasser:
-          ultraGroupBox3.Visible = true;
+          grpDomesticHotWater.Visible = true;
           break;
         case ThermalSystemIcons.Kessel:
-          grpKessel1.Visible = true;
+          grpBoiler.Visible = true;
           break;
 
         default:

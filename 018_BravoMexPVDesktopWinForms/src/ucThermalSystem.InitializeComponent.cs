@@ -318,6 +318,15 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
+        /// Wires the handlers after the tree has been built (so the first selection made in
+        /// InitializeTree is not seen): selecting a section shows its group (ucThermalSystem.2.cs).
+        /// </summary>
+        private void InitializeControllers()
+        {
+            treeController.AfterSelect += tvThermalSystem_AfterSelect;
+        }
+
+        /// <summary>
         /// Puts the controls into the panel side by side, the first on the left.
         /// </summary>
         private static void FillPanel(Panel panel, params Control[] controls)

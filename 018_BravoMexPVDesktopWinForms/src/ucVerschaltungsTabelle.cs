@@ -77,7 +77,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       get
       {
-        return BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType.PVInverter].FastSelectionOnlyFromFavorites;
+        return BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType.Inverter].FastSelectionOnlyFromFavorites;
       }
     }
 

@@ -305,7 +305,7 @@ namespace BravoMex.PV.Desktop.WinForms
             var currentProductId = backup.Data.ProductsGenerator.Id;
             var currentProductVersion = backup.Data.ProductsGenerator.Version;
 
-            var model = new DbProductListWindowModel(ProductType.Generator, backup.Data.ProductsGenerator);
+            var model = new DbProductListWindowModel(ProductType.Generators, backup.Data.ProductsGenerator);
             var win = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<DbProductListWindowModel>(PublicViewId.DbProductListWindow, model, Handle));
             win.ShowDialog();
 

@@ -488,14 +488,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 _logger.Error("Failed to load project.", e);
                 var failMsg = string.Format(Resources.RS_DieDatei_KonnteNichtGeladenWerden, filePath);
-                result = new Load.LoadResult(Load.LoadError.ExceptionOccured_DidNotLoadAnyProject, failMsg, e);
+                result = new Load.LoadResult(Load.LoadError.UnexpectedError, failMsg, e);
             }
 
             if (result.Failed) // it is up to the presenter what to do with a failed project load
             {
                 // Only a load that threw gets the error report dialog. Other failures get a plain
                 // error box.
-                if (result.Error == Load.LoadError.ExceptionOccured_DidNotLoadAnyProject)
+                if (result.Error == Load.LoadError.UnexpectedError)
                 {
                     ProgramManagement.ShowErrorWithMantisReporting(result.Msg, result.Exception);
                 }

@@ -39,9 +39,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             this._leftFormat = new StringFormat { Alignment = StringAlignment.Near };
             this._rightFormat = new StringFormat { Alignment = StringAlignment.Far };
             this.anlaufProblemEinmalMelden = false;
-            this.PlanAusfuehrung = PlanZeichenStil.Einlinienschaltbild;
+            this.PlanAusfuehrung = PlanZeichenStil.Schaltplan;
             this.MitZeichungsrahmen = false;
-            this.ConsumersDrawingOption = ConsumersDrawingOption.Logical;
+            this.ConsumersDrawingOption = ConsumersDrawingOption.Single;
             this.MitBemassungen = true;
             this.MitVSchaltText = true;
             this.MitSperrflaechen = true;
@@ -146,7 +146,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             // the dimension plan. Any other plan type throws.
             switch (typ)
             {
-                case PlanType.Belegungsplan:
+                case PlanType.Uebersichtsplan:
                 case PlanType.Bemassungsplan:
 
                     PlanData planData = loader.Load(this.CurrentPath);
@@ -232,10 +232,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         element = new PlanPolygon(startvector, vvv);
                         ((PlanPolygon)element).PlanLineType = linetype switch
                         {
-                            2 => PlanLineTypes.Punkt,
-                            1 => PlanLineTypes.Strich,
-                            0 => PlanLineTypes.Linie,
-                            _ => PlanLineTypes.Keine
+                            2 => PlanLineTypes.DottedLine,
+                            1 => PlanLineTypes.DashedLine,
+                            0 => PlanLineTypes.SolidLine,
+                            _ => PlanLineTypes.SmallLine
                         };
                     }
 
@@ -253,9 +253,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         ((PlanText)element).Text = tType.Text;
                         ((PlanText)element).TextAlign = tType.TextAlign.ToInt() switch
                         {
-                            1 => PlanTextAlignTypes.Zentriert,
-                            0 => PlanTextAlignTypes.Rechts,
-                            _ => PlanTextAlignTypes.Links
+                            1 => PlanTextAlignTypes.CenterAlign,
+                            0 => PlanTextAlignTypes.RightAlign,
+                            _ => PlanTextAlignTypes.LeftAlign
                         };
 
                         ((PlanText)element).TextFont = new Font(tType.TextFont.Name, tType.TextFont.Size.ToInt());
@@ -694,7 +694,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
         private void DrawCircle(Graphics graphics, PlanCircle element, Color colorDefault)
         {
-            Pen edgePen = GetPen(element.LineColor, PlanLineTypes.Linie);
+            Pen edgePen = GetPen(element.LineColor, PlanLineTypes.SolidLine);
             SolidBrush fillBrush = this.GetBrush(element.FillColor);
 
             if (element.FillColor == colorDefault)
@@ -717,13 +717,13 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private Pen GetPen(Color anCl, PlanLineTypes anPenStyle)
         {
             DashStyle ds = DashStyle.Solid;
-            if (anPenStyle == PlanLineTypes.Strich)
+            if (anPenStyle == PlanLineTypes.DashedLine)
                 ds = DashStyle.Dash;
-            if (anPenStyle == PlanLineTypes.Punkt)
+            if (anPenStyle == PlanLineTypes.DottedLine)
                 ds = DashStyle.Dot;
 
             float anWi = this.PenWidth;
-            if (anPenStyle == PlanLineTypes.Keine)
+            if (anPenStyle == PlanLineTypes.SmallLine)
                 anWi = anWi / 2;
 
             Pen? anPen = this._pens.Find(candidate => ((candidate.Color == anCl) && (candidate.DashStyle == ds) && (Math.Abs(candidate.Width - anWi) < 0.1)));
@@ -814,10 +814,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         {
             switch (align)
             {
-                case PlanTextAlignTypes.Zentriert:
+                case PlanTextAlignTypes.CenterAlign:
                     return this._centerFormat;
 
-                case PlanTextAlignTypes.Links:
+                case PlanTextAlignTypes.LeftAlign:
                     return this._leftFormat;
 
                 default:

@@ -70,7 +70,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 isOffGrid = type.HasOffGrid,
                 isNetMetering = einspeisekonzept == Einspeisekonzept.NetMetering,
-                isUeberschussEinspeisung = einspeisekonzept == Einspeisekonzept.UeberschussEinspeisung,
+                isUeberschussEinspeisung = einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung,
                 hasBackUpGenerator = type.HasBackUpGenerator,
                 Generatorleistung = _projectModel.PvGeneratorModel.Data.ModuleAreaList.Generatorleistung,
                 hasConsumption = type.HasConsumption,
@@ -152,7 +152,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     results.Add(fremdkapitalanteil < 1 ? _economyWrapper.Eigenkapitalrendite.WertAndUnit : string.Empty);
                 }
 
-                if (economyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Voll)
+                if (economyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Volleinspeisung)
                 {
                     results.Add(Resources.RS_Gesamtverguetung);
                     results.Add(_economyWrapper.EinspeiseverguetungImErstenJahr.WertAndUnit);
@@ -340,13 +340,13 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             grid.AddEmptyRow();
 
             grid.AddHeaderRow(Resources.RS_Anzahl_Systemkomponeten);
-            grid.Rows.Add(Resources.RS_AnzahlPVModule, economyOffgrid.Count(TypeOfProduct.Module));
-            grid.Rows.Add(Resources.RS_AnzahlWechselrichter, economyOffgrid.Count(TypeOfProduct.WRGrid));
-            grid.Rows.Add(Resources.RS_AnzahlBatterieWR, economyOffgrid.Count(TypeOfProduct.WRBattery));
-            grid.Rows.Add(Resources.RS_AnzahlBatterien, economyOffgrid.Count(TypeOfProduct.BatterySystem));
+            grid.Rows.Add(Resources.RS_AnzahlPVModule, economyOffgrid.Count(TypeOfProduct.PvModule));
+            grid.Rows.Add(Resources.RS_AnzahlWechselrichter, economyOffgrid.Count(TypeOfProduct.Solarwechselrichter));
+            grid.Rows.Add(Resources.RS_AnzahlBatterieWR, economyOffgrid.Count(TypeOfProduct.Batteriewechselrichter));
+            grid.Rows.Add(Resources.RS_AnzahlBatterien, economyOffgrid.Count(TypeOfProduct.Batterie));
             if (_resultsConfig.hasBackUpGenerator)
             {
-                grid.Rows.Add(Resources.RS_AnzahlZusatzgeneratoren, economyOffgrid.Count(TypeOfProduct.BackUpGenerator));
+                grid.Rows.Add(Resources.RS_AnzahlZusatzgeneratoren, economyOffgrid.Count(TypeOfProduct.Zusatzgenerator));
             }
             grid.AddEmptyRow();
 
@@ -571,7 +571,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             grid.AddEmptyRow();
 
             // Credit rows, bill rows and loss rows belong only to yearly settlement periods.
-            if (((DemandTariffModel)_projectModel.EconomyModel.Data.NetMeteringTariffModel).Data.PeriodicDuration == BilanzierungsPeriodenDauer.Jahr.ToString())
+            if (((DemandTariffModel)_projectModel.EconomyModel.Data.NetMeteringTariffModel).Data.PeriodicDuration == BilanzierungsPeriodenDauer.Jaehrlich.ToString())
             {
                 if (((DemandTariffModel)_projectModel.EconomyModel.Data.NetMeteringTariffModel).Data.SaldoRollover)
                 {
@@ -1023,7 +1023,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 EinheitYAchse = NumberFormatInfo.CurrentInfo.CurrencySymbol,
                 BeschriftungXAchse = Resources.RS_Jahre,
                 IsPartOfReport = true,
-                Id = ChartId.CashFlow,
+                Id = ChartId.KumulierterCashflow,
                 ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.StackedColumn
             };
             charts.Add(chart);
@@ -1086,7 +1086,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 EinheitYAchse = NumberFormatInfo.CurrentInfo.CurrencySymbol,
                 BeschriftungXAchse = Resources.RS_Jahre,
                 IsPartOfReport = true,
-                Id = ChartId.OwnConsumption
+                Id = ChartId.StromkostenEntwicklung
             };
             chart.Legende.AddRange(new List<string> { Resources.RS_BeforeSolarSystem, Resources.RS_AfterSolarSystem });
             charts.Add(chart);
@@ -1120,7 +1120,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 EinheitYAchse = NumberFormatInfo.CurrentInfo.CurrencySymbol,
                 BeschriftungXAchse = Resources.RS_Monat,
                 IsPartOfReport = true,
-                Id = ChartId.EnergykostenSavings
+                Id = ChartId.StromKostenVorherNachher
             };
             chart.Legende.AddRange(new List<string> { Resources.RS_Kosten_ohne_Solaranlage, Resources.RS_Kosten_mit_Solaranlage });
             return chart;

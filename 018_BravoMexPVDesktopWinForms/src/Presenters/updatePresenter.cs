@@ -41,7 +41,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             // Missing internet is reported even at start-up and ends the flow before any other
             // result is handled.
-            if (updateInfo.Result == UpdateResult.NoInternet)
+            if (updateInfo.Result == UpdateResult.UD_NoInternetConnection)
             {
                 // Es besteht keine Internetverbindung;
                 var message = new List<string>
@@ -64,14 +64,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             // Error also covers an expired maintenance contract, whose notice has already been
             // shown, so nothing more is displayed.
-            if (updateInfo.Result == UpdateResult.Error || updateInfo.Result == UpdateResult.NoDownloadNecessary)
+            if (updateInfo.Result == UpdateResult.UD_ABORT || updateInfo.Result == UpdateResult.UD_CANCEL)
             {
                 return;
             }
 
             // The "already current" notice appears only for a manual check, so start-up stays
             // quiet when nothing changed.
-            if (updateInfo.Result == UpdateResult.Cancel && updateInfo.Result != UpdateResult.Success &&
+            if (updateInfo.Result == UpdateResult.UD_DATABASE_IS_UPTODATE && updateInfo.Result != UpdateResult.UD_INSTALL &&
                 !IsStartUp)
             {
                 string installedVersionErrorMessage = Resources.RS_DieInstallierteVersionVonPVSOLIstAufDemNeuestesStand;
@@ -211,7 +211,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 ShowMaintainInfos(updateInfo, message.ToString(), true, updateAllowed);
                 // Marking the result as Error here is what stops the flow in DoUpdate: the caller
                 // returns on false and never starts a download.
-                updateInfo.Result = UpdateResult.Error;
+                updateInfo.Result = UpdateResult.UD_ABORT;
                 return false;
             }
 

@@ -176,39 +176,39 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
             {
                 switch (dbValue)
                 {
-                    case DbEntryType.SetBattery:
+                    case DbEntryType.Battery:
                         allViewModelClasses.Add(typeof(ProductBatteryViewModel<ProductsBattery>));
                         break;
-                    case DbEntryType.SetBatterySystem:
+                    case DbEntryType.BatterySystemGridConnected:
                         allViewModelClasses.Add(typeof(ProductBatterySystemViewModel<ProductsBatterySystemOngrid>));
                         break;
-                    case DbEntryType.SetBatteryInverter:
+                    case DbEntryType.BatteryInverterStandAlone:
                         allViewModelClasses.Add(typeof(ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>));
                         break;
-                    case DbEntryType.SetCarAndStation:
+                    case DbEntryType.ElectricVehicle:
                         allViewModelClasses.Add(typeof(ProductCarAndStationViewModel<ProductsCarAndStation>));
                         break;
-                    case DbEntryType.SetGenerator:
+                    case DbEntryType.Generator:
                         allViewModelClasses.Add(typeof(ProductGeneratorViewModel<ProductsGenerator>));
                         break;
-                    case DbEntryType.SetPVInverter:
+                    case DbEntryType.Inverter:
                         allViewModelClasses.Add(typeof(ProductPvInverterViewModel<ProductsPVInverter>));
                         break;
-                    case DbEntryType.SetPowerOptimizer:
+                    case DbEntryType.PowerOptimizer:
                         allViewModelClasses.Add(typeof(ProductPowerOptimizerViewModel<ProductsPowerOptimizer>));
                         break;
-                    case DbEntryType.SetPvModule:
+                    case DbEntryType.PvModule:
                         allViewModelClasses.Add(typeof(ProductPvModuleViewModel<ProductsPVModule>));
                         break;
                     case DbEntryType.ProductionTariff:
                         allViewModelClasses.Add(typeof(ProductionTariffViewModel));
                         break;
                     case DbEntryType.DemandTariff:
-                    case DbEntryType.DemandTariff2:
+                    case DbEntryType.NetMeteringTariff:
                         allViewModelClasses.Add(typeof(DbDemandTarifEditViewModel));
                         break;
                     case DbEntryType.Company:
-                        allViewModelClasses.Add(typeof(CompanyViewModel<Company>));
+                        allViewModelClasses.Add(typeof(CompanyViewModel<BravoMex.PV.Models.Company>));
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();

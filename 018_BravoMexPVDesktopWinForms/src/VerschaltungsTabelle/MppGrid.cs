@@ -508,7 +508,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
       }
       if (tcol.PO_Info >= 0)
       {
-        ConfigureCellAlign(Rows[index].Cells[tcol.PO_Info], Images.meldungen_info, DataGridViewContentAlignment.TopCenter);
+        ConfigureCellAlign(Rows[index].Cells[tcol.PO_Info], Images.meldungen_info, 2);
       }
       if (tcol.PO_TypCol >= 0)
       {

@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 			}
 			catch (Exception pEx)
 			{
-				Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-225565882 ^ -225686000), pEx);
+				QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-225565882 ^ -225686000), pEx);
 				return;
 			}
 
@@ -274,7 +274,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 				}
 				catch (Exception ex)
 				{
-					Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-712145523 ^ 711989204), ex);
+					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-712145523 ^ 711989204), ex);
 				}
 			else
 				try
@@ -283,7 +283,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 				}
 				catch (Exception ex)
 				{
-					Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-469016978 >> 1 ^ -234372379), ex);
+					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-469016978 >> 1 ^ -234372379), ex);
 				}
 		}
 

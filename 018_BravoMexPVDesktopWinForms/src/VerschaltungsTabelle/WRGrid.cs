@@ -29,6 +29,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 {
     public class WrGrid : StandardGrid
     {
+        private const string StringAlignmentSequenceString = " ";
         private readonly IntPtr _childViewOwnerHandle;
         private readonly OpenDbEntryViewService _openDbEntryService;
         private readonly BatterySystemPresenter _openBatterySystemViewService;

@@ -62,6 +62,7 @@ namespace QuareTix.PV.Main.Serialization
             WrongProgramVersion,
             WrongProgramVersionNotPremium,
             DatabaseEntryLoadingFailed,
+            LoadCanceledByUser,
         }
 
         public static event EventHandler BeforeProjectLoad;
