@@ -229,6 +229,30 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
+        /// How many values in a row the entered peak load lasts at the longest.
+        /// </summary>
+        public double VerbrauchMaxLeistungZeitEingegeben
+        {
+            get { return Verbrauch.LaengstesIntervallInFolge(Data.LeistungEingabe.Value.Round(1)); }
+        }
+
+        /// <summary>
+        /// The yearly consumption in kWh of the groups with load shedding.
+        /// </summary>
+        public double VerbrauchMitLastabwurf
+        {
+            get { return Data.ConsumptionGroups.Where(g => g.Data.HasLastabwurf).Sum(g => g.LastSummeW.JahreswertkWh); }
+        }
+
+        /// <summary>
+        /// Has every group build its load sum again, after the group list was changed.
+        /// </summary>
+        public void ResetSum()
+        {
+            Data.ConsumptionGroups.ForEach(g => g.HasChanged = true);
+        }
+
+        /// <summary>
         /// The days that the given battery energy covers the mean daily consumption, to one
         /// decimal; 0 without consumption.
         /// </summary>

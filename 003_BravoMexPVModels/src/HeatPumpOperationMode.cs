@@ -6,6 +6,9 @@ namespace BravoMex.PV.Models
     public enum HeatPumpOperationMode
     {
         Standard,
-        PvOptimized
+        PvOptimized,
+        Monovalent,
+        Bivalent,
+        Monoenergetic
     }
 }

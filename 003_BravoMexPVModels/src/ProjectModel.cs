@@ -66,6 +66,12 @@ namespace BravoMex.PV.Models
         public StuecklistenModel StuecklistenModel { get; set; }
         public ThermalModel ThermalModel { get; set; }
 
+        /// <summary>
+        /// Whether module and inverter data changed after the last calculation; not saved.
+        /// </summary>
+        [JsonIgnore]
+        public ProductDataModel ProductDataModel { get; } = new ProductDataModel();
+
         public string Save(string programUsedToEditProject)
         {
             if (!this.ProgramsUsedToEditProject.Contains(programUsedToEditProject))

@@ -46,14 +46,14 @@ namespace BravoMex.PV.Desktop.WinForms
             object sender,
             System.EventArgs e)
     {
-      new BravoMex.PV.Main.ProjectManagement.Services.OpenDbEntryViewService().OpenDbEntryView<BravoMex.PV.Models.ProductsBatteryInverterOffgrid>(_cluster.WRType, BravoMex.PV.Main.MVVM.Models.PageStatus.ReadOnly, false, Handle);
+      new BravoMex.PV.Main.ProjectManagement.Services.OpenDbEntryViewService().OpenDbEntryView<BravoMex.PV.Models.ProductsBatteryInverterOffgrid>(_cluster.WRType, BravoMex.PV.Main.MVVM.Models.PageStatus.ReadOnly, Handle);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] void d__btn_info_batt_Click(
             object sender,
             System.EventArgs e)
     {
-      new BravoMex.PV.Main.ProjectManagement.Services.OpenDbEntryViewService().OpenDbEntryView<BravoMex.PV.Models.ProductsBattery>(_cluster.BattType, BravoMex.PV.Main.MVVM.Models.PageStatus.ReadOnly, false, Handle);
+      new BravoMex.PV.Main.ProjectManagement.Services.OpenDbEntryViewService().OpenDbEntryView<BravoMex.PV.Models.ProductsBattery>(_cluster.BattType, BravoMex.PV.Main.MVVM.Models.PageStatus.ReadOnly, Handle);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] protected override void Dispose(

@@ -28,23 +28,23 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The threshold from alsavexNumericEditor16 is converted from °C to kelvin so it can be
             // compared with BusinessLogic values, which this page stores in kelvin.
-            double tHeatingTresholdKelvin = ((double)alsavexNumericEditor16.Value) + 273.15;
+            double tHeatingTresholdKelvin = ((double)numRoomTemperature.Value) + 273.15;
 
             // This keeps alsavexNumericEditor15 at least 1 K below the threshold. For example, a
             // threshold of 15 °C (288.15 K) with alsavexNumericEditor15 also at 15 pushes
             // alsavexNumericEditor15 down to 14.
-            if ((((double)alsavexNumericEditor15.Value) + 273.15) >= tHeatingTresholdKelvin)
+            if ((((double)numHeatingLimitTemperature.Value) + 273.15) >= tHeatingTresholdKelvin)
             {
-                TmD.HeatingProfileTHeatingThreshold = ((double)alsavexNumericEditor15.Value) + 273.15 - 1d;
+                TmD.HeatingProfileTHeatingThreshold = ((double)numHeatingLimitTemperature.Value) + 273.15 - 1d;
                 // Writing the lowered value back into the editor keeps the control and
                 // BusinessLogic in step. Line 43 then stores whatever the editor holds, so the
                 // editor value is what is kept.
-                alsavexNumericEditor15.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
+                numHeatingLimitTemperature.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
             }
             // This runs on both branches, so the stored value always matches alsavexNumericEditor15 in
             // kelvin.
-            TmD.HeatingProfileTHeatingThreshold = (double)alsavexNumericEditor15.Value + 273.15;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileTHeatingThreshold = (double)numHeatingLimitTemperature.Value + 273.15;
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -59,9 +59,9 @@ namespace BravoMex.PV.Desktop.WinForms
             if (_lock || _form_closing)
                 return;
 
-            TmD.HeatingProfileAreaEffective = (double)this.alsavexNumericEditor14.Value;
+            TmD.HeatingProfileAreaEffective = (double)this.numFloorArea.Value;
 
-            this.OnThermalSystemValueChanged(sender, e);
+            this.numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -78,23 +78,23 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            double tHeatingTresholdKelvin = ((double)alsavexNumericEditor16.Value) + 273.15;
+            double tHeatingTresholdKelvin = ((double)numRoomTemperature.Value) + 273.15;
 
             // The nominal outside temperature must stay at least 1 K below the heating threshold.
             // For example, a threshold of 15 °C with an entered 16 °C gives a stored 288.15 K and
             // an editor showing 15 °C.
-            if ((((double)txtHLTemperature.Value) + 273.15) >= tHeatingTresholdKelvin)
+            if ((((double)numStandardOutsideTemperature.Value) + 273.15) >= tHeatingTresholdKelvin)
             {
-                TmD.HeatingProfileTAmbNominal = ((double)txtHLTemperature.Value) + 273.15 - 1d;
+                TmD.HeatingProfileTAmbNominal = ((double)numStandardOutsideTemperature.Value) + 273.15 - 1d;
                 // The editor is reset to the stored value minus the kelvin offset, so the control
                 // shows the corrected value.
-                txtHLTemperature.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
+                numStandardOutsideTemperature.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
             }
             else
             {
-                TmD.HeatingProfileTAmbNominal = (double)txtHLTemperature.Value + 273.15;
+                TmD.HeatingProfileTAmbNominal = (double)numStandardOutsideTemperature.Value + 273.15;
             }
-            OnThermalSystemValueChanged(sender, e);
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -113,8 +113,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The editor shows kilowatts and BusinessLogic takes watts. For example, 12 becomes
             // 12000.
-            TmD.HeatingProfileHeatingLoadAtNominalTemperature = ((double)alsavexNumericEditor10.Value) * 1000;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileHeatingLoadAtNominalTemperature = ((double)numHeatingRodPower.Value) * 1000;
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -133,8 +133,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The editor shows kilowatt-hours per year and BusinessLogic takes joules, at 3600 s ×
             // 1000 W per kWh. For example, 5 kWh becomes 18,000,000 J.
-            TmD.HeatingProfileEHeatingTargetYear = ((double)alsavexNumericEditor1.Value) * 3600 * 1000;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileEHeatingTargetYear = ((double)numHeatingEnergy.Value) * 3600 * 1000;
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -152,11 +152,11 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             // Night setback is on when rbHLPre1995 is checked.
-            TmD.HeatingProfileIsNightTemperatureLowered = rbHLPre1995.Checked;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileIsNightTemperatureLowered = radBtnYesNocturnalLowering.Checked;
+            numericEditorValueChanged(sender, e);
 
             // The remaining controls are updated only after the new setback flag is stored.
-            ChechChecked();
+            SetNightModeActiveGui();
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -174,10 +174,10 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This is the same rule as the other setback handler, read from the opposite radio
             // button: setback is on unless rbHLPost1995 is checked.
-            TmD.HeatingProfileIsNightTemperatureLowered = !rbHLPost1995.Checked;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileIsNightTemperatureLowered = !radBtnNoNocturnalLowering.Checked;
+            numericEditorValueChanged(sender, e);
 
-            ChechChecked();
+            SetNightModeActiveGui();
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -196,8 +196,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The time is stored as whole seconds after refDateTime. For example, a picker 22 h
             // after refDateTime gives 79200.
-            TmD.HeatingProfileLoweredNightStart = (int)(tpHLActiveStart.Value - _luckyDate).TotalSeconds;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileLoweredNightStart = (int)(hpNocturnalLoweringStart.Value - _luckyDate).TotalSeconds;
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -216,8 +216,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This uses the same seconds-after-refDateTime encoding as the start time, so start
             // and end can be compared directly.
-            TmD.HeatingProfileLoweredNightEnd = (int)(alsavexHourPicker12.Value - _luckyDate).TotalSeconds;
-            OnThermalSystemValueChanged(sender, e);
+            TmD.HeatingProfileLoweredNightEnd = (int)(hpNocturnalLoweringEnd.Value - _luckyDate).TotalSeconds;
+            numericEditorValueChanged(sender, e);
 
             ErrorController.Instance.CollectErrorsAndSend();
         }
@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // When true, the heat load at nominal temperature is the input and the yearly demand
             // is derived. When false, it is the other way round.
-            TmD.HeatingUserInputHeatload = rbHLDecreasing.Checked;
+            TmD.HeatingUserInputHeatload = radHeatingLoadInput.Checked;
             // This recalculates the derived value and switches which of the two editors can be
             // edited.
             this.ShowHideControlsSwitchOptionHeatingTargetEnergy();
@@ -256,7 +256,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // This is the counterpart of rbHLDecreasing, so both radio handlers set the same flag
             // consistently.
-            TmD.HeatingUserInputHeatload = !rbHLNonDecreasing.Checked;
+            TmD.HeatingUserInputHeatload = !radHeatingDemandInput.Checked;
             this.ShowHideControlsSwitchOptionHeatingTargetEnergy();
         }
 
@@ -272,7 +272,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The current day of year is remembered so the commit handler can tell whether the
             // date really changed.
-            HeatingInactiveFromTime = tpHLActiveStart3.Value.DayOfYear;
+            HeatingInactiveFromTime = hpNocturnalLoweringInactiveFrom.Value.DayOfYear;
         }
 
         private void ThermalSystemHeatingInactiveStart1(object sender, EventArgs e)
@@ -282,11 +282,11 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The start is stored as a day of year (1–366), so only the date part of the picker
             // counts.
-            TmD.HeatingInactiveStart = tpHLActiveStart3.Value.DayOfYear;
+            TmD.HeatingInactiveStart = hpNocturnalLoweringInactiveFrom.Value.DayOfYear;
 
             // The heating demand is recalculated only when the day differs from the remembered
             // one, which avoids needless recalculation.
-            if (HeatingInactiveFromTime != tpHLActiveStart3.Value.DayOfYear)
+            if (HeatingInactiveFromTime != hpNocturnalLoweringInactiveFrom.Value.DayOfYear)
             {
                 ShowHideControlsSwitchOptionHeatingTargetEnergy();
             }
@@ -304,7 +304,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The remembered day is shared with the start picker, so it holds whichever picker was
             // last noted.
-            HeatingInactiveFromTime = tpHLActiveEnd11.Value.DayOfYear;
+            HeatingInactiveFromTime = hpNocturnalLoweringInactiveTo.Value.DayOfYear;
         }
 
         private void ThermalSystemHeatingInactiveEnd(object sender, EventArgs e)
@@ -313,9 +313,9 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
 
             // The end of the season without heating is stored as a day of year, like the start.
-            TmD.HeatingInactiveEnd = tpHLActiveEnd11.Value.DayOfYear;
+            TmD.HeatingInactiveEnd = hpNocturnalLoweringInactiveTo.Value.DayOfYear;
 
-            if (HeatingInactiveFromTime != tpHLActiveEnd11.Value.DayOfYear)
+            if (HeatingInactiveFromTime != hpNocturnalLoweringInactiveTo.Value.DayOfYear)
             {
                 ShowHideControlsSwitchOptionHeatingTargetEnergy();
             }
@@ -332,23 +332,23 @@ namespace BravoMex.PV.Desktop.WinForms
 
             if (!isDemandAtNormTemperature)
             {
-                UpdateHeat();
+                HeatingEnergyToHeatLoadGui();
             }
 
             if (isDemandAtNormTemperature)
             {
-                UpdateStaticHeatingDemand();
+                HeatLoadToHeatingEnergyGui();
             }
 
             // Only the editor for the current input mode can be edited. The derived one is shown
             // but locked.
-            alsavexNumericEditor10.Enabled = isDemandAtNormTemperature;
-            alsavexNumericEditor1.Enabled = !isDemandAtNormTemperature;
+            numHeatingRodPower.Enabled = isDemandAtNormTemperature;
+            numHeatingEnergy.Enabled = !isDemandAtNormTemperature;
         }
 
         private void ThermalSystemHeatingUpdateHeat(object sender, EventArgs e)
         {
-            UpdateHeat();
+            HeatingEnergyToHeatLoadGui();
         }
 
         private void ThermalSystemBoilerFuelTypeChecked(object sender, EventArgs e)
@@ -357,49 +357,49 @@ namespace BravoMex.PV.Desktop.WinForms
             // rbHLEstimateFromBuildingDescription is checked, it is natural gas, and if neither is
             // checked it is liquid gas.
             TmD.BoilerFuelType = rbHLSpecificValue.Checked
-                ? BoilerFuelType.Heizoel
-                : rbHLEstimateFromBuildingDescription.Checked ? BoilerFuelType.Erdgas : BoilerFuelType.Fluessiggas;
+                ? BoilerFuelType.Oil
+                : rbHLEstimateFromBuildingDescription.Checked ? BoilerFuelType.Gas : BoilerFuelType.Gas;
         }
 
         public void UpdateWaermepumpenGui()
         {
             // The label lists the nominal COP followed by the A-7/W35, A7/W35 and A10/W35 values.
             // The numbers are formatted in the current culture.
-            lblHpCop.Text = Resource.VS_CD_COP +
+            lblHpCop.Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Cop +
                             TmD.HeatPumpNominalCOP.ToString(CultureInfo.CurrentCulture) + "; " +
-                            Resource.VS_DETAILED_COP +
+                            BravoMex.Infrastructure.Resources.Properties.Resources.RS_Cop +
                             TmD.HeatPumpCOP_Am7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
-                            Resource.VS_DETAILED_COP +
+                            BravoMex.Infrastructure.Resources.Properties.Resources.RS_Cop +
                             TmD.HeatPumpCOP_A7_W35.ToString(CultureInfo.CurrentCulture) + "; " +
-                            Resource.VS_DETAILED_COP +
+                            BravoMex.Infrastructure.Resources.Properties.Resources.RS_Cop +
                             TmD.HeatPumpCOP_A10_W35.ToString(CultureInfo.CurrentCulture) + ")";
 
 
             bool switchOffOn = TmD.HeatPumpHasSwitchOff;
 
-            alsavexNumericEditor11.Enabled = switchOffOn;
-            tpHLActiveEnd.Enabled = switchOffOn;
-            tpHLActiveStart2.Enabled = switchOffOn;
+            numAnzahlSperrzeiten.Enabled = switchOffOn;
+            hpSperrzeit1Beginn.Enabled = switchOffOn;
+            hpSperrzeit1Ende.Enabled = switchOffOn;
             // The pickers for phase 2 are enabled only when more than one off phase is set, and
             // those for phase 3 only when more than two are set.
-            tpHLActiveEnd2.Enabled = switchOffOn && alsavexNumericEditor11.Value > decimal.One;
-            tpHLActiveStart1.Enabled = switchOffOn && alsavexNumericEditor11.Value > decimal.One;
-            tpHLActiveEnd1.Enabled = switchOffOn && alsavexNumericEditor11.Value > 2;
-            tpHLActiveEnd3.Enabled = switchOffOn && alsavexNumericEditor11.Value > 2;
+            hpSperrzeit2Beginn.Enabled = switchOffOn && numAnzahlSperrzeiten.Value > decimal.One;
+            hpSperrzeit2Ende.Enabled = switchOffOn && numAnzahlSperrzeiten.Value > decimal.One;
+            hpSperrzeit3Beginn.Enabled = switchOffOn && numAnzahlSperrzeiten.Value > 2;
+            hpSperrzeit3Ende.Enabled = switchOffOn && numAnzahlSperrzeiten.Value > 2;
 
             if (TmD.HeatPumpNumberOfSwitchOffPhases == 1)
             {
                 // The last end picker of the active phase count may reach exactly 24 h after
                 // refDateTime, so a period can end at midnight.
-                tpHLActiveStart2.MaxDate = _luckyDate.AddHours(24);
+                hpSperrzeit1Ende.MaxDate = _luckyDate.AddHours(24);
             }
             if (TmD.HeatPumpNumberOfSwitchOffPhases == 2)
             {
-                tpHLActiveStart1.MaxDate = _luckyDate.AddHours(24);
+                hpSperrzeit2Ende.MaxDate = _luckyDate.AddHours(24);
             }
             if (TmD.HeatPumpNumberOfSwitchOffPhases == 3)
             {
-                tpHLActiveEnd3.MaxDate = _luckyDate.AddHours(24);
+                hpSperrzeit3Ende.MaxDate = _luckyDate.AddHours(24);
             }
 
             // The old chart is always removed first. When switch-off is off, or the panel has no
@@ -413,7 +413,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 zones.Add(new Zone
                 {
-                    Text = Resource.VS_HEAT_PUMP_OFF + 1,
+                    Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Sperrzeit + 1,
                     Pen = ProgramManagement.Gui.Pens.Red,
                     TimeStart = TmD.HeatPumpSwitchOff1Start / 60,
                     TimeEnd = TmD.HeatPumpSwitchOff1End / 60,
@@ -427,7 +427,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 {
                     zones.Add(new Zone
                     {
-                        Text = Resource.VS_HEAT_PUMP_OFF + 2,
+                        Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Sperrzeit + 2,
                         Pen = ProgramManagement.Gui.Pens.Red,
                         TimeStart = TmD.HeatPumpSwitchOff2Start / 60,
                         TimeEnd = TmD.HeatPumpSwitchOff2End / 60,
@@ -440,7 +440,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 {
                     zones.Add(new Zone
                     {
-                        Text = Resource.VS_HEAT_PUMP_OFF + 3,
+                        Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Sperrzeit + 3,
                         Pen = ProgramManagement.Gui.Pens.Red,
                         TimeStart = TmD.HeatPumpSwitchOff3Start / 60,
                         TimeEnd = TmD.HeatPumpSwitchOff3End / 60,
@@ -472,7 +472,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
 
             // The editor shows kilowatts and BusinessLogic takes watts.
-            TmD.HeatPumpNominalPower = (double)this.alsavexNumericEditor13.Value * 1000;
+            TmD.HeatPumpNominalPower = (double)this.numNominalHeatPower.Value * 1000;
             UpdateStatusPanel();
         }
 
@@ -485,11 +485,11 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpType = (int)txtHLThreshold.SelectedValue;
+            TmD.HeatPumpType = (int)cmbEffizienz.SelectedValue;
 
             // The COP values are set from the new heat pump type before the GUI refresh, so the
             // label shows the new type's values.
-            BusinessLogicRelevantInputData.SetCopFromHeatpumpType(TmD.HeatPumpType);
+            ThermalModel.SetCopFromHeatpumpType(TmD.HeatPumpType);
 
             UpdateWaermepumpenGui();
             UpdateStatusPanel();
@@ -504,7 +504,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpHasSwitchOff = chkHLSummit.Checked;
+            TmD.HeatPumpHasSwitchOff = rbWaermepumpeSperrzeitenYes.Checked;
             UpdateWaermepumpenGui();
         }
 
@@ -514,7 +514,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             // The new count is stored before the refresh, because UpdateWaermepumpenGui reads it
             // to enable pickers and add zones.
-            TmD.HeatPumpNumberOfSwitchOffPhases = (int)alsavexNumericEditor11.Value;
+            TmD.HeatPumpNumberOfSwitchOffPhases = (int)numAnzahlSperrzeiten.Value;
             UpdateWaermepumpenGui();
         }
 
@@ -524,7 +524,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             // Off-period times use the same seconds-after-refDateTime encoding as the night
             // setback.
-            TmD.HeatPumpSwitchOff1Start = (int)(tpHLActiveEnd.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff1Start = (int)(hpSperrzeit1Beginn.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -532,7 +532,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpSwitchOff1End = (int)(tpHLActiveStart2.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff1End = (int)(hpSperrzeit1Ende.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -540,7 +540,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpSwitchOff2Start = (int)(tpHLActiveEnd2.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff2Start = (int)(hpSperrzeit2Beginn.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -548,7 +548,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpSwitchOff2End = (int)(tpHLActiveStart1.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff2End = (int)(hpSperrzeit2Ende.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -556,7 +556,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpSwitchOff3Start = (int)(tpHLActiveEnd1.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff3Start = (int)(hpSperrzeit3Beginn.Value - _luckyDate).TotalSeconds;
             UpdateWaermepumpenGui();
         }
 
@@ -564,7 +564,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (_lock)
                 return;
-            TmD.HeatPumpSwitchOff3End = (int)(tpHLActiveEnd3.Value - _luckyDate).TotalSeconds;
+            TmD.HeatPumpSwitchOff3End = (int)(hpSperrzeit3Ende.Value - _luckyDate).TotalSeconds;
 
             UpdateWaermepumpenGui();
         }
@@ -572,7 +572,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void ThermalSystemHeatPumpHasSwitchOffYMNChanged(object sender, EventArgs e)
         {
             // Switch-off is on when chkHLPositiveClosure is not checked.
-            TmD.HeatPumpHasSwitchOff = !chkHLPositiveClosure.Checked;
+            TmD.HeatPumpHasSwitchOff = !rbWaermepumpeSperrzeitenNo.Checked;
 
             UpdateWaermepumpenGui();
         }

@@ -10,6 +10,7 @@ using QuareTix.PV.Main;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.HelpController;
 using BravoMex.PV.Models;
+using ProgramConfiguration = QuareTix.PV.Main.ProgramConfiguration;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -115,6 +115,15 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
+        /// set tool tips
+        /// </summary>
+        private void SetToolTips()
+        {
+            ToolTip toolTip = new ToolTip();
+            toolTip.SetToolTip(buttonHelp, Resources.RS_Hilfe);
+        }
+
+        /// <summary>
         /// updates the view
         /// </summary>
         private void UpdateView()

@@ -241,8 +241,8 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 // The template selection and the database status are refreshed inside the lock,
                 // before the dialog becomes visible.
-                SetAktuelleVorlagenauswahl(false);
-                SetOnlineDatabaseStatus(Status.IsOnlineDatabaseAvailable);
+                InitializeReport(false);
+                UpdateDatabaseModeUI(Status.IsOnlineDatabaseAvailable);
                 return base.ShowDialog(owner);
             }
         }
@@ -264,7 +264,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     // The option page is selected first, and only then are the specific node and
                     // tab chosen, so the tab control is shown in place of the empty placeholder
                     // panel.
-                    Option_Auswahl(true);
+                    tabModuleArea_Visible(true);
                     tv_Menu.SelectedNode = tv_Menu.Nodes[option.RootNodeIdx].Nodes[option.ChildNodeIdx].Nodes[value];
                     ultraTabControl.Tabs[value].Selected = true;
                     panel_Leeranzeige.Visible = false;
@@ -322,7 +322,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 var extension = Path.GetExtension(file) ?? "";
                 if (FileDialogFilter.AllImageFiles.Contains_CaseInsensitive(extension))
                 {
-                    ucLayoutPreviewControl1_ImageDragDropped(file);
+                    LoadLogo(file);
                     break;
                 }
             }

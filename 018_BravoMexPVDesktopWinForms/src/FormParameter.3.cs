@@ -476,9 +476,9 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void BtnOkClick(object sender, EventArgs e)
         {
-            // ValidateFormData returns true when the data is invalid. DialogResult None keeps the
+            // _isAtLeastOneOptionGroupChecked returns true when the data is invalid. DialogResult None keeps the
             // dialog open so the user can correct the input.
-            if (ValidateFormData())
+            if (_isAtLeastOneOptionGroupChecked())
             {
                 DialogResult = DialogResult.None;
             }
@@ -509,7 +509,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void BtnApplyClick(object sender, EventArgs e)
         {
-            if (ValidateFormData())
+            if (_isAtLeastOneOptionGroupChecked())
             {
                 return;
             }
@@ -656,7 +656,7 @@ namespace BravoMex.PV.Desktop.WinForms
             VerschaltungsGrenzen grenzeModel = new VerschaltungsGrenzen();
             WriteVoltageSpan(grenzeModel);
 
-            this.CalculateMinMaxDimFactors(grenzeModel);
+            this.UpdateSizingFactorBar(grenzeModel);
 
             Cursor.Current = Cursors.Default;
         }

@@ -288,7 +288,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // Language ids are compared as strings formatted with the current culture. If several
             // items match, the last one stays selected.
-            foreach (var presentationLanguage in cmbLanguageSelection.Items.Cast<ValueListItem>().Where(presentationLanguage => presentationLanguage.DataValue.ToString() == _reportModelTemp.Data.LanguageId.ToString(CultureInfo.CurrentCulture)))
+            foreach (var presentationLanguage in cmbLanguageSelection.Items.Cast<ValueListItem>().Where(IsSelectedLanguage))
             {
                 cmbLanguageSelection.SelectedItem = presentationLanguage;
             }

@@ -329,7 +329,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 MessageBox.Show(Resources.Rs_KeineFlaechenVorhanden);
             }
 
-            FormVisibleProperties_WithMarketplaceDatabase(uW7vRMNDt7.Checked);
+            tabModuleArea_Visible(uW7vRMNDt7.Checked);
         }
 
         private void linkLabelDatenschutzerklaerung_LinkClicked(object sender, Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs e)
@@ -460,7 +460,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (databaseSuccessfulOnline && tPuvbCjQMZ.Rows.Count == 0)
             {
                 var dbUserIdsIni = ProgramManagement.Ini.Db.Users;
-                UpdateDbUserIdDataGridView(dbUserIdsIni);
+                FillUserIdTable(dbUserIdsIni);
             }
         }
 
@@ -479,12 +479,12 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             switch (gOLBUM7gSf)
             {
-                case DatabaseMode.UseOnlineDatabaseAndItsUsers:
-                case DatabaseMode.UseOnlineDatabaseAndOwnUsers:
+                case DatabaseMode.Automatic:
+                case DatabaseMode.Online:
                     SetRadioButtons_WithDbMode(true);
                     break;
 
-                case DatabaseMode.UseStandaloneDatabase:
+                case DatabaseMode.Offline:
                     SetRadioButtons_WithDbMode(false);
                     break;
 
@@ -544,7 +544,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            UpdateDbUserIdsFromDataGridView();
+            UpdatePositionButtons();
         }
 
         private void btnDatabaseId_openContextMenu_Click(object sender, EventArgs e)
@@ -582,7 +582,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            List<DbUserIdEntry> dbUserIdsToWrite = _fromDataGridViewToDbUserIds();
+            List<DbUserIdEntry> dbUserIdsToWrite = GetUsersFromUi();
 
             // Check, if the new DbUserID already exists, before to add it
             bool existsAlready = dbUserIdsToWrite.All((DbUserIdEntry t) => t.Id != dbUserIdEditWindowModel.DbUserId);
@@ -591,7 +591,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 dbUserIdsToWrite.Add(new DbUserIdEntry(dbUserIdEditWindowModel.DbUserId, dbUserIdEditWindowModel.Name));
                 lVYBPsJf31.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
             }
-            UpdateDbUserIdDataGridView(dbUserIdsToWrite);
+            FillUserIdTable(dbUserIdsToWrite);
         }
 
         private void btAdd_OnlineDatabase_Click(object sender, EventArgs e)
@@ -625,7 +625,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     return;
                 }
 
-                List<DbUserIdEntry> dbUserIdsToWrite = _fromDataGridViewToDbUserIds();
+                List<DbUserIdEntry> dbUserIdsToWrite = GetUsersFromUi();
 
                 // Check, if the new DbUserID already exists, before to add it
                 bool existsAlready = dbUserIdsToWrite.All((DbUserIdEntry t) => t.Id != dbUserIdEditWindowModel.DbUserId);
@@ -635,7 +635,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     lVYBPsJf31.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
                 }
 
-                UpdateDbUserIdDataGridView(dbUserIdsToWrite);
+                FillUserIdTable(dbUserIdsToWrite);
             }
         }
 
@@ -664,7 +664,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (tPuvbCjQMZ.SelectedRows.Count == 1)
             {
                 DataGridViewRow row = tPuvbCjQMZ.SelectedRows[0];
-                DbUserIdEntry dbUserId = GetDbUserIdFromRow(row);
+                DbUserIdEntry dbUserId = GetUserEntryFromRow(row);
 
                 var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.EditName)
                 {
@@ -686,7 +686,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     dbUserId.Name = dbUserIdEditWindowModel.Name;
 
                     int index = row.Index;
-                    DataGridViewRow newRow = CreateDbUserIdDataGridRow(dbUserId);
+                    DataGridViewRow newRow = GetUiRowFromUser(dbUserId);
                     // The edited row is replaced at the same index while the flag suppresses
                     // DataChanged, so the grid order of the user IDs is kept and no half-updated
                     // list is written back.
@@ -719,8 +719,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 if (System.Windows.Forms.MessageBox.Show(this, sb.ToString(), Resources.RS_BenutzerIDLoeschen, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     int index = tPuvbCjQMZ.SelectedRows[0].Index;
-                    DbUserIdEntry dbUserIdToDelete = GetDbUserIdFromRow(tPuvbCjQMZ.Rows[index]);
-                    List<DbUserIdEntry> dbUserIdsToWrite = _fromDataGridViewToDbUserIds();
+                    DbUserIdEntry dbUserIdToDelete = GetUserEntryFromRow(tPuvbCjQMZ.Rows[index]);
+                    List<DbUserIdEntry> dbUserIdsToWrite = GetUsersFromUi();
                     // The entry is matched by ID, and only the first match is removed.
                     DbUserIdEntry? item = dbUserIdsToWrite.FirstOrDefault((DbUserIdEntry t) => t.Id == dbUserIdToDelete.Id);
                     if (item != null)
@@ -728,7 +728,7 @@ namespace BravoMex.PV.Desktop.WinForms
                         dbUserIdsToWrite.Remove(item);
                     }
                     lVYBPsJf31.Error("Removing UserId: " + dbUserIdToDelete.Id);
-                    UpdateDbUserIdDataGridView(dbUserIdsToWrite);
+                    FillUserIdTable(dbUserIdsToWrite);
                 }
             }
         }
@@ -742,7 +742,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // The file is read through the messenger, and the result comes back in
             // OnDbUserIdsReadFromFile.
-            var readMessage = new DbUserIdReadFromFileMessage<List<DbUserIdEntry>>(OnDbUserIdsReadFromFile);
+            var readMessage = new DbUserIdReadFromFileMessage<List<DbUserIdEntry>>(ApplyTransferUserIdCollection);
             MessengerService.ApplicationMessenger.Send(readMessage);
         }
 

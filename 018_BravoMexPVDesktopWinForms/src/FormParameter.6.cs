@@ -30,7 +30,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             var userIdModels = new List<DbUserIdEntry>();
 
-            var contains = GetDbUserIdModels();
+            var contains = GetUsersFromUi();
             foreach (var claim in userIdList)
             {
                 // This skips IDs already in the table. Duplicates within userIdList itself are not
@@ -61,7 +61,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // nothing happens.
             if (selectedRows.Count == 1)
             {
-                var model = GetDbUserIdModel(selectedRows[0]);
+                var model = GetUserEntryFromRow(selectedRows[0]);
                 var writeMessage = new DbUserIdWriteToFileMessage<List<DbUserIdEntry>>(new List<DbUserIdEntry> { model });
                 Messenger.ApplicationMessenger.Send(writeMessage);
             }
@@ -84,7 +84,7 @@ namespace BravoMex.PV.Desktop.WinForms
             dataGridView_UserIDs.Rows.Clear();
 
             foreach (var id in idEntries)
-                dataGridView_UserIDs.Rows.Add(GetUserIdRowValues(id));
+                dataGridView_UserIDs.Rows.Add(GetUiRowFromUser(id));
 
             _inInit = false;
 

@@ -22,7 +22,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private ToolTip tooltip;
         private ComboBox comboBoxDiffuseModel;
         private PanelZweiWerte gboxGmppUTminMppU;
-        private DataGridView dataGridView_UserIDs;
         private ComboBox cmbLanguageSelection;
         private PanelZweiWerte gboxTminMppUTmaxMppU;
         private PanelZweiWerte gboxGmppTminTmax;
@@ -50,7 +49,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private ComboBox cmbUnitsystem;
         private ComboBox cbxSystemType;
         private UltraTabControl ultraTabControl;
-        private TreeView tv_Menu;
         private PanelZweiWerte panelOpenCircuitTemperature;
         private PanelZweiWerte panelMinMppTemperature;
         private PanelZweiWerte panelMaxMppTemperature;
@@ -74,7 +72,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private BalkenZweiZahlen barMinMppVoltage;
         private BalkenZweiZahlen barMaxMppVoltage;
         private BalkenZweiZahlen barMaxInverterCurrent;
-        private TreeView tvOptionen;
         private TextBox textBoxDirectory;
         private TextBox tbPfad;
         private TableLayoutPanel tableLayoutPanelLosses;
@@ -93,7 +90,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private BalkenZweiZahlen gctMinMppUEinstellungen;
         private BalkenZweiZahlen gctMaxMppUEinstellungen;
         private BalkenZweiZahlen gctMaxIwr;
-        private DataGridView dataGridViewBenutzerIds;
         private ComboBox comboBoxInverterTypeCount;
         private CheckBox chkUnbalanceSys;
         private CheckBox chkMaxSysVolt;
@@ -289,8 +285,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private GroupBox groupBoxArbeitspunkt;
         private GroupBox groupBoxAnzeige;
         private UltraFormattedLinkLabel formattedTextWaehrungHinweis;
-        private DataGridView dgvUsers;
-        private DataGridView dataGridViewUsers;
         private ComboBox comboBoxUnitSystem;
         private ComboBox comboBoxStringsPerSide;
         private ComboBox comboBoxSpracheImDokument;
@@ -401,11 +395,24 @@ namespace BravoMex.PV.Desktop.WinForms
         private IAlsavexLogger lVYBPsJf31 => _logger;
         private UltraTabControl S8bpZRWgSY => optionsTabControl;
         private UltraTabControl qWVvwC8GNa => ultraTabControl1;
-        private DataGridView tPuvbCjQMZ => dataGridView_UserIDs;
+        private DataGridView tPuvbCjQMZ => dataGridView1;
+        // One user-ID grid (the one with the ID and name columns) and one option tree serve every part.
+        private DataGridView dataGridView_UserIDs => dataGridView1;
+        private DataGridView dataGridViewBenutzerIds => dataGridView1;
+        private DataGridView dgvUsers => dataGridView1;
+        private DataGridView dataGridViewUsers => dataGridView1;
+        private TreeView tv_Menu => optionsTreeView;
+        private TreeView tvOptionen => optionsTreeView;
+        // The two database access choices: automatic (online when reachable) and offline.
+        private RadioButton miHaovNH9u => radioButtonAutomatisch;
+        private RadioButton bCwa3TKVEp => radioButtonOfflineDauerhaft;
         private TreeView LC4aJR0FX2 => tvwSettings;
         private TreeView LXUvAgkigv => optionsTreeView;
         private ContextMenuStrip qvMaRnB0as => contextMenuStrip1;
         private PresentationLanguage _options => _presentationLanguage;
+        private PresentationLanguage reportLanguageSelector => _presentationLanguage;
+        private PresentationLanguage c0vB24WUYT => _presentationLanguage;
+        private ucReportDocumentConfigSelection reportConfigurationController => cmdSelectedReportType;
         private DatabaseMode gOLBUM7gSf => _dbMode;
         private DatabaseMode selectedDatabaseMode => _dbMode;
         private DatabaseMode databaseMode { get => _dbMode; set => _dbMode = value; }
@@ -419,8 +426,6 @@ namespace BravoMex.PV.Desktop.WinForms
         private bool q0SBMjJ75A;
         private bool _calcInTimer;
         private bool _clearTVWSettings;
-        private RadioButton miHaovNH9u;
-        private RadioButton bCwa3TKVEp;
         private CheckBox uW7vRMNDt7;
         private CheckBox v4Qv4eYx62;
         private CheckBox RAiaSknh6k;
@@ -984,8 +989,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.tooltip = new ToolTip(this.components);
             this.comboBoxDiffuseModel = new ComboBox();
             this.comboBoxDiffuseModel.Name = "comboBoxDiffuseModel";
-            this.dataGridView_UserIDs = new DataGridView();
-            this.dataGridView_UserIDs.Name = "dataGridView_UserIDs";
             this.cmbLanguageSelection = new ComboBox();
             this.cmbLanguageSelection.Name = "cmbLanguageSelection";
             this.comboBoxTranspositionModel = new ComboBox();
@@ -1027,8 +1030,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.cbxSystemType.Name = "cbxSystemType";
             this.ultraTabControl = new UltraTabControl();
             this.ultraTabControl.Name = "ultraTabControl";
-            this.tv_Menu = new TreeView();
-            this.tv_Menu.Name = "tv_Menu";
             this.panelOpenCircuitTemperature = new PanelZweiWerte();
             this.panelOpenCircuitTemperature.Name = "panelOpenCircuitTemperature";
             this.panelMinMppTemperature = new PanelZweiWerte();
@@ -1075,8 +1076,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.barMaxMppVoltage.Name = "barMaxMppVoltage";
             this.barMaxInverterCurrent = new BalkenZweiZahlen();
             this.barMaxInverterCurrent.Name = "barMaxInverterCurrent";
-            this.tvOptionen = new TreeView();
-            this.tvOptionen.Name = "tvOptionen";
             this.textBoxDirectory = new TextBox();
             this.textBoxDirectory.Name = "textBoxDirectory";
             this.tbPfad = new TextBox();
@@ -1113,8 +1112,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.gctMaxMppUEinstellungen.Name = "gctMaxMppUEinstellungen";
             this.gctMaxIwr = new BalkenZweiZahlen();
             this.gctMaxIwr.Name = "gctMaxIwr";
-            this.dataGridViewBenutzerIds = new DataGridView();
-            this.dataGridViewBenutzerIds.Name = "dataGridViewBenutzerIds";
             this.comboBoxInverterTypeCount = new ComboBox();
             this.comboBoxInverterTypeCount.Name = "comboBoxInverterTypeCount";
             this.chkUnbalanceSys = new CheckBox();
@@ -1505,10 +1502,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.groupBoxAnzeige.Name = "groupBoxAnzeige";
             this.formattedTextWaehrungHinweis = new UltraFormattedLinkLabel();
             this.formattedTextWaehrungHinweis.Name = "formattedTextWaehrungHinweis";
-            this.dgvUsers = new DataGridView();
-            this.dgvUsers.Name = "dgvUsers";
-            this.dataGridViewUsers = new DataGridView();
-            this.dataGridViewUsers.Name = "dataGridViewUsers";
             this.comboBoxUnitSystem = new ComboBox();
             this.comboBoxUnitSystem.Name = "comboBoxUnitSystem";
             this.comboBoxStringsPerSide = new ComboBox();
@@ -1693,10 +1686,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.cbAutoSave.Name = "cbAutoSave";
             this.lblRelStat = new Label();
             this.lblRelStat.Name = "lblRelStat";
-            this.miHaovNH9u = new RadioButton();
-            this.miHaovNH9u.Name = "miHaovNH9u";
-            this.bCwa3TKVEp = new RadioButton();
-            this.bCwa3TKVEp.Name = "bCwa3TKVEp";
             this.uW7vRMNDt7 = new CheckBox();
             this.uW7vRMNDt7.Name = "uW7vRMNDt7";
             this.v4Qv4eYx62 = new CheckBox();
@@ -2003,7 +1992,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.tvwSettings);
             flow_ultraTabPageControl2.Controls.Add(this.tlpPvAreaRatio);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxDiffuseModel);
-            flow_ultraTabPageControl4.Controls.Add(this.dataGridView_UserIDs);
             flow_ultraTabPageControl5.Controls.Add(this.cmbLanguageSelection);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxTranspositionModel);
             flow_ultraTabPageControl1.Controls.Add(this.numericDegradation);
@@ -2024,7 +2012,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.cmbUnitsystem);
             flow_ultraTabPageControl5.Controls.Add(this.cbxSystemType);
             flow_ultraTabPageControl5.Controls.Add(this.ultraTabControl);
-            flow_ultraTabPageControl5.Controls.Add(this.tv_Menu);
             flow_ultraTabPageControl5.Controls.Add(this.panelOpenCircuitTemperature);
             flow_ultraTabPageControl2.Controls.Add(this.panelMinMppTemperature);
             flow_ultraTabPageControl2.Controls.Add(this.panelMaxMppTemperature);
@@ -2047,7 +2034,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl2.Controls.Add(this.barMinMppVoltage);
             flow_ultraTabPageControl2.Controls.Add(this.barMaxMppVoltage);
             flow_ultraTabPageControl2.Controls.Add(this.barMaxInverterCurrent);
-            flow_ultraTabPageControl5.Controls.Add(this.tvOptionen);
             flow_ultraTabPageControl5.Controls.Add(this.textBoxDirectory);
             flow_ultraTabPageControl5.Controls.Add(this.tbPfad);
             flow_ultraTabPageControl3.Controls.Add(this.tableLayoutPanelLosses);
@@ -2066,7 +2052,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl2.Controls.Add(this.gctMinMppUEinstellungen);
             flow_ultraTabPageControl2.Controls.Add(this.gctMaxMppUEinstellungen);
             flow_ultraTabPageControl2.Controls.Add(this.gctMaxIwr);
-            flow_ultraTabPageControl4.Controls.Add(this.dataGridViewBenutzerIds);
             flow_ultraTabPageControl2.Controls.Add(this.comboBoxInverterTypeCount);
             flow_ultraTabPageControl2.Controls.Add(this.chkUnbalanceSys);
             flow_ultraTabPageControl2.Controls.Add(this.chkMaxSysVolt);
@@ -2250,8 +2235,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.groupBoxArbeitspunkt);
             flow_ultraTabPageControl5.Controls.Add(this.groupBoxAnzeige);
             flow_ultraTabPageControl5.Controls.Add(this.formattedTextWaehrungHinweis);
-            flow_ultraTabPageControl4.Controls.Add(this.dgvUsers);
-            flow_ultraTabPageControl4.Controls.Add(this.dataGridViewUsers);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxUnitSystem);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxStringsPerSide);
             flow_ultraTabPageControl3.Controls.Add(this.comboBoxSpracheImDokument);

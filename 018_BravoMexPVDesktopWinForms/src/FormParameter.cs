@@ -370,11 +370,11 @@ namespace BravoMex.PV.Desktop.WinForms
             // tree nodes exist.
             CreateAllTreeViews();
 
-            SetLanguage();
+            LocalizeControls();
             InitializeOptionPages();
             // This handler is removed again in FormParameter_Closed. Any other place that
             // subscribes must be paired with a removal there.
-            Main.Controller.Database.Status.OnlineDatabaseAvailableChanged += UpdateDbModeFormText;
+            Main.Controller.Database.Status.OnlineDatabaseAvailableChanged += ucpToolHost_OnDatabaseModeChanged;
 
             // The option indexes select a root node, then a child under it. They are positions in
             // the tree that CreateAllTreeViews just built, so this line must run after that call.
@@ -397,7 +397,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // ControlPaint.Light with 0.9 moves black most of the way toward the light end, which
             // gives a muted grey for the hint text.
             labelHint.ForeColor = ControlPaint.Light(Color.Black, 0.9f);
-            this.treeViewReportJobs.AfterCheck += UcReportJobSelectionAfterCheck;
+            this.treeViewReportJobs.AfterCheck += TreeViewNodeChecked;
 
             // This is called last, after every control and handler exists, so that the values it
             // sets are applied to fully built pages.
@@ -423,7 +423,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // The status object outlives the form. Without this unsubscription it would keep the
             // closed form reachable and keep calling UpdateDbModeFormText on it.
-            Main.Controller.Database.Status.OnlineDatabaseAvailableChanged -= UpdateDbModeFormText;
+            Main.Controller.Database.Status.OnlineDatabaseAvailableChanged -= ucpToolHost_OnDatabaseModeChanged;
 
             // Only objects added to _disposables in this class are freed here, such as the
             // underlined link fonts. Fonts that the labels still reference are disposed only after

@@ -15,6 +15,7 @@ using QuareTix.PV.Main.Simulation;
 using QuareTix.PV.Main.WorkflowManager;
 using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
+using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Desktop.WinForms.Presenters;
 using BravoMex.PV.Main;
@@ -23,6 +24,7 @@ using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.OldModels;
+using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -21,6 +21,7 @@ using BravoMex.PV.Tools.InverterConfiguration;
 namespace BravoMex.PV.Desktop.WinForms
 {
 	using ProjectModel = BravoMex.PV.Models.ProjectModel;
+	using InverterValidation = QuareTix.PV.Main.Inverter.InverterValidation;
 	/// <summary>
 	/// Zeigt eine Überprüfung der Wechselrichterverschaltungen für die im Projekt vorhandenen Wechselrichter an.
 	/// </summary>

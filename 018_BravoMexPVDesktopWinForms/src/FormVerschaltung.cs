@@ -186,7 +186,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		[System.Runtime.CompilerServices.MethodImpl
 			(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void bt_starten_Click(object sender, System.EventArgs e)
+		private async void bt_starten_Click(object sender, System.EventArgs e)
 		{
 			ButtonYesSettings(false);
 
@@ -214,7 +214,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				System.Windows.Forms.Application.DoEvents();
 
                _verschaltungen = 
-                    pvSystemBoundary.AutomatischeVerschaltung();
+                    await pvSystemBoundary.AutomatischeVerschaltung(60);
 
 				// A null result is treated as running out of memory. It is replaced by an empty
 				// list so the paging and view code can assume a non-null list.
@@ -249,7 +249,7 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			// The list and the results are only reset when the inverter selection has actually
 			// changed.
-			bool inverterSelectionIsChanged = new DatabaseWrapper().WechselrichterAuswahl(_modulliste);
+			bool inverterSelectionIsChanged = new DatabaseWrapper().WechselrichterAuswahl(_modulliste, Handle);
 
 			if (!inverterSelectionIsChanged)
 			{
@@ -328,13 +328,13 @@ namespace BravoMex.PV.Desktop.WinForms
 			switch (wrs.Count)
 			{
 				case 1:
-					vb = new Verschaltungsbox();
+					vb = new Verschaltungsbox(Handle);
 					break;
 				case 2:
-					vb = new ZweierVerschaltungsbox();
+					vb = new ZweierVerschaltungsbox(Handle);
 					break;
 				case 3:
-					vb = new DreierVerschaltungsbox();
+					vb = new DreierVerschaltungsbox(Handle);
 					break;
 			}
 			vb.ModulFeldFarbe = _featureColors;
@@ -529,7 +529,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			};
 
 			var verschaltung = new VerschaltungModuleAreaController(WRVerschaltung, _modulliste);
-            AreaGrid moduleAreaGrid = new AreaGrid();
+            AreaGrid moduleAreaGrid = new AreaGrid(Handle);
 			moduleAreaGrid.LoadGrid(_modulliste, verschaltung.listFlaechen, false);
 			moduleAreaGrid.Columns[1].ReadOnly = true; //changes not allowed
 

@@ -120,7 +120,7 @@ public partial class FormParameter : Form
 		isInitializing = true;
 		InitAcGridView();
 		InitLossesView();
-		InitConfigurationView();
+		InitChart();
 		InitExportView();
 		InitComboBoxDataSources();
 		InitDatabaseView();
@@ -212,7 +212,7 @@ public partial class FormParameter : Form
 		UpdateConfigurationCriteriaView(useDefaults);
 		UpdateSimulationView(useDefaults);
 		UpdateExportView();
-		UpdateUnitSystemView();
+		ResetUnitSystemShortId();
 		UpdateProjectTypeView();
 		UpdateDatabaseView();
 		isUpdatingView = false;
@@ -220,9 +220,9 @@ public partial class FormParameter : Form
 
 	private void UpdateDatabaseView()
 	{
-		FillUserGrid(ProgramManagement.Ini.Db.Users);
+		FillUserIdTable(ProgramManagement.Ini.Db.Users);
 		databaseMode = Main.Controller.Database.Mode;
-		UpdateDatabaseModeControls();
+		SetDatabaseMode();
 	}
 
 	private void UpdateUserDataView()
@@ -369,7 +369,7 @@ public partial class FormParameter : Form
 			tabControlModuleAreas.Visible = checkBoxLossesPerModuleArea.Checked;
 
 		}
-		ShowLossesPerModuleArea(checkBoxLossesPerModuleArea.Checked);
+		tabModuleArea_Visible(checkBoxLossesPerModuleArea.Checked);
 	}
 
 	private void UpdateConfigurationLimitsView(bool useDefaults)

@@ -19,6 +19,7 @@ using BravoMex.PV.Main.ProgramManagement;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
+	using Helper = QuareTix.Common.Helper;
 	public class Profilverlauf : UserControl
 	{
 		#region Fields

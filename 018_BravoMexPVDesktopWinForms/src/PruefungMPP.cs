@@ -157,12 +157,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 // Per-string voltages or sub-string currents that differ are shown in red. The
                 // texts themselves are filled in by the comparison methods.
-                if (val.IsSpannungProStrangGleich().strangGleich == false)
+                if (val.IsSpannungProStrangGleich(false).ok == false)
                 {
                     labelUminProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                     labelUmaxProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                 }
-                if (val.IsStromImSubstrangGleich().strangGleich == false)
+                if (val.IsStromImSubstrangGleich(false).ok == false)
                 {
                     labelStromProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                 }

@@ -334,8 +334,8 @@ namespace BravoMex.PV.Desktop.WinForms
             // GetStringCount always runs even when Count is 1.
             if (Val.MPP.Data.IsPolyString && Val.MPP.Data.Strings.Count > 1 & Val.MPP.Data.Strings.GetStringCount(false, true) > 1)
             {
-                UntereStrangWerte = Val.GetSpannungPruef(StromSpannungstyp.UntereGrenze);
-                ObereStrangWerte = Val.GetSpannungPruef(StromSpannungstyp.ObereGrenze);
+                UntereStrangWerte = Val.GetSpannungPruef(StromSpannungstyp.UMPPMin);
+                ObereStrangWerte = Val.GetSpannungPruef(StromSpannungstyp.UMPPMax);
             }
 
             // The labels pair a cell temperature with an irradiance: the lower test point uses

@@ -123,8 +123,8 @@ namespace BravoMex.PV.Desktop.WinForms
             alsavexSplitContainer1.Panel1.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BackGround;
             alsavexSplitContainer1.Panel2.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BackGround;
 
-            picProjectImage.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.AlsavexSingleBrush;
-			picDegradationModules.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.AlsavexSingleBrush;
+            picProjectImage.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.Standard;
+			picDegradationModules.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.Standard;
 
             InitProjectImage();
             // Despite its name, the flag is true once the module area controls are set up.
@@ -220,7 +220,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // Opens the module record of the selected area for editing. This needs a module node
             // or a degradation node to be selected.
-            new OpenDbEntryViewService().OpenDbEntryView(moduleAreaModel.Data.PvModuleModel.Data, PageStatus.Edit);
+            new OpenDbEntryViewService().OpenDbEntryView(moduleAreaModel.Data.PvModuleModel.Data, PageStatus.Edit, this.Handle);
         }
 
 
@@ -362,7 +362,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 				// When the file is locked, no screenshot is shown; the old one has already been
 				// cleared above.
-				var isLocked = QuareTix.Common.FileFunctions.IsFileLocked(selectedImagePath);
+				var isLocked = QuareTix.Common.FileFunctions.IsFileLockedForReading(selectedImagePath);
 				if (!isLocked)
 				{
 					using (var originalImage = new Bitmap(selectedImagePath))
@@ -491,7 +491,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 // The run is treated as failed only when the start returns a negative value and
                 // the 3D data has not been saved.
-                if (Visual3DViewLoader.Start3D(false, FormMain.StaticHandle3D) < 0 && !Visual3DViewLoader.IsSaved)
+                if (ViewLoader.Visual3DViewLoader.Start3D(false, FormMain.StaticHandle3D) < 0 && !ViewLoader.Visual3DViewLoader.IsSaved)
                 {
                     ErrorController.Instance.CollectErrorsAndSend();
                     btn3Ddaten.Enabled = true;
@@ -645,7 +645,8 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void pictureBoxHinweis_Click(object sender, EventArgs e)
         {
-            using (var wizard = new FormVSUeberpruefung())
+            var verschaltungen = ProjectController.ProjectModel.AllInverterModel.Data.Verschaltungen;
+            using (var wizard = new FormVSUeberpruefung(verschaltungen, verschaltungen[0].ConnectedModulAreaIDs[0], ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList))
             {
                 wizard.ShowDialog();
             }
@@ -659,7 +660,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             Form form = new Form() { Text = Infrastructure.Resources.Properties.Resources.RS_AufständerungFürBifazialeModule };
 
-            var ucBifacial = new UserControls.ucBifacial();
+            var ucBifacial = new ucBifacial();
             form.Controls.Add(ucBifacial);
             ucBifacial.LoadData(SelectedModuleArea, false);
             form.Size = new System.Drawing.Size(ucBifacial.Size.Width + 20, ucBifacial.Size.Height + 20);

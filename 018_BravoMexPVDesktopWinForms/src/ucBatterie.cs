@@ -97,7 +97,7 @@ namespace BravoMex.PV.Desktop.WinForms
             var version = Cluster.Data.BatteryOffGridModel.Data.Battery.Version;
 
             // The battery list receives the current inverter's battery input voltage window.
-            var viewModel = new DbProductListWindowModel(Cluster.Data.BatteryOffGridModel.Data.Battery, dbMinVoltage, dbMaxVoltage, DbProductListAccessMode.SelectBatteryInverter);
+            var viewModel = new DbProductListWindowModel(Cluster.Data.BatteryOffGridModel.Data.Battery, dbMinVoltage, dbMaxVoltage, DbProductListAccessMode.SelectSingleProduct);
             ShowDBProductListWindow(viewModel);
 
             // A null SelectedProduct means the list dialog was closed without a choice, so nothing

@@ -412,7 +412,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // Without the input column (non view factor mode) the picture moves left to line up
             // with the mode text.
             this.pubBifacialViewFactorImage.Left = isViewFactor ? 400 : this.lblBifacialViewFactorText3.Left;
-            this.pubBifacialViewFactorImage.BorderStyle = AlsavexPictureBox.BorderStyles.FixedSingle;
+            this.pubBifacialViewFactorImage.BorderStyle = AlsavexPictureBox.BorderStyles.Standard;
 
             this.nudBifacialViewFactorRowDistance.Visible = isViewFactor;
             this.nudBifacialViewFactorHeight.Visible = isViewFactor;

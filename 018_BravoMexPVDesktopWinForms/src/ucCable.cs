@@ -308,6 +308,29 @@ namespace BravoMex.PV.Desktop.WinForms
             UpdateCableLosses(CableSection.MPP);
         }
 
+        public void SetUserInputDCLeitung()
+        {
+            if (this.isLoading)
+            {
+                return;
+            }
+
+            CablesPerMppTrackerModel cablesModel = this.cableController.SelectedCablesPerMppTrackerModel;
+            cablesModel.Data.CableLength_Dc.ValueGui = this.Dc.CableProperties.uNECableLength.Value.ToDouble();
+            cablesModel.Data.CrossSection_Dc.Value = this.cableController.CableUnitController.GetMillimeterValueFromList(this.Dc.CableProperties.CableCrossSectionIndex);
+            cablesModel.Material_Dc = this.Dc.CableProperties.CableMaterial;
+
+            var securityDevices = this.Dc.Presenter_DcCable.GetSecurityDevices();
+            foreach (SecurityDevice device in securityDevices)
+            {
+                // DC devices are counted per inverter use, taken from the selected inverter model.
+                device.AmountDevices = this.cableController.GetInverterFrequencyOfUse(this.cableController.SelectedCablesPerInverterModel);
+            }
+            cablesModel.SecurityDevices_Dc = securityDevices;
+
+            this.UpdateCableLosses(CableSection.DCLeitung);
+        }
+
         public void SetDcConnection()
         {
             // The MPP control is created only in DisplayValuesForCurrentProject. Before that, this
@@ -443,14 +466,14 @@ namespace BravoMex.PV.Desktop.WinForms
                     case DcConnectionType.GCB:
                         text = Resources.RS_GAK;
                         break;
-                    case DcConnectionType.FuseBox:
+                    case DcConnectionType.TPlug:
                         // The fuse box options are labelled as one pair of T-connectors.
                         text = string.Format("{0} {1}", 1, Resources.RS_PaarTStecker);
                         break;
-                    case DcConnectionType.GCBAndSurgeProtection:
+                    case DcConnectionType.GCB_spd:
                         text = string.Format("{0} {1}", Resources.RS_GAK, Resources.RS_Ueberspannungsschutz);
                         break;
-                    case DcConnectionType.FuseBoxAndSurgeProtection:
+                    case DcConnectionType.TPlug_spd:
                         text = string.Format("{0} {1} {2}", 1, Resources.RS_PaarTStecker, Resources.RS_Ueberspannungsschutz);
                         break;
                     default:

@@ -94,7 +94,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 DisplayIndex = 1,
                 HeaderText = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Info,
-                DataPropertyName = nameof(SecurityDeviceViewModel.Info),
+                DataPropertyName = nameof(SecurityDeviceViewModel.InfoText),
                 SortMode = DataGridViewColumnSortMode.NotSortable,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = 110,
@@ -106,7 +106,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 DisplayIndex = 2,
                 HeaderText = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Symbol,
                 ReadOnly = true,
-                DataPropertyName = nameof(SecurityDeviceViewModel.ImageViewModel),
+                DataPropertyName = nameof(SecurityDeviceViewModel.Image),
                 SortMode = DataGridViewColumnSortMode.NotSortable,
                 AutoSizeMode = DataGridViewAutoSizeColumnMode.None,
                 Width = 100,

@@ -61,7 +61,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // Items are added in enum order, so CheckedIndex can be cast straight to
             // ModuleDegradation and back.
             var item1 = new Infragistics.Win.ValueListItem((int)ModuleDegradation.Linear, Res.RS_Linear);
-            var item2 = new Infragistics.Win.ValueListItem((int)ModuleDegradation.Exponential, Res.RS_Exponentiell);
+            var item2 = new Infragistics.Win.ValueListItem((int)ModuleDegradation.Logarithmisch, Res.RS_Exponentiell);
             OsDegradationType.Items.AddRange(new Infragistics.Win.ValueListItem[] { item1, item2 });
             toolTip1.SetToolTip(buttonAlsStandardSpeichern, Res.RS_AlsStandardSpeichern);
             dgvDeg.Columns[0].HeaderText = Res.RS_Jahre;
@@ -115,7 +115,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void UpdateModuleDegradation()
         {
-            var dataModule = new Moduldegradation(_area, Moduldegradation.Schrittweite.Jahr);
+            var dataModule = new Moduldegradation(_area, Moduldegradation.Schrittweite.Jaehrlich);
             var chart = new ChartPV();
             pnlChart.Controls.Clear();
             pnlChart.Controls.Add(chart);
@@ -280,7 +280,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // The percent sign is stripped and the number parsed with the invariant culture, so
             // "95.5%" becomes 95.5.
             var correctValue = double.Parse(
-                newValue.Replace(BravoMex.PV.Desktop.WinForms.Resources.RS_Percentage, ""),
+                newValue.Replace(Res.RS_Prozent, ""),
                 CultureInfo.InvariantCulture);
             if (!DegradationIsCorrect(row, correctValue, correctAge))
                 return false;

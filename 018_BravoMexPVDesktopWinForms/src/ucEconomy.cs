@@ -125,7 +125,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// Setting Checked here fires tariffValidityCheckBox_CheckedChanged when the value
 			// differs. That writes the same value back and reapplies the validity dates.
 			tariffValidityCheckBox.Checked = ProjectController.ProjectModel.EconomyModel.Data.SetTariffGueltigkeitAsInebtriebnahmeDatum;
-			RefreshProductionTariffGrid();
+			UpdateDataGridView(productionTariffGridView);
 		}
 
 		/// <summary>
@@ -1019,7 +1019,7 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			ProjectController.ProjectModel.EconomyModel.Data.SetTariffGueltigkeitAsInebtriebnahmeDatum = tariffValidityCheckBox.Checked;
 			UpdateProductionTariffList();
-			RefreshProductionTariffGrid();
+			UpdateDataGridView(productionTariffGridView);
 		}
 
 		/// <summary>

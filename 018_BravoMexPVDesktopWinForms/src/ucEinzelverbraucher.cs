@@ -162,13 +162,13 @@ namespace BravoMex.PV.Desktop.WinForms
             ucBetriebszeiten betriebsZeitTyp1 = new ucBetriebszeiten();
             this.pnBetriebszeitTyp1.Controls.Add(betriebsZeitTyp1);
             betriebsZeitTyp1.Top = rbNurTags.Bottom;
-            betriebsZeitTyp1.LoadBetriebszeiten(isTyp1: false, zeitschaltuhrDatenVMI: vmi.ZeitschaltuhrTyp1);
+            betriebsZeitTyp1.LoadBetriebszeiten(false, vmi.ZeitschaltuhrTyp1);
             betriebsZeitTyp1.SetDisabled(this.IsDisabled);
 
             ucBetriebszeiten betriebsZeitTyp3 = new ucBetriebszeiten();
             this.pnBetriebszeitTyp3.Controls.Add(betriebsZeitTyp3);
             betriebsZeitTyp3.Top = rbWennTruebemWetter.Bottom;
-            betriebsZeitTyp3.LoadBetriebszeiten(isTyp1: false, zeitschaltuhrDatenVMI: vmi.ZeitschaltuhrTyp3);
+            betriebsZeitTyp3.LoadBetriebszeiten(false, vmi.ZeitschaltuhrTyp3);
             betriebsZeitTyp3.SetDisabled(this.IsDisabled);
 
             rbKeinWeitEing3.Checked = vmi.WeitereEinschraenkungTyp3 == 0;

@@ -946,7 +946,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// and use one timeout.
 			int timeout = 60;
 			var Loading = new FormMessage(ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters.Where(p => p.CompanyId != GardazoId).Where(p => p.IsSuitable).ToList().Count,
-				SelectedModulAreasList().Count, timeout);
+				SelectedModulAreasList().Count);
 
 			var automaticPvSystemWithValidation = new PvSystemBoundary(AutomaticVsFactory.CreateAutomaticVs(ProjectController.ProjectModel, this.SelectedModulAreasList(), Loading,
 				this._databaseWrapper.AllInverters(this.SelectedModulAreasList()).Where(p => p.CompanyId != GardazoId)

@@ -74,7 +74,7 @@ namespace BravoMex.PV.Desktop.WinForms
             tDataGrid.AlternatingRowsDefaultCellStyle.SelectionForeColor = tDataGrid.DefaultCellStyle.ForeColor;
             tDataGrid.AlternatingRowsDefaultCellStyle.SelectionBackColor = tDataGrid.DefaultCellStyle.BackColor;
 
-            picCarpetplot.BorderStyle = AlsavexPictureBox.BorderStyles.Solid;
+            picCarpetplot.BorderStyle = AlsavexPictureBox.BorderStyles.Standard;
 
             DetailPresenter = (presenter);
             _consumption = (consumptionGroupModel);

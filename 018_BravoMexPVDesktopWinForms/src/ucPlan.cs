@@ -57,12 +57,12 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             switch (e)
             {
-                case PlanType.Bemassung:
+                case PlanType.Bemassungsplan:
                     // Each plan type maps to its own Tag value; any type not listed falls to the
                     // default, the same value InitializeComponent sets at start.
                     base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83866);
                     break;
-                case PlanType.Strang:
+                case PlanType.Strangplan:
                     base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83878);
                     break;
                 case PlanType.Rolldach:
@@ -89,7 +89,7 @@ namespace BravoMex.PV.Desktop.WinForms
             };
             CircuitDiagramController circuitDiagramController = new CircuitDiagramController();
             presenter.Strangplaene = StandardVektoren.Strangplaene;
-            myPlanPage.LoadPage(show3dviewButton: true, showU1Umlaeuftedialog: true, showMultipleDetailViewSelection: true, loadEmptyPlanPage: true, presenter, circuitDiagramController);
+            myPlanPage.LoadPage(true, true, true, true, true, presenter, circuitDiagramController);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

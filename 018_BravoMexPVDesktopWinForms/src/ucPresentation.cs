@@ -31,6 +31,7 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.PV.Desktop.WinForms.Presenters;
 using BravoMex.Infrastructure.Resources.Properties;
+using UIBackgroundWorker = BravoMex.Infrastructure.Common.GUI.Helper.UIBackgroundWorker;
 
 namespace BravoMex.PV.Desktop.WinForms
 {

@@ -115,10 +115,10 @@ public partial class ucPvField : Page, IPvFieldView
 		AddHorizon();
 
 		// 3. Verschattung
-		osHorizonType.CheckedIndex = b.Data.IsHorizonShading ? 1 : 0;
+		UoHorizontLinieOderProzentwert.CheckedIndex = b.Data.IsHorizonShading ? 1 : 0;
 		// Rounded to one decimal place to fit the control. The value must lie within the Minimum
 		// and Maximum set in InitPage, or the assignment throws.
-		nudShadingPercent.Value = (decimal)b.Data.ShadingInPercent.Value.Round(1);
+		NudModuleAreaMaxModulanzahl.Value = (decimal)b.Data.ShadingInPercent.Value.Round(1);
 	}
 
 	#endregion
@@ -177,8 +177,8 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="bActive">Aktiv</param>
 	private void EnableCopy(bool bActive)
 	{
-		tsbtnCopy.Enabled = bActive;
-		tsmiCopy.Enabled = bActive;
+		tsbtnModuleAreaCopy.Enabled = bActive;
+		tscmCopy.Enabled = bActive;
 		// Erstellt zusammengesetzten Tooltip, wenn das Steuerelement aktiviert ist.
 		var sText = Resources.RS_Kopieren;
 		if (bActive)
@@ -187,8 +187,8 @@ public partial class ucPvField : Page, IPvFieldView
 			// otherwise shading.
 			sText = Resources.RS_Kopieren + @" (" + (mIsDegradation ? Resources.rs_Moduldegradation : Resources.RS_Verschattung) + @")";
 		}
-		tsbtnCopy.ToolTipText = sText;
-		tsmiCopy.Text = sText;
+		tsbtnModuleAreaCopy.ToolTipText = sText;
+		tscmCopy.Text = sText;
 	}
 
 	/// <summary>
@@ -197,16 +197,16 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="bActive">Aktiv</param>
 	private void EnablePaste(bool bActive)
 	{
-		tsbtnPaste.Enabled = bActive;
-		tsmiPaste.Enabled = bActive;
+		tsbtnModuleAreaPaste.Enabled = bActive;
+		tscmPaste.Enabled = bActive;
 		// Erstellt zusammengesetzten Tooltip, wenn das Steuerelement aktiviert ist.
 		var sText = Resources.RS_Einfuegen;
 		if (bActive)
 		{
 			sText = Resources.RS_Einfuegen + @" (" + (mIsDegradation ? Resources.rs_Moduldegradation : Resources.RS_Verschattung) + @")";
 		}
-		tsbtnPaste.ToolTipText = sText;
-		tsmiPaste.Text = sText;
+		tsbtnModuleAreaPaste.ToolTipText = sText;
+		tscmPaste.Text = sText;
 	}
 
 	/// <summary>
@@ -229,8 +229,8 @@ public partial class ucPvField : Page, IPvFieldView
 		// deleted.
 		bool b = bActive && ModuleAreas.Count > 1;
 
-		tsbtnDelete.Enabled = b;
-		tsmiDelete.Enabled = b;
+		tsbtnModuleAreaDelete.Enabled = b;
+		tscmDelete.Enabled = b;
 
 		// Setting deletion is allowed in degradation mode even outside a module area node, as long
 		// as there are two or more areas.
@@ -244,8 +244,8 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="bActive">Aktiv</param>
 	private void EnableAdd(bool bActive)
 	{
-		tsmiAdd.Enabled = bActive;
-		tsbtnAdd.Enabled = bActive;
+		tscmNew.Enabled = bActive;
+		tsbtnModuleAreaCreate.Enabled = bActive;
 	}
 
 	/// <summary>
@@ -254,8 +254,8 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="bActive">Aktiv</param>
 	private void EnableAddTwice(bool bActive)
 	{
-		tsmiAddModuleAreaOnToShadingAloneTwice.Enabled = bActive;
-		tsbtnAddModuleAreaOnToShadingAloneTwice.Enabled = bActive;
+		tscmNeuCopy.Enabled = bActive;
+		tsbtnModuleAreaDuplicate.Enabled = bActive;
 	}
 
 	/// <summary>
@@ -268,7 +268,7 @@ public partial class ucPvField : Page, IPvFieldView
 		// Adding is blocked when exactly one node exists.
 		EnableAdd(isModuleArea && iCountNode != 1);
 		// Pasting needs non-module-area settings and copied data present.
-		EnablePaste(!isModuleArea && mCopiedData is not null);
+		EnablePaste(!isModuleArea && _currentModuleArea is not null);
 		EnableCopy(!isModuleArea);
 		EnableRename(isModuleArea);
 		EnableAddTwice(isModuleArea);
@@ -287,32 +287,32 @@ public partial class ucPvField : Page, IPvFieldView
 	private bool IsPhotoPlanResultOutOfRange(PhotoPlanResultsModel result)
 	{
 		// Berechnetes Ergebnis zu viele Module
-		if (result.Data.NumberOfModules > ((NumericUpDown)nudModuleCount).Maximum.ToInt())
+		if (result.Data.NumberOfModules > ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Maximum.ToInt())
 		{
 			// Each check shows one message and stops at the first limit it exceeds. The limits are
 			// the current bounds of the controls.
-			ShowError(string.Format(@"{0} {1}", Resources.RS_ModulanzahlZuGross, ((NumericUpDown)nudModuleCount).Maximum));
+			ShowError(string.Format(@"{0} {1}", Resources.RS_ModulanzahlZuGross, ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Maximum));
 
 			return true;
 		}
 		// Berechnetes Ergebnis zu wenige Module
-		if (result.Data.NumberOfModules < ((NumericUpDown)nudModuleCount).Minimum.ToInt())
+		if (result.Data.NumberOfModules < ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Minimum.ToInt())
 		{
-			ShowError(string.Format(@"{0} {1}", Resources.RS_ModulanzahlZuKlein, ((NumericUpDown)nudModuleCount).Minimum));
+			ShowError(string.Format(@"{0} {1}", Resources.RS_ModulanzahlZuKlein, ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Minimum));
 
 			return true;
 		}
 		// Berechnete Modulneigung zu groß
-		if (result.Data.ModulesTilt > ((NumericUpDown)nudTilt).Maximum.ToInt())
+		if (result.Data.ModulesTilt > ((NumericUpDown)NudPvTrackingRotationLimitOne).Maximum.ToInt())
 		{
-			ShowError(string.Format(@"{0} {1}", Resources.RS_NeigungDerModuleZuGross, ((NumericUpDown)nudTilt).Maximum));
+			ShowError(string.Format(@"{0} {1}", Resources.RS_NeigungDerModuleZuGross, ((NumericUpDown)NudPvTrackingRotationLimitOne).Maximum));
 
 			return true;
 		}
 		// Berechnete Modulneigung zu klein
-		if (result.Data.ModulesTilt < ((NumericUpDown)nudTilt).Minimum.ToInt())
+		if (result.Data.ModulesTilt < ((NumericUpDown)NudPvTrackingRotationLimitOne).Minimum.ToInt())
 		{
-			ShowError(string.Format(@"{0} {1}", Resources.RS_NeigungDerModuleZuKlein, ((NumericUpDown)nudTilt).Minimum));
+			ShowError(string.Format(@"{0} {1}", Resources.RS_NeigungDerModuleZuKlein, ((NumericUpDown)NudPvTrackingRotationLimitOne).Minimum));
 
 			return true;
 		}
@@ -332,17 +332,17 @@ public partial class ucPvField : Page, IPvFieldView
 		// Objekt der Präsentationsschicht erstellen
 		this._presenter = new PvFieldPresenter(this);
 
-		this.mContextMenu = this.cmsModuleArea;
+		this.mContextMenu = this.contextMenuTree;
 
 		// Assumes at least one module area exists. ElementAt(0) throws on an empty collection.
 		ModuleAreaModel mod = ModuleAreas.ElementAt(0);
 
 		// Besonderheit: Regler ist von Datenmodell des ersten Feldes abhängig
-		((NumericUpDown)nudGeneratorPower).Minimum = (decimal)mod.Data.GewuenschteGeneratorleistung.Min.ToDouble();
-		((NumericUpDown)nudGeneratorPower).Maximum = (decimal)_presenter.GeneratorMaximum(mod.Data.PvModuleModel.NennleistungInKw(), mod.Data.ModulanzahlDirekteEingabe!.Max.ToInt());
+		((NumericUpDown)NudMaxGeneratorleistung).Minimum = (decimal)mod.Data.GewuenschteGeneratorleistung.Min.ToDouble();
+		((NumericUpDown)NudMaxGeneratorleistung).Maximum = (decimal)_presenter.GeneratorMaximum(mod.Data.PvModuleModel.NennleistungInKw(), mod.Data.ModulanzahlDirekteEingabe!.Max.ToInt());
 
 		// Globale Benutzeroberflächen-Konfiguration auf das Steuerelement anwenden
-		QuareTix.Common.Forms.GuiConfig.Instance.ConfigureControl(cboMountingSituation);
+		QuareTix.Common.Forms.GuiConfig.Instance.ConfigureControl(cbEinbausituation);
 
 		// Vorhandene Combobox für die Einbausituation suchen
 		foreach (Control c in tlpMountingSituation.Controls)
@@ -351,24 +351,24 @@ public partial class ucPvField : Page, IPvFieldView
 			// do not add a second box.
 			if (c as QuareTix.Common.Forms.ImageComboBox is not null)
 			{
-				cboMountingSituation = (QuareTix.Common.Forms.ImageComboBox)c;
+				cbEinbausituation = (QuareTix.Common.Forms.ImageComboBox)c;
 			}
 		}
 
-		if (cboMountingSituation is null)
+		if (cbEinbausituation is null)
 		{
 			// Neues selbstgezeichnetes Element für die Einbausituation
-			this.cboMountingSituation = new QuareTix.Common.Forms.ImageComboBox
+			this.cbEinbausituation = new QuareTix.Common.Forms.ImageComboBox
 			{
-				Location = new Point(nudModuleCount.Location.X, lblMountingSituation.Location.Y - 4),
+				Location = new Point(NudIndexModulanzahlAlleFlaechen.Location.X, lblEinbausituation.Location.Y - 4),
 				Margin = new Padding(0, 0, 0, 0),
-				Size = new Size(cboTracking.Width, 21)
+				Size = new Size(cbPvMeasureKind.Width, 21)
 			};
 
-			this.cboMountingSituation.SelectedIndexChanged += new EventHandler(OnMountingSituationChanged);
+			this.cbEinbausituation.SelectedIndexChanged += new EventHandler(cFlaechenModultyp_SelectedIndexChanged);
 
 			// Vollständige Breite der Elemente ermitteln
-			int Width = this.cboMountingSituation.Width;
+			int Width = this.cbEinbausituation.Width;
 
 			// The key selects the icon. Keys outside 0 to 5 fall back to the roof-parallel image.
 			foreach (KeyValuePair<int, string> item in mod.EinbausituationsMapping)
@@ -425,31 +425,31 @@ public partial class ucPvField : Page, IPvFieldView
 					Width = tWidth;
 				}
 
-				this.cboMountingSituation.Items.Add(ddItem);
+				this.cbEinbausituation.Items.Add(ddItem);
 			}
 
 			// Setze die vollständige Breite der Drop-Down Liste der Einbausituation
-			this.cboMountingSituation.DropDownWidth = Width + Images.Dachintegriert_nicht_hinterlueftet.Width + 20;
+			this.cbEinbausituation.DropDownWidth = Width + Images.Dachintegriert_nicht_hinterlueftet.Width + 20;
 
-			tlpMountingSituation.Controls.Add(cboMountingSituation);
+			tlpMountingSituation.Controls.Add(cbEinbausituation);
 		}
 
 		// Repositioned on every init, because the label position can change after layout.
-		this.cboMountingSituation.Location = new Point(nudModuleCount.Location.X, lblMountingSituation.Location.Y - 4);
+		this.cbEinbausituation.Location = new Point(NudIndexModulanzahlAlleFlaechen.Location.X, lblEinbausituation.Location.Y - 4);
 
-		((NumericUpDown)nudModuleCount).Minimum = mod.Data.ModulanzahlDirekteEingabe.Min.ToInt();
-		((NumericUpDown)nudModuleCount).Maximum = mod.Data.ModulanzahlDirekteEingabe.Max.ToInt();
+		((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Minimum = mod.Data.ModulanzahlDirekteEingabe.Min.ToInt();
+		((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Maximum = mod.Data.ModulanzahlDirekteEingabe.Max.ToInt();
 
 		#region Shading
 
 		// The shading bounds come from the first area's model. They are set before LoadShading
 		// assigns a value.
-		nudShadingPercent.Minimum = (decimal)mod.Data.ShadingModel.Data.ShadingInPercent.Min.ToFloat();
-		nudShadingPercent.Maximum = (decimal)mod.Data.ShadingModel.Data.ShadingInPercent.Max.ToFloat();
+		NudModuleAreaMaxModulanzahl.Minimum = (decimal)mod.Data.ShadingModel.Data.ShadingInPercent.Min.ToFloat();
+		NudModuleAreaMaxModulanzahl.Maximum = (decimal)mod.Data.ShadingModel.Data.ShadingInPercent.Max.ToFloat();
 
 		#endregion Shading
 
-		mPasteToolTip = tsbtnPaste.ToolTipText;
+		mPasteToolTip = tsbtnModuleAreaPaste.ToolTipText;
 		pbPreview.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.None;
 
 		#region Degradation
@@ -474,13 +474,13 @@ public partial class ucPvField : Page, IPvFieldView
 
 		#region Tracking
 
-		cboTracking.Items.Clear();
+		cbPvMeasureKind.Items.Clear();
 		// The tracking list always has five entries, indexed 0 to 4.
 		for (int i = 0; i < 5; i++)
 		{
-			cboTracking.Items.Add(mod.Data.PvTrackingModel.Nachfuehrungsnamen(i));
+			cbPvMeasureKind.Items.Add(mod.Data.PvTrackingModel.Nachfuehrungsnamen(i));
 		}
-		cboTracking.DropDownStyle = ComboBoxStyle.DropDownList;
+		cbPvMeasureKind.DropDownStyle = ComboBoxStyle.DropDownList;
 
 		#endregion Tracking
 
@@ -506,7 +506,7 @@ public partial class ucPvField : Page, IPvFieldView
 		pbDrawing.Refresh();
 
 		// Azimuthhinweis
-		lblAzimuthHint.Text = _presenter.AzimutHint(GetSelectedModuleArea());
+		lblReflexionswert.Text = _presenter.AzimutHint(GetSelectedModuleArea());
 	}
 
 	#endregion
@@ -517,14 +517,14 @@ public partial class ucPvField : Page, IPvFieldView
 	/// <param name="ppm">Photoplanungsmodel</param>
 	private void UpdatePhotoPlanInfo(PhotoPlanModel ppm)
 	{
-		toolTip.SetToolTip(pbPhotoPlanInfo, @"");
+		ttPvField.SetToolTip(pbPhotoPlanInfo, @"");
 		// The icon and its tooltip show only when the result file is valid. Otherwise the tooltip
 		// stays empty.
 		pbPhotoPlanInfo.Visible = ppm.HasValidResultFile;
 		if (ppm.HasValidResultFile)
 		{
 			PhotoPlanResultsModel ppRe = ppm.PhotoPlanResultsModel;
-			toolTip.SetToolTip(pbPhotoPlanInfo,
+			ttPvField.SetToolTip(pbPhotoPlanInfo,
 				Resources.RS_Modulanzahl + @" " + ppRe.Data.NumberOfModules + @", " +
 				Resources.RS_Neigung + @" " + ppRe.Data.ModulesTilt + @"°");
 		}
@@ -592,7 +592,7 @@ public partial class ucPvField : Page, IPvFieldView
 				ToolTipText = Resources.RS_KlickenZumVergroessern
 			};
 
-			ultraToolTipManager.SetUltraToolTip(pbPhotoPlan, tti);
+			ultraToolTipManager1.SetUltraToolTip(pbPhotoPlan, tti);
 
 			// The source bitmap is released once the scaled copies exist, which frees the lock on
 			// the image file.
@@ -678,15 +678,15 @@ public partial class ucPvField : Page, IPvFieldView
 		// Ein- Ausblenden von Panels in Abhängigkeit der gewählten Vorlage
 		btnPhotoPlan.TabStop = GetSelectedModuleArea().Data.HasPhotoplan;
 		pnlRoof.TabStop = GetSelectedModuleArea().IsRoof;
-		nudModuleCount.TabStop = !chkLockInput.Checked;
-		nudGeneratorPower.TabStop = !chkLockInput.Checked;
-		cboModule.TabStop = !chkLockInput.Checked;
-		cboTracking.TabStop = !chkLockInput.Checked;
-		nudTilt.TabStop = !chkLockInput.Checked;
-		nudAzimuth.TabStop = !chkLockInput.Checked;
-		btnBestInclination.TabStop = !chkLockInput.Checked;
-		nudModuleArea.TabStop = !chkLockInput.Checked;
-		cboMountingSituation.TabStop = !chkLockInput.Checked;
+		NudIndexModulanzahlAlleFlaechen.TabStop = !cbGraphischeBelegung.Checked;
+		NudMaxGeneratorleistung.TabStop = !cbGraphischeBelegung.Checked;
+		cboModule.TabStop = !cbGraphischeBelegung.Checked;
+		cbPvMeasureKind.TabStop = !cbGraphischeBelegung.Checked;
+		NudPvTrackingRotationLimitOne.TabStop = !cbGraphischeBelegung.Checked;
+		NudPvTrackingRotationLimitTwo.TabStop = !cbGraphischeBelegung.Checked;
+		btnTracking.TabStop = !cbGraphischeBelegung.Checked;
+		NudPvTrackingGroundUtilization.TabStop = !cbGraphischeBelegung.Checked;
+		cbEinbausituation.TabStop = !cbGraphischeBelegung.Checked;
 
 		// The row after the photo-plan row is a spacer. It is only shown when both the photo plan
 		// and the roof panel are visible.
@@ -715,14 +715,14 @@ public partial class ucPvField : Page, IPvFieldView
 		// Steuerelemente für aufgeständerte Module ein-/ausblenden
 		lblMountingStructure.Visible = GetSelectedModuleArea().IsAufgestaendert;
 		ctlMountingStructure.Visible = GetSelectedModuleArea().IsAufgestaendert;
-		lblMountingAngle.Visible = GetSelectedModuleArea().IsAufgestaendert;
-		ctlMountingAngle.Visible = GetSelectedModuleArea().IsAufgestaendert;
+		lblWinkelDerAufstaenderung.Visible = GetSelectedModuleArea().IsAufgestaendert;
+		lblReflexionsanteil.Visible = GetSelectedModuleArea().IsAufgestaendert;
 
 		// Einbausituation für Dachmodule ein-/ausblenden
 		pnlRoofMountingSituation.Visible = GetSelectedModuleArea().IsRoof;
 
 		// Position der Einbausituation anpassen
-		cboMountingSituation.Location = new Point(nudModuleCount.Location.X, lblMountingSituation.Location.Y - 4);
+		cbEinbausituation.Location = new Point(NudIndexModulanzahlAlleFlaechen.Location.X, lblEinbausituation.Location.Y - 4);
 
 		// Alle Zeilen nach den bifazialen Eingaben werden auf 0 Höhe gesetzt
 		int idolli = tlpMain.GetRow(pnlBifacial);
@@ -761,10 +761,10 @@ public partial class ucPvField : Page, IPvFieldView
 		if (GetSelectedModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
 		{
 			iMainPresenter.SetCursorWaiting();
-			double east = Math.Round(((NumericUpDown)nudAzimuth).Value.ToDouble(), 0);
+			double east = Math.Round(((NumericUpDown)NudPvTrackingRotationLimitTwo).Value.ToDouble(), 0);
 			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclinationFixedAzimuth(GetSelectedModuleArea().Data.Id, east);
 			// A negative simulated tilt is clamped to 0 for fixed mounting.
-			nudTilt.Value = (decimal)Math.Max(ang, 0.0);
+			NudPvTrackingRotationLimitOne.Value = (decimal)Math.Max(ang, 0.0);
 			iMainPresenter.SetCursorDefault();
 
 			new QuareTix.PV.Main.Infrastructure.StatisticsTracker().TrackView(Resources.RS_NachfuehrungKeine);
@@ -774,7 +774,7 @@ public partial class ucPvField : Page, IPvFieldView
 		{
 			iMainPresenter.SetCursorWaiting();
 			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetSelectedModuleArea().Data.Id);
-			nudTilt.Value = (decimal)ang;
+			NudPvTrackingRotationLimitOne.Value = (decimal)ang;
 			iMainPresenter.SetCursorDefault();
 
 			new QuareTix.PV.Main.Infrastructure.StatisticsTracker().TrackView(Resources.RS_EinachsigNord);
@@ -784,7 +784,7 @@ public partial class ucPvField : Page, IPvFieldView
 		{
 			iMainPresenter.SetCursorWaiting();
 			double ang = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().SimulateBestInclination1AxisTracking(GetSelectedModuleArea().Data.Id);
-			nudTilt.Value = (decimal)ang;
+			NudPvTrackingRotationLimitOne.Value = (decimal)ang;
 			iMainPresenter.SetCursorDefault();
 
 			new QuareTix.PV.Main.Infrastructure.StatisticsTracker().TrackView(Resources.RS_EinachsigVertikaleDrehachse);
@@ -803,8 +803,8 @@ public partial class ucPvField : Page, IPvFieldView
 	private void OnCopyModuleArea(object sender, EventArgs e)
 	{
 		_presenter.CopyModuleArea(GetSelectedModuleArea());
-		lblGeneratorPower.Text = ModuleAreas.GeneratorleistungText;
-		lblGeneratorArea.Text = ModuleAreas.GeneratorflaecheText;
+		lblMaximaleGeneratorleistung.Text = ModuleAreas.GeneratorleistungText;
+		lblVerhaeltnisZumVerbrauchGesamt.Text = ModuleAreas.GeneratorflaecheText;
 
 		base.UpdateStatusPanel();
 	}
@@ -828,11 +828,11 @@ public partial class ucPvField : Page, IPvFieldView
 
 		// Löschen der Modulfläche
 		_presenter.DeleteModuleArea(GetSelectedModuleArea().Data.Id);
-		lblGeneratorPower.Text = ModuleAreas.GeneratorleistungText;
-		lblGeneratorArea.Text = ModuleAreas.GeneratorflaecheText;
+		lblMaximaleGeneratorleistung.Text = ModuleAreas.GeneratorleistungText;
+		lblVerhaeltnisZumVerbrauchGesamt.Text = ModuleAreas.GeneratorflaecheText;
 
 		// Steuerelemente aktualisieren
-		this.EnableControls(ModuleAreas.Count, treeModuleAreas.SelectedNodes[0].Level == 0);
+		this.EnableControls(ModuleAreas.Count, TvwModulFl.SelectedNodes[0].Level == 0);
 		// Erst wenn alles erfolgreich ausgeführt wurde
 		this.mIsDeleting = false;
 		base.UpdateStatusPanel();

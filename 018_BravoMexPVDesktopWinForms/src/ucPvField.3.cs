@@ -34,7 +34,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            (numNeigungsWinkel.Tag as ValueForGui<int>).Value = numNeigungsWinkel.Value.ToInt();
+            (NudPvTrackingRotationLimitOne.Tag as ValueForGui<int>).Value = NudPvTrackingRotationLimitOne.Value.ToInt();
             LoadArea(GetSelectedModuleArea());
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
@@ -43,14 +43,14 @@ namespace BravoMex.PV.Desktop.WinForms
         private void btnNewArea_Click(object sender, EventArgs e)
         {
             _presenter.NewModuleArea();
-            lblGeneratorleistung.Text = ModuleAreas.GeneratorleistungText;
-            lblGeneratorflaeche.Text = ModuleAreas.GeneratorflaecheText;
+            lblMaximaleGeneratorleistung.Text = ModuleAreas.GeneratorleistungText;
+            lblVerhaeltnisZumVerbrauchGesamt.Text = ModuleAreas.GeneratorflaecheText;
             base.UpdateStatusPanel();
         }
 
         private void pnlCompassPaint(object sender, PaintEventArgs e)
         {
-            Compass.DrawCompass(MathHelper.DegToRad(numAusrichtung.Value.ToDouble()).ToFloat(), (Panel)sender, e, ProgramManagement.Gui.Colors);
+            Compass.DrawCompass(MathHelper.DegToRad(NudPvTrackingRotationLimitTwo.Value.ToDouble()).ToFloat(), (Panel)sender, e, ProgramManagement.Gui.Colors);
         }
 
         /// <summary>
@@ -75,13 +75,13 @@ namespace BravoMex.PV.Desktop.WinForms
                 if (_tabIndex == 0)
                 {
                     GetSelectedModuleArea().CopyVerschattung(_currentModuleArea);
-                    SetzeWerteVerschattung((selectedTreeNode.Tag as ModuleAreaModel).Data.ShadingModel);
+                    LoadShading((selectedTreeNode.Tag as ModuleAreaModel).Data.ShadingModel);
                 }
             }
             else if (_tabIndex == 1)
             {
                 GetSelectedModuleArea().CopyDegradation(_currentModuleArea);
-                SetzeWerteVerlust(selectedTreeNode.Tag as ModuleAreaModel);
+                LoadDegradation(selectedTreeNode.Tag as ModuleAreaModel);
             }
         }
 
@@ -99,7 +99,7 @@ namespace BravoMex.PV.Desktop.WinForms
             _currentModuleArea = new ModuleAreaModel(Guid.Empty, string.Empty);
             _currentModuleArea.CopyVerluste(GetSelectedModuleArea());
 
-            SetControlValues(true);
+            EnablePaste(true);
         }
 
         private void numAnzahlFelder_TextChanged(object sender, EventArgs e)
@@ -112,17 +112,17 @@ namespace BravoMex.PV.Desktop.WinForms
             // Compares against the stored count so that a programmatic change that leaves the
             // count as it is does not trigger a recalculation. This also stops the loop with
             // numGenLeistung_ValueChanged, which sets this control in turn.
-            if (GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value == numAnzahlFelder.Value.ToInt())
+            if (GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value == NudIndexModulanzahlAlleFlaechen.Value.ToInt())
             {
                 // no value change
                 return;
             }
 
-            GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value = numAnzahlFelder.Value.ToInt();
+            GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value = NudIndexModulanzahlAlleFlaechen.Value.ToInt();
             // Output follows from the module count times the module's rated output in kW, rounded
             // to two places; for example 24 modules at 0.4 kW give 9.6.
             var generatorLeistung = (GetSelectedModuleArea().Data.ModulanzahlDirekteEingabe.Value * GetSelectedModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(2);
-            numGenLeistung.Value = (decimal)generatorLeistung;
+            NudMaxGeneratorleistung.Value = (decimal)generatorLeistung;
 
             SetInformationText();
 
@@ -132,7 +132,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void numHorizont_ValueChanged(object sender, EventArgs e)
         {
             // Prozentausdruck setzen.
-            GetSelectedModuleArea().Data.ShadingModel.Data.ShadingInPercent.Value = numHorizont.Value.ToDouble();
+            GetSelectedModuleArea().Data.ShadingModel.Data.ShadingInPercent.Value = NudModuleAreaMaxModulanzahl.Value.ToDouble();
         }
 
         private void TreeView1_AfterSelect(object sender, SelectEventArgs e)
@@ -152,7 +152,7 @@ namespace BravoMex.PV.Desktop.WinForms
             _isNew = false;
 
             var node = TvwModulFl.SelectedNodes[0];
-            UntabedControlValuesIndex untabedControlValues = default(UntabedControlValuesIndex);
+            PVSettings untabedControlValues = default(PVSettings);
 
             if (node.Level != 0)
             {
@@ -160,11 +160,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 // shading resource string. Every other child node is treated as a loss node and
                 // marks the selection as new.
                 bool istVerschattung = node.Cells[0].Value.ToString() == Resources.RS_Verschattung;
-                untabedControlValues = istVerschattung ? UntabedControlValuesIndex.Verschattung : UntabedControlValuesIndex.Verlust;
+                untabedControlValues = istVerschattung ? PVSettings.Verschattung : PVSettings.Degradation;
                 _isNew = !istVerschattung;
             }
 
-            SetzeWerteModulflaeche(node.Tag as ModuleAreaModel, untabedControlValues);
+            FinishLoading(node.Tag as ModuleAreaModel, untabedControlValues);
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            (numAusrichtung.Tag as ValueForGui<int>).Value = numAusrichtung.Value.ToInt();
+            (NudPvTrackingRotationLimitTwo.Tag as ValueForGui<int>).Value = NudPvTrackingRotationLimitTwo.Value.ToInt();
 
             if (GetSelectedModuleArea().Data.PvTrackingModel.HasKeineNachfuehrung)
             {
@@ -222,7 +222,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // The link is disabled while the roof editor runs, and the finally block restores it
             // and the layout even if the editor throws.
-            lblStartDach.Enabled = false;// flackert sonst
+            pnlRoof.Enabled = false;// flackert sonst
             try
             {
                 _presenter.StartRoof(GetSelectedModuleArea());
@@ -230,8 +230,8 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             finally
             {
-                lblStartDach.Enabled = true;
-                LayoutnumAnzahlFelder();
+                pnlRoof.Enabled = true;
+                UpdateLayout();
                 base.UpdateStatusPanel();
 
                 new StatisticsTracker().TrackView(Resources.RV_Main_Dach);
@@ -240,7 +240,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void lblPhotoplan_LinkClicked(object sender, EventArgs e)
         {
-            this.tlTooltiptext.HideToolTip();
+            this.ultraToolTipManager1.HideToolTip();
 
             // Shows the not-installed message but still continues into the launch below.
             if (!PhotoPlanModel.IsInstalled)
@@ -264,7 +264,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
 
                 // The layout and the multi-area notice only follow a valid result file.
-                LayoutPhotoPlan();
+                UpdatePhotoPlanPicture();
 
                 if (photoPlanModel.PhotoPlanResultsModel.Data.HasMehrereModulflaechen)
                 {
@@ -279,9 +279,9 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            GetSelectedModuleArea().Data.EinbausituationDirekteEingabe.Value = cPlattenModulTyp.SelectedIndex;
+            GetSelectedModuleArea().Data.EinbausituationDirekteEingabe.Value = cbEinbausituation.SelectedIndex;
             LoadArea(GetSelectedModuleArea());
-            LayoutnumAnzahlFelder();
+            UpdateLayout();
             ErrorController.Instance.CollectErrorsAndSend();
             base.UpdateStatusPanel();
         }
@@ -294,15 +294,15 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void optStatistik_ValueChanged(object sender, EventArgs e)
         {
-            // Index 0 of opt1Y means no horizon shading. The percentage input is shown only then,
+            // Index 0 of UoHorizontLinieOderProzentwert means no horizon shading. The percentage input is shown only then,
             // and the horizon panel only otherwise.
-            GetSelectedModuleArea().Data.ShadingModel.Data.IsHorizonShading = opt1Y.CheckedIndex != 0;
+            GetSelectedModuleArea().Data.ShadingModel.Data.IsHorizonShading = UoHorizontLinieOderProzentwert.CheckedIndex != 0;
 
             var isHorizontVerschattung = GetSelectedModuleArea().Data.ShadingModel.Data.IsHorizonShading;
 
-            numHorizont.Visible = !isHorizontVerschattung;
-            lblHorizont.Visible = !isHorizontVerschattung;
-            pnlHorizont.Visible = isHorizontVerschattung;
+            NudModuleAreaMaxModulanzahl.Visible = !isHorizontVerschattung;
+            lblShading.Visible = !isHorizontVerschattung;
+            pnlHorizon.Visible = isHorizontVerschattung;
         }
 
         private void lblVerschattung_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -321,7 +321,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void mnuSetzeDegradationNachfolgende_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             var selectedTreeNode = TvwModulFl.SelectedNodes[0];
-            var mnu = mnuCopyVerlust;
+            var mnu = tscmCopy;
 
             if (selectedTreeNode.Level == 0)
             {
@@ -333,9 +333,9 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void chkFotoplanImportieren_CheckedChanged(object sender, EventArgs e)
         {
-            GetSelectedModuleArea().Data.HasPhotoplan = chkFotoplanImportieren.Checked;
-            LayoutPhotoPlan();
-            LayoutnumAnzahlFelder();
+            GetSelectedModuleArea().Data.HasPhotoplan = cmbPhotoplan.Checked;
+            UpdatePhotoPlanPicture();
+            UpdateLayout();
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             var photoPlanModel = new PhotoPlanModel(GetSelectedModuleArea(), ProgramManagement.Paths.PhotoplanDir, ProgramManagement.Paths.StartUpDir).PhotoPlanResultsModel;
 
-            if (NotImportPhotoplanToRoofOrField(photoPlanModel))
+            if (IsPhotoPlanResultOutOfRange(photoPlanModel))
             {
                 return;
             }
@@ -358,8 +358,8 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             else
             {
-                numAnzahlFelder.Value = (decimal)photoPlanModel.Data.NumberOfModules;
-                numNeigungsWinkel.Value = (decimal)photoPlanModel.Data.ModulesTilt;
+                NudIndexModulanzahlAlleFlaechen.Value = (decimal)photoPlanModel.Data.NumberOfModules;
+                NudPvTrackingRotationLimitOne.Value = (decimal)photoPlanModel.Data.ModulesTilt;
             }
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -371,15 +371,15 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void ResetEditor_Value_Changed(object sender, EventArgs e)
         {
-            GetSelectedModuleArea().Data.PvSystemDesignType = chkFeldAlsDachsystem.Checked ? PvSystemDesignType.Roof : PvSystemDesignType.Field;
+            GetSelectedModuleArea().Data.PvSystemDesignType = cbGraphischeBelegung.Checked ? PvSystemDesignType.Dachbelegung : PvSystemDesignType.Modulanzahl;
 
-            if (GetSelectedModuleArea().Data.PvSystemDesignType == PvSystemDesignType.Roof)
+            if (GetSelectedModuleArea().Data.PvSystemDesignType == PvSystemDesignType.Dachbelegung)
             {
                 GetSelectedModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = 0;
             }
 
             LoadRoof();
-            LayoutnumAnzahlFelder();
+            UpdateLayout();
             LoadArea(GetSelectedModuleArea());
 
             _presenter.ActivateWarning(GetSelectedModuleArea());
@@ -391,16 +391,16 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void numGenLeistung_ValueChanged(object sender, EventArgs e)
         {
-            if (GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value == numGenLeistung.Value.ToDouble())
+            if (GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value == NudMaxGeneratorleistung.Value.ToDouble())
             {
                 return;
             }
-            GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value = (double)numGenLeistung.Value;
+            GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value = (double)NudMaxGeneratorleistung.Value;
             // The count is output divided by the module's rated output, rounded to a whole number
             // and held at least 1; for example 9.6 kW at 0.4 kW gives 24, and 0.1 kW gives 1
             // rather than 0.
             var anzahl = (GetSelectedModuleArea().Data.GewuenschteGeneratorleistung.Value / GetSelectedModuleArea().Data.PvModuleModel.NennleistungInKw()).Round(0).ToInt();
-            numAnzahlFelder.Value = Math.Max(anzahl, 1);
+            NudIndexModulanzahlAlleFlaechen.Value = Math.Max(anzahl, 1);
             SetInformationText();
             base.UpdateStatusPanel();
         }
@@ -415,10 +415,10 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            GetSelectedModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = tlaETyp.SelectedIndex;
+            GetSelectedModuleArea().Data.PvTrackingModel.Data.KindOfTracking.Value = cbPvMeasureKind.SelectedIndex;
             GetSelectedModuleArea().LimitsNachfuehrung();
             GetSelectedModuleArea().DefaultWerteNachfuehrung(ProjectModel.MeteoModel.Data.ClimateLocationModel.IsNorthernHemisphere);
-            LayoutTrackerPeriod(GetSelectedModuleArea());
+            ShowPvTracking(GetSelectedModuleArea());
             base.UpdateStatusPanel();
         }
 

@@ -131,6 +131,17 @@ namespace BravoMex.PV.Desktop.WinForms
             tsModuleArea.Dock = DockStyle.Top;
             TvwModulFl.Dock = DockStyle.Fill;
             TvwModulFl.ContextMenuStrip = contextMenuTree;
+            // The column sets the page's code indexes: 0 the tree's own, 1 the area nodes (image | name),
+            // 2 the shading nodes, 3 the degradation nodes.
+            foreach (var columnCount in new[] { 2, 2, 1, 1 })
+            {
+                var columnSet = new UltraTreeColumnSet();
+                for (var i = 0; i < columnCount; i++)
+                {
+                    columnSet.Columns.Add(new UltraTreeNodeColumn());
+                }
+                TvwModulFl.ColumnSettings.ColumnSets.Add(columnSet);
+            }
             alsavexGroupBox7.Dock = DockStyle.Fill;
             alsavexGroupBox7.Controls.Add(TvwModulFl);
             alsavexGroupBox7.Controls.Add(tsModuleArea);

@@ -273,6 +273,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             base.LoadPage();
             SetColors();
+            InitPage();
 
             InitTreeview();
 
@@ -509,7 +510,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             NudModuleAreaMaxModulanzahl.DecimalPlaces = 1;
             LoadTreeview(areaModelData.Id);
-            LoadedPefoValues(ModuleAreas[0], pValuesType.degradation);
+            FinishLoading(ModuleAreas[0], PVSettings.Degradation);
         }
 
         /// <summary>
@@ -608,10 +609,59 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 // Module orientation is shown only when there is no tracking, matching the panel5
                 // visibility set above.
-                ShowModuleOrientation();
+                RefreshDrawing();
             }
 
             _showAlways = false;
+        }
+
+        /// <summary>
+        ///     Shading of the area: the kind of input (percentage or horizon line) and the percentage
+        /// </summary>
+        private void ShowHorizont(ModuleAreaModel areaModel)
+        {
+            var shadingData = areaModel.Data.ShadingModel.Data;
+            UoHorizontLinieOderProzentwert.CheckedIndex = (int)(shadingData.IsHorizonShading
+                ? EUoHorizontLineOrPercent.HorizontLine
+                : EUoHorizontLineOrPercent.Percent);
+            NudModuleAreaMaxModulanzahl.Value = (decimal)shadingData.ShadingInPercent.Value.Round(1);
+        }
+
+        /// <summary>
+        ///     Degradation of the selected area into the degradation control
+        /// </summary>
+        private void LoadDfgData()
+        {
+            LoadDegradation(GetSelectedModuleArea());
+        }
+
+        /// <summary>
+        ///     Kinds of tracking of the selected area, offered in the tracking combo box
+        /// </summary>
+        private void LoadPvTv()
+        {
+            var pvTrackingModel = GetSelectedModuleArea().Data.PvTrackingModel;
+            cbPvMeasureKind.Items.Clear();
+            for (var i = 0; i < 5; i++)
+            {
+                cbPvMeasureKind.Items.Add(pvTrackingModel.Nachfuehrungsnamen(i));
+            }
+        }
+
+        /// <summary>
+        ///     Farben des Baums: ausgewählter Knoten und Zellrahmen aller Spalten
+        /// </summary>
+        private void SetTreeColors()
+        {
+            var colors = ProgramManagement.Gui.Colors;
+            TvwModulFl.Override.SelectedNodeAppearance.BackColor = colors.Selection;
+            foreach (var columnSet in TvwModulFl.ColumnSettings.ColumnSets)
+            {
+                foreach (var column in columnSet.Columns)
+                {
+                    column.CellAppearance.BorderColor = colors.BorderColor;
+                }
+            }
         }
     }
 }

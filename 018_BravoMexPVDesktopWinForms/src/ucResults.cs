@@ -220,7 +220,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             _picEnergieflussGrafik.AddContextMenu(Infrastructure.Resources.Properties.Resources.RS_Kopieren,
                 Images.kopieren);
-            _picEnergieflussGrafik.BorderStyle = AlsavexPictureBox.BorderStyles.InactiveBorderStyle;
+            _picEnergieflussGrafik.BorderStyle = AlsavexPictureBox.BorderStyles.Standard;
             _picEnergieflussGrafik.Image = _resultsPresenter.CreateEnergieflussGrafik();
 
             _resultsGroups = _resultsPresenter.ResultsTree;

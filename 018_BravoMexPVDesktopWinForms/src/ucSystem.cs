@@ -180,8 +180,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 var id = moduleAreaList.NewArea();
                 ModuleAreaModel moduleArea = moduleAreaList.Area(id);
                 ProgramManagement.Ini.VerlustePV.CopyTo(moduleArea.Data.PvModuleLossesModel);
-                moduleArea.Data.PvModuleModel.Data = ProjectController.GetDefaultProduct<ProductsPVModule>();
-                AllInverterController.New(thisProject.AllInverterModel.Data.Verschaltungen, thisProject.PvGeneratorModel.Data.ModuleAreaList, id, ProjectController.GetDefaultProduct<ProductsPVInverter>());
+                moduleArea.Data.PvModuleModel.Data = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+                AllInverterController.New(thisProject.AllInverterModel.Data.Verschaltungen, thisProject.PvGeneratorModel.Data.ModuleAreaList, id, ProjectController.GetDefaultDatabaseEntry<ProductsPVInverter>());
             }
         }
 
@@ -373,7 +373,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 DomainEvents.Register<SetHelpId>(id => this.Tag = id.Id);
                 this.Tag = 99999;
                 string meteoFilepath = null;
-                bool result = new MeteoSynPresenter().ShowMeteoSyn(this.location, ref meteoFilepath);
+                bool result = new MeteoSynPresenter().ShowMeteoSyn(this.location, out meteoFilepath);
                 this.Tag = language;
 
                 // A successful selection changes the meteo file and records the location (country
@@ -438,7 +438,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.ConsumptionModus();
 
             // Set Selection for New System Type 
-            ProjectController.PMC.SetEinspeiseKonzeptAndLastabwurf((Einspeisekonzept)ProgramManagement.Ini.Results.FeedInModel);
+            ProjectController.PMC.SetEinspeiseKonzeptAndLastabwurfAndWPTarif((Einspeisekonzept)ProgramManagement.Ini.Results.FeedInModel);
 
             // Update AC grid information according to new Systemtype
             this.FillGridData();
@@ -635,8 +635,8 @@ namespace BravoMex.PV.Desktop.WinForms
             this.FillMeteoData();
             this.SetOrResetDataBinding(
                 this.groupBoxLocation,
-                new Binding(nameof(EditBox.Text), this.meteoModel.GetMeteoValueForGui,
-                nameof(MeteoValueForGui.Location)));
+                new Binding(nameof(Control.Text), this.meteoModel.GetMeteoValueForGui,
+                nameof(ValueForGui<string>.Value)));
 
             this.lblSimulationsparameter.Visible = ProgramManagement.Features.WithMeteoParameter;
             var presenter = new ViewLoader.PVDBViewLoader();

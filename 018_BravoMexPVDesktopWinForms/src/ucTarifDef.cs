@@ -127,7 +127,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             // Any period other than Annual is shown with the monthly header.
-            setHeader(ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Annual);
+            setHeader(ViewModel.PeriodicDuration == BilanzierungsPeriodenDauer.Jaehrlich);
         }
 
         /// <summary>

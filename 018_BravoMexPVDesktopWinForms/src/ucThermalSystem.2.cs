@@ -58,93 +58,93 @@ namespace BravoMex.PV.Desktop.WinForms
       inAdjust = true;
       #region System Einstellungen
 
-      ucstwSystemConfigurationSelection.SelectedValue = TmD.SystemType;
+      cmbBoilerClass.SelectedValue = TmD.SystemType;
       lblSteplessPowerOutput.Text = Resources.Properties.Resources.RS_Stufenlos;
       rbtnSteplessPowerOutput.Checked = TmD.StorageTankHasHeatingRodSteplessPowerOutput;
       rbtnStepControl.Checked = !TmD.StorageTankHasHeatingRodSteplessPowerOutput;
       #endregion
 
       #region Speicher
-      numHeatingRodPowerGui.Minimum = 0.01m;
-      numHeatingRodPowerGui.Maximum = 100;
-      SetNumberEditorValue(numHeatingRodPowerGui, ThermalModel.HeizstabMaxLeistung);
+      numHeatingElementPower.Minimum = 0.01m;
+      numHeatingElementPower.Maximum = 100;
+      SetNumberEditorValue(numHeatingElementPower, ThermalModel.HeizstabMaxLeistung);
 
-      numNumberOfSteps.Minimum = 1m;
-      numNumberOfSteps.Maximum = 100;
-      SetNumberEditorValue(numNumberOfSteps, TmD.StorageTankHeatingRodPowerSteps.Length);
+      numHeatingElementStages.Minimum = 1m;
+      numHeatingElementStages.Maximum = 100;
+      SetNumberEditorValue(numHeatingElementStages, TmD.StorageTankHeatingRodPowerSteps.Length);
 
-      numVolumeGui.Minimum = 1m;
-      numVolumeGui.Maximum = 10000;
+      numStorageVolume.Minimum = 1m;
+      numStorageVolume.Maximum = 10000;
       // Volume in litres from a cylinder: height * diameter² * π / 4 gives m³, times 1000 gives
       // litres. Example: 1.5 m high and 0.6 m across gives about 0.424 m³, which rounds to 424 l.
-      SetNumberEditorValue(numVolumeGui, Math.Round(TmD.StorageTankHeight * TmD.StorageTankDiameter* TmD.StorageTankDiameter* Math.PI / 4 *1000, 0));
+      SetNumberEditorValue(numStorageVolume, Math.Round(TmD.StorageTankHeight * TmD.StorageTankDiameter* TmD.StorageTankDiameter* Math.PI / 4 *1000, 0));
 
-      numHeightGui.Minimum = 0.1m;
-      numHeightGui.Maximum = 100;
-      SetNumberEditorValue(numHeightGui, TmD.StorageTankHeight);
+      numStorageHeight.Minimum = 0.1m;
+      numStorageHeight.Maximum = 100;
+      SetNumberEditorValue(numStorageHeight, TmD.StorageTankHeight);
 
-      numIsolationGui.Minimum = 1m;
-      numIsolationGui.Maximum = 1000;
+      numInsulationThickness.Minimum = 1m;
+      numInsulationThickness.Maximum = 1000;
       // Insulation is stored in metres and edited in millimetres.
-      SetNumberEditorValue(numIsolationGui, TmD.StorageTankIsolationThickness*1000);
+      SetNumberEditorValue(numInsulationThickness, TmD.StorageTankIsolationThickness*1000);
 
-      numRoomTemp.Minimum = 0m;
-      numRoomTemp.Maximum = 50;
-      SetNumberEditorValue(numRoomTemp, TmD.StorageTankMeanTemperatureInHeatedSideRooms);
+      numAmbientTemperature.Minimum = 0m;
+      numAmbientTemperature.Maximum = 50;
+      SetNumberEditorValue(numAmbientTemperature, TmD.StorageTankMeanTemperatureInHeatedSideRooms);
 
-      numTemperatureForBoiler.Minimum = 20;
-      numTemperatureForBoiler.Maximum = 100;
-      SetNumberEditorValue(numTemperatureForBoiler, TmD.StorageTankMaxTemperatureForBoiler);
+      numMaxTemperatureForBoiler.Minimum = 20;
+      numMaxTemperatureForBoiler.Maximum = 100;
+      SetNumberEditorValue(numMaxTemperatureForBoiler, TmD.StorageTankMaxTemperatureForBoiler);
 
-      numTemperature.Minimum = 20;
-      numTemperature.Maximum = 100;
-      SetNumberEditorValue(numTemperature, TmD.StorageTankMaxTemperatureForHeatingRod);
+      numMaxTemperatureForHeatingElement.Minimum = 20;
+      numMaxTemperatureForHeatingElement.Maximum = 100;
+      SetNumberEditorValue(numMaxTemperatureForHeatingElement, TmD.StorageTankMaxTemperatureForHeatingRod);
 
-      checkLegionella.Checked = TmD.StorageTankIsLegionellaControlActive;
+      radLegionellaSwitchOn.Checked = TmD.StorageTankIsLegionellaControlActive;
       // Two checkboxes show one flag, inverted on the second. Their handlers both write the same
       // flag.
-      checkBoxLegionella.Checked = !TmD.StorageTankIsLegionellaControlActive;
+      radLegionellaSwitchOff.Checked = !TmD.StorageTankIsLegionellaControlActive;
 
-      numRoomTempLegionella.Minimum = 20;
-      numRoomTempLegionella.Maximum = 100;
-      SetNumberEditorValue(numRoomTempLegionella, TmD.StorageTankLegionellaTargetTemperature);
+      numLegionellaTemperature.Minimum = 20;
+      numLegionellaTemperature.Maximum = 100;
+      SetNumberEditorValue(numLegionellaTemperature, TmD.StorageTankLegionellaTargetTemperature);
 
       // Times of day are stored as seconds after midnight and shown as a time on referenceDay. The
       // setter subtracts referenceDay again.
-      dateTimeControlStart.Value = _luckyDate.AddSeconds(TmD.StorageTankLegionellaControlStartTime);
+      hpLegionellaTime.Value = _luckyDate.AddSeconds(TmD.StorageTankLegionellaControlStartTime);
       // The interval is stored in seconds and offered in days. Example: 604800 s is shown as 7
       // days. Integer division drops any part of a day.
-      comboBoxCounter.SelectedValue = TmD.StorageTankLegionellaControlInterval / 24 / 3600;
+      cmbLegionellaIntervall.SelectedValue = TmD.StorageTankLegionellaControlInterval / 24 / 3600;
       #endregion
 
       #region Warmwasser
-      numYearlyWarmWaterDemand.Minimum = 10;
-      numYearlyWarmWaterDemand.Maximum = 100000;
+      numDHWAnnualConsumption.Minimum = 10;
+      numDHWAnnualConsumption.Maximum = 100000;
       // Energies are stored in joules and shown in kWh (1 kWh = 3.6e6 J). Example: 7.2e9 J is
       // shown as 2000 kWh.
-      SetNumberEditorValue(numYearlyWarmWaterDemand, TmD.WarmWaterProfileYearlyEnergyDemand / 3.6e6);
-      cbWarmwaterProfil.SelectedValue = TmD.WarmwaterProfile.Id;
+      SetNumberEditorValue(numDHWAnnualConsumption, TmD.WarmWaterProfileYearlyEnergyDemand / 3.6e6);
+      cmbConsumptionProfile.SelectedValue = TmD.WarmwaterProfile.Id;
       #endregion
 
       #region Heizung
-      numRoomTempGui.Minimum = 15;
-      numRoomTempGui.Maximum = 40;
-      SetNumberEditorValue(numRoomTempGui, TmD.HeatingProfileTRoomNominal - 273.15);
+      numRoomTemperature.Minimum = 15;
+      numRoomTemperature.Maximum = 40;
+      SetNumberEditorValue(numRoomTemperature, TmD.HeatingProfileTRoomNominal - 273.15);
 
-      numHeatingThresholdGui.Minimum = (decimal)0;
-      numHeatingThresholdGui.Maximum = (decimal)40;
-      SetNumberEditorValue(numHeatingThresholdGui, TmD.HeatingProfileTHeatingThreshold - 273.15);
+      numHeatingLimitTemperature.Minimum = (decimal)0;
+      numHeatingLimitTemperature.Maximum = (decimal)40;
+      SetNumberEditorValue(numHeatingLimitTemperature, TmD.HeatingProfileTHeatingThreshold - 273.15);
 
-      numAreaEffweheGui.Minimum = (decimal)10;
-      numAreaEffweheGui.Maximum = (decimal)10000;
-      SetNumberEditorValue(numAreaEffweheGui, TmD.HeatingProfileAreaEffective);
+      numFloorArea.Minimum = (decimal)10;
+      numFloorArea.Maximum = (decimal)10000;
+      SetNumberEditorValue(numFloorArea, TmD.HeatingProfileAreaEffective);
 
-      numNominalTemperatureGui.Minimum = (decimal)-20;
-      numNominalTemperatureGui.Maximum = (decimal)20;
-      SetNumberEditorValue(numNominalTemperatureGui, TmD.HeatingProfileTAmbNominal - 273.15);
+      numStandardOutsideTemperature.Minimum = (decimal)-20;
+      numStandardOutsideTemperature.Maximum = (decimal)20;
+      SetNumberEditorValue(numStandardOutsideTemperature, TmD.HeatingProfileTAmbNominal - 273.15);
 
-      checkBoxUserInputHeatload.Checked = TmD.HeatingUserInputHeatload;
-      checkBoxUserInputHeatingEnergy.Checked = !TmD.HeatingUserInputHeatload;
+      radHeatingLoadInput.Checked = TmD.HeatingUserInputHeatload;
+      radHeatingDemandInput.Checked = !TmD.HeatingUserInputHeatload;
 
       numHeatingRodPower.Minimum = 1m;
       numHeatingRodPower.Maximum = 100000m;
@@ -155,37 +155,37 @@ namespace BravoMex.PV.Desktop.WinForms
       numHeatingEnergy.Maximum = 100000000m;
       SetNumberEditorValue(numHeatingEnergy, TmD.HeatingProfileEHeatingTargetYear / 3.6e6);
 
-      checkBoxNightTemperatureLowering.Checked = TmD.HeatingProfileIsNightTemperatureLowered;
-      checkBoxNightVal.Checked = !TmD.HeatingProfileIsNightTemperatureLowered;
+      radBtnYesNocturnalLowering.Checked = TmD.HeatingProfileIsNightTemperatureLowered;
+      radBtnNoNocturnalLowering.Checked = !TmD.HeatingProfileIsNightTemperatureLowered;
 
-      numDecreaseGui.Minimum = (decimal)0;
-      numDecreaseGui.Maximum = (decimal)20;
-      SetNumberEditorValue(numDecreaseGui, TmD.HeatingProfileDeltaTRoomNight);
+      numNocturnalLoweringTemperature.Minimum = (decimal)0;
+      numNocturnalLoweringTemperature.Maximum = (decimal)20;
+      SetNumberEditorValue(numNocturnalLoweringTemperature, TmD.HeatingProfileDeltaTRoomNight);
 
       // Night-lowering times are seconds after midnight, placed on a fixed day only so they can be
       // shown as a time.
-      dateTimeNightStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightStart);
-      dateTimeNightEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightEnd);
+      hpNocturnalLoweringStart.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightStart);
+      hpNocturnalLoweringEnd.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddSeconds(TmD.HeatingProfileLoweredNightEnd);
       // Inactive heating days are 1-based day-of-year numbers, so day 1 maps to the first day of
       // the year.
-      dateTimeHeatingDownDayStartGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveStart - 1);
-      dateTimeHeatingDayDayEndGui.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveEnd - 1);
+      hpNocturnalLoweringInactiveFrom.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveStart - 1);
+      hpNocturnalLoweringInactiveTo.Value = new DateTime(2021, 1, 1, 0, 0, 0).AddDays(TmD.HeatingInactiveEnd - 1);
       #endregion
 
       #region Kessel
-      radioBEOil.Checked = ThermalModel.BoilerFuelTypeIsOil;
-      radioBEGas.Checked = ThermalModel.BoilerFuelTypeIsGas;
-      radioBEWood.Checked = ThermalModel.BoilerFuelTypeIsWood;
+      radKindOfBoilerOilCondensingBoiler.Checked = ThermalModel.BoilerFuelTypeIsOil;
+      radKindOfBoilerGasCondensingBoiler.Checked = ThermalModel.BoilerFuelTypeIsGas;
+      radKindOfBoilerWood.Checked = ThermalModel.BoilerFuelTypeIsWood;
       #endregion
 
       #region Wärmepumpe
       #region Electric input power
-      numElectricInputPower.Minimum = (decimal)0.1;
-      numElectricInputPower.Maximum = (decimal)1000;
-      SetNumberEditorValue(numElectricInputPower, TmD.HeatPumpNominalPower / 1000);
+      numNominalHeatPower.Minimum = (decimal)0.1;
+      numNominalHeatPower.Maximum = (decimal)1000;
+      SetNumberEditorValue(numNominalHeatPower, TmD.HeatPumpNominalPower / 1000);
       #endregion
       #region Heat pump type
-      cmbHeisspumpenart.SelectedValue = TmD.HeatPumpType;
+      cmbEffizienz.SelectedValue = TmD.HeatPumpType;
       #endregion
       #region Betriebsweise der Wärmepumpe
       rbtnMonovalent.Checked = TmD.HeatPumpOperationMode == HeatPumpOperationMode.Monovalent;
@@ -193,29 +193,29 @@ namespace BravoMex.PV.Desktop.WinForms
       #endregion
 
       #region Schaltkasten der Wärmepumpe
-      rbutHeatPumpHasSwitchOff.Checked = TmD.HeatPumpHasSwitchOff;
-      rbutHeatPumpHasNoSwitchOff.Checked = !TmD.HeatPumpHasSwitchOff;
+      rbWaermepumpeSperrzeitenYes.Checked = TmD.HeatPumpHasSwitchOff;
+      rbWaermepumpeSperrzeitenNo.Checked = !TmD.HeatPumpHasSwitchOff;
       #endregion
 
       #region Anzahl der Abschaltphasen
-      numSwitchOffPhases.Minimum = 1;
-      numSwitchOffPhases.Maximum = 3;
-      SetNumberEditorValue(numSwitchOffPhases, TmD.HeatPumpNumberOfSwitchOffPhases);
+      numAnzahlSperrzeiten.Minimum = 1;
+      numAnzahlSperrzeiten.Maximum = 3;
+      SetNumberEditorValue(numAnzahlSperrzeiten, TmD.HeatPumpNumberOfSwitchOffPhases);
       #endregion
 
       #region Sperrzeit 1
-      dateTimeSwitchOffOnePhase.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1Start);
-      dateTimeSwitchOffTwoPhase.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1End);
+      hpSperrzeit1Beginn.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1Start);
+      hpSperrzeit1Ende.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff1End);
       #endregion
 
       #region Sperrzeit 2
-      dateTimeSwitchOffOnePhase2.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2Start);
-      dateTimeSwitchOffTwoPhase2.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2End);
+      hpSperrzeit2Beginn.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2Start);
+      hpSperrzeit2Ende.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff2End);
       #endregion
 
       #region Sperrzeit 3
-      dateTimeSwitchOffOnePhase3.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3Start);
-      dateTimeSwitchOffTwoPhase3.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3End);
+      hpSperrzeit3Beginn.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3Start);
+      hpSperrzeit3Ende.Value = _luckyDate.AddSeconds(TmD.HeatPumpSwitchOff3End);
       #endregion
 
       #region Wärmebedarf
@@ -323,7 +323,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust) return;
       // The system type is written before the views are refreshed, because both read it from the
       // config.
-      TmD.SystemType = (ThermalSystemType)ucstwSystemConfigurationSelection.SelectedValue;
+      TmD.SystemType = (ThermalSystemType)cmbBoilerClass.SelectedValue;
       UpdateSystemConfigurationGui();
       GesamtWaermeBedarfGui();
       base.UpdateStatusPanel();
@@ -353,7 +353,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       // Runs the recalculation after a short wait on a worker thread. CalculateValues itself runs
       // after the await, on the calling context.
-      await CalculateAsync();
+      await CalculateAsync(CancellationToken.None);
     }
 
     /// <summary>
@@ -391,12 +391,32 @@ namespace BravoMex.PV.Desktop.WinForms
     }
 
     /// <summary>
+    /// Aktualisierung der Anzeige der Systemkonfiguration
+    /// </summary>
+    private void UpdateSystemConfigurationGui()
+    {
+      // The tree shows the sections of the chosen system type (InitializeTree).
+      InitializeTree();
+    }
+
+    /// <summary>
+    /// Aktualisierung der Anzeige der Heizung
+    /// </summary>
+    private void UpdateHeatingGui()
+    {
+      // Only the value entered by the user (heat load or yearly heating energy) can be edited; the
+      // other one is derived from it.
+      numHeatingRodPower.Enabled = TmD.HeatingUserInputHeatload;
+      numHeatingEnergy.Enabled = !TmD.HeatingUserInputHeatload;
+    }
+
+    /// <summary>
     /// Aktualisierung der Anzeige des Speichers
     /// </summary>
     private void UpdateStorageGui()
     {
       #region Speicher
-      numNumberOfSteps.Enabled = !TmD.StorageTankHasHeatingRodSteplessPowerOutput;
+      numHeatingElementStages.Enabled = !TmD.StorageTankHasHeatingRodSteplessPowerOutput;
       lblSpeicherInfo.Text = ThermalModel.HeizstabInfoText;
       base.UpdateStatusPanel();
       #endregion
@@ -514,7 +534,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust || blockEvent)
         return;
-      double power = (double)numHeatingRodPowerGui.Value * 1000;
+      double power = (double)numHeatingElementPower.Value * 1000;
       for (int i = 0, n = TmD.StorageTankHeatingRodPowerSteps.Length; i < n; i++)
         TmD.StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
       UpdateStorageGui();
@@ -528,10 +548,10 @@ namespace BravoMex.PV.Desktop.WinForms
       // A new array replaces the old one, so the step count is the array length. LoadValues reads
       // the count back from that length. The editor's minimum of 1 keeps the array from being
       // empty.
-      TmD.StorageTankHeatingRodPowerSteps = new double[(int)numNumberOfSteps.Value];
+      TmD.StorageTankHeatingRodPowerSteps = new double[(int)numHeatingElementStages.Value];
       // The steps are rebuilt from the power shown in the editor, not from the stored steps, so a
       // change in the count keeps the same maximum power.
-      double power = (double)numHeatingRodPowerGui.Value * 1000;
+      double power = (double)numHeatingElementPower.Value * 1000;
       for (int i = 0, n = TmD.StorageTankHeatingRodPowerSteps.Length; i < n; i++)
         TmD.StorageTankHeatingRodPowerSteps[i] = (((i + 1) * 1.0) / n) * power;
       UpdateStorageGui();
@@ -555,7 +575,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust)
         return;
 
-      double volume = (double)numVolumeGui.Value;
+      double volume = (double)numStorageVolume.Value;
       // Inverts the volume formula. 1.2732395447351628 is 4/π, so diameter = sqrt(4 * V[m³] / (π *
       // height)). Example: 424 l at 1.5 m height gives about 0.6 m. The volume itself is not
       // stored; it is rebuilt from height and diameter on each load.
@@ -573,9 +593,9 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
       // Height must be stored before the diameter is computed, because that computation divides by
       // it.
-      TmD.StorageTankHeight = (double)numHeightGui.Value;
+      TmD.StorageTankHeight = (double)numStorageHeight.Value;
 
-      double volume = (double)numVolumeGui.Value;
+      double volume = (double)numStorageVolume.Value;
       // Height changes while the shown volume stays fixed, so the diameter is recomputed from that
       // volume. Without this step the volume derived at the next load would drift.
       TmD.StorageTankDiameter = Math.Sqrt(1.2732395447351628 * volume / 1000.0 / TmD.StorageTankHeight);
@@ -594,7 +614,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankIsolationThickness = (double)numIsolationGui.Value/1000;
+      TmD.StorageTankIsolationThickness = (double)numInsulationThickness.Value/1000;
     }
 
     /// <summary>
@@ -608,7 +628,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankMeanTemperatureInHeatedSideRooms = (double)numRoomTemp.Value;
+      TmD.StorageTankMeanTemperatureInHeatedSideRooms = (double)numAmbientTemperature.Value;
       ErrorController.Instance.CollectErrorsAndSend();
     }
 
@@ -619,7 +639,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankMaxTemperatureForBoiler = (double)numTemperatureForBoiler.Value;
+      TmD.StorageTankMaxTemperatureForBoiler = (double)numMaxTemperatureForBoiler.Value;
     }
 
     /// <summary>
@@ -629,7 +649,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankMaxTemperatureForHeatingRod = (double)numTemperature.Value;
+      TmD.StorageTankMaxTemperatureForHeatingRod = (double)numMaxTemperatureForHeatingElement.Value;
     }
 
     /// <summary>
@@ -643,7 +663,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankIsLegionellaControlActive = checkLegionella.Checked;
+      TmD.StorageTankIsLegionellaControlActive = radLegionellaSwitchOn.Checked;
       BeschalbarkeitLegionellenProgrammGui();
     }
 
@@ -658,7 +678,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankIsLegionellaControlActive = !checkBoxLegionella.Checked;
+      TmD.StorageTankIsLegionellaControlActive = !radLegionellaSwitchOff.Checked;
       BeschalbarkeitLegionellenProgrammGui();
     }
 
@@ -673,7 +693,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankLegionellaTargetTemperature = (double)numRoomTempLegionella.Value;
+      TmD.StorageTankLegionellaTargetTemperature = (double)numLegionellaTemperature.Value;
     }
 
     /// <summary>
@@ -687,7 +707,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust)
         return;
-      TmD.StorageTankLegionellaControlStartTime = (int)(dateTimeControlStart.Value - _luckyDate).TotalSeconds;
+      TmD.StorageTankLegionellaControlStartTime = (int)(hpLegionellaTime.Value - _luckyDate).TotalSeconds;
     }
 
     private void comboBoxCounter_ValueChanged(object sender, EventArgs e)
@@ -695,7 +715,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (inAdjust)
         return;
       // Days from the combo box are converted back to seconds. Example: 7 → 604800.
-      TmD.StorageTankLegionellaControlInterval = (int)comboBoxCounter.SelectedValue * 24 * 3600;
+      TmD.StorageTankLegionellaControlInterval = (int)cmbLegionellaIntervall.SelectedValue * 24 * 3600;
     }
 
 
@@ -709,9 +729,9 @@ namespace BravoMex.PV.Desktop.WinForms
     private void BeschalbarkeitLegionellenProgrammGui()
     {
       // The legionella settings can only be edited while the program is active.
-      numRoomTempLegionella.Enabled = TmD.StorageTankIsLegionellaControlActive;
-      dateTimeControlStart.Enabled = TmD.StorageTankIsLegionellaControlActive;
-      comboBoxCounter.Enabled = TmD.StorageTankIsLegionellaControlActive;
+      numLegionellaTemperature.Enabled = TmD.StorageTankIsLegionellaControlActive;
+      hpLegionellaTime.Enabled = TmD.StorageTankIsLegionellaControlActive;
+      cmbLegionellaIntervall.Enabled = TmD.StorageTankIsLegionellaControlActive;
     }
     #endregion
 
@@ -726,7 +746,7 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
      
       // The kWh entered is converted back to joules for storage.
-      TmD.WarmWaterProfileYearlyEnergyDemand = (double)numYearlyWarmWaterDemand.Value * 3.6e6;
+      TmD.WarmWaterProfileYearlyEnergyDemand = (double)numDHWAnnualConsumption.Value * 3.6e6;
 
       GesamtWaermeBedarfGui();
       base.UpdateStatusPanel();
@@ -739,7 +759,7 @@ namespace BravoMex.PV.Desktop.WinForms
         return;
       // The profile is looked up by the id held in the combo box. LoadValues selects it by
       // WarmwaterProfile.Id.
-      TmD.WarmwaterProfile = ProfileManager.GetProfile( (string)cbWarmwaterProfil.SelectedValue);
+      TmD.WarmwaterProfile = _reader.GetProfile( (string)cmbConsumptionProfile.SelectedValue);
       base.UpdateStatusPanel();
     }
 
@@ -755,9 +775,9 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       bool active = TmD.HeatingProfileIsNightTemperatureLowered;
       // The night-lowering settings can only be edited while night lowering is on.
-      numDecreaseGui.Enabled = active;
-      dateTimeNightStartGui.Enabled = active;
-      dateTimeNightEndGui.Enabled = active;
+      numNocturnalLoweringTemperature.Enabled = active;
+      hpNocturnalLoweringStart.Enabled = active;
+      hpNocturnalLoweringEnd.Enabled = active;
     }
 
     /// <summary>
@@ -771,25 +791,25 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust || blockEvent)
         return;
-      double tRoom = (double)numRoomTempGui.Value + 273.15;
-      double tHTG = (double)numHeatingThresholdGui.Value + 273.15;
+      double tRoom = (double)numRoomTemperature.Value + 273.15;
+      double tHTG = (double)numHeatingLimitTemperature.Value + 273.15;
       // The nominal outdoor temperature and the heating threshold are kept at least 1 K below room
       // temperature. If either one reaches the room value, it is pulled down to room − 1 K.
-      if ((double)numNominalTemperatureGui.Value + 273.15 >= tRoom)
+      if ((double)numStandardOutsideTemperature.Value + 273.15 >= tRoom)
       {
-        TmD.HeatingProfileTAmbNominal = (double)numRoomTempGui.Value + 273.15 - 1;
+        TmD.HeatingProfileTAmbNominal = (double)numRoomTemperature.Value + 273.15 - 1;
         // blockEvent is not set here, so writing the editor value can fire its own ValueChanged
         // handler. The model is written first so that handler finds a consistent value.
-        numNominalTemperatureGui.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
+        numStandardOutsideTemperature.Value = (decimal)(TmD.HeatingProfileTAmbNominal - 273.15);
       }
       if (tHTG >= tRoom)
       {
-        TmD.HeatingProfileTHeatingThreshold = (double)numRoomTempGui.Value + 273.15 - 1;
-        numHeatingThresholdGui.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
+        TmD.HeatingProfileTHeatingThreshold = (double)numRoomTemperature.Value + 273.15 - 1;
+        numHeatingLimitTemperature.Value = (decimal)(TmD.HeatingProfileTHeatingThreshold - 273.15);
       }
       // Stored last, after the other two limits are adjusted. Temperatures are kept in Kelvin in
       // the config; the editors show °C, hence the offset of 273.15.
-      TmD.HeatingProfileTRoomNominal = (double)numRoomTempGui.Value + 273.15;
+      TmD.HeatingProfileTRoomNominal = (double)numRoomTemperature.Value + 273.15;
 
       numericEditorValueChanged(sender, e);
       ErrorController.Instance.CollectErrorsAndSend();
@@ -806,7 +826,7 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       if (inAdjust || blockEvent)
         return;
-      TmD.HeatingProfileDeltaTRoomNight = (double)numDecreaseGui.Value;
+      TmD.HeatingProfileDeltaTRoomNight = (double)numNocturnalLoweringTemperature.Value;
 
       numericEditorValueChanged(sender, e);
       ErrorController.Instance.CollectErrorsAndSend();

@@ -24,7 +24,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // Waits one second. A cancellation throws here, so the refresh below is skipped.
             await Task.Delay(1000, cancellationToken);
-            JXSjc9Zh0y();
+            CalculateValues();
             return true;
         }
 
@@ -34,7 +34,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private async void ScheduleRefresh()
         {
-            if (NQOMQkeVfG)
+            if (_isWarningDisabled)
             {
                 return;
             }

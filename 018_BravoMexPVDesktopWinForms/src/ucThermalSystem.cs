@@ -436,6 +436,15 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
+        /// Pellets boiler switch: the page starts with the user not (yet) having chosen a pellets
+        /// plant with dew point shift.
+        /// </summary>
+        private void InitPelletsKBumschaltung()
+        {
+            _isKBPelletsMitTaupunktverlagerung = false;
+        }
+
+        /// <summary>
         /// Tree controller initialization
         /// </summary>
         private void InitializeTree()

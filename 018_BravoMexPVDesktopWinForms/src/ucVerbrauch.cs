@@ -160,7 +160,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 InitueiLeistungMax();
                 // The value is bound to the entry model. The range is set just before this so the
                 // bound value is clamped to it.
-                SetOrResetDataBinding(ueiLeistungMax, new Binding("Value", m_verbrauch.Data.LeistungEingabe, "LeistungEingabe"));
+                SetOrResetDataBinding(ueiLeistungMax, new Binding("Value", m_verbrauch.Data.LeistungEingabe, "Value"));
 
                 // Replaces the minimum of 0 set above with the calculated peak.
                 InitueiLeistungEingeben();
@@ -225,7 +225,7 @@ namespace BravoMex.PV.Desktop.WinForms
             ueiLeistungMax.DecimalPlaces = 1;
             // The entered peak may not fall below the calculated peak. The value is clamped upward
             // below, so when the calculated peak rises, a lower entered value is raised with it.
-            ueiLeistungMax.Minimum = (decimal)m_verbrauch.VerbrauchsleistungBerechnetMax;
+            ueiLeistungMax.Minimum = (decimal)m_verbrauch.VerbrauchsleistungMaxWatt;
             ueiLeistungMax.Maximum = m_decLeistungMax;
 
             if (ueiLeistungMax.Value < ueiLeistungMax.Minimum)
@@ -250,8 +250,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void FillueiLeistungBerechnetMax()
         {
-            lblLeistungBerechnetMaxWert.Text = m_verbrauch.VerbrauchsleistungBerechnetMax.ToString();
-            lblLeistungBerechnetMax.Text = string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_PraxisWertUmDieUhrGemittelt, m_verbrauch.VerbrauchMaxLeistungZeitBerechnet);
+            lblLeistungBerechnetMaxWert.Text = m_verbrauch.VerbrauchsleistungMaxWatt.ToString();
+            lblLeistungBerechnetMax.Text = string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_PraxisWertUmDieUhrGemittelt, m_verbrauch.VerbrauchsleistungMaxZeit);
         }
 
         // Verbrauch und Leistungverbrauch berechnen
@@ -318,7 +318,7 @@ namespace BravoMex.PV.Desktop.WinForms
             var diagramm = new ChartDTO
             {
                 BeschriftungOhneEinheitYAchse = Resources.RS_Energie,
-                EinheitYAchse = ProjectUnitHelper.EnergieUnit(),
+                EinheitYAchse = Resources.RS_kWh,
                 Data = Presenter.SetDataTable(datatable),
                 ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.StackedColumn,
                 Colors = Gui.Colors.StackedBarChartPalette,

@@ -11,6 +11,8 @@ namespace BravoMex.PV.Models.Enums
         Automatic, //<! Automatische Auswaehltung, abhängig von den Benutzereinstellungen
         Offline,   //<! Offline-Datenbank
         Online,    //<! Online-Datenbank
+        Installation, //<! Datenbank aus dem Installationsverzeichnis (Optionen: Speicherort der Datenbank)
+        Sharepoint,   //<! Datenbank auf einem SharePoint-Speicherort (Optionen: Speicherort der Datenbank)
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ using QuareTix.PV.Main.GUI;
 using BravoMex.Infrastructure.Common.Helper;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
+using ProgramConfiguration = QuareTix.PV.Main.ProgramConfiguration;
 
 #endregion
 

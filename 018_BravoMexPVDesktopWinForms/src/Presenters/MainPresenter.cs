@@ -311,7 +311,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         {
             // Loops until the user picks a writable path or cancels the dialog. An empty name from
             // the dialog ends the save with false, and nothing has been raised yet.
-            while (fileName.IsFileLockedForWriting())
+            while (FileFunctions.IsFileLockedForWriting(fileName))
             {
                 AlsavexMessageBox.Show(Resources.DieDateiIstSchreibgeschuetztBitteWaehlenSieEinenAnderenSpeicherort);
                 fileName = SerializationManager.ShowSaveFileDialog(SerializationManager.ProjFilter);

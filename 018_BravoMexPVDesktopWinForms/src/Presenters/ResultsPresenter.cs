@@ -563,7 +563,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             AddRowEnergiekonto(grid, Resources.rs_Monatlicher_Saldo, energiekonto.Data.PeriodenSaldoInKWh.Value, decimals, true);
 
             // Capping rows appear only when the threshold is not a relative tolerance.
-            if (((DemandTariffModel)_projectModel.EconomyModel.Data.NetMeteringTariffModel).Threshold.Type != ThreshholdType.ThresholdToleranceRelative)
+            if (((DemandTariffModel)_projectModel.EconomyModel.Data.NetMeteringTariffModel).Threshold.Type != ThreshholdType.ProzentDerErzeugtenEnergie)
             {
                 AddRowEnergiekonto(grid, Resources.rs_Kappung, energiekonto.Data.VerloreneNetzeinspeisung.Value, decimals);
                 AddRowEnergiekonto(grid, Resources.rs_Monatssaldo_nach_Kappung, energiekonto.Data.PeriodenSaldoInKWhNachCap.Value, decimals, true);
@@ -1747,7 +1747,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     });
                 }
             }
-            return new ResultsGroup(ContenttreeBase.Imulationsbericht, table, overviewCharts, headerTables, subTableWithCharts);
+            return new ResultsGroup(Resources.RS_Simulationsergebnisse, table, overviewCharts, headerTables, subTableWithCharts);
         }
 
         private List<ResultsGroup.ResultsTable> TableModuleAreas()
@@ -1759,7 +1759,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             if (SimResultsModel.Data.ResultsModuleAreas.Count > 0 && SimResultsModel.Data.ResultsModuleAreas.Count <= ProgramManagement.Ini.Results.MaxNumberOfModuleAreasForResults)
             {
                 ResultsGroup.ResultsTable table = ResultsDataTableWrap();
-                table.TableType = ResultsGroup.ResultsTable.ResultTableType.PvModules;
+                table.TableType = ResultsGroup.ResultsTable.ResultTableType.ResultsPerModuleArea;
                 table.TableName = Resources.RS_Ergebnisse_pro_Modulflaeche;
 
                 ResultsTableModuleAreas(table);
@@ -1789,7 +1789,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         public ResultsGroup.ResultsTable TablePvSystem()
         {
             ResultsGroup.ResultsTable pvsystemTabelle = ResultsDataTableWrap();
-            pvsystemTabelle.TableType = ResultsGroup.ResultsTable.ResultTableType.GenericHeader;
+            pvsystemTabelle.TableType = ResultsGroup.ResultsTable.ResultTableType.PvSystem;
             pvsystemTabelle.AddHeaderRow(Resources.RS_PVAnlage);
             SimulationResult spez = SimResultsModel.SpezJahresErtrag(ProjectController.ProjectModel);
             double pr = SimResultsModel.PR(ProjectController.ProjectModel).YearlyValueSI * 100;
@@ -2420,7 +2420,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             SimulationResult enevResult = _projectModel.ResultModel.SimulationResultsModel.Data.ResultsEnEV;
             ResultsGroup.ResultsTable table = ResultsDataTableWrap();
-            table.TableType = ResultsGroup.ResultsTable.ResultTableType.EnEV;
+            table.TableType = ResultsGroup.ResultsTable.ResultTableType.ResultsEnEV;
             table.TableName = Resources.RS_Energieertrag_für_EnEV;
             table.AddHeaderRow(Resources.RS_Energieertrag_nach_DIN_15316_4_6);
 

@@ -93,7 +93,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private static void Set2DRoofPhysicalUnits()
         {
             // The library takes a numeric unit set: 2 for SI, 1 for any other system.
-            var phys = UnitSystems.CurrentSystem == UnitEnum.SiUnits ? 2 : 1;
+            var phys = UnitSystems.CurrentSystem == UnitEnum.USmetric ? 2 : 1;
             PvsolDllController.SetPhysUnitsSet(phys);
         }
     }

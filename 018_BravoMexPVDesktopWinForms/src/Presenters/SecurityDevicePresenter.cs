@@ -191,7 +191,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 switch (viewModel.DeviceType)
                 {
-                    case PlanElementType.FiSchalter:
+                    case PlanElementType.ResidualCurrentDevice:
                     {
                         // RCCBs after the consumer get no generated text.
                         if (SecurityDeviceCategory == SecurityDeviceCategory.AfterConsumer)
@@ -202,7 +202,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         viewModel.InfoText = _cableController.GetRccbCharacteristic(SetCurrentBasedOnCategory());
                         break;
                     }
-                    case PlanElementType.LineProtectionBreaker:
+                    case PlanElementType.CircuitBreaker:
                     {
                         // Categories other than these two leave the text empty.
                         switch (SecurityDeviceCategory)
@@ -255,14 +255,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 case SecurityDeviceCategory.BeforeConsumer:
                 case SecurityDeviceCategory.AfterConsumer:
                 case SecurityDeviceCategory.AfterInverter:
-                    location = SecurityDeviceTemplateLocation.AcCircuitBreaker;
+                    location = SecurityDeviceTemplateLocation.AcCable;
                     break;
                 case SecurityDeviceCategory.BeforeInverter:
-                    location = SecurityDeviceTemplateLocation.BeforeInverter;
+                    location = SecurityDeviceTemplateLocation.InverterIntegrated;
                     break;
                 case SecurityDeviceCategory.Dc:
                 case SecurityDeviceCategory.String:
-                    location = SecurityDeviceTemplateLocation.Dc;
+                    location = SecurityDeviceTemplateLocation.DcCable;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException();
@@ -280,9 +280,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 {
                     // If the after-consumer defaults already hold an AC or DC residual current
                     // device, FiAc devices are dropped from the before-consumer defaults.
-                    if (ProgramManagement.Ini.DefaultSecurityDevices.SecurityDevices_AfterConsumer.Any(x => x.DeviceType == PlanElementType.FiAc || x.DeviceType == PlanElementType.FiDc))
+                    if (ProgramManagement.Ini.DefaultSecurityDevices.SecurityDevices_AfterConsumer.Any(x => x.DeviceType == PlanElementType.ResidualCurrentDevice || x.DeviceType == PlanElementType.ResidualCurrentDevice_Inverter))
                     {
-                        securityDevices.RemoveAll(x => x.DeviceType == PlanElementType.FiAc);
+                        securityDevices.RemoveAll(x => x.DeviceType == PlanElementType.ResidualCurrentDevice);
                     }
                     // The consumer categories only update the ini defaults; the other categories
                     // also update the current cable model's defaults.

@@ -62,7 +62,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // Only the Dc category is used here, so this table holds just the devices of the DC
             // main cable.
-            Presenter_DcCable = new SecurityDevicePresenter(_cableController, SecurityDeviceCategory.Dc);
+            Presenter_DcCable = new SecurityDevicePresenter(_cableController, SecurityDeviceCategory.Dc, _cableController.SelectedCablesPerMppTrackerModel.SecurityDevices_Dc);
             SecurityDevices_DcCable = new ucCableSecurityDevices(Presenter_DcCable, _groupBoxTextSubDistribution);
             AddTableSecurityDevices(SecurityDevices_DcCable);
         }
@@ -73,6 +73,17 @@ namespace BravoMex.PV.Desktop.WinForms
         protected override void CablePropertiesChanged(object sender, System.EventArgs e)
         {
             _mucCable.SetUserInputDCLeitung();
+        }
+
+        /// <summary>
+        /// Shows the devices of the DC main cable of the currently selected tracker again.
+        /// </summary>
+        public void UpdateCable()
+        {
+            Presenter_DcCable.FireSecurityDevicesChangedEvent = false;
+            Presenter_DcCable.ViewModels.Clear();
+            Presenter_DcCable.AddElements(_cableController.SelectedCablesPerMppTrackerModel.SecurityDevices_Dc);
+            Presenter_DcCable.FireSecurityDevicesChangedEvent = true;
         }
     }
 }

@@ -161,7 +161,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
         }
         private void ParallelValueChanged(object o, DataGridViewCellEventArgs e)
         {
-            GridKonfig edit = new GridKonfig(o, e);
+            GridKonfig edit = new GridKonfig(o, e.ColumnIndex, e.RowIndex);
             var tag = edit.GridTag<ParallelTableKonfig>();
 
             if (_initialzing) return;

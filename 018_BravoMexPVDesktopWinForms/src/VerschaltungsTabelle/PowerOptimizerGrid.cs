@@ -140,7 +140,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 					}
 					else
 					{
-						var dbCompany = new GetDbEntriesService().GetDbEntry<Company>(verschalWrModel.Data.PowerOptimizerCompany);
+						var dbCompany = new GetDbEntriesService().GetDbEntry<Company>(verschalWrModel.Data.PowerOptimizerCompany, -1);
 						if (dbCompany != null)
 						{
 							company = dbCompany;

@@ -289,7 +289,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 
 		private void dataGrid_CellValueChanged(object pSender, DataGridViewCellEventArgs pEventArgs)
 		{
-			var args = new GridKonfig(pSender, pEventArgs);
+			var args = new GridKonfig(pSender, pEventArgs.ColumnIndex, pEventArgs.RowIndex);
 			if (!(args.Cell is DataGridViewComboBoxCell))
 				return;
 
@@ -358,7 +358,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 
 		private void grid_CellMouseEnter(object pSender, DataGridViewCellEventArgs pEventArgs)
 		{
-			var lArgs = new GridKonfig(pSender, pEventArgs);
+			var lArgs = new GridKonfig(pSender, pEventArgs.ColumnIndex, pEventArgs.RowIndex);
 			if (lArgs.NotValid)
 				return;
 

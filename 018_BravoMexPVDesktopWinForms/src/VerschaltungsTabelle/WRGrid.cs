@@ -121,7 +121,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
             {
                 return;
             }
-            var gk = new GridKonfig(sender, e);
+            var gk = new GridKonfig(sender, e.ColumnIndex, e.RowIndex);
             var design = gk.GridTag<WrTableKonfig>();
             var wr = gk.RowTag<WrModel>();
             if (e.ColumnIndex == design.WrCol || e.ColumnIndex == design.HerstellerCol)

@@ -246,7 +246,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
       FormUcHost formUcHost = new FormUcHost();
       formUcHost.NoHelpButton(true);
       formUcHost.Text = header;
-      formUcHost.AddUserControl((System.Windows.Forms.Control) ucFastSelection);
+      formUcHost.AddUserControl((UserControl) ucFastSelection);
       ((System.Windows.Forms.Control) ucFastSelection).Dock = DockStyle.Fill;
       // The product is read after Dispose, so it must not depend on live control state.
       if (formUcHost.ShowDialog(owner) == DialogResult.OK)

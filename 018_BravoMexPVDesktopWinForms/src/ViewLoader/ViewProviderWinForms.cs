@@ -129,7 +129,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
       new StatisticsTracker().TrackView(nameof (EditNetMeteringTariff));
       model.SaveAsVersion = viewProviderMessage.Model.SaveAsVersion;
       FormDemandTariff view = new FormDemandTariff(viewProviderMessage.Model.Status);
-      view.OnShowHelp = this.ShowHelp(QuareTix.PV.Main.ProgramConfiguration.HelpIDs.Databases_Components_NetMeteringTariff);
+      view.OnShowHelp = _ => this.ShowHelp(QuareTix.PV.Main.ProgramConfiguration.HelpIDs.Databases_Components_NetMeteringTariff)();
       DbDemandTariffEditPresenter<NetMeteringTariff> demandTariffEditPresenter = new DbDemandTariffEditPresenter<NetMeteringTariff>(model, (IDbTarifEditView<DbDemandTarifEditViewModel>) view);
       this.ShowView((Form) view, msg.OwnerViewHandle);
     }
@@ -148,7 +148,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
       new StatisticsTracker().TrackView(nameof (EditDemandTariff));
       model.SaveAsVersion = viewProviderMessage.Model.SaveAsVersion;
       FormDemandTariff view = new FormDemandTariff(viewProviderMessage.Model.Status);
-      view.OnShowHelp = this.ShowHelp(QuareTix.PV.Main.ProgramConfiguration.HelpIDs.Databases_Components_FromGridTariff);
+      view.OnShowHelp = _ => this.ShowHelp(QuareTix.PV.Main.ProgramConfiguration.HelpIDs.Databases_Components_FromGridTariff)();
       DbDemandTariffEditPresenter<DemandTariff> demandTariffEditPresenter = new DbDemandTariffEditPresenter<DemandTariff>(model, (IDbTarifEditView<DbDemandTarifEditViewModel>) view);
       this.ShowView((Form) view, msg.OwnerViewHandle);
     }

@@ -456,7 +456,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
             WRVerschaltung iVS = iInputToVs.vsListe[0];
             // Assumes the first wiring has at least one connected module area; an empty list
             // throws here.
-            string iFirstModuleAreaID = iVS.ConnectedModulAreaIDs[0];
+            Guid iFirstModuleAreaID = iVS.ConnectedModulAreaIDs[0];
             FormVSUeberpruefung iDialog = new FormVSUeberpruefung(iInputToVs.vsListe, iFirstModuleAreaID, iInputToVs.areaList);
 
             Cursor.Current = Cursors.Default;
@@ -625,7 +625,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
                 {
                     sInitLocName = ProjectController.ProjectModel.ProjectInfoModel.Data.AnlagenStandort.Value
                         .Replace(" (kWp)", "")
-                        .Replace(QuareTix.Common.File.vDelim, "_");
+                        .Replace(Environment.NewLine, "_");
                 }
                 WbvHeader header = WbvHeaderReader.GetHeader(ProjectController.ProjectModel.MeteoModel.GetMeteoFile);
                 sInitLocWbv = header.Name.IsEmpty() ? WbvLocationMapper.WbvToLocation(header).ToString() : header.Name;

@@ -171,16 +171,13 @@ CREATE TABLE Consumption (
   IsProduction bit NULL
 );
 
--- Timestamp: not in the updater's own CREATE TABLE, but its SELECT
--- "SELECT ImportedConsumptionId, Timestamp FROM ImportedConsumption" names it.
 CREATE TABLE ImportedConsumption (
   ImportedConsumptionID uniqueidentifier NOT NULL PRIMARY KEY,
   ImportPathAndName nvarchar(255) NULL,
   Creator nvarchar(50) NOT NULL,
   CreateTimestamp datetime NOT NULL,
   Updater nvarchar(50) NOT NULL,
-  UpdateTimestamp datetime NOT NULL,
-  Timestamp datetime NULL
+  UpdateTimestamp datetime NOT NULL
 );
 
 -- ---------------------------------------------------------------------------------------

@@ -20,6 +20,13 @@ namespace Infragistics.Win.Misc
 
         public bool WrapText { get; set; } = true;
 
+        /// <summary>Space between border and text: Width left and right, Height above and below.</summary>
+        public new Size Padding
+        {
+            get => new Size(base.Padding.Left, base.Padding.Top);
+            set => base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height);
+        }
+
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

@@ -54,6 +54,9 @@ namespace Infragistics.Win.UltraWinTabControl
 
         public int VisibleIndex => Control?.TabPages.IndexOf(tabPage) ?? -1;
 
+        /// <summary>Position in the owner's Tabs collection; -1 while the tab belongs to no control.</summary>
+        public int Index => Control?.Tabs.IndexOf(this) ?? -1;
+
         public bool Selected
         {
             get => Control != null && Control.SelectedTab == this;

@@ -33,6 +33,12 @@ namespace Infragistics.Win.UltraWinToolTip
             toolTip.SetToolTip(control, info?.ToolTipText ?? string.Empty);
         }
 
+        /// <summary>Hides a tooltip the manager shows.</summary>
+        public void HideToolTip()
+        {
+            foreach (var control in infos.Keys) toolTip.Hide(control);
+        }
+
         private UltraToolTipInfo InfoOf(Control c) => c != null && infos.TryGetValue(c, out var info) ? info : null;
 
         /// <summary>Makes room for the picture above the text.</summary>

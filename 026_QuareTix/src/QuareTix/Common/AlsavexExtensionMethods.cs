@@ -198,6 +198,11 @@ namespace QuareTix.Common
             return (Math.Round(ToDouble(val), 2));
         }
 
+        public static double RoundToDouble(this object val)
+        {
+            return (Math.Round(ToDouble(val), 2));
+        }
+
         /// <summary>
         /// Converts a value to a double using InvariantCulture.
         /// </summary>

@@ -212,7 +212,12 @@ namespace QuareTix.Common.Forms
 		{
 			Standard,
 			None,
-			ShadowFrame
+			ShadowFrame,
+			Tab,
+			BAR,
+			Custom,
+			FixedSingle,
+			Rectangular
 		}
 	}
 }

@@ -11,6 +11,14 @@ namespace QuareTix.PV.Contracts
     /// </summary>
     public class TariffListViewModel
     {
+        /// <summary>
+        /// Names of the columns of TariffsDataTable that the list view reads per row.
+        /// </summary>
+        public const string IdKey = "Id";
+        public const string VersionKey = "Version";
+        public const string IsFavoriteKey = "IsFavorite";
+        public const string IsReadOnlyKey = "IsReadOnly";
+
         public ICommand NewItemCommand { get; set; }
         public ICommand CopyItemCommand { get; set; }
         public ICommand DeleteItemCommand { get; set; }

@@ -505,9 +505,9 @@ CREATE TABLE [dbo].[ImportedConsumption](
 
       this.PrepareSchemaDestDb(connectionDestAll, connectionSourceAll);
 
-      // This query reads two columns, but the loop below reads three ordinals.
+      // The loop below reads the id, the name and the update time.
       string sqlCommandSelectTransferTableCount =
-        @"SELECT ImportedConsumptionId, Timestamp FROM ImportedConsumption";
+        @"SELECT ImportedConsumptionId, ImportPathAndName, UpdateTimestamp FROM ImportedConsumption";
 
       SqlCeCommand cmdDestTransferTableCount = new SqlCeCommand(sqlCommandSelectTransferTableCount, connectionDestAll);
       Dictionary<Guid, DbUpdateItem> dest = new Dictionary<Guid, DbUpdateItem>();
@@ -596,7 +596,7 @@ CREATE TABLE [dbo].[ImportedConsumption](
     private void MergeMeasuringPoint(SqlCeConnection connectionDestAll, SqlCeConnection connectionSourceAll)
     {
       string sqlCommandSourceConsCount = @"
-SELECT MeasuringPointId, UpdateTimestamp
+SELECT MeasuringPointId, Name, UpdateTimestamp
   FROM MeasuringPoint";
 
       SqlCeCommand cmdDestTransferTableCount = new SqlCeCommand(sqlCommandSourceConsCount, connectionDestAll);
@@ -606,8 +606,7 @@ SELECT MeasuringPointId, UpdateTimestamp
         while (readerSource.Read())
         {
           Guid id = readerSource.GetGuid(0);
-          // Column 1 is UpdateTimestamp read as a string, and ordinal 2 is past the two selected
-          // columns.
+          // Column 1 is the name, column 2 the update time.
           string name = readerSource.GetString(1);
           DateTime updateTimestamp = readerSource.GetDateTime(2);
           sourceMeasuringPoints.Add(

@@ -1256,5 +1256,11 @@ namespace BravoMex.Infrastructure.Resources.Properties {
                 return ResourceManager.GetString("RS_proKWh", resourceCulture);
             }
         }
+        
+        public static string RS_Ah_bei_80Watt_Entladestrom {
+            get {
+                return ResourceManager.GetString("RS_Ah_bei_80Watt_Entladestrom", resourceCulture);
+            }
+        }
     }
 }

@@ -15,6 +15,27 @@ namespace QuareTix.PV.Main.Consumption
         public string Name { get; set; }
         public string Description;
         public int NumberOfDays { get; set; }
+
+        /// <summary>
+        /// Day counts offered for the file: a whole year first, then a leap year, then the short
+        /// profiles of 1 to 364 days.
+        /// </summary>
+        public List<int> NoOfDays { get; set; }
+
+        /// <summary>
+        /// Index into NoOfDays; setting it sets NumberOfDays. A negative index (no selection) is ignored.
+        /// </summary>
+        public int SelectedNoOfDay
+        {
+            get { return NoOfDays.IndexOf( NumberOfDays ); }
+            set
+            {
+                if( value >= 0 )
+                {
+                    NumberOfDays = NoOfDays[value];
+                }
+            }
+        }
         public DateTime Startdatum { get; set; }
 
         public bool IsLeapYear
@@ -129,6 +150,11 @@ namespace QuareTix.PV.Main.Consumption
             Name = string.Empty;
             Description = string.Empty;
             NumberOfDays = 365;
+            NoOfDays = new List<int>() { 365, 366 };
+            for( int days = 1; days < 365; days++ )
+            {
+                NoOfDays.Add( days );
+            }
             // With 365 days from 1 January 2021 the defaults give a profile that is not short and
             // not leap, at 1-minute steps.
             Startdatum = new DateTime( 2021, 1, 1 );

@@ -10,7 +10,7 @@ namespace QuareTix.PV.Main.GUI
     /// Draws a series as a carpet plot: one column per day, the time of day from top (0 h) to
     /// bottom (24 h), each value as a colour between the series' minimum (blue) and maximum (red).
     /// </summary>
-    public class CarpetPlot
+    public class CarpetPlot : IDisposable
     {
         private DataSeries _series;
         private Rectangle _plotArea;
@@ -107,6 +107,16 @@ namespace QuareTix.PV.Main.GUI
 
             var date = _series.Start.AddSeconds((double)index * _series.StepInSeconds);
             return new KeyValuePair<string, string>(date.ToString("g", CultureInfo.CurrentCulture), FormatValue(_series.Values[index]) + " " + _series.UnitDisplay);
+        }
+
+        /// <summary>
+        /// Lets go of the series and the last bitmap; the bitmap itself stays with whoever shows
+        /// it.
+        /// </summary>
+        public void Dispose()
+        {
+            _series = null;
+            LastCarpetPlotBitmap = null;
         }
 
         private static string FormatValue(double value) => value.ToString("0.##", CultureInfo.CurrentCulture);

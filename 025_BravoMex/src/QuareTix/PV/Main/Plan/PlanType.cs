@@ -10,6 +10,8 @@ namespace QuareTix.PV.Main.Plan
         Strangplan,
         Stueckliste,
         Uebersichtsplan,
-        Undefined
+        Undefined,
+        Rolldach,
+        Aufstaenderung
     }
 }

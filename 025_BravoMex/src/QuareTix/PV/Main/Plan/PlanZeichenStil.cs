@@ -8,6 +8,7 @@ namespace QuareTix.PV.Main.Plan
         Schaltplan,
         Schema,
         Kabelseite,
-        ReducedSchema
+        ReducedSchema,
+        Graustufen
     }
 }

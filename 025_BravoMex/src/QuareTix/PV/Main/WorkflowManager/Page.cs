@@ -34,6 +34,26 @@ namespace QuareTix.PV.Main.WorkflowManager
         {
             GuiConfig.Instance.ConfigureControls(this);
             BackColor = ProgramManagement.Gui.Colors.BackGround;
+            CanResize = true;
+        }
+
+        /// <summary>
+        /// False until the page was loaded once; the pages' resize handlers skip their work before.
+        /// </summary>
+        public bool CanResize { get; protected set; }
+
+        /// <summary>
+        /// Binds the control's property anew: a binding of the same property left from an earlier
+        /// load is removed first.
+        /// </summary>
+        protected void SetOrResetDataBinding(Control control, Binding binding)
+        {
+            var oldBinding = control.DataBindings[binding.PropertyName];
+            if (oldBinding != null)
+            {
+                control.DataBindings.Remove(oldBinding);
+            }
+            control.DataBindings.Add(binding);
         }
 
         /// <summary>

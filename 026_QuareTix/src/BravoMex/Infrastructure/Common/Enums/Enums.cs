@@ -392,7 +392,14 @@ namespace BravoMex.Infrastructure.Common.Enums
     Carrier_c = 99,
 
     [EnumIdString("ElementType_Ground_c")]
-    Ground_c = 100
+    Ground_c = 100,
+
+    // Interface entries (grid and system protection interface, DC interface) of the security device lists.
+    [EnumIdString("ElementType_SSSchnittstelle")]
+    _Work__EZXML_SSSchnittstelle = 101,
+
+    [EnumIdString("ElementType_DCSchnittstelle")]
+    _Work__EZXML_DCSchnittstelle = 102
   };
 
   #endregion

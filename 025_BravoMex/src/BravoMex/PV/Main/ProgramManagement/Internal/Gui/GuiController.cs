@@ -10,6 +10,15 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Gui
     {
         private readonly ColorsController _colors = new ColorsController();
 
+        /// <summary>
+        /// Hands the colours on to the forms' styling (GuiConfig), as the program info controller
+        /// hands on the icon.
+        /// </summary>
+        public GuiController()
+        {
+            QuareTix.Common.Forms.GuiConfig.Instance.ProgrammColors = _colors;
+        }
+
         public IColors Colors => _colors;
 
         public IBrushes Brushes => _colors.Brushes;
