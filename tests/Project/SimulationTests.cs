@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.DB.Core.OfflineDatabase;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Models;
+using BravoMex.Simulation.Core;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.Simulation;
+using QuareTix.PV.Plantbuilder;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Project
+{
+    [Collection("Project")]
+    public class SimulationTests
+    {
+        /// <summary>
+        /// A small on-grid project (one module area of the shipped database's 400 W module on its
+        /// 5 kW two-tracker inverter, 9 modules per tracker, the shipped Berlin climate file): the
+        /// SimulationFrameworkController prepares its climate data, and the plant is built from the
+        /// model as the controller's SimulatePlant builds it and loaded into the engine (033)
+        /// through the SimulationManager (002). The run itself stops here, in the engine's
+        /// EnergieBilanz.Initialise (033 EnergieBilanz.cs:488-489): it pairs each PV balance zone
+        /// with its inverter zone by cutting the zone ID before its second "-PV", but the plant
+        /// builder names the zones "0_0_0" and "0_0" (027 MainPlantBuilder.5.cs:647,
+        /// MainPlantBuilder.6.cs:27), so Substring gets -1. Past it, the controller's results
+        /// manager looks the zones up as "0x0" (FullPlantResultManager.cs:291/307, a
+        /// NullReferenceException in SimulatePlant), and every result is read back from the
+        /// engine's results file, whose separators are hidden strings (033 LoggingController).
+        /// </summary>
+        [Fact]
+        public void SmallProjectIsBuiltIntoAPlantAndLoadedIntoTheEngine()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var db = new OfflineDatabaseAccess(new DateTime(2030, 1, 1), Path.Combine(ProgramManagement.Paths.StartUpDir, "Common", "ProductDatabase.sdf"));
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                area.Data.PvModuleModel.Data = db.GetDbEntryInLatestVersion<ProductsPVModule>(new Guid("22222222-2222-2222-0000-000000000001"));
+                // As ProjectController.InitDefaultProducts puts its inverter in.
+                var newInverter = db.GetDbEntryInLatestVersion<ProductsPVInverter>(new Guid("44444444-4444-4444-0000-000000000001"));
+                var inverter = model.AllInverterModel.UsedInverters[0];
+                inverter.Data.Inverter.Data.DbInverter = newInverter;
+                inverter.Data.Inverter = new InverterWrapper(newInverter);
+                inverter.AngleichenMppListe();
+                Assert.Equal(18, inverter.Modulanzahl);
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath).LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 7 * 86400, false));
+
+                Assert.Equal(18, plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVModul>().Count());
+                Assert.Single(plant.ComponentInterfaces.OfType<Wechselrichter>());
+                Assert.Single(plant.ComponentInterfaces.OfType<EnergieBilanz>());
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+    }
+}

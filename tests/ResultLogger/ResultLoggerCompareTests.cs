@@ -1,0 +1,56 @@
+using System;
+using System.Drawing;
+using System.IO;
+using BravoMex.PV.Internal.ResultLogger;
+using Xunit;
+
+namespace BravoMex.PV.Tests.ResultLogger
+{
+    public class ResultLoggerCompareTests : IDisposable
+    {
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "resultlogger-" + Guid.NewGuid().ToString("N"));
+
+        public ResultLoggerCompareTests()
+        {
+            Environment.SetEnvironmentVariable(ResultLoggerFolders.SettingName, _root);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable(ResultLoggerFolders.SettingName, null);
+            Directory.Delete(_root, true);
+        }
+
+        [Fact]
+        public void SaveAndCompare_ShowsBothFoldersValuesAndMarksMissingOnes()
+        {
+            File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
+            var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
+            logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
+            SaveResults(logger, "a", "Ertrag;200;kWh");
+            SaveResults(logger, "b", "Ertrag;199;kWh", "Verlust;5;%");
+
+            var form = logger.formresultLogger;
+            form.Show();
+            form.comboBoxWert1.SelectedItem = "a";
+            form.comboBoxWert2.SelectedItem = "b";
+            form.checkedListBoxProj.SetItemChecked(0, true);
+            form.buttonVergleichen.PerformClick();
+
+            var found = form.listView1.Items[1];
+            Assert.Equal(new[] { "Ertrag", "kWh", "200", "199" }, new[] { found.SubItems[0].Text, found.SubItems[1].Text, found.SubItems[2].Text, found.SubItems[3].Text });
+            Assert.Equal(Color.Gold, found.BackColor);
+            Assert.Equal("error", form.listView1.Items[2].SubItems[2].Text);
+            Assert.False(Directory.Exists(logger.DirTempResults));
+            form.Dispose();
+        }
+
+        private static void SaveResults(BravoMex.PV.Internal.ResultLogger.ResultLogger logger, string folder, params string[] lines)
+        {
+            string file = Path.Combine(Directory.CreateDirectory(logger.DirTempResults).FullName, "P.epa");
+            File.WriteAllLines(file, new[] { "Name;Wert;Einheit" });
+            File.AppendAllLines(file, lines);
+            logger.SaveResults(folder, true);
+        }
+    }
+}
