@@ -478,14 +478,14 @@ namespace BravoMex.Simulation.Core
             foreach (var bilanzzoneWR in _allBilanzzoneWR)
             {
                 // A PV field belongs to a WR zone when the part of the field ID before the second
-                // "-PV" equals the WR ID. For example, field "X-PV-PV1" goes to WR "X".
+                // "_" equals the WR ID. For example, field "0_1_2" goes to WR "0_1".
                 bilanzzoneWR.IndicesOfBilanzZonePV = new List<int>();
                 // Indices refer to positions in _allBilanzzonePVFeld, which follows SubComponents
                 // order.
                 for (int i = 0; i < _allBilanzzonePVFeld.Count; i++)
                 {
                     var bilanzzonePVFeld = _allBilanzzonePVFeld[i];
-                    var lastIndexOfSubstring = IndexOf(bilanzzonePVFeld.ID.Value, "-PV");
+                    var lastIndexOfSubstring = IndexOf(bilanzzonePVFeld.ID.Value, "_");
                     if (bilanzzonePVFeld.ID.Value.Substring(0, lastIndexOfSubstring).Equals(bilanzzoneWR.ID.Value))
                     {
                         bilanzzoneWR.IndicesOfBilanzZonePV.Add(i);

@@ -23,7 +23,8 @@ namespace BravoMex.PV.Tests.Project
         {
             try
             {
-                Call(ProgramManagement.Ini, "LoadForTests"); // as at the start: makes the settings folder
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath); // as the program's start makes it
                 var user = XDocument.Load(ProgramManagement.Paths.IniDefaultPath);
                 user.Root.Element("Misc").SetAttributeValue("UserProjectsPath", "/home/planner/Projects");
                 user.Save(ProgramManagement.Paths.IniPath);

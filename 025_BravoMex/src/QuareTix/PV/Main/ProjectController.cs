@@ -182,7 +182,7 @@ namespace QuareTix.PV.Main
             switch (type)
             {
                 case DbEntryType.BatteryInverterStandAlone:
-                    id = Guid.Parse(@"d15c4cac-5aba_4199-a443-10a4645e3840");
+                    id = Guid.Parse(@"d15c4cac-5aba-4199-a443-10a4645e3840");
                     break;
                 case DbEntryType.Battery:
                     id = Guid.Parse(@"c464a837-0321-44bb-978d-071022f889b0");
