@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
@@ -16,16 +17,14 @@ namespace BravoMex.PV.Tests.Project
     {
         /// <summary>
         /// A project saved by Save.SaveProjectNoZip to the files that go into its zipped project file
-        /// (project XML and JSON, in the project temp folder); the project XML read back by Load's
-        /// own reader. What stops the rest here: Zipper's checks that every file is in the archive
-        /// (on save) and unpacked (on load) cut the paths with hidden strings; Load.LoadProjectXml,
-        /// which fills a model from it, resolves the inverter wiring through the IoC container,
-        /// which cannot be built under Mono (its scan of the main library meets WPF types); and
-        /// ProjectController.NewProject and Load.UnzipAndLoadProject rebuild the model controller,
-        /// which simulates the heating load and reads the result back from 033's results file,
-        /// whose separators are hidden strings. So the model is made as they make it without that
-        /// step; and the shipped product database lacks the default products, so the planner's
-        /// products are put in.
+        /// (project XML and JSON, in the project temp folder), then read back into a new model by the
+        /// steps of Load.LoadProjectData for those files: the database entries (LoadDatabaseJson) and
+        /// the project XML (LoadProjectXml). What stops the rest here: Zipper's checks that every file
+        /// is in the archive (on save) and unpacked (on load) cut the paths with hidden strings; and
+        /// LoadProjectXml's thermal step (LoadThermalModel.Load, ThermalSystemService.
+        /// SetHeatLoadOrHeatingEnergy), like ProjectController.NewProject's new model controller,
+        /// simulates the heating load and reads it back from 033's results file, whose separators are
+        /// hidden strings; the parts of the model before that step are loaded.
         /// </summary>
         [Fact]
         public void ProjectIsSavedToItsProjectFilesAndLoadedBack()
@@ -35,14 +34,7 @@ namespace BravoMex.PV.Tests.Project
                 var model = NewProject();
                 model.ProjectInfoModel.Data.Projekttitel.Value = "Round trip";
                 model.PvGeneratorModel.Data.ModuleAreaList[0].Data.Name = "South roof";
-                var module = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data;
-                module.Name = "TM-400";
-                module.Company = new Company { Name = "Test Solar" };
-                var inverter = model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter;
-                inverter.Name = "TI-5000";
-                inverter.Company = new Company { Name = "Test Inverters" };
                 model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };
-                model.ElectricVehiclesModel.ListOfCars[0].Data.CarAndStation = new ProductsCarAndStation { Name = "TC-1", Company = new Company { Name = "Test Cars" } };
                 // The thermal page puts the chosen warm water profile in.
                 double[] Flat(int n) => Enumerable.Repeat(1.0, n).ToArray();
                 model.ThermalModel.Data.WarmwaterProfile = new WarmwaterProfile
@@ -53,11 +45,18 @@ namespace BravoMex.PV.Tests.Project
 
                 Save.SaveProjectNoZip();
 
-                var data = Load.ReadPVDataFromProjectXmlFile(ProgramManagement.Paths.ProjectXmlFilePath);
-                Assert.Equal("Round trip", data.ProjektdatenV1.Projekttitel.Value);
-                Assert.Equal("South roof", data.PVModule[0].Modulname);
-                Assert.Equal("TI-5000", data.Wechselrichter.Verschaltung[0].WRObj[0].InverterName);
-                Assert.Equal("Test Inverters", data.Wechselrichter.Verschaltung[0].WRObj[0].InverterHersteller);
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                var error = Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel));
+                var loaded = ProjectController.ProjectModel;
+                Assert.Equal("Round trip", loaded.ProjectInfoModel.Data.Projekttitel.Value);
+                Assert.Equal("South roof", loaded.PvGeneratorModel.Data.ModuleAreaList[0].Data.Name);
+                Assert.Equal("SP-400M", loaded.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data.Name);
+                Assert.Equal("SI-5000", loaded.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter.Name);
+                if (error != null)
+                {
+                    Assert.Contains("ThermalSystemService.SetHeatLoadOrHeatingEnergy", error.InnerException.StackTrace);
+                }
             }
             finally
             {
@@ -65,12 +64,29 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
-        /// <summary>A new project of the first system type, made as ProjectController.NewProject makes it (see above).</summary>
+        private static void LoadStep(string name, object argument) =>
+            typeof(Load).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] { argument });
+
+        /// <summary>
+        /// A new project of the first system type, made as ProjectController.NewProject makes it (see
+        /// above), with the shipped default products that its InitDefaultProducts puts in where they
+        /// can be read: the battery system, battery, stand-alone battery inverter and tariff entries
+        /// are in the shipped database too, but their readers look their columns up by hidden names
+        /// (013 TariffLoader, BatteryLoader, OffgridInverterLoader), so their template entries stay.
+        /// </summary>
         internal static BravoMex.PV.Models.ProjectModel NewProject()
         {
             ProjectController.PMC = new ProjectModelController();
             var model = ProjectController.ProjectModel;
             new SetMeteoFileService().SetMeteoFile(model.MeteoModel, ProgramManagement.Paths.MeteoDefaultPath, ProgramManagement.Paths.PrjTempDir);
+            var inverter = model.AllInverterModel.UsedInverters[0];
+            var defaultInverter = ProjectController.GetDefaultDatabaseEntry<ProductsPVInverter>();
+            inverter.Data.Inverter.Data.DbInverter = defaultInverter;
+            inverter.Data.Inverter = new InverterWrapper(defaultInverter);
+            inverter.AngleichenMppListe();
+            model.BackupGeneratorModel.Data.ProductsGenerator = ProjectController.GetDefaultDatabaseEntry<ProductsGenerator>();
+            model.ElectricVehiclesModel.ListOfCars[0].Data.CarAndStation = ProjectController.GetDefaultDatabaseEntry<ProductsCarAndStation>();
+            model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
             ProjectController.PMC.InitProjectModel(ProjectTypeList.GetListOfSystemTypes().First(), Einspeisekonzept.NotSpecified);
             ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null); // read at the start
             ProgramManagement.Ini.PvModuleDegradation.CopyTo(model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleDegradationModel);

@@ -52,8 +52,16 @@ namespace BravoMex.PV.Tests.Project
             Call(Controller("PathsController"), "SetTestValues");
             Call(Controller("LanguageController"), "Init");
             Controller("IniController").GetType().GetProperty("SkipSaveForTests").SetValue(Controller("IniController"), true);
-            // The product database, offline, as the program's own tests set it up.
-            BravoMex.PV.Main.Controller.Database.InitForTests(new DateTime(2020, 1, 1), "http://localhost/", ProgramManagement.Paths.PvsolOfflineDbUserFilePath);
+            // The product database, offline, as the program's own tests set it up; the shipped file
+            // itself, which the program copies to the user's file on its first start.
+            BravoMex.PV.Main.Controller.Database.InitForTests(new DateTime(2030, 1, 1), "http://localhost/", ProgramManagement.Paths.PvsolOfflineDbConfigFilePath);
+            // The IoC container, as Program.Main makes it (the shipped consumption database; an empty climate data folder).
+            QuareTix.PV.IoC.IoCFactory.Initialize(new QuareTix.PV.IoC.IoCFactoryConfiguration
+            {
+                ConsumptionSdfFilePath = ProgramManagement.Paths.DbConsumptionConfigPath,
+                ExeName = Path.GetFileNameWithoutExtension(ProgramManagement.AppInfo.ExeName),
+                MeteoSynDirPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravomex-test-meteosyn")).FullName,
+            });
         }
 
         private static object Controller(string name) => Internal.GetField(name, Any).GetValue(null);

@@ -1,8 +1,5 @@
-using System;
-using System.IO;
 using System.Linq;
 using BravoMex.PV.Calculation.Services;
-using BravoMex.PV.DB.Core.OfflineDatabase;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using BravoMex.Simulation.Core;
@@ -17,8 +14,8 @@ namespace BravoMex.PV.Tests.Project
     public class SimulationTests
     {
         /// <summary>
-        /// A small on-grid project (one module area of the shipped database's 400 W module on its
-        /// 5 kW two-tracker inverter, 9 modules per tracker, the shipped Berlin climate file): the
+        /// A small on-grid project (a new project's module area of the shipped default 400 W module on
+        /// the default 5 kW two-tracker inverter, 9 modules per tracker, the shipped Berlin climate file): the
         /// SimulationFrameworkController prepares its climate data, and the plant is built from the
         /// model as the controller's SimulatePlant builds it and loaded into the engine (033)
         /// through the SimulationManager (002). The run itself stops here, in the engine's
@@ -36,16 +33,7 @@ namespace BravoMex.PV.Tests.Project
             try
             {
                 var model = ProjectFileTests.NewProject();
-                var db = new OfflineDatabaseAccess(new DateTime(2030, 1, 1), Path.Combine(ProgramManagement.Paths.StartUpDir, "Common", "ProductDatabase.sdf"));
-                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
-                area.Data.PvModuleModel.Data = db.GetDbEntryInLatestVersion<ProductsPVModule>(new Guid("22222222-2222-2222-0000-000000000001"));
-                // As ProjectController.InitDefaultProducts puts its inverter in.
-                var newInverter = db.GetDbEntryInLatestVersion<ProductsPVInverter>(new Guid("44444444-4444-4444-0000-000000000001"));
-                var inverter = model.AllInverterModel.UsedInverters[0];
-                inverter.Data.Inverter.Data.DbInverter = newInverter;
-                inverter.Data.Inverter = new InverterWrapper(newInverter);
-                inverter.AngleichenMppListe();
-                Assert.Equal(18, inverter.Modulanzahl);
+                Assert.Equal(18, model.AllInverterModel.UsedInverters[0].Modulanzahl);
 
                 new SimulationFrameworkController();
                 var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,

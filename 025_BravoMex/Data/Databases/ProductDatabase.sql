@@ -18,8 +18,11 @@
 --   model properties they fill (003), except Product_BatterySystem, whose names come from
 --   013's plain-text BatterySystemOngridReader.
 --
--- Values: GUIDs as lower-case text "D" form (Guid.ToString()); every GUID here repeats one
--- byte in its first three groups, so its 16-byte form is the same hex without hyphens.
+-- Values: GUIDs as lower-case text "D" form (Guid.ToString()), as the stand-in keeps them.
+-- The entries the program opens by fixed id (025 ProjectController.GetDefaultDatabaseEntry,
+-- 012 DefaultGuids: CompanyExample, ProductionTariff_DEU, NetMeteringTariff_DEU,
+-- DemandTariff_DEU) carry those ids; the example company has inverters with one, two and
+-- three MPP trackers (ProjectController.GetDefaultProductsPVInverter).
 -- Dates as text 'yyyy-MM-dd HH:mm:ss' (UTC), all before any maintenance end the program
 -- passes (DbEntry.Modified < @Id0, PublishDate < @Id0).
 -- DatabaseVersion: OfflineDatabaseAccess accepts only major version 4.
@@ -447,24 +450,27 @@ INSERT INTO PublishMetadata VALUES ('2020-01-01 00:00:00', 4, 0);
 
 -- One DbEntry row per (Id, Version) of every entry table below.
 INSERT INTO DbEntry (Id, Version, Modified, Obsolete) VALUES
-  ('11111111-1111-1111-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Company: Sample Solar
+  ('c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 1, '2020-01-01 00:00:00', 0), -- Company: Sample Solar
   ('11111111-1111-1111-0000-000000000002', 1, '2020-01-01 00:00:00', 0), -- Company: Sample Storage
   ('33333333-3333-3333-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Country: Germany
-  ('22222222-2222-2222-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- PV module 400
+  ('50877eb2-d736-4937-9187-d896b5891e46', 1, '2020-01-01 00:00:00', 0), -- PV module 400
   ('22222222-2222-2222-0000-000000000002', 1, '2020-01-01 00:00:00', 0), -- PV module 330
-  ('44444444-4444-4444-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- PV inverter 5 kW
+  ('2eb31ff2-e8a1-4ada-b7b8-892c5cd17d62', 1, '2020-01-01 00:00:00', 0), -- PV inverter 5 kW
   ('44444444-4444-4444-0000-000000000002', 1, '2020-01-01 00:00:00', 0), -- PV inverter 10 kW
-  ('55555555-5555-5555-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Battery
+  ('44444444-4444-4444-0000-000000000003', 1, '2020-01-01 00:00:00', 0), -- PV inverter 3 kW
+  ('c464a837-0321-44bb-978d-071022f889b0', 1, '2020-01-01 00:00:00', 0), -- Battery
   ('55555555-5555-5555-0000-000000000002', 1, '2020-01-01 00:00:00', 0), -- Battery (lead)
-  ('66666666-6666-6666-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Battery inverter
-  ('77777777-7777-7777-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Battery system
-  ('88888888-8888-8888-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Car and station
-  ('99999999-9999-9999-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Generator
-  ('aaaaaaaa-aaaa-aaaa-0000-000000000001', 1, '2020-01-01 00:00:00', 0), -- Power optimizer
-  ('bbbbbbbb-bbbb-bbbb-0000-000000000001', 1, '2020-01-01 00:00:00', 0); -- Tariff
+  ('d15c4cac-5aba-4199-a443-10a4645e3840', 1, '2020-01-01 00:00:00', 0), -- Battery inverter
+  ('a6effb6c-0085-41de-88ab-59e6c7a91b8f', 1, '2020-01-01 00:00:00', 0), -- Battery system
+  ('9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1', 1, '2020-01-01 00:00:00', 0), -- Car and station
+  ('d11b16a1-9556-404d-add6-7435ec8210a1', 1, '2020-01-01 00:00:00', 0), -- Generator
+  ('bbbe7286-520d-4760-a53d-30fb101d2af5', 1, '2020-01-01 00:00:00', 0), -- Power optimizer
+  ('d2790130-4298-436b-960e-6a24d6d21cdd', 1, '2020-01-01 00:00:00', 0), -- Production tariff
+  ('264e1c8c-b9ff-437c-b6e0-765786f3aa6c', 1, '2020-01-01 00:00:00', 0), -- Net-metering tariff
+  ('9f026940-7610-4658-a2a0-06f8556f49f8', 1, '2020-01-01 00:00:00', 0); -- Demand tariff
 
 INSERT INTO Company (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, DbUserId, ShortName, Website) VALUES
-  ('11111111-1111-1111-0000-000000000001', 1, 'Sample Solar', 'Sample manufacturer of modules and inverters', '2020-01-01 00:00:00', NULL, NULL, 'SampleSolar', 'https://example.com/solar'),
+  ('c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 1, 'Sample Solar', 'Sample manufacturer of modules and inverters', '2020-01-01 00:00:00', NULL, NULL, 'SampleSolar', 'https://example.com/solar'),
   ('11111111-1111-1111-0000-000000000002', 1, 'Sample Storage', 'Sample manufacturer of storage, vehicles and generators', '2020-01-01 00:00:00', NULL, NULL, 'SampleStorage', 'https://example.com/storage');
 
 INSERT INTO Country VALUES
@@ -477,17 +483,17 @@ INSERT INTO Product_PVModule (Id, Version, Name, Description, LastOnlineUpdateAt
   SpecifiedOutputPower, MPP_Voltage, MPP_Current, OpenCircuitVoltage, ShortCircuitCurrent, IncreaseU0,
   StandardPartLoadOperation, G2, Umpp2, Impp2, Uoc2, Isc2, VoltageCoefficient, CurrentCoefficient, OutputpowerCoefficient,
   IAM, MaxSysVoltage, BifacialityFactor, FacadeMounting, BalkonModule, BuildingIntegrated) VALUES
-  ('22222222-2222-2222-0000-000000000001', 1, 'SP-400M', 'Monocrystalline half-cell module 400 W', '2020-01-01 00:00:00', NULL, 1,
-   '11111111-1111-1111-0000-000000000001', 0,
+  ('50877eb2-d736-4937-9187-d896b5891e46', 1, 'SP-400M', 'Monocrystalline half-cell module 400 W', '2020-01-01 00:00:00', NULL, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
    0, 0, 108, 3, 0.5, 1,
    NULL, NULL, 1, 1134.0, 1722.0, 30.0, 30.0, 21.5,
    400.0, 31.0, 12.9, 37.1, 13.8, 3.0,
    1, 200.0, 30.4, 2.58, 35.3, 2.76, -0.27, 0.048, -0.35,
    95.0, 1000.0, NULL, 0, 0, 0),
   ('22222222-2222-2222-0000-000000000002', 1, 'SP-330P', 'Polycrystalline module 330 W with power optimizer', '2020-01-01 00:00:00', NULL, 1,
-   '11111111-1111-1111-0000-000000000001', 0,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
    1, 0, 72, 3, 0.5, 0,
-   'aaaaaaaa-aaaa-aaaa-0000-000000000001', 1, 1, 992.0, 1956.0, 40.0, 35.0, 22.0,
+   'bbbe7286-520d-4760-a53d-30fb101d2af5', 1, 1, 992.0, 1956.0, 40.0, 35.0, 22.0,
    330.0, 37.6, 8.78, 46.0, 9.28, 3.0,
    1, 200.0, 36.8, 1.75, 43.9, 1.86, -0.31, 0.05, -0.40,
    95.0, 1000.0, NULL, 0, 0, 0);
@@ -500,31 +506,40 @@ INSERT INTO Product_PVInverter (Id, Version, Name, Description, LastOnlineUpdate
   MPPT2_NrOf, MPPT2_MaxCurrent, MPPT2_MaxShortCircuitCurrent, MPPT2_MaxPower, MPPT2_U_MPP_Min, MPPT2_U_MPP_Max,
   MPPT3_NrOf, MPPT3_MaxCurrent, MPPT3_MaxShortCircuitCurrent, MPPT3_MaxPower, MPPT3_U_MPP_Min, MPPT3_U_MPP_Max,
   E0, E5, E10, E20, E30, E50, E75, E100, PVInverterChargerBuiltIn) VALUES
-  ('44444444-4444-4444-0000-000000000001', 1, 'SI-5000', 'Single-phase inverter 5 kW, two MPP trackers', '2020-01-01 00:00:00', NULL, 1,
-   '11111111-1111-1111-0000-000000000001', 0,
-   5150.0, 7500.0, 360.0, 600.0, 24.0, 30.0, 2.0,
+  ('2eb31ff2-e8a1-4ada-b7b8-892c5cd17d62', 1, 'SI-5000', 'Single-phase inverter 5 kW, two MPP trackers', '2020-01-01 00:00:00', NULL, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
+   5150.0, 7500.0, 360.0, 600.0, 32.0, 40.0, 2.0,
    5000.0, 5000.0, 230.0, 1, 0, 0.0, 10.0,
    2.0, 0.5, 99.0, 99.7, 0,
-   1, 12.0, 15.0, 3750.0, 90.0, 550.0,
-   1, 12.0, 15.0, 3750.0, 90.0, 550.0,
+   1, 16.0, 20.0, 3750.0, 90.0, 550.0,
+   1, 16.0, 20.0, 3750.0, 90.0, 550.0,
    0, 0.0, 0.0, 0.0, 0.0, 0.0,
    0.0, 88.0, 92.5, 95.5, 96.3, 96.8, 96.9, 96.7, 0),
-  ('44444444-4444-4444-0000-000000000002', 1, 'SI-10000', 'Three-phase inverter 10 kW, two MPP trackers', '2020-01-01 00:00:00', NULL, 1,
-   '11111111-1111-1111-0000-000000000001', 0,
-   10300.0, 15000.0, 600.0, 1000.0, 40.0, 50.0, 4.0,
+  ('44444444-4444-4444-0000-000000000002', 1, 'SI-10000', 'Three-phase inverter 10 kW, three MPP trackers', '2020-01-01 00:00:00', NULL, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
+   10300.0, 15000.0, 600.0, 1000.0, 60.0, 75.0, 3.0,
    10000.0, 10000.0, 400.0, 3, 0, 0.0, 20.0,
    5.0, 1.0, 99.0, 99.8, 0,
-   1, 20.0, 25.0, 7500.0, 160.0, 800.0,
-   1, 20.0, 25.0, 7500.0, 160.0, 800.0,
+   1, 20.0, 25.0, 5000.0, 160.0, 800.0,
+   1, 20.0, 25.0, 5000.0, 160.0, 800.0,
+   1, 20.0, 25.0, 5000.0, 160.0, 800.0,
+   0.0, 89.0, 93.5, 96.3, 97.2, 97.7, 97.8, 97.6, 0),
+  ('44444444-4444-4444-0000-000000000003', 1, 'SI-3000', 'Single-phase inverter 3 kW, one MPP tracker', '2020-01-01 00:00:00', NULL, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
+   3100.0, 4500.0, 360.0, 600.0, 16.0, 20.0, 1.0,
+   3000.0, 3000.0, 230.0, 1, 0, 0.0, 8.0,
+   2.0, 0.5, 99.0, 99.7, 0,
+   1, 16.0, 20.0, 4500.0, 90.0, 550.0,
    0, 0.0, 0.0, 0.0, 0.0, 0.0,
-   0.0, 89.0, 93.5, 96.3, 97.2, 97.7, 97.8, 97.6, 0);
+   0, 0.0, 0.0, 0.0, 0.0, 0.0,
+   0.0, 87.0, 92.0, 95.2, 96.1, 96.6, 96.7, 96.5, 0);
 
 INSERT INTO Product_Battery (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
   BatteryType, RatedVoltage, NumberOfCellsSerie, NumberOfCellsParallel, InternalResistance, Selfdischarge,
   LifeCycles20, LifeCycles40, LifeCycles60, LifeCycles80,
   CapacityAt0167, CapacityAt05, CapacityAt1, CapacityAt5, CapacityAt10, CapacityAt100,
   Length, Width, Height, Weight) VALUES
-  ('55555555-5555-5555-0000-000000000001', 1, 'SB-LFP 100Ah', 'Lithium iron phosphate battery 51.2 V', '2020-01-01 00:00:00', NULL, 1,
+  ('c464a837-0321-44bb-978d-071022f889b0', 1, 'SB-LFP 100Ah', 'Lithium iron phosphate battery 51.2 V', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    201, 51.2, 16, 1, 0.01, 3.0,
    20000.0, 12000.0, 8000.0, 6000.0,
@@ -543,7 +558,7 @@ INSERT INTO Product_BatteryInverter (Id, Version, Name, Description, LastOnlineU
   Consumption_WithoutLoad, Consumption_Standby,
   E0, E5, E10, E20, E30, E50, E75, E100,
   MaxNumberParallel1Phase, MaxNumberParallel2Phase, MaxNumberParallel3Phase) VALUES
-  ('66666666-6666-6666-0000-000000000001', 1, 'SBI-4400', 'Stand-alone battery inverter 4.4 kW', '2020-01-01 00:00:00', NULL, 1,
+  ('d15c4cac-5aba-4199-a443-10a4645e3840', 1, 'SBI-4400', 'Stand-alone battery inverter 4.4 kW', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    230.0, 4400.0, 5000.0, 4600.0, 50.0,
    48.0, 41.0, 63.0, 110.0,
@@ -557,18 +572,18 @@ INSERT INTO Product_BatterySystem (Id, Version, Name, Description, LastOnlineUpd
   SOC_min, SOC_BoostStart, SOC_BoostEnd, SOC_FloatStart, SOC_FullEnd, SOC_EqualEnd,
   Boost_Duration, Duration_Full, Duration_Equalisation, Cycle_Full, Cycle_Equalisation,
   BatteryId, BatteryVersion, NumberOfBatteriesPerString, NumberOfBatteryStrings, AdditionalGenerators) VALUES
-  ('77777777-7777-7777-0000-000000000001', 1, 'SBS-5 AC', 'AC-coupled battery system 5 kW with 2 x SB-LFP 100Ah', '2020-01-01 00:00:00', NULL, 1,
+  ('a6effb6c-0085-41de-88ab-59e6c7a91b8f', 1, 'SBS-5 AC', 'AC-coupled battery system 5 kW with 2 x SB-LFP 100Ah', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    5.0, 95.0, 95.0, 1,
    0.0, 85.0, 90.0, 94.0, 95.0, 95.5, 95.5, 95.0,
    10.0, 30.0, 90.0, 95.0, 100.0, 100.0,
    2.0, 2.0, 2.0, 14.0, 30.0,
-   '55555555-5555-5555-0000-000000000001', 1, 2, 1, 0);
+   'c464a837-0321-44bb-978d-071022f889b0', 1, 2, 1, 0);
 
 INSERT INTO Product_CarAndStation (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
   ReichweiteNefc, AkkuKapazitaet, VerbrauchInKwhPro100km, AnzahlSitzplaetze, MotorLeistung, Hoechstgeschwindigkeit,
   Leergewicht, Zuladung, AC_EntladeLeistung, CanDischarge, AC_Ladeleistung, LadeTechnik) VALUES
-  ('88888888-8888-8888-0000-000000000001', 1, 'Sample EV', 'Electric car with wall box, type 2 charging', '2020-01-01 00:00:00', NULL, 1,
+  ('9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1', 1, 'Sample EV', 'Electric car with wall box, type 2 charging', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    400.0, 58.0, 16.0, 5, 150.0, 160.0,
    1800.0, 450.0, 0.0, 0, 11.0, 2);
@@ -576,7 +591,7 @@ INSERT INTO Product_CarAndStation (Id, Version, Name, Description, LastOnlineUpd
 INSERT INTO Product_Generator (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
   AC_RatedVoltage, AC_RatedCurrent, AC_RatedPower, AC_MaxPower, NumberOfPhases,
   FuelConsumptionAt0, FuelConsumptionAt25, FuelConsumptionAt50, FuelConsumptionAt75, FuelConsumptionAt100) VALUES
-  ('99999999-9999-9999-0000-000000000001', 1, 'SG-6 Diesel', 'Diesel generator 6 kW', '2020-01-01 00:00:00', NULL, 1,
+  ('d11b16a1-9556-404d-add6-7435ec8210a1', 1, 'SG-6 Diesel', 'Diesel generator 6 kW', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    230.0, 26.0, 6000.0, 6500.0, 1,
    0.6, 1.1, 1.6, 2.1, 2.7);
@@ -585,8 +600,8 @@ INSERT INTO Product_PowerOptimizer (Id, Version, Name, Description, LastOnlineUp
   ModuleIntegrated, PowerOptimizerMode, RatedDCOutputPower, MaxInputCurrent, MaxInputVoltage, MaxOutputCurrent, MaxOutputVoltage,
   VocReduction, U_MPP_Min, U_MPP_Max, MaxMismatch, ZalbeRaIndOP, ZalbeRaMaxOutputCurrentAtThirdPartyInverter,
   E0, E5, E10, E20, E30, E50, E75, E100, BalkonModule, DemoEntry) VALUES
-  ('aaaaaaaa-aaaa-aaaa-0000-000000000001', 1, 'SPO-350', 'Power optimizer 350 W', '2020-01-01 00:00:00', NULL, 1,
-   '11111111-1111-1111-0000-000000000001', 0,
+  ('bbbe7286-520d-4760-a53d-30fb101d2af5', 1, 'SPO-350', 'Power optimizer 350 W', '2020-01-01 00:00:00', NULL, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
    0, 0, 350.0, 11.0, 60.0, 15.0, 60.0,
    0.0, 8.0, 48.0, 0.0, 0, 0.0,
    0.0, 95.0, 97.0, 98.5, 98.8, 99.0, 99.0, 98.8, 0, 0);
@@ -594,21 +609,40 @@ INSERT INTO Product_PowerOptimizer (Id, Version, Name, Description, LastOnlineUp
 INSERT INTO Tariff (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, TariffType, IsAvailable, CompanyId, CountryId,
   City, PayoutDuration, Zoning, IsDemandTariff, TypeOfCustomer, InstallationType, IsNetMetering, PeriodicDuration,
   SaldoRollover, ThresholdType_1, ThresholdValue_1, HtNtJson, MinimumPrice, MinimumPriceUnitId, ValidFrom) VALUES
-  ('bbbbbbbb-bbbb-bbbb-0000-000000000001', 1, 'Sample feed-in and consumption tariff', 'Feed-in and consumption prices', '2020-01-01 00:00:00', NULL, 0, 1,
-   '11111111-1111-1111-0000-000000000001', '33333333-3333-3333-0000-000000000001',
+  ('d2790130-4298-436b-960e-6a24d6d21cdd', 1, 'Sample feed-in and consumption tariff', 'Feed-in and consumption prices', '2020-01-01 00:00:00', NULL, 0, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', '33333333-3333-3333-0000-000000000001',
    '', 20, 0, 0, 0, '', 0, '',
-   0, '16A', 0.0, NULL, NULL, NULL, '2020-01-01 00:00:00');
+   0, '16A', 0.0, NULL, NULL, NULL, '2020-01-01 00:00:00'),
+  ('264e1c8c-b9ff-437c-b6e0-765786f3aa6c', 1, 'Sample net-metering tariff', 'Yearly net metering of the energy drawn', '2020-01-01 00:00:00', NULL, 1, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', '33333333-3333-3333-0000-000000000001',
+   '', 0, 0, 1, 0, '', 1, 'Jaehrlich',
+   0, '16A', 0.0, NULL, 0.0, 1, '2020-01-01 00:00:00'),
+  ('9f026940-7610-4658-a2a0-06f8556f49f8', 1, 'Sample household tariff', 'Base price per month and energy price', '2020-01-01 00:00:00', NULL, 2, 1,
+   'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', '33333333-3333-3333-0000-000000000001',
+   '', 0, 0, 1, 0, '', 0, 'Jaehrlich',
+   0, '16A', 0.0, NULL, 0.0, 1, '2020-01-01 00:00:00');
 
--- Concept: 0 feed-in, 1 consumption (production tariff concepts).
+-- Concept: production tariffs 0 feed-in, 1 consumption; net-metering and demand tariffs
+-- 0 base price (currency per month), 1 demand, 2 energy (003 OldModels/Enums.cs).
 INSERT INTO TariffConcept (Id, TariffId, TariffVersion, Concept, TariffUnit, IsExpense) VALUES
-  ('cccccccc-cccc-cccc-0000-000000000001', 'bbbbbbbb-bbbb-bbbb-0000-000000000001', 1, 0, 'TariffUnitElectricityTariff|TariffUnitElectricityTariff', 0),
-  ('cccccccc-cccc-cccc-0000-000000000002', 'bbbbbbbb-bbbb-bbbb-0000-000000000001', 1, 1, 'TariffUnitElectricityTariff|TariffUnitElectricityTariff', 1);
+  ('cccccccc-cccc-cccc-0000-000000000001', 'd2790130-4298-436b-960e-6a24d6d21cdd', 1, 0, 'TariffUnitElectricityTariff|TariffUnitElectricityTariff', 0),
+  ('cccccccc-cccc-cccc-0000-000000000002', 'd2790130-4298-436b-960e-6a24d6d21cdd', 1, 1, 'TariffUnitElectricityTariff|TariffUnitElectricityTariff', 1),
+  ('cccccccc-cccc-cccc-0000-000000000003', '264e1c8c-b9ff-437c-b6e0-765786f3aa6c', 1, 0, 'currency per month', 1),
+  ('cccccccc-cccc-cccc-0000-000000000004', '264e1c8c-b9ff-437c-b6e0-765786f3aa6c', 1, 2, 'TariffUnitElectricityTariff', 1),
+  ('cccccccc-cccc-cccc-0000-000000000005', '9f026940-7610-4658-a2a0-06f8556f49f8', 1, 0, 'currency per month', 1),
+  ('cccccccc-cccc-cccc-0000-000000000006', '9f026940-7610-4658-a2a0-06f8556f49f8', 1, 1, 'TariffUnitElectricityTariff', 1),
+  ('cccccccc-cccc-cccc-0000-000000000007', '9f026940-7610-4658-a2a0-06f8556f49f8', 1, 2, 'TariffUnitElectricityTariff', 1);
 
 INSERT INTO TariffRangeValue (Id, TariffConceptId, RangeUpperMax, [Key], [Value]) VALUES
   ('dddddddd-dddd-dddd-0000-000000000001', 'cccccccc-cccc-cccc-0000-000000000001', 10.0, 0.0, 0.082),
   ('dddddddd-dddd-dddd-0000-000000000002', 'cccccccc-cccc-cccc-0000-000000000001', 40.0, 10.0, 0.071),
-  ('dddddddd-dddd-dddd-0000-000000000003', 'cccccccc-cccc-cccc-0000-000000000002', 0.0, 0.0, 0.30);
+  ('dddddddd-dddd-dddd-0000-000000000003', 'cccccccc-cccc-cccc-0000-000000000002', 0.0, 0.0, 0.30),
+  ('dddddddd-dddd-dddd-0000-000000000004', 'cccccccc-cccc-cccc-0000-000000000003', 0.0, 0.0, 10.0),
+  ('dddddddd-dddd-dddd-0000-000000000005', 'cccccccc-cccc-cccc-0000-000000000004', 0.0, 0.0, 0.30),
+  ('dddddddd-dddd-dddd-0000-000000000006', 'cccccccc-cccc-cccc-0000-000000000005', 0.0, 0.0, 10.0),
+  ('dddddddd-dddd-dddd-0000-000000000007', 'cccccccc-cccc-cccc-0000-000000000006', 0.0, 0.0, 0.0),
+  ('dddddddd-dddd-dddd-0000-000000000008', 'cccccccc-cccc-cccc-0000-000000000007', 0.0, 0.0, 0.30);
 
 INSERT INTO Changelog (PropertyId, PublishDate, DbEntryType, EntryTag, DbEntryGuid, DbEntryVersion, DbEntryName, CompanyName) VALUES
-  (1, '2020-01-01 00:00:00', 108, 0, '22222222-2222-2222-0000-000000000001', 1, 'SP-400M', 'Sample Solar'),
-  (2, '2020-01-01 00:00:00', 106, 0, '44444444-4444-4444-0000-000000000001', 1, 'SI-5000', 'Sample Solar');
+  (1, '2020-01-01 00:00:00', 108, 0, '50877eb2-d736-4937-9187-d896b5891e46', 1, 'SP-400M', 'Sample Solar'),
+  (2, '2020-01-01 00:00:00', 106, 0, '2eb31ff2-e8a1-4ada-b7b8-892c5cd17d62', 1, 'SI-5000', 'Sample Solar');
