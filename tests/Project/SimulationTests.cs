@@ -18,14 +18,12 @@ namespace BravoMex.PV.Tests.Project
         /// the default 5 kW two-tracker inverter, 9 modules per tracker, the shipped Berlin climate file): the
         /// SimulationFrameworkController prepares its climate data, and the plant is built from the
         /// model as the controller's SimulatePlant builds it and loaded into the engine (033)
-        /// through the SimulationManager (002). The run itself stops here, in the engine's
-        /// EnergieBilanz.Initialise (033 EnergieBilanz.cs:488-489): it pairs each PV balance zone
-        /// with its inverter zone by cutting the zone ID before its second "-PV", but the plant
-        /// builder names the zones "0_0_0" and "0_0" (027 MainPlantBuilder.5.cs:647,
-        /// MainPlantBuilder.6.cs:27), so Substring gets -1. Past it, the controller's results
-        /// manager looks the zones up as "0x0" (FullPlantResultManager.cs:291/307, a
-        /// NullReferenceException in SimulatePlant), and every result is read back from the
-        /// engine's results file, whose separators are hidden strings (033 LoggingController).
+        /// through the SimulationManager (002). The run itself (StartSimulation) still stops in the
+        /// engine's SimulationController at the first step ("didn't finish its simulation at 0");
+        /// past it, the controller's results manager looks the zones up as "0x0"
+        /// (FullPlantResultManager.cs:291/307) where the builder names them "0_0", and every result
+        /// is read back from the engine's results file, whose separators are hidden strings (033
+        /// LoggingController).
         /// </summary>
         [Fact]
         public void SmallProjectIsBuiltIntoAPlantAndLoadedIntoTheEngine()

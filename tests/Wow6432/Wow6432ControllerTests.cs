@@ -12,6 +12,8 @@ using Wow6432Controllers = BravoMex.PV.Main.Wow6432.Wow6432;
 namespace BravoMex.PV.Tests.Wow6432
 {
     // The helper (024) is copied into the test build folder, where the program looks for it.
+    // It sets the program's paths, which the tests of the Project collection share.
+    [Collection("Project")]
     public class Wow6432ControllerTests
     {
         [Fact]

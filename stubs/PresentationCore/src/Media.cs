@@ -33,3 +33,22 @@ namespace System.Windows.Media
         }
     }
 }
+
+namespace System.Windows
+{
+    // Types of the view models' fields: the IoC container scans the main library and the program,
+    // which loads their classes.
+    public enum Visibility
+    {
+        Visible,
+        Hidden,
+        Collapsed
+    }
+
+    public enum TextDataFormat { }
+}
+
+namespace System.Windows.Media.Imaging
+{
+    public abstract class BitmapSource { }
+}

@@ -23,7 +23,13 @@ namespace System.Windows
     public class FrameworkElement { }
     public class Window : FrameworkElement { }
     public class WindowCollection { }
-    public class Application { }
+    public class Application
+    {
+        // MainPresenter makes one Application when none is current (018's MainPresenter).
+        public Application() { Current = this; }
+        public static Application Current { get; private set; }
+        public ShutdownMode ShutdownMode { get; set; }
+    }
     public class ComponentResourceKey { }
     public class FrameworkPropertyMetadata { }
     public static class MessageBox { }
@@ -31,7 +37,7 @@ namespace System.Windows
     public enum MessageBoxImage { }
     public enum MessageBoxOptions { }
     public enum MessageBoxResult { }
-    public enum ShutdownMode { }
+    public enum ShutdownMode { OnLastWindowClose, OnMainWindowClose, OnExplicitShutdown }
     public enum WindowStartupLocation { }
     public enum WindowState { }
     public struct GridLength { }

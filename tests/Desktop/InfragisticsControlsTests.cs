@@ -1,0 +1,98 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// The Infragistics controls of the desktop program (stubs/Infragistics) driven through pages of
+    /// its own: the simulation parameters of the PV module losses (018's ucSimulationsparameter)
+    /// and the clusters page (018's ucClusters).
+    /// </summary>
+    [Collection("Project")]
+    public class InfragisticsControlsTests
+    {
+        /// <summary>
+        /// A value typed into the albedo's numeric editor is written into the losses model when
+        /// the page writes its parameters back.
+        /// </summary>
+        [Fact]
+        public void ValueTypedIntoTheAlbedoEditorReachesTheLossesModel()
+        {
+            var losses = new PvModuleLossesModel();
+            using (var page = new ucSimulationsparameter(losses))
+            {
+                var albedo = Field<NumericUpDown>(page, "numericAlbedo");
+                albedo.Text = "35";
+                page.WriteSimulationsparameter();
+                Assert.Equal(35, losses.Data.AlbedoYearlyValue.ValueGui, 6);
+            }
+        }
+
+        /// <summary>
+        /// Choosing the monthly albedo in the option set raises the page's handler, which turns
+        /// the yearly editor off and the monthly grid on; the choice is written into the model.
+        /// </summary>
+        [Fact]
+        public void ChoosingMonthlyAlbedoSwitchesTheInputAndReachesTheModel()
+        {
+            var losses = new PvModuleLossesModel();
+            using (var page = new ucSimulationsparameter(losses))
+            {
+                var options = Field<Control>(page, "optionSetAlbedo");
+                var monthly = options.Controls.OfType<RadioButton>().ElementAt(1);
+                monthly.Checked = true; // as a click on the second option does
+
+                Assert.False(Field<Control>(page, "numericAlbedo").Enabled);
+                Assert.True(Field<Control>(page, "dataGridViewAlbedo").Enabled);
+                page.WriteSimulationsparameter();
+                Assert.True(losses.Data.HasAlbedoMonthlyValues);
+            }
+        }
+
+        /// <summary>
+        /// On the clusters page (018's ucClusters, loaded for a new project), selecting a cluster's
+        /// node in the tree raises the page's handler, which puts the cluster's battery editor in
+        /// place of the system configuration.
+        /// </summary>
+        [Fact]
+        public void SelectingAClusterNodeShowsItsBatteryEditor()
+        {
+            try
+            {
+                // An off-grid project, whose pages include the clusters; made as the project tests
+                // make a new project (tests/Project/ProjectFileTests.cs).
+                var model = Project.ProjectFileTests.NewProject();
+                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                // The shipped product database has no default battery: the cluster gets a lead-acid one.
+                model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
+                using (var page = new ucClusters("Clusters"))
+                {
+                    page.LoadPage();
+                    var tree = Field<Infragistics.Win.UltraWinTree.UltraTree>(page, "tvwMultiCluster");
+                    var details = Field<SplitContainer>(page, "splitContainer").Panel2.Controls;
+                    Assert.IsType<ucClusterkonfiguration>(details[0]);
+
+                    tree.Nodes[0].Nodes[0].Selected = true;
+
+                    Assert.IsType<ucBatterie>(details[0]);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
