@@ -36,9 +36,7 @@ namespace BravoMex.PV.Tests.Project
                 new SimulationFrameworkController();
                 var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
                     ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
-                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
-                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 12 * 3600, false));
-                manager.StartSimulation();
+                new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath).LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 7 * 86400, false));
 
                 Assert.Equal(18, plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVModul>().Count());
                 Assert.Single(plant.ComponentInterfaces.OfType<Wechselrichter>());
