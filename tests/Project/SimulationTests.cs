@@ -18,9 +18,10 @@ namespace BravoMex.PV.Tests.Project
         /// the default 5 kW two-tracker inverter, 9 modules per tracker, the shipped Berlin climate file): the
         /// SimulationFrameworkController prepares its climate data, and the plant is built from the
         /// model as the controller's SimulatePlant builds it and loaded into the engine (033)
-        /// through the SimulationManager (002). The run itself (StartSimulation) still stops in the
-        /// engine's SimulationController at the first step ("didn't finish its simulation at 0");
-        /// past it, the controller's results manager looks the zones up as "0x0"
+        /// through the SimulationManager (002), which runs it for the first 12 hours of the year in
+        /// hourly steps and reports its progress up to 1000 per mille. The engine runs its own copy
+        /// of the plant (033 InterfaceConverter), so the results stay out of the builder's plant;
+        /// the controller's results manager looks the zones up as "0x0"
         /// (FullPlantResultManager.cs:291/307) where the builder names them "0_0", and every result
         /// is read back from the engine's results file, whose separators are hidden strings (033
         /// LoggingController).
@@ -36,7 +37,12 @@ namespace BravoMex.PV.Tests.Project
                 new SimulationFrameworkController();
                 var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
                     ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
-                new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath).LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 7 * 86400, false));
+                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
+                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 12 * 3600, false));
+                var lastPromille = -1;
+                manager.SetStepDelegate((promille, day) => lastPromille = promille);
+                manager.StartSimulation();
+                Assert.Equal(1000, lastPromille);
 
                 Assert.Equal(18, plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVModul>().Count());
                 Assert.Single(plant.ComponentInterfaces.OfType<Wechselrichter>());

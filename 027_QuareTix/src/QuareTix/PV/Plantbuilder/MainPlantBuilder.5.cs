@@ -278,7 +278,7 @@ namespace QuareTix.PV.Plantbuilder
         protected PVFeld AddPvFeld(PVGenerator pvGen, int verschaltungNr, int wechselrichterTypNr, int mppNr, int straenge, double stringResistance)
         {
             // PVFeld
-            var pvFeldName = string.Format("{0}{1:h:p}{2:i:t}{3:j:k}", SimDict.PVFeld, verschaltungNr, wechselrichterTypNr, mppNr);
+            var pvFeldName = string.Format("{0}{1}-{2}-{3}", SimDict.PVFeld, verschaltungNr, wechselrichterTypNr, mppNr);
             var pvFeld = new PVFeld(pvGen, pvFeldName);
             pvFeld.Id.Value = pvFeldName;
             pvFeld.Straenge.Value = straenge;
@@ -291,7 +291,7 @@ namespace QuareTix.PV.Plantbuilder
         private Leistungsoptimierer AddLeistungsoptimierer(PVGenerator pvGen, WrModel wrModel, int verschaltungNr, int wrNr, int mppNr, int leistungsoptNr, int strangInFeld, int anzahlModulStrings, ProductsPowerOptimizer leistungsoptModel, double maxOutputCurrent, double maxOutputVoltage, double umaxMppTrackerOut)
         {
             // PVFeld und Leistungsoptimierer adden
-            var pvLoName = string.Format("{0}{1:f:f}{2:g:g}{3:h:h}{4:i:i}", SimDict.Leistungsoptimierer, verschaltungNr, wrNr, mppNr, leistungsoptNr);
+            var pvLoName = string.Format("{0}{1}-{2}-{3}-{4}", SimDict.Leistungsoptimierer, verschaltungNr, wrNr, mppNr, leistungsoptNr);
             // The name combines Verschaltung, inverter, MPP tracker and optimizer numbers, and it
             // also serves as the Id.
             var leistungsoptimierer = new Leistungsoptimierer(pvGen, pvLoName);
@@ -299,7 +299,7 @@ namespace QuareTix.PV.Plantbuilder
             leistungsoptimierer.ModulStraenge.Value = anzahlModulStrings;
             // This must yield the same name that AddPvFeld builds from the same three numbers,
             // because the optimizer is linked to its field by this string.
-            leistungsoptimierer.PVFeld.Value = String.Format("{0}{1:q:r}{2:s:t}{3:u:v}", SimDict.PVFeld, verschaltungNr, wrNr, mppNr);
+            leistungsoptimierer.PVFeld.Value = String.Format("{0}{1}-{2}-{3}", SimDict.PVFeld, verschaltungNr, wrNr, mppNr);
             leistungsoptimierer.StrangInFeld.Value = strangInFeld;
 
             leistungsoptimierer.Umin.Value = leistungsoptModel.U_MPP_Min;
