@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -86,42 +85,18 @@ class DesktopLauncher {
             File.WriteAllText(source, LauncherSource);
             string references = string.Join(" ", new[] { "BravoMex.PV.Main.dll", "BravoMex.PV.Desktop.WinForms.exe", "BravoMex.Common.UnitConversion.dll", "BravoMex.Infrastructure.Resources.dll" }
                 .Select(name => $"-r:\"{Path.Combine(outDir, name)}\""));
-            Assert.Equal(0, RunProcess("mcs", $"-out:\"{launcher}\" -r:System.Windows.Forms {references} \"{source}\"", outDir, home, out string compilerOutput));
+            Assert.Equal(0, Startup.StartupTests.RunProcess("mcs", $"-out:\"{launcher}\" -r:System.Windows.Forms {references} \"{source}\"", outDir, home, out string compilerOutput));
             // Run from the program folder, as the program is; the launcher is copied there under a name of its own.
             string copy = Path.Combine(outDir, "DesktopLauncher" + Guid.NewGuid().ToString("N") + ".exe");
             File.Copy(launcher, copy);
             try
             {
-                RunProcess("mono", $"\"{copy}\"", outDir, home, out string output);
+                Startup.StartupTests.RunProcess("mono", $"\"{copy}\"", outDir, home, out string output);
                 return output;
             }
             finally
             {
                 File.Delete(copy);
-            }
-        }
-
-        private static int RunProcess(string fileName, string arguments, string workingDirectory, string home, out string output)
-        {
-            var startInfo = new ProcessStartInfo(fileName, arguments)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-                WorkingDirectory = workingDirectory,
-            };
-            startInfo.EnvironmentVariables["HOME"] = home;
-            startInfo.EnvironmentVariables["MONO_IOMAP"] = "all";
-            // The product database API's host: this machine, where nothing answers.
-            startInfo.EnvironmentVariables["BravoMexServerHost"] = "http://localhost:9";
-            startInfo.EnvironmentVariables.Remove("XDG_DATA_HOME");
-            startInfo.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
-            using (var process = Process.Start(startInfo))
-            {
-                var error = process.StandardError.ReadToEndAsync();
-                output = process.StandardOutput.ReadToEnd() + error.Result;
-                Assert.True(process.WaitForExit(120000), fileName + " did not end");
-                return process.ExitCode;
             }
         }
     }
