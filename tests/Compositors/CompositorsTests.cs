@@ -106,14 +106,21 @@ namespace BravoMex.PV.Tests.Compositors
         public void Report_DocxHoldsTitleAndTableValues()
         {
             var project = PlansTests.SmallProject();
-            var config = new ReportDocumentConfigModel();
-            config.Data.Id = Guid.NewGuid();
-            config.Data.Layout = ReportLayout.SystemPlanner;
-            var item = new ReportContentItemModel();
-            item.Data.Id = ReportContentItemId.Uebersicht_PVErtraege;
-            item.Data.Checked = true;
-            config.Data.ReportContentItems.Add(item);
-            project.ReportModel.Data.DocumentConfigCollection.Add(config);
+            // The report templates of the settings read at the start, as ProjectController.InitProjectModel hands them to a new project.
+            var ini = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini;
+            ini.GetType().GetMethod("LoadForTests").Invoke(ini, null);
+            ini.Report.CopyTo(project.ReportModel, true);
+            var config = project.ReportModel.Data.DocumentConfigCollection[ReportDocumentConfigModel.PredefinedDocumentConfigIdDocumentation];
+            // The title page and the overview's PV yield, the one section whose data the test fills in.
+            void CheckOnlyPvYield(List<ReportContentItemModel> items)
+            {
+                foreach (var item in items)
+                {
+                    item.Data.Checked = item.Data.Id == ReportContentItemId.Titelseite || item.Data.Id == ReportContentItemId.Uebersicht || item.Data.Id == ReportContentItemId.Uebersicht_PVErtraege;
+                    CheckOnlyPvYield(item.Data.Childs);
+                }
+            }
+            CheckOnlyPvYield(config.Data.ReportContentItems);
 
             var dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

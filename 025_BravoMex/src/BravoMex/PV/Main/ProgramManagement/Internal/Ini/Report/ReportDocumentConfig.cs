@@ -265,41 +265,24 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
 
         internal void AddDefaultContentItems()
         {
-            ReportContentItem product = new ReportContentItem {Id = ReportContentItemId.Product};
-            ContentItems.Add(product);
-
-            ReportContentItem cover = new ReportContentItem {Id = ReportContentItemId.Cover};
-            this.AddCoverChilds(cover);
-            ContentItems.Add(cover);
-
-            ReportContentItem company = new ReportContentItem {Id = ReportContentItemId.Company};
-            this.AddCompanyChilds(company);
-            ContentItems.Add(company);
-
-            ReportContentItem generatorOverview = new ReportContentItem {Id = ReportContentItemId.GeneratorOverview};
-            this.addGeneratorOverview(generatorOverview);
-            ContentItems.Add(generatorOverview);
-
-            ReportContentItem manufacturerDescripton = new ReportContentItem {Id = ReportContentItemId.ManufacturerDescripton};
-            ContentItems.Add(manufacturerDescripton);
-
-            ReportContentItem yieldCalculation = new ReportContentItem {Id = ReportContentItemId.YieldCalculation};
-            this.addYieldCalculation(yieldCalculation);
-            ContentItems.Add(yieldCalculation);
-
-            ReportContentItem positionPlan = new ReportContentItem {Id = ReportContentItemId.PositionPlan};
-            addPositionPlan(positionPlan);
-            ContentItems.Add(positionPlan);
-
-            ReportContentItem configurationLists = new ReportContentItem {Id = ReportContentItemId.ConfigurationLists};
-            this.addConfigurationLists(configurationLists);
-            ContentItems.Add(configurationLists);
-
-            ReportContentItem opticsAndShadowing = new ReportContentItem {Id = ReportContentItemId.OpticsAndShadowing};
-            ContentItems.Add(opticsAndShadowing);
-
-            ReportContentItem opticalDataset = new ReportContentItem {Id = ReportContentItemId.OpticalDataset};
-            ContentItems.Add(opticalDataset);
+            // The sections of ReportContentItemId in document order; a child's name is its
+            // parent's name with an underscore and its own part added.
+            var itemsByName = new Dictionary<string, ReportContentItem>();
+            foreach (ReportContentItemId id in Enum.GetValues(typeof(ReportContentItemId)))
+            {
+                string name = id.ToString();
+                int separator = name.LastIndexOf('_');
+                ReportContentItem parent;
+                if (separator > 0 && itemsByName.TryGetValue(name.Substring(0, separator), out parent))
+                {
+                    itemsByName[name] = parent.AddChild(id);
+                }
+                else
+                {
+                    itemsByName[name] = new ReportContentItem {Id = id};
+                    ContentItems.Add(itemsByName[name]);
+                }
+            }
 
             // Runs after the whole tree is built so that nested children also get their defaults.
             foreach (ReportContentItem item in AllContentItems)
@@ -307,91 +290,6 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
                 item.Checked = ReportContentItemIdHelper.GetDefaultCheckedStateBasedOnDocumentConfigType
                         (item.Id, DocumentConfigType);
             }
-        }
-
-        private void AddCoverChilds(ReportContentItem item)
-        {
-            item.AddChild(ReportContentItemId.Logo);
-            item.AddChild(ReportContentItemId.CurstomerData);
-            item.AddChild(ReportContentItemId.Project);
-            item.AddChild(ReportContentItemId.ProjectImage);
-            item.AddChild(ReportContentItemId.FooterLeft);
-            item.AddChild(ReportContentItemId.FooterRight);
-        }
-
-        private void AddCompanyChilds(ReportContentItem item)
-        {
-            ReportContentItem general = item.AddChild(ReportContentItemId.General);
-            ReportContentItem workPeople = general.AddChild(ReportContentItemId.WorkPeople);
-            workPeople.AddChild(ReportContentItemId.WorkPeopleImage);
-            general.AddChild(ReportContentItemId.GeneralText);
-            ReportContentItem personalData = general.AddChild(ReportContentItemId.PersonalData);
-            personalData.AddChild(ReportContentItemId.PersonalDataText);
-
-            ReportContentItem performanceProfile = item.AddChild(ReportContentItemId.PerformanceProfile);
-            performanceProfile.AddChild(ReportContentItemId.ProfileProjects);
-            performanceProfile.AddChild(ReportContentItemId.ProfileMileStones);
-            performanceProfile.AddChild(ReportContentItemId.ProfileFactories);
-            performanceProfile.AddChild(ReportContentItemId.ProfileGenerators);
-            performanceProfile.AddChild(ReportContentItemId.ProfileProducts);
-            ReportContentItem profileFuturePlans = performanceProfile.AddChild(ReportContentItemId.ProfileFuturePlans);
-            profileFuturePlans.AddChild(ReportContentItemId.ProfileFuturePlansImage);
-            profileFuturePlans.AddChild(ReportContentItemId.ProfileFuturePlansText);
-
-            item.AddChild(ReportContentItemId.CompanyPresentation);
-            item.AddChild(ReportContentItemId.CompanyText);
-            item.AddChild(ReportContentItemId.CompanyEntry);
-            item.AddChild(ReportContentItemId.CompanyImages);
-            item.AddChild(ReportContentItemId.CompanyCorporateDesign);
-            item.AddChild(ReportContentItemId.CompanyWorkProcess);
-            item.AddChild(ReportContentItemId.CompanyQualityAssurance);
-        }
-
-        private void addGeneratorOverview(ReportContentItem item)
-        {
-            ReportContentItem systemOverview = item.AddChild(ReportContentItemId.SystemOverview);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewImage);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewText);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewTable);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewPeakPower);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewPower);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewModulesCount);
-            systemOverview.AddChild(ReportContentItemId.SystemOverviewPreliminaryTemperatureSingleDiagram);
-            item.AddChild(ReportContentItemId.GeneratorOverviewGeneratorList);
-            item.AddChild(ReportContentItemId.GeneratorOverviewGeneratorConnection);
-        }
-
-        private void addPositionPlan(ReportContentItem item)
-        {
-            item.AddChild(ReportContentItemId.PositionPlanGeometry);
-            item.AddChild(ReportContentItemId.PositionPlanTopologyDetail);
-            item.AddChild(ReportContentItemId.PositionPlanShadowing);
-            item.AddChild(ReportContentItemId.PositionPlanySatellitView);
-            item.AddChild(ReportContentItemId.PositionPlancAdLayout);
-            item.AddChild(ReportContentItemId.PositionPlancAdGeometry);
-            item.AddChild(ReportContentItemId.PositionPlanPhotorealisticView);
-            item.AddChild(ReportContentItemId.PositionPlanOrthogonalView);
-        }
-
-        private void addYieldCalculation(ReportContentItem item)
-        {
-            item.AddChild(ReportContentItemId.YieldSummary);
-            ReportContentItem performance = item.AddChild(ReportContentItemId.YieldCalculationPerformanceRatio);
-            performance.AddChild(ReportContentItemId.YieldCalculationPerformanceRatioDiagram);
-            performance.AddChild(ReportContentItemId.YieldCalculationPerformanceRatioTable);
-            item.AddChild(ReportContentItemId.YieldCalculationPowerDistribution);
-        }
-
-        private void addConfigurationLists(ReportContentItem item)
-        {
-            item.AddChild(ReportContentItemId.ConfigurationHardwareGeneratorList);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareGeneratorConnection);
-            item.AddChild(ReportContentItemId.ConfigurationHardwarePlannedProducts);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareProductFrames);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareModuleProperties);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareGeneratorProperties);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareOverview);
-            item.AddChild(ReportContentItemId.ConfigurationHardwareNominalPowers);
         }
     }
 }
