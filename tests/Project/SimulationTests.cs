@@ -21,10 +21,9 @@ namespace BravoMex.PV.Tests.Project
         /// through the SimulationManager (002), which runs it for the first 12 hours of the year in
         /// hourly steps and reports its progress up to 1000 per mille. The engine runs its own copy
         /// of the plant (033 InterfaceConverter), so the results stay out of the builder's plant;
-        /// the controller's results manager looks the zones up as "0x0"
-        /// (FullPlantResultManager.cs:291/307) where the builder names them "0_0", and every result
-        /// is read back from the engine's results file, whose separators are hidden strings (033
-        /// LoggingController).
+        /// the controller's results manager (025 FullPlantResultManager) finds the builder's
+        /// inverter, balance zones and PV fields by name to log them, and every result is read back
+        /// from the engine's results file, whose separators are hidden strings (033 LoggingController).
         /// </summary>
         [Fact]
         public void SmallProjectIsBuiltIntoAPlantAndLoadedIntoTheEngine()
@@ -39,6 +38,12 @@ namespace BravoMex.PV.Tests.Project
                     ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
                 var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
                 manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 12 * 3600, false));
+                // The controller's results manager then finds the builder's inverter and PV field zones to log them.
+                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OnGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var logged = string.Join(" ", results.ResultGroups.SelectMany(group => group.Loggings).Select(logging => logging.ComponentName + "." + logging.LoggingName));
+                Assert.Contains(SimDict.EnergieBilanzZoneWR + "0_0.", logged);
+                Assert.Contains(SimDict.EnergieBilanzZonePV + "0_0_1", logged);
+                Assert.Contains(SimDict.PVFeld + "0-0-1", logged);
                 var lastPromille = -1;
                 manager.SetStepDelegate((promille, day) => lastPromille = promille);
                 manager.StartSimulation();

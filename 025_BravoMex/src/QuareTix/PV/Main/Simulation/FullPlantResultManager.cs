@@ -285,10 +285,10 @@ namespace QuareTix.PV.Main.Simulation
                 {
                     for (int wrId = 0; wrId < connection[wrC].Count; wrId++)
                     {
-                        // The inverter id is "<group index>x<position in group>". For example, the
-                        // second inverter of the first connection group is "0x1". The same id
-                        // selects the Wechselrichter component and the inverter balance zone.
-                        var inverterId = wrC + "x" + wrId;
+                        // The inverter balance zone's id is "<group index>_<position in group>", as
+                        // the plant builder names it. For example, the second inverter of the first
+                        // connection group is "0_1".
+                        var inverterId = wrC + "_" + wrId;
 
                         // Eigentliche Ergebnisdaten für spätere Anzeige erstellen
                         ResultsModel.Data.ResultsInverter.Add(new ResultsInverter());
@@ -322,7 +322,7 @@ namespace QuareTix.PV.Main.Simulation
                         // inverterIndex + 1 gives a 1-based number in the label, counted across
                         // all connection groups. The first inverter of the second group therefore
                         // continues the numbering instead of restarting at 1.
-                        moduleOutputCurrentAC.Loggings.Add(new SimulationManagerLogging(((BravoMex.Simulation.Core.Wechselrichter)GetPlantComponentByName(SimDict.Wechselrichter + inverterId)).OutIAC, Resources.rs_Strom + " " + connection[wrC][wrId].GetShortDescriptionWithName(inverterIndex + 1, Resources.RS_Wechselrichter) + " - " + UnitA, 2) { ExportInCsv = true });
+                        moduleOutputCurrentAC.Loggings.Add(new SimulationManagerLogging(((BravoMex.Simulation.Core.Wechselrichter)GetPlantComponentByName(SimDict.Wechselrichter + wrC + "_INV_" + wrId)).OutIAC, Resources.rs_Strom + " " + connection[wrC][wrId].GetShortDescriptionWithName(inverterIndex + 1, Resources.RS_Wechselrichter) + " - " + UnitA, 2) { ExportInCsv = true });
                         resultGroups.Add(moduleOutputCurrentAC);
 
                         // Einstrahlung für PR Berechnung
@@ -377,7 +377,7 @@ namespace QuareTix.PV.Main.Simulation
                             ResultsModel.Data.ResultsPVFeld.Add(new ResultsPVFeld());
                             var columnsPvField = ResultsModel.Data.ResultsPVFeld.Last();
 
-                            var pvFieldName = string.Format("{0}{1}-{2}", SimDict.PVFeld, wrC, wrId, tracker);
+                            var pvFieldName = string.Format("{0}{1}-{2}-{3}", SimDict.PVFeld, wrC, wrId, tracker);
 
                             // U_OC (Leerlaufspannung)
                             var openCircuitVoltageOfPvField = new SimulationManagerResult();
@@ -762,10 +762,10 @@ namespace QuareTix.PV.Main.Simulation
                                 continue;
                             }
 
-                            // The PV field zone id is "x<row>x<column>x<tracker>". For example,
+                            // The PV field zone id is "<row>_<column>_<tracker>". For example,
                             // the third tracker of the second inverter in the first group is
-                            // "x0x1x2".
-                            var bilanzzonePVId = "x" + cRow + "x" + cColumn + "x" + trackerNo;
+                            // "0_1_2".
+                            var bilanzzonePVId = cRow + "_" + cColumn + "_" + trackerNo;
                             var bilanzzone = GetBilanzzonePVFeldById(bilanzzonePVId);
 
                             // cPvFeld advances only for used trackers, so the configuration rows
@@ -1011,7 +1011,7 @@ namespace QuareTix.PV.Main.Simulation
                                 continue;
                             }
 
-                            var bilanzzonePVId = "x" + cRow + "x" + cColumn + "x" + trackerNo;
+                            var bilanzzonePVId = cRow + "_" + cColumn + "_" + trackerNo;
                             var bilanzzone = GetBilanzzonePVFeldById(bilanzzonePVId);
 
                             var connectionResult = ResultsModel.Data.ResultsEnergyBalanceConfiguration[cPvFeld + 1];
@@ -1137,8 +1137,8 @@ namespace QuareTix.PV.Main.Simulation
                         var nameOfInvertertype = connection[invertercount][inverterModelnumber];
 
                         // für jeden WR
-                        var wrId = invertercount + "x" + inverterModelnumber;
-                        // The zone id uses the same "<group>x<position>" form as the inverter ids
+                        var wrId = invertercount + "_" + inverterModelnumber;
+                        // The zone id uses the same "<group>_<position>" form as the inverter ids
                         // in PrepareCommonSimulationResults.
                         var anlagenkomponente = GetBilanzzoneWRById(wrId);
 
@@ -1248,7 +1248,7 @@ namespace QuareTix.PV.Main.Simulation
                         stringbuilder.Remove(stringbuilder.Length - 3, 3);
                         stringbuilder.Append(" - ");
 
-                        var id = invertercount + "x" + inverterModelnumber;
+                        var id = invertercount + "_" + inverterModelnumber;
                         var anlagenkomponente = GetBilanzzoneWRById(id);
 
                         // Eigentliche Ergebnisdaten
@@ -1325,7 +1325,7 @@ namespace QuareTix.PV.Main.Simulation
 
         /// <summary>
         /// Same pattern for the PV field balance zones. The id takes the
-        /// "x&lt;row&gt;x&lt;column&gt;x&lt;tracker&gt;" form built by the caller.
+        /// "&lt;row&gt;_&lt;column&gt;_&lt;tracker&gt;" form built by the caller.
         /// </summary>
         private BravoMex.Simulation.Core.BilanzzonePVFeld GetBilanzzonePVFeldById(string id)
         {
@@ -1341,7 +1341,7 @@ namespace QuareTix.PV.Main.Simulation
 
         /// <summary>
         /// Same pattern for the inverter balance zones. The id takes the
-        /// "&lt;group&gt;x&lt;position&gt;" form.
+        /// "&lt;group&gt;_&lt;position&gt;" form.
         /// </summary>
         private BravoMex.Simulation.Core.BilanzzoneWR GetBilanzzoneWRById(string id)
         {
