@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml.Linq;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using Xunit;
@@ -12,24 +11,19 @@ namespace BravoMex.PV.Tests.Project
         private static void Call(object target, string method) => target.GetType().GetMethod(method).Invoke(target, null);
 
         /// <summary>
-        /// The settings are read from the user's settings file (here in the test temp folder, so
-        /// nothing in the home folder counts), and the parts list settings, which the settings' Save
-        /// writes to their own file, read back. The settings' Save as a whole cannot run under Mono:
-        /// it fits the saved window position to the screens through user32's EnumDisplaySettings
-        /// (AlsavexScreen); so the user file here is the shipped default, edited.
+        /// The settings are written by the settings' Save (the user's settings file, here in the test
+        /// temp folder, and the parts list settings in their own file) and read back.
         /// </summary>
         [Fact]
-        public void SettingsAreReadFromTheUserFileAndThePartsListSettingsComeBack()
+        public void SettingsAreSavedAndReadBack()
         {
             try
             {
                 Call(ProgramManagement.Ini, "LoadForTests");
                 Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath); // as the program's start makes it
-                var user = XDocument.Load(ProgramManagement.Paths.IniDefaultPath);
-                user.Root.Element("Misc").SetAttributeValue("UserProjectsPath", "/home/planner/Projects");
-                user.Save(ProgramManagement.Paths.IniPath);
+                ProgramManagement.Ini.UserProjectsPath = "/home/planner/Projects";
                 ProgramManagement.Ini.Stueckliste.StuecklistenWerte["Wechselrichter"] = new StuecklistenData(false, "WR-4711");
-                Call(ProgramManagement.Ini.Stueckliste, "Save");
+                Call(ProgramManagement.Ini, "SaveForTests");
 
                 Call(ProgramManagement.Ini, "LoadForTests");
 
