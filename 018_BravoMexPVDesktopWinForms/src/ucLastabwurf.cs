@@ -458,7 +458,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     ConsumptionImportViewModel model = new ConsumptionImportViewModel();
                     var olddata = iCon as ImportedConsumptionModelData;
                     // The map is created again on every call through AutoMapper's static API.
-                    Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ImportedConsumptionModelData, ConsumptionImportViewModel>());
+                    BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<ImportedConsumptionModelData, ConsumptionImportViewModel>();
                     model = Mapper.Map<ImportedConsumptionModelData, ConsumptionImportViewModel>(olddata, model);
 
                     // Matches the stored interval against the list of choices to set the selected
@@ -474,7 +474,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 case 4:
                     ConsumptionGeneratedViewModelItem Lastprofilmodel = new ConsumptionGeneratedViewModelItem();
                     var olddata2 = iCon as GeneratedConsumptionModelData;
-                    Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>());
+                    BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>();
                     Lastprofilmodel = Mapper.Map<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>(olddata2, Lastprofilmodel);
 
                     // A null group is stored as an empty string.
@@ -485,7 +485,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 case 5:
                     EinzelverbraucherViewModelItem Einzelverbrauchermodel = new EinzelverbraucherViewModelItem();
                     var olddata3 = iCon as EinzelverbraucherModelData;
-                    Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>());
+                    BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>();
                     Einzelverbrauchermodel = Mapper.Map<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>(olddata3, Einzelverbrauchermodel);
 
                     dbService.AddEntryToDatabase(Einzelverbrauchermodel);

@@ -242,7 +242,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var gen = vmSelect.SelectedGeneratedItem;
 
                 //ein Profil zum verschieben wird nicht erstellt
-                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>());
+                BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>();
                 im.Data = Mapper.Map(gen, im.Data);
                 var list = new MakeProfile().Calculate(gen);
                 im.Data.Values = list;
@@ -255,7 +255,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var einzelV = vmSelect.SelectedEinzelverbraucherItem;
 
                 //ein Profil zum verschieben wird nicht erstellt
-                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EinzelverbraucherViewModelItem, EinzelverbraucherModelData>());
+                BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<EinzelverbraucherViewModelItem, EinzelverbraucherModelData>();
                 im.Data = Mapper.Map(einzelV, im.Data);
                 var profile = new MakeEinzelverbraucherProfile();
                 // The single-consumer profile is calculated from the project's global radiation
@@ -274,7 +274,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 var im = new ImportedConsumptionModel();
                 ConsumptionViewModelItem selectedItem = vmSelect.SelecedItem;
 
-                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ConsumptionViewModelItem, ImportedConsumptionModelData>());
+                BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<ConsumptionViewModelItem, ImportedConsumptionModelData>();
                 im.Data = Mapper.Map(selectedItem, im.Data);
 
 

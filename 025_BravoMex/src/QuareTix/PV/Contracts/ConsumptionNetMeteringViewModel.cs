@@ -89,7 +89,7 @@ namespace QuareTix.PV.Contracts
             IsTageslastprofil = data.IsTageslastprofil;
             // The map is registered on every call before use, since Map would otherwise have no
             // configuration for this type pair.
-            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>());
+            BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>();
             Item = Mapper.Map(data.Item, Item);
         }
 
@@ -105,7 +105,7 @@ namespace QuareTix.PV.Contracts
             data.YearlyValues.Clear();
             data.YearlyValues.AddRange(YearlyValues);
             data.IsTageslastprofil = IsTageslastprofil;
-            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>());
+            BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<ConsumptionGeneratedViewModelItem, GeneratedConsumptionModelData>();
             data.Item = Mapper.Map(Item, data.Item);
         }
     }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using AutoMapper;
 using BravoMex.PV.Models;
 
@@ -8,12 +10,31 @@ namespace BravoMex.PV.Main.Mapping
     /// </summary>
     public static class PVSOLprojektMapping
     {
+        private static Action<IMapperConfigurationExpression> maps = AddProjectMaps;
+        private static readonly HashSet<Tuple<Type, Type>> addedMaps = new HashSet<Tuple<Type, Type>>();
+
         /// <summary>
         /// Sets up the static Mapper with the project's maps; call Mapper.Reset() first if it was set up before.
         /// </summary>
         public static void Configure()
         {
-            Mapper.Initialize(AddProjectMaps);
+            maps = AddProjectMaps;
+            addedMaps.Clear();
+            Mapper.Initialize(maps);
+        }
+
+        /// <summary>
+        /// Adds a map to the static Mapper and keeps the maps it holds, as the static Mapper.CreateMap
+        /// of the AutoMapper versions before 5 did; a map it already holds is kept as it is.
+        /// </summary>
+        public static void CreateMap<TSource, TDestination>()
+        {
+            if (addedMaps.Add(Tuple.Create(typeof(TSource), typeof(TDestination))))
+            {
+                maps += cfg => cfg.CreateMap<TSource, TDestination>();
+                Mapper.Reset();
+                Mapper.Initialize(maps);
+            }
         }
 
         /// <summary>

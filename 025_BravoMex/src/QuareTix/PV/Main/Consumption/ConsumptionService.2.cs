@@ -320,7 +320,7 @@ namespace QuareTix.PV.Main.Consumption
 
             // The map is registered on every call through the static AutoMapper API, just before
             // it is used below.
-            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ImportedConsumption, ConsumptionViewModelItem>());
+            BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<ImportedConsumption, ConsumptionViewModelItem>();
             List<ConsumptionViewModelItem> tempList = new List<ConsumptionViewModelItem>();
 
             var consumptionList = _context.ImportedConsumptions;

@@ -134,13 +134,13 @@ namespace QuareTix.PV.Main.Consumption
             // The map is registered on the static Mapper on every call before use, so each copy
             // needs no setup elsewhere. The result is a new K built by mapping the source onto
             // itself.
-            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<K, K>());
+            BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<K, K>();
             return Mapper.Map<K, K>(source);
         }
 
         public K CopyEinzelverbraucherViewModel<K>(K source) where K : EinzelverbraucherViewModelItem
         {
-            Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<K, K>());
+            BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<K, K>();
             return Mapper.Map<K, K>(source);
         }
 

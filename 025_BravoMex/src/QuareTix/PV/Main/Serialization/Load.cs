@@ -2220,7 +2220,7 @@ namespace QuareTix.PV.Main.Serialization
             else
             {
                 var viewModelItem = new EinzelverbraucherViewModelItem();
-                AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>());
+                BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<EinzelverbraucherModelData, EinzelverbraucherViewModelItem>();
                 viewModelItem = AutoMapper.Mapper.Map(model.Data, viewModelItem);
                 var einzelverbraucherService = new MakeEinzelverbraucherProfile();
                 var values = ProjectController.ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.ValuesRadiation;

@@ -851,7 +851,7 @@ namespace QuareTix.PV.Main.Simulation
               var viewModel = new ConsumptionGeneratedViewModelItem();
               // The map is created again for every item. Mapper.CreateMap is the static AutoMapper
               // API.
-              Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>());
+              BravoMex.PV.Main.Mapping.PVSOLprojektMapping.CreateMap<GeneratedConsumptionModelData, ConsumptionGeneratedViewModelItem>();
               viewModel = Mapper.Map(nmV.Data.Item, viewModel);
               var itemTaglastprofil = makeConsumptionProfile.Calculate(viewModel);
               nmV.Data.Values = itemTaglastprofil;
