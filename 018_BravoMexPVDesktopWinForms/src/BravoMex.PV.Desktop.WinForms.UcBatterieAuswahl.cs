@@ -209,8 +209,8 @@ public class UcBatterieAuswahl : UserControl
 		}
 		// The bindings push the model's stored autonomy time and design period into the controls,
 		// so these values survive reopening the panel.
-		ultraNumericEditorBackupzeit.DataBindings.Add("Value", _model.Data.SollAutonomieZeit, "TypicalDurationAutonomy");
-		comboBoxAuslegungszeitraum.DataBindings.Add("SelectedIndex", _model.Data.Auslegungsfenster, "Auslegungszeitraum");
+		ultraNumericEditorBackupzeit.DataBindings.Add("Value", _model.Data.SollAutonomieZeit, "Value");
+		comboBoxAuslegungszeitraum.DataBindings.Add("SelectedIndex", _model.Data.Auslegungsfenster, "Value");
 		// The model's limits replace the designer's 0.5 to 100 range; ValidationError then clamps
 		// entries to the maximum.
 		ultraNumericEditorBackupzeit.MaxValue = _model.Data.SollAutonomieZeit.Max.RoundToDouble();

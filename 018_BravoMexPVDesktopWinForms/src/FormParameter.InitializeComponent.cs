@@ -1540,8 +1540,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.EVLvUWHdK5.Name = "EVLvUWHdK5";
             this.mY7vQqmmrq = new Panel();
             this.mY7vQqmmrq.Name = "mY7vQqmmrq";
-            // alsavexTextBox1 to 9 (declared in FormParameter.cs, used by no part) are not made: the
-            // AlsavexTextBox constructor calls user32 RedrawWindow, which Mono does not have.
+            // alsavexTextBox1 to 9 (declared in FormParameter.cs) are not made: no part uses them.
             this.numUpDownUnbalanceSys = new AlsavexNumericEditor();
             this.numUpDownUnbalanceSys.Name = "numUpDownUnbalanceSys";
             this.chkUnbalanceSys = new CheckBox();

@@ -4,10 +4,10 @@ namespace BravoMex.PV.Desktop.WinForms
 	// overwrites stay empty, as in the other version of this control (036).
 	internal static class HardcodedStrings
 	{
-		public const string SocBindingProperty1 = "Value";
-		public const string SocBindingMember1 = "Value";
-		public const string SocBindingProperty2 = "Value";
-		public const string SocBindingMember2 = "Value";
+		public const string SocBindingProperty1 = "MinValue";
+		public const string SocBindingMember1 = "Min";
+		public const string SocBindingProperty2 = "MaxValue";
+		public const string SocBindingMember2 = "Max";
 		public const string CheckBindingProperty = "Checked";
 		public const string TimeSeparator = ":";
 		public const string TimeInputMask = "nn:nn";

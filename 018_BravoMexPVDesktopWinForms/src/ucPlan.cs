@@ -89,7 +89,8 @@ namespace BravoMex.PV.Desktop.WinForms
             };
             CircuitDiagramController circuitDiagramController = new CircuitDiagramController();
             presenter.Strangplaene = StandardVektoren.Strangplaene;
-            myPlanPage.LoadPage(true, true, true, true, true, presenter, circuitDiagramController);
+            // No overview plans are handed on, so their node stays hidden.
+            myPlanPage.LoadPage(true, true, true, true, false, presenter, circuitDiagramController);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace QuareTix.PV.Main.WorkflowManager
     /// <summary>
     /// Base of the main workflow pages. MainPages creates each page through
     /// IMainPresenter.CreateMainPage with its caption and registers the status panel and the main
-    /// presenter; the workflow controller calls LoadPage before the page is shown.
+    /// presenter; the workflow controller shows the page, then calls LoadPage.
     /// </summary>
     public class Page : UserControl
     {

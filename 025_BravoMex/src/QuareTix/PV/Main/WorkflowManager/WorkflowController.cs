@@ -63,8 +63,10 @@ namespace QuareTix.PV.Main.WorkflowManager
 
             _currentPageName = key;
             var page = MainPages.PageControls[key];
-            page.LoadPage();
+            // Shown first: a page loads in its window (ucPresentation's LoadPage posts its preview
+            // update to the page's handle).
             _mainPresenter.ShowPage(page);
+            page.LoadPage();
 
             UpdateButtons();
         }

@@ -1,0 +1,118 @@
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// Forms and pages of the desktop program (018) opened as the user opens them, with their
+    /// Infragistics controls (stubs/Infragistics) answering input.
+    /// </summary>
+    [Collection("Project")]
+    public class FormsTests
+    {
+        /// <summary>
+        /// The load shedding dialog (018's FormLastabwurf with ucPrioritaet): its state-of-charge
+        /// editor takes its range from the model, and a value typed into it reaches the caller's
+        /// model on OK.
+        /// </summary>
+        [Fact]
+        public void LoadSheddingDialogWritesTheTypedChargeStateBackOnOk()
+        {
+            var socSwitch = new SocSwitchModel();
+            using (var form = new FormLastabwurf(socSwitch))
+            {
+                form.Show();
+                var stop1 = Field<UltraNumericEditor>(Field<Panel>(form, "panel4").Controls[0], "numStopp1");
+                Assert.Equal(100.0, System.Convert.ToDouble(stop1.MaxValue));
+
+                stop1.Text = "80";
+                form.ValidateChildren(); // as leaving the editor does
+                Field<Button>(form, "button2").PerformClick();
+
+                Assert.Equal(80, socSwitch.Data.SOC1.Value, 6);
+            }
+        }
+
+        /// <summary>
+        /// The plans page (018's ucPlan) of a new project: its plan tree offers the plans the page
+        /// hands on (no overview plans, so that node is hidden) and shows the circuit diagram.
+        /// </summary>
+        [Fact]
+        public void PlansPageShowsTheCircuitDiagramOfANewProject()
+        {
+            try
+            {
+                NewProjectBehindTheMainWindow();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page); // shown, then loaded, as the workflow controller does
+                    page.LoadPage();
+
+                    var content = Field<Control>(page, "myPlanPage");
+                    var tree = Field<UltraTree>(content, "tviPlanTypes");
+                    Assert.False(tree.Nodes[1].Visible);
+                    Assert.Equal(0, tree.SelectedNodes[0].Index);
+                    Assert.True(Field<Panel>(content, "panel2").Visible);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The report page (018's ucPresentation) of a new project: the report templates are offered
+        /// in its selection box, and the one chosen becomes the project's report template.
+        /// </summary>
+        [Fact]
+        public void ReportPageTakesTheChosenTemplateIntoTheProject()
+        {
+            try
+            {
+                var model = NewProjectBehindTheMainWindow();
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report.CopyTo(model.ReportModel, true); // as NewProject does
+                using (var host = new Form())
+                using (var page = new ucPresentation("Report") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage();
+                    var templates = Field<ComboBox>(Field<Control>(page, "docConfigSelection"), "cb_DocumentConfig");
+                    Assert.Equal(model.ReportModel.Data.SelectedDocumentConfigId, templates.SelectedValue);
+
+                    templates.SelectedIndex = 1;
+
+                    Assert.Equal(templates.SelectedValue, model.ReportModel.Data.SelectedDocumentConfigId);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>A new project as the project tests make it, with the main window's presenter that the pages reach (cursor, status).</summary>
+        private static BravoMex.PV.Models.ProjectModel NewProjectBehindTheMainWindow()
+        {
+            var model = Project.ProjectFileTests.NewProject();
+            if (FormMain.Presenter == null)
+            {
+                new FormMain();
+            }
+            return model;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
