@@ -65,7 +65,8 @@ namespace Infragistics.Win.FormattedLinkLabel
                 this.value = value?.ToString();
                 var links = new List<(int start, int length, string href)>();
                 Text = Markup.ToText(this.value, links);
-                Links.Clear();
+                // An empty text keeps the label's own empty link: Mono's LinkLabel fails on hover with no text and no link.
+                if (Text.Length > 0) Links.Clear();
                 foreach (var (start, length, href) in links) Links.Add(start, length, href);
             }
         }
