@@ -3,12 +3,14 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using QuareTix.PV.DB;
+using QuareTix.PV.Main.Consumption;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Consumption
 {
     /// <summary>
-    /// A consumption profile imported from a CSV file (028 ConsumptionFileReader).
+    /// A consumption profile imported from a CSV file (028 ConsumptionFileReader, as 025
+    /// ConsumptionService.ImportCsvFile runs it).
     /// </summary>
     public class ConsumptionFileReaderTests : IDisposable
     {
@@ -46,6 +48,20 @@ namespace BravoMex.PV.Tests.Consumption
             // 1 July is day 182: 184 days (4416 hours) to the year's end come first in the file.
             Assert.Equal(4416 * 1000.0, values[0]);
             Assert.Equal(0.0, values[8760 - 4416]);
+        }
+
+        [Fact]
+        public void EnergyPerQuarterHourInKWh_IsImportedAsPowerInW()
+        {
+            File.WriteAllLines(_file, Enumerable.Repeat("1", 96));
+            var import = new ConsumptionImportViewModel { FileName = _file, NumberOfDays = 1, SelectedIntervall = 3 };
+            import.SelectedUnit = import.Units.IndexOf("kW*h");
+
+            new ConsumptionService(null).ImportCsvFile(import);
+
+            // 1 kWh in each quarter of an hour is a mean power of 4 kW, stored in W like every profile.
+            Assert.Empty(import.ImportErrorMessges);
+            Assert.All(import.profile, value => Assert.Equal(4000.0, value));
         }
 
         [Fact]

@@ -119,9 +119,9 @@ namespace QuareTix.PV.Main.Consumption
         {
             get
             {
-                // Indexes 0 and 2 (the unknown unit and "kW") give 1000, while "kW*h" and "W" give
-                // 1; this depends on the order of the Units list built in the constructor.
-                if( SelectedUnit == 0 || SelectedUnit == 2 )
+                // Indexes 0 to 2 (the unknown unit, "kW*h" and "kW") give 1000, while "W" gives 1;
+                // this depends on the order of the Units list built in the constructor.
+                if( SelectedUnit == 0 || SelectedUnit == 1 || SelectedUnit == 2 )
                 {
                     return 1000;
                 }

@@ -371,8 +371,9 @@ namespace QuareTix.PV.Main.Consumption
             double intervallFaktor = 60d / cvm.Intervalls[cvm.SelectedIntervall];
 
 
-            // Units 0 and 1 are scaled by UnitFactor alone, with no per-interval factor.
-            if (cvm.SelectedUnit == 0 || cvm.SelectedUnit == 1)
+            // Only energy per interval ("kW*h", unit 1) becomes a mean power through the interval
+            // factor; the other units are scaled by UnitFactor alone.
+            if (cvm.SelectedUnit != 1)
             {
                 intervallFaktor = 1;
             }
