@@ -36,7 +36,7 @@ namespace BravoMex.PV.Models
             get {
                  // A blank or whitespace-only InstallationType leaves just the name.
                  if (Data.InstallationType != null && Data.InstallationType.Trim() != "")
-                    return Data.Name + " (" + Data.InstallationType;
+                    return Data.Name + " (" + Data.InstallationType + ")";
                 return Data.Name;
             }
         }

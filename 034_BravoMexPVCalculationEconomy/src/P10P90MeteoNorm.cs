@@ -18,9 +18,9 @@ namespace BravoMex.PV.Calculation.Economy
 
         private double pFactorForP10Value(double meteoNormP10)
         {
-            // Negative because P10 lies above P50. For example, P10 = 105 gives (1 - 1.05) / -1.25
-            // = 0.04.
-            return satisfactionFactor(meteoNormP10, -1.25);
+            // Negative because P10 lies above P50, 1.28 standard deviations as P90 lies below it. For
+            // example, P10 = 105 gives (1 - 1.05) / -1.28 = 0.039.
+            return satisfactionFactor(meteoNormP10, -1.28);
         }
 
         private double satisfactionFactor(double meteoNorm, double multiplier)

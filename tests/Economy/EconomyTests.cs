@@ -23,6 +23,22 @@ namespace BravoMex.PV.Tests.Economy
             Assert.Equal(1 - 1.2816 * 0.05, new P90Calculator().GetP90ReductionFactor(p90), 2);
         }
 
+        /// <summary>
+        /// The yield distribution made from MeteoNorm's P10 and P90 passes through both.
+        /// </summary>
+        [Fact]
+        public void RepartitionFunction_PassesThroughTheMeteoNormP10AndP90()
+        {
+            var p90 = new P90Model();
+            p90.Data.P10MeteoNorm = 105;
+            p90.Data.P90MeteoNorm = 95;
+
+            var yields = new P10P90MeteoNorm().GenerateRepartitionFunction(1000, p90);
+
+            Assert.Equal(1050, yields[10], 0);
+            Assert.Equal(950, yields[90], 0);
+        }
+
         [Fact]
         public void P50_IsNotReduced()
         {
