@@ -12,10 +12,6 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public AveragePort SOC;
         public AveragePort SOCOut;
-        /// <summary>
-        /// CBatOut and OutU are registered under the same name "out_cBat", so a lookup by that name
-        /// finds only the port created first.
-        /// </summary>
         public Port<double> CBatOut;
         public AveragePort PBatOut;
         public Port<double> OutU;
@@ -59,8 +55,7 @@ namespace BravoMex.Simulation.Core
             this.SOCOut = new AveragePort(this, "SOCOut", info, Contexts.SOC, PortClassification.Output);
             this.CBatOut = new Port<double>(this, "out_cBat", info, Contexts.Capacitance, PortClassification.Output);
             this.PBatOut = new AveragePort(this, "out_PBat", info, Contexts.Power, PortClassification.Output);
-            // This uses the name "out_cBat" again, the same name as CBatOut.
-            this.OutU = new Port<double>(this, "out_cBat", info, Contexts.Voltage, PortClassification.Output);
+            this.OutU = new Port<double>(this, "out_uBat", info, Contexts.Voltage, PortClassification.Output);
             this.OutPMaxNext = new AveragePort(this, "out_PMaxBatNextStep", info, Contexts.Power, PortClassification.Output);
 
             this.InIsNowAvailable = new Port<bool>(this, "isNowAvailable", info, Contexts.YesNo, PortClassification.Input);

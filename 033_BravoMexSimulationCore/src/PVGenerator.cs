@@ -395,7 +395,7 @@ namespace BravoMex.Simulation.Core
                             f.RatioPmppZuPmppUnverschattet.NewValue = listDMppUnverschatToMpp.Average();
 
                             f.Eideal.NewValue = eVerlIdeal;
-                            pIdealMinLog += eVerlIdeal * info.StepSize;
+                            pIdealMinLog += eVerlIdeal;
                             pMinLog += eReal;
                             f.E.NewValue = eReal;
                             f.EverlustTemperatur.NewValue = eVerlTempUOC;
@@ -448,9 +448,8 @@ namespace BravoMex.Simulation.Core
                     }
 
 
-                    // P is the power summed over the fields. E multiplies it by the step size.
-                    // EIdeal multiplies by the step size a second time, because pIdealMinLog was
-                    // already multiplied by it when summed.
+                    // P is the power summed over the fields. E and EIdeal multiply the summed
+                    // powers by the step size.
                     E.NewValue = pMinLog * info.StepSize;
                     P.NewValue = pMinLog;
                     EIdeal.NewValue = pIdealMinLog * info.StepSize;

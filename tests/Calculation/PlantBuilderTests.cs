@@ -17,7 +17,7 @@ namespace BravoMex.PV.Tests
     [Collection("Engine plants")]
     public class PlantBuilderTests
     {
-        private static double IdealEnergy(string meter, params double[] irradiance)
+        private static double IdealEnergy(string meter, int step, params double[] irradiance)
         {
             var module = new ProductsPVModule
             {
@@ -36,7 +36,7 @@ namespace BravoMex.PV.Tests
             plant.AddConnection(plant.ComponentInterfaces.OfType<PVGenerator>().Single().EIdeal, energy.In);
 
             var manager = new SimulationManager(Path.Combine(Path.GetTempPath(), "BravoMex.PV.Tests.Plant"));
-            manager.LoadSystem(plant, new SimulationInfos(1, 0, 1, 0, irradiance.Length, false));
+            manager.LoadSystem(plant, new SimulationInfos(step, 0, step, 0, irradiance.Length * step, false));
             manager.StartSimulation();
             return EnergyMeter.Totals[meter];
         }
@@ -78,9 +78,11 @@ namespace BravoMex.PV.Tests
         public void ModulePlantGivesTheModulesPowerAtStcAndAtItsPartLoadPoint()
         {
             // Two steps at 1000 W/m² and 25 °C give twice the MPP power at STC (9 A x 31.5 V).
-            Assert.Equal(2 * 283.5, IdealEnergy("Stc", 1000, 1000), 1);
+            Assert.Equal(2 * 283.5, IdealEnergy("Stc", 1, 1000, 1000), 1);
             // At the datasheet's part-load irradiance the power is near its part-load point (30 V x 1.8 A).
-            Assert.Equal(54, IdealEnergy("PartLoad", 200), 0);
+            Assert.Equal(54, IdealEnergy("PartLoad", 1, 200), 0);
+            // An hourly step at STC gives the MPP power for 3600 s.
+            Assert.Equal(283.5, IdealEnergy("StcHour", 3600, 1000) / 3600, 1);
         }
     }
 }

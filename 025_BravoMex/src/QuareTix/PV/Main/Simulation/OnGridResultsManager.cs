@@ -351,9 +351,9 @@ namespace QuareTix.PV.Main.Simulation
                 for (int i = 0; i < amount; i++)
                 {
                     ResultsBattery battery = new ResultsBattery();
-                    // Subcomponent names are the base name, an underscore and the zero-based
-                    // index.
-                    string subcompName = incorperateAcBattery ? SimDict.BatterySystem + "_" + i.ToString() : SimDict.ChargingStation +"_"+ i.ToString();
+                    // Subcomponent names are the base name, "BS" or "CS" and the zero-based
+                    // index, as the plant builder names them.
+                    string subcompName = incorperateAcBattery ? SimDict.BatterySystem + "BS" + i.ToString() : SimDict.ChargingStation + "CS" + i.ToString();
                     var child = (BatterySystem)this.GetSubcomponentByName(subcompName);
 
                     pv = new SimulationManagerResult();
