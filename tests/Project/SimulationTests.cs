@@ -2,6 +2,7 @@ using System.Linq;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
 using BravoMex.Simulation.Core;
 using QuareTix.PV.Main;
 using QuareTix.PV.Main.Simulation;
@@ -50,8 +51,52 @@ namespace BravoMex.PV.Tests.Project
                 Assert.Equal(1000, lastPromille);
 
                 Assert.Equal(18, plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVModul>().Count());
-                Assert.Single(plant.ComponentInterfaces.OfType<Wechselrichter>());
+                // The shipped default inverter (5 kW AC, 96.7 % at full load) gives the engine's inverter its DC rating.
+                Assert.Equal(5000 / 0.967, plant.ComponentInterfaces.OfType<Wechselrichter>().Single().P_DC_Nenn.Value, 1);
                 Assert.Single(plant.ComponentInterfaces.OfType<EnergieBilanz>());
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An AC battery project with two battery systems: its plant runs for 12 hours (each
+        /// battery hands its voltage to its battery system), and the results manager logs each
+        /// battery system under the name the plant builder gives it (027 AddBatterySystem: "BS"
+        /// and the index).
+        /// </summary>
+        [Fact]
+        public void AcBatteryPlantRunsAndItsResultsManagerLogsEachBatterySystem()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                ProjectController.PMC.InitProjectModel(BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(t => t.Id == SystemTypeId.OnGridPVWithBatteries), Einspeisekonzept.NotSpecified);
+                var product = new ProductsBatterySystemOngrid
+                {
+                    NominalPower = 2000, MaxCharge = 2000, MaxDischarge = 2000, Coupling = BatSysCouplingType.Ac, SocMin = 0.2, SocBoostEnd = 0.9, SocEqualEnd = 0.95, NumberOfBatteriesPerString = 12, NumberOfBatteryStrings = 1,
+                    Battery = new ProductsBattery { BatteryType = BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 },
+                };
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem = product;
+                model.BatterySystemModel.ListOfBatterySystems.Add(new BatterySystemModelData { BatterySystem = product });
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OnGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var logged = string.Join(" ", results.ResultGroups.SelectMany(group => group.Loggings).Select(logging => logging.LoggingName));
+
+                Assert.Contains(SimDict.BatterySystem + "BS0", logged);
+                Assert.Contains(SimDict.BatterySystem + "BS1", logged);
+
+                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
+                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 12 * 3600, false));
+                var lastPromille = -1;
+                manager.SetStepDelegate((promille, day) => lastPromille = promille);
+                manager.StartSimulation();
+                Assert.Equal(1000, lastPromille);
             }
             finally
             {
