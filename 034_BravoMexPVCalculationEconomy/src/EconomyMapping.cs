@@ -390,7 +390,7 @@ namespace BravoMex.PV.Calculation.Economy
                     kredit.Kreditzins.Unit = String.Format(Resources.RS_CurrencyJahr, Resources.RS_Prozent);
 
                     kredit.Tilgungsfrist.Wert = model1.GetTilgungsfristString();
-                    kredit.Kreditzins.Unit = "";
+                    kredit.Tilgungsfrist.Unit = "";
                     this._economy.Kredite.Add(kredit);
                 }
             }

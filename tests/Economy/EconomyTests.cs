@@ -56,4 +56,33 @@ namespace BravoMex.PV.Tests.Economy
             Assert.All(monthly.Skip(24), f => Assert.Equal(1.0404, f));
         }
     }
+
+    /// <summary>
+    /// The economy results of a project (034 EconomyMapping, as the results page maps them).
+    /// </summary>
+    [Collection("Project")]
+    public class EconomyResultsTests
+    {
+        /// <summary>
+        /// The economy results list a credit's interest rate with its unit.
+        /// </summary>
+        [Fact]
+        public void EconomyResults_ShowTheCreditsInterestWithItsUnit()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new System.DateTime(2024, 1, 1);
+                model.EconomyModel.Data.Kredite.Add(new CreditModel());
+
+                var credit = new EconomyMapping(new EconomyWrapper(), model.EconomyModel.Data.ResultsModel, model).MapData(model).Kredite.Single();
+
+                Assert.NotEqual("", credit.Kreditzins.Unit);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+    }
 }
