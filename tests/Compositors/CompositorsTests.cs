@@ -62,8 +62,10 @@ namespace BravoMex.PV.Tests.Compositors
             Directory.CreateDirectory(dir);
             var svgPath = Path.Combine(dir, "CircuitDiagram.svg");
             var controller = new CircuitDiagramController(svgPath, new UserData(), dir, "rsvg-convert");
+            var project = SmallProject();
+            project.ProjectInfoModel.Data.AnlagenStandort.Value = "9 Field Lane\r\nRivertown";
 
-            controller.CreateCircuitDiagram(SmallProject(), new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
+            controller.CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
                 FitOption.None, ColorOption.None, true, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.Single);
 
             var svg = File.ReadAllText(svgPath);
@@ -71,12 +73,29 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.Contains("TM-400", svg);
             Assert.Contains("1 x 9", svg);
             Assert.Contains("TI-5000", svg);
+            Assert.Contains("TM-400RS_Klammer_Auf400 RS_WpRS_Klammer_Zu", svg);
             Assert.Contains("Test project", svg);
             Assert.Contains("Planning Ltd", svg);
+            Assert.Contains(">Rivertown<", svg);
 
             var png = Path.Combine(dir, "CircuitDiagram.png");
             Assert.True(controller.ConvertCircuitDiagramToPng(png));
             Assert.True(new FileInfo(png).Length > 0);
+        }
+
+        [Fact]
+        public void CircuitDiagram_WithoutPlanElementsKeepsTheFeedMeter()
+        {
+            var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+            var project = SmallProject();
+            project.AllCablesModel.SecurityDevices_BeforeConsumer = new List<SecurityDevice> { new SecurityDevice(PlanElementType.Fuse), new SecurityDevice(PlanElementType.ElectricMeter_Uni) };
+
+            new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA4) { IsLandscape = true },
+                FitOption.None, ColorOption.None, false, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.Single);
+
+            var svg = File.ReadAllText(svgPath);
+            Assert.Contains("RS_Einspeisezähler", svg);
+            Assert.DoesNotContain("RS_Sicherung", svg);
         }
 
         [Fact]

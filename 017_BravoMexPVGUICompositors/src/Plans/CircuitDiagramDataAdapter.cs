@@ -160,11 +160,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             }
             
 
-            // Without plan elements, only fuses are kept before the consumer, and without their
-            // info text.
+            // Without plan elements, only the feed meter is kept before the consumer, and without
+            // its info text.
             if (allCablesModel.FeedMeterInPossible)
             {
-                var securityDevices = allCablesModel.SecurityDevices_BeforeConsumer.Where(x => x.DeviceType == PlanElementType.Fuse);
+                var securityDevices = allCablesModel.SecurityDevices_BeforeConsumer.Where(x => x.DeviceType == PlanElementType.ElectricMeter_Uni);
                 acCable.SecurityDevicesBeforeConsumer.LineElements = CreateSecurityDevicesLineElements(securityDevices, withDeviceInfoText: false);
             }
 
@@ -378,7 +378,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
         /// <summary>
         /// Adds one line per distinct PV module, numbered from 1 and formatted as "index. maker -
-        /// name (power Wp". Outside the short version, the same number is written into every module
+        /// name (power Wp)". Outside the short version, the same number is written into every module
         /// area using that module id and version.
         /// </summary>
         private void SetLegendPvModules(IPlanLegend circuitDiagramLegend, PvGeneratorModel pvGeneratorModel, List<IModuleArea> allModuleAreas, bool isShortVersion)
@@ -400,7 +400,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 var modelName = pvModule.Name;
                 // The power is rounded to whole watts, for example 405.4 becomes "405 Wp".
                 var modelPower = $"{pvModule.SpecifiedOutputPower.Round(0)} {Resources.RS_Wp}";
-                legendEntry.AddText(indexText + Resources.RS_PunktRS + modelManufacturer + Resources.RS_Strich + modelName + Resources.RS_Klammer_Auf + modelPower, 1);
+                legendEntry.AddText(indexText + Resources.RS_PunktRS + modelManufacturer + Resources.RS_Strich + modelName + Resources.RS_Klammer_Auf + modelPower + Resources.RS_Klammer_Zu, 1);
 
                 // Hinweis: Auswahl des passende Indexes in der Legende, falls alle Texte sichtbar sind im Schaltplan
                 if (!isShortVersion)
@@ -970,7 +970,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             SetTitleBlockData(titleBlock, _svgElementIds.GetSubId(SvgElementIds.TitleBlock_SubId.CreatedBy), Resources.RS_Erstellt_duch, createdByInfo);
 
             // Hinweis: Text für das Anlagenstandort Feld im Zeichnenrahmen
-            var location = projectInfoModel.Data.AnlagenStandort.Value.Replace(Environment.NewLine, string.Empty).Split('\n').ToList();
+            var location = projectInfoModel.Data.AnlagenStandort.Value.Replace("\r", string.Empty).Split('\n').ToList();
             SetTitleBlockData(titleBlock, _svgElementIds.GetSubId(SvgElementIds.TitleBlock_SubId.SystemAddress), Resources.RS_Adresse_Anlage, location);
         }
 
