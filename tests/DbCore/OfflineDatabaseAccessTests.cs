@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
+using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.DB.Core.OfflineDatabase;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
 using QuareTix.PV.DB;
 using Xunit;
 using DatabaseAccessFlags = BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags;
@@ -69,11 +72,35 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         [Fact]
+        public void CompaniesOfAProductType_AreThoseOfTheGivenIdsOnly()
+        {
+            var db = new OfflineDatabaseAccess(MaintenanceEnd, _file);
+            Guid storage = db.GetDbEntriesInLatestVersion<Company>(null).Single(c => c.Name == "Sample Storage").Id;
+
+            Assert.Empty(db.GetCompaniesInLatestVersionMinimal<ProductsPVInverter>(null, new List<Guid> { storage }));
+        }
+
+        [Fact]
         public void EntriesModifiedAfterTheMaintenanceEnd_AreLeftOut()
         {
             var db = new OfflineDatabaseAccess(new DateTime(2019, 1, 1), _file);
 
             Assert.Empty(db.GetDbEntriesInLatestVersion<ProductsPVModule>(null));
+        }
+
+        /// <summary>
+        /// The shipped battery system's state-of-charge limits are read as fractions (002
+        /// BatterySystemCalculator: usable energy = C10 energy x (SocBoostEnd - SocMin)). Its battery
+        /// is given here, as the battery's columns are hidden strings.
+        /// </summary>
+        [Fact]
+        public void ShippedBatterySystem_UsableEnergyIsAPartOfItsC10Energy()
+        {
+            var system = new OfflineDatabaseAccess(MaintenanceEnd, _file).GetDbEntriesInLatestVersion<ProductsBatterySystemOngrid>(null).Single();
+            system.Battery = new ProductsBattery { BatteryType = BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 3.2, NumberOfCellsSerie = 16, CapacityAt10 = 100 };
+            var calculator = new BatterySystemCalculator();
+
+            Assert.InRange(calculator.CalculateBatteryEnergyInKwh(system), 0.1, calculator.CalculateEnergyC10(system));
         }
 
         [Fact]

@@ -907,18 +907,18 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
 
             string maxModifiedFilter = GetFilter_MaxModified(parameters);
             // Only the max-modified parameter is kept out of this list and re-added by
-            // GetGeneratedFilter under the same name @Id0. The two filters built next only
-            // contribute parameters; their strings are not used in the query.
+            // GetGeneratedFilter under the same name @Id0. The exclude filter built next only
+            // contributes parameters; its string is not used in the query.
             parameters.Clear();
             GetGeneratedFilter<T>(parameters, excludeFlags);
 
             string idFilter_Company = (typeof(T) == typeof(Company)) ? "latest" : "DbEntry";
-            GetIdFilter_Ids(idFilter_Company, companyIdFilter, parameters);
+            string idFilter = GetIdFilter_Ids(idFilter_Company, companyIdFilter, parameters);
 
             // Returns only companies that have at least one row in T's table, with name-only
             // objects and no linked entries.
             string query = $"select latest.Id, latest.Version, latest.DbUserId, latest.Name from {companyTable} as latest join DbEntry on DbEntry.Id = latest.Id and DbEntry.Version = latest.Version" +
-                           $" where latest.Id in (select CompanyId from {dbEntryTable}) and {maxModifiedFilter} order by latest.Name";
+                           $" where latest.Id in (select CompanyId from {dbEntryTable}) and {maxModifiedFilter} and {idFilter} order by latest.Name";
             return ReadDbEntriesWithSqlQuery<DbEntryMinimal>(query, parameters, miscFlags, DatabaseAccessFlags.IncludeFlags.None);
         }
 

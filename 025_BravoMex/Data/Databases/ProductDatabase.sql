@@ -26,6 +26,8 @@
 -- Dates as text 'yyyy-MM-dd HH:mm:ss' (UTC), all before any maintenance end the program
 -- passes (DbEntry.Modified < @Id0, PublishDate < @Id0).
 -- DatabaseVersion: OfflineDatabaseAccess accepts only major version 4.
+-- Values in the units the program reads: inverter and battery-system powers in W,
+-- efficiencies and states of charge as fractions, a battery's RatedVoltage per cell.
 
 CREATE TABLE DbEntry (
   Id uniqueidentifier NOT NULL,
@@ -541,13 +543,13 @@ INSERT INTO Product_Battery (Id, Version, Name, Description, LastOnlineUpdateAt,
   Length, Width, Height, Weight) VALUES
   ('c464a837-0321-44bb-978d-071022f889b0', 1, 'SB-LFP 100Ah', 'Lithium iron phosphate battery 51.2 V', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
-   201, 51.2, 16, 1, 0.01, 3.0,
+   201, 3.2, 16, 1, 0.01, 3.0,
    20000.0, 12000.0, 8000.0, 6000.0,
    90.0, 95.0, 98.0, 100.0, 100.0, 100.0,
    480.0, 440.0, 180.0, 48.0),
   ('55555555-5555-5555-0000-000000000002', 1, 'SB-AGM 200Ah', 'Lead acid AGM battery 12 V', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
-   103, 12.0, 6, 1, 0.004, 3.0,
+   103, 2.0, 6, 1, 0.004, 3.0,
    3000.0, 1200.0, 800.0, 600.0,
    120.0, 140.0, 160.0, 190.0, 200.0, 220.0,
    522.0, 240.0, 224.0, 62.0);
@@ -563,7 +565,7 @@ INSERT INTO Product_BatteryInverter (Id, Version, Name, Description, LastOnlineU
    230.0, 4400.0, 5000.0, 4600.0, 50.0,
    48.0, 41.0, 63.0, 110.0,
    25.0, 4.0,
-   0.0, 85.0, 90.0, 93.0, 94.0, 95.0, 94.5, 93.5,
+   0.0, 0.85, 0.90, 0.93, 0.94, 0.95, 0.945, 0.935,
    3, 2, 4);
 
 INSERT INTO Product_BatterySystem (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
@@ -574,9 +576,9 @@ INSERT INTO Product_BatterySystem (Id, Version, Name, Description, LastOnlineUpd
   BatteryId, BatteryVersion, NumberOfBatteriesPerString, NumberOfBatteryStrings, AdditionalGenerators) VALUES
   ('a6effb6c-0085-41de-88ab-59e6c7a91b8f', 1, 'SBS-5 AC', 'AC-coupled battery system 5 kW with 2 x SB-LFP 100Ah', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
-   5.0, 95.0, 95.0, 1,
-   0.0, 85.0, 90.0, 94.0, 95.0, 95.5, 95.5, 95.0,
-   10.0, 30.0, 90.0, 95.0, 100.0, 100.0,
+   5000.0, 5000.0, 5000.0, 1,
+   0.0, 0.85, 0.90, 0.94, 0.95, 0.955, 0.955, 0.95,
+   0.1, 0.3, 0.9, 0.95, 1.0, 1.0,
    2.0, 2.0, 2.0, 14.0, 30.0,
    'c464a837-0321-44bb-978d-071022f889b0', 1, 2, 1, 0);
 
