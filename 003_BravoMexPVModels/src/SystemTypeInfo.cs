@@ -47,7 +47,7 @@ namespace BravoMex.PV.Models
 
     public bool HasElectricCar
     {
-      get { return ID.ToString().Contains("E_Car"); }
+      get { return ID.ToString().Contains("EMobility"); }
     }
 
     public bool HasElectricCarAndStorage
@@ -84,7 +84,7 @@ namespace BravoMex.PV.Models
 
     public bool HasThermal
     {
-      get { return ID.ToString().Contains("Heatpump"); }
+      get { return ID.ToString().Contains("Thermal"); }
     }
 
     #endregion

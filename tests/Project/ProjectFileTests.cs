@@ -34,14 +34,7 @@ namespace BravoMex.PV.Tests.Project
                 var model = NewProject();
                 model.ProjectInfoModel.Data.Projekttitel.Value = "Round trip";
                 model.PvGeneratorModel.Data.ModuleAreaList[0].Data.Name = "South roof";
-                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };
-                // The thermal page puts the chosen warm water profile in.
-                double[] Flat(int n) => Enumerable.Repeat(1.0, n).ToArray();
-                model.ThermalModel.Data.WarmwaterProfile = new WarmwaterProfile
-                {
-                    Id = "Flat", Name = "Flat", Year = Flat(12), Week = Flat(7), Monday = Flat(24), Tuesday = Flat(24), Wednesday = Flat(24),
-                    Thursday = Flat(24), Friday = Flat(24), Saturday = Flat(24), Sunday = Flat(24),
-                };
+                FillAsThePagesDo(model);
 
                 Save.SaveProjectNoZip();
 
@@ -64,6 +57,44 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// The cars of a project with e-mobility are saved and read back (the loader reads them only
+        /// for system types with an electric car).
+        /// </summary>
+        [Fact]
+        public void ElectricVehiclesAreSavedAndLoadedBack()
+        {
+            try
+            {
+                var model = NewProject(SystemTypeId.OnGridPVWithEMobility);
+                model.ElectricVehiclesModel.ListOfCars[0].Data.AnzahlFahrzeuge = 2;
+                FillAsThePagesDo(model);
+
+                Save.SaveProjectNoZip();
+
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel)); // stops at the thermal step (see above)
+                Assert.Equal(2, ProjectController.ProjectModel.ElectricVehiclesModel.ListOfCars[0].Data.AnzahlFahrzeuge);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        private static void FillAsThePagesDo(BravoMex.PV.Models.ProjectModel model)
+        {
+            model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };
+            // The thermal page puts the chosen warm water profile in.
+            double[] Flat(int n) => Enumerable.Repeat(1.0, n).ToArray();
+            model.ThermalModel.Data.WarmwaterProfile = new WarmwaterProfile
+            {
+                Id = "Flat", Name = "Flat", Year = Flat(12), Week = Flat(7), Monday = Flat(24), Tuesday = Flat(24), Wednesday = Flat(24),
+                Thursday = Flat(24), Friday = Flat(24), Saturday = Flat(24), Sunday = Flat(24),
+            };
+        }
+
         private static void LoadStep(string name, object argument) =>
             typeof(Load).GetMethod(name, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] { argument });
 
@@ -74,7 +105,7 @@ namespace BravoMex.PV.Tests.Project
         /// are in the shipped database too, but their readers look their columns up by hidden names
         /// (013 TariffLoader, BatteryLoader, OffgridInverterLoader), so their template entries stay.
         /// </summary>
-        internal static BravoMex.PV.Models.ProjectModel NewProject()
+        internal static BravoMex.PV.Models.ProjectModel NewProject(SystemTypeId? systemType = null)
         {
             ProjectController.PMC = new ProjectModelController();
             var model = ProjectController.ProjectModel;
@@ -87,7 +118,7 @@ namespace BravoMex.PV.Tests.Project
             model.BackupGeneratorModel.Data.ProductsGenerator = ProjectController.GetDefaultDatabaseEntry<ProductsGenerator>();
             model.ElectricVehiclesModel.ListOfCars[0].Data.CarAndStation = ProjectController.GetDefaultDatabaseEntry<ProductsCarAndStation>();
             model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
-            ProjectController.PMC.InitProjectModel(ProjectTypeList.GetListOfSystemTypes().First(), Einspeisekonzept.NotSpecified);
+            ProjectController.PMC.InitProjectModel(ProjectTypeList.GetListOfSystemTypes().First(x => systemType == null || x.Id == systemType), Einspeisekonzept.NotSpecified);
             ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null); // read at the start
             ProgramManagement.Ini.PvModuleDegradation.CopyTo(model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleDegradationModel);
             return model;

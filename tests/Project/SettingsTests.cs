@@ -39,5 +39,33 @@ namespace BravoMex.PV.Tests.Project
                 Call(ProgramManagement.Ini, "LoadForTests");
             }
         }
+
+        /// <summary>
+        /// A wiring limit switch set as the default (the parameters dialog's "calculate sizing
+        /// factor") is saved with the settings and copied into a new project's limits.
+        /// </summary>
+        [Fact]
+        public void WiringLimitsSwitchIsKeptForNewProjects()
+        {
+            try
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath);
+                ProgramManagement.Ini.Verschaltung.Grenzen.AssignFrom(new VerschaltungsGrenzen { IstDimFaktorBerechnen = true });
+                Call(ProgramManagement.Ini, "SaveForTests");
+                Call(ProgramManagement.Ini, "LoadForTests");
+
+                var limits = new VerschaltungsGrenzen();
+                ProgramManagement.Ini.Verschaltung.Grenzen.CopyTo(limits);
+
+                Assert.True(limits.IstDimFaktorBerechnen);
+            }
+            finally
+            {
+                File.Delete(ProgramManagement.Paths.IniPath);
+                File.Delete(ProgramManagement.Paths.StuecklistenIniFilePath);
+                Call(ProgramManagement.Ini, "LoadForTests");
+            }
+        }
     }
 }

@@ -160,7 +160,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             }
             if (this.istDimFaktorBerechnen != string.Empty)
             {
-                grenzen.IstDimFaktorBerechnen = false;
+                grenzen.IstDimFaktorBerechnen = this.istDimFaktorBerechnen.ToBool();
             }
             // Switch values are parsed with ToBool. AssignFrom writes them with ToInvString, so a
             // saved switch is read back through that pair.
