@@ -83,6 +83,29 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// A project file from before the combined consumer device lists keeps its two-way meter
+        /// after the consumer.
+        /// </summary>
+        [Fact]
+        public void OlderFilesTwoWayMeterIsKept()
+        {
+            try
+            {
+                var model = NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var xml = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVData { AllCables = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataAllCables { HasFeedMeterInOut = true } };
+                var load = typeof(Load).Assembly.GetType("BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml.LoadAllCablesModel").GetMethod("Load", BindingFlags.Static | BindingFlags.NonPublic);
+
+                var cables = (AllCablesModel)load.Invoke(null, new object[] { model.AllCablesModel, xml, model.AllInverterModel, model.SystemTypeInfo, true, false });
+
+                Assert.True(cables.HasFeedMeterInOut);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
         private static void FillAsThePagesDo(BravoMex.PV.Models.ProjectModel model)
         {
             model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };

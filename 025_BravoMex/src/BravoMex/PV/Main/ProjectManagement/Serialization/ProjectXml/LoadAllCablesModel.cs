@@ -65,7 +65,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
                 var afterConsumer = new List<SecurityDevice>();
                 afterConsumer.AddRange(SecurityDevice.GetListSecurityDevices(ConvertToTupleListForLoading(cables.SecurityDevices_BeforeFeedMeterInOut)));
                 if (cables.HasFeedMeterInOut)
-                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni));
+                    afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Bi));
                 afterConsumer.AddRange(SecurityDevice.GetListSecurityDevices(ConvertToTupleListForLoading(cables.SecurityDevices_AfterFeedMeterInOut)));
                 if (cables.HasHouseConnection)
                     afterConsumer.Add(new SecurityDevice(Infrastructure.Common.Enums.PlanElementType.HouseConnection));
