@@ -27,7 +27,7 @@
 -- passes (DbEntry.Modified < @Id0, PublishDate < @Id0).
 -- DatabaseVersion: OfflineDatabaseAccess accepts only major version 4.
 -- Values in the units the program reads: inverter and battery-system powers in W,
--- efficiencies and states of charge as fractions, a battery's RatedVoltage per cell.
+-- efficiencies, states of charge and a module's IncreaseU0 as fractions, a battery's RatedVoltage per cell.
 
 CREATE TABLE DbEntry (
   Id uniqueidentifier NOT NULL,
@@ -489,14 +489,14 @@ INSERT INTO Product_PVModule (Id, Version, Name, Description, LastOnlineUpdateAt
    'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
    0, 0, 108, 3, 0.5, 1,
    NULL, NULL, 1, 1134.0, 1722.0, 30.0, 30.0, 21.5,
-   400.0, 31.0, 12.9, 37.1, 13.8, 3.0,
+   400.0, 31.0, 12.9, 37.1, 13.8, 0.03,
    1, 200.0, 30.4, 2.58, 35.3, 2.76, -100.2, 6.624, -0.0035,
    0.95, 1000.0, NULL, 0, 0, 0),
   ('22222222-2222-2222-0000-000000000002', 1, 'SP-330P', 'Polycrystalline module 330 W with power optimizer', '2020-01-01 00:00:00', NULL, 1,
    'c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 0,
    1, 0, 72, 3, 0.5, 0,
    'bbbe7286-520d-4760-a53d-30fb101d2af5', 1, 1, 992.0, 1956.0, 40.0, 35.0, 22.0,
-   330.0, 37.6, 8.78, 46.0, 9.28, 3.0,
+   330.0, 37.6, 8.78, 46.0, 9.28, 0.03,
    1, 200.0, 36.8, 1.75, 43.9, 1.86, -142.6, 4.64, -0.004,
    0.95, 1000.0, NULL, 0, 0, 0);
 

@@ -364,8 +364,8 @@ namespace QuareTix.PV.Main.WorkflowManager
                     new CableController(model.AllCablesModel, model.AllInverterModel, model.AcGridModel, model.PvGeneratorModel.Data.ModuleAreaList);
                 double practicalLosses = ctrl.GetRelativeCableLosses_AllInverter();
                 // Relative losses are a fraction, scaled to percent, e.g. 0.0123 becomes "1.23 %",
-                // followed by the absolute loss in kWh.
-                AC_LeitungenDifferenzAusgabe = string.Format("{0:N2} % ({1:N1} kWh)", (practicalLosses * 100).Round(2), ctrl.GetCableLosses_AllInverter().Round(1));
+                // followed by the absolute loss in W.
+                AC_LeitungenDifferenzAusgabe = string.Format("{0:N2} % ({1:N1} W)", (practicalLosses * 100).Round(2), ctrl.GetCableLosses_AllInverter().Round(1));
             }
             catch
             {
