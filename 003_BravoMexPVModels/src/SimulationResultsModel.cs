@@ -417,12 +417,10 @@ namespace BravoMex.PV.Models
             //Hourly values to SUM Values
             for (int i = 0; i < sumEnergyFomstorageUsableForCar.HourlyValuesSI.Count; i++)
             {
-                // Hour i is given the time i * 3600 s and counted in month y when MonthEndTimes[y]
-                // < time <= MonthEndTimes[y + 1]. For example, i = 744 is 2,678,400 s and still
-                // falls in January, while i = 745 falls in February. Hour 0 (time 0) is not above
-                // MonthEndTimes[0], so it adds to the yearly sum but to no month. Hours past
-                // 3.1536E+07 s also land in no month.
-                int timeInSec = i * 3600;
+                // Hour i ends at (i + 1) * 3600 s (the results file marks each hour's end) and is
+                // counted in month y when MonthEndTimes[y] < time <= MonthEndTimes[y + 1]. For
+                // example, i = 743 ends at 2,678,400 s and still falls in January.
+                int timeInSec = (i + 1) * 3600;
                 for (int y = 0; y < 12; y++)
                 {
                     if (timeInSec > MonthEndTimes[y] && timeInSec <= MonthEndTimes[y + 1])
