@@ -559,7 +559,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
 
         // mppIndex is zero-based. It is compared against the MPPT1 count, then against MPPT1 plus
         // MPPT2. Anything beyond falls to MPPT3. The limits are in W and are converted to kW.
-        return (mppIndex <= inverters.Inverter.Data.DbInverter.MPPT1_NrOf ? inverters.Inverter.Data.DbInverter.MPPT1_MaxPower :
+        return (mppIndex < inverters.Inverter.Data.DbInverter.MPPT1_NrOf ? inverters.Inverter.Data.DbInverter.MPPT1_MaxPower :
                 mppIndex < inverters.Inverter.Data.DbInverter.MPPT1_NrOf + inverters.Inverter.Data.DbInverter.MPPT2_NrOf ? inverters.Inverter.Data.DbInverter.MPPT2_MaxPower :
                 inverters.Inverter.Data.DbInverter.MPPT3_MaxPower) * quantity / 1000d;
     }

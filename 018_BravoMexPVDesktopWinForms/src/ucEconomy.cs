@@ -535,15 +535,15 @@ namespace BravoMex.PV.Desktop.WinForms
 		private void LoadWorkflowControlInformation()
 		{
 			labelEconomySettings.Text =
-				string.Format("{0} {1} {2}", Properties.Resources.RS_Betrachtungszeitraum, this.EconomyModelData.Betrachtungszeitraum, Properties.Resources.RS_Jahre);
+				string.Format("{0} {1} {2}\n", Properties.Resources.RS_Betrachtungszeitraum, this.EconomyModelData.Betrachtungszeitraum, Properties.Resources.RS_Jahre);
 
 			labelEconomySettings.Text +=
-				Properties.Resources.RS_Kapitalzins + @": " + Math.Round(EconomyModelData.Kapitalzins * 100, 2).ToString(CultureInfo.CurrentCulture) + @" %\n";
+				Properties.Resources.RS_Kapitalzins + @": " + Math.Round(EconomyModelData.Kapitalzins * 100, 2).ToString(CultureInfo.CurrentCulture) + " %\n";
 
 			labelEconomySettings.Text +=
 				Properties.Resources.RS_Investitionskosten + @": "
 				+ Math.Round(EconomyModel.GetGesamtInvestionskosten(ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Generatorleistung), 2).ToString(CultureInfo.CurrentCulture) +
-				@" " + CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol + @"\n";
+				@" " + CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol + "\n";
 		}
 
 		/// <summary>

@@ -1,0 +1,72 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// What the desktop program's pages (018) hand to the model and show, worked through their own
+    /// code with concrete values.
+    /// </summary>
+    public class PresentersTests
+    {
+        /// <summary>
+        /// The battery page's load chart for a battery coupled at one MPP of the PV inverter takes
+        /// that MPP's power: the second MPP (zero-based index 1) of an inverter with one MPP of
+        /// type 1 and one of type 2 is an MPP of type 2.
+        /// </summary>
+        [Fact]
+        public void BatteryPageTakesThePowerOfTheMppTheBatteryIsCoupledAt()
+        {
+            var inverter = new WrModel();
+            var product = inverter.Data.Inverter.Data.DbInverter;
+            product.MPPT1_NrOf = 1;
+            product.MPPT2_NrOf = 1;
+            product.MPPT1_MaxPower = 6000;
+            product.MPPT2_MaxPower = 3000;
+            var page = FormatterServices.GetUninitializedObject(typeof(ucBatterySystem));
+            var maxPower = typeof(ucBatterySystem).GetMethod("GetMaxPowerFromInverter", BindingFlags.Instance | BindingFlags.NonPublic,
+                null, new[] { typeof(InverterModelData), typeof(bool), typeof(int) }, null);
+
+            Assert.Equal(3.0, (double)maxPower.Invoke(page, new object[] { inverter.Data, false, 1 }), 6);
+        }
+    }
+
+    /// <summary>The pages that read the current project (see FormsTests for how they are opened).</summary>
+    [Collection("Project")]
+    public class ProjectPagesTests
+    {
+        /// <summary>
+        /// The economy page's summary of the economic parameters (period, interest rate, investment
+        /// costs) gives each on its own line.
+        /// </summary>
+        [Fact]
+        public void EconomyPageShowsTheEconomicParametersOneALine()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.EconomyModel.Data.Kapitalzins = 0.015;
+                using (var page = new ucEconomy("Economy"))
+                {
+                    // the summary part of LoadPage (the rest checks the plant, which needs the
+                    // engine's results file and its hidden separators)
+                    typeof(ucEconomy).GetMethod("LoadWorkflowControlInformation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                    var lines = ((Label)typeof(ucEconomy).GetField("labelEconomySettings", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text
+                        .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    Assert.Equal(3, lines.Length);
+                    Assert.EndsWith("1.5 %", lines[1]);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+    }
+}
