@@ -70,7 +70,7 @@ namespace BravoMex.Infrastructure.Shared
             // pair, List takes anything with at least one comma, and Value takes the rest only
             // when it neither starts with "(" nor ends with ")". For example, "PNomConv=2500"
             // gives Value "2500".
-            Regex propertyRegex = new Regex(@"^([a-zA-Z0-9_]+=((?<Tuple>\((.*)\))|(?<List>(.*,)+(.*)?)|(?!\()(?<Value>.*)(?<!\))))$", RegexOptions.Compiled);
+            Regex propertyRegex = new Regex(@"^((?<Name>[a-zA-Z0-9_]+)=(\((?<Tuple>.*)\)|(?<List>(.*,)+(.*)?)|(?!\()(?<Value>.*)(?<!\))))$", RegexOptions.Compiled);
             // Only public properties are returned, so the private isValid flag can never be set
             // from file content.
             PropertyInfo[] ondFileProperties = typeof(OndFile).GetProperties();
