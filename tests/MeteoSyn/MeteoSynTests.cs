@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using BravoMex.Common;
+using QuareTix.PV.Contracts;
+using QuareTix.PV.Main.Meteo;
 using QuareTix.MeteoSyn.Api;
 using Xunit;
 
@@ -102,7 +104,7 @@ namespace BravoMex.PV.Tests.MeteoSyn
             Assert.Throws<FileNotFoundException>(() => minutes.GetMinutes(Path.Combine(_dataDir, "none.wbv"), true));
         }
 
-        private static string WriteWbv(string dir, string name, string country, Func<int, double> irradiance)
+        internal static string WriteWbv(string dir, string name, string country, Func<int, double> irradiance)
         {
             var file = Path.Combine(dir, name + ".wbv");
             var header = new WbvHeader
@@ -118,6 +120,50 @@ namespace BravoMex.PV.Tests.MeteoSyn
             }
             new WBVFileWriter().Write(file, header, content);
             return file;
+        }
+    }
+
+    [Collection("Project")]
+    public class MeteoFastSelectionTests
+    {
+        [Fact]
+        public void AClimateFileOutsideTheDataFolderSelectsTheLocationOfTheSameName()
+        {
+            var api = QuareTix.PV.IoC.IoCFactory.Resolve<IMeteoSynApi>();
+            string dataDir = Path.Combine(Path.GetTempPath(), "bravomex-test-meteosyn");
+            string other = Path.Combine(Path.GetTempPath(), "meteosyn_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(other);
+            var files = new[] { MeteoSynTests.WriteWbv(dataDir, "Aachen", "DEU", h => 0), MeteoSynTests.WriteWbv(dataDir, "Zittau", "DEU", h => 0) };
+            try
+            {
+                api.InitializeDatabase(true, false);
+                // the same place, named in capitals, not in the data folder
+                string project = MeteoSynTests.WriteWbv(other, "ZITTAU", "DEU", h => 0);
+                var view = new View();
+                var presenter = new MeteoFastSelectionPresenter(view, null, null, null, files[0]);
+                presenter.Initialize();
+
+                presenter.SelectLocation(project);
+
+                Assert.Equal(api.GetGuidForWbv(files[1]), view.ViewModel.SelectedLoactionId);
+            }
+            finally
+            {
+                Array.ForEach(files, File.Delete);
+                File.Delete(Path.Combine(dataDir, MeteoSynApi.SelectedLocationFile));
+                Directory.Delete(other, true);
+                api.InitializeDatabase(true, false);
+            }
+        }
+
+        private class View : IDbEditView<MeteoFastSelectionViewModel>
+        {
+            public MeteoFastSelectionViewModel ViewModel { get; set; }
+
+            public void Initialize()
+            {
+                if (ViewModel != null) ViewModel.OnRefreshView = new DelegateCommand(() => { });
+            }
         }
     }
 }

@@ -314,6 +314,7 @@ namespace QuareTix.PV.Main.Meteo
                 string locationName = file.Header.Name;
                 string countryName = file.Header.Country;
                 _viewModel.SelectedLoactionId = _meteoSynApi.GetGuidForWbv(_climateFileName);
+                Guid fileLocationId = _viewModel.SelectedLoactionId;
                 // The Location is fetched before the name matching, so the returned value reflects
                 // the file's own ID even when the combo selection ends up differing.
                 Location l = _meteoSynApi.GetLocation(_viewModel.SelectedLoactionId);
@@ -333,9 +334,10 @@ namespace QuareTix.PV.Main.Meteo
                 // Has to run after SelectedCountryId is set, because it rebuilds the site list
                 // from that country and may overwrite SelectedLoactionId.
                 SetLocationsForCountry();
-                // The file's ID counts only if it is one of the sites listed for the matched
-                // country; otherwise this yields Guid.Empty.
-                Guid selectedLocationId = _alleStandOrtNamen.Where(x => x.Value.ID == _viewModel.SelectedLoactionId).
+                // The file's ID (as read before SetLocationsForCountry changed the selection) counts
+                // only if it is one of the sites listed for the matched country; otherwise this
+                // yields Guid.Empty.
+                Guid selectedLocationId = _alleStandOrtNamen.Where(x => x.Value.ID == fileLocationId).
                                               Select(x => x.Value.ID).FirstOrDefault();
 
                 if (selectedLocationId == Guid.Empty)
