@@ -23,7 +23,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
     using ProjectModel = BravoMex.PV.Models.ProjectModel;
     public class StuecklistenController
     {
-        readonly char mmSplitChar = '#';
+        readonly char mmSplitChar = '_';
         private ProjectModel _projectModel;
         private IStueckliste _defaultStueckliste = new StuecklisteIni();
         /// <summary>
@@ -461,10 +461,10 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
         }
 
         /// <summary>
-        /// This builds the cable ID from the cable kind and the part after '#' in each overview key
-        /// of the same kind, then adds the conductor material. Every matching key adds its part.
-        /// For example, two AC keys "A#x" and "B#y" give the AC prefix followed by "x" and then
-        /// "y". The ID is empty when nothing matches.
+        /// This builds the cable ID from the cable kind and the cross-section (the part after the
+        /// first '_') of each overview key of the same kind, then adds the conductor material. Every
+        /// matching key adds its part. For example, two AC keys "0_4_AC" and "0_6_AC" give the AC
+        /// prefix followed by "4" and then "6". The ID is empty when nothing matches.
         /// </summary>
         private string getCablelength(List<string> cable, SortedDictionary<string, double> overview)
         {
@@ -474,8 +474,6 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                 if (cable[0].Contains(Resources.RS_ACKabel) && cableOverview.Key.Contains(Resources.RS_ACKabel))
                 {
                     value += Strings.mmAC;
-                    // Index 1 of the split requires the overview key to contain '#'. A key without
-                    // it throws IndexOutOfRangeException here.
                     value += cableOverview.Key.Split(mmSplitChar)[1];
                 }
                 if (cable[0].Contains(Resources.RS_DC_Leitung) && cableOverview.Key.Contains(Resources.RS_DC_Leitung))
