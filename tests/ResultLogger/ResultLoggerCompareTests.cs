@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using BravoMex.PV.Internal.ResultLogger;
 using Xunit;
@@ -43,6 +44,37 @@ namespace BravoMex.PV.Tests.ResultLogger
             Assert.Equal("error", form.listView1.Items[2].SubItems[2].Text);
             Assert.False(Directory.Exists(logger.DirTempResults));
             form.Dispose();
+        }
+
+        [Fact]
+        public void Compare_ReadsTheNumbersInTheGermanCultureTheRunsWriteThem()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
+                var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
+                logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
+                SaveResults(logger, "a", "Ertrag;200,5;kWh");
+                SaveResults(logger, "b", "Ertrag;199,5;kWh");
+
+                var form = logger.formresultLogger;
+                form.Show();
+                form.comboBoxWert1.SelectedItem = "a";
+                form.comboBoxWert2.SelectedItem = "b";
+                form.checkedListBoxProj.SetItemChecked(0, true);
+                form.buttonVergleichen.PerformClick();
+
+                // A difference of 1 kWh, 0,5 % of 200,5: the gold band (0.1 to 1 %).
+                var found = form.listView1.Items[1];
+                Assert.Equal(("-1", Color.Gold), (found.SubItems[4].Text, found.BackColor));
+                form.Dispose();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         private static void SaveResults(BravoMex.PV.Internal.ResultLogger.ResultLogger logger, string folder, params string[] lines)

@@ -260,8 +260,8 @@ namespace BravoMex.PV.Internal.ResultLogger
 
             try
             {
-                aktuelleZahlDecimal = double.Parse(aktuelleZahl, CultureInfo.InvariantCulture);
-                referenzZahlDecimal = double.Parse(referenzZahl, CultureInfo.InvariantCulture);
+                aktuelleZahlDecimal = double.Parse(aktuelleZahl, CultureInfo.CurrentCulture);
+                referenzZahlDecimal = double.Parse(referenzZahl, CultureInfo.CurrentCulture);
             }
             catch (Exception)
             { return "-"; }
@@ -275,7 +275,7 @@ namespace BravoMex.PV.Internal.ResultLogger
             { return "n.a."; }
 
             // Reference minus current, rounded to 3 places, e.g. reference 105.5 and current 100
-            // -> "5.5". Inputs must use "." as decimal separator, since parsing is invariant.
+            // -> "5.5". Inputs are read in the current culture, the one the runs write them in.
             return (referenzZahlDecimal - aktuelleZahlDecimal).Round(3).ToString();
         }
         private string BerechneRelativeAbweichung(string aktuelleZahl, string referenzZahl)
@@ -285,8 +285,8 @@ namespace BravoMex.PV.Internal.ResultLogger
 
             try
             {
-                aktuelleZahlDecimal = double.Parse(aktuelleZahl, CultureInfo.InvariantCulture);
-                referenzZahlDecimal = double.Parse(referenzZahl, CultureInfo.InvariantCulture);
+                aktuelleZahlDecimal = double.Parse(aktuelleZahl, CultureInfo.CurrentCulture);
+                referenzZahlDecimal = double.Parse(referenzZahl, CultureInfo.CurrentCulture);
             }
             catch (Exception)
             { return "-"; }
@@ -818,9 +818,9 @@ namespace BravoMex.PV.Internal.ResultLogger
                     return ret;
                 }
 
-                // Only the relative-deviation text reaches this method. "-", "n.a." and "" fail to
-                // parse and stay white.
-                abweichung = float.Parse(test, CultureInfo.InvariantCulture);
+                // Only the relative-deviation text reaches this method, written in the current
+                // culture. "-", "n.a." and "" fail to parse and stay white.
+                abweichung = float.Parse(test, CultureInfo.CurrentCulture);
             }
             catch (Exception)
             { return ret; }
