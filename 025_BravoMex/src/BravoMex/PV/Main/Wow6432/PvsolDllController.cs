@@ -40,7 +40,7 @@ namespace BravoMex.PV.Main.Wow6432
 
         public void SetLanguage()
         {
-            SendAndWait(PvsolDllCommands.PvsolDllSetLanguage, PvsolDllCommands.PvsolDllSetLanguageDone, System.Threading.Thread.CurrentThread.CurrentUICulture.Name);
+            SendAndWait(PvsolDllCommands.PvsolDllSetLanguage, PvsolDllCommands.PvsolDllSetLanguageDone, System.Threading.Thread.CurrentThread.CurrentUICulture.ThreeLetterISOLanguageName);
         }
 
         public void SetHelpPath(string helpPath)
