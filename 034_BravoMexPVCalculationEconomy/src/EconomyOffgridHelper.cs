@@ -69,9 +69,9 @@ public class EconomyOffgridHelper
 					// Fuel cost grows by the yearly price rise percent, compounded from year 0, so
 					// year 0 carries no increase.
 					num2 += JahresBrennstoffkosten * Math.Pow(1.0 + EconomyModel.Data.OffgridBrennstoffPreissteigerung / 100.0, i);
-					// Discounts the year back to year 0 at the capital interest percent; one-off
-					// labour, cable and other costs stay undiscounted.
-					num += num2 * (1.0 / Math.Pow(1.0 + EconomyModel.Data.Kapitalzins / 100.0, i));
+					// Discounts the year back to year 0 at the capital interest rate (a fraction);
+					// one-off labour, cable and other costs stay undiscounted.
+					num += num2 * (1.0 / Math.Pow(1.0 + EconomyModel.Data.Kapitalzins, i));
 				}
 				// Energy used over the whole period; if it is zero the division gives infinity or
 				// NaN rather than throwing.

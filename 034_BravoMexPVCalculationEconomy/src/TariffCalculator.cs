@@ -389,11 +389,12 @@ namespace BravoMex.PV.Calculation.Economy
                         var ecostsAfterPV = electricityCostsTotal * MonthlyDegradation[monthCount] * (energyUsage);
 
                         // The yearly heating-rod energy is spread evenly, one twelfth per month,
-                        // before the heat price and its increase are applied.
-                        var heatCosts = (HeatingRodEnergy / 12 * ArbeitspreisWaerme) * PriceIncreaseThermal.Monthly[monthCount];
+                        // before the heat price and its increase are applied. The heat figures are
+                        // the whole project's, so only the first account carries them.
+                        var heatCosts = i == 0 ? (HeatingRodEnergy / 12 * ArbeitspreisWaerme) * PriceIncreaseThermal.Monthly[monthCount] : 0;
                         // Added only when the thermal model has a heat pump and a heat-pump tariff
                         // exists. It uses the share of heat-pump electricity covered by solar.
-                        var heatpumpETariff = Project.ThermalModel.HasWaermepumpe && Project.EconomyModel.Data.WaermepumpenTarifVorhanden ? (HeatpumpEnergyCoveredBySolar / 12 * ArbeitspreisWaermepumpenStrom) * PriceIncreaseWaermepumpenStrom.Monthly[monthCount] : 0;// Workaround für Sparmodell mit Wärmepumpe
+                        var heatpumpETariff = i == 0 && Project.ThermalModel.HasWaermepumpe && Project.EconomyModel.Data.WaermepumpenTarifVorhanden ? (HeatpumpEnergyCoveredBySolar / 12 * ArbeitspreisWaermepumpenStrom) * PriceIncreaseWaermepumpenStrom.Monthly[monthCount] : 0;// Workaround für Sparmodell mit Wärmepumpe
 
                         savingsAmount += ecostsAfterPV + heatCosts + heatpumpETariff;
 
@@ -433,9 +434,9 @@ namespace BravoMex.PV.Calculation.Economy
                         var electricityCostsBefore = Energiekonto.Data.Verbrauch.Value[monthCount % 12] * Savings.TOUResultsperTariffList[i].GetEnergyRateWithoutPV(monthCount % 12) * PriceIncrease.Monthly[monthCount];
                         // Heat costs before PV count only without a heat pump. With a heat pump,
                         // its electricity is added below instead.
-                        var electricityCostsBeforePV = Project.ThermalModel.HasWaermepumpe ? 0 : (TotalHeatConsumption / 12 * ArbeitspreisWaerme) * PriceIncreaseThermal.Monthly[monthCount];
+                        var electricityCostsBeforePV = i > 0 || Project.ThermalModel.HasWaermepumpe ? 0 : (TotalHeatConsumption / 12 * ArbeitspreisWaerme) * PriceIncreaseThermal.Monthly[monthCount];
                         heatCostsBeforeTotal += electricityCostsBeforePV;
-                        var electricityCostsBeforePVNoHeatpump = (TotalHeatpumpEnergyElectric / 12 * ArbeitspreisWaermepumpenStrom) * PriceIncreaseWaermepumpenStrom.Monthly[monthCount];
+                        var electricityCostsBeforePVNoHeatpump = i == 0 ? (TotalHeatpumpEnergyElectric / 12 * ArbeitspreisWaermepumpenStrom) * PriceIncreaseWaermepumpenStrom.Monthly[monthCount] : 0;
 
                         // Die Wärmepumpe wird als Durchschnitt auf die 12 Monate hochgerechnet so wie beim Energiekonto
                         electricityCostsBeforeTotal += electricityCostsBefore + (EnergiekontoVorhandenIstAufWaermepumpe ? electricityCostsBeforePVNoHeatpump : 0);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using BravoMex.PV.Calculation.Economy;
 using BravoMex.PV.Models;
@@ -58,7 +59,8 @@ namespace BravoMex.PV.Tests.Economy
     }
 
     /// <summary>
-    /// The economy results of a project (034 EconomyMapping, as the results page maps them).
+    /// The economy results of a project (034: EconomyMapping as the results page maps them, the
+    /// off-grid costs, the tariff calculation).
     /// </summary>
     [Collection("Project")]
     public class EconomyResultsTests
@@ -78,6 +80,70 @@ namespace BravoMex.PV.Tests.Economy
                 var credit = new EconomyMapping(new EconomyWrapper(), model.EconomyModel.Data.ResultsModel, model).MapData(model).Kredite.Single();
 
                 Assert.NotEqual("", credit.Kreditzins.Unit);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An off-grid system's specific costs discount each year at the capital interest rate,
+        /// which the model holds as a fraction.
+        /// </summary>
+        [Fact]
+        public void OffgridSpecificCosts_DiscountAtTheCapitalInterest()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var economy = model.EconomyModel.Data;
+                economy.Betrachtungszeitraum = 2;
+                economy.Kapitalzins = 0.04;
+                var component = new OffgridComponentModel();
+                component.Data.Kosten = 1000;
+                component.Data.InstalledElements = 1;
+                component.Data.Lebensdauer = 1;
+                economy.OffgridKomponente = new List<OffgridComponentModel> { component };
+                model.ResultModel.SimulationResultsModel.Data.ResultsConsumption.ConsumptionLoadShedding.YearlyValueSI = 1000 * 3.6e6;
+
+                // 1000 now and 1000 / 1.04 a year later, over 2 × 1000 kWh.
+                Assert.Equal(0.98, new EconomyOffgridHelper(model).SpezKosten);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The heating rod's savings belong to the whole project, so a demand tariff with two time
+        /// zones (one energy account each) counts them once.
+        /// </summary>
+        [Fact]
+        public void TariffSavings_CountTheHeatingRodOnceForAllTariffZones()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new System.DateTime(2024, 1, 1);
+                var economy = model.EconomyModel.Data;
+                economy.ArbeitspreisWaerme = 0.1;
+                var htnt = new BravoMex.PV.Models.OldModels.HtNt();
+                htnt.EnergyTariffRanges.Add(new BravoMex.PV.Models.OldModels.EnergyTariffRangeValuesList(0));
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                // Two empty accounts: no electricity is saved.
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { new EnergiekontoModel(model), new EnergiekontoModel(model) };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+                results.ResultsThermal.EnergyUsedInHeatingRod.YearlyValueSI = 1200 * 3.6e6;
+
+                new TariffCalculator(model).Calculate();
+
+                // 1200 kWh of heat at 0.1 a year.
+                Assert.Equal(120, economy.JaehrlicheEinsparungen[0], 6);
             }
             finally
             {
