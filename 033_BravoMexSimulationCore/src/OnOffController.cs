@@ -59,10 +59,9 @@ namespace BravoMex.Simulation.Core
             }
             else
             {
-                // Advances while the next time point is strictly before stepStart, so a step
-                // exactly at a time point still uses the previous entry. For example, with
-                // ZeitReihe {0, 3600}, at t = 3600 the last-point branch above applies instead.
-                while ((this.aktuellerIndex.Value + 1 != this.ZeitReihe.Value.Length) && (this.ZeitReihe[this.aktuellerIndex.Value + 1] < stepStart))
+                // Advances while the next time point is at or before stepStart, so a step that
+                // starts at a time point uses that point's entry, as the last point does above.
+                while ((this.aktuellerIndex.Value + 1 != this.ZeitReihe.Value.Length) && (this.ZeitReihe[this.aktuellerIndex.Value + 1] <= stepStart))
                 {
                     this.aktuellerIndex.Value++;
                 }

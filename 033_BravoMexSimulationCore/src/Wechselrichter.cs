@@ -365,7 +365,7 @@ this.EtaUmwandlung1 = new StateVariable<double>(this, "EtaUmwandlung1",info, Con
                     lnEta.yWerte[c1 - 1] = yTemp;
                     // Earlier points are collapsed onto the start point so the X values stay
                     // ascending and none lies below the threshold.
-                    if (c1 > 2) //alle vorherigen Stützstellen auf den Start-Wert legen
+                    if (c1 > 1) //alle vorherigen Stützstellen auf den Start-Wert legen
                     {
                         for (var c2 = (c1 - 2); c2 >= 0; c2--)
                         {
