@@ -144,9 +144,9 @@ public class AllCablesModel
             {
                 foreach (var mppKabel in invCable.Data.ListOfCablesPerMppTrackers)
                 {
-                    // Overwritten on every tracker, so the result reflects only the last MPP
-                    // tracker cable of the last inverter. It is false when there are no cables.
-                    ret = !mppKabel.DcConnection_None;
+                    // True as soon as any MPP tracker cable has a DC connection; false when
+                    // there are no cables.
+                    ret = ret || !mppKabel.DcConnection_None;
                 }
             }
 

@@ -104,10 +104,9 @@ namespace BravoMex.PV.Models
                 double intervall = Data.Count / 8760d;
                 for (int i = 0; i < Data.Count; i++)
                 {
-                    // Hour of day for sample i; hours before 6 and after 20 count as night, so the
-                    // hour starting at 20 is day.
+                    // Hour of day for sample i; hours before 6 and from 20 on count as night.
                     double tempVal = (i / intervall) % 24;
-                    if (tempVal < 6 || tempVal > 20)
+                    if (tempVal < 6 || tempVal >= 20)
                     {
                         // Dividing by the values per hour turns each W sample into Wh for its
                         // interval.
@@ -128,10 +127,10 @@ namespace BravoMex.PV.Models
                 double intervall = Data.Count / 8760d;
                 for (int i = 0; i < Data.Count; i++)
                 {
-                    double tempVal = (i / intervall) % 24;
+                    double tempVal = ((i + 1) / intervall) % 24;
                     max += (Data[i] / intervall);
-                    // A day's total is checked only when a sample starts exactly on the hour 0,
-                    // which holds for whole values per hour.
+                    // A day's total is checked when a sample ends exactly on the hour 0, which
+                    // holds for whole values per hour.
                     if (tempVal == 0.0d)
                     {
                         if (max > val)
@@ -240,16 +239,14 @@ namespace BravoMex.PV.Models
                 List<double> tageInDenenMonateEnden = TageInDenenMonateEnden();
                 for (int i = 0; i < Data.Count; i++)
                 {
-                    double tempTag = i / intervall;
-                    // A month is closed when the sample hour hits a month end; the value at that
-                    // index goes to the next month.
+                    val += Data[i];
+                    double tempTag = (i + 1) / intervall;
+                    // A month is closed when the sample ends on a month end.
                     if (tageInDenenMonateEnden.IndexOf(tempTag) > -1)
                     {
                         tempVal.Data.Add(val);
                         val = 0.0d;
                     }
-
-                    val += Data[i];
                 }
                 return tempVal;
             }
@@ -292,9 +289,6 @@ namespace BravoMex.PV.Models
                 retList.Add(datum);
             }
 
-            // The last end is moved to 8759 so December closes on the final hourly sample instead
-            // of one past the end.
-            retList[retList.Count - 1] -= 1;
             return retList;
         }
 

@@ -125,16 +125,16 @@ namespace BravoMex.PV.Models
 
 			for (var x = 0; x < Data.Availability.Length; x++)
 			{
-				// A stay that spans the week boundary starts before Sunday ends; its hours from
-				// the last away hour onward are added to the part after Monday 0:00, e.g. away
-				// until hour 163 gives 168 - 163 = 5 extra hours.
+				// A stay that spans the week boundary starts before Sunday ends; its hours after
+				// the last away hour are added to the part after Monday 0:00, e.g. away
+				// until hour 163 gives 167 - 163 = 4 extra hours.
 				if (x == 0 && Data.Availability[x])
 				{
 					for (int a = Data.Availability.Length - 1; a >= 0; a--)
 					{
 						if (!Data.Availability[a])
 						{
-							minChargingTimeAtHomeWhenTakenHomeAgain = 168 - a;
+							minChargingTimeAtHomeWhenTakenHomeAgain = 167 - a;
 							break;
 						}
 					}
