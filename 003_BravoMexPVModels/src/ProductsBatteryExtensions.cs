@@ -92,6 +92,7 @@ namespace BravoMex.PV.Models
                 case BatteryType.LithiumIonsLithiumNickelCobaltOxideTitanate:
                 case BatteryType.LithiumIonsLithiumNickelManganeseCobaltOxideGraphite:
                 case BatteryType.SaltwaterAquionAspen:
+                case BatteryType.MobileSystem:
                     return false;
                 default:
                     // Any battery type not listed throws, so a new enum member must be added to

@@ -103,5 +103,35 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// An e-mobility project's plant is built with the car's battery (a mobile system, not lead
+        /// acid, as the builder's active-material switch takes it) and runs.
+        /// </summary>
+        [Fact]
+        public void EMobilityPlantIsBuiltWithTheCarsBatteryAndRuns()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobility);
+                var car = model.ElectricVehiclesModel.ListOfCars[0].Data;
+                for (int hour = 0; hour < car.Availability.Length; hour++)
+                    car.Availability[hour] = hour % 24 < 7 || hour % 24 >= 18; // at home at night
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
+                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 12 * 3600, false));
+                var lastPromille = -1;
+                manager.SetStepDelegate((promille, day) => lastPromille = promille);
+                manager.StartSimulation();
+                Assert.Equal(1000, lastPromille);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }
