@@ -297,7 +297,7 @@ namespace QuareTix.PV.Main.Infrastructure
 
             try
             {
-                var lines = File.ReadAllLines(ProgramManagement.Paths.Visu3dDirPath + "MainviewData.epv");
+                var lines = File.ReadAllLines(Path.Combine(ProgramManagement.Paths.Visu3dDirPath, "MainviewData.epv"));
                 features3D.FileExists = true;
                 // Flags are only ever set to true, so a keyword appearing anywhere in the file is
                 // enough.
