@@ -67,5 +67,33 @@ namespace BravoMex.PV.Tests.Project
                 Call(ProgramManagement.Ini, "LoadForTests");
             }
         }
+
+        /// <summary>
+        /// The 3D view writes its settings (Visu3D) into the settings file; the settings' Save
+        /// carries them over from the file on disk.
+        /// </summary>
+        [Fact]
+        public void SaveKeepsThe3DViewsSettings()
+        {
+            try
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath);
+                Call(ProgramManagement.Ini, "SaveForTests");
+                var xml = System.Xml.Linq.XDocument.Parse(File.ReadAllText(ProgramManagement.Paths.IniPath));
+                xml.Root.Add(new System.Xml.Linq.XElement("Visu3D", new System.Xml.Linq.XAttribute("Camera", "1")));
+                File.WriteAllText(ProgramManagement.Paths.IniPath, xml.ToString());
+
+                Call(ProgramManagement.Ini, "SaveForTests");
+
+                Assert.NotNull(System.Xml.Linq.XDocument.Parse(File.ReadAllText(ProgramManagement.Paths.IniPath)).Root.Element("Visu3D"));
+            }
+            finally
+            {
+                File.Delete(ProgramManagement.Paths.IniPath);
+                File.Delete(ProgramManagement.Paths.StuecklistenIniFilePath);
+                Call(ProgramManagement.Ini, "LoadForTests");
+            }
+        }
     }
 }

@@ -739,9 +739,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Paths
   public string ApplicationDataFolderPath => Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
   /// <summary>
-  /// Root element of the settings file.
+  /// Root element of the settings file (the 3D view keeps its Visu3D element below it).
   /// </summary>
-  public string IniRoot => "Installation";
+  public string IniRoot => "PVSOL_INI";
 
   /// <summary>
   /// Settings file of a standard version, taken over when a premium version finds no own one.
