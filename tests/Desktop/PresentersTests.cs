@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -62,6 +63,37 @@ namespace BravoMex.PV.Tests.Desktop
                     Assert.Equal(3, lines.Length);
                     Assert.EndsWith("1.5 %", lines[1]);
                 }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The presentation's battery table gives the battery system's capacity at C10 in the unit
+        /// its calculator returns it in (Ah).
+        /// </summary>
+        [Fact]
+        public void PresentationGivesTheBatteryCapacityInAh()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                var maker = new Company { Name = "Maker" };
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem = new ProductsBatterySystemOngrid
+                {
+                    Company = maker, NumberOfBatteriesPerString = 2, NumberOfBatteryStrings = 1,
+                    Battery = new ProductsBattery { Company = maker, BatteryType = BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 3.2, NumberOfCellsSerie = 16, CapacityAt10 = 100 },
+                };
+                // the presenter's own constructor builds every results table, which needs a simulation
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, model);
+                var tables = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("GenerateTablesBattery", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null);
+
+                var row = tables.Tables[0].Rows.Cast<System.Data.DataRow>().Single(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_KapazitaetBeiT10));
+                Assert.Equal("Ah", row[2]);
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     table.AddRow(Resources.RS_Batteriesystemspannung_DC, calculator.CalculateBatteryVoltage(batSysOG).ToString("N0"),
                         "V");
                     table.AddRow(Resources.RS_Nutzbare_Batterieenergie, calculator.CalculateBatteryEnergyInKwh(batSysOG), "kWh");
-                    table.AddRow(Resources.RS_KapazitaetBeiT10, calculator.CalculateCapacityC10(batSysOG), "kWh");
+                    table.AddRow(Resources.RS_KapazitaetBeiT10, calculator.CalculateCapacityC10(batSysOG), "Ah");
                 }
             }
 
