@@ -790,7 +790,8 @@ namespace QuareTix.PV.Main.ErrorHandling
                     errorList.Add(new Error(name + Resources.RS_FehlerElektroAutoReichweite, ErrorType.Error));
                 }
 
-                if (car.GetMaximalNotwendigeLadeleistung() > car.Data.CarAndStation.LadeLeistung)
+                // The needed power is in kW (kWh per trip over hours at home), the station's in W.
+                if (car.GetMaximalNotwendigeLadeleistung() > car.Data.CarAndStation.LadeLeistung / 1000d)
                 {
                     errorList.Add(new Error(
                         string.Format(name + Resources.RS_FehlerElektroAutoLadeleistung,
