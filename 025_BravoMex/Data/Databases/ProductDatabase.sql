@@ -26,7 +26,7 @@
 -- Dates as text 'yyyy-MM-dd HH:mm:ss' (UTC), all before any maintenance end the program
 -- passes (DbEntry.Modified < @Id0, PublishDate < @Id0).
 -- DatabaseVersion: OfflineDatabaseAccess accepts only major version 4.
--- Values in the units the program reads: inverter and battery-system powers in W,
+-- Values in the units the program reads: inverter, battery-system and car powers in W,
 -- efficiencies, states of charge and a module's IncreaseU0 as fractions, a battery's RatedVoltage per cell.
 
 CREATE TABLE DbEntry (
@@ -587,8 +587,8 @@ INSERT INTO Product_CarAndStation (Id, Version, Name, Description, LastOnlineUpd
   Leergewicht, Zuladung, AC_EntladeLeistung, CanDischarge, AC_Ladeleistung, LadeTechnik) VALUES
   ('9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1', 1, 'Sample EV', 'Electric car with wall box, type 2 charging', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
-   400.0, 58.0, 16.0, 5, 150.0, 160.0,
-   1800.0, 450.0, 0.0, 0, 11.0, 2);
+   400.0, 58.0, 16.0, 5, 150000.0, 160.0,
+   1800.0, 450.0, 0.0, 0, 11000.0, 2);
 
 INSERT INTO Product_Generator (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
   AC_RatedVoltage, AC_RatedCurrent, AC_RatedPower, AC_MaxPower, NumberOfPhases,
