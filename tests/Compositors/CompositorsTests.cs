@@ -108,6 +108,17 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.True(painter.SaveDxfFile(file));
             Assert.Contains("South roof", File.ReadAllText(file));
         }
+
+        [Fact]
+        public void LegendMarker_ReferencesTheRecolouredCopy()
+        {
+            // The legend's lines point at the legend-coloured copy of their marker ("<id>Color", as
+            // PlanSvgMarker.GetDefinedMarker names it).
+            var marker = typeof(DxfGraphicPainter).Assembly.GetType("BravoMex.PV.GUI.Compositors.Plans.PlanSvgMarker");
+            var recoloured = (Uri)marker.GetMethod("GetMarkerIdColor").Invoke(null, new object[] { new Uri("url(#JunctionCircle)", UriKind.Relative) });
+
+            Assert.Equal("url(#JunctionCircleColor)", recoloured.OriginalString);
+        }
     }
 
     /// <summary>
@@ -121,25 +132,35 @@ namespace BravoMex.PV.Tests.Compositors
             BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.CreateNewTempDir();
         }
 
-        [Fact]
-        public void Report_DocxHoldsTitleAndTableValues()
+        /// <summary>
+        /// The documentation report of a small project with only the given sections checked, the
+        /// report templates of the settings read at the start as ProjectController.InitProjectModel
+        /// hands them to a new project.
+        /// </summary>
+        private static ReportDocumentConfigModel ReportConfig(ProjectModel project, params ReportContentItemId[] ids)
         {
-            var project = PlansTests.SmallProject();
-            // The report templates of the settings read at the start, as ProjectController.InitProjectModel hands them to a new project.
             var ini = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini;
             ini.GetType().GetMethod("LoadForTests").Invoke(ini, null);
             ini.Report.CopyTo(project.ReportModel, true);
             var config = project.ReportModel.Data.DocumentConfigCollection[ReportDocumentConfigModel.PredefinedDocumentConfigIdDocumentation];
-            // The title page and the overview's PV yield, the one section whose data the test fills in.
-            void CheckOnlyPvYield(List<ReportContentItemModel> items)
+            void Check(List<ReportContentItemModel> items)
             {
                 foreach (var item in items)
                 {
-                    item.Data.Checked = item.Data.Id == ReportContentItemId.Titelseite || item.Data.Id == ReportContentItemId.Uebersicht || item.Data.Id == ReportContentItemId.Uebersicht_PVErtraege;
-                    CheckOnlyPvYield(item.Data.Childs);
+                    item.Data.Checked = ids.Contains(item.Data.Id);
+                    Check(item.Data.Childs);
                 }
             }
-            CheckOnlyPvYield(config.Data.ReportContentItems);
+            Check(config.Data.ReportContentItems);
+            return config;
+        }
+
+        [Fact]
+        public void Report_DocxHoldsTitleAndTableValues()
+        {
+            var project = PlansTests.SmallProject();
+            // The title page and the overview's PV yield, the one section whose data the test fills in.
+            var config = ReportConfig(project, ReportContentItemId.Titelseite, ReportContentItemId.Uebersicht, ReportContentItemId.Uebersicht_PVErtraege);
 
             var dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -162,6 +183,42 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.Contains("Test project", text);
             Assert.Contains("South roof", text);
             Assert.Contains("3.6 kWp", text);
+        }
+
+        [Fact]
+        public void Report_ResultsTableHoldsItsChart()
+        {
+            var project = PlansTests.SmallProject();
+            // The results' EnEV section asks for the site's country.
+            project.MeteoModel.Data.ClimateLocationModel.Data.Country = "Germany";
+            var config = ReportConfig(project, ReportContentItemId.Ergebnisse, ReportContentItemId.Ergebnisse_PvSystem);
+            var dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var chart = Path.Combine(dir, "pie.png");
+            using (var bitmap = new Bitmap(40, 30))
+            {
+                bitmap.Save(chart, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            var data = new QuareTix.PV.Main.Presentation.ReportDataObject(dir);
+            // The PV system's results: a three-column table whose section gets the first pie chart.
+            var table = new QuareTix.PV.Main.Results.ResultsGroup.ResultsTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Value");
+            table.Columns.Add("Unit");
+            table.AddHeaderRow("PV system", "", "");
+            table.Rows.Add("Yield", "3600", "kWh");
+            data.SimulationsErgebnisse = new QuareTix.PV.Main.Results.ResultsGroup("x", table, null, null, null);
+            data.SimulationsErgebnissePieCharts = new List<QuareTix.PV.Main.Presentation.ReportImage> { new QuareTix.PV.Main.Presentation.ReportImage(chart, "Pie") };
+
+            new BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator().Create(config.Data, data, project);
+
+            using (var doc = WordprocessingDocument.Open(data.ReportPvrxFilePath, false))
+            {
+                var resultsTable = doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Table>().Single();
+                Assert.Contains("3600", resultsTable.InnerText);
+                Assert.Single(resultsTable.Descendants<DocumentFormat.OpenXml.Wordprocessing.Drawing>());
+                Assert.Single(doc.MainDocumentPart.ImageParts);
+            }
         }
     }
 }

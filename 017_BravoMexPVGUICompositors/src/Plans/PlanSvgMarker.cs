@@ -44,14 +44,13 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
         /// <summary>
         /// Turns "url(#X)" into "url(#XColor)", the id GetDefinedMarker gives the recoloured copy.
-        /// Keeps the text from the first "#" and drops the last character, the closing ")". For
-        /// "url(#)" the id is empty, so no suffix is added and "url(#)" comes back. Throws if the
-        /// string has no "#".
+        /// Keeps the text after the first "#" and drops the last character, the closing ")". For
+        /// "url(#)" the id is empty, so no suffix is added and "url(#)" comes back.
         /// </summary>
         public static Uri GetMarkerIdColor(Uri markerUri)
         {
             var markerString = markerUri.OriginalString;
-            var markerStringFromStartId = markerString.Remove(0, markerString.IndexOf("#", StringComparison.Ordinal));
+            var markerStringFromStartId = markerString.Remove(0, markerString.IndexOf("#", StringComparison.Ordinal) + 1);
             var removeTrailingChart = markerStringFromStartId.Remove(markerStringFromStartId.Length - 1, 1);
             if (!removeTrailingChart.IsEmpty())
             {
