@@ -389,10 +389,6 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                                         Einheit = Resources.RS_Stueck, 
                                         Positionsbezeichnung = Resources.RS_Komponenten});
                                 }
-                                // pos also advances for parts that were merged into an existing
-                                // row. Later numbering only needs pos - 1 as a lower bound, and
-                                // the final loop fixes the actual positions.
-                                pos++;
                             }
                         }
                     }

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Main.ProjectManagement.Plans;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using QuareTix.PV.Serialization1;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Project
+{
+    [Collection("Project")]
+    public class ControllersTests
+    {
+        /// <summary>
+        /// The parts list of a 3D project takes the mounting system's parts from the 3D view's
+        /// part files; a part listed twice is summed into one row, and the rows are numbered
+        /// straight on after the module and inverter rows.
+        /// </summary>
+        [Fact]
+        public void PartsListNumbersTheMountingPartsStraightOn()
+        {
+            string projectData = ProgramManagement.Paths.Visu3DProjDatenPath;
+            string partsFile = Path.Combine(ProgramManagement.Paths.Visu3dDirPath, "k2-test.json");
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                model.SystemTypeInfo.Data.CurrentSystemType = new SystemType(SystemTypeId.OnGridPremium3d);
+                Directory.CreateDirectory(ProgramManagement.Paths.Visu3dDirPath);
+                using (var writer = new StreamWriter(projectData))
+                    new XmlSerializer(typeof(ProjektDaten_XML)).Serialize(writer, new ProjektDaten_XML { K2SysJsons = new[] { new K2SysJsonsType { DateiName = "k2-test.json" } } });
+                File.WriteAllText(partsFile, "{ \"Punkte\": [ { \"ArtNr\": \"R1\", \"Menge\": 4, \"ArtBezeichnung\": \"Rail\" }, " +
+                    "{ \"ArtNr\": \"R1\", \"Menge\": 2, \"ArtBezeichnung\": \"Rail\" }, { \"ArtNr\": \"C1\", \"Menge\": 8, \"ArtBezeichnung\": \"Clamp\" } ] }");
+
+                new StuecklistenController(model).GenerateStueckliste();
+
+                var rows = model.StuecklistenModel.Liste;
+                Assert.Equal(new[] { "R1", "C1" }, rows.Skip(rows.Count - 2).Select(x => x.ID));
+                Assert.Equal(6, rows[rows.Count - 2].Menge);
+                Assert.Equal(Enumerable.Range(1, rows.Count), rows.Select(x => x.Position));
+            }
+            finally
+            {
+                File.Delete(projectData);
+                File.Delete(partsFile);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+    }
+}
