@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Main;
@@ -99,6 +100,29 @@ namespace BravoMex.PV.Tests.Project
                 var cables = (AllCablesModel)load.Invoke(null, new object[] { model.AllCablesModel, xml, model.AllInverterModel, model.SystemTypeInfo, true, false });
 
                 Assert.True(cables.HasFeedMeterInOut);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A project file from before the economy JSON keeps its tariffs in a tariff XML, whose
+        /// values are looked up by element name.
+        /// </summary>
+        [Fact]
+        public void OlderFilesTariffIsRead()
+        {
+            try
+            {
+                NewProject();
+                var path = Path.Combine(Path.GetTempPath(), "bravomex-test-tariff.xml");
+                File.WriteAllText(path, "<Tariffs><DemandTariffModel><Data><Name>Old tariff</Name></Data></DemandTariffModel><ProductionTariffModel /></Tariffs>");
+
+                typeof(Load).GetMethod("LoadOldTariffs", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path, 6 });
+
+                Assert.Equal("Old tariff", ProjectController.ProjectModel.EconomyModel.Data.DemandTariffModel.Data.Name);
             }
             finally
             {

@@ -1769,7 +1769,7 @@ namespace QuareTix.PV.Main.Serialization
                 foreach (XmlNode productionTariffNode in productionTariffNodes)
                 {
                     var newProductionTariffModel = new ProductionTariffModel();
-                    newProductionTariffModel.Data.City = GetValue(newProductionTariffModel.Data.City, productionTariffNode, nameof(newProductionTariffModel.Data.City));
+                    newProductionTariffModel.Data.City = GetValue(newProductionTariffModel.Data.City, productionTariffNode, $"//{nameof(newProductionTariffModel.Data.City)}");
                     newProductionTariffModel.Data.ConsumptionTariff = LoadTarif(newProductionTariffModel, newProductionTariffModel.Data.ConsumptionTariff, productionTariffNode, $"//{nameof(newProductionTariffModel.Data.ConsumptionTariff)}");
                     newProductionTariffModel.Data.FeedInTariff = LoadTarif(newProductionTariffModel, newProductionTariffModel.Data.FeedInTariff, productionTariffNode, $"//{nameof(newProductionTariffModel.Data.FeedInTariff)}");
                     newProductionTariffModel.Data.GenerationTariff = LoadTarif(newProductionTariffModel, newProductionTariffModel.Data.GenerationTariff, productionTariffNode, $"//{nameof(newProductionTariffModel.Data.GenerationTariff)}");
@@ -1936,9 +1936,9 @@ namespace QuareTix.PV.Main.Serialization
             // The paths start with "//", so the search covers the whole document, not only n; with
             // several tariff nodes, the first match in the document wins. The stored default is
             // kept when the element is missing.
-            if (n.SelectSingleNode("//" + value) != null)
+            if (n.SelectSingleNode(value) != null)
             {
-                return n.SelectSingleNode("//" + value)?.InnerText;
+                return n.SelectSingleNode(value)?.InnerText;
             }
 
             return classValue;
