@@ -174,10 +174,9 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
             }
 
-            // Add stays enabled while fewer than five entries are listed. It also stays enabled
-            // when the current project is checked and fewer than four are listed. That second case
-            // is already covered by the first.
-            bool enabled = (_lbx2.Items.Count < 5) || (_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 4));
+            // Add stays enabled while fewer than five entries are listed, or fewer than four when
+            // the current project is checked (it takes the fifth place).
+            bool enabled = (!_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 5)) || (_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 4));
             _buttonHinzufügen.Enabled = enabled;
             _checkBoxAktuellesProjekt.Enabled = enabled;
             // Re-selecting the first item lets the user press Add repeatedly without clicking the
@@ -233,7 +232,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
             }
 
-            bool enabled = (_lbx2.Items.Count < 5) || (_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 4));
+            bool enabled = (!_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 5)) || (_checkBoxAktuellesProjekt.Checked && (_lbx2.Items.Count < 4));
             _buttonHinzufügen.Enabled = enabled;
             _checkBoxAktuellesProjekt.Enabled = enabled;
             if (_lbx2.Items.Count != 0)

@@ -2267,8 +2267,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     foreach (BatterySystemModelData batterySystem in _projectModel.BatterySystemModel.ListOfBatterySystems)
                     {
                         int s = _projectModel.BatterySystemModel.ListOfBatterySystems.IndexOf(batterySystem);
-                        AddRow(batteryTable, Resources.RS_Zyklenbelastung, battery.GroupResults[s].CycleLoad, 1);
-                        batteryTable.Rows.Add(Resources.RS_Lebensdauer, LebensdauerToString(batterySystem.BatterySystem.Battery.IsLithium(), battery.GroupResults[s].LifeTime.YearlyValueSI), Resources.RS_Jahre);
+                        AddRow(batteryTable, $"{Resources.RS_Zyklenbelastung} {s + 1}", battery.GroupResults[s].CycleLoad, 1);
+                        batteryTable.Rows.Add($"{Resources.RS_Lebensdauer} {s + 1}", LebensdauerToString(batterySystem.BatterySystem.Battery.IsLithium(), battery.GroupResults[s].LifeTime.YearlyValueSI), Resources.RS_Jahre);
                     }
                 }
                 else

@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>The results pages of the desktop program (018) and the project comparison.</summary>
+    [Collection("Project")]
+    public class ResultsPagesTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>
+        /// The project comparison takes five projects; with the current project counted, four
+        /// listed files fill it, so Add is turned off.
+        /// </summary>
+        [Fact]
+        public void ProjectComparisonIsFullWithFourFilesAndTheCurrentProject()
+        {
+            // (the form's own constructor takes the Mono test host down; the lists and buttons the handler uses are set in its place)
+            var form = FormatterServices.GetUninitializedObject(typeof(FormProjektvergleich));
+            var chosen = new ListBox();
+            chosen.Items.AddRange(new object[] { "a.pvprj", "b.pvprj", "c.pvprj", "d.pvprj" });
+            var add = new Button();
+            Set(form, "_lbx1", new ListBox());
+            Set(form, "_lbx2", chosen);
+            Set(form, "_checkBoxAktuellesProjekt", new CheckBox { Checked = true });
+            Set(form, "_buttonHinzufügen", add);
+
+            typeof(FormProjektvergleich).GetMethod("OnButtonAddClick", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+
+            Assert.False(add.Enabled);
+        }
+
+        /// <summary>
+        /// With a car and several AC-coupled battery systems, the battery table numbers each
+        /// system's cycle load, as it does without a car (the comparison of projects keys its rows
+        /// by these captions).
+        /// </summary>
+        [Fact]
+        public void BatteryTableWithACarNumbersEachBatterySystem()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                model.BatterySystemModel.ListOfBatterySystems.Add(new BravoMex.PV.Models.BatterySystemModelData());
+                foreach (var system in model.BatterySystemModel.ListOfBatterySystems)
+                    system.BatterySystem = new BravoMex.PV.Models.ProductsBatterySystemOngrid { Battery = new BravoMex.PV.Models.ProductsBattery { BatteryType = BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate } };
+                var results = new BravoMex.PV.Models.SimulationResultsModel();
+                results.Data.ResultsBatterySystem.GroupResults.AddRange(new[] { new BravoMex.PV.Models.ResultsBattery(), new BravoMex.PV.Models.ResultsBattery() });
+                // (the presenter's own constructor builds every table from a whole simulation)
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                Set(presenter, "_projectModel", model);
+                Set(presenter, "SimResultsModel", results);
+                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig { hasBattery = true, hasElectricCar = true, isBatteryAcCoupled = true });
+
+                var tables = (System.Collections.Generic.List<QuareTix.PV.Main.Results.ResultsGroup.ResultsTable>)type.GetMethod("TableBatterySystem", Any).Invoke(presenter, null);
+
+                var captions = tables[1].Rows.Cast<System.Data.DataRow>().Select(r => r[0] as string)
+                    .Where(c => c != null && c.StartsWith(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Zyklenbelastung)).ToList();
+                Assert.Equal(2, captions.Distinct().Count());
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
+    }
+}
