@@ -169,7 +169,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.CtsDelete.Enabled = isMoreThanOne;
             this.CtsCopyAllFromCurrentCar.Enabled = isMoreThanOne;
             this.CtsPasteToCurrentCar.Enabled = isMoreThanOne && this._clipboardElectricCar != null;
-            this.CtsDuplicate.Enabled = isMoreThanOne;
+            this.CtsCopyFromCurrentCar.Enabled = isMoreThanOne;
             this.btnPasteWeek.Enabled = this._weekdayClipboard != null;
         }
 

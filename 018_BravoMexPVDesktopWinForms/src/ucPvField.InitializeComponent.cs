@@ -219,8 +219,8 @@ namespace BravoMex.PV.Desktop.WinForms
             TvwModulFl.CellValueChanged += tvTree_CellValueChanged;
             tscmNew.Click += btnNewArea_Click;
             tsbtnModuleAreaCreate.Click += btnNewArea_Click;
-            tscmCopy.Click += mnuKopieren_Click;
-            tscmPaste.Click += mnuEinfügen_Click;
+            tscmCopy.Click += mnuEinfügen_Click; // takes the losses (enables paste)
+            tscmPaste.Click += mnuKopieren_Click; // puts the taken losses into the selected area
             tsbtnPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click;
             tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
             cbPvTrackingHasBacktracking.CheckedChanged += chkBacktracking_CheckedChanged;

@@ -1,0 +1,78 @@
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>The plant pages of the desktop program (018): PV field and e-car (see FormsTests for how pages are opened).</summary>
+    [Collection("Project")]
+    public class PlantPagesTests
+    {
+        /// <summary>
+        /// The PV field page's tree menu: "copy losses" on one area's degradation node, then
+        /// "paste losses" on another area's degradation node gives the second area the first's
+        /// degradation.
+        /// </summary>
+        [Fact]
+        public void PvFieldPageCopiesTheDegradationOfOneAreaIntoAnother()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var second = areas.Area(areas.NewArea());
+                second.Data.PvModuleModel.Data = areas[0].Data.PvModuleModel.Data;
+                var before = second.Data.PvModuleDegradationModel;
+                using (var page = new ucPvField("PV field"))
+                {
+                    // the page's tree (LoadPage itself also draws the degradation chart, which needs
+                    // the chart control's titles that Mono's chart lacks)
+                    page.LoadTreeview(areas[0].Data.Id);
+                    var tree = Field<UltraTree>(page, "TvwModulFl");
+
+                    tree.Nodes[0].Nodes[1].Selected = true;
+                    Field<ToolStripMenuItem>(page, "tscmCopy").PerformClick();
+                    tree.Nodes[1].Nodes[1].Selected = true;
+                    Field<ToolStripMenuItem>(page, "tscmPaste").PerformClick();
+
+                    Assert.NotSame(before, second.Data.PvModuleDegradationModel);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The e-car page with a single car: its tree menu offers to duplicate the car, as the
+        /// tool bar does, and not to copy its values to another car.
+        /// </summary>
+        [Fact]
+        public void ECarPageOffersToDuplicateASingleCar()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                using (var page = new ucElektroAuto("E-car"))
+                {
+                    typeof(ucElektroAuto).GetMethod("ToolStripButtonStates", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                    Assert.True(Field<ToolStripMenuItem>(page, "CtsDuplicate").Enabled);
+                    Assert.False(Field<ToolStripMenuItem>(page, "CtsCopyFromCurrentCar").Enabled);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
