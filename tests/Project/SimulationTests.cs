@@ -105,6 +105,39 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// An off-grid project with a backup generator: the cluster's SOC starts at the generator's
+        /// switching thresholds averaged over the day, each pair weighted by the time it applies
+        /// (SOC1/SOC2 from Time1 to Time2, SOC3/SOC4 from Time2 to Time1, as 027 MakeSocControl
+        /// and the generator page (018 ucPrioritaet) take them).
+        /// </summary>
+        [Fact]
+        public void OffGridClusterStartsAtTheGeneratorsTimeWeightedSoc()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
+                var soc = model.BackupGeneratorModel.Data.SocSwitchModel.Data;
+                soc.Time1.Value = "06:00"; soc.Time2.Value = "20:00"; soc.SOC1.Value = 60; soc.SOC2.Value = 40; soc.SOC3.Value = 50; soc.SOC4.Value = 30;
+                var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
+                cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
+                cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OffGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var inSoc = plant.ComponentInterfaces.OfType<ClusterV2>().Single().InSOC.FullName;
+                var connection = plant.ConnectionInterfaces.Single(c => c.Components.Zip(c.Ports, (component, port) => component + "." + port).Contains(inSoc));
+
+                // 50 % for 14 hours and 40 % for 10 hours.
+                Assert.Equal(0.4583, double.Parse(connection.InitialValue, System.Globalization.CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// An e-mobility project's plant is built with the car's battery (a mobile system, not lead
         /// acid, as the builder's active-material switch takes it) and runs.
         /// </summary>

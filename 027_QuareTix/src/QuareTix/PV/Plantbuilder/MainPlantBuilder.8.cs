@@ -100,10 +100,10 @@ namespace QuareTix.PV.Plantbuilder
 			var sec1 = genData.Data.SocSwitchModel.Time1Secs.ToDouble();
 			var sec2 = genData.Data.SocSwitchModel.Time2Secs.ToDouble();
 
-			// The weighted window runs from Time2 across midnight to Time1, so it spans 86400 -
-			// sec2 + sec1 seconds.
-			var s1 = 60 * 60 * 24 - sec2 + sec1;
-			var s2 = sec2 - sec1;
+			// Each pair is weighted by the time it applies (see MakeSocControl): SOC1/SOC2 from
+			// Time1 to Time2, SOC3/SOC4 from Time2 across midnight to Time1.
+			var s1 = sec2 - sec1;
+			var s2 = 60 * 60 * 24 - sec2 + sec1;
 
 			// Example: SOC1..4 of 50, 60, 30, 40 with sec1 = 21600 and sec2 = 64800 give s1 =
 			// 43200, s2 = 43200 and soc = (55 + 35) / 2 = 45, which becomes 0.45 below.
