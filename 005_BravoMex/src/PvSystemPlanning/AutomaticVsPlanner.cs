@@ -747,7 +747,7 @@ namespace PvSystemPlanning
             MppGrenzen mppGrenzen = new MppGrenzen(new MppGrenzenDTO
             {
                 Inverter = thisInverter,
-                ModulMaxSystemspannung = Settings.MaxSystemspannung,
+                ModulMaxSystemspannung = anArea.MaxSystemspannung,
                 ErhoehungU0 = anArea.ErhoehungU0,
                 NennleistungInKw = anArea.NennleistungInKW,
                 SpannungImMpp = anArea.SpannungImMpp,

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using BravoMex.PV.Models;
+using BravoMex.PV.Tools.InverterConfiguration;
+using QuareTix.PV.Main;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Project
+{
+    [Collection("Project")]
+    public class WiringTests
+    {
+        /// <summary>
+        /// The automatic string design's final check of a found inverter (AutomaticVsPlanner
+        /// IsWrModelValid, the filter of PvSystemBoundary) limits the modules in series by the
+        /// module's maximum system voltage, as the planner's tracker calculations do: a new
+        /// project's 400 W module (U0 45 V at -10 °C, +3 %: 46.35 V) with a maximum system voltage
+        /// of 330 V allows 7 in series, so 8 + 7 modules on the default 5 kW inverter (6.0 kW,
+        /// factor 1.2) are not a valid design.
+        /// </summary>
+        [Fact]
+        public void AutomaticDesignRejectsStringsAboveTheModulesMaxSystemVoltage()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var wr = model.AllInverterModel.UsedInverters[0];
+                var trackers = wr.Data.ListOfMppTrackers;
+                trackers[0].Data.Strings[0].Data.NumberInSeries = 8;
+                trackers[1].Data.Strings[0].Data.NumberInSeries = 7;
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                var pv = area.Data.PvModuleModel;
+                var dto = new AutomaticVsDTO
+                {
+                    AbsMaxFaktor = limits.AbsMaxDimFaktor.Value, RelMaxFaktor = limits.RelMaxDimFaktor.Value, AbsMinFaktor = limits.AbsMinDimFaktor.Value, RelMinFaktor = limits.RelMinDimFaktor.Value,
+                    AbsMaxIWr = limits.AbsMaxIwr.Value, RelMaxIWr = limits.RelMaxIwr.Value, AbsMaxMppUFaktor = limits.AbsMaxMppUFaktor.Value, RelMaxMppUFaktor = limits.RelMaxMppUFaktor.Value,
+                    AbsMinMppUFaktor = limits.AbsMinMppUFaktor.Value, RelMinMppUFaktor = limits.RelMinMppUFaktor.Value, VerschiebeFaktor = model.AcGridModel.Data.Verschiebefaktor.Value,
+                };
+                dto.Arealiste.Add(area.Data.Id, new Area
+                {
+                    AreaId = area.Data.Id, Modulanzahl = 15, MaxSystemspannung = 330, ErhoehungU0 = pv.ErhoehungU0(), NennleistungInKW = pv.NennleistungInKw(), SpannungImMpp = pv.SpannungImMpp(),
+                    StromImMpp = pv.StromImMpp(), StromKurzSchluss = pv.Strom_KurzSchluss(), PruefstellenResult = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 },
+                });
+                var plannerType = typeof(PvSystemBoundary).Assembly.GetType("PvSystemPlanning.AutomaticVsPlanner");
+                var planner = Activator.CreateInstance(plannerType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { dto }, null);
+
+                Assert.False((bool)plannerType.GetMethod("IsWrModelValid").Invoke(planner, new object[] { wr }));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+    }
+}
