@@ -70,6 +70,26 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The wiring table's string list reaches the highest string number in use: configurations
+        /// on strings 1 and 3 (a gap) offer three strings, so the loaded table keeps string 3.
+        /// </summary>
+        [Fact]
+        public void WiringTableOffersStringsUpToTheHighestStringNumber()
+        {
+            var sc = new BravoMex.PV.Models.StringConfigurations();
+            sc.Add(new BravoMex.PV.Models.SingleConfiguration(1, 10, System.Guid.Empty, System.Guid.Empty, System.Guid.Empty, 0));
+            sc.Add(new BravoMex.PV.Models.SingleConfiguration(1, 10, System.Guid.Empty, System.Guid.Empty, System.Guid.Empty, 2));
+            // (the grid's constructor needs DataGridView.EditingPanel, which Mono lacks; the list
+            // reads nothing of the grid)
+            var type = typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.MppGrid);
+            var grid = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+            var list = (System.Collections.Generic.List<string>)type
+                .GetMethod("GetStringConfigList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { sc });
+
+            Assert.Equal(3, list.Count);
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);

@@ -213,13 +213,14 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
       int maxStrangNr = 0;
       foreach (SingleConfiguration singleConfig in sc)
       {
-        if (maxStrangNr > singleConfig.Data.StrangNr)
+        if (maxStrangNr < singleConfig.Data.StrangNr)
         {
           maxStrangNr = singleConfig.Data.StrangNr;
         }
       }
-      // The list has at least as many entries as there are string configurations. An empty
-      // configuration list gives Math.Max(0, -1) = -1, so the list comes back empty.
+      // The list reaches the highest string number in use and has at least as many entries as
+      // there are string configurations; an empty configuration list gives Math.Max(0, -1) = 0,
+      // one entry.
       int HighestNumber = Math.Max(maxStrangNr, sc.Count - 1);
       for (int i = 0; i <= HighestNumber; i++)
       {
