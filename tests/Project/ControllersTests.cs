@@ -48,5 +48,46 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The IV curve page's extra info for a logged tracker gives the irradiance on the module
+        /// and its diffuse share at the curve's time from the hourly results (the month view takes
+        /// hourly values, given per second of the hour), each list without its trailing comma.
+        /// </summary>
+        [Fact]
+        public void IvCurveInfoGivesTheIrradianceAtTheCurvesTime()
+        {
+            var map = ResultsToFileWriteController.LogNameToSignalMap;
+            var logging = ProgramManagement.Ini.Results.WithIvCurves;
+            string curves = ProgramManagement.Paths.PrjTempDir + "\\kennlinien";
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var module = new ResultsPVModule();
+                module.IrradiationOnTiltedPlane.SignalName = "iv-test-global";
+                module.DiffuseIrradiationOnTiltedPlane.SignalName = "iv-test-diffuse";
+                model.ResultModel.SimulationResultsModel.Data.ResultsPVModule.Add(module);
+                ResultsToFileWriteController.LogNameToSignalMap = new System.Collections.Generic.Dictionary<string, string> { { "G", "iv-test-global" }, { "D", "iv-test-diffuse" } };
+                File.WriteAllLines(ProgramManagement.Paths.SimResultsHourlyPath, new[] { "t;G;D", "s;Wh/m2;Wh/m2" }
+                    .Concat(Enumerable.Range(1, 744).Select(h => $"{h * 3600};{400 * 3600};{100 * 3600}")));
+                Directory.CreateDirectory(curves);
+                File.WriteAllText(Path.Combine(curves, "Tracker 0-0-0 MPP.Strang.txt"), "36000\tcurve\n");
+                ProgramManagement.Ini.Results.WithIvCurves = BravoMex.PV.Main.ProgramManagement.Internal.Ini.IvLoggingEnum.All;
+
+                var info = QuareTix.PV.Main.Model.ResultsPresenterIvCurves.GetIvCurvesZusatzInfo(new DateTime(2014, 1, 1), true, "iv-test").Values.First()[36000];
+
+                Assert.EndsWith(" = 400", info.Global);
+                Assert.EndsWith(" = 25", info.Diffusanteil);
+            }
+            finally
+            {
+                ResultsToFileWriteController.LogNameToSignalMap = map;
+                ProgramManagement.Ini.Results.WithIvCurves = logging;
+                if (Directory.Exists(curves)) Directory.Delete(curves, true);
+                File.Delete(ProgramManagement.Paths.SimResultsHourlyPath);
+                QuareTix.PV.Main.Model.ResultsPresenterIvCurves.Dispose();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -383,9 +383,8 @@ namespace QuareTix.PV.Main.Model
                                         sb.Append(Resources.RS_Fehler_nichtVerfuegbar);
                                     }
                                     // Removes the trailing separator only when a value was
-                                    // appended; the removed length is three characters although
-                                    // one comma was written.
-                                    zusatzInfo.Global = gtrahlungAufModuloberbeachtenSHV ? sb.Remove(sb.Length - 3, 3).ToString() : sb.ToString();
+                                    // appended.
+                                    zusatzInfo.Global = gtrahlungAufModuloberbeachtenSHV ? sb.Remove(sb.Length - 1, 1).ToString() : sb.ToString();
                                     #endregion
 
                                     #region Diffusanteil holen
@@ -424,7 +423,7 @@ namespace QuareTix.PV.Main.Model
                                         // The trailing separator is cut only when at least one
                                         // share was written.
                                         if (diffAnteilGefunden)
-                                            sb2.Remove(sb2.Length - 3, 3);
+                                            sb2.Remove(sb2.Length - 1, 1);
                                     }
                                     else
                                     {
