@@ -209,7 +209,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxSettingsWr3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBoxSettingsWr3.TabIndex = 28;
             this.pictureBoxSettingsWr3.TabStop = false;
-            this.pictureBoxSettingsWr3.Tag = "WR3";
+            this.pictureBoxSettingsWr3.Tag = 3;
             // 
             // label_wr3_anzahl
             // 
@@ -265,7 +265,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxSettingsWr2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBoxSettingsWr2.TabIndex = 22;
             this.pictureBoxSettingsWr2.TabStop = false;
-            this.pictureBoxSettingsWr2.Tag = "WR2";
+            this.pictureBoxSettingsWr2.Tag = 2;
             // 
             // pictureBoxSettingsWr1
             // 
@@ -277,7 +277,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxSettingsWr1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBoxSettingsWr1.TabIndex = 21;
             this.pictureBoxSettingsWr1.TabStop = false;
-            this.pictureBoxSettingsWr1.Tag = "WR1";
+            this.pictureBoxSettingsWr1.Tag = 1;
             // 
             // label_wr1_anzahl
             // 

@@ -362,10 +362,9 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			if (e.KeyCode == Keys.Down)
 			{
-				// Keeps the selection from moving past the configured page size. The current page
-				// can hold fewer results, for example the last page. The panels are found by Tag,
-				// so when a position has no panel nothing is highlighted.
-				if (_ausgewaehlteVs != ProgramManagement.Ini.Verschaltung.Wechselrichter.AnzahlVsProSeite)
+				// Keeps the selection on the wirings the current page shows (the last page can
+				// hold fewer than the configured page size).
+				if (_ausgewaehlteVs != _bis - _von + 1)
 				{
 					_ausgewaehlteVs = _ausgewaehlteVs + 1;
 				}

@@ -202,7 +202,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxInfoWR2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBoxInfoWR2.TabIndex = 22;
             this.pictureBoxInfoWR2.TabStop = false;
-            this.pictureBoxInfoWR2.Tag = "information";
+            this.pictureBoxInfoWR2.Tag = 2;
             // 
             // verschaltungsgruppe1_2
             // 
@@ -222,7 +222,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxInfoWR1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
             this.pictureBoxInfoWR1.TabIndex = 21;
             this.pictureBoxInfoWR1.TabStop = false;
-            this.pictureBoxInfoWR1.Tag = "information";
+            this.pictureBoxInfoWR1.Tag = 1;
             // 
             // labelAnzahlModuleInSeriellerVerschaltung
             // 

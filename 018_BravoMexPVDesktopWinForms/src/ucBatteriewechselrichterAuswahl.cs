@@ -29,6 +29,8 @@ namespace BravoMex.PV.Desktop.WinForms
             Controls.Add(buttonSearch);
             Controls.Add(labelTitle);
             Name = "ucBatteriewechselrichterAuswahl";
+            // The dialog tells this page from the battery page by this tag (its key and OK handlers).
+            Tag = "Wkauswahl";
             // A double click on a grouping picks it and goes on to the battery page.
             _ucClusterList.CloseDialog = () => GoToNextPage?.Invoke();
         }

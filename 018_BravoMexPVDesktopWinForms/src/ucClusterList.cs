@@ -296,9 +296,8 @@ namespace BravoMex.PV.Desktop.WinForms
 			int start = _elementStarted + 1;
 			int end = Math.Min(_elementStarted + 10, count);
 			String countString = String.Format("{0,3}", count);
-			// Formatting to width 3 and then dropping the last three characters leaves an empty
-			// string for counts up to three digits and only the leading digits beyond that.
-			countString = countString.Substring(0, countString.Length - 3);
+			// The line names the whole number of configurations; the padding of the width-3 format is dropped.
+			countString = countString.TrimStart();
 			lblSelected.Text = Resources.RS_Konfiguration + @" " + start + @"-" + end + @" " +
 							   Resources.RS_Von + @" " + countString;
 

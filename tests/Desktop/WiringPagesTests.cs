@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using QuareTix.PV.Main.Cluster;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>The wiring, cable and cluster pages of the desktop program (018).</summary>
+    [Collection("Project")]
+    public class WiringPagesTests
+    {
+        /// <summary>
+        /// The list of battery inverter configurations names how many there are: with twelve, its
+        /// page line reads "... 1-10 ... 12".
+        /// </summary>
+        [Fact]
+        public void ClusterListNamesTheNumberOfConfigurations()
+        {
+            var inverter = new ProductsBatteryInverterOffgrid { Name = "Inverter" };
+            var configurations = Enumerable.Range(0, 12).Select(i => new List<Cluster> { new Cluster(1, inverter, 0, 0, null, 1.0, 1) }).ToList();
+            using (var list = new ucClusterList())
+            {
+                list.ClusterList = configurations;
+
+                Assert.EndsWith(" 12", Field<Label>(list, "lblSelected").Text);
+            }
+        }
+
+        /// <summary>
+        /// In the proposed wirings, the information button of the second of two inverters opens
+        /// the wiring check at that inverter.
+        /// </summary>
+        [Fact]
+        public void InformationOfTheSecondInverterOpensItsWiringCheck()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var first = model.AllInverterModel.UsedInverters[0];
+                var second = new WrModel();
+                second.Copy(first, Guid.NewGuid(), areas[0].Data.Id, false);
+                var wiring = new AutomaticPvSystem { first, second };
+                wiring.Dimensionierungsfaktoren[first.Data.InverterConfigurationGuid] = 1;
+                wiring.Dimensionierungsfaktoren[second.Data.InverterConfigurationGuid] = 1;
+                // The check's test points come from a simulation whose results file cannot be read
+                // back (hidden separators): the area's test points are given beforehand.
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                var temperatures = new BravoMex.PV.Tools.CalculationModule.NecTemperatures(model);
+                string key = new PruefstellenDTO
+                {
+                    Einbausituation = areas[0].UsedEinbausituation, PvModuleModel = areas[0].Data.PvModuleModel, GLeer = limits.GLeerU.Value, GMax = limits.GMaxMppU.Value,
+                    GMin = limits.GMinMppU.Value, TLeer = temperatures.TLeerlauf, TMax = temperatures.TMax, TMin = temperatures.TMin,
+                }.ToString();
+                cache = Field<Dictionary<string, PruefstellenResultsDTO>>(QuareTix.PV.Main.Inverter.CalculatePruefstellen.Instance, "cache");
+                cache[key] = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 };
+                object opened = null;
+                using (var box = new ZweierVerschaltungsbox(IntPtr.Zero) { Verschaltung = wiring, AreaList = areas, Wr1 = first, Wr2 = second })
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) =>
+                    {
+                        var check = Application.OpenForms.OfType<FormVSUeberpruefung>().FirstOrDefault();
+                        if (check == null) return;
+                        var tree = Field<Infragistics.Win.UltraWinTree.UltraTree>(check, "uWrTree");
+                        opened = tree.SelectedNodes.Count > 0 ? tree.SelectedNodes[0].Tag : null;
+                        check.Close();
+                    };
+                    closer.Start();
+                    typeof(AbstractVerschaltungsbox).GetMethod("Abstract_MouseEnter", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(box, new object[] { Field<PictureBox>(box, "pictureBoxInfoWR2"), EventArgs.Empty });
+                }
+
+                Assert.Same(second, opened);
+            }
+            finally
+            {
+                cache?.Clear();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The proposed wirings page holds fewer wirings than a page may show (three): the arrow key
+        /// stops at the last of them, and OK takes it.
+        /// </summary>
+        [Fact]
+        public void ProposedWiringsSelectionStopsAtTheLastWiringShown()
+        {
+            // (the form's module area grid needs DataGridView.EditingPanel, which Mono lacks; the
+            // selection reads nothing of it, only the page's panel)
+            var form = (FormVerschaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormVerschaltung));
+            GC.SuppressFinalize(form);
+            var wirings = Enumerable.Range(0, 3).Select(i => new AutomaticPvSystem()).ToList();
+            typeof(FormVerschaltung).GetField("_verschaltungen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, wirings);
+            typeof(FormVerschaltung).GetField("panelSchieflast", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, new Panel());
+            Invoke(form, "initialiseRange");
+            for (int i = 0; i < 4; i++)
+            {
+                Invoke(form, "Form_VsLoesungen_KeyUp", null, new KeyEventArgs(Keys.Down));
+            }
+            Invoke(form, "OB_OkButnClicked", null, EventArgs.Empty);
+
+            Assert.Same(wirings[2], form.WRVerschaltung);
+        }
+
+        /// <summary>
+        /// The off-grid configuration dialog opens at its battery inverter choice: the arrow key
+        /// moves that choice on to the second configuration found.
+        /// </summary>
+        [Fact]
+        public void ClusterDialogArrowKeyMovesTheBatteryInverterChoice()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var inverter = new ProductsBatteryInverterOffgrid { Name = "Inverter" };
+                var configurations = Enumerable.Range(0, 2).Select(i => new List<Cluster> { new Cluster(1, inverter, 0, 0, null, 1.0, 1) }).ToList();
+                using (var dialog = new FormClusterkonfig(new ClustersPresenter(model.ClusterConfigurationModel), model.ClusterConfigurationModel))
+                {
+                    var choice = Field<ucBatteriewechselrichterAuswahl>(dialog, "m_ucWiWiBatterie");
+                    Field<ucClusterList>(choice, "_ucClusterList").ClusterList = configurations;
+
+                    Invoke(dialog, "FormClusterkonfig_KeyUp", null, new KeyEventArgs(Keys.Down));
+
+                    Assert.Same(configurations[1], choice.SelectedInvConfig);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static void Invoke(object owner, string name, params object[] arguments)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
