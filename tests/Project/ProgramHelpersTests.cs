@@ -1,7 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Models;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.Infrastructure;
+using QuareTix.PV.Main.Visual3D;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Project
@@ -33,6 +40,85 @@ namespace BravoMex.PV.Tests.Project
             {
                 File.Delete(file);
                 if (made) Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// An inverter of the 3D planning without modules of the project still counts in the phase
+        /// imbalance check with its AC power in kW, as the wired inverters do: one single-phase
+        /// 3 kW inverter stays within 4.6 kVA.
+        /// </summary>
+        [Fact]
+        public void InverterWithoutModulesFrom3DCountsInThePhaseImbalanceInKw()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var wr = new WrModel();
+                wr.Data.Quantity = 1;
+                wr.Data.Inverter = new InverterWrapper(new ProductsPVInverter { NumberOfPhases = 1, AC_PowerRating = 3000 });
+                model.AllInverterModel.Verschaltungsgrenzen.IstSchieflast = true;
+                model.AllInverterModel.Verschaltungsgrenzen.Schieflast.Value = 4.6;
+                model.AcGridModel.Data.AnzahlPhasen.Value = 3;
+                model.AllInverterModel.SchieflastListe = new List<WrSchieflast>();
+                var without = new WRVerschaltung { wr };
+                typeof(Visual3DXmlReader).GetMethod("HandleInvsWithoutModules", Any).Invoke(new Visual3DXmlReader(), new object[] { without });
+
+                var exceeded = typeof(OnGridUeberpruefung).GetMethod("IsSchieflast", Any).Invoke(new OnGridUeberpruefung(), new object[] { model, new WRVerschaltungen() });
+
+                Assert.False((bool)exceeded);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The usage statistics send the plant's DC/AC ratio in percent: the generator's kWp over
+        /// the inverters' AC power in kW (stored in W), so the new project's 7.2 kWp on 10 kW of
+        /// inverters give 72. Tracker and statistics database are on this machine.
+        /// </summary>
+        [Fact]
+        public void UsageStatisticsSendTheDcAcRatioInPercent()
+        {
+            var listener = new HttpListener();
+            int port = 18000 + Environment.TickCount % 1000;
+            listener.Prefixes.Add($"http://localhost:{port}/");
+            listener.Start();
+            var requests = new List<string>();
+            void Answer(IAsyncResult ar)
+            {
+                try
+                {
+                    var context = listener.EndGetContext(ar);
+                    lock (requests) requests.Add(Uri.UnescapeDataString(context.Request.Url.Query));
+                    context.Response.Close();
+                    listener.BeginGetContext(Answer, null);
+                }
+                catch (ObjectDisposedException) { }
+                catch (HttpListenerException) { }
+            }
+            listener.BeginGetContext(Answer, null);
+            var tracker = typeof(StatisticsTracker).GetField("Tracker", BindingFlags.Static | BindingFlags.NonPublic);
+            var settings = QuareTix.PV.Main.Properties.Settings.Default;
+            string database = settings.AzureSQLDatabase;
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                tracker.SetValue(null, new Piwik.Tracker.PiwikTracker(5, $"http://localhost:{port}/piwik.php"));
+                settings["AzureSQLDatabase"] = database + ";Connect Timeout=1";
+
+                typeof(StatisticsTracker).GetMethod("TrackProjectInfoInner", Any).Invoke(new StatisticsTracker(), new object[] { model });
+
+                lock (requests) Assert.Contains(requests, r => r.Contains("e_n=WREQClippingProz&e_v=72&"));
+            }
+            finally
+            {
+                settings["AzureSQLDatabase"] = database;
+                tracker.SetValue(null, null);
+                listener.Close();
+                ProjectController.PMC = null;
             }
         }
     }

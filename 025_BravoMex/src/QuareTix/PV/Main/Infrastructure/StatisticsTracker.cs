@@ -157,7 +157,7 @@ namespace QuareTix.PV.Main.Infrastructure
             Tracker.DoTrackEvent("PV-Statistik", "WatchList", "Generatorleistung",
                 Generatorleistung.ToString(CultureInfo.InvariantCulture) + "");
             var wrLeistung = model.AllInverterModel.UsedInverters.Sum(x =>
-                x.Data.Inverter.Data.DbInverter.AC_PowerRating * x.Data.Quantity);
+                x.Data.Inverter.Data.DbInverter.AC_PowerRating / 1000 * x.Data.Quantity);
             Tracker.DoTrackEvent("PV-Statistik", "WatchList", "WechselrichterLeistung",
                 wrLeistung.ToString(CultureInfo.InvariantCulture) + "");
             // This is the DC/AC ratio in percent. For example, a 12 kWp generator on 10 kW of
@@ -638,7 +638,7 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
                 100;
 
             var AC_PowerRatingTotal =
-                model.AllInverterModel.UsedInverters.Sum(x => x.Data.Inverter.Data.DbInverter.AC_PowerRating * x.Data.Quantity);
+                model.AllInverterModel.UsedInverters.Sum(x => x.Data.Inverter.Data.DbInverter.AC_PowerRating / 1000 * x.Data.Quantity);
             cmd.Parameters.Add("@MaxInverterKWp", System.Data.SqlDbType.Real);
             cmd.Parameters["@MaxInverterKWp"].Value = AC_PowerRatingTotal;
 

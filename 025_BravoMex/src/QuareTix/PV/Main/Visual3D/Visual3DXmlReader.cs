@@ -590,7 +590,7 @@ namespace QuareTix.PV.Main.Visual3D
                 // used to evaluate unbalanced load, by AC rating, phase count and quantity.
                 var schieflast = new WrSchieflast(wrModel.Data.Quantity)
                 {
-                    ACNennleistung = wrModel.Data.Inverter.Data.DbInverter.AC_PowerRating,
+                    ACNennleistung = wrModel.Data.Inverter.Data.DbInverter.AC_PowerRating / 1000d,
                     AnzahlPhasenInv = wrModel.Data.Inverter.Data.DbInverter.NumberOfPhases
                 };
                 ProjectController.ProjectModel.AllInverterModel.SchieflastListe.Add(schieflast);
