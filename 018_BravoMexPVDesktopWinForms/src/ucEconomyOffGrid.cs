@@ -289,7 +289,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			foreach (OffgridComponentModel comp in dataSet.Data.OffgridKomponente)
 			{
 				DataRow dataGridElement = dataGrid.NewRow();
-				if (comp.Data.TypeOfProduct == TypeOfProduct.Battery)
+				if (comp.Data.TypeOfProduct == TypeOfProduct.Batterie)
 				{
 					dataGridElement[0] = Properties.Resources.RS_Batterien;
 				}
@@ -301,7 +301,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				{
 					dataGridElement[0] = Properties.Resources.RS_Module;
 				}
-				else if (comp.Data.TypeOfProduct == TypeOfProduct.Inverter)
+				else if (comp.Data.TypeOfProduct == TypeOfProduct.Solarwechselrichter)
 				{
 					dataGridElement[0] = Properties.Resources.RS_WechselrichterPlural;
 				}
