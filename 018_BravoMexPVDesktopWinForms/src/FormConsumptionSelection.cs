@@ -474,7 +474,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         void ImportLastprofiltagesverlauf()
         {
-            openGenerateFileDialogue.Filter = "*.dat";
+            openGenerateFileDialogue.Filter = "*.dat|*.dat";
             openGenerateFileDialogue.FileName = "";
             string name = "";
             double[,] lastprofilTagesverlauf = new double[10, 24];

@@ -251,8 +251,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
 
             ThreeThresholds.DataSource = new BindingSource(thhold, null);
-            ThreeThresholds.DisplayMember = "Key";
-            ThreeThresholds.ValueMember = "Value";
+            ThreeThresholds.DisplayMember = "Description";
+            ThreeThresholds.ValueMember = "Type";
 
             if (ViewModel.ThresholdType_1 != null)
                 ThreeThresholds.SelectedValue = (ThreshholdType)Enum.Parse(typeof(ThreshholdType), ViewModel.ThresholdType_1, true);
@@ -578,7 +578,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     throw new ArgumentOutOfRangeException("viewStatus", ViewStatus, null);
                 }
 
-            dbUserIdCombo.DisplayMember = "DisplayText";
+            dbUserIdCombo.DisplayMember = "Name";
             dbUserIdCombo.ValueMember = "Id";
             dbUserIdCombo.DataSource = new BindingSource(list, null);
             dbUserIdCombo.SelectedItem = current;

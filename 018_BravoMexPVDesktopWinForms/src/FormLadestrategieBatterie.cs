@@ -60,6 +60,9 @@ namespace BravoMex.PV.Desktop.WinForms
             _batterySystemViewModel.BoostDuration = clusterModel.Data.BatteryOffGridModel.Data.TLadeBoost.Value;
             _batterySystemViewModel.DurationFull = clusterModel.Data.BatteryOffGridModel.Data.TLadeFull.Value;
             _batterySystemViewModel.DurationEqualisation = clusterModel.Data.BatteryOffGridModel.Data.TLadeEqual.Value;
+            // As in the other constructor: the handlers stay muted until DataToUi has loaded every
+            // editor.
+            _uiInitializing = true;
             InitializeComponent();
             DataToUi(_batterySystemViewModel);
         }

@@ -331,12 +331,13 @@ namespace BravoMex.PV.Desktop.WinForms
 				werte.Add(Convert.ToDouble(dataGridView.Rows[i].Cells[1].Value));
 			}
 			this.Normieren(werte);
+			// The normalised values go into Werte itself, the list passed to LoadValues, so later
+			// edits still reach the caller's profile.
 			for (int i = 0; i < werte.Count; i++)
 			{
 				this.dataGridView.Rows[i].Cells[1].Value = werte[i];
+				this.Werte[i] = werte[i];
 			}
-			// Werte gets a new list here, no longer the one passed to LoadValues.
-			this.Werte = werte;
 			this.CalcSum();
 			this.CreateChart();
 		}

@@ -523,12 +523,11 @@ namespace BravoMex.PV.Desktop.WinForms
                     e.Cancel = true;
                 }
 
-                // With all days equal only one day row is checked, but the row is taken from
-                // cmbTag.SelectedIndex, while the grid edits row 0 in this mode; the two agree
-                // only when the selected day is 0.
+                // With all days equal only day row 0 is checked: the grid edits it and the profile
+                // reads it in this mode, whichever day the hidden day box shows.
                 if (this.chkWieUeberall.Checked)
                 {
-                    int weekDay = cmbTag.SelectedIndex;
+                    int weekDay = 0;
                     for (int i = 0; i < BenutzungenProStunde[weekDay].Count; i++)
                     {
                         if (BenutzungenProStunde[weekDay][i] * Nutzungsdauer_Strombedarf > 60)

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using QuareTix.PV.Main.Consumption;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// The consumption, tariff and battery dialogs of the desktop program (018): load profile
+    /// editor, single consumer, consumption selection, demand tariff, charging strategy (see
+    /// FormsTests for how forms are opened).
+    /// </summary>
+    [Collection("Project")]
+    public class ConsumptionTariffFormsTests
+    {
+        /// <summary>
+        /// The load profile editor (018's Profilverlauf): a value typed after "normalise" still
+        /// reaches the profile the editor was given.
+        /// </summary>
+        [Fact]
+        public void LoadProfileEditorKeepsEditsAfterNormalising()
+        {
+            var profile = new List<double> { 10, 10, 20 };
+            using (var editor = new Profilverlauf())
+            {
+                WithoutChart(() => editor.LoadValues(profile));
+                WithoutChart(() => Call(editor, "normieren", null, EventArgs.Empty));
+                Field<DataGridView>(editor, "dataGridView").Rows[0].Cells[1].Value = 50.0;
+                WithoutChart(() => Call(editor, "cell_EndEdit", null, new DataGridViewCellEventArgs(1, 0)));
+
+                Assert.Equal(new List<double> { 50, 25, 50 }, profile);
+            }
+        }
+
+        /// <summary>
+        /// The single consumer editor (018's ucEinzelverbraucher) with all days alike: uses per
+        /// hour times minutes per use above 60 in the one day row are refused, whichever day the
+        /// hidden day box still shows.
+        /// </summary>
+        [Fact]
+        public void SingleConsumerRefusesMoreThanAnHourOfUseWithAllDaysAlike()
+        {
+            var consumer = new EinzelverbraucherViewModelItem { Typ = 2, NutzungsdauerOrStrombedarf = 30, AlleTageGleich = true, Tag = 2 };
+            consumer.BenutzungenProStunde[0][10] = 3;
+            using (var editor = new ucEinzelverbraucher())
+            using (var closer = new Timer { Interval = 200 })
+            {
+                editor.LoadEinzelverbraucher(consumer);
+                closer.Tick += (s, e) => CloseMessageBoxes();
+                closer.Start();
+                var args = new CancelEventArgs();
+
+                Call(editor, "ucEinzelverbraucher_Validating", editor, args);
+
+                Assert.True(args.Cancel);
+            }
+        }
+
+        /// <summary>
+        /// The charging strategy of an off-grid cluster (018's FormLadestrategieBatterie): the
+        /// cluster's limits are shown and written back on OK as they were (a boost end above the
+        /// dialog's preset full charge end stayed at that preset).
+        /// </summary>
+        [Fact]
+        public void ChargingStrategyOfAClusterKeepsItsLimitsOnOk()
+        {
+            var cluster = new ClusterModel("1");
+            var battery = cluster.Data.BatteryOffGridModel.Data;
+            battery.SocBoostEnd.Value = 98;
+            battery.SocFloatStart.Value = 98;
+            battery.SocFullEnd.Value = 99;
+            using (var form = new FormLadestrategieBatterie(cluster))
+            {
+                form.Show();
+                Field<Button>(form, "m_butOK").PerformClick();
+
+                Assert.Equal(98, battery.SocBoostEnd.Value);
+            }
+        }
+
+        /// <summary>
+        /// The consumption selection (018's FormConsumptionSelection): importing a load profile
+        /// from daily curves asks for the .dat file (cancelled here) instead of failing on its
+        /// file filter.
+        /// </summary>
+        [Fact]
+        public void ConsumptionSelectionAsksForADailyCurveFile()
+        {
+            using (var form = new FormConsumptionSelection { ViewModel = new ConsumptionSelectViewModel() })
+            using (var closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != form)
+                        {
+                            open.Close();
+                            return;
+                        }
+                    }
+                };
+                closer.Start();
+
+                Call(form, "ImportLastprofiltagesverlauf");
+
+                Assert.Empty(form.ViewModel.ItemsGenerated);
+            }
+        }
+
+        /// <summary>
+        /// The net metering / demand tariff dialog (018's FormDemandTariff): the threshold box
+        /// offers the threshold kinds and shows the tariff's stored one, which saving reads back.
+        /// </summary>
+        [Fact]
+        public void DemandTariffShowsItsStoredThresholdKind()
+        {
+            using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.View))
+            {
+                form.ViewModel = new BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel { ThresholdType_1 = "ProzentDerLast" };
+
+                form.BindThresholdType();
+
+                Assert.Equal("ProzentDerLast", Field<ComboBox>(form, "ThreeThresholds").SelectedValue?.ToString());
+            }
+        }
+
+        /// <summary>
+        /// The same dialog's owner box: a system record (no owner) is shown by its name, not as
+        /// the entry's type.
+        /// </summary>
+        [Fact]
+        public void DemandTariffNamesTheOwnerOfASystemRecord()
+        {
+            using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.View))
+            {
+                form.ViewModel = new BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel { DbUserId = "" };
+
+                Call(form, "BindDbUsers");
+
+                Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Keine + " " + BravoMex.Infrastructure.Resources.Properties.Resources.RS_SystemDatensatz, Field<ComboBox>(form, "dbUserIdCombo").Text);
+            }
+        }
+
+        /// <summary>Runs a step whose values are set before its chart is drawn (Mono's chart has no titles, so drawing throws).</summary>
+        private static void WithoutChart(Action step)
+        {
+            try
+            {
+                step();
+            }
+            catch (Exception e) when ((e is TargetInvocationException ? e.InnerException : e) is NullReferenceException && e.ToString().Contains("ChartPV.SetTitle"))
+            {
+            }
+        }
+
+        private static void CloseMessageBoxes()
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    form.Close();
+                    return;
+                }
+            }
+        }
+
+        private static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
