@@ -149,6 +149,8 @@ namespace BravoMex.PV.Models
 
 				cable.Material_Dc = copyCable.Material_Dc;
 
+				cable.DcConnectionType = copyCable.DcConnectionType;
+
 				cable.SecurityDevices_Dc = copyCable.SecurityDevices_Dc;
 
 				cable.Data.CableLength_String.Value = copyCable.Data.CableLength_String.Value;

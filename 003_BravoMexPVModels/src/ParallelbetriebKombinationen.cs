@@ -260,13 +260,13 @@ namespace BravoMex.PV.Models
 
     public bool IsContaining(Gruppe aGroup)
     {
-      bool erg = true;
+      bool erg = false;
       foreach (Gruppe g in this)
       {
-        erg = erg && g.Compare(aGroup);
+        erg = erg || g.Compare(aGroup);
       }
 
-      return true;
+      return erg;
     }
   }
 

@@ -61,13 +61,11 @@ namespace BravoMex.PV.Models
         public bool Equals(PvModuleLossesModel verluste)
         {
             var ret = Data.HasAlbedoMonthlyValues == verluste.Data.HasAlbedoMonthlyValues;
-            // This compares the value objects with == rather than their values, which is how the
-            // other scalar fields are compared as well.
-            ret = ret && Data.AlbedoYearlyValue == verluste.Data.AlbedoYearlyValue;
+            ret = ret && Data.AlbedoYearlyValue.Value == verluste.Data.AlbedoYearlyValue.Value;
             ret = ret && Data.HasSoilingMonthlyValues == verluste.Data.HasSoilingMonthlyValues;
-            ret = ret && Data.SoilingYearlyValue == verluste.Data.SoilingYearlyValue;
-            ret = ret && Data.DiodeLosses == verluste.Data.DiodeLosses;
-            ret = ret && Data.MismatchDueToManufacturerSorting == verluste.Data.MismatchDueToManufacturerSorting;
+            ret = ret && Data.SoilingYearlyValue.Value == verluste.Data.SoilingYearlyValue.Value;
+            ret = ret && Data.DiodeLosses.Value == verluste.Data.DiodeLosses.Value;
+            ret = ret && Data.MismatchDueToManufacturerSorting.Value == verluste.Data.MismatchDueToManufacturerSorting.Value;
 
             for (int i = 0; i < Data.SoilingMonthlyValues.Length; i++)
             {

@@ -82,5 +82,60 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.True(cables.DcConnectorSet);
         }
+
+        /// <summary>
+        /// A copied PV area's cables keep each tracker's DC connection type, so the copy's DC main
+        /// line counts with its resistance as the source's does.
+        /// </summary>
+        [Fact]
+        public void CopiedInverterCablesKeepTheDcConnectionType()
+        {
+            var source = new CablesPerInverterModel(null);
+            source.Data.ListOfCablesPerMppTrackers.Add(new CablesPerMppTrackerModel(System.Guid.NewGuid()) { DcConnectionType = DcConnectionType.GCB });
+            source.Data.ListOfCablesPerMppTrackers[0].Data.CableLength_Dc.Value = 20;
+            var target = new CablesPerInverterModel(null);
+            target.Data.ListOfCablesPerMppTrackers.Add(new CablesPerMppTrackerModel(System.Guid.NewGuid()));
+
+            target.Copy(source);
+
+            double expected = source.Data.ListOfCablesPerMppTrackers[0].GetGetResistance_Dc();
+            Assert.True(expected > 0);
+            Assert.Equal(expected, target.Data.ListOfCablesPerMppTrackers[0].GetGetResistance_Dc());
+        }
+
+        /// <summary>
+        /// Two PV areas with the same default losses count as equal, so an older project's areas
+        /// share one loss model.
+        /// </summary>
+        [Fact]
+        public void AreasWithTheSameLossesCountAsEqual()
+        {
+            var generator = new PvGeneratorModel();
+            generator.Data.ModuleAreaList.Add(new ModuleAreaModel(System.Guid.NewGuid(), "A"));
+            generator.Data.ModuleAreaList.Add(new ModuleAreaModel(System.Guid.NewGuid(), "B"));
+
+            Assert.True(generator.AllPvModuleLossesAreEqual());
+        }
+
+        /// <summary>
+        /// A four-tracker inverter set to MPP 1.2.3 and MPP 4 is found as that combination, not as
+        /// the first one with as many groups (MPP 1.2 and MPP 3.4).
+        /// </summary>
+        [Fact]
+        public void InverterParallelSettingIsFoundByItsGroups()
+        {
+            var combinations = new ParallelbetriebKombinationen(4, 1, InverterWrapper.Parallelbetrieb.Parallelbetrieb);
+            var inverter = new WrModel();
+            foreach (var group in new[] { new[] { 0, 1, 2 }, new[] { 3 } })
+            {
+                var tracker = new MPPTrackerConfiguration(1, 9, System.Guid.NewGuid(), inverter.Data.InverterConfigurationGuid);
+                tracker.Data.RelatedMpps.AddRange(group);
+                inverter.Data.ListOfMppTrackers.Add(tracker);
+            }
+
+            var found = combinations.GetKombinationen[combinations.ReconvertParallelEintrag(inverter)];
+
+            Assert.Equal(new[] { 0, 1, 2 }, found[0]);
+        }
     }
 }
