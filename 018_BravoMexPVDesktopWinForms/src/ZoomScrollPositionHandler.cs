@@ -41,8 +41,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
         public void SetPositionUpdate(int hValue, int vValue)
         {
-            this.savedHValue = hValue.LimitToRange(0, hMax);
-            this.savedVValue = vValue.LimitToRange(0, vMax);
+            this.savedHValue = hValue.LimitToRange(0, int.MaxValue);
+            this.savedVValue = vValue.LimitToRange(0, int.MaxValue);
         }
 
         public void UpdatePositionIfApplicable()

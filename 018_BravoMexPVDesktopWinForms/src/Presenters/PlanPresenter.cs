@@ -910,11 +910,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             // Zeichenauflösung ermitteln
             int dpi = (int)(targetSeiteWidth / 25.4f * 300.0f); // 25.4 mm per inch, 300 dpi
-            // When width limits the plan, this equals NormSize(dpi). When height limits it, the
-            // size shrinks by the same ratio so the height fits.
+            // The plan's width in pixels: when width limits the plan, this equals NormSize(dpi).
+            // When height limits it, the size shrinks by the same ratio so the height fits. The
+            // bitmap size is set by the longer side, which for a portrait plan is width / ratio.
             float maxSize = this.NormSize(dpi) / breitenFaktor * skalierungsFaktor;
 
-            this.CalculateBitmapSize(maxSize);
+            this.CalculateBitmapSize(maxSize / Math.Min(aspectRatio, 1f));
 
             using (Bitmap bmp = this.PaintPlan())
             {

@@ -1747,7 +1747,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     });
                 }
             }
-            return new ResultsGroup(Resources.RS_Simulationsergebnisse, table, overviewCharts, headerTables, subTableWithCharts);
+            return new ResultsGroup(Resources.RS_Simulation, table, overviewCharts, headerTables, subTableWithCharts);
         }
 
         private List<ResultsGroup.ResultsTable> TableModuleAreas()
