@@ -54,7 +54,9 @@ namespace BravoMex.PV.Calculation.Economy
                     productionTariffRange.Value = 0.187300;
                     energyTariffRangeValuesList.RangeValues.Add(productionTariffRange);
                 }
-                SellRate = Calculator.Project.EconomyModel.Data.DemandTariffModel.Data.DemandTariff;
+                // The tariff the calculator prices with: under net metering the net metering
+                // tariff, whose rate the surplus credits are paid at.
+                SellRate = Calculator.DemandTariff.Data.DemandTariff;
             }
 
             MonthlyResults = new List<double>();

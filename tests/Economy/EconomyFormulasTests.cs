@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BravoMex.PV.Calculation.Economy;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Models.OldModels;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Economy
+{
+    /// <summary>
+    /// The tariff calculation's formulas (034) on a project set up as the economy pages leave it.
+    /// </summary>
+    [Collection("Project")]
+    public class EconomyFormulasTests
+    {
+        /// <summary>
+        /// Under net metering the surplus credits are paid at the net metering tariff's rate, the
+        /// tariff the energy accounts are balanced with and the results page shows.
+        /// </summary>
+        [Fact]
+        public void NetMetering_PaysTheSurplusCreditsAtTheNetMeteringTariffsRate()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                var economy = model.EconomyModel.Data;
+                economy.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                var htnt = new HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                economy.NetMeteringTariffModel.Data.HTNT = htnt;
+                economy.NetMeteringTariffModel.Data.DemandTariff = 0.05;
+                economy.NetMeteringTariffModel.Data.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich.ToString();
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.GutschriftMonat.Value[i] = 10;
+                }
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+
+                new TariffCalculator(model).Calculate();
+
+                // 10 kWh of new credit a month at 0.05.
+                Assert.Equal(6, economy.JaehrlicheVerguetung[0], 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+    }
+}
