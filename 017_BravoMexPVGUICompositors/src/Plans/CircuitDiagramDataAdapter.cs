@@ -49,9 +49,9 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         private (ISvgPlanElement securityDevice, string deviceInfoText) _dynamicPowerClipping = (null, null);
 
         /// <summary>
-        /// Parallel string count per string cable. GetInverter clears and fills it, so it only
-        /// holds the cables of the inverter built most recently. Cables not found here fall back to
-        /// the MPP tracker's non-empty string count.
+        /// Parallel string count per string cable, filled by GetInverter for the cables of every
+        /// inverter it builds. Cables not found here fall back to the MPP tracker's non-empty
+        /// string count.
         /// </summary>
         private readonly Dictionary<IStringCable, int> _dictionaryForSetStrings = new Dictionary<IStringCable, int>();
 
@@ -1502,7 +1502,6 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             // Hinweis: Schaltplan-Zeichnungsobjekt
             // Abbildung des DC-Kabelstrangs bzw. von WR-MPP
 
-            _dictionaryForSetStrings.Clear();
             for (var indexMppTracker = 0; indexMppTracker < wrModel.Data.ListOfMppTrackers.Count; indexMppTracker++)
             {
                 var mppConfig = wrModel.Data.ListOfMppTrackers[indexMppTracker];

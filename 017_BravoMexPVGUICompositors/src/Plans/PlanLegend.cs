@@ -611,9 +611,8 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 currentHeight += potentialHeight;
                 if (currentHeight > maxIntervalOfYDistancesSvgLegendEntry)
                 {
-                    // The running height is set to zero, not to this entry's height, so the new
-                    // column's height is not counted from this entry.
-                    currentHeight = 0;
+                    // The new column's running height starts with this entry, its first.
+                    currentHeight = potentialHeight;
                     float maxWidth = columnsWidths[columns].Max();
                     var deltaHeight = maxWidth + margin * 2;
 
