@@ -248,10 +248,11 @@ namespace BravoMex.Simulation.Core
 					else
 					{
 						double socMin = isTimedDischarge ? TimedDischargeSocTarget.Value : chargingStrategy.SOCMin;
-						// Timed discharge works from the energy capacity in watt-seconds, while
-						// normal mode passes the capacitance input directly.
-						double capacity = isTimedDischarge ? batteryEnergyCapacity : CBatt.OldValue;
-						batteryPower = Ladestrategien.GetBatteryPower(mode, pv, last, SOC.OldValue, capacity, chargingStrategy, socMin, TimedDischargePower.Value, stepSize);
+						// Timed discharge and discharge at the maximum work from the energy capacity
+						// in watt-seconds, while the other modes pass the capacitance input directly;
+						// outside a timed discharge the maximum is the battery's own discharge power.
+						double capacity = isTimedDischarge || mode == ModusLaderegelung.EntladenMax ? batteryEnergyCapacity : CBatt.OldValue;
+						batteryPower = Ladestrategien.GetBatteryPower(mode, pv, last, SOC.OldValue, capacity, chargingStrategy, socMin, isTimedDischarge ? TimedDischargePower.Value : P_entmax.Value, stepSize);
 					}
 					RegelzustandNum.Value = (int)mode;
 					StoreSummeLadezeitInStatevariable();
