@@ -41,7 +41,9 @@ namespace ProjNet.CoordinateSystems.Transformations
 
         public Coordinate Transform(Coordinate coordinate)
         {
-            (double x, double y) = _inner.Transform(coordinate.X, coordinate.Y);
+            // (the ref overload: under the test host the tuple overload's ValueTuple does not bind)
+            double x = coordinate.X, y = coordinate.Y;
+            _inner.Transform(ref x, ref y);
             return new Coordinate(x, y);
         }
     }

@@ -6,9 +6,11 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using BravoMex.PV.Main.MVVM.Models.PVSolMap;
 using BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider;
 using BravoMex.PV.Models.Enums;
 using BruTile;
+using GeoAPI.Geometries;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Map
@@ -59,6 +61,19 @@ namespace BravoMex.PV.Tests.Map
                     Environment.SetEnvironmentVariable("MapTileServerHost", previous);
                 }
             }
+        }
+
+        /// <summary>
+        /// The map's coordinate conversion (025 Transformation) turns a WGS 84 position into the web
+        /// mercator metres its tile providers are drawn in.
+        /// </summary>
+        [Fact]
+        public void Transformation_ConvertsWgs84ToWebMercator()
+        {
+            Coordinate mercator = new Transformation().ConvertCoordinate(EpsgCode.EPSG_4326, EpsgCode.EPSG_3857, new Coordinate(8.6, 49.3));
+
+            Assert.Equal(957347.6, mercator.X, 0);
+            Assert.Equal(6325919.3, mercator.Y, 0);
         }
 
         private static int FreePort()

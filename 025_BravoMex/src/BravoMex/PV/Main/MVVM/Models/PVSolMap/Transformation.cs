@@ -3,6 +3,7 @@ using GeoAPI.Geometries;
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
 using System;
+using System.Linq;
 using BravoMex.PV.Models.Enums;
 
 namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
@@ -39,6 +40,29 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap
         private readonly GeoAPI.CoordinateSystems.IProjectedCoordinateSystem _crs3857Projected;
         private readonly ICoordinateTransformation _transform25833To25832;
         private readonly ICoordinateTransformation _transform25832To25833;
+
+        /// <summary>
+        /// The systems from the map's table of spatial reference systems (SharpMap's, as the map view
+        /// model's coordinate system services use it); the transformations are built on first use,
+        /// except the two between the UTM zones.
+        /// </summary>
+        public Transformation()
+        {
+            var wkts = SharpMap.Converters.WellKnownText.SpatialReference.GetAllReferenceSystems().ToDictionary(x => x.Key, x => x.Value);
+            var csf = new CoordinateSystemFactory();
+            WKT_3857 = wkts[3857];
+            WKT_25832 = wkts[25832];
+            WKT_25833 = wkts[25833];
+            _crs4326 = (GeoAPI.CoordinateSystems.IGeographicCoordinateSystem)csf.CreateFromWkt(wkts[4326]);
+            _crs3857 = (GeoAPI.CoordinateSystems.IProjectedCoordinateSystem)csf.CreateFromWkt(WKT_3857);
+            _crs3857Projected = (GeoAPI.CoordinateSystems.IProjectedCoordinateSystem)csf.CreateFromWkt(WKT_3857);
+            _crs25832 = (GeoAPI.CoordinateSystems.IProjectedCoordinateSystem)csf.CreateFromWkt(WKT_25832);
+            _crs25833 = (GeoAPI.CoordinateSystems.IProjectedCoordinateSystem)csf.CreateFromWkt(WKT_25833);
+            _crs31467 = (GeoAPI.CoordinateSystems.IProjectedCoordinateSystem)csf.CreateFromWkt(wkts[31467]);
+            _ctf = new CoordinateTransformationFactory();
+            _transform25833To25832 = _ctf.CreateFromCoordinateSystems(_crs25833, _crs25832);
+            _transform25832To25833 = _ctf.CreateFromCoordinateSystems(_crs25832, _crs25833);
+        }
 
         private ICoordinateTransformation GetMerc25833To25832()
         {
