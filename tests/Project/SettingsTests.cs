@@ -95,5 +95,37 @@ namespace BravoMex.PV.Tests.Project
                 Call(ProgramManagement.Ini, "LoadForTests");
             }
         }
+
+        /// <summary>
+        /// A report template's sections are saved to the template file with the settings and read
+        /// back, the nested ones as well as those at the top.
+        /// </summary>
+        [Fact]
+        public void ReportTemplatesNestedSectionIsReadBack()
+        {
+            try
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath);
+                var template = ProgramManagement.Ini.Report.Templates[0];
+                var model = new ReportDocumentConfigModel();
+                template.CopyTo(model);
+                bool isChecked = template.GetContentItemById(ReportContentItemId.Uebersicht_PVSystem).Checked;
+                model.GetContentItemById(ReportContentItemId.Uebersicht_PVSystem).Data.Checked = !isChecked;
+                template.AssignFrom(model);
+                Call(ProgramManagement.Ini, "SaveForTests");
+
+                Call(ProgramManagement.Ini, "LoadForTests");
+
+                Assert.Equal(!isChecked, ProgramManagement.Ini.Report.Templates[0].GetContentItemById(ReportContentItemId.Uebersicht_PVSystem).Checked);
+            }
+            finally
+            {
+                File.Delete(ProgramManagement.Paths.IniPath);
+                File.Delete(ProgramManagement.Paths.StuecklistenIniFilePath);
+                File.Delete(ProgramManagement.Paths.IniReportTemplateFilePath);
+                Call(ProgramManagement.Ini, "LoadForTests");
+            }
+        }
     }
 }

@@ -15,7 +15,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
             public const string ReportDocumentConfigLayout = ReportXmlNameConstants.Layout;
             public const string ReportDocumentConfigType = "Type";
             public const string ReportDocumentConfigContentItemsSorted = ReportXmlNameConstants.ContentItems;
-            public const string ReportDocumentConfigContentItems = ReportXmlNameConstants.ContentItem;
+            // Every section, nested or not, as ReportContentItem.SaveRecursive writes its children,
+            // so that the template's Load finds them all among the descendants.
+            public const string ReportDocumentConfigContentItems = "item";
         }
     }
 }
