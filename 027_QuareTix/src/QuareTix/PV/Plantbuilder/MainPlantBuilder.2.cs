@@ -534,6 +534,7 @@ namespace QuareTix.PV.Plantbuilder
                 Plant.AddConnection(batterie.PBatIn, batterySystem.OutP_batt);
                 Plant.AddConnection(batterie.PBatOut, batterySystem.InP_batt);
                 Plant.AddConnection(batterie.OutPMaxNext, batterySystem.InPMaxNext);
+                Plant.AddConnection(batterie.OutU, batterySystem.UBatt);
                 Plant.AddConnection(batterie.SOCOut, batterySystem.SOC, 1d.ToInvString());
                 Plant.AddConnection(batterie.CBatOut, batterySystem.CBatt);
             }

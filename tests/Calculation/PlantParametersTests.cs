@@ -1,0 +1,71 @@
+using System.Linq;
+using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Tests.Project;
+using BravoMex.Simulation.Core;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.Simulation;
+using Xunit;
+
+namespace BravoMex.PV.Tests
+{
+    /// <summary>
+    /// Plants the plant builder (027) builds from a project, run in the engine (033).
+    /// </summary>
+    [Collection("Project")]
+    public class PlantParametersTests
+    {
+        private class Profile : IConsumption
+        {
+            public ConsumptionListModel Values { get; set; }
+            public string Name { get; set; }
+        }
+
+        /// <summary>
+        /// An e-mobility project with an AC battery: at night, with a house load above the battery's
+        /// maximum discharge power, the battery discharges at its maximum, which takes the battery's
+        /// energy from its capacity and voltage (033 BatterySystem), as in the battery-only plant.
+        /// </summary>
+        [Fact]
+        public void AcBatteryBesideACarDischargesAtItsMaximumUnderAHighLoad()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobilityAndBatteries);
+                var car = model.ElectricVehiclesModel.ListOfCars[0].Data;
+                for (int hour = 0; hour < car.Availability.Length; hour++)
+                    car.Availability[hour] = hour % 24 < 7 || hour % 24 >= 18;
+                var battery = model.BatterySystemModel.ListOfBatterySystems[0];
+                battery.BatterySystem = new ProductsBatterySystemOngrid
+                {
+                    NominalPower = 2000, MaxCharge = 2000, MaxDischarge = 2000, Coupling = BatSysCouplingType.Ac, E0 = 0.9, E5 = 0.9, E10 = 0.9, E20 = 0.9, E30 = 0.9, E50 = 0.9, E75 = 0.9, E100 = 0.9, SocMin = 0.2, SocBoostEnd = 0.9, SocEqualEnd = 0.95, NumberOfBatteriesPerString = 12, NumberOfBatteryStrings = 1,
+                    Battery = new ProductsBattery { BatteryType = BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 },
+                };
+                var load = new ConsumptionListModel(true);
+                for (int hour = 0; hour < load.Data.Count; hour++) load.Data[hour] = 3000;
+                var group = model.ConsumptionModel.Data.ConsumptionGroups[0];
+                group.Data.ImportedLastprofil.Add(new Profile { Name = "House", Values = load });
+                group.HasChanged = true;
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(QuareTix.PV.Plantbuilder.SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var meter = new EnergyMeter("MaxDischargeBesideCar", null);
+                plant.ComponentInterfaces.Add(meter);
+                var pBatOut = plant.ComponentInterfaces.OfType<Batterie>().Single(b => b.Name == SimDict.Batterie + "0").PBatOut.FullName;
+                ((BravoMex.PV.Calculation.Services.Connection)plant.ConnectionInterfaces.Single(c => c.Components.Zip(c.Ports, (component, port) => component + "." + port).Contains(pBatOut))).AddPort(meter.In);
+                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
+                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 6 * 3600, false));
+                manager.StartSimulation();
+
+                Assert.True(EnergyMeter.Totals["MaxDischargeBesideCar"] < -1000);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+    }
+}
