@@ -127,8 +127,8 @@ namespace QuareTix.PV.Main.Consumption
 		public List<double> TransformRadiation(List<double> radiation)
 		{
 			// Hourly data is passed through unchanged. Any other length is treated as minute
-			// values and summed in groups of 60 into 8760 hours, so it needs at least 525600
-			// entries.
+			// values and averaged in groups of 60 into 8760 hourly means (W/m², as the hourly
+			// values), so it needs at least 525600 entries.
 			if (radiation.Count == 8760)
 				return radiation;
 			else
@@ -140,8 +140,8 @@ namespace QuareTix.PV.Main.Consumption
 					for (int j1 = 0; j1 < 60; j1++)
 					{
 						if (trad.Count <= j)
-							trad.Add(radiation[cnt1]);
-						else trad[j] += radiation[cnt1];
+							trad.Add(radiation[cnt1] / 60);
+						else trad[j] += radiation[cnt1] / 60;
 						cnt1++;
 					}
 				}
