@@ -1,6 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.Simulation;
+using QuareTix.PV.Plantbuilder;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Project
@@ -37,6 +43,77 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 ResultsToFileWriteController.LogNames = logNames;
+            }
+        }
+
+        /// <summary>
+        /// The on-grid results manager of a small project (its plant built as the controller builds
+        /// it) sums each logged series into months and the year, and works out each inverter's
+        /// specific yield from its AC energy and its DC power (kW), in energy per kWp as the
+        /// plant-wide specific yield. Every series logs 1 per hour here; the results come from the
+        /// hourly values as they would from the results file (EnEV, the last step, needs a data file
+        /// that is not shipped).
+        /// </summary>
+        [Fact]
+        public void InverterSpecificYieldIsItsEnergyPerKilowattPeak()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OnGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                foreach (var logging in results.ResultGroups.SelectMany(group => group.Loggings))
+                    logging.Values = Enumerable.Repeat(1.0, 8760).ToArray();
+                var time = Enumerable.Range(1, 8760).Select(hour => hour * 3600.0).ToArray();
+
+                model.ResultModel.SimulationResultsModel = results.GetSimpleResults(time, model);
+                Assert.Throws<FileNotFoundException>(() => results.CalculateResults(time, model));
+
+                var inverter = results.ResultsModel.Data.ResultsInverter.Single();
+                Assert.Equal(744, inverter.PVEnergyAC.MonthlyValuesSI[0]);
+                Assert.Equal(8760, inverter.PVEnergyAC.YearlyValueSI);
+                Assert.Equal(8760 / inverter.DCPower, inverter.SpecificAnnualEnergyYield.YearlyValueSI, 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An off-grid project's derived results: the battery energy taken for the inverters'
+        /// standby is worked out hour by hour from the hourly series and summed per month by each
+        /// hour's end, as the results file stamps it: a standby draw of 1 in every hour the
+        /// clusters discharge more gives 744 in January and December and 8760 in the year.
+        /// </summary>
+        [Fact]
+        public void OffGridStandbyFromBatteryIsSummedIntoMonthsByHourEnd()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
+                var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
+                cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
+                cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OffGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OffGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var offGrid = results.ResultsModel.Data.ResultsOffGrid;
+                offGrid.PVEnergyControlled.HourlyValuesSI = Enumerable.Repeat(-1.0, 8760).ToList();
+                offGrid.ClusterEnergyDischarge.HourlyValuesSI = Enumerable.Repeat(2.0, 8760).ToList();
+
+                results.CalculateDerivedResults(model);
+
+                Assert.Equal(744, offGrid.BatteryEnergyToInverterStandby.MonthlyValuesSI[0]);
+                Assert.Equal(744, offGrid.BatteryEnergyToInverterStandby.MonthlyValuesSI[11]);
+                Assert.Equal(8760, offGrid.BatteryEnergyToInverterStandby.YearlyValueSI);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
             }
         }
     }

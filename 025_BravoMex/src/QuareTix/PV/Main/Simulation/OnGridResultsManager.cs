@@ -646,7 +646,8 @@ namespace QuareTix.PV.Main.Simulation
                 // length and order must match ResultsInverter, or the wrong irradiance is used or
                 // the index is out of range.
                 inverter.PR = SimulationResultsModel.CalculatePr(inverter.PVEnergyAC, inverter.InverterStandbyLosses, energyInverter, globalstrahlgunÜberÖfnungswinkel[index], reflexion[index], anteiligeFlaeche[this.ResultsModel.Data.ResultsInverter.IndexOf(inverter)], modulflaechenInverter[this.ResultsModel.Data.ResultsInverter.IndexOf(inverter)]);
-                inverter.SpecificAnnualEnergyYield = SimulationResultsModel.CalculateSpezJahresErtrag(inverter.PVEnergyAC, energyInverter, inverter.DCPower);
+                // DCPower is in kW; the calculation takes W, as the plant-wide specific yield gives it.
+                inverter.SpecificAnnualEnergyYield = SimulationResultsModel.CalculateSpezJahresErtrag(inverter.PVEnergyAC, energyInverter, inverter.DCPower * 1000);
             }
 
 

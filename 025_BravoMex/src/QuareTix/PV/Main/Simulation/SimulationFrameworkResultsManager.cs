@@ -195,9 +195,9 @@ namespace QuareTix.PV.Main.Simulation
             int timesteps = hourly.Length == 8760 ? 3600 : 60;
             for (int i = 0; i < hourly.Length; i++)
             {
-                // The generated times start at 0, and time 0 falls in no month. So the first value
-                // is never summed.
-                date.Add(i * timesteps);
+                // Value i ends at (i + 1) steps, as the results file stamps each step's end, so
+                // the first value falls in January and the last in December.
+                date.Add((i + 1) * timesteps);
             }
 
             double yearly;
