@@ -915,10 +915,11 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
             string idFilter_Company = (typeof(T) == typeof(Company)) ? "latest" : "DbEntry";
             string idFilter = GetIdFilter_Ids(idFilter_Company, companyIdFilter, parameters);
 
-            // Returns only companies that have at least one row in T's table, with name-only
-            // objects and no linked entries.
+            // Returns only companies that have at least one row in T's table, each in its highest
+            // version, with name-only objects and no linked entries.
             string query = $"select latest.Id, latest.Version, latest.DbUserId, latest.Name from {companyTable} as latest join DbEntry on DbEntry.Id = latest.Id and DbEntry.Version = latest.Version" +
-                           $" where latest.Id in (select CompanyId from {dbEntryTable}) and {maxModifiedFilter} and {idFilter} order by latest.Name";
+                           $" where latest.Id in (select CompanyId from {dbEntryTable}) and {maxModifiedFilter} and {idFilter}" +
+                           $" and latest.Version = (select max(newest.Version) from {companyTable} as newest where newest.Id = latest.Id) order by latest.Name";
             return ReadDbEntriesWithSqlQuery<DbEntryMinimal>(query, parameters, miscFlags, DatabaseAccessFlags.IncludeFlags.None);
         }
 

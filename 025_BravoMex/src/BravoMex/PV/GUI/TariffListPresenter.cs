@@ -196,10 +196,9 @@ namespace BravoMex.PV.GUI
 
         private void onFavoritesChanged()
         {
-            // Production tariffs identify rows by the TariffId column, and every other type by
-            // DemandTariffId, matching the two field lists. The names are read back through
-            // Columns[...], so a renamed field throws here.
-            var tariffType = typeTT == TariffType.Production ? _viewModel.TariffsDataTable.Columns["TariffId"].ColumnName : _viewModel.TariffsDataTable.Columns["DemandTariffId"].ColumnName;
+            // Both field lists identify rows by the Id column, filled from the tariff's Id. The
+            // name is read back through Columns[...], so a renamed field throws here.
+            var tariffType = _viewModel.TariffsDataTable.Columns["Id"].ColumnName;
             foreach (DataRow row in _viewModel.TariffsDataTable.Rows)
             {
                 var idObject = row[tariffType];
@@ -541,12 +540,12 @@ namespace BravoMex.PV.GUI
         {
             return new List<ProductFieldInfo>() {
             new ProductFieldInfo(){ FieldName ="IsFavorite", FieldDescription = Resources.RS_Favorit, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(bool),Id=new Guid("35D54106-0188-4E50-9B82-80CF6BA6A9CC") },
-            new ProductFieldInfo(){ FieldName ="TariffName", FieldDescription =Resources.RS_Name, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("B2DA37A8-D635-4646-A3D2-B793525DEF26")},
+            new ProductFieldInfo(){ FieldName ="Name", FieldDescription =Resources.RS_Name, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("B2DA37A8-D635-4646-A3D2-B793525DEF26")},
             new ProductFieldInfo(){ FieldName ="Version", FieldDescription = Resources.RS_Version, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(int),Id=new Guid("E8305975-BB96-4B93-8ED8-1677AE7E6F54")},
             new ProductFieldInfo(){ FieldName ="DbUserId", FieldDescription = Resources.RS_BenutzerId, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("D06C25E8-F20A-49A8-BC56-3E50F68FC42A")},
             new ProductFieldInfo(){ FieldName ="IsAvailable", FieldDescription = Resources.RS_Verfuegbar, CanUserViewField = true , ShowAsDefault = false, FieldType = typeof(bool),Id=new Guid("04AC846E-74C0-4598-8FCE-00C7FBCC7607")},
             new ProductFieldInfo(){ FieldName ="InstallationType", FieldDescription = Resources.RS_Installationsart, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("49670F12-79D9-4981-BCA4-7E80DF410E49")},
-            new ProductFieldInfo(){ FieldName ="TariffId", FieldDescription = "Id", ShowAsDefault = false, FieldType = typeof(Guid),Id=new Guid("B15F8E75-A64F-46D0-828E-6C3F322A61C7") },
+            new ProductFieldInfo(){ FieldName ="Id", FieldDescription = "Id", ShowAsDefault = false, FieldType = typeof(Guid),Id=new Guid("B15F8E75-A64F-46D0-828E-6C3F322A61C7") },
             new ProductFieldInfo(){ FieldName ="ValidFrom", FieldDescription = Resources.RS_GueltigAb, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(DateTime),Id=new Guid("00000000-0000-0000-0000-000000000000") },
             new ProductFieldInfo(){ FieldName ="IsUserDefined", FieldDescription = Resources.RS_EigenerDatensatz, ShowAsDefault = false, FieldType = typeof(bool),Id=new Guid("A5604C07-7540-4C3E-9F24-DE5F90D09D84") },
             new ProductFieldInfo(){ FieldName ="IsEditableByUser", FieldDescription = "IsEditableByUser", CanUserViewField = false, ShowAsDefault = false, FieldType = typeof(bool),Id=new Guid("6FDEBDCF-63C2-464E-A660-A893ADBD0BA6") },
@@ -558,14 +557,14 @@ namespace BravoMex.PV.GUI
         {
             return new List<ProductFieldInfo>() {
             new ProductFieldInfo(){ FieldName ="IsFavorite", FieldDescription = Resources.RS_Favorit, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(bool),Id=new Guid("35D54106-0188-4E50-9B82-80CF6BA6A9CC") },
-            new ProductFieldInfo(){ FieldName ="TariffName", FieldDescription = Resources.RS_Name, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("B2DA37A8-D635-4646-A3D2-B793525DEF26")},
+            new ProductFieldInfo(){ FieldName ="Name", FieldDescription = Resources.RS_Name, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string) ,Id=new Guid("B2DA37A8-D635-4646-A3D2-B793525DEF26")},
             new ProductFieldInfo(){ FieldName ="Version", FieldDescription = Resources.RS_Version, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(int),Id=new Guid("E8305975-BB96-4B93-8ED8-1677AE7E6F54")},
             new ProductFieldInfo(){ FieldName ="DbUserId", FieldDescription = Resources.RS_BenutzerId, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string),Id=new Guid("D06C25E8-F20A-49A8-BC56-3E50F68FC42A") },
             new ProductFieldInfo(){ FieldName ="IsAvailable", FieldDescription = Resources.RS_Verfuegbar, CanUserViewField = true, ShowAsDefault = false, FieldType = typeof(bool),Id=new Guid("04AC846E-74C0-4598-8FCE-00C7FBCC7607") },
             new ProductFieldInfo(){ FieldName ="CompanyName", FieldDescription = Resources.RS_Energieversorger, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string),Id=new Guid("620B9B42-198F-480F-8508-163FCF6063BC") },
             new ProductFieldInfo(){ FieldName ="TypeOfCustomer", FieldDescription = Resources.RS_Verbrauchsart, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string),Id=new Guid("49670F12-79D9-4981-BCA4-7E80DF410E49") },
             new ProductFieldInfo(){ FieldName ="City", FieldDescription = Resources.RS_OrtBzwStadtInAdresse, CanUserViewField = true, ShowAsDefault = true, FieldType = typeof(string),Id=new Guid("7EBE75F8-8342-473C-A0D4-DD13C5C9EDC2") },
-            new ProductFieldInfo(){ FieldName="DemandTariffId", FieldDescription= "Id", ShowAsDefault=false, FieldType=typeof(Guid),Id=new Guid("132C8892-96E7-4181-9E4C-7222CB4B6453")},
+            new ProductFieldInfo(){ FieldName="Id", FieldDescription= "Id", ShowAsDefault=false, FieldType=typeof(Guid),Id=new Guid("132C8892-96E7-4181-9E4C-7222CB4B6453")},
             new ProductFieldInfo(){ FieldName="IsUserDefined", FieldDescription=Resources.RS_EigenerDatensatz, ShowAsDefault=false, FieldType= typeof(bool) ,Id=new Guid("565588AC-94FE-4E8E-87B1-6A21C1D27654")},
             new ProductFieldInfo(){ FieldName="IsEditableByUser", FieldDescription="IsEditableByUser", CanUserViewField=false ,ShowAsDefault=false, FieldType=typeof(bool),Id=new Guid("7B8BD7C4-12E4-473C-86F4-B7DE473E51B1") },
             new ProductFieldInfo{FieldName="CreatedAt", FieldDescription=Resources.RS_ErstelltAm, FieldDefault=new DateTime(2014, 12, 18),ShowAsDefault=false, FieldType = typeof(DateTime) ,Id=new Guid("2302F808-EE8B-49A5-8EF5-4A945F17B4D3")},

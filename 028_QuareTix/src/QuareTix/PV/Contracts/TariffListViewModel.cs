@@ -12,12 +12,14 @@ namespace QuareTix.PV.Contracts
     public class TariffListViewModel
     {
         /// <summary>
-        /// Names of the columns of TariffsDataTable that the list view reads per row.
+        /// Names of the columns of TariffsDataTable that the list view reads per row. The read-only
+        /// rows are the ones the presenter's IsEditableByUser column marks: tariffs known only
+        /// from the project, which the database cannot edit.
         /// </summary>
         public const string IdKey = "Id";
         public const string VersionKey = "Version";
         public const string IsFavoriteKey = "IsFavorite";
-        public const string IsReadOnlyKey = "IsReadOnly";
+        public const string IsReadOnlyKey = "IsEditableByUser";
 
         public ICommand NewItemCommand { get; set; }
         public ICommand CopyItemCommand { get; set; }

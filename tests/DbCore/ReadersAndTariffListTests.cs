@@ -1,0 +1,133 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.GUI;
+using BravoMex.PV.Main.ProjectManagement.Services;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Tests.Project;
+using QuareTix.PV.Contracts;
+using QuareTix.PV.DB;
+using QuareTix.PV.Main.DB;
+using Xunit;
+using Database = BravoMex.PV.Main.Controller.Database;
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement.ProgramManagement;
+
+namespace BravoMex.PV.Tests.DbCore
+{
+    /// <summary>
+    /// The tariff list (025's TariffListPresenter in 018's FormTariffList) with a tariff the project
+    /// selected, built here (the database's tariff readers name their columns by hidden strings).
+    /// </summary>
+    [Collection("Project")]
+    public class ReadersAndTariffListTests
+    {
+        [Fact]
+        public void TariffList_ShowsAProjectTariffByNameAndId_AndMarksItAsFavourite()
+        {
+            var favourites = ProgramManagement.Ini.Db.FavoriteTariffsPerTariffType[TariffType.Production];
+            Tariff tariff = null;
+            object shippedDb = ControllerField.GetValue(null);
+            string dbFile = Path.Combine(Path.GetTempPath(), "tariffs_" + Guid.NewGuid().ToString("N") + ".sdf");
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                UseProductDatabaseWithoutTariffs(dbFile);
+                var country = Database.Controller.GetCountries().First(c => c.IsoCode == model.MeteoModel.Data.ClimateLocationModel.Data.Country);
+                tariff = new ProductionTariff { Id = Guid.NewGuid(), Version = 1, Name = "Sample feed-in", CountryId = country.Id, IsAvailable = true };
+                GetDbEntriesService.AddTariffSelectedInCurrentProject(tariff);
+                using (var form = new FormTariffList())
+                {
+                    var presenter = new TariffListPresenter<ProductionTariff>(form, new DbListableItemPresenterConfiguration());
+                    presenter.Initialize(tariff.Id, tariff.Version);
+                    form.Show(); // selects the tariff's row by its id and colours the rows
+
+                    form.ViewModel.AddTariffToFavoritesCommand.Execute(null);
+
+                    DataRow row = form.ViewModel.TariffsDataTable.Rows.Cast<DataRow>().Single();
+                    Assert.Equal("Sample feed-in", row["Name"]);
+                    Assert.Equal(tariff.Id, row[TariffListViewModel.IdKey]);
+                    Assert.True((bool)row[TariffListViewModel.IsFavoriteKey]);
+                    Assert.True((bool)row[TariffListViewModel.IsReadOnlyKey]); // known only from the project
+                }
+            }
+            finally
+            {
+                GetDbEntriesService.TariffsSelectedInCurrentProject.Remove(tariff);
+                favourites.Remove(tariff?.Id ?? Guid.Empty);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                ControllerField.SetValue(null, shippedDb);
+                File.Delete(dbFile);
+            }
+        }
+
+        private static readonly FieldInfo ControllerField = typeof(Database).GetField("_controller", BindingFlags.Static | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// A copy of the shipped product database without its tariffs, so the list holds only the
+        /// tariff built in the test.
+        /// </summary>
+        private static void UseProductDatabaseWithoutTariffs(string file)
+        {
+            File.Copy(ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, file);
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), file)))
+            {
+                connection.Open();
+                new SqlCeCommand("DELETE FROM Tariff", connection).ExecuteNonQuery();
+            }
+            ControllerField.SetValue(null, Activator.CreateInstance(ControllerField.FieldType, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { new DateTime(2030, 1, 1), "http://localhost/", file, null }, null));
+        }
+    }
+
+    /// <summary>
+    /// The offline product database's readers (023) on a file made from the shipped schema and
+    /// sample rows (025_BravoMex/Data/Databases/ProductDatabase.sql).
+    /// </summary>
+    public class OfflineReadersTests : IDisposable
+    {
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "readers_" + Guid.NewGuid().ToString("N") + ".sdf");
+
+        public OfflineReadersTests()
+        {
+            string connectionString = string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file);
+            new SqlCeEngine(connectionString).CreateDatabase();
+            using (var connection = new SqlCeConnection(connectionString))
+            {
+                connection.Open();
+                new SqlCeCommand(File.ReadAllText(Schema()), connection).ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            File.Delete(_file);
+        }
+
+        private static string Schema()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "025_BravoMex", "Data", "Databases", "ProductDatabase.sql")))
+                dir = dir.Parent;
+            return Path.Combine(dir.FullName, "025_BravoMex", "Data", "Databases", "ProductDatabase.sql");
+        }
+
+        [Fact]
+        public void CompaniesOfAProductType_AreListedOnceInTheirLatestVersion()
+        {
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file)))
+            {
+                connection.Open();
+                new SqlCeCommand("INSERT INTO DbEntry (Id, Version, Modified, Obsolete) VALUES ('c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 2, '2021-01-01 00:00:00', 0);" +
+                                 "INSERT INTO Company (Id, Version, Name) VALUES ('c8096ce1-ae9c-4b7c-9b7c-bd037726d65b', 2, 'Sample Solar Renamed')", connection).ExecuteNonQuery();
+            }
+            var db = new BravoMex.PV.DB.Core.OfflineDatabase.OfflineDatabaseAccess(new DateTime(2030, 1, 1), _file);
+
+            Assert.Equal(new[] { "Sample Solar Renamed" }, db.GetCompaniesInLatestVersionMinimal<ProductsPVModule>(null).Select(c => c.Name));
+        }
+    }
+}
