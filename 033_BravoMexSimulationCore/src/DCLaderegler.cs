@@ -328,10 +328,11 @@ namespace BravoMex.Simulation.Core
                         }
                     }
 
-                    // A timed discharge stops at its own SOC target. It also sizes the power from
-                    // the capacity captured once in Kapazitaet instead of the current CBatt.
+                    // A timed discharge stops at its own SOC target. It and discharge at the maximum
+                    // size the power from the energy capacity captured once in Kapazitaet instead
+                    // of the current CBatt; outside a timed discharge the maximum is PDischargeMax.
                     var batterySocMin = isTimedDischarge ? TimedDischargeSocTarget.Value : Ladestrategieparameter.SOCMin;
-                    var batteryCapacity = isTimedDischarge ? Kapazitaet : CBatt.OldValue;
+                    var batteryCapacity = isTimedDischarge || strategie == ModusLaderegelung.EntladenMax ? Kapazitaet : CBatt.OldValue;
                     PBatt = Ladestrategien.GetBatteryPower(strategie,
                                                             PDCMaxVerfuegbar,
                                                             pLoad,
@@ -339,7 +340,7 @@ namespace BravoMex.Simulation.Core
                                                             batteryCapacity,
                                                             Ladestrategieparameter,
                                                             batterySocMin,
-                                                            TimedDischargePower.Value,
+                                                            isTimedDischarge ? TimedDischargePower.Value : PDischargeMax.Value,
                                                             stepSize);
 
                     // wenn Lastanlagenmodus "direkt" ist, muss die Batterie versuchen, die speziell vorgegebene Last zu erreichen
@@ -400,10 +401,10 @@ namespace BravoMex.Simulation.Core
                                                                  PDCMaxVerfuegbar,
                                                                  pLoad,
                                                                  SOC.OldValue, // Verwende SOC von letztem Zeitschritt (SOC.OldValue wird am Ende von PowerBus.PostIterationCleanup zugewiesen)
-                                                                 CBatt.OldValue,
+                                                                 strategie == ModusLaderegelung.EntladenMax ? Kapazitaet : CBatt.OldValue,
                                                                  Ladestrategieparameter,
                                                                  Ladestrategieparameter.SOCMin,
-                                                                 TimedDischargePower.Value,
+                                                                 PDischargeMax.Value,
                                                                  stepSize);
                     }
 
