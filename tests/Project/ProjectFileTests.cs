@@ -130,6 +130,32 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// Each tariff of an older tariff XML is read from its own element: a project's several
+        /// production tariffs keep their own names and feed-in range values.
+        /// </summary>
+        [Fact]
+        public void OlderFilesTariffsAreReadEachFromItsOwnElement()
+        {
+            try
+            {
+                NewProject();
+                var path = Path.Combine(Path.GetTempPath(), "bravomex-test-tariffs.xml");
+                File.WriteAllText(path, "<Tariffs><ProductionTariffModel><Data><Name>First</Name><FeedInTariff><RangeValues><Value>8</Value></RangeValues></FeedInTariff></Data></ProductionTariffModel>"
+                    + "<ProductionTariffModel><Data><Name>Second</Name><FeedInTariff><RangeValues><Value>7</Value></RangeValues><RangeValues><Value>6</Value></RangeValues></FeedInTariff></Data></ProductionTariffModel></Tariffs>");
+
+                typeof(Load).GetMethod("LoadOldTariffs", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path, 6 });
+
+                var tariffs = ProjectController.ProjectModel.EconomyModel.Data.ProductionTariffList.ProductionTariffModels;
+                Assert.Equal(new[] { "First", "Second" }, tariffs.Select(t => t.Data.Name));
+                Assert.Equal(new[] { "8", "7 6" }, tariffs.Select(t => string.Join(" ", t.Data.FeedInTariff.RangeValues.Select(r => r.Value))));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
         private static void FillAsThePagesDo(BravoMex.PV.Models.ProjectModel model)
         {
             model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };

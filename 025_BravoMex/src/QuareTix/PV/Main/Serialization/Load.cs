@@ -1933,12 +1933,11 @@ namespace QuareTix.PV.Main.Serialization
 
         private static string GetValue(string classValue, XmlNode n, string value)
         {
-            // The paths start with "//", so the search covers the whole document, not only n; with
-            // several tariff nodes, the first match in the document wins. The stored default is
-            // kept when the element is missing.
-            if (n.SelectSingleNode(value) != null)
+            // The paths start with "//" and are searched below n ("."), so each tariff node reads
+            // its own values. The stored default is kept when the element is missing.
+            if (n.SelectSingleNode("." + value) != null)
             {
-                return n.SelectSingleNode(value)?.InnerText;
+                return n.SelectSingleNode("." + value)?.InnerText;
             }
 
             return classValue;
@@ -1957,7 +1956,7 @@ namespace QuareTix.PV.Main.Serialization
 
             productionTariffModel.SetTariffConceptFromString(tarif, GetValue("", node, xPath + $"//{nameof(TariffConcept)}"));
             tarif.RangeValues = new List<ProductionTariffRangeValues>();
-            var rangeValuesNodes = node.SelectNodes(xPath + $"//{nameof(TariffVm.RangeValues)}");
+            var rangeValuesNodes = node.SelectNodes("." + xPath + $"//{nameof(TariffVm.RangeValues)}");
             foreach (XmlNode values in rangeValuesNodes)
             {
                 var productionTariffRangeValues = new ProductionTariffRangeValues
