@@ -51,8 +51,7 @@ namespace BravoMex.PV.Tests.Project
         /// it) sums each logged series into months and the year, and works out each inverter's
         /// specific yield from its AC energy and its DC power (kW), in energy per kWp as the
         /// plant-wide specific yield. Every series logs 1 per hour here; the results come from the
-        /// hourly values as they would from the results file (EnEV, the last step, needs a data file
-        /// that is not shipped).
+        /// hourly values as they would from the results file.
         /// </summary>
         [Fact]
         public void InverterSpecificYieldIsItsEnergyPerKilowattPeak()
@@ -69,7 +68,7 @@ namespace BravoMex.PV.Tests.Project
                 var time = Enumerable.Range(1, 8760).Select(hour => hour * 3600.0).ToArray();
 
                 model.ResultModel.SimulationResultsModel = results.GetSimpleResults(time, model);
-                Assert.Throws<FileNotFoundException>(() => results.CalculateResults(time, model));
+                results.CalculateResults(time, model);
 
                 var inverter = results.ResultsModel.Data.ResultsInverter.Single();
                 Assert.Equal(744, inverter.PVEnergyAC.MonthlyValuesSI[0]);
