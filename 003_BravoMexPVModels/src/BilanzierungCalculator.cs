@@ -239,7 +239,7 @@ namespace BravoMex.PV.Models
                 // integer type, values below 100 would give 0.
                 energiekontoModel.Data.VerloreneNetzeinspeisung.Value[i] = energiekontoModel.Data.PVErzeugung.Value[i] * (1 - _tarifeModel.Threshold.Value / 100);
                 energiekontoModel.Data.PeriodenSaldoInKWhNachCap.Value[i] = energiekontoModel.Data.PeriodenSaldoInKWh.Value[i] - energiekontoModel.Data.VerloreneNetzeinspeisung.Value[i];
-                sum = sum + energiekontoModel.Data.PeriodenSaldoInKWhNachCap.Value[i] - energiekontoModel.Data.VerloreneNetzeinspeisung.Value[i];
+                sum = sum + energiekontoModel.Data.PeriodenSaldoInKWhNachCap.Value[i];
                 energiekontoModel.Data.KummulierterSaldoInKWh.Value[i] = sum;
             }
         }

@@ -54,5 +54,40 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Net metering capped at a share of the generated energy: the month's balance after the
+        /// cap already has the lost feed-in taken off, and the running balance adds it once (500 kWh
+        /// of PV a month, no consumption, 80 %: 400, 800, 1200 kWh).
+        /// </summary>
+        [Fact]
+        public void NetMeteringCapOnGeneratedEnergyTakesTheLostFeedInOffOnce()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var economy = model.EconomyModel.Data;
+                economy.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                var htnt = new HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.NetMeteringTariffModel.Data.HTNT = htnt;
+                economy.NetMeteringTariffModel.Data.ThresholdType_1 = ThreshholdType.ProzentDerErzeugtenEnergie.ToString();
+                economy.NetMeteringTariffModel.Data.ThresholdValue_1 = 80;
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.PVErzeugung.Value[i] = 500;
+                    account.Data.PeriodenSaldoInKWh.Value[i] = 500;
+                }
+
+                new BilanzierungCalculator(model).CalculateThreshold(account, model);
+
+                Assert.Equal(new[] { 400.0, 800, 1200 }, account.Data.KummulierterSaldoInKWh.Value.Take(3));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
