@@ -53,5 +53,25 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The proposals' score (PunkteAnlagenWr) takes a plant of module inverters, one inverter
+        /// entry with one module as WRVerschaltung.IsModulWr says, as such, so its inverter count
+        /// scores more the more inverters it has: 20 single-module inverters at the optimal sizing
+        /// factor (1.15 between 1.0 and 1.2) reach the highest score.
+        /// </summary>
+        [Fact]
+        public void ProposalScoreRatesModuleInvertersByTheirCount()
+        {
+            var wr = new WrModel();
+            wr.Data.Quantity = 20;
+            wr.Data.ListOfMppTrackers.Add(new MPPTrackerConfiguration(1, 1, Guid.NewGuid(), wr.Data.InverterConfigurationGuid));
+            var system = new AutomaticPvSystem { wr };
+            system.Dimensionierungsfaktoren.Add(wr.Data.InverterConfigurationGuid, 1.15);
+            system.SetValues(0);
+            var score = new PunkteAnlagenWr(new PunkteDTO { MaxAnzahlWr = 20, AbsMaxDimFaktor = 1.4, AbsMinDimFaktor = 0.9, RelMaxFaktor = 1.2, RelMinFaktor = 1.0, IsNormalVerschaltung = true });
+
+            Assert.True(score.Points(system) >= score.MaxPoints(), $"{score.Points(system)} of {score.MaxPoints()}");
+        }
     }
 }

@@ -135,7 +135,7 @@ public class PunkteAnlagenWr
 
 	public bool IsModulWr(AutomaticPvSystem anSyst)
 	{
-		if (anSyst.GesAnzahlAutomatic == 1 && anSyst.GesModulAnzahl == 1)
+		if (anSyst.Count == 1 && anSyst.GesModulAnzahl == 1)
 		{
 			return true;
 		}
