@@ -223,7 +223,7 @@ namespace BravoMex.PV.Desktop.WinForms
             tscmPaste.Click += mnuKopieren_Click; // puts the taken losses into the selected area
             tsbtnPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click;
             tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
-            cbPvTrackingHasBacktracking.CheckedChanged += chkBacktracking_CheckedChanged;
+            // (the backtracking box is display-only, disabled by ShowPvTracking: no handler)
             NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
             Layout += ucPvField_Layout;
 

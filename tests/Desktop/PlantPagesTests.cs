@@ -47,6 +47,35 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The PV field page shows a north-south tracked area's backtracking in its display-only
+        /// box and leaves the stored value as it is (off here).
+        /// </summary>
+        [Fact]
+        public void PvFieldPageShowsTrackingWithoutChangingBacktracking()
+        {
+            try
+            {
+                var area = Project.ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList[0];
+                var tracking = area.Data.PvTrackingModel.Data;
+                tracking.KindOfTracking.Value = 1;
+                tracking.Backtracking.Value = false;
+                using (var page = new ucPvField("PV field"))
+                {
+                    // (the tracking kinds, which the page's set-up fills before it draws its chart)
+                    Field<ComboBox>(page, "cbPvMeasureKind").Items.AddRange(new object[] { "0", "1", "2", "3", "4" });
+                    page.LoadTreeview(area.Data.Id);
+                    typeof(ucPvField).GetMethod("ShowPvTracking", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { area });
+
+                    Assert.False(tracking.Backtracking.Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The e-car page with a single car: its tree menu offers to duplicate the car, as the
         /// tool bar does, and not to copy its values to another car.
         /// </summary>
