@@ -149,9 +149,8 @@ namespace BravoMex.Infrastructure.Shared
         {
             Regex parameters = new Regex("Pan File Version.*(\\d+\\.\\d+\\.\\d+)", RegexOptions.Compiled);
             // Group 1 is the key and group 2 the value up to the line end, minus an optional
-            // surrounding quote. Because the value pattern requires at least two characters, a
-            // single-character value does not match.
-            Regex parameter = new Regex("\\s*(\\S+)\\s*=\\s*\"?(.*.[^\"\r\n])", RegexOptions.Compiled);
+            // surrounding quote.
+            Regex parameter = new Regex("\\s*(\\S+)\\s*=\\s*\"?(.*[^\"\r\n])", RegexOptions.Compiled);
             PropertyInfo[] panFileProperties = typeof(PanFile).GetProperties();
             string line = string.Empty;
             PanFile panFile = new PanFile();

@@ -14,5 +14,13 @@ namespace BravoMex.PV.Tests.Simulation
             Assert.Equal(15, curve.GetY(15), 9);
             Assert.Equal(25, curve.GetY(30), 9);
         }
+
+        [Fact]
+        public void SplineKeepsAFallingStraightLineStraight()
+        {
+            var line = new Spline(new double[] { 0, 1, 2, 3 }, new double[] { 0, -1, -2, -3 });
+
+            Assert.Equal(-1.25, line.GetY(1.25), 9);
+        }
     }
 }

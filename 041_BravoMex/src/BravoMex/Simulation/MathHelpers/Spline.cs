@@ -139,14 +139,13 @@ namespace BravoMex.Simulation.MathHelpers
 
             //Endbedingungensdinger
             pnm.StartSlope = (2 * sr + s2) / 3;
-            // Keeps the start slope within [0.5*sr, 2*sr]; for a falling segment (sr < 0) the
-            // bounds swap roles, so the clamp acts differently.
-            if (pnm.StartSlope > 2 * sr) pnm.StartSlope = 2 * sr;
-            else if (pnm.StartSlope < (0.5 * sr)) pnm.StartSlope = 0.5 * sr;
+            // Keeps the start slope between 0.5*sr and 2*sr, for a rising or a falling segment.
+            if (pnm.StartSlope / sr > 2) pnm.StartSlope = 2 * sr;
+            else if (pnm.StartSlope / sr < 0.5) pnm.StartSlope = 0.5 * sr;
 
             pnm.EndSlope = (2 * sr + sl) / 3;
-            if (pnm.EndSlope > 2 * sr) pnm.EndSlope = 2 * sr;
-            else if (pnm.EndSlope < (0.5 * sr)) pnm.EndSlope = 0.5 * sr;
+            if (pnm.EndSlope / sr > 2) pnm.EndSlope = 2 * sr;
+            else if (pnm.EndSlope / sr < 0.5) pnm.EndSlope = 0.5 * sr;
 
             pnm.IntervalX = xWerte[i + 1] - xWerte[i];
             pnm.IntervalY = yWerte[i + 1] - yWerte[i];
