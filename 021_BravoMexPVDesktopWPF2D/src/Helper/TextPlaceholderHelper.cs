@@ -59,7 +59,7 @@ namespace BravoMex.PV.Desktop.WPF2D.Helper
                     startIndexLastAdd = match.Index + match.Length;
                     textBlock.Inlines.Add(normalText);
 
-                    string replaceMatchValue = match.Groups[2].Value;
+                    string replaceMatchValue = match.Groups[1].Value;
 
                     colonSplit = replaceMatchValue.Split(',');
                     if (colonSplit.Length < 2)
