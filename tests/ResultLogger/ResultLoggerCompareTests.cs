@@ -77,6 +77,27 @@ namespace BravoMex.PV.Tests.ResultLogger
             }
         }
 
+        [Fact]
+        public void Compare_MatchesEachValueByItsWholeName()
+        {
+            File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
+            var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
+            logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
+            SaveResults(logger, "a", "Ertrag;200;kWh", "Ertragsminderung;3;%");
+            SaveResults(logger, "b", "Ertrag;200;kWh", "Ertragsminderung;3;%");
+
+            var form = logger.formresultLogger;
+            form.Show();
+            form.comboBoxWert1.SelectedItem = "a";
+            form.comboBoxWert2.SelectedItem = "b";
+            form.checkedListBoxProj.SetItemChecked(0, true);
+            form.buttonVergleichen.PerformClick();
+
+            // "Ertrag" takes folder one's "Ertrag" line, not the later line whose name holds it.
+            Assert.Equal("200", form.listView1.Items[1].SubItems[2].Text);
+            form.Dispose();
+        }
+
         private static void SaveResults(BravoMex.PV.Internal.ResultLogger.ResultLogger logger, string folder, params string[] lines)
         {
             string file = Path.Combine(Directory.CreateDirectory(logger.DirTempResults).FullName, "P.epa");

@@ -750,9 +750,9 @@ namespace BravoMex.PV.Internal.ResultLogger
                         bool gefunden = false;
                         for (int j = 0; j < logger.Count; j++)
                         {
-                            // Matching is by substring, so a key that also appears inside another
-                            // line matches that line too. The last matching line wins.
-                            if (logger[j].Contains(count))
+                            // Matching is by the whole key, the line's first field. The last
+                            // matching line wins.
+                            if (logger[j].StartsWith(count + ";"))
                             {
                                 string[] extract = logger[j].Split(new char[] { ';' });
                                 attribute[2] = extract[1];
