@@ -4,6 +4,7 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using BravoMex.PV.Calculation.Services;
+using BravoMex.PV.DB;
 using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.DB.Core.OfflineDatabase;
 using BravoMex.PV.Models;
@@ -101,6 +102,52 @@ namespace BravoMex.PV.Tests.DbCore
             var calculator = new BatterySystemCalculator();
 
             Assert.InRange(calculator.CalculateBatteryEnergyInKwh(system), 0.1, calculator.CalculateEnergyC10(system));
+        }
+
+        /// <summary>
+        /// An older program's tariff table (StromPreise) read by 028's OldDatabaseImportService: a
+        /// tariff not marked as unavailable is available, as the products are.
+        /// </summary>
+        [Fact]
+        public void AnOldDatabasesTariffNotMarkedUnavailable_IsImportedAsAvailable()
+        {
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file)))
+            {
+                connection.Open();
+                new SqlCeCommand("CREATE TABLE StromPreise (StromPreiseID uniqueidentifier, Tarifname nvarchar(100), ChangeDate datetime, IsNotAvailable bit, SelectedLocaleID uniqueidentifier, Region nvarchar(100), Abschlagszahlung int, ValidFrom datetime, Zoning bit, IsDemandTariff bit, TypeCustomer int, InstallationType nvarchar(50), IsNetMetering bit, PeriodicDuration nvarchar(50), SaldoRollover bit, ThresholdType_1 nvarchar(50), ThresholdValue_1 float, HtNtJson image, MinimumPrice float, MinimumPricUnitId int, FirmaGuidRef uniqueidentifier, UserDefined bit)", connection).ExecuteNonQuery();
+                var insert = new SqlCeCommand("INSERT INTO StromPreise (StromPreiseID, Tarifname, ChangeDate, IsNotAvailable, SelectedLocaleID, Region, Abschlagszahlung, ValidFrom, IsDemandTariff, TypeCustomer, FirmaGuidRef, UserDefined) VALUES (@id, 'Haushalt', @at, 0, @country, 'Berlin', 12, @at, 0, 1, @company, 0)", connection);
+                insert.Parameters.AddWithValue("@id", Guid.NewGuid());
+                insert.Parameters.AddWithValue("@at", new DateTime(2020, 1, 1));
+                insert.Parameters.AddWithValue("@country", Guid.NewGuid());
+                insert.Parameters.AddWithValue("@company", Guid.NewGuid());
+                insert.ExecuteNonQuery();
+            }
+
+            Assert.True(new OldDatabaseImportService(_file).LoadTariffs(false).Single().IsAvailable);
+        }
+
+        /// <summary>
+        /// An older program's battery (Products, type 101) read by 028's OldDatabaseImportService:
+        /// each ProdCapacityNomBattery row gives the capacity (Kapazitaet, Ah) at its discharge time
+        /// (Entladeleistung, h), as the project file reader sets them.
+        /// </summary>
+        [Fact]
+        public void AnOldDatabasesBattery_TakesEachCapacityAtItsDischargeTime()
+        {
+            Guid id = Guid.NewGuid();
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file)))
+            {
+                connection.Open();
+                new SqlCeCommand("CREATE TABLE Products (Guid uniqueidentifier, ProductType int, UserDefined bit, Internal_Version int, ProductName nvarchar(100), UtilityCompanyId uniqueidentifier, TimeStamp datetime, Description nvarchar(100), IsCorrupt bit, IsNotAvailable bit, PowerOptimizerId int, ProductClass int, Kapazitaet float, Zyklusz_US20_DOD80 float, Zyklusz_US40_DOD60 float, Zyklusz_US60_DOD40 float, Zyklusz_US80_DOD20 float, NominalVoltage float, SerialCells float, ParallelCells float, InternalResistance float, SelfDischarge float, Length float, Width float, Height float, Weight float)", connection).ExecuteNonQuery();
+                new SqlCeCommand("CREATE TABLE ProdCapacityNomBattery (GuidRef uniqueidentifier, Kapazitaet float, Entladeleistung float)", connection).ExecuteNonQuery();
+                var insert = new SqlCeCommand("INSERT INTO Products VALUES (@id, 101, 0, 1, 'Block', @company, @at, NULL, 0, 0, 1, 1, NULL, 3000, 2000, 1000, 500, 2, 6, 1, 0.01, 3, 0.3, 0.2, 0.2, 30); INSERT INTO ProdCapacityNomBattery VALUES (@id, 56.2, 10)", connection);
+                insert.Parameters.AddWithValue("@id", id);
+                insert.Parameters.AddWithValue("@company", Guid.NewGuid());
+                insert.Parameters.AddWithValue("@at", new DateTime(2020, 1, 1));
+                insert.ExecuteNonQuery();
+            }
+
+            Assert.Equal(56.2, new OldDatabaseImportService(_file).LoadBatteries(false).Single().CapacityAt10);
         }
 
         [Fact]

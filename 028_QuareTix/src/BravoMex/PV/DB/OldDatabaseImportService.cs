@@ -398,7 +398,7 @@ namespace BravoMex.PV.DB
 
                             // Each row adds one capacity point, keyed by the Entladeleistung
                             // value.
-                            battery.SetCapacityPoint(voltage, capacity);
+                            battery.SetCapacityPoint(capacity, voltage);
                         }
                     }
 
@@ -1488,7 +1488,7 @@ namespace BravoMex.PV.DB
                         Version = 1,
                         Name = readerTariff.GetString(readerTariff.GetOrdinal("Tarifname")),
                         PublishedAt = readerTariff.GetDateTime(readerTariff.GetOrdinal("ChangeDate")),
-                        IsAvailable = !readerTariff.IsDBNull(readerTariff.GetOrdinal("IsNotAvailable")) && readerTariff.GetBoolean(readerTariff.GetOrdinal("IsNotAvailable")),
+                        IsAvailable = readerTariff.IsDBNull(readerTariff.GetOrdinal("IsNotAvailable")) || !readerTariff.GetBoolean(readerTariff.GetOrdinal("IsNotAvailable")),
                         CountryId = readerTariff.GetGuid(readerTariff.GetOrdinal("SelectedLocaleID")),
                         City = readerTariff.GetString(readerTariff.GetOrdinal("Region")),
                         PayoutDuration = readerTariff.GetInt32(readerTariff.GetOrdinal("Abschlagszahlung")),
