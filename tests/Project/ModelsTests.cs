@@ -137,5 +137,27 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal(new[] { 0, 1, 2 }, found[0]);
         }
+
+        /// <summary>
+        /// A country is named in the UI language: Spanish and Portuguese UIs take the Spanish and
+        /// Portuguese names (their three-letter language names are spa and por).
+        /// </summary>
+        [Fact]
+        public void CountryIsNamedInTheSpanishAndPortugueseUiLanguage()
+        {
+            var country = new Country { DEU = "Deutschland", ESP = "Alemania", PRT = "Alemanha" };
+            var culture = System.Globalization.CultureInfo.CurrentUICulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("es-ES");
+                Assert.Equal("Alemania", BravoMex.PV.ProjectModel.Extensions.CountryExtension.GetCountryName(country));
+                System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("pt-PT");
+                Assert.Equal("Alemanha", BravoMex.PV.ProjectModel.Extensions.CountryExtension.GetCountryName(country));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentUICulture = culture;
+            }
+        }
     }
 }

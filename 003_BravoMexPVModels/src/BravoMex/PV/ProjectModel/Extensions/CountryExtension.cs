@@ -20,13 +20,13 @@ namespace BravoMex.PV.ProjectModel.Extensions
                     return country.ENG;
                 case "tur":
                     return country.TUR;
-                case "esp":
+                case "spa":
                     return country.ESP;
                 case "pol":
                     return country.POL;
                 case "ita":
                     return country.ITA;
-                case "prt":
+                case "por":
                     return country.PRT;
                 case "ces":
                     return country.CES;
