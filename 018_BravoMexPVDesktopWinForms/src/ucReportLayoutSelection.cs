@@ -109,10 +109,10 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             // GuiText is computed, so the combo shows the new "* " prefix only after the bindings
-            // are reset; the reset can drop the selection, so it is restored below under the guard
-            // to avoid re-entering the handler.
-            this.bindingSource1.ResetBindings(false);
+            // are reset; the reset can drop and reset the selection, so it runs under the guard
+            // and the selection is restored below, to avoid re-entering the handler.
             this._InternalValueChange = true;
+            this.bindingSource1.ResetBindings(false);
             cbReportLayout.SelectedValue = selectedValue;
             this._InternalValueChange = false;
         }

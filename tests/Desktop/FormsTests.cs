@@ -99,6 +99,39 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The report layout box (018's ucReportLayoutSelection) of a project's report template: the
+        /// layout chosen is written into the template and marked as differing from the user's one.
+        /// </summary>
+        [Fact]
+        public void ReportLayoutBoxWritesTheChosenLayoutIntoTheTemplate()
+        {
+            try
+            {
+                var model = NewProjectBehindTheMainWindow();
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report.CopyTo(model.ReportModel, true); // as NewProject does
+                var config = model.ReportModel.SelectedDocumentConfig; // as the settings dialog passes it
+                using (var host = new Form())
+                using (var box = new ucReportLayoutSelection())
+                {
+                    host.Controls.Add(box);
+                    host.Show();
+                    box.Init(config);
+                    var layouts = Field<ComboBox>(box, "cbReportLayout");
+
+                    layouts.SelectedIndex = (layouts.SelectedIndex + 1) % layouts.Items.Count;
+
+                    Assert.Equal(layouts.SelectedValue, config.Data.Layout);
+                    Assert.True(box.DiffersFromTemplate);
+                    Assert.StartsWith("* ", layouts.Text);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         /// <summary>A new project as the project tests make it, with the main window's presenter that the pages reach (cursor, status).</summary>
         private static BravoMex.PV.Models.ProjectModel NewProjectBehindTheMainWindow()
         {
