@@ -147,5 +147,20 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The error bar (018's UcErrorBar) lists a simulation error as ErrorGen makes it, with
+        /// its image.
+        /// </summary>
+        [Fact]
+        public void ErrorBarListsASimulationError()
+        {
+            using (var bar = new UcErrorBar())
+            {
+                bar.SetErrorMessages(new System.Collections.Generic.List<BravoMex.PV.Models.OldModels.Error> { QuareTix.PV.Main.ErrorHandling.ErrorGen.SimulationError("no simulation") });
+
+                Assert.NotNull(bar.DgvFehler.Rows[1].Cells[0].Value);
+            }
+        }
     }
 }

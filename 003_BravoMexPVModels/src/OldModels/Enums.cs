@@ -96,8 +96,10 @@ namespace BravoMex.PV.Models.OldModels
         Info = General,
         Message = General,
 
-        // The error bar's own kinds, each with its own image.
-        SimulationError = 10,
+        // The error bar's own kinds, each with its own image; a simulation error is the
+        // no-simulation kind that ErrorGen.SimulationError makes (Inexistent), its image the
+        // no-simulation image.
+        SimulationError = KeineSimulation,
         SimulationWarning = 11,
         SimulationInfo = 12,
         AkkuError = 13,
