@@ -179,6 +179,9 @@ namespace BravoMex.Infrastructure.Ipc {
 
 		private void SetupClientSynchronization() {
 			manualResetEvObject = new ManualResetEventSlim();
+			// Cleared before listening starts, so a sync reply that arrives before the wait begins
+			// still counts.
+			isServerInfoValid = false;
 			// The handler runs with a fresh SynchronizationContext rather than the caller's, so it
 			// does not need the thread that is blocked in WaitForConnection.
 			RegisterForCommand(CommandConstants.SYNCREQUEST_COMMAND, SyncResponseReceived, new System.Threading.SynchronizationContext());
@@ -189,9 +192,6 @@ namespace BravoMex.Infrastructure.Ipc {
 		/// Wait for the connection, return true if synchronized ok, otherwise false
 		/// </summary>
 		private bool WaitForConnection(int syncTimeOutInMs) {
-			// Cleared before waiting, so only a sync reply that arrives during this wait can make
-			// the method return true.
-			isServerInfoValid = false;
 			if (!manualResetEvObject.Wait(syncTimeOutInMs))
 				logger.Error(string.Format("Waiting for synchronization response from {0} timed out", partnerProcessId));
 			//Seriously we don't need the sync request anymore either succeeded or failed
