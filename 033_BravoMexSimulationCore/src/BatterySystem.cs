@@ -327,7 +327,7 @@ namespace BravoMex.Simulation.Core
 									{
 										pvToLoad = last;
 										pvToBattery = System.Math.Min(batteryPower, pv - last);
-										pvToGrid = pv - pvToLoad - pvToBattery;
+										pvToGrid = -(pv - pvToLoad - pvToBattery);
 										gridToLoad = 0d;
 										gridToBattery = batteryPower - pvToBattery;
 									}
