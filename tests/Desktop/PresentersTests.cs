@@ -35,6 +35,60 @@ namespace BravoMex.PV.Tests.Desktop
 
             Assert.Equal(3.0, (double)maxPower.Invoke(page, new object[] { inverter.Data, false, 1 }), 6);
         }
+
+        /// <summary>
+        /// The presentation's inverter data sheet gives the powers in the unit its view model holds
+        /// them in (kW): a 3200 W inverter's DC rating is 3.2 kW.
+        /// </summary>
+        [Fact]
+        public void PresentationGivesTheInverterPowersInKw()
+        {
+            var product = new ProductsPVInverter { Company = new Company { Name = "Maker" }, DC_PowerRating = 3200, MPPT1_NrOf = 1 };
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = FormatterServices.GetUninitializedObject(type);
+            var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("DoCreateSingleInverterTable", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(presenter, new object[] { new InverterWrapper(product) });
+
+            var row = table.Rows.Cast<System.Data.DataRow>().First(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_DCNennleistung));
+            Assert.Equal(3.2.ToString(), row[1]);
+            Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KiloWatt, row[2]);
+        }
+
+        /// <summary>
+        /// The presentation's off-grid battery inverter data sheet gives the AC powers in the unit
+        /// its view model holds them in (W): a 4600 W inverter's continuous power is 4600 W.
+        /// </summary>
+        [Fact]
+        public void PresentationGivesTheBatteryInverterPowersInW()
+        {
+            var product = new ProductsBatteryInverterOffgrid { Company = new Company { Name = "Maker" }, AC_RatedPower_25C = 4600 };
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = FormatterServices.GetUninitializedObject(type);
+            var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("MakeTableBatteryOffgrid", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(presenter, new object[] { product });
+
+            var row = table.Rows.Cast<System.Data.DataRow>().First(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_AC_DauerleistungBei25Grad));
+            Assert.Equal("4600", row[1]);
+            Assert.Equal("W", row[2]);
+        }
+
+        /// <summary>
+        /// The presentation's PV module data sheet gives the open-circuit voltage's temperature
+        /// coefficient in the unit the module holds it in (mV/K): -120 mV/K, not -120 %/K.
+        /// </summary>
+        [Fact]
+        public void PresentationGivesTheModuleVoltageCoefficientInMvPerK()
+        {
+            var product = new ProductsPVModule { Company = new Company { Name = "Maker" }, VoltageCoefficient = -120, CurrentCoefficient = 5, OpenCircuitVoltage = 40, ShortCircuitCurrent = 9, CellCount = 60 };
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = FormatterServices.GetUninitializedObject(type);
+            var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("CreateDataTablePvMoudle", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(ProductsPVModule) }, null)
+                .Invoke(presenter, new object[] { product });
+
+            var row = table.Rows.Cast<System.Data.DataRow>().First(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_Temperaturkoeffizient_Uoc));
+            Assert.Equal((-120.0).ToString(), row[1]);
+            Assert.Equal("[mV/°K]", row[2]);
+        }
     }
 
     /// <summary>The pages that read the current project (see FormsTests for how they are opened).</summary>

@@ -182,9 +182,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             resultsTable.AddEmptyRow();
             resultsTable.AddHeaderRow(Resources.RS_WeitereParameter);
             resultsTable.AddRow(Resources.RS_Temperaturkoeffizient_Uoc,
-                pvModuleViewModel.VoltageCoefficient.Round(2), "[%/°K]");
+                pvModuleViewModel.VoltageCoefficient.Round(2), "[mV/°K]");
             resultsTable.AddRow(Resources.RS_Temperaturkoeffizient_Isc,
-                pvModuleViewModel.CurrentCoefficient.Round(2), "[%/°K]");
+                pvModuleViewModel.CurrentCoefficient.Round(2), "[mA/°K]");
             resultsTable.AddRow(Resources.RS_Temperaturkoeffizient_Pmpp,
                 pvModuleViewModel.OutputpowerCoefficient.Round(2), "[%/°K]");
             resultsTable.AddRow(Resources.RS_Winkelkorrekturfaktor_IAM,

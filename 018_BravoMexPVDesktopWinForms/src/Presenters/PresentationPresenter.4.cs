@@ -51,8 +51,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
          retTable.AddEmptyRow();
 
          retTable.AddHeaderRow(Resources.RS_ElektrischeDatenDC);
-         retTable.AddRow(Resources.RS_DCNennleistung, v.DC_PowerRating.Round(2), Resources.RS_W);
-         retTable.AddRow(Resources.RS_MaxDCLeistung, v.MaxDC_Power.Round(2), Resources.RS_W);
+         retTable.AddRow(Resources.RS_DCNennleistung, v.DC_PowerRating.Round(2), Resources.RS_KiloWatt);
+         retTable.AddRow(Resources.RS_MaxDCLeistung, v.MaxDC_Power.Round(2), Resources.RS_KiloWatt);
          retTable.AddRow(Resources.RS_DCNennspannung, v.NominalVoltageDC.Round(2), Resources.RS_V);
          retTable.AddRow(Resources.RS_MaxEingangsspannung, v.MaxInputVoltageDC.Round(2), Resources.RS_V);
          retTable.AddRow(Resources.RS_MaxEingangsstrom, v.MaxCurrentDC.Round(2), Resources.RS_A);
@@ -64,8 +64,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
          retTable.AddHeaderRow(Resources.RS_ElektrischeDatenAC);
          // Unlike the other power values, AC rated power and the AC voltage below are added
          // without rounding.
-         retTable.AddRow(Resources.RS_AC_Nennleistung, v.AC_PowerRating, Resources.RS_W);
-         retTable.AddRow(Resources.RS_MaxACLeistung, v.MaxAC_Power.Round(2), Resources.RS_W);
+         retTable.AddRow(Resources.RS_AC_Nennleistung, v.AC_PowerRating, Resources.RS_KiloWatt);
+         retTable.AddRow(Resources.RS_MaxACLeistung, v.MaxAC_Power.Round(2), Resources.RS_KiloWatt);
          // Nominal AC voltage is optional, and its row is left out entirely when no value is set.
          if (v.VoltageAC.HasValue)
          {
@@ -129,7 +129,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsstrom}", v.MPPT1_MaxCurrent.Round(2), Resources.RS_A);
             retTable.AddRow($"{indentation}{Resources.RS_MaxKurzschlussstrom}", v.MPPT1_MaxShortCircuitCurrent.Round(2), Resources.RS_A);
-            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT1_MaxPower.Round(2), Resources.RS_W);
+            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT1_MaxPower.Round(2), Resources.RS_KiloWatt);
             retTable.AddRow($"{indentation}{Resources.RS_MinMPPSpannung}", v.MPPT1_U_MPP_Min.Round(2), Resources.RS_V);
             retTable.AddRow($"{indentation}{Resources.RS_MaxMPPSpannung}", v.MPPT1_U_MPP_Max.Round(2), Resources.RS_V);
          }
@@ -149,7 +149,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsstrom}", v.MPPT2_MaxCurrent.Round(2), Resources.RS_A);
             retTable.AddRow($"{indentation}{Resources.RS_MaxKurzschlussstrom}", v.MPPT2_MaxShortCircuitCurrent.Round(2), Resources.RS_A);
-            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT2_MaxPower.Round(2), Resources.RS_W);
+            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT2_MaxPower.Round(2), Resources.RS_KiloWatt);
             retTable.AddRow($"{indentation}{Resources.RS_MinMPPSpannung}", v.MPPT2_U_MPP_Min.Round(2), Resources.RS_V);
             retTable.AddRow($"{indentation}{Resources.RS_MaxMPPSpannung}", v.MPPT2_U_MPP_Max.Round(2), Resources.RS_V);
          }
@@ -169,7 +169,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsstrom}", v.MPPT3_MaxCurrent.Round(2), Resources.RS_A);
             retTable.AddRow($"{indentation}{Resources.RS_MaxKurzschlussstrom}", v.MPPT3_MaxShortCircuitCurrent.Round(2), Resources.RS_A);
-            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT3_MaxPower.Round(2), Resources.RS_W);
+            retTable.AddRow($"{indentation}{Resources.RS_MaxEingangsleistung}", v.MPPT3_MaxPower.Round(2), Resources.RS_KiloWatt);
             retTable.AddRow($"{indentation}{Resources.RS_MinMPPSpannung}", v.MPPT3_U_MPP_Min.Round(2), Resources.RS_V);
             retTable.AddRow($"{indentation}{Resources.RS_MaxMPPSpannung}", v.MPPT3_U_MPP_Max.Round(2), Resources.RS_V);
          }

@@ -190,9 +190,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             resData.AddHeaderRow(Resources.RS_ElektrischeDatenAC);
             resData.AddRow(Resources.RS_Nennspannung, prodBatInv.AC_RatedVoltage, "V");
             resData.AddRow(Resources.RS_Max_AC_Strom, prodBatInv.AC_MaxGenCurrent, "A");
-            resData.AddRow(Resources.RS_AC_DauerleistungBei25Grad, prodBatInv.AC_RatedPower_25C, "kW");
-            resData.AddRow(Resources.RS_AC_LeistungFuer30MinBei25Grad, prodBatInv.AC_30MinPower, "kW");
-            resData.AddRow(Resources.RS_AC_LeistungFuer60MinBei25Grad, prodBatInv.AC_60MinPower, "kW");
+            resData.AddRow(Resources.RS_AC_DauerleistungBei25Grad, prodBatInv.AC_RatedPower_25C, "W");
+            resData.AddRow(Resources.RS_AC_LeistungFuer30MinBei25Grad, prodBatInv.AC_30MinPower, "W");
+            resData.AddRow(Resources.RS_AC_LeistungFuer60MinBei25Grad, prodBatInv.AC_60MinPower, "W");
             resData.AddRow(Resources.RS_EigenverbrauchOhneLast, prodBatInv.Consumption_WithoutLoad, "W");
             resData.AddRow(Resources.RS_EigenverbrauchStandby, prodBatInv.Consumption_Standby, "W");
             resData.AddEmptyRow();
