@@ -121,5 +121,23 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// An extrapolated consumption year (laid out on 2015's weekdays) takes the measured days
+        /// on their own weekdays: two measured weeks from Sunday 13 March 2016, each day holding
+        /// its number, put the first Sunday's 1 on Sunday 15 March 2015 (the week profile's
+        /// Sunday is 4.5).
+        /// </summary>
+        [Fact]
+        public void ExtrapolatedYearTakesTheMeasuredDaysOnTheirWeekdays()
+        {
+            var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new DateTime(2016, 3, 13), NumberOfDays = 14, SelectedIntervall = 5 };
+            cvm.profile = new double[14 * 24];
+            for (int i = 0; i < cvm.profile.Length; i++) cvm.profile[i] = i / 24 + 1;
+
+            var year = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm).GenerateYearProfile();
+
+            Assert.Equal(1, year[new DateTime(2015, 3, 15).DayOfYear * 24 - 24]);
+        }
     }
 }

@@ -117,7 +117,7 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
             DayOfWeek newStartDayOfWeek = newStartyear.DayOfWeek;
             // The measured days are placed shifted by the weekday gap between the start date and
             // the same date in 2015, so weekdays line up.
-            int diffDays = Math.Abs((int)oldStartDayOfWeek - (int)newStartDayOfWeek);
+            int diffDays = ((int)oldStartDayOfWeek - (int)newStartDayOfWeek + 7) % 7;
 
             DateTime temp20151 = new DateTime(2015, 1, 1);
             DateTime temp20161 = new DateTime(2016, 1, 1);
