@@ -182,8 +182,10 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             int start_year = _cvm.Startdatum.Month;
             int start_day = _cvm.Startdatum.Day;
-            int end_day = _cvm.Startdatum.AddDays(_cvm.NumberOfDays).Month;
-            int end_day_day = _cvm.Startdatum.AddDays(_cvm.NumberOfDays).Day;
+            // The profile's last day (not the day after it), so a month counts as covered only
+            // when the profile runs to its last day.
+            int end_day = _cvm.Startdatum.AddDays(_cvm.NumberOfDays - 1).Month;
+            int end_day_day = _cvm.Startdatum.AddDays(_cvm.NumberOfDays - 1).Day;
 
             // First block: the month lies before the start month, or equals it when the profile
             // starts after day 1, so it is not fully covered.
@@ -193,7 +195,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 // When the profile crosses the year end, such a month is still locked unless it is
                 // also at or after the end month.
-                if (_cvm.Startdatum.AddDays(_cvm.NumberOfDays).Year > _cvm.Startdatum.Year)
+                if (_cvm.Startdatum.AddDays(_cvm.NumberOfDays - 1).Year > _cvm.Startdatum.Year)
                 {
                     if (
                         (month > end_day && ReadOnlyColumn_IsLastDayF(end_day_day, end_day, _cvm.Startdatum.AddDays(_cvm.NumberOfDays).Year)) ||
@@ -215,7 +217,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 (month >= end_day && !ReadOnlyColumn_IsLastDayF(end_day_day, end_day, _cvm.Startdatum.AddDays(_cvm.NumberOfDays).Year))
                )
             {
-                if (_cvm.Startdatum.AddDays(_cvm.NumberOfDays).Year > _cvm.Startdatum.Year)
+                if (_cvm.Startdatum.AddDays(_cvm.NumberOfDays - 1).Year > _cvm.Startdatum.Year)
                 {
                     if (
                         (month < start_year && start_day == 1) ||

@@ -147,6 +147,23 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The short profile extrapolation (018's FormExtrapolation): a profile of 1 to 30 March
+        /// leaves 31 March to the extrapolation, so March's factor is not locked (a month is locked
+        /// only when the profile covers all of it).
+        /// </summary>
+        [Fact]
+        public void ExtrapolationLetsTheFactorOfAMonthTheProfileEndsInBeEdited()
+        {
+            var profile = new ConsumptionImportViewModel { Startdatum = new DateTime(2021, 3, 1), NumberOfDays = 30 };
+            // Mono's chart cannot be built, so the form's month rule is asked without its controls.
+            var form = (FormExtrapolation)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormExtrapolation));
+            GC.SuppressFinalize(form);
+            form.cvm = profile;
+
+            Assert.False((bool)typeof(FormExtrapolation).GetMethod("ReadOnlyColumn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 3 }));
+        }
+
         /// <summary>Runs a step whose values are set before its chart is drawn (Mono's chart has no titles, so drawing throws).</summary>
         private static void WithoutChart(Action step)
         {
