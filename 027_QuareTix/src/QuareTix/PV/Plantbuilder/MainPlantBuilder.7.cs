@@ -164,7 +164,7 @@ namespace QuareTix.PV.Plantbuilder
                                                 {
                                                     int mppQsIndex = wr.IndexOf(mpp);
                                                     int verschaltungsIndex = selfStrings.Data.Substrings.IndexOf(selfModule);
-                                                    string key = $"I{indexOfWr}N{mppQsIndex}M{stringNr}S{selfStringIndex}P{verschaltungsIndex}";
+                                                    string key = $"{indexOfWr}_{mppQsIndex}_{stringNr}_{selfStringIndex}_{verschaltungsIndex}";
                                                     _shadedIndices.AddRange(visual3DShadingModel
                                                         .GetListOfModulesByVerschaltungsString(key));
                                                 }
