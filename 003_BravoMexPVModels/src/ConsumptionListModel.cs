@@ -184,8 +184,8 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// Counts values that round to tmp at one decimal; a run still going at the end of the
-        /// series is not counted.
+        /// Counts values that round to tmp at one decimal; a run lasting to the end of the series
+        /// counts as well.
         /// </summary>
         public int LaengstesIntervallInFolge(double tmp)
         {
@@ -203,7 +203,7 @@ namespace BravoMex.PV.Models
                     currentTempValue = 0;
                 }
             }
-            return lastTempValue;
+            return Math.Max(lastTempValue, currentTempValue);
         }
 
         /// <summary>

@@ -646,7 +646,7 @@ namespace BravoMex.PV.Models
 				//MonatlicheVerguetung
 				if (_Data.Input.MonatlicheVerguetung != null)
 				{
-					doubleList.Clear();
+					doubleList = new List<double>();
 					foreach (string s in _Data.Input.MonatlicheVerguetung)
 					{
 						doubleList.Add(s.ToDouble());

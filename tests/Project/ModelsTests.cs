@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using BravoMex.PV.Models;
 using Xunit;
 
@@ -48,6 +50,45 @@ namespace BravoMex.PV.Tests.Project
             list.Data.AddRange(Enumerable.Range(0, 8760).Select(h => h / 24 == 100 ? 1000.0 : 0.0));
 
             Assert.Equal(24, list.MaximalerTagesverbrauchInKwh, 6);
+        }
+
+        /// <summary>
+        /// The highest load's longest run counts a run that lasts to the end of the year: a constant
+        /// 500 W keeps its peak all 8760 hours.
+        /// </summary>
+        [Fact]
+        public void PeakLoadRunLastingToTheYearsEndIsCounted()
+        {
+            var list = new ConsumptionListModel(false);
+            list.Data.AddRange(Enumerable.Repeat(500.0, 8760));
+
+            Assert.Equal(8760, list.LaengstesIntervallInFolge(500));
+        }
+
+        /// <summary>
+        /// An economy file of the old format keeps its monthly savings apart from its monthly
+        /// feed-in pay, as the current format's loader does.
+        /// </summary>
+        [Fact]
+        public void OldEconomyFileKeepsItsMonthlySavingsApartFromItsFeedInPay()
+        {
+            var file = Path.GetTempFileName();
+            try
+            {
+                var old = new QuareTix.PV.Serialization.PVEconomy { Input = new QuareTix.PV.Serialization.PVEconomyInput { MonatlicheEinsparungen = new[] { "1", "2" }, MonatlicheVerguetung = new[] { "3", "4" } } };
+                using (var writer = new StreamWriter(file))
+                    new XmlSerializer(typeof(QuareTix.PV.Serialization.PVEconomy)).Serialize(writer, old);
+                var economy = new EconomyPersistierung { EconomyModel = new EconomyModel() };
+
+                economy.LoadOldEconomy(file);
+
+                Assert.Equal(new[] { 1.0, 2.0 }, economy.EconomyModel.Data.MonatlicheEinsparungen);
+                Assert.Equal(new[] { 3.0, 4.0 }, economy.EconomyModel.Data.MonatlicheVerguetung);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         /// <summary>
