@@ -58,6 +58,7 @@ namespace BravoMex.PV.Models
         {
             Data.Leistung = consumptionModelData.Leistung;
             Data.Verbraucher = consumptionModelData.Verbraucher;
+            Data.Name = consumptionModelData.Name;
             // Values is copied rather than shared, so later edits to this model's list do not
             // reach the source data; a null Values on the source throws here.
             Data.Values = consumptionModelData.Values.Copy();

@@ -200,5 +200,23 @@ namespace BravoMex.PV.Tests.Project
                 System.Globalization.CultureInfo.CurrentUICulture = culture;
             }
         }
+
+        /// <summary>
+        /// A duplicated consumption group keeps the names of its legacy load profiles, as it keeps
+        /// those of its other consumers.
+        /// </summary>
+        [Fact]
+        public void DuplicatedConsumptionGroupKeepsItsLegacyProfileNames()
+        {
+            var group = new ConsumptionGroupModel(1);
+            var profile = new DelphiConsumptionModel(false);
+            profile.Data.Name = "Bakery";
+            group.Data.Lastprofil.Add(profile.Data);
+
+            var copy = new ConsumptionGroupModel(2);
+            copy.Assign(group);
+
+            Assert.Equal("Bakery", copy.Data.Lastprofil[0].Name);
+        }
     }
 }
