@@ -778,6 +778,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.ultraTabPageControl10.Name = "ultraTabPageControl10";
             this.dataGridView1 = new DataGridView();
             this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.AllowUserToAddRows = false;
             this.button9 = new Button();
             this.button9.Name = "button9";
             this.tableLayoutPanel12 = new TableLayoutPanel();

@@ -132,6 +132,46 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The options dialog (018's FormParameter): its user ID table holds the IDs it was filled
+        /// with and no row for typing a new one (IDs are added through their own dialog), so OK
+        /// reads back only those IDs (the empty new row was read as an ID without a name and OK
+        /// threw).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogReadsBackOnlyItsUserIds()
+        {
+            try
+            {
+                NewProjectBehindTheMainWindow();
+                var form = (FormParameter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormParameter));
+                try
+                {
+                    typeof(FormParameter).GetConstructor(new[] { typeof(BravoMex.PV.Main._oldStructure.Option), typeof(bool) })
+                        .Invoke(form, new object[] { BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.Datenbanken, false });
+                }
+                catch (TargetInvocationException)
+                {
+                    // under Mono the constructor stops at a later step (the images it names by
+                    // hidden strings, then uxtheme.dll); the controls it builds first are all
+                    // this needs
+                }
+                using (form)
+                {
+                    var type = typeof(FormParameter);
+                    type.GetMethod("FillUserIdTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new[] { new DbUserIdEntry("ID1", "User 1") } });
+
+                    var users = (System.Collections.Generic.List<DbUserIdEntry>)type.GetMethod("GetUsersFromUi", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+
+                    Assert.Equal(new[] { "ID1" }, System.Linq.Enumerable.Select(users, user => user.Id));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         /// <summary>A new project as the project tests make it, with the main window's presenter that the pages reach (cursor, status).</summary>
         private static BravoMex.PV.Models.ProjectModel NewProjectBehindTheMainWindow()
         {
