@@ -396,7 +396,7 @@ namespace BravoMex.Simulation.Core
 									// standby draw. It is recomputed from pvToLoad at 450.
 									gridToPv = pv;
 									pvToGrid = 0d;
-									pvToLoad = 0d;
+									pvToLoad = pv;
 									batteryToLoad = -System.Math.Min(-batteryPower, last);
 									batteryToGrid = -batteryPower + batteryToLoad;
 									gridToLoad = last + batteryToLoad;
