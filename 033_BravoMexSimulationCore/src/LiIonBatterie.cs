@@ -16,6 +16,7 @@ namespace BravoMex.Simulation.Core
         public Parameter<double> SOCmax;
 
         public StateVariable<double> SOCValue;
+        public StateVariable<bool> IsCarAvailable;
 
         public LiIonBatterie(string name) : this(name, null)
         {
@@ -26,6 +27,7 @@ namespace BravoMex.Simulation.Core
             ActMatSwt = new Parameter<int>(this, "ActMatSwt", Contexts.NumberOf, 0);
             SOCmax = new Parameter<double>(this, "SOC_max", Contexts.Factor0To1, 1);
             SOCValue = new StateVariable<double>(this, "SOCValue", info, Contexts.Factor0To1);
+            IsCarAvailable = new StateVariable<bool>(this, "IsCarAvailable", info);
         }
 
         private int Cells => AnzahlZellenParallel.Value * AnzahlZellenSeriell.Value;
@@ -41,6 +43,7 @@ namespace BravoMex.Simulation.Core
         {
             base.Initialise();
             SOCValue.Value = SOCmax.Value;
+            IsCarAvailable.Value = IsElektroAuto.Value;
         }
 
         public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize)
@@ -54,6 +57,16 @@ namespace BravoMex.Simulation.Core
             double capacity = EnergyCapacity;
             bool available = !IsElektroAuto.Value || InIsNowAvailable.NewValue;
             double pBat = available ? PBatIn.NewValue : 0;
+
+            // A car coming back has used the charge of its trip, as BleiBatterie books it: the SOC
+            // drops from the minimum before leaving to the one after the trip.
+            if (IsElektroAuto.Value && !IsCarAvailable.Value && available)
+            {
+                double trip = SocMinBeforeCarAbsence.Value - SocAfterCarAbsence.Value;
+                SOCValue.Value = Math.Max(0, SOCValue.Value - trip);
+                Zyklenbelastung.Value += trip / (2 * Math.Max(DODmax.Value, 1e-9));
+            }
+            IsCarAvailable.Value = available;
 
             // Self discharge is given per month.
             double selfDischarge = available ? SOCValue.Value * Selbstentladung.Value * dt / (30 * 86400) : 0;

@@ -130,5 +130,22 @@ namespace BravoMex.PV.Tests
             // From SOC 0.9 down to 1 - 0.8 = 0.2: 0.7 * 5120 Wh leave in 24 hourly steps.
             Assert.Equal(-0.7 * 5120, t["DischargeE"], 3);
         }
+
+        [Fact]
+        public void LithiumCarBatteryComesBackFromItsTripWithTheTripsChargeUsed()
+        {
+            // The car leaves after the first hour and is back after the second: its SOC drops from
+            // the full 0.9 by the trip's 0.8 - 0.2, so the 24 hourly SOCs sum to 2 * 0.9 + 22 * 0.3.
+            string components = Comp("KonstanteVorgabe", "P", new Dictionary<string, string> { ["Wert"] = "0" }) +
+                Comp("AvailabilityController", "Home", new Dictionary<string, string> { ["Zeit"] = "0;3600;7200;86400", ["OnOff"] = "true;false;true;true" }) +
+                Comp("LiIonBatterie", "Car", new Dictionary<string, string>
+                {
+                    ["Ah"] = "100", ["DOD_max"] = "0.8", ["SOC_max"] = "0.9", ["Ri"] = "0", ["Self_discharge"] = "0", ["cellcount_in_series"] = "16", ["cellcount_in_parallel"] = "1",
+                    ["IsElektroAuto"] = "true", ["SocMinBeforeCarAbsence"] = "0.8", ["SocAfterCarAbsence"] = "0.2",
+                }) + Meter("Soc");
+            Run(components, Conn("P.Out_Vorgabe", "Car.in_batteriepower") + Conn("Home.OutOnOff", "Car.isNowAvailable") + Conn("Car.SOCOut", "Soc.In"));
+
+            Assert.Equal(2 * 0.9 + 22 * 0.3, EnergyMeter.Totals["Soc"], 6);
+        }
     }
 }
