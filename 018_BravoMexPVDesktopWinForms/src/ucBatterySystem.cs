@@ -770,7 +770,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
             WertMitLinie wrPower = new WertMitLinie()
                                        {
                                            AbstandAufSkala = tagesverbrauch,
-                                           Text = Resources.RS_MittlVerbrauchJe24h + "\n" + tagesverbrauch.ToString() + " [kW]"
+                                           Text = Resources.RS_MittlVerbrauchJe24h + "\n" + tagesverbrauch.ToString() + " [kWh]"
                                        };
 
             balkenPainter.GrenzWerteListe.Add(wrPower);
@@ -778,7 +778,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
             WertMitLinie peaklast = new WertMitLinie()
                                         {
                                             AbstandAufSkala = maxVerbauch,
-                                            Text = Resources.RS_MaxVerbrauchJe24h + "\n" + maxVerbauch.ToString() + " [kW]"
+                                            Text = Resources.RS_MaxVerbrauchJe24h + "\n" + maxVerbauch.ToString() + " [kWh]"
                                         };
 
             balkenPainter.GrenzWerteListe.Add(peaklast);
@@ -790,7 +790,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
                 WertMitLinie nachtDurchschnitt = new WertMitLinie()
                                                      {
                                                          AbstandAufSkala = nachtdurchschnitt,
-                                                         Text = Resources.RS_MittlVerbrauchNacht + "\n" + nachtdurchschnitt.ToString() + " [kW]"
+                                                         Text = Resources.RS_MittlVerbrauchNacht + "\n" + nachtdurchschnitt.ToString() + " [kWh]"
                                                      };
 
                 balkenPainter.GrenzWerteListe.Add(nachtDurchschnitt);
@@ -798,7 +798,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
                 WertMitLinie jahresVerbrauch = new WertMitLinie()
                                                    {
                                                        AbstandAufSkala = jahresverbrauch,
-                                                       Text = Resources.RS_EmpfehlungHTW + "\n" + jahresverbrauch.ToString() + " [kW]"
+                                                       Text = Resources.RS_EmpfehlungHTW + "\n" + jahresverbrauch.ToString() + " [kWh]"
                                                    };
 
                 balkenPainter.GrenzWerteListe.Add(jahresVerbrauch);
@@ -808,7 +808,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
                 WertMitLinie nachtDurchschnitt = new WertMitLinie()
                                                      {
                                                          AbstandAufSkala = nachtdurchschnitt,
-                                                         Text = Resources.RS_MittlVerbrauchNacht + "\n" + nachtdurchschnitt.ToString() + " [kW] / " + Resources.RS_EmpfehlungHTW
+                                                         Text = Resources.RS_MittlVerbrauchNacht + "\n" + nachtdurchschnitt.ToString() + " [kWh] / " + Resources.RS_EmpfehlungHTW
                                                      };
 
                 balkenPainter.GrenzWerteListe.Add(nachtDurchschnitt);
@@ -820,7 +820,7 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
             WertMitLinie ladeStationLadeLeistung = new WertMitLinie()
                                                        {
                                                            AbstandAufSkala = electricCarSummeKapatizitaet,
-                                                           Text = Resources.RS_ElektroAutos + "\n" + electricCarSummeKapatizitaet.ToString() + " kW"
+                                                           Text = Resources.RS_ElektroAutos + "\n" + electricCarSummeKapatizitaet.ToString() + " kWh"
                                                        };
 
             balkenPainter.GrenzWerteListe.Add(ladeStationLadeLeistung);

@@ -118,6 +118,37 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The battery page's energy chart labels the cars' battery capacity, on its kWh scale, in
+        /// kWh (a new project has no consumption and no battery energy yet, so the chart holds the
+        /// battery's and the cars' lines only).
+        /// </summary>
+        [Fact]
+        public void BatteryEnergyChartLabelsTheCarCapacityInKilowattHours()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithEMobilityAndBatteries);
+                double capacity = model.ElectricVehiclesModel.ListOfCars.Sum(car => car.Data.CarAndStation.AkkuKapazitaet * car.Data.AnzahlFahrzeuge);
+                using (var page = new ucBatterySystem("Battery"))
+                {
+                    typeof(ucBatterySystem).GetMethod("DisplayBatteryLoadPictureEnergy", Any).Invoke(page, null);
+
+                    var box = (PictureBox)typeof(ucBatterySystem).GetField("pictureBoxConsumptionMaxMin", Any).GetValue(page);
+                    var expected = new QuareTix.PV.Main.Inverter.BalkenPainter(box.Width, box.Height) { MitBezugslinien = true };
+                    expected.WerteListe.Add(new WertMitLinie { Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Batterie + " \n0 [kWh]" });
+                    expected.GrenzWerteListe.Add(new WertMitLinie { AbstandAufSkala = capacity, Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_ElektroAutos + "\n" + capacity + " kWh" });
+                    Assert.Equal(Pixels(expected.PaintBar()), Pixels((Bitmap)box.Image));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static IEnumerable<int> Pixels(Bitmap image) => Enumerable.Range(0, image.Width * image.Height).Select(i => image.GetPixel(i % image.Width, i / image.Width).ToArgb());
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }
