@@ -71,6 +71,46 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The results page's summary gives the specific annual yield per kWp, as the results
+        /// table does (the unit read "kWh kWp").
+        /// </summary>
+        [Fact]
+        public void ResultsSummaryGivesTheSpecificYieldPerKilowattPeak()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                // (the presenter's own constructor builds every table from a whole simulation)
+                var presenter = (BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter)FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter));
+                Set(presenter, "_projectModel", model);
+                Set(presenter, "SimResultsModel", results);
+                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig());
+                Set(presenter, "_economyWrapper", new BravoMex.PV.Calculation.Economy.EconomyWrapper());
+                var view = new SummaryView();
+
+                presenter.ShowResults(view);
+
+                int caption = view.Entries.IndexOf(BravoMex.Infrastructure.Resources.Properties.Resources.RS_SpezJahresertrag);
+                Assert.EndsWith(results.SpezJahresErtrag(model).Unit + "/" + BravoMex.Infrastructure.Resources.Properties.Resources.RS_kWp, view.Entries[caption + 1]);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private class SummaryView : IErgebnisView
+        {
+            public System.Collections.Generic.List<string> Entries;
+
+            public System.Collections.Generic.List<string> Ergebnisse { set => Entries = value; }
+
+            public System.Collections.Generic.List<QuareTix.PV.Main.GUI.ChartDTO> DiagrammResults { set { } }
+        }
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }

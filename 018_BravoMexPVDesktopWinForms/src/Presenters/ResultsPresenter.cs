@@ -131,7 +131,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 results.Add(Resources.RS_PVGeneratorEnergie);
                 results.Add(resultsOffGrid.PVEnergyControlled.ValueAndUnitPerYear(0));
                 results.Add(Resources.RS_SpezJahresertrag);
-                results.Add($"{resultsOffGrid.SpecificAnnualEnergyYield.ValueAndUnit(0)} {Resources.RS_kWp}");
+                results.Add($"{resultsOffGrid.SpecificAnnualEnergyYield.ValueAndUnit(0)}/{Resources.RS_kWp}");
                 results.Add(Resources.RS_Anlagennutzungsgrad);
                 results.Add(SimResultsModel.PR(ProjectController.ProjectModel).ValueAndUnit(1));
                 results.Add(Resources.RS_Systemwirkungsgrad);
@@ -170,7 +170,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 results.Add(Resources.RS_PVGeneratorEnergie);
                 results.Add(SimResultsModel.PVGeneratorenergieACOhneStandby.ValueAndUnitPerYear(0));
                 results.Add(Resources.RS_SpezJahresertrag);
-                results.Add($"{SimResultsModel.SpezJahresErtrag(ProjectController.ProjectModel).ValueAndUnit(2)} {Resources.RS_kWp}");
+                results.Add($"{SimResultsModel.SpezJahresErtrag(ProjectController.ProjectModel).ValueAndUnit(2)}/{Resources.RS_kWp}");
                 results.Add(Resources.RS_Anlagennutzungsgrad);
                 results.Add(SimResultsModel.PR(ProjectController.ProjectModel).ValueAndUnit(1));
                 if (_resultsConfig.isNetMetering)
