@@ -32,7 +32,6 @@ namespace BravoMex.Simulation.Core
 
         public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize)
         {
-            OutValue.NewValue = this.minuteStepSizeMode ? ArrayParameters.Value[currentDay] / 1440 : ArrayParameters.Value[currentDay];
             // Exact equality is used, so the simulation time has to land exactly on each boundary,
             // otherwise the index never advances.
             if (info.SimulationTime == this.nextDayBegin)
@@ -40,6 +39,7 @@ namespace BravoMex.Simulation.Core
                 currentDay++;
                 nextDayBegin += 3600;
             }
+            OutValue.NewValue = this.minuteStepSizeMode ? ArrayParameters.Value[currentDay] / 1440 : ArrayParameters.Value[currentDay];
 
             return SimulationStatus.Success;
         }

@@ -111,6 +111,18 @@ namespace BravoMex.PV.Tests
         }
 
         [Fact]
+        public void HourlyArrayOfTheHeatingLoadsFacadeIrradianceGivesEachHourItsOwnEntry()
+        {
+            // The plant builder feeds the heating profile each facade's hourly irradiance through
+            // this array; hour h (starting at h * 3600 s, as the meteo block reads its data) takes
+            // entry h, so 24 hourly steps over the entries 0..23 sum to 276.
+            Run(Comp("AdaptiveParameterArray", "Facade", new Dictionary<string, string> { ["ArrayParameters"] = string.Join(";", Enumerable.Range(0, 24)) }) + Meter("FacadeSum"),
+                Conn("Facade.OutValue", "FacadeSum.In"));
+
+            Assert.Equal(276, EnergyMeter.Totals["FacadeSum"]);
+        }
+
+        [Fact]
         public void LithiumBatteryStopsChargingAtItsUpperSocAndDischargingAtItsDepthOfDischarge()
         {
             string Battery(string name, string power) =>
