@@ -317,15 +317,15 @@ namespace BravoMex.PV.Models
                         {
                             var idxMpp = wrOld.Data.ListOfMppTrackers.IndexOf(mpp);
 
-                            var strings = mpp.GetStringsWithSubstrings(false);
+                            var strings = this.GetMppClean(r, idxWr, idxMpp).Data.Strings;
 
                             foreach (var str in strings)
                             {
                                 var idxStr = strings.IndexOf(str);
 
-                                foreach (var sub in str)
+                                foreach (var sub in str.Data.Substrings)
                                 {
-                                    var idxSub = str.IndexOf(sub);
+                                    var idxSub = str.Data.Substrings.IndexOf(sub);
 
                                     // The key uses the merged inverter position (Count - 1), while
                                     // the substring is looked up by its original position idxWr.

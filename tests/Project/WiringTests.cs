@@ -97,5 +97,29 @@ namespace BravoMex.PV.Tests.Project
             Assert.Equal(new[] { 1, 2 }, modules);
             Assert.Equal(0.2, QuareTix.PV.Plantbuilder.MainPlantBuilder.GetAverageOfDiffuseShadows(diffuse, modules), 6);
         }
+
+        /// <summary>
+        /// A tracker's parallel strings are each a string of the 3D shading model, so the diffuse
+        /// layout (Visual3DShadingModel.GetPvSystemsForDiffuse) keys every one of them, as the
+        /// direct-shading layout does: an area on one tracker of 2 strings finds the modules of
+        /// both.
+        /// </summary>
+        [Fact]
+        public void AreaFindsTheModulesOfEveryParallelStringInThe3DShadingModel()
+        {
+            var area = new ModuleAreaModel(Guid.NewGuid(), "A");
+            var wr = new WrModel();
+            wr.Data.ListOfMppTrackers.Add(new MPPTrackerConfiguration(2, 2, area.Data.Id, wr.Data.InverterConfigurationGuid));
+            var shading = new Visual3DShadingModel();
+            var inverter = shading.NewInverterSystem().NewInverter();
+            inverter.Data.ConnectedModelInv = wr;
+            var mpp = inverter.NewMPP();
+            mpp.NewStr().Data.Substrings.Add(new Visual3DShadingConfigurationSubstringModel { Data = { ModuleAreaId = area.Data.Id, PVModuleIndices = { 0, 1 } } });
+            mpp.NewStr().Data.Substrings.Add(new Visual3DShadingConfigurationSubstringModel { Data = { ModuleAreaId = area.Data.Id, PVModuleIndices = { 2, 3 } } });
+
+            var modules = QuareTix.PV.Plantbuilder.MainPlantBuilder.GetPvModulIndicesForRefModule(area, shading.GetPvSystemsForDiffuse(new List<double> { 0.1, 0.2, 0.3, 0.4 }), null, shading);
+
+            Assert.Equal(new[] { 0, 1, 2, 3 }, modules);
+        }
     }
 }
