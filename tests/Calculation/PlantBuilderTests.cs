@@ -84,5 +84,26 @@ namespace BravoMex.PV.Tests
             // An hourly step at STC gives the MPP power for 3600 s.
             Assert.Equal(283.5, IdealEnergy("StcHour", 3600, 1000) / 3600, 1);
         }
+
+        private class OffGridBuilder : PVOffGridPlantBuilder
+        {
+            public OffGridBuilder() : base(null, null) { Plant = new BravoMex.PV.Calculation.Services.Plant(); }
+            public OnOffController SocControl(SocSwitchModel model) => MakeSocControl("0", model);
+        }
+
+        [Fact]
+        public void SocControlStartsTheYearWithTheWindowsThresholdsWhenTheWindowStartsAtMidnight()
+        {
+            // From 00:00 to 06:00 the generator starts at 20 % and stops at 60 %, otherwise at 40 % and 80 %.
+            var model = new SocSwitchModel();
+            model.Data.Time1.Value = "00:00";
+            model.Data.Time2.Value = "06:00";
+            model.Data.SOC1.Value = 60; model.Data.SOC2.Value = 20; model.Data.SOC3.Value = 80; model.Data.SOC4.Value = 40;
+            var control = new OffGridBuilder().SocControl(model);
+
+            Assert.Equal(new double[] { 0, 21600 }, control.ZeitReihe.Value.Take(2));
+            Assert.Equal(new[] { 0.2, 0.4 }, control.UntereSchwelle.Value.Take(2));
+            Assert.Equal(new[] { 0.6, 0.8 }, control.ObereSchwelle.Value.Take(2));
+        }
     }
 }

@@ -250,8 +250,7 @@ namespace QuareTix.PV.Plantbuilder
             int time1 = model.Time1Secs.ToInt();
             int time2 = model.Time2Secs.ToInt();
             // Starts false so that, when t = 0 falls outside the window, the first step records an
-            // entry at time 0; if t = 0 falls inside the window, no entry is made until the first
-            // switch.
+            // entry at time 0; when it falls inside (Time1 00:00), the step at t = 0 records one too.
             bool stateOn = false;
             // SOC values come in percent and are turned into fractions rounded to 5 places, for
             // example 45 becomes 0.45.
@@ -297,7 +296,7 @@ namespace QuareTix.PV.Plantbuilder
                 }
                 else
                 {
-                    if (stateOn == true)
+                    if (stateOn == true || t == 0)
                     {
                         timeValues.Add(t);
                         lowerThresholds.Add(upper1);
