@@ -103,6 +103,8 @@ namespace BravoMex.PV.Models
       // Dividing by the elementary charge converts the band gap from joules to electronvolts.
       ReferencePV.EGap.Value = IU1DiodeModel.ModelParameter.EGap / 1.602176565E-19;
       ReferencePV.NrOfCells.Value = panFile.NCelS;
+      // One string, as in the fit above.
+      ReferencePV.NrOfStrings.Value = 1;
       ReferencePV.IphSTC.Value = IU1DiodeModel.ModelParameter.IphSTC;
       ReferencePV.Modul.ImppSTC.Value = panFile.Imp;
       ReferencePV.Modul.I0STC.Value = panFile.Isc;
