@@ -345,7 +345,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private string GetPercentYieldText(double p50Percent, double percentValue)
         {
-            string percent = (completeSimulationResults == false ? " kWh/kWp" : " kWh");
+            string percent = (completeSimulationResults == false ? "%" : " kWh");
             string percentSign = "%";
 
             string percentLine = Math.Round(percentValue, 1).ToString("#,##0.0", CultureInfo.CurrentCulture) + percent;

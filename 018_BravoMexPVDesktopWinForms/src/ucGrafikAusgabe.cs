@@ -969,7 +969,7 @@ namespace BravoMex.PV.Desktop.WinForms
                             foreach (var modulInfo in ivCurvesZusatzInfoForSpecificDate[timestamp].ModulInfos)
                             {
                                 modulInfoTreeNode.Nodes.Add(modulInfo.Modulname + ": " +
-                                                            modulInfo.DiffusAbschattung + "%" + "; " +
+                                                            modulInfo.DiffusAbschattung + "; " +
                                                             modulInfo.DirAbschattungHorizontal + ", " +
                                                             modulInfo.DirAbschattungVertikal + "; " +
                                                             modulInfo.NrOfShadowedStrings);

@@ -89,6 +89,52 @@ namespace BravoMex.PV.Tests.Desktop
             Assert.Equal((-120.0).ToString(), row[1]);
             Assert.Equal("[mV/°K]", row[2]);
         }
+
+        /// <summary>
+        /// Without simulation results the P90 dialog's yields are percent of the simulated yield
+        /// (P50 = 100), as its axis title and summary say: the P90 line reads "93.6%", not kWh/kWp.
+        /// </summary>
+        [Fact]
+        public void P90DialogWithoutResultsGivesYieldsInPercent()
+        {
+            var form = FormatterServices.GetUninitializedObject(typeof(FormP90));
+            var text = (string)typeof(FormP90).GetMethod("GetPercentYieldText", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { 100.0, 93.6 });
+
+            Assert.EndsWith("%", text);
+        }
+
+        /// <summary>
+        /// The IV curve page's extra info gives each module's diffuse shading once with its percent
+        /// sign: the results hold "25%", so the line reads "1: 25%; ..." (not "25%%").
+        /// </summary>
+        [Fact]
+        public void IvCurveInfoGivesModuleDiffuseShadingWithOnePercentSign()
+        {
+            var cache = typeof(QuareTix.PV.Main.Model.ResultsPresenterIvCurves);
+            var info = new QuareTix.PV.Main.Model.IvZusatzInfo { ModulInfos = new System.Collections.Generic.List<QuareTix.PV.Main.Model.IvZusatzInfo.ModuleInfo> { new QuareTix.PV.Main.Model.IvZusatzInfo.ModuleInfo { Modulname = "1", DiffusAbschattung = "25%" } } };
+            try
+            {
+                cache.GetField("ivCurves", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, string>> { { "A", new System.Collections.Generic.Dictionary<int, string>() } });
+                cache.GetField("ivCurvesZusatzInfo", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, QuareTix.PV.Main.Model.IvZusatzInfo>> { { "A", new System.Collections.Generic.Dictionary<int, QuareTix.PV.Main.Model.IvZusatzInfo> { { 7, info } } } });
+                cache.GetField("lastModel", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                var page = FormatterServices.GetUninitializedObject(typeof(ucGrafikAusgabe));
+                var tree = new TreeView();
+                typeof(ucGrafikAusgabe).GetField("trevIVZusatzInfo", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, tree);
+                typeof(ucGrafikAusgabe).GetField("_kennlinienSelectedDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, new DateTime(2014, 1, 1));
+                typeof(ucGrafikAusgabe).GetField("_selectedCurves_Kennlinie", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page,
+                    new System.Collections.Generic.Dictionary<string, QuareTix.PV.Main.GUI.SeriesUnitInfo> { { "A", new QuareTix.PV.Main.GUI.SeriesUnitInfo("A") { SeriesName = "A" } } });
+                typeof(ucGrafikAusgabe).GetMethod("FillIVZusatzInformation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { 7 });
+
+                Assert.StartsWith("1: 25%; ", tree.Nodes[0].Nodes[2].Nodes[0].Text);
+            }
+            finally
+            {
+                cache.GetField("ivCurves", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                cache.GetField("ivCurvesZusatzInfo", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+                cache.GetField("lastModel", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, "");
+            }
+        }
     }
 
     /// <summary>The pages that read the current project (see FormsTests for how they are opened).</summary>
