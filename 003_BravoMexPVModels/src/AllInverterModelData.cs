@@ -69,7 +69,7 @@ namespace BravoMex.PV.Models
 
 			// More areas than trackers: all areas are attached and the inverter switches to poly
 			// string connection.
-			if (areaCounter < list.Count - 1)
+			if (aWr.GetNrOfMPPTrackers() < list.Count)
 			{
 				newWrModel.WithPolyStringConnection = true;
 				for (int batchCounter = 0; batchCounter < list.Count; batchCounter++)

@@ -218,5 +218,23 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal("Bakery", copy.Data.Lastprofil[0].Name);
         }
+
+        /// <summary>
+        /// One inverter made for several module areas (the inverters page's shared inverter) takes
+        /// every area: with more areas than MPP trackers it connects them by polystrings, also
+        /// when there is just one area more (two areas on a one-tracker inverter).
+        /// </summary>
+        [Fact]
+        public void SharedInverterTakesEveryAreaWithOneAreaMoreThanTrackers()
+        {
+            var areas = new ModuleAreaList();
+            areas.NewArea();
+            areas.NewArea();
+            var wirings = new WRVerschaltungen();
+
+            int index = AllInverterController.GenerateAnlagenWr(wirings, areas, new ProductsPVInverter { MPPT1_NrOf = 1 }, areas);
+
+            Assert.Equal(areas.ModulfeldIdListe, wirings[index][0].ConnectedModulAreaIDs);
+        }
     }
 }
