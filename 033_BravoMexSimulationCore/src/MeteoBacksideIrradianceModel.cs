@@ -129,7 +129,7 @@ namespace BravoMex.Simulation.Core
             double moduleTiltTan = Math.Tan(input.ElevationModule);
 
             double sunElevationSine = Math.Sin(input.ElevationSun);
-            double sunElevationInvSine = Math.Sin(input.ElevationSun);
+            double sunElevationInvSine = Math.Cos(input.ElevationSun);
 
             double moduleAzimuthSine = Math.Sin(input.AzimuthModule);
             double moduleAzimuthCosine = Math.Cos(input.AzimuthModule);

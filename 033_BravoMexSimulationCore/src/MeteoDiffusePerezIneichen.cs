@@ -117,16 +117,16 @@ namespace BravoMex.Simulation.Core
             int sky_type = GetSkyType();
             sky_type = 5;
 
-            // Converts the previous step's elevation from radians to degrees and subtracts it from
-            // 90, so a 30° sun gives 60. Pirr_Clearness_p22 takes the cosine of this value, which
-            // equals the sine of the elevation.
-            double elevation = 90 - eLast * 180 / Math.PI;
+            // Converts this step's elevation (the sun of i, ei and am) from radians to degrees and
+            // subtracts it from 90, so a 30° sun gives 60. Pirr_Clearness_p22 takes the cosine of
+            // this value, which equals the sine of the elevation.
+            double elevation = 90 - e * 180 / Math.PI;
 
             IHDirIrrP6P14_loptikphysik(Calc_Eclass(elevation), sky_clarity, sky_type, sky_brightness);
 
             // Pirr_Clearness_p22 returns a beam-normal estimate; multiplying by the sine of the
             // elevation projects it onto the horizontal.
-            double IrrDirect = Pirr_Clearness_p22(i, elevation, ei, am) * Math.Sin(eLast);
+            double IrrDirect = Pirr_Clearness_p22(i, elevation, ei, am) * Math.Sin(e);
 
             // The diffuse share is whatever part of the global value is not direct: i = 500 with a
             // direct part of 350 gives 0.3.
