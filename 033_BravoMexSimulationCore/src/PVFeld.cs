@@ -105,7 +105,7 @@ ivListStraenge[strangNumber-1].Append(kennlinie);ivListStraenge[strangNumber-1].
 }foreach(LinearInterpolation stringKennlinie in kennlinien){if(!thinOutStrings||kennlinien.IndexOf(stringKennlinie)%3==1){for(int point=0;point<stringKennlinie.xWerte.
 Length;point++){double voltage=stringKennlinie.xWerte[point];double current=0;foreach(LinearInterpolation kennlinie in kennlinien){current+=
 kennlinie.GetY(voltage);}double feldVoltage=voltage-current*rKabel;if(allStringsIso&&feldVoltage>totalPmpp/current){current=totalPmpp/feldVoltage;
-}feldCurrents.Add(current);feldVoltages.Add(feldVoltage);if(maxPower<voltage*current){MppVoltage=voltage;MppCurrent=current;maxPower=MppVoltage*MppCurrent;
+}feldCurrents.Add(current);feldVoltages.Add(feldVoltage);if(maxPower<feldVoltage*current){MppVoltage=feldVoltage;MppCurrent=current;maxPower=MppVoltage*MppCurrent;
 }}}}double[]feldCurrentArray=feldCurrents.ToArray();double[]feldVoltageArray=feldVoltages.ToArray();FeldIvonU=new LinearInterpolation(feldVoltageArray,feldCurrentArray);FeldUvonI=
 new LinearInterpolation(feldCurrentArray,feldVoltageArray);OpenCircuitVoltage=FeldUvonI.yWerte[0];ShortCircuitCurrent=FeldIvonU.yWerte[0];timings[5]+=Environment.TickCount-
 start;if(OutKennlinie.LogThis&&info.StepSize==info.LogInterval&&FeldIvonU.xWerte.Length>1){ivListFeld.Append(info.SimulationTime);
