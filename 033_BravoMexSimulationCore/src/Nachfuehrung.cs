@@ -164,6 +164,10 @@ namespace BravoMex.Simulation.Core
                     // 180°, i.e. 0° relative to south.
                     tempGeneratorAzimuthDeg = tempGeneratorAzimuthDeg + Math.PI / 2.0d;//-90 wegen Problemvorzeichenwechsel
                     tempSunAzimuthDeg = tempSunAzimuthDeg + Math.PI / 2.0d;
+                    if (tempSunAzimuthDeg > 2 * Math.PI)
+                    {
+                        tempSunAzimuthDeg = tempSunAzimuthDeg - 2 * Math.PI;
+                    }
 
                     double[] rotangle = BerechneDrehwinkelundVorzeichenbehaftetenGeneratorneigung(RadToDeg(tempSunAzimuthDeg - Math.PI), RadToDeg(tempSunElevationDeg), RadToDeg(tempGeneratorAzimuthDeg - Math.PI), RadToDeg(tempGeneratorInclinationDeg));
 
@@ -171,6 +175,10 @@ namespace BravoMex.Simulation.Core
                     rotangle[2] = rotangle[2] - 90;//eine weitere korrektur: das ergebnis liegt immer bei 90 Grad, wegen Zurrückdrehung nach Berechnung durch Modell
 
                     tempSunAzimuthDeg = tempSunAzimuthDeg - Math.PI / 2.0d;
+                    if (tempSunAzimuthDeg < 0.0d)
+                    {
+                        tempSunAzimuthDeg = tempSunAzimuthDeg + 2 * Math.PI;
+                    }
                     RotationAngleGeneratorDeg.Value = rotangle[0];
 
                     //Umrechnung Ergebnis von Grad in Bogenmass
@@ -293,7 +301,7 @@ namespace BravoMex.Simulation.Core
                     result[1] = GetVerticalPlaneInclination(aktuellerGeneratorAzimuthDeg,
                         aktuelleGeneratorNeigungDeg, 0.0d);//Vorzeichenbehafteter Generatorneigungswinkel
                     result[2] = GetVerticalPlaneAzimuth(aktuellerGeneratorAzimuthDeg,
-                    aktuelleGeneratorNeigungDeg, 0.0d);//Vorzeichenbehafteter Generatorazimuthwinkel
+                    -aktuelleGeneratorNeigungDeg, 0.0d);//Vorzeichenbehafteter Generatorazimuthwinkel
                     return result;
                 }
                 else if (Math.Abs(BTResult[1]) < Math.Abs(shadingAngle) && sunElevationAngleDeg > 0.0d)
