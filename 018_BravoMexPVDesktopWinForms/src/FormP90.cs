@@ -253,8 +253,10 @@ namespace BravoMex.PV.Desktop.WinForms
         private void CalculateRepartionFunction()
         {
             // Rebuilt on every change, so the dictionary, labels and chart always reflect the
-            // current inputs.
-            this.repartitionFunctionDefinition = this.p90Calculator.GenerateRepartitionFunction(this.yearlyEnergy, this.p90Model);
+            // current inputs; the entered variabilities reach the model only on OK.
+            P90Model entered = new P90Model { Data = { VariabilityGlobalIrradiation = (double)numericUpDownOptionVariabilityGlobalRadiation.Value / 100.0,
+                VariabilitySimulation = (double)numericUpDownOptionVariabilitySimulation.Value / 100.0, P10MeteoNorm = p90Model.Data.P10MeteoNorm, P90MeteoNorm = p90Model.Data.P90MeteoNorm } };
+            this.repartitionFunctionDefinition = this.p90Calculator.GenerateRepartitionFunction(this.yearlyEnergy, entered);
 
             p50Percent = repartitionFunctionDefinition[50.0];
             p90Percent = repartitionFunctionDefinition[90.0];

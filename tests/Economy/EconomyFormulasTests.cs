@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using BravoMex.PV.Calculation.Economy;
+using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
@@ -88,6 +93,37 @@ namespace BravoMex.PV.Tests.Economy
             {
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
+        }
+
+        /// <summary>
+        /// The P90 dialog's yields follow the variability entered, as its total variability does
+        /// (the model takes the entry only on OK): 8 % instead of the model's 4.5 % puts the P90
+        /// at 89.7 % of the simulated yield (it stayed at 94.2 %).
+        /// </summary>
+        [Fact]
+        public void P90DialogYieldsFollowTheEnteredVariability()
+        {
+            var form = FormatterServices.GetUninitializedObject(typeof(FormP90));
+            Func<string, FieldInfo> field = name => typeof(FormP90).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (var name in new[] { "numericUpDownOptionVariabilityGlobalRadiation", "numericUpDownOptionVariabilitySimulation", "numericUpDownOwnValueForPx", "labelRadiationP50Value", "labelRadiationP90Value", "labelRadiationOwnValue" })
+            {
+                field(name).SetValue(form, Activator.CreateInstance(field(name).FieldType));
+            }
+            field("p90Model").SetValue(form, new P90Model());
+            field("p90Calculator").SetValue(form, new P90Calculator());
+            field("yearlyEnergy").SetValue(form, 100.0);
+            ((NumericUpDown)field("numericUpDownOptionVariabilityGlobalRadiation").GetValue(form)).Value = 8;
+
+            try
+            {
+                typeof(FormP90).GetMethod("CalculateRepartionFunction", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+            }
+            catch (TargetInvocationException)
+            {
+                // the chart, drawn after the labels, is not set up here
+            }
+
+            Assert.Equal(89.7.ToString("#,##0.0", CultureInfo.CurrentCulture) + "%", ((Label)field("labelRadiationP90Value").GetValue(form)).Text);
         }
     }
 }
