@@ -43,9 +43,10 @@ namespace BravoMex.Simulation.Core
             // seconds.
             var curTime = (simInfo.HourOfDay(simInfo.SimulationTime) * 3600) + (simInfo.MinuteOfHour(simInfo.SimulationTime) * 60);
 
-            // Strict bounds leave both endpoints outside the window; a window that crosses
-            // midnight (Zeit1 > Zeit2) is never entered.
-            if (curTime > chargeTimes[0] && curTime < chargeTimes[1])
+            // The window takes the step starting at Zeit1 and ends before Zeit2, so its outside,
+            // which a caller uses for a window across midnight, does the same; a window that
+            // crosses midnight (Zeit1 > Zeit2) is never entered.
+            if (curTime >= chargeTimes[0] && curTime < chargeTimes[1])
             {
                 if (SOC <= socLimits[1])
                 {

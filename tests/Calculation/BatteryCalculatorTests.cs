@@ -1,5 +1,6 @@
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
+using BravoMex.Simulation.Core;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Calculation
@@ -35,6 +36,25 @@ namespace BravoMex.PV.Tests.Calculation
 
             Assert.Equal(5000, cycles[1].Item2);
             Assert.True(cycles[0].Item2 > 5000 && cycles[2].Item2 < 5000 && cycles[3].Item2 < cycles[2].Item2);
+        }
+
+        [Fact]
+        public void BatterySavingTier_WindowTakesTheStepAtItsStartButNotTheStepAtItsEnd()
+        {
+            // A SOC of 0.1, below the tier's 0.3, built as the off-grid cluster builds its tiers: a window
+            // from 08:00 to 18:00 holds in the step starting at 08:00; one from 20:00 to 06:00 (it crosses
+            // midnight, so the cluster hands over the times and thresholds swapped) no longer holds at 06:00.
+            var info = new SimulationInfo();
+            void At(int hour)
+            {
+                info.SetTimeControler(new TimeController(hour * 3600, 86400, 3600, 3600, 3600));
+                info.timeInfos.Initialise();
+            }
+
+            At(8);
+            Assert.True(new SOC_Steuerung(8 * 3600, 18 * 3600, 0.35, 0.3, 0.05, 0, info).Check(0.1));
+            At(6);
+            Assert.False(new SOC_Steuerung(6 * 3600, 20 * 3600, 0.05, 0, 0.35, 0.3, info).Check(0.1));
         }
     }
 }
