@@ -24,6 +24,36 @@ namespace BravoMex.PV.Tests
         }
 
         /// <summary>
+        /// A surplus consumer's powers, entered in kW (its dialog), reach the engine's consumer in W,
+        /// the unit it compares the surplus (current times grid voltage) with.
+        /// </summary>
+        [Fact]
+        public void SurplusConsumerTakesItsPowersInW()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var surplus = model.ConsumptionModel.Data.ConsumptionGroups[0].Data.UeberschussVerbrauch;
+                surplus.IsOn = true;
+                surplus.IsDynamisch = true;
+                surplus.MinimaleLeistung = 0.5;
+                surplus.MaximaleLeistung = 2;
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(QuareTix.PV.Plantbuilder.SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+
+                var consumer = plant.ComponentInterfaces.OfType<UeberschussVerbraucher>().Single();
+                Assert.Equal(500, consumer.MinimalPower.Value);
+                Assert.Equal(2000, consumer.RequiredPower.Value);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// An e-mobility project with an AC battery: at night, with a house load above the battery's
         /// maximum discharge power, the battery discharges at its maximum, which takes the battery's
         /// energy from its capacity and voltage (033 BatterySystem), as in the battery-only plant.

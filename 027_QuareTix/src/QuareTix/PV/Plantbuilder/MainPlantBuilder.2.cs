@@ -393,8 +393,9 @@ namespace QuareTix.PV.Plantbuilder
         {
             var ueberschussverbraucher = new UeberschussVerbraucher(SimDict.Ueberschussverbraucher + verbraucherNr, null);
             ueberschussverbraucher.IsDynamic.Value = ueberschussverbrauch.IsDynamisch;
-            ueberschussverbraucher.MinimalPower.Value = ueberschussverbrauch.MinimaleLeistung;
-            ueberschussverbraucher.RequiredPower.Value = ueberschussverbrauch.MaximaleLeistung;
+            // The powers are entered in kW; the consumer compares them in W.
+            ueberschussverbraucher.MinimalPower.Value = ueberschussverbrauch.MinimaleLeistung * 1000;
+            ueberschussverbraucher.RequiredPower.Value = ueberschussverbrauch.MaximaleLeistung * 1000;
             Plant.ComponentInterfaces.Add(ueberschussverbraucher);
             return ueberschussverbraucher;
         }
