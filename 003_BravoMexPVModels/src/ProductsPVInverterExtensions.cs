@@ -224,7 +224,7 @@ public static class ProductsPVInverterExtensions
         pvInverter.MaxCurrentDC = ondFile.INomDC;
         pvInverter.MaxShortCircuitCurrentDC = ondFile.IMaxDC;
         pvInverter.DC_InputCount = ondFile.NbInputs;
-        pvInverter.AC_PowerRating = ondFile.PMaxOUT * 1000;
+        pvInverter.AC_PowerRating = ondFile.PNomConv * 1000;
         pvInverter.MaxAC_Power = ondFile.PMaxOUT * 1000;
         pvInverter.VoltageAC = ondFile.VOutConv;
         // Phases are not read from the file and are always set to 3.

@@ -40,5 +40,20 @@ namespace BravoMex.PV.Tests.DbCore
                 File.Delete(path);
             }
         }
+
+        /// <summary>
+        /// An inverter imported from an OND file keeps the file's nominal AC power as its rating
+        /// and its maximum AC output as its maximum, as the DC powers pair nominal and maximum.
+        /// </summary>
+        [Fact]
+        public void OndImport_TakesNominalAndMaximumAcPowerFromTheirOwnKeys()
+        {
+            var inverter = new BravoMex.PV.Models.ProductsPVInverter();
+
+            BravoMex.PV.Models.ProductsPVInverterExtensions.MapOndFileToPvInverter(inverter, new OndFile { PNomConv = 4.6, PMaxOUT = 5.0 });
+
+            Assert.Equal(4600, inverter.AC_PowerRating, 6);
+            Assert.Equal(5000, inverter.MaxAC_Power, 6);
+        }
     }
 }
