@@ -89,5 +89,24 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The horizon table lists its points by azimuth (018 Horizon.FillDataGrid), and the
+        /// presenter edits and deletes the point in the row it is given: with the north point added
+        /// after a typed south point, row 1 is the south point and row 0 the north point.
+        /// </summary>
+        [Fact]
+        public void HorizonTableRowsAreEditedAndDeletedInAzimuthOrder()
+        {
+            var shading = new ShadingModel();
+            var presenter = new QuareTix.PV.Main.PvField.HorizonPresenter(shading.Data, new ClimateLocationModel { Data = { LatitudeInDegrees = 52 } });
+            Assert.True(presenter.ValidatePoint(0, "180", "10"));
+            shading.AddZeroPoint(true);
+
+            Assert.True(presenter.ValidatePoint(1, "180", "12"));
+            presenter.RemoveEntry(0);
+            Assert.Equal(new[] { 180 }, presenter.HorizonList.Keys);
+            Assert.Equal(12, presenter.HorizonList[180]);
+        }
     }
 }

@@ -188,8 +188,8 @@ namespace QuareTix.PV.Main.PvField
     {
       if (this.HorizonList.Count > row)
       {
-        // Rows map to dictionary enumeration order. A row at or beyond Count is ignored.
-        var key = this.HorizonList.ElementAt(row).Key;
+        // Rows follow the table's azimuth order. A row at or beyond Count is ignored.
+        var key = this.HorizonList.Keys.OrderBy(k => k).ElementAt(row);
         this.HorizonList.Remove(key);
       }
     }
@@ -255,7 +255,7 @@ namespace QuareTix.PV.Main.PvField
 
       // A matching azimuth is allowed only when it sits at the row being edited. Re-entering a
       // point in place passes, while a copy into another row is rejected.
-      int copyIndex = this.HorizonList.Keys.ToList().IndexOf(azimut); // kopieren eines Punktes
+      int copyIndex = this.HorizonList.Keys.OrderBy(k => k).ToList().IndexOf(azimut); // kopieren eines Punktes
 
       if (copyIndex != -1 && copyIndex != row)
       {
