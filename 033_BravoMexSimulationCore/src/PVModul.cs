@@ -581,7 +581,7 @@ namespace BravoMex.Simulation.Core
         internal void PrepareCalculation()
         {
             zeitReiheLength = ZeitReihe.Value.Length;
-            reverseOrientation = refModul.Modul.StringOrientation.Value.Equals("Reversed");
+            reverseOrientation = refModul.Modul.StringOrientation.Value.Equals("Cross");
             DiodeNr = (int)refModul.Modul.NrOfDiodes.Value;
             // Cell type IDs 0, 1 and 7 take the mono shading path; all others use ShadeModule.
             CellTypeIsMono = refModul.Modul.CellTypeID.Value == 0
