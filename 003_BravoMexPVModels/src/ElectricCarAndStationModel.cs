@@ -125,10 +125,10 @@ namespace BravoMex.PV.Models
 
 			for (var x = 0; x < Data.Availability.Length; x++)
 			{
-				// A stay that spans the week boundary starts before Sunday ends; its hours after
-				// the last away hour are added to the part after Monday 0:00, e.g. away
-				// until hour 163 gives 167 - 163 = 4 extra hours.
-				if (x == 0 && Data.Availability[x])
+				// A stay running into the week boundary starts before Sunday ends; its hours after
+				// the last away hour are added to the part after Monday 0:00 (none when the car
+				// leaves at 0:00), e.g. away until hour 163 gives 167 - 163 = 4 extra hours.
+				if (x == 0 && lastValue)
 				{
 					for (int a = Data.Availability.Length - 1; a >= 0; a--)
 					{
@@ -144,9 +144,7 @@ namespace BravoMex.PV.Models
 				{
 					startOfTimespan = x;
 				}
-				// x > 0 skips a departure at hour 0; that stay was already measured as the tail
-				// before the week boundary.
-				if (lastValue && !Data.Availability[x] && x > 0)
+				if (lastValue && !Data.Availability[x])
 				{
 					ladeZeiträume.Add(x - startOfTimespan + minChargingTimeAtHomeWhenTakenHomeAgain);
 					startOfTimespan = 0;

@@ -109,6 +109,24 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The car leaves at Monday 0:00 until 18 o'clock, is away from 7 to 18 o'clock on the other
+        /// days and on Sunday until 21 o'clock: the shortest stay at home, Sunday 21 o'clock to
+        /// Monday 0:00, is 3 hours.
+        /// </summary>
+        [Fact]
+        public void ShortestChargingTimeCountsAStayEndingWithADepartureAtMondayMidnight()
+        {
+            var car = new ElectricCarAndStationModel();
+            for (int h = 0; h < 168; h++)
+            {
+                int hour = h % 24;
+                car.Data.Availability[h] = h >= 165 || (h >= 18 && h < 156 && (hour < 7 || hour >= 18));
+            }
+
+            Assert.Equal(3, car.GetKürzesteLadezeitInDerWoche());
+        }
+
+        /// <summary>
         /// The DC main line counts as set when any MPP tracker's cable has a DC connection, not
         /// only the last one.
         /// </summary>
