@@ -220,5 +220,42 @@ namespace BravoMex.PV.Tests.Compositors
                 Assert.Single(doc.MainDocumentPart.ImageParts);
             }
         }
+
+        /// <summary>
+        /// A 2D project's shading section shows each area's own horizon, which the report looks up
+        /// by the area's id: the presenter draws one for every area with horizon shading (it drew
+        /// only the first area's, so a second such area stopped the report).
+        /// </summary>
+        [Fact]
+        public void ReportData_HorizonChartForEveryAreaOf2DProject()
+        {
+            try
+            {
+                var project = BravoMex.PV.Tests.Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVAdvanced);
+                var second = new ModuleAreaModel(Guid.NewGuid(), "North roof");
+                project.PvGeneratorModel.Data.ModuleAreaList.Add(second);
+                foreach (var area in project.PvGeneratorModel.Data.ModuleAreaList)
+                {
+                    area.Data.ShadingModel.Data.IsHorizonShading = true;
+                    area.Data.ShadingModel.Data.HorizonPoints = new Dictionary<int, double> { { 90, 5 }, { 180, 10 }, { 270, 5 } };
+                }
+                // (the presenter's own constructor builds every results table, which needs a simulation)
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+                var data = new QuareTix.PV.Main.Presentation.ReportDataObject(Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N")));
+                Directory.CreateDirectory(data.ReportDataPath);
+                type.GetField("_projectModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(presenter, project);
+                type.GetField("ReportData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(presenter, data);
+
+                type.GetMethod("CreateUserGuiChartsToBitmaps", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(presenter, new object[] { ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung });
+
+                Assert.True(File.Exists(data.Horizontbilder[second.Data.Id].FilePath));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

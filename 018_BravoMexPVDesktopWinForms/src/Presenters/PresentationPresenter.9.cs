@@ -331,14 +331,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     }
 
                     var createHorizonChart = false;
-                    // For the per-area shading item only the first area gets a horizon chart,
-                    // while the general shading item draws one for every area.
-                    if (counter == 0 && reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung)
+                    // The 3D horizon is shared, so only the first area gets its chart (the report
+                    // looks it up there), while the 2D shading item draws each area's own horizon.
+                    if (counter == 0 && reportContentItemId == ReportContentItemId.AufbauAnlage_Horizont3D)
                     {
                         createHorizonChart = true;
                     }
 
-                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_Horizont3D)
+                    if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung)
                     {
                         createHorizonChart = true;
                     }
