@@ -139,5 +139,22 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal(1, year[new DateTime(2015, 3, 15).DayOfYear * 24 - 24]);
         }
+
+        /// <summary>
+        /// A tariff's week days stored as zone definition numbers (as the tariff form and the old
+        /// database write them) keep their definition when the tariff is repaired: "2" takes the
+        /// label the hourly tariff reads as the second row (it was pointed at the first).
+        /// </summary>
+        [Fact]
+        public void RepairedTariffWeekDaysKeepTheirZoneDefinitionNumbers()
+        {
+            var htNt = new BravoMex.PV.Models.OldModels.HtNt();
+            htNt.TarriffZoneDefList.Add(new int[288]);
+            htNt.WochenTage = new[] { "2", "1", "1", "1", "1", "1", "2" };
+
+            new BravoMex.PV.Main.ProjectManagement.Economy.TariffBugFixer().HtNtBugFixes(ref htNt, new ProductionTariff());
+
+            Assert.Equal(new[] { "Mo", "So", "So", "So", "So", "So", "Mo" }, htNt.WochenTage);
+        }
     }
 }

@@ -111,8 +111,10 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
         }
 
         /// <summary>
-        /// Points every week day whose label is none of the seven day labels (the default HtNt was
-        /// made with "workday", "Saturday", ...) at the first zone definition.
+        /// Gives a week day stored as the number of its zone definition (as the tariff form and the
+        /// old database write it, "1" = first definition) the label of that row; every other
+        /// label that is none of the seven (the default HtNt was made with "workday", "Saturday",
+        /// ...) points at the first zone definition.
         /// </summary>
         public void FixIncorrectCreatedHtNtWochentage(List<string> wochentage)
         {
@@ -120,7 +122,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
             {
                 if (!WeekDayLabels.Contains(wochentage[i]))
                 {
-                    wochentage[i] = WeekDayLabels[0];
+                    wochentage[i] = int.TryParse(wochentage[i], out int number) && number >= 1 && number <= WeekDayLabels.Length ? WeekDayLabels[number - 1] : WeekDayLabels[0];
                 }
             }
         }
