@@ -40,9 +40,10 @@ namespace BravoMex.PV.Models
 
                 string htnt = utilityCompany.Data.HTNT.WochenTage[day];
 
-                // Maps the weekday's assigned profile label back to a row index; the labels must
-                // match these abbreviations.
-                int htntNr = Array.IndexOf(weekNames, htnt);
+                // Maps the weekday's assigned profile label back to a row index; a day stored as
+                // its zone definition's number (as the tariff form writes it, "1" = first) selects
+                // that definition.
+                int htntNr = int.TryParse(htnt, out int number) ? number - 1 : Array.IndexOf(weekNames, htnt);
 
                 // Each row holds 12 months × 24 hours = 288 entries, for example 14:00 in March is
                 // 14 + 2 * 24 = 62.

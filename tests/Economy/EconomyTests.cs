@@ -150,5 +150,32 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A time-of-use tariff as the tariff dialog stores it (each week day names its zone
+        /// definition by number, not repaired as a project load does) is priced by those
+        /// definitions: Sunday and Saturday take the second.
+        /// </summary>
+        [Fact]
+        public void TimeOfUseTariff_PricesWeekDaysStoredAsDefinitionNumbers()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var htnt = new BravoMex.PV.Models.OldModels.HtNt();
+                htnt.TarriffZoneDefList.Add(Enumerable.Repeat(2, 288).ToArray());
+                htnt.WochenTage = new[] { "2", "1", "1", "1", "1", "1", "2" };
+                model.EconomyModel.Data.DemandTariffModel.Data.HTNT = htnt;
+
+                var zones = new CalculateTarifPerHour(model.EconomyModel).TarifPerHour;
+
+                // 5 January 2014 is a Sunday, 6 January a Monday.
+                Assert.Equal(new[] { 2, 1 }, new[] { zones[4 * 24 + 12], zones[5 * 24 + 12] });
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
