@@ -227,7 +227,7 @@ namespace BravoMex.Simulation.Core
             // Kept at 1, so dividing by it leaves the value unchanged.
             double capacityEfficiency = 1;
             // Capacity after wear. A cycle load of 0.5 gives factor 0.9.
-            double capaBatNow = this.CBat * Kapazitaetsfaktor(this.Zyklenbelastung.Value);
+            double capaBatNow = this.CBat * Kapazitaetsfaktor(this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value);
             double DynamicBatteryCapacity = capaBatNow - this.CEntnommen.Value;
             // Of the capacity left, only the share allowed by DODmax counts as available for
             // discharge.
@@ -418,7 +418,7 @@ namespace BravoMex.Simulation.Core
             {
                 IGefunden *= Abweichung + 1;
                 AhEntnommen = IGefunden * this.info.StepSize / 3600;
-                double[] U = FindIGefundenUI(this.CEntnommen.Value, AhEntnommen, this.CBat, IGefunden, this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, this.luPrueff10, this.Ri.Value, this.Zyklenbelastung.Value, this.BauartInfo.Bauart);
+                double[] U = FindIGefundenUI(this.CEntnommen.Value, AhEntnommen, this.CBat, IGefunden, this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, this.luPrueff10, this.Ri.Value, this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value, this.BauartInfo.Bauart);
                 UEnde = U[1];
                 double PStart = IGefunden * U[0];
                 double PEnde = IGefunden * U[1];
@@ -457,7 +457,7 @@ namespace BravoMex.Simulation.Core
             }
 
             // Tiefentladebegrenzung: nur die noch zulässige Ladung entnehmen
-            AhRest = Math.Min(0.95, this.DODmax.Value) * (this.luPrueff10.GetLinearY(PeukertEntladezeit(this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, IGefunden)) * Kapazitaetsfaktor(this.Zyklenbelastung.Value)) - this.CEntnommen.Value;
+            AhRest = Math.Min(0.95, this.DODmax.Value) * (this.luPrueff10.GetLinearY(PeukertEntladezeit(this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, IGefunden)) * Kapazitaetsfaktor(this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value)) - this.CEntnommen.Value;
             if (AhRest <= 0)
             {
                 this.MehrAlsMöglich.Value = true;
@@ -509,7 +509,7 @@ namespace BravoMex.Simulation.Core
             {
                 return 1 - this.CEntnommen.Value / this.CBatRated.Value;
             }
-            return 1 - this.CEntnommen.Value / (this.CBatRated.Value * Kapazitaetsfaktor(this.Zyklenbelastung.Value));
+            return 1 - this.CEntnommen.Value / (this.CBatRated.Value * Kapazitaetsfaktor(this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value));
         }
 
         /// <summary>
@@ -518,7 +518,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         private double SOCFromEnergy(double IGegeben, double pCEntnommen)
         {
-            double CVerfuegbar = this.luPrueff10.GetLinearY(PeukertEntladezeit(this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, IGegeben)) * Kapazitaetsfaktor(this.Zyklenbelastung.Value);
+            double CVerfuegbar = this.luPrueff10.GetLinearY(PeukertEntladezeit(this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, IGegeben)) * Kapazitaetsfaktor(this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value);
             return 1 - pCEntnommen / CVerfuegbar;
         }
 
