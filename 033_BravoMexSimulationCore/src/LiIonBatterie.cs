@@ -92,8 +92,7 @@ namespace BravoMex.Simulation.Core
             }
 
             SOCValue.Value = Math.Max(0, SOCValue.Value + socChange - selfDischarge);
-            if (socChange < 0)
-                Zyklenbelastung.Value += -socChange / (2 * Math.Max(DODmax.Value, 1e-9));
+            Zyklenbelastung.Value += Math.Max(0, -socChange) / (2 * Math.Max(DODmax.Value, 1e-9));
 
             E_AhVerluste.NewValue = lossPower * dt + selfDischarge * capacity;
             SOC.NewValue = SOCValue.Value;

@@ -48,7 +48,7 @@ namespace BravoMex.PV.Tests
         private static string Conn(params string[] ports) =>
             "<Connection>" + string.Concat(ports.Select(p => p.Split('.')).Select(p => $"<Port componentRef=\"{p[0]}\" name=\"{p[1]}\"/>")) + "</Connection>";
 
-        private static void Run(string components, string connections)
+        private static void Run(string components, string connections, string logged = null)
         {
             string xml = "<Simulation><SimulationInformation><StartTime>0</StartTime><StopTime>86400</StopTime><LogInterval>3600</LogInterval>" +
                          "<MinStepSize>3600</MinStepSize><MaxStepSize>3600</MaxStepSize><LoggingInfo><logThis logAllFields=\"false\" logAllTimes=\"false\" logToDisc=\"false\"/></LoggingInfo>" +
@@ -57,6 +57,8 @@ namespace BravoMex.PV.Tests
             document.LoadXml(xml);
             var manager = new SimulationFrameworkManager();
             manager.LoadSystem(document);
+            if (logged != null)
+                manager.SetLogging(logged.Split('.')[0], logged.Split('.')[1]);
             manager.StartSimulation(true);
         }
 
@@ -141,6 +143,18 @@ namespace BravoMex.PV.Tests
             Assert.Equal(0, t["ChargeE"], 6);
             // From SOC 0.9 down to 1 - 0.8 = 0.2: 0.7 * 5120 Wh leave in 24 hourly steps.
             Assert.Equal(-0.7 * 5120, t["DischargeE"], 3);
+        }
+
+        [Fact]
+        public void LithiumBatteryCycleLoadLoggedAsTheResultsManagerDoesHasAValueInStepsWithoutDischarge()
+        {
+            // The results manager logs the battery's cycle load; a full battery offered charge
+            // discharges in no step, and the run must still complete.
+            Run(Comp("KonstanteVorgabe", "P", new Dictionary<string, string> { ["Wert"] = "1000" }) +
+                Comp("LiIonBatterie", "Bat", new Dictionary<string, string> { ["Ah"] = "100", ["DOD_max"] = "0.8", ["SOC_max"] = "0.9", ["cellcount_in_series"] = "16", ["cellcount_in_parallel"] = "1" }) + Meter("BatE"),
+                Conn("P.Out_Vorgabe", "Bat.in_batteriepower") + Conn("Bat.out_PBat", "BatE.In"), "Bat.Zyklenbelastung");
+
+            Assert.Equal(0, EnergyMeter.Totals["BatE"], 6);
         }
 
         [Fact]
