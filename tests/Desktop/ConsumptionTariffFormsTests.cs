@@ -148,6 +148,33 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The same dialog opened to edit a user's tariff (the status the database list opens it
+        /// with) shows the tariff's owner; an earlier session gave the form's name for it (Clone) a
+        /// value of its own, so opening a tariff for editing threw.
+        /// </summary>
+        [Fact]
+        public void DemandTariffOpenedForEditingShowsItsOwner()
+        {
+            var users = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.Users;
+            users.Add(new DbUserIdEntry("USER1", "User 1"));
+            try
+            {
+                using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.Edit))
+                {
+                    form.ViewModel = new BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel { DbUserId = "USER1" };
+
+                    Call(form, "BindDbUsers");
+
+                    Assert.Equal("USER1", Field<ComboBox>(form, "dbUserIdCombo").SelectedValue);
+                }
+            }
+            finally
+            {
+                users.Remove("USER1");
+            }
+        }
+
+        /// <summary>
         /// The short profile extrapolation (018's FormExtrapolation): a profile of 1 to 30 March
         /// leaves 31 March to the extrapolation, so March's factor is not locked (a month is locked
         /// only when the profile covers all of it).

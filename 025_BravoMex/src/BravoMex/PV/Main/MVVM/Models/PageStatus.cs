@@ -9,9 +9,9 @@ namespace BravoMex.PV.Main.MVVM.Models
         Edit,
         ReadOnly,
 
-        // The names the tariff forms use, and their copy of a record.
+        // The names the tariff forms use.
         Add = Create,
         View = ReadOnly,
-        Clone
+        Clone = Edit
     }
 }
