@@ -96,6 +96,36 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// The report's economy overview lists the capital value the results hold, under the
+        /// wrapper member the mapping fills with it (the results page shows it as the cumulative
+        /// cash flow); the row read a member nothing fills, so it was always left out.
+        /// </summary>
+        [Fact]
+        public void ReportEconomyOverviewListsTheCapitalValue()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                model.EconomyModel.Data.ResultsModel.Data.Kapitalwert = 1111.5;
+                var wrapper = new EconomyMapping(new EconomyWrapper(), model.EconomyModel.Data.ResultsModel, model).MapData(model);
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, model);
+
+                var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("InitEconomyResultsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, new object[] { wrapper });
+
+                var row = table.Rows.Cast<System.Data.DataRow>().Single(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_Kapitalwert));
+                Assert.Equal(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_StringNumber, 1111.5), row[1]);
+                Assert.Equal(CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol, row[2]);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The P90 dialog's yields follow the variability entered, as its total variability does
         /// (the model takes the entry only on OK): 8 % instead of the model's 4.5 % puts the P90
         /// at 89.7 % of the simulated yield (it stayed at 94.2 %).

@@ -239,7 +239,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         : Resources.RS_Amortisationsdauer;
       AddRowToTable(resultsTable, name, economyWrapper.Amortisationsdauer);
 
-      AddRowToTable(resultsTable, Resources.RS_Kapitalwert, economyWrapper.Kapitalwert);
+      AddRowToTable(resultsTable, Resources.RS_Kapitalwert, economyWrapper.KumulierterCashFlow);
       AddRowToTable(resultsTable, Resources.RS_Sromgestehungskosten, economyWrapper.Stromgestehungskosten);
       AddRowToTable(resultsTable, Resources.RS_SpezifischeKosten, economyWrapper.SpezifischeKosten);
       AddRowToTable(resultsTable, Resources.RS_Bilanzierung_Einspeisekonzept, economyWrapper.Einspeisekonzept);
