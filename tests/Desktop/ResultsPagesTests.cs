@@ -102,6 +102,40 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// With a surplus consumer, the self-sufficiency overview gives the total consumption the
+        /// consumers table gives (with the surplus consumption, the base the self-sufficiency is
+        /// worked out from); it left the surplus out.
+        /// </summary>
+        [Fact]
+        public void SelfSufficiencyOverviewCountsTheSurplusConsumptionInTheTotal()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ConsumptionModel.Data.ConsumptionGroups[0].Data.UeberschussVerbrauch.IsOn = true;
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                results.Data.ResultsConsumption.Consumption.YearlyValueSI = 3.6e9;
+                results.Data.ResultsConsumption.Ueberschuss.YearlyValueSI = 1.8e9;
+                // (the presenter's own constructor builds every table from a whole simulation)
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                Set(presenter, "_projectModel", model);
+                Set(presenter, "SimResultsModel", results);
+                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig { hasConsumption = true });
+
+                string Total(string table) => ((System.Data.DataTable)type.GetMethod(table, Any).Invoke(presenter, null)).Rows.Cast<System.Data.DataRow>()
+                    .Single(r => (r[0] as string) == BravoMex.Infrastructure.Resources.Properties.Resources.RS_Gesamtverbrauch)[1] as string;
+
+                Assert.Equal(Total("TableConsumers"), Total("OverviewTable"));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private class SummaryView : IErgebnisView
         {
             public System.Collections.Generic.List<string> Entries;

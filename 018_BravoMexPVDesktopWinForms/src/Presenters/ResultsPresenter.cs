@@ -2346,13 +2346,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private ResultsGroup.ResultsTable OverviewTable()
         {
             ResultsGroup.ResultsTable overviews = ResultsDataTableWrap();
-            // The total consumption depends on the configuration. Car and battery together include
-            // the car charge. A thermal system replaces all other cases with the value that
+            // The total consumption depends on the configuration and includes the surplus
+            // consumption, as the self-sufficiency is worked out from it. Car and battery together
+            // include the car charge. A thermal system replaces all other cases with the value that
             // includes surplus and heat consumers.
-            SimulationResult verbrauch = _resultsConfig.hasBattery ? SimResultsModel.VerbrauchInclWrStandBy(ProjectController.ProjectModel) : SimResultsModel.VerbrauchInclWrStandByAndCarCharge;
+            SimulationResult verbrauch = _resultsConfig.hasBattery ? SimResultsModel.VerbrauchInclWrStandByAndUeberschuss(ProjectController.ProjectModel) : SimResultsModel.VerbrauchInclWrStandByCarChargeAndUeberschuss();
             if (_resultsConfig.IsCarAndAcBattery || _resultsConfig.IsCarAndDcBattery)
             {
-                verbrauch = SimResultsModel.VerbrauchInclWrStandByAndCarCharge;
+                verbrauch = SimResultsModel.VerbrauchInclWrStandByCarChargeAndUeberschuss();
             }
 
             if (_resultsConfig.hasThermalSystem)
