@@ -1,6 +1,14 @@
 using System;
+using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using BravoMex.Infrastructure.Shared;
+using BravoMex.PV.DB.Core.OfflineDatabase;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.DBModel;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Models.ViewModels;
+using QuareTix.PV.DB;
 using Xunit;
 
 namespace BravoMex.PV.Tests.DbCore
@@ -54,6 +62,54 @@ namespace BravoMex.PV.Tests.DbCore
 
             Assert.Equal(4600, inverter.AC_PowerRating, 6);
             Assert.Equal(5000, inverter.MaxAC_Power, 6);
+        }
+
+        /// <summary>
+        /// Ticking standard low-light behaviour in the module editor re-validates every low-light
+        /// field, so an error left on the low-light short-circuit current is cleared with the others.
+        /// </summary>
+        [Fact]
+        public void PvModuleEditor_TickingStandardLowLight_ClearsTheLowLightShortCircuitCurrentError()
+        {
+            var module = new ProductPvModuleViewModel<ProductsPVModule>();
+            module.InitDefaultValues();
+            module.Validator = new ValidatorHelper().CreateValidator(DbEntryType.PvModule);
+            module.StandardPartLoadOperation = false;
+            module.Isc2 = 30;
+
+            module.StandardPartLoadOperation = true;
+
+            Assert.False(module.HasErrors);
+        }
+
+        /// <summary>
+        /// The shipped car (the default of new e-mobility projects, 025 ProjectController) read
+        /// from the shipped sample rows passes its editor's validation unchanged.
+        /// </summary>
+        [Fact]
+        public void ShippedCar_PassesItsEditorsValidation()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cars_" + Guid.NewGuid().ToString("N") + ".sdf");
+            string connectionString = string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), file);
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "025_BravoMex", "Data", "Databases", "ProductDatabase.sql")))
+                dir = dir.Parent;
+            try
+            {
+                new SqlCeEngine(connectionString).CreateDatabase();
+                using (var connection = new SqlCeConnection(connectionString))
+                {
+                    connection.Open();
+                    new SqlCeCommand(File.ReadAllText(Path.Combine(dir.FullName, "025_BravoMex", "Data", "Databases", "ProductDatabase.sql")), connection).ExecuteNonQuery();
+                }
+                var car = new OfflineDatabaseAccess(new DateTime(2030, 1, 1), file).GetDbEntryInLatestVersion<ProductsCarAndStation>(Guid.Parse("9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1"));
+
+                Assert.Empty(new ValidatorHelper().ValidateDbEntry(car).Errors.Select(e => e.PropertyName));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

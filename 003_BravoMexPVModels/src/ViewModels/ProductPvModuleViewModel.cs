@@ -171,6 +171,7 @@ namespace BravoMex.PV.Models.ViewModels
                 Validate(nameof(Umpp2), Umpp2); 
                 Validate(nameof(Impp2), Impp2);
                 Validate(nameof(Uoc2), Uoc2);
+                Validate(nameof(Isc2), Isc2);
             }
         }
 

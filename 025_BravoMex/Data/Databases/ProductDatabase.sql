@@ -588,7 +588,7 @@ INSERT INTO Product_CarAndStation (Id, Version, Name, Description, LastOnlineUpd
   ('9dadbdb6-c418-40b3-8c59-8b2c5db8e1e1', 1, 'Sample EV', 'Electric car with wall box, type 2 charging', '2020-01-01 00:00:00', NULL, 1,
    '11111111-1111-1111-0000-000000000002', 0,
    400.0, 58.0, 16.0, 5, 150000.0, 160.0,
-   1800.0, 450.0, 0.0, 0, 11000.0, 2);
+   1800.0, 450.0, 7000.0, 0, 11000.0, 2);
 
 INSERT INTO Product_Generator (Id, Version, Name, Description, LastOnlineUpdateAt, Graphic, IsAvailable, CompanyId, IsCorrupt,
   AC_RatedVoltage, AC_RatedCurrent, AC_RatedPower, AC_MaxPower, NumberOfPhases,
