@@ -2180,6 +2180,24 @@ namespace BravoMex.PV.Desktop.WinForms
             this.optionsTreeView.AfterSelect += this.treeStructureTool_AfterSelect;
             this.dataGridView_UserIDs.CellValueChanged += this.dgvDbUserIds_DataChanged;
             this.dataGridView_UserIDs.RowsRemoved += this.dgvDbUserIds_DataChanged;
+            this.dataGridView_UserIDs.SelectionChanged += this.dgvDbUserIds_DataChanged;
+            this.buttonAlsStandardSpeichern.Click += this.BtnApplyClick;
+            this.buttonAufStandardZuruecksetzen.Click += this.BtnDefaultClick;
+            this.buttonAlleAufklappen.Click += this.btnBaumAufklappen_Click;
+            this.buttonAlleZuklappen.Click += this.btnBauChochKlappen_Click;
+            this.HelpRequested += this.FormParameter_HelpRequested;
+            this.menuItemVorlageUmbenennen.Click += this.cbEditDocumentConfig_Click;
+            this.menuItemVorlageImportieren.Click += this.cbImportFromFile_Click;
+            this.linkLabelDatenschutz.LinkClicked += this.linkLabelPrivacyPolicy_LinkClicked;
+            this.buttonCacheLeeren.Click += this.btnDbCacheReset_Click;
+            this.buttonBekannteBenutzerIdEingeben.Click += this.btnAddDbUserIdManually_Click;
+            this.buttonNeueBenutzerIdAnfordern.Click += this.btAdd_OnlineDatabase_Click;
+            this.buttonBenutzerIdImportieren.Click += this.btnImportDatabase_Click;
+            this.buttonBenutzerIdExportieren.Click += this.ImportUserIdClaimToFileButton_Click;
+            this.btnEditClaim.Click += this.btnDbUserIdEdit_Click;
+            this.btnDelClaim.Click += this.btnRemoveDbUserId_Click;
+            this.btnMoveUserIdUp.Click += this.btCopy_MitMarketplace_Click;
+            this.btnMoveUserIdDown.Click += this.btPaste_MitMarketplace_Click;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

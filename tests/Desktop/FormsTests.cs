@@ -172,6 +172,111 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The options dialog's user ID table: the selected ID moves up and down with its buttons.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogMovesTheSelectedUserIdUpAndDown()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    typeof(FormParameter).GetMethod("FillUserIdTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new[] { new DbUserIdEntry("ID1", "User 1"), new DbUserIdEntry("ID2", "User 2"), new DbUserIdEntry("ID3", "User 3") } });
+                    var grid = Field<DataGridView>(form, "dataGridView1");
+                    var up = Field<Button>(form, "btnMoveUserIdUp");
+                    ((Infragistics.Win.UltraWinTabControl.UltraTabPageControl)up.Parent.Parent).Tab.Selected = true;
+                    grid.Rows[1].Selected = true;
+
+                    up.PerformClick();
+                    Assert.Equal(new object[] { "ID2", "ID1", "ID3" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<DataGridViewRow>(grid.Rows), row => row.Cells[0].Value));
+                    Field<Button>(form, "btnMoveUserIdDown").PerformClick();
+                    Field<Button>(form, "btnMoveUserIdDown").PerformClick();
+                    Assert.Equal(new object[] { "ID1", "ID3", "ID2" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<DataGridViewRow>(grid.Rows), row => row.Cells[0].Value));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's "reset to default" button shows the stored defaults in place of
+        /// the values being edited.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogResetsToTheStoredDefaults()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var gridVoltage = Field<NumericUpDown>(form, "numericGridVoltage");
+                    gridVoltage.Value = 240;
+
+                    Field<Button>(form, "buttonAufStandardZuruecksetzen").PerformClick();
+
+                    var defaults = new AcGridModel();
+                    BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.AcNetz.CopyTo(defaults);
+                    Assert.Equal((decimal)defaults.Data.NetzSpannung.Value, gridVoltage.Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's report content tree folds up and opens out with its two buttons.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogCollapsesAndExpandsTheReportContents()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    typeof(FormParameter).GetMethod("InitializeReport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as ShowDialog does
+                    var collapse = Field<Button>(form, "buttonAlleZuklappen");
+                    ((Infragistics.Win.UltraWinTabControl.UltraTabPageControl)collapse.Parent.Parent).Tab.Selected = true;
+                    var groups = System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<TreeNode>(Field<TreeView>(form, "tvwSettings").Nodes), node => node.Nodes.Count > 0);
+
+                    collapse.PerformClick();
+                    Assert.All(groups, node => Assert.False(node.IsExpanded));
+                    Field<Button>(form, "buttonAlleAufklappen").PerformClick();
+                    Assert.All(groups, node => Assert.True(node.IsExpanded));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog, shown, on a new project with the report templates that ProjectController.NewProject copies in.
+        /// Under Mono its constructor stops at the images it names by hidden strings (see above), after
+        /// the controls and their pages are built.
+        /// </summary>
+        private static FormParameter OpenOptionsDialog()
+        {
+            var model = NewProjectBehindTheMainWindow();
+            BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report.CopyTo(model.ReportModel, true);
+            var form = (FormParameter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormParameter));
+            try
+            {
+                typeof(FormParameter).GetConstructor(new[] { typeof(BravoMex.PV.Main._oldStructure.Option), typeof(bool) })
+                    .Invoke(form, new object[] { BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.Datenbanken, false });
+            }
+            catch (TargetInvocationException)
+            {
+            }
+            form.Show();
+            return form;
+        }
+
         /// <summary>A new project as the project tests make it, with the main window's presenter that the pages reach (cursor, status).</summary>
         private static BravoMex.PV.Models.ProjectModel NewProjectBehindTheMainWindow()
         {
