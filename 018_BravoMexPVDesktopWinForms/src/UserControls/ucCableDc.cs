@@ -63,6 +63,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // Only the Dc category is used here, so this table holds just the devices of the DC
             // main cable.
             Presenter_DcCable = new SecurityDevicePresenter(_cableController, SecurityDeviceCategory.Dc, _cableController.SelectedCablesPerMppTrackerModel.SecurityDevices_Dc);
+            Presenter_DcCable.SecurityDevicesChanged += CablePropertiesChanged;
             SecurityDevices_DcCable = new ucCableSecurityDevices(Presenter_DcCable, _groupBoxTextSubDistribution);
             AddTableSecurityDevices(SecurityDevices_DcCable);
         }

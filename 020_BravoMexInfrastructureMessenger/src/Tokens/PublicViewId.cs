@@ -59,6 +59,7 @@ public enum PublicViewId
     ExampleWindow,
     ExampleUserControl,
     ExampleNoModelUserControl,
-    LightFrame_Parameter_Share,
-    ErrorMessage
+    ErrorMessage,
+    // The name the WinForms view provider answers the options window under.
+    LightFrame_Parameter_Share = OptionsWindow
 }
