@@ -1,4 +1,7 @@
 using System.Globalization;
+using BravoMex.Infrastructure.Messenger;
+using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
+using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.CountryNames;
 using QuareTix.GeoTSol.Deklarationen;
 using Xunit;
@@ -41,6 +44,32 @@ namespace BravoMex.PV.Tests.Infrastructure2
             Assert.Throws<System.Exception>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.ModelValidation, PageId.NoPage, PageId.HeizungPageID, "x", null));
             Assert.Throws<System.ArgumentException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.NoPage, PageId.NoPage, "", null));
             Assert.Throws<System.ArgumentOutOfRangeException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.GraphViewerId, PageId.NoPage, "x", null));
+        }
+    }
+
+    [Collection("Project")]
+    public class ViewIdJoinResourcesTests
+    {
+        /// <summary>
+        /// The error report's "which data is included" preview asks for the report text window by
+        /// its id (ErrorWithMantisReportWindowViewModel); the WinForms view provider answers it under
+        /// its own name (ErrorMessage), which an earlier session gave a value of its own, so the
+        /// request got no view.
+        /// </summary>
+        [Fact]
+        public void ErrorReportContentRequestGetsTheReportTextWindow()
+        {
+            var provider = new BravoMex.PV.Desktop.WinForms.ViewLoader.ViewProviderWinForms();
+            try
+            {
+                var view = MessengerService.ApplicationMessenger.SendAndGetResponse(
+                    new GetViewFromViewProviderMessage<string>(PublicViewId.ErrorReportContentWindow, "report text", System.IntPtr.Zero));
+                Assert.NotNull(view);
+            }
+            finally
+            {
+                MessengerService.ApplicationMessenger.Unregister(provider);
+            }
         }
     }
 }

@@ -59,7 +59,8 @@ public enum PublicViewId
     ExampleWindow,
     ExampleUserControl,
     ExampleNoModelUserControl,
-    ErrorMessage,
+    // The name the WinForms view provider answers the error report's text window under.
+    ErrorMessage = ErrorReportContentWindow,
     // The name the WinForms view provider answers the options window under.
     LightFrame_Parameter_Share = OptionsWindow
 }
