@@ -704,6 +704,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.PopulateCableControl(this.String.CableProperties, l2, materialString, a2);
 
             this.UpdateCableLosses(CableSection.MPP);
+            Dc.UpdateCable();
             String.UpdateCable();
         }
 

@@ -119,6 +119,40 @@ namespace BravoMex.PV.Tests.Desktop
             Assert.Equal(3, list.Count);
         }
 
+        /// <summary>
+        /// The cables page shows the DC main cable's protective devices of the MPP tracker picked
+        /// in its tracker box, as it shows that tracker's string cable devices (the DC table kept
+        /// the first tracker's devices).
+        /// </summary>
+        [Fact]
+        public void CablesPageShowsTheDcDevicesOfThePickedTracker()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucCable("Cables") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    try { page.LoadPage(); }
+                    catch (System.FormatException) { } // under Mono the plant check at its end reads a separator by a hidden string
+                    var trackers = Field<QuareTix.PV.Main.Cable.CableController>(page, "cableController").SelectedCablesPerInverterModel.Data.ListOfCablesPerMppTrackers;
+                    trackers[1].SecurityDevices_Dc = new System.Collections.Generic.List<BravoMex.PV.Models.SecurityDevice>
+                        { new BravoMex.PV.Models.SecurityDevice(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse) };
+
+                    Field<ucCableMPPTracker>(page, "Mpp").comboBoxMppTrackerSelection.SelectedIndex = 1;
+
+                    Assert.Single(Field<ucCableDc>(page, "Dc").Presenter_DcCable.GetSecurityDevices());
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
