@@ -79,6 +79,11 @@ namespace BravoMex.PV.Desktop.WinForms
 					new System.Drawing.Bitmap(Main.ProgramManagement.ProgramManagement.Paths.ImageInfoPath)
 				},
 				{
+					// a simulation's information notice, as ErrorController.ShowErrors hands it on
+					ErrorType.Information,
+					new System.Drawing.Bitmap(Main.ProgramManagement.ProgramManagement.Paths.ImageInfoPath)
+				},
+				{
 					ErrorType.AkkuError,
 					new System.Drawing.Bitmap(Main.ProgramManagement.ProgramManagement.Paths.ImageKeineSimulationPath)
 				}
