@@ -38,5 +38,31 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A save whose project file cannot be written (Save.SaveProjectAndZip failing) leaves the
+        /// project modified, so closing it still asks to save the changes (the failed save took
+        /// its files as saved).
+        /// </summary>
+        [Fact]
+        public void ProjectStaysModifiedWhenItsSaveFails()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                typeof(Project.ProjectFileTests).GetMethod("FillAsThePagesDo", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { model });
+                QuareTix.PV.Main.Serialization.Save.SaveProjectNoZip(); // as after loading a project
+                model.ProjectInfoModel.Data.Projekttitel.Value = "Edited";
+
+                var result = QuareTix.PV.Main.Serialization.Save.SaveProjectAndZip(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "no such folder", "Edited.pvprj"));
+
+                Assert.True(result.Failed);
+                Assert.True(QuareTix.PV.Main.Serialization.Save.SaveNeeded());
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -259,8 +259,10 @@ namespace QuareTix.PV.Main.Serialization
         /// <returns>true = okay false = error</returns>
         public static SaveResult SaveProjectAndZip(string fileName)
         {
-            // The previous file name is kept so it can be restored if any step fails.
+            // The previous file name and saved-files snapshot are kept so they can be restored if any
+            // step fails (the project stays modified).
             var oldFileName = ProjectController.FileName;
+            var oldSaveFileList = _lastSaveFileList;
             // speichern
             try
             {
@@ -276,6 +278,7 @@ namespace QuareTix.PV.Main.Serialization
                 {
                     Logger.Error(ProgramManagementProtocolFileMarkers.ProjectSaveError);
                     ProjectController.FileName = oldFileName;
+                    _lastSaveFileList = oldSaveFileList;
                     return res;
                 }
 
@@ -284,6 +287,7 @@ namespace QuareTix.PV.Main.Serialization
             {
                 Logger.Error(ProgramManagementProtocolFileMarkers.ProjectSaveError, ex);
                 ProjectController.FileName = oldFileName;
+                _lastSaveFileList = oldSaveFileList;
                 // A full disk gets its own error type and a message naming the file. Any other
                 // exception returns its message text.
                 if (ex.IsDiskFull())
