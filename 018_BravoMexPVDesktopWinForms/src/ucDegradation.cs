@@ -277,11 +277,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 return false;
             if (string.IsNullOrEmpty(newValue))
                 return true;
-            // The percent sign is stripped and the number parsed with the invariant culture, so
-            // "95.5%" becomes 95.5.
+            // The percent sign is stripped and the number parsed in the UI's culture, as the grid
+            // shows it, so "95,5%" in a German UI becomes 95.5.
             var correctValue = double.Parse(
                 newValue.Replace(Res.RS_Prozent, ""),
-                CultureInfo.InvariantCulture);
+                CultureInfo.CurrentCulture);
             if (!DegradationIsCorrect(row, correctValue, correctAge))
                 return false;
             // The row's old point is removed before the new one is added, so a changed year

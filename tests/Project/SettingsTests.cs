@@ -127,5 +127,34 @@ namespace BravoMex.PV.Tests.Project
                 Call(ProgramManagement.Ini, "LoadForTests");
             }
         }
+
+        /// <summary>
+        /// A point of a module area's linear degradation (018's ucDegradation grid) entered in a
+        /// German UI, with a decimal comma as the grid shows it, keeps its value.
+        /// </summary>
+        [Fact]
+        public void DegradationPointWithDecimalCommaKeepsItsValue()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                var area = ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList[0];
+                area.Data.PvModuleDegradationModel.Data.LinearPoints.Clear();
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                // Mono's chart cannot be built (see tests/Desktop), so the grid's check is asked without its controls.
+                var page = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.ucDegradation));
+                System.GC.SuppressFinalize(page);
+                var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                page.GetType().GetField("_area", flags).SetValue(page, area);
+
+                Assert.True((bool)page.GetType().GetMethod("IsDegradationCorrect", flags).Invoke(page, new object[] { 0, "10", "97,5" }));
+                Assert.Equal(97.5, area.Data.PvModuleDegradationModel.Data.LinearPoints[10]);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
