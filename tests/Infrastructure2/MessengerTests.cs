@@ -17,6 +17,8 @@ using Xunit;
 
 namespace BravoMex.PV.Tests.Infrastructure2
 {
+    // One of these tests uses the program's messenger, which the project tests' views register on.
+    [Collection("Project")]
     public class MessengerTests
     {
         [Fact]
