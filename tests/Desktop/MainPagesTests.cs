@@ -1,16 +1,66 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Main;
+using BravoMex.PV.Main.ProgramManagement;
+using QuareTix.PV.Main.ErrorHandling;
+using QuareTix.PV.Main.WorkflowManager;
 using Xunit;
 using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Tests.Desktop
 {
-    /// <summary>The main pages of the desktop program (018): economy (see FormsTests for how pages are opened).</summary>
+    /// <summary>The main pages of the desktop program (018): the workflow between them, economy (see FormsTests for how pages are opened).</summary>
     [Collection("Project")]
     public class MainPagesTests
     {
+        /// <summary>
+        /// The workflow (025's WorkflowController, as the main window's presenter holds it) opens a
+        /// page ahead only if the plant checks allow it (ErrorController.IsPageChangeAllowed): with
+        /// the climate file gone, the results page stays closed (it would start the simulation) and
+        /// the current page stays, while a page behind still opens. The pages are plain pages here
+        /// (the thermal page's icons are hidden), and the project has no wiring, whose checks run
+        /// the engine and read its hidden-format results file.
+        /// </summary>
+        [Fact]
+        public void WorkflowOpensNoPageAheadWhileThePlantChecksFindAnError()
+        {
+            var showMessage = ProgramManagement.Ini.GuiProperties.ShowPageChangeMessage;
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                if (FormMain.Presenter == null)
+                {
+                    new FormMain();
+                }
+                var mainPages = typeof(WorkflowController).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages");
+                mainPages.GetMethod("Init").Invoke(null, new object[] { null, FormMain.Presenter });
+                mainPages.GetField("PageControls").SetValue(null, ((Dictionary<string, MainPageItem>)mainPages.GetProperty("PageItems").GetValue(null)).Keys.ToDictionary(name => name, name => new Page(name)));
+                var workflow = FormMain.Presenter.WorkflowController;
+                workflow.UpdatePagesReachability();
+                ProgramManagement.Ini.GuiProperties.ShowPageChangeMessage = false; // no dialog to close
+                ErrorController.Instance.ErrorBar = new UcErrorBar();
+                var currentPage = typeof(WorkflowController).GetField("_currentPageName", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                workflow.GoToPage(nameof(MainPagesEnum.ucEconomy));
+                Assert.Equal(nameof(MainPagesEnum.ucEconomy), currentPage.GetValue(workflow));
+                model.MeteoModel.GetMeteoValueForGui.Value = "missing.wbv";
+                workflow.GoToPage(nameof(MainPagesEnum.ucResults));
+                Assert.Equal(nameof(MainPagesEnum.ucEconomy), currentPage.GetValue(workflow));
+                workflow.GoToPage(nameof(MainPagesEnum.ucProject));
+                Assert.Equal(nameof(MainPagesEnum.ucProject), currentPage.GetValue(workflow));
+            }
+            finally
+            {
+                ErrorController.Instance.ErrorBar = null;
+                ProgramManagement.Ini.GuiProperties.ShowPageChangeMessage = showMessage;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         /// <summary>
         /// The off-grid economy page (018's ucEconomyOffGrid) of a new off-grid project: its cost
         /// table names each component the price list holds by its plural label, the PV inverters

@@ -3,17 +3,21 @@ using System.Linq;
 using System.Linq.Expressions;
 using BravoMex.PV.Main;
 using BravoMex.PV.Models.OldModels;
+using QuareTix.PV.Main.ErrorHandling;
+using QuareTix.PV.Main.Simulation;
 
 namespace QuareTix.PV.Main.WorkflowManager
 {
     /// <summary>
     /// Leads through the main pages: builds them through MainPages, shows one page at a time
-    /// through the main presenter, and keeps the button bar (highlighted step, visible steps, back
+    /// through the main presenter (a page ahead after the plant checks, a results page after the
+    /// simulation), and keeps the button bar (highlighted step, visible steps, back
     /// and next) in step with the current page and the pages the system type reaches.
     /// </summary>
     public class WorkflowController : IWorkflowController
     {
         private readonly IMainPresenter _mainPresenter;
+        private readonly ISimulationController _simulationController;
         private IStatusPanel _statusPanel;
         private IUcBtnPanel _btnPanel;
         private string _currentPageName;
@@ -21,6 +25,7 @@ namespace QuareTix.PV.Main.WorkflowManager
         public WorkflowController(IMainPresenter mainPresenter)
         {
             _mainPresenter = mainPresenter;
+            _simulationController = new SimulationController { MainPresenter = mainPresenter };
         }
 
         public ProjectTypeList ProjectTypeList { get; set; }
@@ -60,6 +65,17 @@ namespace QuareTix.PV.Main.WorkflowManager
             }
 
             ForceDataBindingWriteForCurrentPage();
+
+            // A page ahead opens only if the plant checks allow it, and a page after the simulation
+            // only on a simulated project: StartSimulation simulates the plant again when it changed
+            // since the stored results (or these were cleared to force it); an aborted simulation
+            // keeps the current page.
+            var item = MainPages.PageItems[key];
+            if (IsAhead(key) && !ErrorController.Instance.IsPageChangeAllowed(item.AfterSimulation, item.After3D)
+                || item.AfterSimulation && _simulationController.StartSimulation())
+            {
+                return;
+            }
 
             _currentPageName = key;
             var page = MainPages.PageControls[key];
@@ -138,6 +154,12 @@ namespace QuareTix.PV.Main.WorkflowManager
             _btnPanel.UpdateButtonAppearance(ButtonTag(MainPages.PageItems[_currentPageName]));
             _btnPanel.SetBackBtnEnabled(MainPages.PreviousReachablePageName(_currentPageName) != string.Empty);
             _btnPanel.SetNextBtnEnabled(MainPages.NextReachablePageName(_currentPageName) != string.Empty);
+        }
+
+        private bool IsAhead(string pageName)
+        {
+            var pageNames = MainPages.PageItems.Keys.ToList();
+            return _currentPageName != null && pageNames.IndexOf(pageName) > pageNames.IndexOf(_currentPageName);
         }
 
         /// <summary>
