@@ -171,6 +171,31 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The report saved as Word (PresentationPresenter.CreateReport in Word mode, whose file
+        /// ucPresentation copies to the chosen .docx) is the report document that the report
+        /// creator wrote (DOCX), not the converted PDF that the preview shows.
+        /// </summary>
+        [Fact]
+        public void ReportSavedAsWordIsTheReportDocument()
+        {
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = (BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter)FormatterServices.GetUninitializedObject(type);
+            var config = new ReportDocumentConfigModelData();
+            var language = System.Globalization.CultureInfo.CurrentUICulture;
+            var report = new QuareTix.PV.Main.Presentation.ReportDataObject(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName);
+            System.IO.File.WriteAllBytes(report.ReportPvrxFilePath, new byte[] { (byte)'P', (byte)'K', 3, 4 });
+            // as after the report was written for this template and language
+            foreach (var field in new[] { ("ReportData", (object)report), ("_isReportDataAvailable", true), ("_reportDataDocumentId", config.Id), ("_reportDataLanguage", language), ("<ProgressReporter>k__BackingField", new BravoMex.PV.Desktop.WinForms.Presenters.ReportProgressReporter()) })
+            {
+                type.GetField(field.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, field.Item2);
+            }
+
+            var word = presenter.CreateReport(config, BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator.ReportMode.Word, language, System.Threading.CancellationToken.None);
+
+            Assert.Equal(System.IO.File.ReadAllBytes(report.ReportPvrxFilePath), System.IO.File.ReadAllBytes(word));
+        }
+
+        /// <summary>
         /// The presentation's battery table gives the battery system's capacity at C10 in the unit
         /// its calculator returns it in (Ah).
         /// </summary>

@@ -124,7 +124,13 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 {
                     case ReportCreator.ReportMode.Preview:
                         ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In_Vorschau_oeffnen));
-                        // Preview works on a copy of the project file renamed to the document
+                        // The preview shows the converted document (PDF).
+                        GenerateProjectReportDocument(cancellationToken);
+                        result = ReportData.ReportPvrpFilePath;
+                        break;
+                    case ReportCreator.ReportMode.Word:
+                        ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In) + GetResourceManagerString(nameof(ReportCreatorResource.RS_ProjektberichtPVRP_ErstellenDatei)) + Constants.StringSpace + GetResourceManagerString("RS_Speichern"));
+                        // Word works on a copy of the project file (the DOCX) renamed to the document
                         // extension; the copy is made only once per mapped data set because an
                         // existing file is reused.
                         String fileNamePvrx = ReportData.ReportPvrxFilePath.Replace(Constants.ProjectReportProjectFileExtension, Constants.ProjectReportDocumentFileExtension);
@@ -133,11 +139,6 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             File.Copy(ReportData.ReportPvrxFilePath, fileNamePvrx, true);
                         }
                         result = fileNamePvrx;
-                        break;
-                    case ReportCreator.ReportMode.Word:
-                        ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In) + GetResourceManagerString(nameof(ReportCreatorResource.RS_ProjektberichtPVRP_ErstellenDatei)) + Constants.StringSpace + GetResourceManagerString("RS_Speichern"));
-                        GenerateProjectReportDocument(cancellationToken);
-                        result = ReportData.ReportPvrpFilePath;
                         break;
                     case ReportCreator.ReportMode.PDF:
                         ProgressReporter.OnProgressChanged(80, progressText + nameof(ReportContentItemCategorieResource.RS_In_Email_versenden));
