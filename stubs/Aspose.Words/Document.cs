@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Words' Document, License and the enums its callers use: a .docx is held as
-// its zip parts with word/document.xml parsed; what the callers add is written back into it;
+// its zip parts with the main part (word/document.xml, or the part the package's relationships
+// name) parsed; what the callers add is written back into it;
 // saving to any other format (PDF, …) hands the .docx on to LibreOffice (see OfficeConverter).
 using System;
 using System.Collections.Generic;
@@ -46,10 +47,11 @@ namespace Aspose.Words
     public class Document : DocumentBase
     {
         internal static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-        const string MainPart = "word/document.xml";
+        const string DefaultMainPart = "word/document.xml";
         const string SettingsPart = "word/settings.xml";
 
         readonly List<KeyValuePair<string, byte[]>> _parts = new List<KeyValuePair<string, byte[]>>();
+        readonly string _mainPart;
         internal readonly XDocument Xml;
         bool _updateFields;
 
@@ -73,10 +75,11 @@ namespace Aspose.Words
                 ReadParts(fileName);
             }
 
-            byte[] main = _parts.FirstOrDefault(p => p.Key == MainPart).Value;
+            _mainPart = MainPartName();
+            byte[] main = _parts.FirstOrDefault(p => p.Key == _mainPart).Value;
             if (main == null)
             {
-                throw new InvalidDataException("No " + MainPart + " in " + fileName);
+                throw new InvalidDataException("No " + _mainPart + " in " + fileName);
             }
 
             using (var ms = new MemoryStream(main))
@@ -86,6 +89,23 @@ namespace Aspose.Words
 
             Sections = new SectionCollection(this);
             LayoutOptions = new LayoutOptions();
+        }
+
+        /// <summary>The main part as the package's relationships name it (a report written by 017 has word/document2.xml).</summary>
+        string MainPartName()
+        {
+            byte[] rels = _parts.FirstOrDefault(p => p.Key == "_rels/.rels").Value;
+            if (rels == null)
+            {
+                return DefaultMainPart;
+            }
+
+            using (var ms = new MemoryStream(rels))
+            {
+                string target = (string)XDocument.Load(ms).Root.Elements()
+                    .FirstOrDefault(r => ((string)r.Attribute("Type"))?.EndsWith("/officeDocument") == true)?.Attribute("Target");
+                return target?.TrimStart('/') ?? DefaultMainPart;
+            }
         }
 
         void ReadParts(string docx)
@@ -177,7 +197,7 @@ namespace Aspose.Words
                 foreach (KeyValuePair<string, byte[]> part in _parts)
                 {
                     byte[] data = part.Value;
-                    if (part.Key == MainPart)
+                    if (part.Key == _mainPart)
                     {
                         data = mainXml.ToArray();
                     }

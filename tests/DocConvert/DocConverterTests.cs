@@ -12,8 +12,8 @@ namespace BravoMex.PV.Tests.DocConvert
         static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         static readonly XNamespace V = "urn:schemas-microsoft-com:vml";
 
-        /// <summary>A report of two pages: a page break in the second of three paragraphs.</summary>
-        static string MakeReport()
+        /// <summary>A report of two pages: a page break in the second of three paragraphs; its main part under the name given (named by the package's relationships, as in the report that 017 writes, when not word/document.xml).</summary>
+        static string MakeReport(string mainPart = "word/document.xml")
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pvrx");
             var body = new XElement(W + "body",
@@ -22,18 +22,27 @@ namespace BravoMex.PV.Tests.DocConvert
                     new XElement(W + "r", new XElement(W + "br", new XAttribute(W + "type", "page")))),
                 new XElement(W + "p", new XElement(W + "r", new XElement(W + "t", "Page two"))));
             using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            using (Stream s = zip.CreateEntry("word/document.xml").Open())
             {
-                new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W), body)).Save(s);
+                using (Stream s = zip.CreateEntry(mainPart).Open())
+                {
+                    new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W), body)).Save(s);
+                }
+
+                using (Stream s = zip.CreateEntry("_rels/.rels").Open())
+                {
+                    XNamespace r = "http://schemas.openxmlformats.org/package/2006/relationships";
+                    new XDocument(new XElement(r + "Relationships", new XElement(r + "Relationship", new XAttribute("Id", "R1"), new XAttribute("Target", "/" + mainPart),
+                        new XAttribute("Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument")))).Save(s);
+                }
             }
 
             return path;
         }
 
-        static XDocument ReadBody(string path)
+        static XDocument ReadBody(string path, string mainPart = "word/document.xml")
         {
             using (ZipArchive zip = ZipFile.OpenRead(path))
-            using (Stream s = zip.GetEntry("word/document.xml").Open())
+            using (Stream s = zip.GetEntry(mainPart).Open())
             {
                 return XDocument.Load(s);
             }
@@ -52,6 +61,16 @@ namespace BravoMex.PV.Tests.DocConvert
             Assert.Equal(new[] { "Trial version" }, marks[0]);
             Assert.Empty(marks[1]);
             Assert.Equal(new[] { "Trial version" }, marks[2]);
+            File.Delete(report);
+        }
+
+        [Fact]
+        public void Watermark_goes_into_the_main_part_the_package_names()
+        {
+            string report = MakeReport("word/document2.xml");
+
+            Assert.True(DocConverter.AddWatermarkToDocument(report, new DocWatermarkParameter("Trial version")));
+            Assert.NotEmpty(ReadBody(report, "word/document2.xml").Descendants(V + "textpath"));
             File.Delete(report);
         }
 
