@@ -209,9 +209,10 @@ namespace BravoMex.Simulation.Core
     {
         private LogValueHandler _valueLogger;
         /// <summary>
-        /// Left at the enum's default when one of the constructors without lvt is used.
+        /// Sum when one of the constructors without lvt is used: the first of the log types this
+        /// engine's LogValueHandler was written with (Normal logs an empty value there).
         /// </summary>
-        private readonly LogValueType lvt;
+        private readonly LogValueType lvt = LogValueType.Sum;
 
         private T value;
         private List<T> backupValues;
