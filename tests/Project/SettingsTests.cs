@@ -97,6 +97,32 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The OND import window's size and place are saved with the settings and read back, as the
+        /// PAN import window's are.
+        /// </summary>
+        [Fact]
+        public void ImportOndWindowSizeIsSavedAndReadBack()
+        {
+            try
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath);
+                ProgramManagement.Ini.GuiProperties.ImportOndView.Size = new System.Drawing.Size(900, 650);
+                Call(ProgramManagement.Ini, "SaveForTests");
+
+                Call(ProgramManagement.Ini, "LoadForTests");
+
+                Assert.Equal(new System.Drawing.Size(900, 650), ProgramManagement.Ini.GuiProperties.ImportOndView.Size);
+            }
+            finally
+            {
+                File.Delete(ProgramManagement.Paths.IniPath);
+                File.Delete(ProgramManagement.Paths.StuecklistenIniFilePath);
+                Call(ProgramManagement.Ini, "LoadForTests");
+            }
+        }
+
+        /// <summary>
         /// A report template's sections are saved to the template file with the settings and read
         /// back, the nested ones as well as those at the top.
         /// </summary>

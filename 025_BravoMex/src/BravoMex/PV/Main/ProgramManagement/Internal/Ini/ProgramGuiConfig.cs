@@ -130,6 +130,12 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
                 ImportPanView.Load(xElement8);
             }
 
+            XElement xElement9 = xElement.Element("ImportOndView");
+            if (xElement9 != null)
+            {
+                ImportOndView.Load(xElement9);
+            }
+
             XElement xElement10 = xElement.Element("HorizonMapView");
             if (xElement10 != null)
             {
@@ -187,6 +193,8 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             xElement.Add(content4);
             XElement content5 = ImportPanView.Save("ImportPanView");
             xElement.Add(content5);
+            XElement content6 = ImportOndView.Save("ImportOndView");
+            xElement.Add(content6);
             XElement content7 = HorizonMapView.Save("HorizonMapView");
             xElement.Add(content7);
             xElement.Add(new XElement("MainPagerWiderWasSetProgrammatically", MainPagerWiderWasSetProgrammatically.ToString(CultureInfo.InvariantCulture)));
