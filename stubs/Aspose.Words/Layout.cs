@@ -21,7 +21,7 @@ namespace Aspose.Words.Layout
 
         /// <summary>
         /// 1 + the page breaks before the paragraph's text: explicit breaks, the breaks Word recorded
-        /// at its last layout, section breaks, and a page break before the paragraph itself.
+        /// at its last layout, section breaks, and page breaks before paragraphs (this one's too).
         /// </summary>
         public int GetStartPageIndex(Node node)
         {
@@ -48,7 +48,7 @@ namespace Aspose.Words.Layout
         static bool IsBreak(XElement e)
         {
             XNamespace w = Document.W;
-            return e.Name == w + "lastRenderedPageBreak"
+            return e.Name == w + "lastRenderedPageBreak" || e.Name == w + "pageBreakBefore"
                    || (e.Name == w + "br" && (string)e.Attribute(w + "type") == "page")
                    || (e.Name == w + "sectPr" && e.Parent?.Name == w + "pPr");
         }

@@ -88,7 +88,8 @@ namespace netDxf
             w.EndSection();
             w.Append(body);
 
-            File.WriteAllText(file, w.ToString(), Encoding.Default);
+            // An AutoCAD 2000 drawing is ASCII (no byte-order mark); other characters go as \U+XXXX, as netDxf writes them.
+            File.WriteAllText(file, string.Concat(w.ToString().Select(c => c < 128 ? c.ToString() : "\\U+" + ((int)c).ToString("X4"))), Encoding.ASCII);
             return true;
         }
 

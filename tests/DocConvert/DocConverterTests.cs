@@ -1,8 +1,11 @@
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using BravoMex.Infrastructure.DocConverter;
+using BravoMex.PV.GUI.Compositors.Plans;
+using BravoMex.PV.Models;
 using Xunit;
 
 namespace BravoMex.PV.Tests.DocConvert
@@ -13,10 +16,10 @@ namespace BravoMex.PV.Tests.DocConvert
         static readonly XNamespace V = "urn:schemas-microsoft-com:vml";
 
         /// <summary>A report of two pages: a page break in the second of three paragraphs; its main part under the name given (named by the package's relationships, as in the report that 017 writes, when not word/document.xml).</summary>
-        static string MakeReport(string mainPart = "word/document.xml")
+        static string MakeReport(string mainPart = "word/document.xml", XElement body = null)
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pvrx");
-            var body = new XElement(W + "body",
+            body = body ?? new XElement(W + "body",
                 new XElement(W + "p", new XElement(W + "r", new XElement(W + "t", "Page one"))),
                 new XElement(W + "p", new XElement(W + "r", new XElement(W + "t", "Still page one")),
                     new XElement(W + "r", new XElement(W + "br", new XAttribute(W + "type", "page")))),
@@ -64,6 +67,19 @@ namespace BravoMex.PV.Tests.DocConvert
             File.Delete(report);
         }
 
+        /// <summary>A report as 017 writes it: a title page, then chapters whose headings start a page with a page break before them (the third page got no watermark).</summary>
+        [Fact]
+        public void Watermark_is_added_to_every_page_a_chapter_heading_starts()
+        {
+            XElement Paragraph(string text, bool pageBreakBefore) => new XElement(W + "p",
+                pageBreakBefore ? new XElement(W + "pPr", new XElement(W + "pageBreakBefore")) : null, new XElement(W + "r", new XElement(W + "t", text)));
+            string report = MakeReport(body: new XElement(W + "body", Paragraph("Title", false), Paragraph("Overview", true), Paragraph("Results", true)));
+
+            Assert.True(DocConverter.AddWatermarkToDocument(report, new DocWatermarkParameter("Trial version")));
+            Assert.All(ReadBody(report).Root.Element(W + "body").Elements(W + "p"), p => Assert.Single(p.Descendants(V + "textpath")));
+            File.Delete(report);
+        }
+
         [Fact]
         public void Watermark_goes_into_the_main_part_the_package_names()
         {
@@ -81,6 +97,26 @@ namespace BravoMex.PV.Tests.DocConvert
 
             Assert.Equal(ConvertError.LoadInputFileFailed, result.Error);
             Assert.NotNull(result.Exception);
+        }
+    }
+
+    /// <summary>The circuit diagram's DXF export (017 DxfGraphicPainter, as 018's PlanPresenter.ExportToDxf runs it).</summary>
+    [Collection("Project")]
+    public class DxfExportTests
+    {
+        /// <summary>The drawing is written as AutoCAD 2000 (AC1015), an ASCII file: no byte-order mark before the first group code, a text's umlauts as \U+XXXX.</summary>
+        [Fact]
+        public void Plan_dxf_is_ascii_with_the_texts_umlauts_escaped()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dxf");
+            var painter = new DxfGraphicPainter();
+            painter.DrawItems(new List<PlanElement> { new PlanText(new SharpDX.Vector2(10, 20), new SharpDX.Vector2(40, 5)) { Text = "Zähler Süd", Layer = new PlanLayer { Name = "Text" } } }, 1f);
+
+            Assert.True(painter.SaveDxfFile(file));
+            byte[] bytes = File.ReadAllBytes(file);
+            Assert.DoesNotContain(bytes, b => b >= 0x80);
+            Assert.Contains("Z\\U+00E4hler S\\U+00FCd", System.Text.Encoding.ASCII.GetString(bytes));
+            File.Delete(file);
         }
     }
 }
