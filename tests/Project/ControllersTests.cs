@@ -6,6 +6,7 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement.Plans;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
+using QuareTix.PV.Main.WorkflowManager;
 using QuareTix.PV.Serialization1;
 using Xunit;
 
@@ -107,6 +108,74 @@ namespace BravoMex.PV.Tests.Project
             presenter.RemoveEntry(0);
             Assert.Equal(new[] { 180 }, presenter.HorizonList.Keys);
             Assert.Equal(12, presenter.HorizonList[180]);
+        }
+
+        /// <summary>
+        /// The status panel's summary (StatusReporter) of an off-grid project lists its economy,
+        /// the off-grid investment cost, under the economy page such a project reaches.
+        /// </summary>
+        [Fact]
+        public void StatusSummaryOfAnOffGridProjectListsItsEconomy()
+        {
+            try
+            {
+                ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
+                var mainPages = typeof(StatusReporter).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages");
+                mainPages.GetMethod("Init").Invoke(null, new object[] { null, null });
+                mainPages.GetMethod("UpdateReachability").Invoke(null, null);
+
+                var status = new StatusReporter().StatusContent;
+
+                Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Investitionskosten, status[nameof(BravoMex.PV.Main.MainPagesEnum.ucEconomyOffGrid)][1].Text1);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An autosave backup, named with the autosave's file ending, is taken by the project
+        /// loader that the autosave menu opens it with (the loader and the menu take only files
+        /// with the project files' ending): a backup without a project in it is reported as corrupt.
+        /// </summary>
+        [Fact]
+        public void AutosaveBackupIsTakenByTheProjectLoader()
+        {
+            string backup = Path.Combine(Path.GetTempPath(), "Plant.(backup).A1.B2." + QuareTix.PV.Main.Model.Serialization.Autosave.Extension);
+            try
+            {
+                QuareTix.PV.Main.Serialization.Load.WithMessageBox = false;
+                File.WriteAllBytes(backup, new byte[] { 0x50, 0x4B, 5, 6 }.Concat(new byte[18]).ToArray()); // an empty zip archive
+
+                Assert.Equal(QuareTix.PV.Main.Serialization.Load.LoadError.FileCorrupt, QuareTix.PV.Main.Serialization.Load.UnzipAndLoadProject(backup).Error);
+            }
+            finally
+            {
+                QuareTix.PV.Main.Serialization.Load.WithMessageBox = true;
+                File.Delete(backup);
+            }
+        }
+
+        /// <summary>
+        /// The consumption page's carpet plot (018 ucLastabwurf) draws a group's total consumption,
+        /// which a quarter-hourly imported profile makes quarter-hourly (the page's time series
+        /// takes 8760 values as hourly, 35040 as quarter-hourly): its last cell is the year's last
+        /// quarter hour.
+        /// </summary>
+        [Fact]
+        public void CarpetPlotOfAQuarterHourlyConsumptionCoversOneYear()
+        {
+            var series = new QuareTix.PV.Main.GUI.DataSeries("Total", "W", Enumerable.Range(0, 35040).Select(i => (double)i).ToList());
+            using (var plot = new QuareTix.PV.Main.GUI.CarpetPlot())
+            {
+                plot.Draw(series, 1600, 800, false);
+                var area = (System.Drawing.Rectangle)typeof(QuareTix.PV.Main.GUI.CarpetPlot).GetField("_plotArea", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(plot);
+
+                var last = plot.GetDateAndValueFromXY(area.Right - 1, area.Bottom - 1);
+
+                Assert.Equal(series.Start.AddMinutes(35039 * 15).ToString("g"), last.Key);
+            }
         }
     }
 }

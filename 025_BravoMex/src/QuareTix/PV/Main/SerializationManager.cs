@@ -17,7 +17,7 @@ namespace QuareTix.PV.Main
         /// <summary>
         /// Ending of the project files (without the dot).
         /// </summary>
-        public const string PVProjectExtension = "pvprj";
+        public const string PVProjectExtension = "alsavex";
         /// <summary>
         /// The "*." in the resource filter is replaced with the product name.
         /// </summary>

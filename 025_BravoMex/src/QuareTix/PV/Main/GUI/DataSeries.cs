@@ -32,7 +32,9 @@ namespace QuareTix.PV.Main.GUI
         }
 
         /// <summary>
-        /// Hourly values of a year (for example a load profile), starting on the 1st of January.
+        /// Values of a year (for example a load profile), starting on the 1st of January: 8760 are
+        /// hourly, 35040 quarter-hourly, others per minute, as the consumption page's time series
+        /// takes them.
         /// </summary>
         public DataSeries(string seriesName, string unit, List<double> values)
         {
@@ -41,7 +43,7 @@ namespace QuareTix.PV.Main.GUI
             UnitDisplay = unit;
             Values = values;
             Start = new DateTime(DateTime.Today.Year, 1, 1);
-            StepInSeconds = 3600;
+            StepInSeconds = values.Count == 8760 ? 3600 : values.Count == 35040 ? 900 : 60;
         }
 
         public string SeriesName { get; }

@@ -158,7 +158,7 @@ namespace QuareTix.PV.Main.WorkflowManager
                 return this.Leitung();
             }
             else if (key == MainPages.AllInverter) { return this.Inverter(); }
-            else if (key == MainPages.Economy) { return this.Economy(); }
+            else if (key == MainPages.Economy || key == nameof(MainPagesEnum.ucEconomyOffGrid)) { return this.Economy(); }
             else if (key == MainPages.Cluster) { return this.Cluster(); }
             return null;
         }
