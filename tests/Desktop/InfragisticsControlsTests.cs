@@ -9,8 +9,9 @@ namespace BravoMex.PV.Tests.Desktop
 {
     /// <summary>
     /// The Infragistics controls of the desktop program (stubs/Infragistics) driven through pages of
-    /// its own: the simulation parameters of the PV module losses (018's ucSimulationsparameter)
-    /// and the clusters page (018's ucClusters).
+    /// its own: the simulation parameters of the PV module losses (018's ucSimulationsparameter),
+    /// the clusters page (018's ucClusters), the off-grid economy page (018's ucEconomyOffGrid) and
+    /// the options dialog (018's FormParameter).
     /// </summary>
     [Collection("Project")]
     public class InfragisticsControlsTests
@@ -82,6 +83,80 @@ namespace BravoMex.PV.Tests.Desktop
                     tree.Nodes[0].Nodes[0].Selected = true;
 
                     Assert.IsType<ucBatterie>(details[0]);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The off-grid economy page (018's ucEconomyOffGrid) lists one price row per component of
+        /// an off-grid project in its grid; the grid allows adding rows ("Yes") but shows no empty
+        /// add-row that would take the place of the last component (the batteries).
+        /// </summary>
+        [Fact]
+        public void OffGridEconomyGridListsEveryComponent()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+                using (var page = new ucEconomyOffGrid("Economy"))
+                {
+                    page.LoadPage();
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(page, "ultraGrid1");
+                    var table = Field<System.Data.DataTable>(page, "dataGrid");
+                    Assert.Equal(table.Rows.Cast<System.Data.DataRow>().Select(row => row[0]), grid.Rows.Select(row => row.Cells[0].Value));
+                    Assert.Equal(model.EconomyModel.Data.OffgridKomponente.Count, table.Rows.Count);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog (018's FormParameter) shows the project's sizing-factor limits in its
+        /// bar of four numeric editors (018's BalkenVierZahlen), whose ranges follow the neighbours'
+        /// values. The values are set one by one while those ranges are still 0 to 0; each is kept,
+        /// so writing the bar back gives the stored limits (it gave 0, 0, 0 and the maximum).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogWritesBackTheSizingFactorLimitsItShows()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null)
+                {
+                    new FormMain();
+                }
+                var type = typeof(FormParameter);
+                var form = (FormParameter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+                try
+                {
+                    type.GetConstructor(new[] { typeof(BravoMex.PV.Main._oldStructure.Option), typeof(bool) })
+                        .Invoke(form, new object[] { BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.Datenbanken, false });
+                }
+                catch (TargetInvocationException)
+                {
+                    // under Mono the constructor stops at a later step (see FormsTests)
+                }
+                using (form)
+                {
+                    var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                    var written = new VerschaltungsGrenzen();
+                    type.GetMethod("UpdateConfigurationLimitsView", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false });
+                    type.GetMethod("WriteVoltageSpan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { written });
+
+                    foreach (var pick in new System.Func<VerschaltungsGrenzen, double>[] { g => g.AbsMinDimFaktor.Value, g => g.RelMinDimFaktor.Value, g => g.RelMaxDimFaktor.Value, g => g.AbsMaxDimFaktor.Value })
+                    {
+                        Assert.Equal(pick(limits), pick(written), 6);
+                    }
                 }
             }
             finally

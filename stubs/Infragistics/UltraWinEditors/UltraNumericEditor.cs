@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics Windows Forms control library, written from the project's callers:
 // numeric editors on Windows Forms' NumericUpDown. Value is an object of the NumericType set
-// (int, double or decimal), the range comes from MinValue/MaxValue and the decimals from MaskInput.
+// (int, double or decimal), MinValue/MaxValue limit typed and spun values (a value set in code is
+// kept, as the callers set values before widening the range) and MaskInput sets the decimals.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -42,13 +43,13 @@ namespace Infragistics.Win.UltraWinEditors
         public object MinValue
         {
             get => minValue ?? Convert(Minimum);
-            set { minValue = value; Minimum = value == null ? -Limit : ToDecimal(value); }
+            set => minValue = value;
         }
 
         public object MaxValue
         {
             get => maxValue ?? Convert(Maximum);
-            set { maxValue = value; Maximum = value == null ? Limit : ToDecimal(value); }
+            set => maxValue = value;
         }
 
         /// <summary>Input mask such as "nnn.nn" or "{LOC}-n{2}.nnn%": the digits after the point set the decimals shown.</summary>
@@ -95,14 +96,22 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>Typed text outside MinValue..MaxValue raises ValidationError before the value is limited to the range.</summary>
         protected override void ValidateEditText()
         {
-            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out var typed) && (typed < Minimum || typed > Maximum))
+            if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out var typed) && (typed < Low || typed > High))
             {
                 var before = base.Value;
                 ValidationError?.Invoke(this, new ValidationErrorEventArgs());
-                if (base.Value != before) { UpdateEditText(); return; }
+                if (base.Value == before) base.Value = Math.Min(High, Math.Max(Low, typed));
+                UpdateEditText();
+                return;
             }
             base.ValidateEditText();
         }
+
+        public override void UpButton() { base.UpButton(); if (base.Value > High) base.Value = High; }
+        public override void DownButton() { base.DownButton(); if (base.Value < Low) base.Value = Low; }
+
+        private decimal Low => minValue == null ? Minimum : ToDecimal(minValue);
+        private decimal High => maxValue == null ? Maximum : ToDecimal(maxValue);
 
         private object Convert(decimal d)
         {

@@ -62,7 +62,6 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGrid grid;
         private SelectType selectTypeRow;
         private DefaultableBoolean allowUpdate, allowDelete, rowSelectors;
-        private AllowAddNew allowAddNew;
         private CellClickAction cellClickAction;
 
         internal UltraGridOverride(UltraGrid grid) { this.grid = grid; }
@@ -88,7 +87,8 @@ namespace Infragistics.Win.UltraWinGrid
         public SelectType SelectTypeCell { get; set; }
         public SelectType SelectTypeCol { get; set; }
 
-        public AllowAddNew AllowAddNew { get => allowAddNew; set { allowAddNew = value; if (grid != null) grid.AllowUserToAddRows = value == AllowAddNew.Yes; } }
+        /// <summary>No setting the callers use (Default, No, Yes) shows a template add-row.</summary>
+        public AllowAddNew AllowAddNew { get; set; }
         public DefaultableBoolean AllowDelete { get => allowDelete; set { allowDelete = value; if (grid != null) grid.AllowUserToDeleteRows = value != DefaultableBoolean.False; } }
         public DefaultableBoolean AllowUpdate { get => allowUpdate; set { allowUpdate = value; if (grid != null) grid.ReadOnly = value == DefaultableBoolean.False; } }
         public DefaultableBoolean RowSelectors { get => rowSelectors; set { rowSelectors = value; if (grid != null) grid.RowHeadersVisible = value != DefaultableBoolean.False; } }
