@@ -10,20 +10,9 @@ namespace Infragistics.Win.UltraWinEditors
 {
     public class UltraTextEditor : TextBox, ISupportInitialize
     {
-        private Appearance appearance;
-
         public UltraTextEditor() { TextChanged += (s, e) => ValueChanged?.Invoke(this, EventArgs.Empty); }
 
         public event EventHandler ValueChanged;
-
-        [Bindable(true)]
-        public object Value { get => Text; set => Text = value?.ToString() ?? string.Empty; }
-
-        public Appearance Appearance
-        {
-            get => appearance ?? (Appearance = new Appearance());
-            set => appearance = Appearance.Attach(this, appearance, value);
-        }
 
         public ShowInkButton ShowInkButton { get; set; }
 
@@ -73,7 +62,7 @@ namespace Infragistics.Win.UltraWinEditors
         void ISupportInitialize.EndInit() { }
     }
 
-    /// <summary>A set of radio buttons, one per item; Value is the checked item's DataValue.</summary>
+    /// <summary>A set of radio buttons, one per item.</summary>
     public class UltraOptionSet : Panel, ISupportInitialize
     {
         private int checkedIndex = -1;
@@ -99,20 +88,6 @@ namespace Infragistics.Win.UltraWinEditors
                 checkedIndex = value;
                 ShowChecked();
                 ValueChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
-
-        private ValueListItem CheckedItem => checkedIndex >= 0 ? Items[checkedIndex] : null;
-
-        [Bindable(true)]
-        public object Value
-        {
-            get => CheckedItem?.DataValue;
-            set
-            {
-                for (int i = 0; i < Items.Count; i++)
-                    if (Equals(Items[i].DataValue, value)) { CheckedIndex = i; return; }
-                CheckedIndex = -1;
             }
         }
 

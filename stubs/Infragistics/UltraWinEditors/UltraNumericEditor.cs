@@ -22,7 +22,6 @@ namespace Infragistics.Win.UltraWinEditors
         private NumericType numericType;
         private string maskInput;
         private object minValue, maxValue;
-        private Appearance appearance;
         private UIElementBorderStyle borderStyle;
 
         public UltraNumericEditorBase()
@@ -78,20 +77,12 @@ namespace Infragistics.Win.UltraWinEditors
             set { borderStyle = value; base.BorderStyle = value == UIElementBorderStyle.None ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
 
-        public Appearance Appearance
-        {
-            get => appearance ?? (Appearance = new Appearance());
-            set => appearance = Appearance.Attach(this, appearance, value);
-        }
-
         public char PromptChar { get; set; }
-        public string NullText { get; set; }
         public bool AlwaysInEditMode { get; set; }
         public UIElementButtonStyle ButtonStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
         public UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
-        public SpinButtonDisplayStyle SpinButtonDisplayStyle { get; set; }
 
         /// <summary>Typed text outside MinValue..MaxValue raises ValidationError before the value is limited to the range.</summary>
         protected override void ValidateEditText()

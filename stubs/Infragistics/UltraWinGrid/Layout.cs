@@ -71,7 +71,6 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance CardAreaAppearance { get; set; } = new Appearance();
         public Appearance CellAppearance { get; set; } = new Appearance();
         public Appearance GroupByRowAppearance { get; set; } = new Appearance();
-        public Appearance HeaderAppearance { get; set; } = new Appearance();
         public Appearance RowAppearance { get; set; } = new Appearance();
         public Appearance RowSelectorAppearance { get; set; } = new Appearance();
         public Appearance SelectedCellAppearance { get; set; } = new Appearance();
@@ -129,7 +128,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int Count => grid.Columns.Count;
         public UltraGridColumn this[int index] => grid.Wrap(grid.Columns[index]);
-        public UltraGridColumn this[string key] => grid.Columns.Cast<DataGridViewColumn>().Where(c => UltraGridColumn.KeyOf(c) == key).Select(grid.Wrap).FirstOrDefault();
 
         public IEnumerator<UltraGridColumn> GetEnumerator() => grid.Columns.Cast<DataGridViewColumn>().ToList().Select(grid.Wrap).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

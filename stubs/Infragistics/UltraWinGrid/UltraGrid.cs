@@ -216,7 +216,6 @@ namespace Infragistics.Win.UltraWinGrid
         private readonly UltraGrid grid;
         internal RowsCollection(UltraGrid grid) { this.grid = grid; }
 
-        public int Count => grid.AllowUserToAddRows ? Math.Max(0, ((DataGridView)grid).Rows.Count - 1) : ((DataGridView)grid).Rows.Count;
         public UltraGridRow this[int index] => grid.Wrap(((DataGridView)grid).Rows[index]);
         public IEnumerator<UltraGridRow> GetEnumerator() => ((DataGridView)grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToList().Select(grid.Wrap).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -262,7 +261,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int Count => row.Row.Cells.Count;
         public UltraGridCell this[int index] => new UltraGridCell(grid, row, row.Row.Cells[index]);
-        public UltraGridCell this[string key] => new UltraGridCell(grid, row, row.Row.Cells[grid.DisplayLayout.Bands[0].Columns[key].Column.Index]);
         public IEnumerator<UltraGridCell> GetEnumerator() => Enumerable.Range(0, Count).Select(i => this[i]).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -71,9 +71,6 @@ namespace Infragistics.Win.UltraWinListView
     public class Margins
     {
         public int Top { get; set; }
-        public int Bottom { get; set; }
-        public int Left { get; set; }
-        public int Right { get; set; }
     }
 
     public class GroupsCollection : IEnumerable<UltraListViewGroup>
@@ -83,7 +80,6 @@ namespace Infragistics.Win.UltraWinListView
 
         public void Add(UltraListViewGroup group) => owner.BaseGroups.Add(group.Group);
         public void AddRange(UltraListViewGroup[] groups) { foreach (var g in groups) Add(g); }
-        public void Clear() => owner.BaseGroups.Clear();
         public IEnumerator<UltraListViewGroup> GetEnumerator() => owner.BaseGroups.Cast<ListViewGroup>().Select(g => (UltraListViewGroup)g.Tag).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

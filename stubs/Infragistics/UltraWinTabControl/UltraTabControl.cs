@@ -3,7 +3,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 
@@ -68,8 +67,6 @@ namespace Infragistics.Win.UltraWinTabControl
     {
         private readonly UltraTabControl owner;
         internal UltraTabsCollection(UltraTabControl owner) { this.owner = owner; }
-
-        public UltraTab this[string key] => this.FirstOrDefault(t => t.Key == key);
 
         public UltraTab Add() => Add(null, null);
 

@@ -23,10 +23,6 @@ namespace Infragistics.Win.UltraWinToolTip
         public UltraToolTipManager() { toolTip.Popup += OnPopup; toolTip.Draw += OnDraw; }
         public UltraToolTipManager(IContainer container) : this() { container?.Add(this); }
 
-        public Appearance Appearance { get; set; } = new Appearance();
-        public Control ContainingControl { get; set; }
-        public ToolTipDisplayStyle DisplayStyle { get; set; }
-
         public void SetUltraToolTip(Control control, UltraToolTipInfo info)
         {
             infos[control] = info;

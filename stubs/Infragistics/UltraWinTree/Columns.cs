@@ -20,8 +20,6 @@ namespace Infragistics.Win.UltraWinTree
 
         public T this[string itemKey] => this.FirstOrDefault(i => key(i) == itemKey);
 
-        public void AddRange(T[] items) { foreach (var i in items) Add(i); }
-
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Added?.Invoke(item); }
     }
 
@@ -52,19 +50,11 @@ namespace Infragistics.Win.UltraWinTree
     public class ColumnsCollection : KeyedItems<UltraTreeNodeColumn>
     {
         internal ColumnsCollection(UltraTreeColumnSet owner) : base(c => c.Key) { Added = c => c.ColumnSet = owner; }
-
-        public UltraTreeNodeColumn Add(string key)
-        {
-            var column = new UltraTreeNodeColumn { Key = key };
-            Add(column);
-            return column;
-        }
     }
 
     public class UltraTreeNodeColumn
     {
         public string Key { get; set; }
-        public Type DataType { get; set; } = typeof(string);
         public NodeLayoutInfo LayoutInfo { get; } = new NodeLayoutInfo();
         public Appearance ActiveCellAppearance { get; set; } = new Appearance();
         public Appearance CellAppearance { get; set; } = new Appearance();

@@ -107,8 +107,6 @@ namespace Infragistics.Win.UltraWinTree
 
         internal CellsCollection(UltraTreeNode node) { this.node = node; }
 
-        public int Count { get { Sync(); return cells.Count; } }
-
         public UltraTreeNodeCell this[int index]
         {
             get
@@ -160,7 +158,6 @@ namespace Infragistics.Win.UltraWinTree
         public UltraTreeNode this[int index] => (UltraTreeNode)nodes[index];
         public UltraTreeNode this[string key] => nodes[key] as UltraTreeNode;
 
-        public UltraTreeNode Add() => Add(new UltraTreeNode());
         public UltraTreeNode Add(string key) => Add(new UltraTreeNode(key));
         public UltraTreeNode Add(string key, string text) => Add(new UltraTreeNode(key, text));
 

@@ -31,13 +31,11 @@ namespace Infragistics.Win
         public string TextHAlignAsString { get => textHAlign; set { textHAlign = value; OnChanged(); } }
         public string TextVAlignAsString { get => textVAlign; set { textVAlign = value; OnChanged(); } }
         public HAlign TextHAlign { get => (HAlign)Enum.Parse(typeof(HAlign), textHAlign ?? "Default"); set => TextHAlignAsString = value == HAlign.Default ? null : value.ToString(); }
-        public VAlign TextVAlign { get => (VAlign)Enum.Parse(typeof(VAlign), textVAlign ?? "Default"); set => TextVAlignAsString = value == VAlign.Default ? null : value.ToString(); }
         public FontData FontData { get; }
         public Image ImageBackground { get => imageBackground; set { imageBackground = value; OnChanged(); } }
         public Image ImageBackgroundDisabled { get; set; }
         public object Tag { get; set; }
         public Alpha BackColorAlpha { get; set; }
-        public Alpha ThemedElementAlpha { get; set; }
         public GradientStyle BackGradientStyle { get; set; }
         public GradientAlignment BackGradientAlignment { get; set; }
         public ImageBackgroundStyle ImageBackgroundStyle { get; set; }
@@ -153,6 +151,5 @@ namespace Infragistics.Win
     public enum GradientAlignment { Default, Element }
     public enum ImageBackgroundStyle { Default, Centered, Stretched }
     public enum HAlign { Default, Left, Center, Right }
-    public enum VAlign { Default, Top, Middle, Bottom }
     public enum TextTrimming { Default, None, Word, EllipsisCharacter, EllipsisWord }
 }

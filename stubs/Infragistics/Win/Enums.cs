@@ -23,7 +23,6 @@ namespace Infragistics.Win
     public enum TextRenderingMode { Default, GDI, GDIPlus }
     public enum ShowInkButton { Default, Never }
     public enum DropDownListAlignment { Default, Left }
-    public enum ToolTipDisplayStyle { Default = 0, Office2007 = 4 }
 }
 
 namespace Infragistics.Win.Layout
