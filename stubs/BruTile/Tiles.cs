@@ -1,5 +1,5 @@
-// Stand-in for BruTile's core types: tile index and info, extent, resolution, schema, tile
-// source and provider, attribution and the level lookup of Utilities.
+// Stand-in for BruTile's core types: tile index and info, extent, resolution, schema,
+// attribution and the level lookup of Utilities.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,8 +85,6 @@ namespace BruTile
         string Name { get; }
         string Srs { get; }
         Extent Extent { get; }
-        string Format { get; }
-        YAxis YAxis { get; }
         IDictionary<int, Resolution> Resolutions { get; }
 
         /// <summary>The tiles of the level that cover the extent.</summary>
@@ -153,18 +151,6 @@ namespace BruTile
 
         public string Text { get; }
         public string Url { get; }
-    }
-
-    public interface ITileProvider
-    {
-        byte[] GetTile(TileInfo tileInfo);
-    }
-
-    public interface ITileSource : ITileProvider
-    {
-        ITileSchema Schema { get; }
-        string Name { get; }
-        Attribution Attribution { get; }
     }
 
     public static class Utilities

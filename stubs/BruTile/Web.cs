@@ -110,7 +110,6 @@ namespace BruTile.Cache
     public interface ITileCache<T>
     {
         void Add(TileIndex index, T tile);
-        void Remove(TileIndex index);
         T Find(TileIndex index);
     }
 
@@ -122,10 +121,6 @@ namespace BruTile.Cache
     public class NullCache : IPersistentCache<byte[]>
     {
         public void Add(TileIndex index, byte[] tile)
-        {
-        }
-
-        public void Remove(TileIndex index)
         {
         }
 

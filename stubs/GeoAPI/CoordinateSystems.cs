@@ -19,7 +19,6 @@ namespace GeoAPI.CoordinateSystems
 
     public interface ICoordinateSystemFactory
     {
-        ICoordinateSystem CreateFromWkt(string wkt);
     }
 }
 
@@ -37,6 +36,5 @@ namespace GeoAPI.CoordinateSystems.Transformations
 
     public interface ICoordinateTransformationFactory
     {
-        ICoordinateTransformation CreateFromCoordinateSystems(ICoordinateSystem sourceCS, ICoordinateSystem targetCS);
     }
 }

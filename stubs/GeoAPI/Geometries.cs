@@ -114,8 +114,6 @@ namespace GeoAPI.Geometries
 
     public interface IGeometry
     {
-        int SRID { get; set; }
-
         /// <summary>The geometry's (first) coordinate.</summary>
         Coordinate Coordinate { get; }
 

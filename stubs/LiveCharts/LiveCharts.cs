@@ -11,8 +11,6 @@ namespace LiveCharts
 
     public interface ISeriesView
     {
-        string Title { get; set; }
-        IChartValues Values { get; set; }
     }
 
     public class ChartValues<T> : ObservableCollection<T>, IChartValues

@@ -8,52 +8,20 @@ namespace SharpMap.CoordinateSystems
 {
     public interface ICoordinateSystemServices
     {
-        ICoordinateSystem GetCoordinateSystem(int srid);
-
-        ICoordinateTransformation CreateTransformation(ICoordinateSystem source, ICoordinateSystem target);
     }
 
     public interface ICoordinateSystemRepository
     {
-        ICoordinateSystem GetCoordinateSystem(int srid);
     }
 
+    /// <summary>The services the program hands to the Session; nothing asks them for a system.</summary>
     public class CoordinateSystemServices : ICoordinateSystemServices, ICoordinateSystemRepository
     {
-        readonly ICoordinateSystemFactory _coordinateSystemFactory;
-        readonly ICoordinateTransformationFactory _transformationFactory;
-        readonly Dictionary<int, string> _wkts = new Dictionary<int, string>();
-        readonly Dictionary<int, ICoordinateSystem> _systems = new Dictionary<int, ICoordinateSystem>();
-
         public CoordinateSystemServices(ICoordinateSystemFactory coordinateSystemFactory,
             ICoordinateTransformationFactory coordinateTransformationFactory,
             IEnumerable<KeyValuePair<int, string>> enumerable)
         {
-            _coordinateSystemFactory = coordinateSystemFactory;
-            _transformationFactory = coordinateTransformationFactory;
-            foreach (KeyValuePair<int, string> pair in enumerable)
-            {
-                _wkts[pair.Key] = pair.Value;
-            }
         }
-
-        /// <summary>The system of the SRID, read from its WKT on first use; null for an unknown SRID.</summary>
-        public ICoordinateSystem GetCoordinateSystem(int srid)
-        {
-            lock (_systems)
-            {
-                if (!_systems.TryGetValue(srid, out ICoordinateSystem cs) && _wkts.TryGetValue(srid, out string wkt))
-                {
-                    cs = _coordinateSystemFactory.CreateFromWkt(wkt);
-                    _systems[srid] = cs;
-                }
-
-                return cs;
-            }
-        }
-
-        public ICoordinateTransformation CreateTransformation(ICoordinateSystem source, ICoordinateSystem target) =>
-            _transformationFactory.CreateFromCoordinateSystems(source, target);
     }
 }
 

@@ -18,10 +18,7 @@ namespace SharpMap.Layers
 {
     public interface ILayer
     {
-        string LayerName { get; set; }
         bool Enabled { get; set; }
-        int SRID { get; set; }
-        int TargetSRID { get; set; }
         Envelope Envelope { get; }
 
         void Render(Graphics g, Map map);
@@ -66,12 +63,7 @@ namespace SharpMap.Layers
         /// <summary>Raised as each tile download ends, with the number still pending.</summary>
         event DownloadProgressHandler DownloadProgressChanged;
 
-        /// <summary>Raised when a downloaded tile is ready to be drawn.</summary>
-        event EventHandler MapNewTileAvaliable;
-
         int NumPendingDownloads { get; }
-
-        void Cancel();
     }
 
     /// <summary>

@@ -1,10 +1,9 @@
 // Stand-in for SharpMap's Map and Session: the map holds its layers and decorations, a view
-// (center, zoom = the view's width in map units, size in pixels) and draws them into an image.
+// (center, zoom = the view's width in map units, size in pixels) that they are drawn in.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Linq;
 using GeoAPI;
 using GeoAPI.Geometries;
@@ -100,39 +99,6 @@ namespace SharpMap
         {
             Envelope view = Envelope;
             return new PointF((float)((p.X - view.MinX) / PixelWidth), (float)((view.MaxY - p.Y) / PixelHeight));
-        }
-
-        public Coordinate ImageToWorld(PointF p)
-        {
-            Envelope view = Envelope;
-            return new Coordinate(view.MinX + p.X * PixelWidth, view.MaxY - p.Y * PixelHeight);
-        }
-
-        /// <summary>Draws every enabled layer, then the decorations.</summary>
-        public Image GetMap()
-        {
-            var image = new Bitmap(Size.Width, Size.Height);
-            using (Graphics g = Graphics.FromImage(image))
-            {
-                RenderMap(g);
-            }
-
-            return image;
-        }
-
-        public void RenderMap(Graphics g)
-        {
-            g.Clear(BackColor);
-            g.SmoothingMode = SmoothingMode.AntiAlias;
-            foreach (ILayer layer in Layers.Where(l => l.Enabled).ToList())
-            {
-                layer.Render(g, this);
-            }
-
-            foreach (IMapDecoration decoration in Decorations)
-            {
-                decoration.Render(g, this);
-            }
         }
 
         public void Dispose()

@@ -7,10 +7,6 @@ namespace System.Data.SqlServerCe
 {
     public sealed class SqlCeEngine : IDisposable
     {
-        public SqlCeEngine()
-        {
-        }
-
         public SqlCeEngine(string connectionString)
         {
             LocalConnectionString = connectionString;
@@ -62,12 +58,6 @@ namespace System.Data.SqlServerCe
             {
                 return false;
             }
-        }
-
-        /// <summary>Brings the file to the current format in place.</summary>
-        public void Upgrade()
-        {
-            Upgrade(LocalConnectionString);
         }
 
         /// <summary>

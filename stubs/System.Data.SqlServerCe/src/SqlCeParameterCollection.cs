@@ -14,12 +14,6 @@ namespace System.Data.SqlServerCe
 
         public override object SyncRoot => ((ICollection)_items).SyncRoot;
 
-        public new SqlCeParameter this[int index]
-        {
-            get => _items[index];
-            set => _items[index] = value;
-        }
-
         public new SqlCeParameter this[string parameterName]
         {
             get => _items[IndexOfChecked(parameterName)];
