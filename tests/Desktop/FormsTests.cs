@@ -143,20 +143,7 @@ namespace BravoMex.PV.Tests.Desktop
         {
             try
             {
-                NewProjectBehindTheMainWindow();
-                var form = (FormParameter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormParameter));
-                try
-                {
-                    typeof(FormParameter).GetConstructor(new[] { typeof(BravoMex.PV.Main._oldStructure.Option), typeof(bool) })
-                        .Invoke(form, new object[] { BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.Datenbanken, false });
-                }
-                catch (TargetInvocationException)
-                {
-                    // under Mono the constructor stops at a later step (the images it names by
-                    // hidden strings, then uxtheme.dll); the controls it builds first are all
-                    // this needs
-                }
-                using (form)
+                using (var form = OpenOptionsDialog())
                 {
                     var type = typeof(FormParameter);
                     type.GetMethod("FillUserIdTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new[] { new DbUserIdEntry("ID1", "User 1") } });
@@ -257,8 +244,8 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The options dialog, shown, on a new project with the report templates that ProjectController.NewProject copies in.
-        /// Under Mono its constructor stops at the images it names by hidden strings (see above), after
-        /// the controls and their pages are built.
+        /// Under Mono its constructor stops at the images it names by hidden strings (then uxtheme.dll),
+        /// after the controls and their pages are built.
         /// </summary>
         private static FormParameter OpenOptionsDialog()
         {
@@ -294,17 +281,19 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The error bar (018's UcErrorBar) lists a simulation error as ErrorGen makes it, with
-        /// its image.
+        /// The error bar (018's UcErrorBar) lists a simulation error as ErrorGen makes it and a
+        /// simulation's information notice as ErrorController.ShowErrors hands it on (an off-grid
+        /// simulation's hours in battery preservation mode, ErrorType.Information), each with its image.
         /// </summary>
         [Fact]
         public void ErrorBarListsASimulationError()
         {
             using (var bar = new UcErrorBar())
             {
-                bar.SetErrorMessages(new System.Collections.Generic.List<BravoMex.PV.Models.OldModels.Error> { QuareTix.PV.Main.ErrorHandling.ErrorGen.SimulationError("no simulation") });
+                bar.SetErrorMessages(new System.Collections.Generic.List<BravoMex.PV.Models.OldModels.Error> { QuareTix.PV.Main.ErrorHandling.ErrorGen.SimulationError("no simulation"), new BravoMex.PV.Models.OldModels.Error("12 h", BravoMex.PV.Models.OldModels.ErrorType.Information) });
 
                 Assert.NotNull(bar.DgvFehler.Rows[1].Cells[0].Value);
+                Assert.NotNull(bar.DgvFehler.Rows[2].Cells[0].Value);
             }
         }
     }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Models;
 using Xunit;
+using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Tests.Desktop
 {
@@ -93,24 +94,23 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The off-grid economy page (018's ucEconomyOffGrid) lists one price row per component of
-        /// an off-grid project in its grid; the grid allows adding rows ("Yes") but shows no empty
-        /// add-row that would take the place of the last component (the batteries).
+        /// an off-grid project in its grid, named by its plural label (PV inverters and batteries
+        /// included); the grid allows adding rows ("Yes") but shows no empty add-row that would
+        /// take the place of the last component (the batteries).
         /// </summary>
         [Fact]
         public void OffGridEconomyGridListsEveryComponent()
         {
             try
             {
-                var model = Project.ProjectFileTests.NewProject();
+                Project.ProjectFileTests.NewProject();
                 var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
                 QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
                 using (var page = new ucEconomyOffGrid("Economy"))
                 {
                     page.LoadPage();
                     var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(page, "ultraGrid1");
-                    var table = Field<System.Data.DataTable>(page, "dataGrid");
-                    Assert.Equal(table.Rows.Cast<System.Data.DataRow>().Select(row => row[0]), grid.Rows.Select(row => row.Cells[0].Value));
-                    Assert.Equal(model.EconomyModel.Data.OffgridKomponente.Count, table.Rows.Count);
+                    Assert.Equal(new[] { Res.RS_Module, Res.RS_WechselrichterPlural, Res.RS_BatterieWRplural, Res.RS_Batterien }, grid.Rows.Select(row => row.Cells[0].Value));
                 }
             }
             finally

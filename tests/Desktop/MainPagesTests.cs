@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Desktop.WinForms;
@@ -8,11 +7,10 @@ using BravoMex.PV.Main.ProgramManagement;
 using QuareTix.PV.Main.ErrorHandling;
 using QuareTix.PV.Main.WorkflowManager;
 using Xunit;
-using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Tests.Desktop
 {
-    /// <summary>The main pages of the desktop program (018): the workflow between them, economy (see FormsTests for how pages are opened).</summary>
+    /// <summary>The main pages of the desktop program (018): the workflow between them, saving (see FormsTests for how pages are opened).</summary>
     [Collection("Project")]
     public class MainPagesTests
     {
@@ -57,34 +55,6 @@ namespace BravoMex.PV.Tests.Desktop
             {
                 ErrorController.Instance.ErrorBar = null;
                 ProgramManagement.Ini.GuiProperties.ShowPageChangeMessage = showMessage;
-                QuareTix.PV.Main.ProjectController.PMC = null;
-            }
-        }
-
-        /// <summary>
-        /// The off-grid economy page (018's ucEconomyOffGrid) of a new off-grid project: its cost
-        /// table names each component the price list holds by its plural label, the PV inverters
-        /// and batteries included.
-        /// </summary>
-        [Fact]
-        public void OffGridEconomyPageNamesEveryComponentOfThePriceList()
-        {
-            try
-            {
-                Project.ProjectFileTests.NewProject();
-                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
-                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
-                using (var page = new ucEconomyOffGrid("Economy"))
-                {
-                    page.LoadPage();
-
-                    var table = (DataTable)typeof(ucEconomyOffGrid).GetField("dataGrid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-                    Assert.Equal(new[] { Res.RS_Module, Res.RS_WechselrichterPlural, Res.RS_BatterieWRplural, Res.RS_Batterien },
-                        table.Rows.Cast<DataRow>().Select(row => row[0]));
-                }
-            }
-            finally
-            {
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }

@@ -225,21 +225,5 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
-
-        /// <summary>
-        /// The error bar shows a simulation's information notice as ErrorController.ShowErrors
-        /// hands it on (an off-grid simulation's hours in battery preservation mode, of
-        /// ErrorType.Information) with the information image.
-        /// </summary>
-        [Fact]
-        public void ErrorBarShowsASimulationInformationNotice()
-        {
-            using (var bar = new UcErrorBar())
-            {
-                bar.SetErrorMessages(new System.Collections.Generic.List<BravoMex.PV.Models.OldModels.Error> { new BravoMex.PV.Models.OldModels.Error("12 h", BravoMex.PV.Models.OldModels.ErrorType.Information) });
-
-                Assert.NotNull(bar.DgvFehler.Rows[1].Cells[0].Value);
-            }
-        }
     }
 }
