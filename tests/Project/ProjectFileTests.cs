@@ -109,30 +109,9 @@ namespace BravoMex.PV.Tests.Project
 
         /// <summary>
         /// A project file from before the economy JSON keeps its tariffs in a tariff XML, whose
-        /// values are looked up by element name.
-        /// </summary>
-        [Fact]
-        public void OlderFilesTariffIsRead()
-        {
-            try
-            {
-                NewProject();
-                var path = Path.Combine(Path.GetTempPath(), "bravomex-test-tariff.xml");
-                File.WriteAllText(path, "<Tariffs><DemandTariffModel><Data><Name>Old tariff</Name></Data></DemandTariffModel><ProductionTariffModel /></Tariffs>");
-
-                typeof(Load).GetMethod("LoadOldTariffs", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path, 6 });
-
-                Assert.Equal("Old tariff", ProjectController.ProjectModel.EconomyModel.Data.DemandTariffModel.Data.Name);
-            }
-            finally
-            {
-                ProjectController.PMC = null;
-            }
-        }
-
-        /// <summary>
-        /// Each tariff of an older tariff XML is read from its own element: a project's several
-        /// production tariffs keep their own names and feed-in range values.
+        /// values are looked up by element name, each tariff from its own element: the demand
+        /// tariff and a project's several production tariffs keep their own names and feed-in
+        /// range values.
         /// </summary>
         [Fact]
         public void OlderFilesTariffsAreReadEachFromItsOwnElement()
@@ -141,11 +120,12 @@ namespace BravoMex.PV.Tests.Project
             {
                 NewProject();
                 var path = Path.Combine(Path.GetTempPath(), "bravomex-test-tariffs.xml");
-                File.WriteAllText(path, "<Tariffs><ProductionTariffModel><Data><Name>First</Name><FeedInTariff><RangeValues><Value>8</Value></RangeValues></FeedInTariff></Data></ProductionTariffModel>"
+                File.WriteAllText(path, "<Tariffs><DemandTariffModel><Data><Name>Old tariff</Name></Data></DemandTariffModel><ProductionTariffModel><Data><Name>First</Name><FeedInTariff><RangeValues><Value>8</Value></RangeValues></FeedInTariff></Data></ProductionTariffModel>"
                     + "<ProductionTariffModel><Data><Name>Second</Name><FeedInTariff><RangeValues><Value>7</Value></RangeValues><RangeValues><Value>6</Value></RangeValues></FeedInTariff></Data></ProductionTariffModel></Tariffs>");
 
                 typeof(Load).GetMethod("LoadOldTariffs", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { path, 6 });
 
+                Assert.Equal("Old tariff", ProjectController.ProjectModel.EconomyModel.Data.DemandTariffModel.Data.Name);
                 var tariffs = ProjectController.ProjectModel.EconomyModel.Data.ProductionTariffList.ProductionTariffModels;
                 Assert.Equal(new[] { "First", "Second" }, tariffs.Select(t => t.Data.Name));
                 Assert.Equal(new[] { "8", "7 6" }, tariffs.Select(t => string.Join(" ", t.Data.FeedInTariff.RangeValues.Select(r => r.Value))));

@@ -75,34 +75,11 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
-        /// The 3D modules of a module area (027 GetPvModulIndicesForRefModule) are looked up in the
-        /// shading model's substrings under the keys the shading model gives them
-        /// (Visual3DShadingModel, "system_inverter_mpp_string_substring"), so the area's diffuse
-        /// shading can be averaged over its modules, as the 3D page does.
-        /// </summary>
-        [Fact]
-        public void AreaFindsItsModulesInThe3DShadingModel()
-        {
-            var area = new ModuleAreaModel(Guid.NewGuid(), "A");
-            var wr = new WrModel();
-            wr.Data.ListOfMppTrackers.Add(new MPPTrackerConfiguration(1, 2, area.Data.Id, wr.Data.InverterConfigurationGuid));
-            var shading = new Visual3DShadingModel();
-            var inverter = shading.NewInverterSystem().NewInverter();
-            inverter.Data.ConnectedModelInv = wr;
-            inverter.NewMPP().NewStr().Data.Substrings.Add(new Visual3DShadingConfigurationSubstringModel { Data = { ModuleAreaId = area.Data.Id, PVModuleIndices = { 1, 2 } } });
-            var diffuse = new List<double> { 0.5, 0.1, 0.3 };
-
-            var modules = QuareTix.PV.Plantbuilder.MainPlantBuilder.GetPvModulIndicesForRefModule(area, shading.GetPvSystemsForDiffuse(diffuse), null, shading);
-
-            Assert.Equal(new[] { 1, 2 }, modules);
-            Assert.Equal(0.2, QuareTix.PV.Plantbuilder.MainPlantBuilder.GetAverageOfDiffuseShadows(diffuse, modules), 6);
-        }
-
-        /// <summary>
         /// A tracker's parallel strings are each a string of the 3D shading model, so the diffuse
         /// layout (Visual3DShadingModel.GetPvSystemsForDiffuse) keys every one of them, as the
         /// direct-shading layout does: an area on one tracker of 2 strings finds the modules of
-        /// both.
+        /// both under the keys the shading model gives them (027 GetPvModulIndicesForRefModule,
+        /// "system_inverter_mpp_string_substring"), so its diffuse shading is averaged over them.
         /// </summary>
         [Fact]
         public void AreaFindsTheModulesOfEveryParallelStringInThe3DShadingModel()
@@ -116,10 +93,12 @@ namespace BravoMex.PV.Tests.Project
             var mpp = inverter.NewMPP();
             mpp.NewStr().Data.Substrings.Add(new Visual3DShadingConfigurationSubstringModel { Data = { ModuleAreaId = area.Data.Id, PVModuleIndices = { 0, 1 } } });
             mpp.NewStr().Data.Substrings.Add(new Visual3DShadingConfigurationSubstringModel { Data = { ModuleAreaId = area.Data.Id, PVModuleIndices = { 2, 3 } } });
+            var diffuse = new List<double> { 0.1, 0.2, 0.3, 0.4 };
 
-            var modules = QuareTix.PV.Plantbuilder.MainPlantBuilder.GetPvModulIndicesForRefModule(area, shading.GetPvSystemsForDiffuse(new List<double> { 0.1, 0.2, 0.3, 0.4 }), null, shading);
+            var modules = QuareTix.PV.Plantbuilder.MainPlantBuilder.GetPvModulIndicesForRefModule(area, shading.GetPvSystemsForDiffuse(diffuse), null, shading);
 
             Assert.Equal(new[] { 0, 1, 2, 3 }, modules);
+            Assert.Equal(0.25, QuareTix.PV.Plantbuilder.MainPlantBuilder.GetAverageOfDiffuseShadows(diffuse, modules), 6);
         }
     }
 }

@@ -22,32 +22,13 @@ namespace BravoMex.PV.Tests.ResultLogger
             Directory.Delete(_root, true);
         }
 
+        /// <summary>
+        /// The runs write their numbers in the German culture, and each value is matched by its
+        /// whole name: "Ertrag" takes folder one's "Ertrag" line, not the later line whose name
+        /// holds it; a difference of 1 kWh, 0,5 % of 200,5, is the gold band (0.1 to 1 %).
+        /// </summary>
         [Fact]
         public void SaveAndCompare_ShowsBothFoldersValuesAndMarksMissingOnes()
-        {
-            File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
-            var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
-            logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
-            SaveResults(logger, "a", "Ertrag;200;kWh");
-            SaveResults(logger, "b", "Ertrag;199;kWh", "Verlust;5;%");
-
-            var form = logger.formresultLogger;
-            form.Show();
-            form.comboBoxWert1.SelectedItem = "a";
-            form.comboBoxWert2.SelectedItem = "b";
-            form.checkedListBoxProj.SetItemChecked(0, true);
-            form.buttonVergleichen.PerformClick();
-
-            var found = form.listView1.Items[1];
-            Assert.Equal(new[] { "Ertrag", "kWh", "200", "199" }, new[] { found.SubItems[0].Text, found.SubItems[1].Text, found.SubItems[2].Text, found.SubItems[3].Text });
-            Assert.Equal(Color.Gold, found.BackColor);
-            Assert.Equal("error", form.listView1.Items[2].SubItems[2].Text);
-            Assert.False(Directory.Exists(logger.DirTempResults));
-            form.Dispose();
-        }
-
-        [Fact]
-        public void Compare_ReadsTheNumbersInTheGermanCultureTheRunsWriteThem()
         {
             var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = new CultureInfo("de-DE");
@@ -56,8 +37,8 @@ namespace BravoMex.PV.Tests.ResultLogger
                 File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
                 var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
                 logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
-                SaveResults(logger, "a", "Ertrag;200,5;kWh");
-                SaveResults(logger, "b", "Ertrag;199,5;kWh");
+                SaveResults(logger, "a", "Ertrag;200,5;kWh", "Ertragsminderung;3;%");
+                SaveResults(logger, "b", "Ertrag;199,5;kWh", "Ertragsminderung;3;%", "Verlust;5;%");
 
                 var form = logger.formresultLogger;
                 form.Show();
@@ -66,36 +47,17 @@ namespace BravoMex.PV.Tests.ResultLogger
                 form.checkedListBoxProj.SetItemChecked(0, true);
                 form.buttonVergleichen.PerformClick();
 
-                // A difference of 1 kWh, 0,5 % of 200,5: the gold band (0.1 to 1 %).
                 var found = form.listView1.Items[1];
-                Assert.Equal(("-1", Color.Gold), (found.SubItems[4].Text, found.BackColor));
+                Assert.Equal(new[] { "Ertrag", "kWh", "200,5", "199,5", "-1" }, new[] { found.SubItems[0].Text, found.SubItems[1].Text, found.SubItems[2].Text, found.SubItems[3].Text, found.SubItems[4].Text });
+                Assert.Equal(Color.Gold, found.BackColor);
+                Assert.Equal("error", form.listView1.Items[3].SubItems[2].Text);
+                Assert.False(Directory.Exists(logger.DirTempResults));
                 form.Dispose();
             }
             finally
             {
                 CultureInfo.CurrentCulture = culture;
             }
-        }
-
-        [Fact]
-        public void Compare_MatchesEachValueByItsWholeName()
-        {
-            File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
-            var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
-            logger.InitResultLogger(true, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
-            SaveResults(logger, "a", "Ertrag;200;kWh", "Ertragsminderung;3;%");
-            SaveResults(logger, "b", "Ertrag;200;kWh", "Ertragsminderung;3;%");
-
-            var form = logger.formresultLogger;
-            form.Show();
-            form.comboBoxWert1.SelectedItem = "a";
-            form.comboBoxWert2.SelectedItem = "b";
-            form.checkedListBoxProj.SetItemChecked(0, true);
-            form.buttonVergleichen.PerformClick();
-
-            // "Ertrag" takes folder one's "Ertrag" line, not the later line whose name holds it.
-            Assert.Equal("200", form.listView1.Items[1].SubItems[2].Text);
-            form.Dispose();
         }
 
         private static void SaveResults(BravoMex.PV.Internal.ResultLogger.ResultLogger logger, string folder, params string[] lines)
