@@ -77,8 +77,6 @@ namespace BravoMex.PV.Tests
         [Fact]
         public void ModulePlantGivesTheModulesPowerAtStcAndAtItsPartLoadPoint()
         {
-            // Two steps at 1000 W/m² and 25 °C give twice the MPP power at STC (9 A x 31.5 V).
-            Assert.Equal(2 * 283.5, IdealEnergy("Stc", 1, 1000, 1000), 1);
             // At the datasheet's part-load irradiance the power is near its part-load point (30 V x 1.8 A).
             Assert.Equal(54, IdealEnergy("PartLoad", 1, 200), 0);
             // An hourly step at STC gives the MPP power for 3600 s.

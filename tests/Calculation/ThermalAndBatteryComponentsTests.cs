@@ -136,25 +136,15 @@ namespace BravoMex.PV.Tests
                 }) + Meter(name + "E");
             string Wire(string name) => Conn(name + "P.Out_Vorgabe", name + ".in_batteriepower") + Conn(name + ".out_PBat", name + "E.In");
 
-            // 16 LiFePO4 cells of 3.2 V and 100 Ah hold 5120 Wh; the run starts full (SOC 0.9).
-            Run(Battery("Charge", "1000") + Battery("Discharge", "-1000"), Wire("Charge") + Wire("Discharge"));
+            // 16 LiFePO4 cells of 3.2 V and 100 Ah hold 5120 Wh; the run starts full (SOC 0.9). The
+            // full battery's cycle load is logged, as the results manager does: it has a value in
+            // steps without discharge, so the run completes.
+            Run(Battery("Charge", "1000") + Battery("Discharge", "-1000"), Wire("Charge") + Wire("Discharge"), "Charge.Zyklenbelastung");
             var t = EnergyMeter.Totals;
 
             Assert.Equal(0, t["ChargeE"], 6);
             // From SOC 0.9 down to 1 - 0.8 = 0.2: 0.7 * 5120 Wh leave in 24 hourly steps.
             Assert.Equal(-0.7 * 5120, t["DischargeE"], 3);
-        }
-
-        [Fact]
-        public void LithiumBatteryCycleLoadLoggedAsTheResultsManagerDoesHasAValueInStepsWithoutDischarge()
-        {
-            // The results manager logs the battery's cycle load; a full battery offered charge
-            // discharges in no step, and the run must still complete.
-            Run(Comp("KonstanteVorgabe", "P", new Dictionary<string, string> { ["Wert"] = "1000" }) +
-                Comp("LiIonBatterie", "Bat", new Dictionary<string, string> { ["Ah"] = "100", ["DOD_max"] = "0.8", ["SOC_max"] = "0.9", ["cellcount_in_series"] = "16", ["cellcount_in_parallel"] = "1" }) + Meter("BatE"),
-                Conn("P.Out_Vorgabe", "Bat.in_batteriepower") + Conn("Bat.out_PBat", "BatE.In"), "Bat.Zyklenbelastung");
-
-            Assert.Equal(0, EnergyMeter.Totals["BatE"], 6);
         }
 
         [Fact]

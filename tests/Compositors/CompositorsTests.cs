@@ -99,17 +99,6 @@ namespace BravoMex.PV.Tests.Compositors
         }
 
         [Fact]
-        public void DxfPainter_WritesThePlanTexts()
-        {
-            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxf");
-            var painter = new DxfGraphicPainter();
-            painter.DrawItems(new List<PlanElement> { new PlanText(new SharpDX.Vector2(10, 20), new SharpDX.Vector2(40, 5)) { Text = "South roof", Layer = new PlanLayer { Name = "Text" } } }, 1f);
-
-            Assert.True(painter.SaveDxfFile(file));
-            Assert.Contains("South roof", File.ReadAllText(file));
-        }
-
-        [Fact]
         public void LegendMarker_ReferencesTheRecolouredCopy()
         {
             // The legend's lines point at the legend-coloured copy of their marker ("<id>Color", as

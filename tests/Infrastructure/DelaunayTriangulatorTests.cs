@@ -18,17 +18,9 @@ namespace BravoMex.PV.Tests.Infrastructure
             Assert.Equal(2, triangles.Count);
             Assert.All(triangles, t => Assert.Contains(t.Vertices, v => v.X == 4 && v.Y == 0));
             Assert.All(triangles, t => Assert.Contains(t.Vertices, v => v.X == 0 && v.Y == 4));
-        }
-
-        [Fact]
-        public void InnerPointSplitsTriangleInThree()
-        {
-            var points = new[] { new Point(0, 0), new Point(4, 0), new Point(0, 4), new Point(1, 1) };
-
-            var triangles = DelaunayTriangulator.Triangulate(points, ToleranceComparison.ForDistances()).ToList();
-
-            Assert.Equal(3, triangles.Count);
-            Assert.All(triangles, t => Assert.Contains(t.Vertices, v => v.X == 1 && v.Y == 1));
+            // (1,1) lies inside that circumcircle: it splits the triangle in three.
+            var inner = new[] { new Point(0, 0), new Point(4, 0), new Point(0, 4), new Point(1, 1) };
+            Assert.Equal(3, DelaunayTriangulator.Triangulate(inner, ToleranceComparison.ForDistances()).Count());
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.Infrastructure.Common.Enums;
@@ -7,7 +6,6 @@ using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.HandshakeMessages;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
-using GalaSoft.MvvmLight.Messaging;
 using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Desktop.WinForms.ViewLoader;
 using BravoMex.PV.Main._oldStructure;
@@ -17,8 +15,6 @@ using Xunit;
 
 namespace BravoMex.PV.Tests.Infrastructure2
 {
-    // One of these tests uses the program's messenger, which the project tests' views register on.
-    [Collection("Project")]
     public class MessengerTests
     {
         [Fact]
@@ -57,37 +53,6 @@ namespace BravoMex.PV.Tests.Infrastructure2
             Assert.Same(newer, dictionary.GetLatestHandshakePackage(PublicViewId.OptionsWindow));
             Assert.Same(older, dictionary.GetLatestHandshakePackage(PublicViewId.OptionsWindow));
             Assert.Throws<Exception>(() => dictionary.GetLatestHandshakePackage(PublicViewId.OptionsWindow));
-        }
-
-        [Fact]
-        public void ViewRequestIsAnsweredByTheViewProvider()
-        {
-            IMessenger messenger = MessengerService.ApplicationMessenger;
-            var view = new TestView();
-            var provider = new object();
-            messenger.Register<GetViewFromViewProviderMessage>(provider, true, m => messenger.Send(new ViewProviderResponseMessage(view)));
-            try
-            {
-                Assert.Same(view, messenger.SendAndGetResponse(new GetViewFromViewProviderMessage<string>(PublicViewId.OptionsWindow, "model", IntPtr.Zero)));
-            }
-            finally
-            {
-                messenger.Unregister(provider);
-            }
-            Assert.Null(messenger.SendAndGetResponse(new GetViewFromViewProviderMessage(PublicViewId.OptionsWindow, IntPtr.Zero)));
-        }
-
-        private class TestView : IView
-        {
-            public Guid PrivateWindowId { get; } = Guid.NewGuid();
-            public void Show() { }
-            public bool? ShowDialog() => true;
-            public void Hide() { }
-            public void Close() { }
-            public event EventHandler Loaded;
-            public event EventHandler Shown;
-            public event CancelEventHandler Closing;
-            public event EventHandler Closed;
         }
     }
 

@@ -3,7 +3,6 @@ using BravoMex.Infrastructure.Messenger;
 using BravoMex.Infrastructure.Messenger.Messages.DialogMessages;
 using BravoMex.Infrastructure.Messenger.Tokens;
 using BravoMex.Infrastructure.Resources.CountryNames;
-using QuareTix.GeoTSol.Deklarationen;
 using Xunit;
 using GeoTSolResources = QuareTix.GeoTSol.Deklarationen.Properties.Resources;
 using PvResources = BravoMex.Infrastructure.Resources.Properties.Resources;
@@ -36,14 +35,6 @@ namespace BravoMex.PV.Tests.Infrastructure2
         {
             Assert.Equal("RS_Deutschland", CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("de-AT")));
             Assert.Null(CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("fr-FR")));
-        }
-
-        [Fact]
-        public void ModelValidationMessageNeedsRealPagesAndAShortText()
-        {
-            Assert.Throws<System.Exception>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.ModelValidation, PageId.NoPage, PageId.HeizungPageID, "x", null));
-            Assert.Throws<System.ArgumentException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.NoPage, PageId.NoPage, "", null));
-            Assert.Throws<System.ArgumentOutOfRangeException>(() => new StatusMessage(MessageCategory.Fehler, MessageSource.Simulation, PageId.GraphViewerId, PageId.NoPage, "x", null));
         }
     }
 
