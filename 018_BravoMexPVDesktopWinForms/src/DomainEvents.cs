@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace BravoMex.PV.Desktop.WinForms
 {
     /// <summary>
-    /// Events of the program's domain: the handlers registered for an event type are called when
-    /// an event of that type is raised.
+    /// Events of the program's domain: the handlers registered for an event type (the built
+    /// program raises none).
     /// </summary>
     public static class DomainEvents
     {
@@ -14,14 +14,6 @@ namespace BravoMex.PV.Desktop.WinForms
         public static void Register<T>(Action<T> callback)
         {
             handlers.Add(callback);
-        }
-
-        public static void Raise<T>(T args)
-        {
-            foreach (var handler in handlers.ToArray())
-            {
-                (handler as Action<T>)?.Invoke(args);
-            }
         }
     }
 

@@ -132,10 +132,6 @@ namespace BravoMex.Simulation.Core
         {
         }
 
-        public ParameterArray(SubComponent c, string n) : this(c, n, Contexts.Unspecific)
-        {
-        }
-
         public ParameterArray(Component c, string n, ContextType contextType) : base(c, n)
         {
             // setValue always replaces this empty array. It only ensures the field is never null.

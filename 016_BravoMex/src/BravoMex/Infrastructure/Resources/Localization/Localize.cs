@@ -2,7 +2,7 @@ namespace BravoMex.Infrastructure.Resources.Localization
 {
     /// <summary>
     /// Localized names that are used as identifiers rather than shown as text: file names of
-    /// generated report images and ids of SVG plan elements. Each value is its own name.
+    /// generated report images. Each value is its own name.
     /// </summary>
     public static class Localize
     {
@@ -11,11 +11,6 @@ namespace BravoMex.Infrastructure.Resources.Localization
             public static string TH_Name_WiringDiagram => nameof(TH_Name_WiringDiagram);
             public static string TH_Name_SitePlan => nameof(TH_Name_SitePlan);
             public static string TH_Name_EnergyFlow => nameof(TH_Name_EnergyFlow);
-        }
-
-        public static class Plans
-        {
-            public static string ParallelConnectorGroupId => nameof(ParallelConnectorGroupId);
         }
     }
 }

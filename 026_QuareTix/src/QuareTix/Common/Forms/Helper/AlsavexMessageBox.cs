@@ -56,19 +56,9 @@ namespace QuareTix.Common.Forms.Helper
             return Show(null, text, caption, buttons, icon);
         }
 
-        public static DialogResult Show(IWin32Window owner, string text)
-        {
-            return Show(owner, text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None);
-        }
-
         public static DialogResult Show(IWin32Window owner, string text, string caption)
         {
             return Show(owner, text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return Show(owner, text, caption, buttons, MessageBoxIcon.None);
         }
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -340,8 +340,6 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
         [NotNull]
         string EnevFilePath { get; }
         [NotNull]
-        string MeteoDbPath { get; }
-        [NotNull]
         string ApplicationDataFolderPath { get; }
         [NotNull]
         string IniRoot { get; }
