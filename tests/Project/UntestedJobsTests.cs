@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using BravoMex.PV.Main.Controller;
+using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Models;
+using QuareTix.PV.Main;
+using QuareTix.PV.Main.DB;
+using Xunit;
+using Res = BravoMex.Infrastructure.Resources.Properties.Resources;
+
+namespace BravoMex.PV.Tests.Project
+{
+    /// <summary>Jobs of the main library's controllers (025) that no other test reaches.</summary>
+    [Collection("Project")]
+    public class UntestedJobsTests
+    {
+        /// <summary>
+        /// The wiring table's inverter list (DatabaseWrapper.GetInvertersByCompanyIdAndFilter, as
+        /// 018's ucVerschaltungsTabelle calls it) lists the company's inverters from the product
+        /// database and marks one whose rated AC power is above what the generator allows
+        /// (DatabaseProductConstraintsController): the 5 kW inverter for a single 400 W module.
+        /// </summary>
+        [Fact]
+        public void InverterListMarksAnInverterTooLargeForTheGenerator()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                model.PvGeneratorModel.Data.ModuleAreaList[0].Data.ModulanzahlDirekteEingabe.Value = 1;
+                var inverter = ProjectController.GetDefaultDatabaseEntry<ProductsPVInverter>();
+
+                var items = new DatabaseWrapper().GetInvertersByCompanyIdAndFilter(inverter.Company.Id, false, model.PvGeneratorModel.Data.ModuleAreaList);
+
+                Assert.Equal(Res.RS_NennleistungGroesserGeneratorleistung + "\n", items.Single(item => item.Id == inverter.Id).FilterText);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The diagram editor's line chart (DiagrammeditorController.CreateLineDiagramm, as 018's
+        /// ucGrafikAusgabe calls it) takes the chosen curve's hourly values from the results file
+        /// for the chosen hours, each at the start of its hour, and names the curve in the legend.
+        /// </summary>
+        [Fact]
+        public void LineChartTakesTheChosenCurvesHourlyValuesFromTheResultsFile()
+        {
+            var map = ResultsToFileWriteController.LogNameToSignalMap;
+            try
+            {
+                ProjectFileTests.NewProject();
+                ResultsToFileWriteController.LogNameToSignalMap = new Dictionary<string, string> { { "P", "Line test [kW]" } };
+                File.WriteAllLines(ProgramManagement.Paths.SimResultsHourlyPath, new[] { "t;P", "s;kW" }
+                    .Concat(Enumerable.Range(1, 48).Select(h => $"{h * 3600};{h}")));
+                var from = new DateTime(2014, 1, 2);
+                var editor = new DiagrammeditorController { Von_Liniendiagramm = from, Bis_Liniendiagramm = from.AddHours(3) };
+                editor.SelectedCurves_Liniendiagramm.Add(new KeyAndSeries { Key = "P", Series = new QuareTix.PV.Main.GUI.SeriesUnitInfo("Line test [kW]") });
+
+                var chart = editor.CreateLineDiagramm();
+
+                Assert.Equal(new object[] { from, from.AddHours(1), from.AddHours(2) }, chart.DataXY[0].Values.Keys);
+                Assert.Equal(new[] { 25.0, 26, 27 }, chart.DataXY[0].Values.Values);
+                Assert.Equal($"Line test ({Res.RPC_Power})", chart.Legende.Single());
+            }
+            finally
+            {
+                ResultsToFileWriteController.LogNameToSignalMap = map;
+                File.Delete(ProgramManagement.Paths.SimResultsHourlyPath);
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The welcome page's news (RssFeedToHtml, with the feed address 018's ucWelcomePicture
+        /// makes) read from the feed server, here a listener on this machine: a news item of
+        /// today is shown highlighted with its title and text.
+        /// </summary>
+        [Fact]
+        public void WelcomePageShowsTheNewsOfTheFeed()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://localhost:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            using (var server = new HttpListener())
+            using (var label = new Infragistics.Win.FormattedLinkLabel.UltraFormattedLinkLabel())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("<rss version=\"2.0\"><channel><title>News</title><item><title>New modules</title><link>http://localhost/</link>" +
+                        $"<description>Ten more.&lt;p&gt;See there.</description><guid>1</guid><pubDate>{DateTime.Now:R}</pubDate></item></channel></rss>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                new RssFeedToHtml(url + "rss?version=1", "News", label).ConvertToHtml();
+                for (int i = 0; i < 200 && label.Value == null; i++) Thread.Sleep(50);
+
+                Assert.Contains("<strong><li>New modules</strong><br/>Ten more.<br/>See there.</li>", (string)label.Value);
+            }
+        }
+
+        /// <summary>
+        /// At a start with a user consumption database, the program checks its version
+        /// (DatabaseChecker.DatabaseHasAllowedVersion against the version it expects) before it
+        /// keeps it; the shipped database, which a first start copies there, passes.
+        /// </summary>
+        [Fact]
+        public void ShippedConsumptionDatabaseHasTheVersionTheProgramExpects()
+        {
+            Assert.True(new DatabaseChecker().DatabaseHasAllowedVersion(ProgramManagement.Paths.DbConsumptionConfigPath, ProgramManagement.AppInfo.DbVersionConsumption));
+        }
+
+        /// <summary>
+        /// The products in use (ProjectController.GetAllUsedProductsTariffsAndCompanies, which the
+        /// database's delete checks to refuse deleting them) are the project's products, tariffs
+        /// and their companies: the new project's module and its company among them.
+        /// </summary>
+        [Fact]
+        public void ProductsInUseAreTheProjectsProductsAndTheirCompanies()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var module = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data;
+
+                var used = ProjectController.GetAllUsedProductsTariffsAndCompanies().Select(entry => entry.Id).ToList();
+
+                Assert.Contains(module.Id, used);
+                Assert.Contains(module.Company.Id, used);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+    }
+}
