@@ -69,6 +69,8 @@ namespace QuareTix.PV.Main.Updater
             {
                 _updateInfo.Result = UpdateResult.UD_NoServerConnection;
                 _updateInfo.ExceptionMsg = e.Message;
+                // UpdatePresenter shows a failed check's MessageUrl as its error text.
+                _updateInfo.MessageUrl = e.Message;
             }
 
             return _updateInfo;

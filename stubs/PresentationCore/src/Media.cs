@@ -46,6 +46,8 @@ namespace System.Windows
     }
 
     public enum TextDataFormat { }
+
+    public class UIElement { public bool IsVisible => false; }
 }
 
 namespace System.Windows.Media.Imaging

@@ -22,13 +22,14 @@ namespace System.Windows
 {
     public class FrameworkElement { }
     public class Window : FrameworkElement { }
-    public class WindowCollection { }
+    public class WindowCollection { public System.Collections.IEnumerator GetEnumerator() { yield break; } }
     public class Application
     {
         // MainPresenter makes one Application when none is current (018's MainPresenter).
         public Application() { Current = this; }
         public static Application Current { get; private set; }
         public ShutdownMode ShutdownMode { get; set; }
+        public WindowCollection Windows { get; } = new WindowCollection();
     }
     public class ComponentResourceKey { }
     public class FrameworkPropertyMetadata { }

@@ -17,11 +17,9 @@ namespace BravoMex.PV.Main.Mantis
         // -------------------------------------------------------------------------------------
         public MantisRestHelper()
         {
-            // Shared by every request, so all bodies go out as application/json.
-            _headers = new List<KeyValuePair<string, string>>
-            {
-                new System.Collections.Generic.KeyValuePair<string, string>("content-type", "application/json")
-            };
+            // Shared by every request. The bodies go out as application/json through RestClient's
+            // ContentType: HttpClient refuses content-type as a request header.
+            _headers = new List<KeyValuePair<string, string>>();
         }
         // -------------------------------------------------------------------------------------
         public string AddAttachment(int mantisIssueId, Attachment attachment)

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using BravoMex.PV.Main.Controller;
+using BravoMex.PV.Main.Mantis;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Project
+{
+    /// <summary>
+    /// The program's mail sending, its error report and its update check, against a server on this machine that the
+    /// setting BravoMexServerHost names.
+    /// </summary>
+    [Collection("Project")]
+    public class MailAndReportsTests
+    {
+        [Fact]
+        public void MailGoesToTheMessagingService()
+        {
+            var received = Serve((path, body) => "{\"Success\":true}", () =>
+                Assert.True(SendMailController.SendEmailAsync("user@example.org", "Your user ids", "<p>ids</p>", null, true).Result));
+
+            var request = Assert.Single(received);
+            Assert.Equal("/api/messages/send", request.Key);
+            Assert.Contains("\"Recipients\":[\"user@example.org\"]", request.Value);
+            Assert.Contains("\"Subject\":\"Your user ids\"", request.Value);
+        }
+
+        /// <summary>
+        /// An error report (MantisReporter) files the issue with the exception and tells the chat
+        /// its id and the user's description.
+        /// </summary>
+        [Fact]
+        public void ErrorReportFilesAnIssueAndTellsTheChat()
+        {
+            var issue = new Issue(new InvalidOperationException("broken"), Issue.SeverityType.Minor) { UserProblemDescription = "it broke" };
+
+            var received = Serve((path, body) => path == "/api/rest/issues" ? "{\"issue\":{\"id\":42}}" : "", () =>
+            {
+                MantisReporter.SubmitMantisReportAsync(issue, false, false);
+                MantisReporter.WaitForPendingSubmits(10000);
+            });
+
+            Assert.Equal(new[] { "/api/rest/issues", "/hooks/NEW_WEBHOOK_ID_PLACEHOLDER" }, received.Select(r => r.Key));
+            Assert.Contains("broken", received[0].Value);
+            Assert.Contains("\"title\":\"42\"", received[1].Value);
+            Assert.Contains("it broke", received[1].Value);
+        }
+
+        /// <summary>
+        /// The update service (SOAP) reports a new release: the update dialog is offered (and
+        /// cancelled here, so nothing is downloaded).
+        /// </summary>
+        [Fact]
+        public void UpdateCheckOffersANewReleaseTheServiceReports()
+        {
+            const string answer = "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><CheckUpdatesAvaibilityResponse xmlns=\"http://tempuri.org/\">" +
+                "<CheckUpdatesAvaibilityResult xmlns:a=\"http://schemas.datacontract.org/2004/07/LicenseManagement.Server\"><a:NewRelease>true</a:NewRelease>" +
+                "<a:ReleaseUrl>http://localhost/setup_12_0.exe</a:ReleaseUrl></CheckUpdatesAvaibilityResult></CheckUpdatesAvaibilityResponse></s:Body></s:Envelope>";
+            string offered = null;
+            var received = Serve((path, body) => answer, () =>
+            {
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<Form>().LastOrDefault();
+                        if (dialog == null) return;
+                        offered = dialog.Name;
+                        dialog.Close();
+                    };
+                    closer.Start();
+                    new BravoMex.PV.Desktop.WinForms.ViewLoader.PVDBViewLoader().UpdateProgram(true);
+                }
+            });
+
+            Assert.Contains($"<programmVersion>{BravoMex.PV.Main.ProgramManagement.ProgramManagement.AppInfo.ProgrammVersion}</programmVersion>", Assert.Single(received).Value);
+            Assert.Equal("FormUpdateDialog", offered);
+        }
+
+        /// <summary>
+        /// A check the update service does not answer fails with the error text in MessageUrl,
+        /// which UpdatePresenter shows for a failed check.
+        /// </summary>
+        [Fact]
+        public void FailedUpdateCheckCarriesTheErrorTextThePresenterShows()
+        {
+            QuareTix.PV.Main.Updater.UpdateInfo info = null;
+            Serve((path, body) => "", () => info = new QuareTix.PV.Main.Updater.UpdaterWithWebClient(DateTime.Now, false).ReadUpdateInformation());
+
+            Assert.False(info.Success);
+            Assert.NotEmpty(info.MessageUrl);
+        }
+
+        /// <summary>
+        /// Runs the action with BravoMexServerHost pointing at a listener that answers each request
+        /// with the given text; returns the requests' paths and bodies in the order they came.
+        /// </summary>
+        private static List<KeyValuePair<string, string>> Serve(Func<string, string, string> answer, Action action)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var received = new ConcurrentQueue<KeyValuePair<string, string>>();
+            string previous = Environment.GetEnvironmentVariable("BravoMexServerHost");
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add($"http://localhost:{port}/");
+                server.Start();
+                Task.Run(() =>
+                {
+                    while (server.IsListening)
+                    {
+                        HttpListenerContext context;
+                        try { context = server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                        string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                        received.Enqueue(new KeyValuePair<string, string>(context.Request.Url.AbsolutePath, body));
+                        byte[] reply = Encoding.UTF8.GetBytes(answer(context.Request.Url.AbsolutePath, body));
+                        context.Response.ContentType = reply.Length > 0 && reply[0] == '<' ? "text/xml; charset=utf-8" : "application/json";
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                });
+                try
+                {
+                    Environment.SetEnvironmentVariable("BravoMexServerHost", $"http://localhost:{port}");
+                    action();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("BravoMexServerHost", previous);
+                    server.Stop();
+                }
+            }
+
+            return received.ToList();
+        }
+    }
+}
