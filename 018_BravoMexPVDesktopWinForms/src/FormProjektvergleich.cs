@@ -111,9 +111,9 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             string verzeichnis = _path.Text;
             _lbx1.Items.Clear();
-            // Only files with the .pvsol extension in this folder, not subfolders, are listed. An
+            // Only files with the project file extension in this folder, not subfolders, are listed. An
             // invalid or missing folder throws from Directory.GetFiles.
-            string[] dateien = Directory.GetFiles(verzeichnis, "*.pvsol");
+            string[] dateien = Directory.GetFiles(verzeichnis, "*." + SerializationManager.PVProjectExtension);
             foreach (string _dateiname in dateien)
             {
                 string namedieseNeu = Path.GetFileName(_dateiname);
