@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BravoMex.Thermie.DbAdmin;
@@ -43,6 +44,26 @@ namespace BravoMex.PV.Tests.DbAdmin
                 (imported.Id, imported.ProductType, imported.Manufacturer, imported.Name, imported.Data, imported.Modified));
         }
 
+        /// <summary>
+        /// "-d target -r source": the target becomes a copy of the source, with the target's user
+        /// defined products carried over; its own other products go, and the transfer file is removed.
+        /// </summary>
+        [Fact]
+        public void Replace_KeepsTheUserDefinedProductsOfTheReplacedDatabase()
+        {
+            string target = CreateDatabase("target.fdb");
+            string source = CreateDatabase("source.fdb");
+            Write(target, new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "My collector", UserDefined = true },
+                new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "Old collector" });
+            Write(source, new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "New collector" });
+
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", target, "-r", source })).Run();
+
+            Assert.Equal(new[] { "My collector", "New collector" }, Names(target));
+            Assert.Equal(new[] { "New collector" }, Names(source));
+            Assert.Equal(new[] { "source.fdb", "target.fdb" }, Directory.GetFiles(_folder).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
         [Theory]
         [InlineData(new[] { "-d", "a.fdb", "-e" }, "Unknown", "a.fdb", "")]
         [InlineData(new[] { "-m", "-d" }, "MigrateDatabase", "", "")]
@@ -79,6 +100,23 @@ namespace BravoMex.PV.Tests.DbAdmin
             database.Connect(string.Empty, path);
             new FbRepository(database).Save(products);
             database.Disconnect();
+        }
+
+        private static string[] Names(string path)
+        {
+            var database = new FbDatabase();
+            database.Connect(string.Empty, path);
+            var names = new List<string>();
+            using (var command = new FbCommand("SELECT NAME FROM PRODUCTS ORDER BY NAME", database.Connection))
+            using (FbDataReader reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    names.Add(reader.GetString(0));
+                }
+            }
+            database.Disconnect();
+            return names.ToArray();
         }
     }
 }
