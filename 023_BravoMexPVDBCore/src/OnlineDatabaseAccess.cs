@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Net.Http;
+using BravoMex.PV.DB.Core.Exceptions;
 using BravoMex.PV.DB.Access;
 using BravoMex.PV.DB.Access.Enums;
 using BravoMex.PV.Models;
@@ -59,7 +61,15 @@ namespace BravoMex.PV.DB.Core
         {
             var client = new RestClient(_dbApiUrl + path, verb) { PostData = postData };
             var headers = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Program-Version", _programVersion ?? "") };
-            return client.MakeRequest(null, headers, query);
+            try
+            {
+                return client.MakeRequest(null, headers, query);
+            }
+            catch (AggregateException ex) when (ex.InnerException is HttpRequestException)
+            {
+                // No server answered: DatabaseController then falls back to the offline database.
+                throw new OnlineDatabaseNotAvailableException(ex.InnerException.Message, ex.InnerException);
+            }
         }
 
         private TResult Get<TResult>(string path, List<KeyValuePair<string, string>> query = null)

@@ -13,6 +13,7 @@ using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement.Internal.Ini;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Tests.Project;
 using Newtonsoft.Json.Linq;
 using QuareTix.PV.Main;
@@ -138,6 +139,35 @@ namespace BravoMex.PV.Tests.DbCore
                     ProgramManagement.Ini.Db.Users.Remove("AAAAAAAA");
                     server.Stop();
                 }
+            }
+        }
+
+        /// <summary>
+        /// With no online database answering (a port on this machine nothing listens on), the
+        /// controller built as Database.Init builds it, with the program's wait window, falls back
+        /// to the offline database: the countries are the shipped sample rows.
+        /// </summary>
+        [Fact]
+        public void WithoutAnAnsweringOnlineDatabase_TheOfflineDatabaseAnswers()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://localhost:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            var controller = (DatabaseController)Activator.CreateInstance(typeof(DatabaseController), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { new DateTime(2030, 1, 1), url, ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, new FormPleaseWait("") }, null);
+            Database.Mode = DatabaseMode.Offline;
+            try
+            {
+                var offline = controller.GetCountries().Select(c => c.Name).ToList();
+                Database.Mode = DatabaseMode.Automatic;
+
+                Assert.NotEmpty(offline);
+                Assert.Equal(offline, controller.GetCountries().Select(c => c.Name));
+            }
+            finally
+            {
+                Database.Mode = DatabaseMode.Online;
             }
         }
 
