@@ -79,9 +79,10 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                             AlsavexMessageBox.Show(Properties.Resources.RS_KlimadatenKorruptImProjekt, Properties.Resources.RS_Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         SerializationError.Instance.SetMeteoFehler(Path.GetFileName(xmlMeteo));
-                        // Only the path changes here. meteoLocation still holds the location read
-                        // from the corrupt file.
+                        // The default file is set with its own location, as for a missing file
+                        // below, not with the corrupt file's place.
                         xmlMeteo = ProgramManagement.ProgramManagement.Paths.MeteoDefaultPath;
+                        meteoLocation = null;
                     }
                     else
                     {
