@@ -221,6 +221,12 @@ namespace BravoMex.PV.Desktop.WinForms
             tsbtnModuleAreaCreate.Click += btnNewArea_Click;
             tscmCopy.Click += mnuEinfügen_Click; // takes the losses (enables paste)
             tscmPaste.Click += mnuKopieren_Click; // puts the taken losses into the selected area
+            tsbtnModuleAreaCopy.Click += mnuEinfügen_Click;
+            tsbtnModuleAreaPaste.Click += mnuKopieren_Click;
+            tscmNeuCopy.Click += OnCopyModuleArea;
+            tsbtnModuleAreaDuplicate.Click += OnCopyModuleArea;
+            tscmDelete.Click += OnDeleteModuleArea;
+            tsbtnModuleAreaDelete.Click += OnDeleteModuleArea;
             tsbtnPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click;
             tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
             // (the backtracking box is display-only, disabled by ShowPvTracking: no handler)

@@ -1,0 +1,227 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Desktop.WinForms.Presenters;
+using BravoMex.PV.Models;
+using Infragistics.Win.UltraWinTree;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// The actions on the desktop program's (018) main pages: adding, removing and moving their
+    /// items and switching the system type (see FormsTests for how pages are opened).
+    /// </summary>
+    [Collection("Project")]
+    public class PageActionsTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>
+        /// The PV field page's "duplicate" button copies the selected module area with its inverter
+        /// wiring, and "delete" in the tree menu removes the area picked with its wiring (the two
+        /// were not wired to their handlers, so neither did anything).
+        /// </summary>
+        [Fact]
+        public void PvFieldPageDuplicatesAndDeletesAModuleAreaWithItsWiring()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var wirings = model.AllInverterModel.Data.Verschaltungen;
+                var first = areas[0];
+                using (var page = new ucPvField("PV field"))
+                {
+                    // the page's presenter and tree, as LoadPage makes them (the rest of it draws the
+                    // degradation chart, which needs the chart control's titles that Mono's chart lacks)
+                    Set(page, "_presenter", new PvFieldPresenter(page));
+                    page.LoadTreeview(first.Data.Id);
+                    var tree = Field<UltraTree>(page, "TvwModulFl");
+                    tree.Nodes[0].Selected = true;
+
+                    Field<ToolStripButton>(page, "tsbtnModuleAreaDuplicate").PerformClick();
+                    Assert.Equal(2, areas.Count);
+                    Assert.Equal(2, wirings.Count);
+
+                    tree.Nodes[1].Selected = true;
+                    Field<ToolStripMenuItem>(page, "tscmDelete").PerformClick();
+                    Assert.Same(first, areas.Single());
+                    Assert.Single(wirings);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The system page: choosing an off-grid system type in its type box makes the project an
+        /// off-grid one and drops the net metering consumption, which off-grid systems lack.
+        /// </summary>
+        [Fact]
+        public void SystemPageSwitchesTheProjectToTheChosenOffGridType()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var consumption = model.ConsumptionModel.Data.ConsumptionGroups[0].Data;
+                consumption.NetMeteringVerbrauch.Add(new NetMeteringConsumptionModel().Data);
+                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                // The shipped product database has no default battery: the off-grid cluster gets a lead-acid one.
+                model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucSystem("System"))
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+                    page.RegisterWorkflowController(new Workflow());
+                    try { page.LoadPage(); }
+                    catch (NullReferenceException) { } // Mono's ComboBox throws when the page's last box, the climate file's fast selection, is set to no country
+                    var types = Field<ComboBox>(page, "cboProjectType");
+
+                    types.SelectedItem = types.Items.Cast<SystemType>().Single(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+
+                    Assert.True(model.SystemTypeInfo.HasOffGrid);
+                    Assert.Empty(consumption.NetMeteringVerbrauch);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The clusters page's tool bar duplicates the selected cluster and deletes the selected
+        /// one: after deleting the first, the copy is left.
+        /// </summary>
+        [Fact]
+        public void ClustersPageDuplicatesAndDeletesTheSelectedCluster()
+        {
+            try
+            {
+                // an off-grid project as InfragisticsControlsTests makes it
+                var model = Project.ProjectFileTests.NewProject();
+                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                var clusters = model.ClusterConfigurationModel.Data.Clusters;
+                clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
+                using (var page = new ucClusters("Clusters"))
+                {
+                    page.LoadPage();
+                    var tree = Field<UltraTree>(page, "tvwMultiCluster");
+                    var first = clusters[0];
+                    tree.Nodes[0].Nodes[0].Selected = true;
+
+                    Field<ToolStripButton>(page, "tsiBatteryDupl").PerformClick();
+                    Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+                    var copy = clusters[1];
+                    tree.Nodes[0].Nodes[0].Selected = true;
+                    Field<ToolStripButton>(page, "tsiBatteryDel").PerformClick();
+
+                    Assert.Same(copy, clusters.Single());
+                    Assert.NotSame(first, copy);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A cable's protective device table (the cables page's ucCableSecurityDevices): "to the
+        /// top" moves the selected device first, in the order the plans and the cable page take.
+        /// </summary>
+        [Fact]
+        public void ProtectiveDeviceTableMovesTheSelectedDeviceToTheTop()
+        {
+            var devices = new[] { "A", "B", "C" }.Select(text => new SecurityDevice(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse) { InfoText = text }).ToList();
+            var presenter = new SecurityDevicePresenter(null, SecurityDeviceCategory.Dc, devices);
+            using (var host = new Form())
+            using (var table = new ucCableSecurityDevices(presenter, "DC"))
+            {
+                host.Controls.Add(table);
+                host.Show();
+                var grid = Field<DataGridView>(table, "dgvSecurityDevices");
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+
+                Field<Button>(table, "btnTop").PerformClick();
+
+                Assert.Equal(new[] { "C", "A", "B" }, presenter.GetSecurityDevices().Select(device => device.InfoText));
+            }
+        }
+
+        /// <summary>
+        /// The plans page's parts list: "new article" adds an editable line of the user's own after
+        /// the project's parts, and its delete cell removes it again.
+        /// </summary>
+        [Fact]
+        public void PlansPageAddsAndDeletesAnOwnPartsListLine()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage();
+                    var content = Field<ucPlanContent>(page, "myPlanPage");
+                    var table = Field<DataGridView>(content, "tableStueckliste");
+                    Call(content, "AddStuecklistenEntry_Click", null, EventArgs.Empty);
+                    int parts = model.StuecklistenModel.Liste.Count(entry => !entry.IsEigenerDatensatz);
+
+                    Assert.Equal(parts + 1, table.RowCount);
+                    var own = table.Rows[parts];
+                    Assert.True(((StuecklistenEntry)own.Tag).IsEigenerDatensatz);
+                    Assert.False(own.Cells[2].ReadOnly);
+
+                    Call(content, "tableStueckliste_CellClick", null, new DataGridViewCellEventArgs(10, parts));
+                    Assert.Equal(parts, table.RowCount);
+                    Assert.DoesNotContain(model.StuecklistenModel.Liste, entry => entry.IsEigenerDatensatz);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>The workflow that the main window gives its pages, with the system types it reads at its start (its pages are not built here).</summary>
+        private class Workflow : QuareTix.PV.Main.WorkflowManager.IWorkflowController
+        {
+            public BravoMex.PV.Main.ProjectTypeList ProjectTypeList { get; set; } = new BravoMex.PV.Main.ProjectTypeList();
+
+            public void GoToPage(string pageName) { }
+
+            public void GoToNextPage() { }
+
+            public void GoToPreviousPage() { }
+
+            public void ReloadCurrentPage() { }
+
+            public void ReloadWelcomePageIfVisible() { }
+
+            public void UpdatePagesReachability() { }
+
+            public void ForceDataBindingWriteForCurrentPage() { }
+        }
+
+        private static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+
+        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
+
+        private static void Set(object owner, string name, object value) => owner.GetType().GetField(name, Any).SetValue(owner, value);
+    }
+}
