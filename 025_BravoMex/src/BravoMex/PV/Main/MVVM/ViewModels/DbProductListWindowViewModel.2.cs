@@ -122,7 +122,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Each company is converted to DbEntryMinimalWithFavorite before the tree is built.
             // The inner Select hands every entry back unchanged.
-            rJVze8qGOd = companies.Select(x => (DbEntryMinimalWithFavorite)x).Select(x =>
+            rJVze8qGOd = companies.Select(GetDbEntryMinimalWithFavorite).Select(x =>
             {
                 return x;
             }).ToList();

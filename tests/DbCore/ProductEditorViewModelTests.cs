@@ -1,0 +1,275 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading.Tasks;
+using BravoMex.Infrastructure.Messenger;
+using BravoMex.Infrastructure.Messenger.Tokens;
+using BravoMex.PV.Main.MVVM;
+using BravoMex.PV.Main.MVVM.Interfaces;
+using BravoMex.PV.Main.MVVM.Models;
+using BravoMex.PV.Main.MVVM.ViewModels;
+using BravoMex.PV.Models;
+using BravoMex.PV.Models.DBModel;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Models.ViewModels;
+using BravoMex.PV.Main;
+using QuareTix.PV.DB;
+using System.Data.SqlServerCe;
+using BravoMex.PV.Tests.Project;
+using Newtonsoft.Json.Linq;
+using QuareTix.PV.Main;
+using Xunit;
+using Database = BravoMex.PV.Main.Controller.Database;
+using ProgramManagement = BravoMex.PV.Main.ProgramManagement.ProgramManagement;
+
+namespace BravoMex.PV.Tests.DbCore
+{
+    /// <summary>
+    /// The product database's dialogs (025 MVVM view models), made as the view provider makes them:
+    /// it registers for the view model's handshake with the dialog's model, then builds the WPF
+    /// window, whose view model asks for it. WPF windows do not run here, so the tests answer the
+    /// handshake and make the view model themselves.
+    /// </summary>
+    [Collection("Project")]
+    public class ProductEditorViewModelTests
+    {
+        private static readonly Guid SampleSolar = Guid.Parse("c8096ce1-ae9c-4b7c-9b7c-bd037726d65b");
+
+        private static TViewModel Open<TViewModel, TModel>(PublicViewId viewId, TModel model, Func<TViewModel> create)
+        {
+            var token = Guid.Empty;
+            new HandshakeHelperForLogicalParents(MessengerService.ApplicationMessenger).RegisterForHandshakeWithLogicalChild<TModel>(viewId,
+                message => message.AcceptHandshake(token = message.SenderToken, model));
+            var viewModel = create();
+            MessengerService.ApplicationMessenger.Send(new ModelMessage<IViewInterop>(new View()), token);
+            return viewModel;
+        }
+
+        /// <summary>The window the view provider hands the view model (its WPF window's interop).</summary>
+        private sealed class View : IViewInterop
+        {
+            public event EventHandler Loaded, Activated, Deactivated, Shown, Closed;
+            public event System.ComponentModel.CancelEventHandler Closing;
+            public void Close() => Closed?.Invoke(this, EventArgs.Empty);
+            public bool? DialogResult { get; set; }
+            public IntPtr OwnerHandle => IntPtr.Zero;
+            public IntPtr WindowHandle => IntPtr.Zero;
+            public void ApplyViewSettings(IViewSettings viewSettings) { }
+        }
+
+        /// <summary>
+        /// Runs a test against the online database, a listener on this machine (the program's
+        /// product database controller pointed at it), with a user "AAAAAAAA" of the program; the
+        /// test gets the shipped sample company and the bodies of the requests received so far.
+        /// </summary>
+        private static void WithOnlineDatabase(Action<Company, List<string>> test)
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://localhost:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            var received = new List<string>();
+            var databaseController = typeof(Database).GetProperty(nameof(Database.Controller));
+            var programController = Database.Controller;
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task.Run(() =>
+                {
+                    while (server.IsListening)
+                    {
+                        var context = server.GetContext();
+                        received.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
+                        context.Response.Close();
+                    }
+                });
+                Database.Mode = DatabaseMode.Offline;
+                var stored = programController.GetDbEntryInLatestVersion<Company>(SampleSolar);
+                databaseController.SetValue(null, Activator.CreateInstance(typeof(DatabaseController), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                    new object[] { new DateTime(2030, 1, 1), url, ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, null }, null));
+                ProgramManagement.Ini.Db.Users.Add(new DbUserIdEntry("AAAAAAAA", "Test"));
+                Database.Mode = DatabaseMode.Automatic; // the online database, whatever its status says
+                try
+                {
+                    test(stored, received);
+                }
+                finally
+                {
+                    Database.Mode = DatabaseMode.Online;
+                    ProgramManagement.Ini.Db.Users.Remove("AAAAAAAA");
+                    databaseController.SetValue(null, programController);
+                    server.Stop();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The record editor's save (here a user's own company, opened for editing as
+        /// OpenDbEntryViewService opens it) sends nothing for an unchanged record; once renamed,
+        /// the record goes to the online database as the version the dialog was opened to save,
+        /// with its owner, and the dialog is accepted when the saved record comes back.
+        /// </summary>
+        [Fact]
+        public void RecordEditor_SavesOnlyAChangedRecord_AsItsNextVersion() => WithOnlineDatabase((stored, received) =>
+        {
+            DbEntryViewCompanyBusinessLogic OpenForEditing(out CompanyViewModel<Company> company)
+            {
+                company = new CompanyViewModel<Company>();
+                company.SetViewModel(stored);
+                company.DbUserId = "AAAAAAAA";
+                company.Validator = new ValidatorHelper().CreateValidator(DbEntryType.Company);
+                var model = new DbEntryViewModelForView<CompanyViewModel<Company>, Company>(company, stored.Version + 1, PageStatus.Edit, ProgramManagement.Ini.Db.Users);
+                return Open(PublicViewId.DbEntryViewCompanyWindow, model, () => new DbEntryViewCompanyBusinessLogic());
+            }
+
+            OpenForEditing(out _).SaveCommand.Execute(null);
+            Assert.Empty(received);
+
+            var editor = OpenForEditing(out var renamed);
+            renamed.Name = "Renamed Solar";
+            editor.SaveCommand.Execute(null);
+
+            var sent = JObject.Parse(received.Single());
+            Assert.Equal((SampleSolar, stored.Version + 1, "AAAAAAAA", "Renamed Solar"), ((Guid)sent["Id"], (int)sent["Version"], (string)sent["DbUserId"], (string)sent["Name"]));
+            Assert.True(editor.DialogAccepted);
+        });
+
+        /// <summary>
+        /// A record whose version is in the database already (CreateAndDeleteDbEntryService.Save
+        /// opens this dialog then) is saved as the next version on the user's choice; a tariff's
+        /// concepts carry its version and get the new one too.
+        /// </summary>
+        [Fact]
+        public void DuplicateDialog_SavesTheRecordAsTheNextVersion() => WithOnlineDatabase((stored, received) =>
+        {
+            var tariff = new DemandTariff { Id = Guid.NewGuid(), Version = 2, Name = "Own tariff", DbUserId = "AAAAAAAA" };
+            tariff.TariffConcepts = new List<TariffConcept> { new TariffConcept { TariffId = tariff.Id, TariffVersion = 2 } };
+
+            var dialog = Open(PublicViewId.DuplicateDbEntryWindow, new DuplicateEntryModel(tariff, tariff), () => new DuplicateEntryViewModel());
+            dialog.IncrementVersionAndSaveCommand.Execute(null);
+
+            var sent = JObject.Parse(received.Single());
+            Assert.Equal((3, 3), ((int)sent["Version"], (int)sent["TariffConcepts"][0]["TariffVersion"]));
+        });
+
+        /// <summary>
+        /// The import of a user's own products from an older program's database (as the choice
+        /// dialog, ChooseOldSdfDatabaseForImportViewModel, opens it on its copy of the file) lists
+        /// the user's battery and, once ticked, creates its company and then the battery in the
+        /// online database, under new ids, as version 1 of the chosen user, the battery pointing
+        /// at its company's new id.
+        /// </summary>
+        [Fact]
+        public void OldDatabaseImport_CreatesTheUsersBatteryAndItsCompany() => WithOnlineDatabase((stored, received) =>
+        {
+            string file = Path.Combine(Path.GetTempPath(), "old_" + Guid.NewGuid().ToString("N") + ".sdf");
+            Guid battery = Guid.NewGuid(), company = Guid.NewGuid();
+            string connectionString = string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), file);
+            new SqlCeEngine(connectionString).CreateDatabase();
+            try
+            {
+                using (var connection = new SqlCeConnection(connectionString))
+                {
+                    connection.Open();
+                    new SqlCeCommand("CREATE TABLE Company (Id uniqueidentifier, Description nvarchar(100), Name nvarchar(100), ShortName nvarchar(100), Website nvarchar(100), TimeStamp datetime, UserDefined bit)", connection).ExecuteNonQuery();
+                    new SqlCeCommand("CREATE TABLE Products (Guid uniqueidentifier, ProductType int, UserDefined bit, Internal_Version int, ProductName nvarchar(100), UtilityCompanyId uniqueidentifier, TimeStamp datetime, Description nvarchar(100), IsCorrupt bit, IsNotAvailable bit, PowerOptimizerId int, ProductClass int, Kapazitaet float, Zyklusz_US20_DOD80 float, Zyklusz_US40_DOD60 float, Zyklusz_US60_DOD40 float, Zyklusz_US80_DOD20 float, NominalVoltage float, SerialCells float, ParallelCells float, InternalResistance float, SelfDischarge float, Length float, Width float, Height float, Weight float)", connection).ExecuteNonQuery();
+                    new SqlCeCommand("CREATE TABLE ProdCapacityNomBattery (GuidRef uniqueidentifier, Kapazitaet float, Entladeleistung float)", connection).ExecuteNonQuery();
+                    var insert = new SqlCeCommand("INSERT INTO Company VALUES (@example, NULL, 'Example', NULL, NULL, @at, 0); INSERT INTO Company VALUES (@company, NULL, 'Own Batteries', NULL, NULL, @at, 1);" +
+                        "INSERT INTO Products VALUES (@id, 101, 1, 1, 'Block', @company, @at, NULL, 0, 0, 1, 1, NULL, 3000, 2000, 1000, 500, 2, 6, 1, 0.01, 0.03, 0.3, 0.2, 0.2, 30);" +
+                        "INSERT INTO ProdCapacityNomBattery VALUES (@id, 40, 0.1); INSERT INTO ProdCapacityNomBattery VALUES (@id, 45, 0.5); INSERT INTO ProdCapacityNomBattery VALUES (@id, 48, 1);" +
+                        "INSERT INTO ProdCapacityNomBattery VALUES (@id, 54, 5); INSERT INTO ProdCapacityNomBattery VALUES (@id, 56, 10); INSERT INTO ProdCapacityNomBattery VALUES (@id, 60, 100)", connection);
+                    insert.Parameters.AddWithValue("@example", BravoMex.Infrastructure.Shared.DefaultGuids.CompanyExample);
+                    insert.Parameters.AddWithValue("@company", company);
+                    insert.Parameters.AddWithValue("@id", battery);
+                    insert.Parameters.AddWithValue("@at", new DateTime(2020, 1, 1));
+                    insert.ExecuteNonQuery();
+                }
+
+                var dialog = Open(PublicViewId.ImportDbEntriesFromOldSdf, new ImportDbEntriesFromOldSdfModel(file, ProgramManagement.Ini.Db.Users), () => new ImportDbEntriesFromOldSdfViewModel());
+                dialog.SelectedDbUserIdEntry = dialog.DbUserIdEntries.Single(u => u.Id == "AAAAAAAA");
+                dialog.AllDbEntriesSelected = true;
+                dialog.OkButtonClickCommand.Execute(null);
+
+                var sent = received.Select(JObject.Parse).ToList();
+                Assert.Equal(new[] { "Own Batteries", "Block" }, sent.Select(e => (string)e["Name"]));
+                Assert.All(sent, e => Assert.Equal(("AAAAAAAA", 1), ((string)e["DbUserId"], (int)e["Version"])));
+                Assert.Equal((Guid)sent[0]["Id"], (Guid)sent[1]["CompanyId"]);
+                Assert.DoesNotContain((Guid)sent[0]["Id"], new[] { company, battery, (Guid)sent[1]["Id"] });
+                Assert.Equal(ImportDbEntryFromSdfDisplayModel.ImportStatus.Imported, dialog.ImportDbEntryFromSdfDisplayModels.Single().Status);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        });
+
+        /// <summary>
+        /// After a project load the dialog that lists newer database versions of the project's
+        /// products (FormMain hands it the pairs) replaces, on OK, each ticked entry whose change
+        /// it allows: the module's new version goes into the module area; the inverter whose MPP
+        /// tracker count changed is an error and stays, though ticked.
+        /// </summary>
+        [Fact]
+        public void UpdateEntriesDialog_ReplacesTheTickedEntriesItAllows()
+        {
+            var loadedEntries = QuareTix.PV.Main.Serialization.Load.DatabaseEntries;
+            QuareTix.PV.Main.Serialization.Load.DatabaseEntries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+            try
+            {
+                var project = ProjectFileTests.NewProject();
+                var area = project.PvGeneratorModel.Data.ModuleAreaList[0].Data;
+                var oldModule = area.PvModuleModel.Data;
+                var oldInverter = project.AllInverterModel.Data.Verschaltungen.SelectMany(v => v).First().Data.Inverter.Data.DbInverter;
+                var newModule = new ProductPvModuleViewModel<ProductsPVModule>();
+                newModule.SetViewModel(oldModule);
+                newModule.Version = oldModule.Version + 1;
+                var newInverter = new ProductPvInverterViewModel<ProductsPVInverter>();
+                newInverter.SetViewModel(oldInverter);
+                newInverter.Version = oldInverter.Version + 1;
+                newInverter.MPPT1_NrOf = oldInverter.MPPT1_NrOf + 1;
+                var model = new UpdateDbEntriesInProjectModel(ProgramManagement.Ini.Db.Users, new List<DbEntry> { oldModule, oldInverter },
+                    new List<DbEntry> { newModule.GetDatabaseEntry(), newInverter.GetDatabaseEntry() }, false);
+
+                var dialog = Open(PublicViewId.UpdateDbEntriesInProject, model, () => new UpdateDbEntriesInProjectViewModel());
+                foreach (var row in dialog.VersionCheckDisplayModels) row.DbEntryNewSelected = true;
+                dialog.OkButtonClickCommand.Execute(null);
+
+                Assert.Equal((oldModule.Id, oldModule.Version + 1), (area.PvModuleModel.Data.Id, area.PvModuleModel.Data.Version));
+                Assert.Same(oldInverter, project.AllInverterModel.Data.Verschaltungen.SelectMany(v => v).First().Data.Inverter.Data.DbInverter);
+            }
+            finally
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries = loadedEntries;
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The product list, as the module page's fast selection opens it with the project's
+        /// module preselected, starts at that module's maker; under "all companies" it lists the
+        /// shipped modules and hands back the one chosen, read from the database in its version.
+        /// (It did not open: each company was cast to the favourites type it is not, instead of
+        /// being converted by GetDbEntryMinimalWithFavorite.)
+        /// </summary>
+        [Fact]
+        public void ProductList_HandsBackTheChosenProduct()
+        {
+            var module = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+            var model = new DbProductListWindowModel(ProductType.PvModules, module);
+
+            var list = Open(PublicViewId.DbProductListWindow, model, () => new DbProductListWindowViewModel());
+            Assert.Equal(module.CompanyId, list.SelectedCompany.Id);
+            list.SelectedCompanyId = list.AllCompaniesGuid;
+            Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
+            list.SelectedProduct = list.Products.Single(p => p.Name == "SP-330P");
+            list.SaveCommand.Execute(null);
+
+            Assert.Equal(("SP-330P", module.CompanyId), (model.SelectedProduct.Name, model.SelectedProduct.CompanyId));
+        }
+    }
+}
