@@ -64,6 +64,61 @@ namespace BravoMex.PV.Tests.DbAdmin
             Assert.Equal(new[] { "source.fdb", "target.fdb" }, Directory.GetFiles(_folder).Select(Path.GetFileName).OrderBy(n => n));
         }
 
+        /// <summary>
+        /// 008: a database that is not there is refused before any connection; an import file that
+        /// is no XML, a foreign XML file, and a product file with one product the database refuses
+        /// (no name) import nothing: every product of a file lands, or none does.
+        /// </summary>
+        [Fact]
+        public void DbAdmin_RefusesAMissingDatabase_AndABadImportFileImportsNothing()
+        {
+            string missing = Path.Combine(_folder, "missing.fdb");
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", missing, "-v" })).Run();
+            Assert.False(File.Exists(missing));
+
+            string database = CreateDatabase("target.fdb");
+            string notXml = WriteFile("notxml.tcomp", "products");
+            string foreign = WriteFile("foreign.tcomp", "<Other><Product Id=\"" + Guid.NewGuid() + "\" ProductType=\"1\" Name=\"A\" /></Other>");
+            string halfBad = WriteFile("halfbad.tcomp", "<TComp Version=\"1\"><Product Id=\"" + Guid.NewGuid() + "\" ProductType=\"1\" Name=\"A\" />" +
+                "<Product Id=\"" + Guid.NewGuid() + "\" ProductType=\"1\" /></TComp>");
+            foreach (string file in new[] { notXml, foreign, halfBad })
+            {
+                new DbAdminActions(new DbAdminOptions(new[] { "-d", database, "-i", file })).Run();
+            }
+
+            Assert.Empty(Names(database));
+        }
+
+        /// <summary>
+        /// 008 "-m": a database of version 1 (its products have no MODIFIED column) gets the
+        /// conversion to version 2, after which its products export; a second run changes nothing.
+        /// </summary>
+        [Fact]
+        public void DbAdmin_MigratesAnOldDatabaseOnce()
+        {
+            string database = CreateDatabase("old.fdb",
+                "CREATE TABLE DBVERSION (VERSION INTEGER NOT NULL PRIMARY KEY, DESCRIPTION VARCHAR(255), INTRODUCEDBY VARCHAR(100));\n" +
+                "CREATE TABLE PRODUCTS (ID CHAR(36) NOT NULL PRIMARY KEY, PRODUCTTYPE INTEGER NOT NULL, MANUFACTURER VARCHAR(100), NAME VARCHAR(255) NOT NULL, USERDEFINED SMALLINT DEFAULT 0 NOT NULL, DATA BLOB SUB_TYPE TEXT);\n" +
+                "INSERT INTO DBVERSION (VERSION, DESCRIPTION, INTRODUCEDBY) VALUES (1, 'Products', 'Database Administration 1.0');\n" +
+                "INSERT INTO PRODUCTS (ID, PRODUCTTYPE, NAME, USERDEFINED) VALUES ('" + Guid.NewGuid() + "', 1, 'My collector', 1);\n" +
+                "COMMIT;");
+
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", database, "-m" })).Run();
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", database, "-m" })).Run();
+
+            var fb = new FbDatabase();
+            fb.Connect(string.Empty, database);
+            try
+            {
+                Assert.Equal(2, fb.GetVersion().Version);
+                Assert.Equal("My collector", fb.GetUserDefinedProducts().Single().Name);
+            }
+            finally
+            {
+                fb.Disconnect();
+            }
+        }
+
         [Theory]
         [InlineData(new[] { "-d", "a.fdb", "-e" }, "Unknown", "a.fdb", "")]
         [InlineData(new[] { "-m", "-d" }, "MigrateDatabase", "", "")]
@@ -75,7 +130,7 @@ namespace BravoMex.PV.Tests.DbAdmin
             Assert.Equal((action, database, file), (options.WantedAction.ToString(), options.TargetDatabase, options.ExportFile));
         }
 
-        private string CreateDatabase(string name)
+        private string CreateDatabase(string name, string script = null)
         {
             string path = Path.Combine(_folder, name);
             FbConnection.CreateDatabase(new FbConnectionStringBuilder
@@ -89,8 +144,15 @@ namespace BravoMex.PV.Tests.DbAdmin
             var database = new FbDatabase();
             database.Connect(string.Empty, path);
             string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "GeoTSol.sql");
-            database.ExecuteScript(File.ReadAllText(schema), null);
+            database.ExecuteScript(script ?? File.ReadAllText(schema), null);
             database.Disconnect();
+            return path;
+        }
+
+        private string WriteFile(string name, string text)
+        {
+            string path = Path.Combine(_folder, name);
+            File.WriteAllText(path, text);
             return path;
         }
 
