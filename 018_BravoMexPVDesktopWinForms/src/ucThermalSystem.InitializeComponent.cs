@@ -324,6 +324,26 @@ namespace BravoMex.PV.Desktop.WinForms
         private void InitializeControllers()
         {
             treeController.AfterSelect += tvThermalSystem_AfterSelect;
+            // The edits of the sections (ucThermalSystem.2.cs): wired after InitializeData has filled
+            // the lists, and quiet while LoadValues fills the controls (inAdjust).
+            cmbBoilerClass.SelectedIndexChanged += cmbSystemKonfigAnzeige_SelectedIndexChanged;
+            numStorageVolume.ValueChanged += numVolumeGui_ValueChanged_1;
+            numStorageHeight.ValueChanged += numHeightGui_ValueChanged;
+            numInsulationThickness.ValueChanged += numIsolationGui_ValueChanged;
+            numAmbientTemperature.ValueChanged += numRoomTemp_ValueChanged;
+            numMaxTemperatureForBoiler.ValueChanged += numTemperatureForBoiler_ValueChanged;
+            numMaxTemperatureForHeatingElement.ValueChanged += numTemperature_ValueChanged;
+            radLegionellaSwitchOn.CheckedChanged += checkLegionella_CheckedChanged;
+            radLegionellaSwitchOff.CheckedChanged += checkBoxLegionella_CheckedChanged;
+            numLegionellaTemperature.ValueChanged += numRoomTempLegionella_ValueChanged;
+            hpLegionellaTime.ValueChanged += dateTimeControlStart_ValueChanged;
+            cmbLegionellaIntervall.SelectedValueChanged += comboBoxCounter_ValueChanged;
+            numHeatingElementPower.ValueChanged += numHeatingRodPowerGui_ValueChanged;
+            numHeatingElementStages.ValueChanged += numNumberOfSteps_ValueChanged;
+            numDHWAnnualConsumption.ValueChanged += numYearlyWarmWaterDemand_ValueChanged;
+            cmbConsumptionProfile.SelectedIndexChanged += cbWarmwaterProfil_SelectedIndexChanged;
+            numRoomTemperature.ValueChanged += numRoomTempGui_ValueChanged;
+            numNocturnalLoweringTemperature.ValueChanged += numDecreaseGui_ValueChanged;
         }
 
         /// <summary>
