@@ -231,6 +231,10 @@ namespace BravoMex.PV.Desktop.WinForms
             tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
             // (the backtracking box is display-only, disabled by ShowPvTracking: no handler)
             NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
+            UoHorizontLinieOderProzentwert.ValueChanged += optStatistik_ValueChanged;
+            NudModuleAreaMaxModulanzahl.ValueChanged += numHorizont_ValueChanged; // the shading percentage
+            linkLabelFlaechenplan.LinkClicked += linkModule_LinkClicked; // desired ratio to consumption
+            linkLabelFurtherParameter.LinkClicked += lblVerschattung_LinkClicked; // further parameters
             Layout += ucPvField_Layout;
 
             AutoScaleMode = AutoScaleMode.Font;
