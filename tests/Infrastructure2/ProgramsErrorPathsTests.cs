@@ -18,6 +18,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
     /// What the other programs (030 result logger, 024 helper) and the
     /// database layer do with bad input: missing or foreign files, old versions, a peer that is gone.
     /// </summary>
+    [Collection("Project")]
     public class ProgramsErrorPathsTests : IDisposable
     {
         private readonly string _folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "errorpaths-" + Guid.NewGuid().ToString("N"))).FullName;
