@@ -2172,7 +2172,12 @@ namespace BravoMex.PV.Desktop.WinForms
             this.cmdDeleteGuiTemplate.Click += this.cmdDeleteGuiTemplate_Click;
             this.rb_DegradationPercent.CheckedChanged += this.rb_DegradationPercent_CheckedChanged;
             this.pictureBoxLogo.DragEnter += this.PictureBoxLogo_DragEnter;
+            // The drop that DragEnter accepts on the logo box loads the logo (the handler's name is the form's, which takes no drops).
+            this.pictureBoxLogo.AllowDrop = true;
+            this.pictureBoxLogo.DragDrop += this.formParameter_DragDrop;
             this.buttonDeleteLogo.Click += this.ButtonDeleteLogo_Click;
+            this.buttonAlleOptionenZuruecksetzen.Click += this.ButtonResetSettings_Click;
+            this.buttonBenutzerIdHinzufuegen.Click += this.btnAddClaim_Click;
             this.checkBoxRequiredOption.CheckedChanged += this.CheckBoxRequiredOption_CheckedChanged;
             this.checkBoxDependentOption.CheckedChanged += this.CheckBoxDependentOption_CheckedChanged;
             this.tvwSettings.AfterCheck += this.TreeViewNodeChecked;
@@ -2186,6 +2191,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.buttonAlleAufklappen.Click += this.btnBaumAufklappen_Click;
             this.buttonAlleZuklappen.Click += this.btnBauChochKlappen_Click;
             this.HelpRequested += this.FormParameter_HelpRequested;
+            this.Paint += this.FormParameter_Paint;
             this.menuItemVorlageUmbenennen.Click += this.cbEditDocumentConfig_Click;
             this.menuItemVorlageImportieren.Click += this.cbImportFromFile_Click;
             this.linkLabelDatenschutz.LinkClicked += this.linkLabelPrivacyPolicy_LinkClicked;

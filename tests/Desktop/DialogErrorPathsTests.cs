@@ -89,7 +89,7 @@ namespace BravoMex.PV.Tests.Desktop
             File.WriteAllText(noImage, "no image");
             try
             {
-                using (var form = OpenOptionsDialog())
+                using (var form = FormsTests.OpenOptionsDialog())
                 using (var closer = new Timer { Interval = 200 })
                 {
                     closer.Tick += (s, e) => CloseMessageBoxes();
@@ -157,28 +157,6 @@ namespace BravoMex.PV.Tests.Desktop
             {
                 ProjectController.PMC = null;
             }
-        }
-
-        /// <summary>The options dialog as FormsTests opens it (its constructor stops at its images under Mono).</summary>
-        private static FormParameter OpenOptionsDialog()
-        {
-            var model = Project.ProjectFileTests.NewProject();
-            if (FormMain.Presenter == null)
-            {
-                new FormMain();
-            }
-            BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report.CopyTo(model.ReportModel, true);
-            var form = (FormParameter)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormParameter));
-            try
-            {
-                typeof(FormParameter).GetConstructor(new[] { typeof(BravoMex.PV.Main._oldStructure.Option), typeof(bool) })
-                    .Invoke(form, new object[] { BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.Datenbanken, false });
-            }
-            catch (TargetInvocationException)
-            {
-            }
-            form.Show();
-            return form;
         }
 
         private static bool Validate(object owner, string handler, object sender)

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
@@ -242,12 +243,104 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>An image file dropped on the logo box becomes the logo, which can then be deleted.</summary>
+        [Fact]
+        public void OptionsDialogTakesADroppedImageAsItsLogo()
+        {
+            var logo = Path.Combine(Path.GetTempPath(), "bravomex-test-dropped-logo.png");
+            using (var image = new System.Drawing.Bitmap(4, 4))
+            {
+                image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var logoBox = Field<PictureBox>(form, "pictureBoxLogo");
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { "notes.txt", logo }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+
+                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(logoBox, new object[] { drop }); // as the drop does
+
+                    Assert.True(logoBox.AllowDrop);
+                    Assert.NotNull(logoBox.Image);
+                    Assert.True(Field<Button>(form, "buttonDeleteLogo").Enabled);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                File.Delete(logo);
+            }
+        }
+
+        /// <summary>A bar made wider is drawn again at its new width when the dialog paints.</summary>
+        [Fact]
+        public void OptionsDialogRedrawsItsBarsWhenItPaints()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var bar = Field<BalkenZweiZahlen>(form, "balkenDC");
+                    var barBox = Field<PictureBox>(bar, "barPictureBox");
+                    bar.Width += 100;
+
+                    form.Refresh();
+
+                    Assert.Equal(barBox.Width, barBox.Image.Width);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's "reset all program options" button asks first; cancelled, the
+        /// settings stay and the program goes on.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogAsksBeforeResettingAllProgramOptions()
+        {
+            string asked = null;
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms)
+                        {
+                            if (open != form && open.Modal)
+                            {
+                                asked = open.Text;
+                                open.DialogResult = DialogResult.Cancel;
+                                return;
+                            }
+                        }
+                    };
+                    closer.Start();
+
+                    Field<Button>(form, "buttonAlleOptionenZuruecksetzen").PerformClick();
+
+                    Assert.Equal(BravoMex.PV.Main.ProgramManagement.ProgramManagement.AppInfo.ProgrammNameVersionRelease, asked);
+                    Assert.False(BravoMex.PV.Main.ProgramManagement.ProgramManagement.General.ResetIni);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         /// <summary>
         /// The options dialog, shown, on a new project with the report templates that ProjectController.NewProject copies in.
         /// Under Mono its constructor stops at the images it names by hidden strings (then uxtheme.dll),
         /// after the controls and their pages are built.
         /// </summary>
-        private static FormParameter OpenOptionsDialog()
+        internal static FormParameter OpenOptionsDialog()
         {
             var model = NewProjectBehindTheMainWindow();
             BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report.CopyTo(model.ReportModel, true);
