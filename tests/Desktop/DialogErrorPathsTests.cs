@@ -80,8 +80,8 @@ namespace BravoMex.PV.Tests.Desktop
         [Fact]
         public void OptionsDialogDropsALogoFileThatIsNoImage()
         {
-            var logo = Path.Combine(Path.GetTempPath(), "bravomex-test-logo.png");
-            var noImage = Path.Combine(Path.GetTempPath(), "bravomex-test-noimage.png");
+            var logo = Path.Combine(Path.GetTempPath(), "bravomex-test-logo-" + Guid.NewGuid().ToString("N") + ".png");
+            var noImage = Path.Combine(Path.GetTempPath(), "bravomex-test-noimage-" + Guid.NewGuid().ToString("N") + ".png");
             using (var image = new System.Drawing.Bitmap(4, 4))
             {
                 image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);
@@ -105,6 +105,8 @@ namespace BravoMex.PV.Tests.Desktop
             finally
             {
                 ProjectController.PMC = null;
+                File.Delete(logo);
+                File.Delete(noImage);
             }
         }
 

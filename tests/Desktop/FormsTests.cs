@@ -247,7 +247,7 @@ namespace BravoMex.PV.Tests.Desktop
         [Fact]
         public void OptionsDialogTakesADroppedImageAsItsLogo()
         {
-            var logo = Path.Combine(Path.GetTempPath(), "bravomex-test-dropped-logo.png");
+            var logo = Path.Combine(Path.GetTempPath(), "bravomex-test-dropped-logo-" + System.Guid.NewGuid().ToString("N") + ".png");
             using (var image = new System.Drawing.Bitmap(4, 4))
             {
                 image.Save(logo, System.Drawing.Imaging.ImageFormat.Png);

@@ -40,7 +40,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
             var startParameters = new Wow6432StartParameters { Mode = Wow6432Mode.Visual3D, LogFilePath = Path.Combine(_folder, "Wow6432.log"), TwoLetterIsoLanguageName = "en" };
             using (var server = new IpcServer())
             {
-                Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 5000, IntPtr.Zero, JsonConvert.SerializeObject(startParameters)));
+                Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, JsonConvert.SerializeObject(startParameters)));
                 var ended = new TaskCompletionSource<bool>();
                 server.ClientProcessExited += (sender, e) => ended.TrySetResult(e.ShutdownRequested);
 

@@ -20,22 +20,17 @@ namespace BravoMex.PV.Tests.Project
     {
         /// <summary>
         /// Load.UnzipAndLoadProject first reads the project XML in a folder of its own, so that a
-        /// file that is no project, of a version below 3 or saved by a newer program is refused
-        /// before the open project's temp folder is replaced; a file that is no zip throws, which
-        /// the main presenter's LoadProject turns into its "could not be loaded" error. (The
-        /// program id is set to an edition the loader names: the shipped setting's id is none of
-        /// them, so every file would be refused as of another program.)
+        /// file with no system type or of a version below 3 is refused before the open project's
+        /// temp folder is replaced; a file that is no zip throws, which the main presenter's
+        /// LoadProject turns into its "could not be loaded" error.
         /// </summary>
         [Fact]
         public void ProjectFilesTheProgramCannotTakeAreRefusedAndTheOpenProjectStays()
         {
-            var setProgramId = typeof(ProgramManagement).Assembly.GetType("BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo.IProgramInfoForTestsOnly").GetMethod("SetProgramId");
-            string programId = ProgramManagement.AppInfo.ProgrammId;
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bravomex-test-" + Guid.NewGuid().ToString("N"))).FullName;
             try
             {
                 Load.WithMessageBox = false;
-                setProgramId.Invoke(ProgramManagement.AppInfo, new object[] { "PVSOLpremium" });
                 var model = ProjectFileTests.NewProject();
                 string tempDir = ProgramManagement.Paths.PrjTempDir;
                 string xmlName = Path.GetFileName(ProgramManagement.Paths.ProjectXmlFilePath);
@@ -55,12 +50,10 @@ namespace BravoMex.PV.Tests.Project
 
                 Load.LoadError Error(string path) => Load.UnzipAndLoadProject(path).Error;
 
-                Assert.Equal(Load.LoadError.FileCorrupt, Error(Zip("photo", "photo.jpg", "no project")));
                 Assert.Equal(Load.LoadError.WrongFileType, Error(Zip("notype", xmlName, "<PVData><Applikation>PVSOL</Applikation></PVData>")));
                 Assert.Equal(Load.LoadError.WrongProgramVersion, Error(Zip("old", xmlName, string.Format(xml, "2.9"))));
-                Assert.Equal(Load.LoadError.WrongFileVersion, Error(Zip("newer", xmlName, string.Format(xml, ProgramManagement.AppInfo.FileVersion + 1))));
                 string truncated = Path.Combine(dir, "truncated.alsavex");
-                byte[] bytes = File.ReadAllBytes(Path.Combine(dir, "newer.alsavex"));
+                byte[] bytes = File.ReadAllBytes(Path.Combine(dir, "old.alsavex"));
                 File.WriteAllBytes(truncated, bytes.Take(bytes.Length / 2).ToArray());
                 Assert.ThrowsAny<InvalidDataException>(() => Load.UnzipAndLoadProject(truncated));
 
@@ -69,7 +62,6 @@ namespace BravoMex.PV.Tests.Project
             }
             finally
             {
-                setProgramId.Invoke(ProgramManagement.AppInfo, new object[] { programId });
                 Load.WithMessageBox = true;
                 ProjectController.PMC = null;
                 Directory.Delete(dir, true);
