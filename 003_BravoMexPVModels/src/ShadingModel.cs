@@ -37,7 +37,7 @@ namespace BravoMex.PV.Models
                 {
                     HorizonPoints = Data.HorizonPoints,
                     IsHorizonShading = Data.IsHorizonShading,
-                    ShadingInPercent = Data.ShadingInPercent
+                    ShadingInPercent = { Value = Data.ShadingInPercent.Value }
                 }
             };
         }

@@ -641,10 +641,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             {
                 min = s.Min();
                 max = s.Max();
-                oldmin = min;
-                oldmax = max;
                 var tolerance = (max - min) / max;
-                if (oldTolerance < tolerance)
+                if (oldTolerance <= tolerance)
                 {
                     oldTolerance = tolerance;
                     oldmax = max;
