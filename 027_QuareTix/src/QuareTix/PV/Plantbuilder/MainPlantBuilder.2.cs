@@ -414,7 +414,7 @@ namespace QuareTix.PV.Plantbuilder
             #region mittelwert bilden
 
             // Only a 60-minute simulation step is treated specially. Any other step passes the raw
-            // series through, divided by the seconds per hour.
+            // series through.
             var isSimualtionsZeitschrittStunde = simulationsZeitschritt == 60;
             // Sample spacing in minutes implied by the series length. Example: 35040 values over a
             // year give 15, which is below one hour and triggers averaging down to hourly values.
@@ -439,18 +439,15 @@ namespace QuareTix.PV.Plantbuilder
                         newdata.Add(value.Average());
                     }
 
-                    verbraucher.verbrauch.Value = newdata.Select(x => x / Constants.ANZAHL_SEKUNDEN_IN_EINER_STUNDE)
-                                                         .ToArray();
+                    verbraucher.verbrauch.Value = newdata.ToArray();
                 }
                 else
                 {
-                    // Series that are already hourly or coarser are copied unscaled on an hourly
-                    // step, unlike the other two branches, which divide by the seconds per hour.
+                    // Series that are already hourly or coarser are copied as they are.
                     verbraucher.verbrauch.Value = lastSummeW.Data.Select(x => x).ToArray();
                 }
             else
-                verbraucher.verbrauch.Value = lastSummeW.Data.Select(x => x / Constants.ANZAHL_SEKUNDEN_IN_EINER_STUNDE)
-                                                        .ToArray();
+                verbraucher.verbrauch.Value = lastSummeW.Data.Select(x => x).ToArray();
 
             #endregion
 
