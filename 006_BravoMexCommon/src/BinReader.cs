@@ -82,8 +82,8 @@ namespace BravoMex.Common
         }
 
         /// <summary>
-        /// Reads a 256-byte slot: one length byte plus 255 text bytes. The cursor ends after it,
-        /// and the text is cut to the prefix length.
+        /// Reads a 256-byte slot: one length byte plus up to 255 text bytes, of which the prefix
+        /// length are taken. The cursor ends after the slot.
         /// </summary>
         public string ReadString()
         {
@@ -93,13 +93,13 @@ namespace BravoMex.Common
 
             m_Index++;
 
-            while (m_Index < i)
+            while (str.Length < bufLen)
             {
                 str += Convert.ToChar(m_Bytestream[m_Index]).ToString();
                 m_Index++;
             }
 
-            m_Index++;
+            m_Index = i + 1;
             str = str.Substring(0, bufLen);
             str = str.Replace("\0", "").Trim();
 
