@@ -1831,17 +1831,17 @@ namespace QuareTix.PV.Main.Serialization
             htNtSimulettaTariff = GetValue(htNtSimulettaTariff, node, $"//{nameof(htNtSimulettaTariff)}");
             tariff.Data.HTNT = new HtNt(htNtSimulettaTariff);
 
-            var htNtNode = node.SelectSingleNode($"//{nameof(tariff.Data.HTNT)}");
+            var htNtNode = node.SelectSingleNode($".//{nameof(tariff.Data.HTNT)}");
             if (htNtNode != null)
             {
                 tariff.Data.HTNT.EnergyTariffRanges = new List<EnergyTariffRangeValuesList>();
-                var energyTariffRangesNode = htNtNode.SelectSingleNode($"//{nameof(tariff.Data.HTNT.EnergyTariffRanges)}");
-                var energyTariffRangesNodes = energyTariffRangesNode.SelectNodes($"//{nameof(tariff.Data.HTNT.EnergyTariffRanges)}");
+                var energyTariffRangesNode = htNtNode.SelectSingleNode($".//{nameof(tariff.Data.HTNT.EnergyTariffRanges)}");
+                var energyTariffRangesNodes = htNtNode.SelectNodes($".//{nameof(tariff.Data.HTNT.EnergyTariffRanges)}");
 
                 foreach (XmlNode range in energyTariffRangesNodes)
                 {
                     var energyTariffRangeValuesList = new EnergyTariffRangeValuesList(0);
-                    var ranges = range.SelectNodes($"//{nameof(EnergyTariffRangeValuesList.RangeValues)}");
+                    var ranges = range.SelectNodes($".//{nameof(EnergyTariffRangeValuesList.RangeValues)}");
                     foreach (XmlNode rangeValues in ranges)
                     {
                         var productionTariffRangeValues = new ProductionTariffRangeValues
@@ -1862,7 +1862,7 @@ namespace QuareTix.PV.Main.Serialization
 
                 tariff.Data.HTNT.TarriffZoneDefList.Clear();
 
-                var tarriffZoneDefListNodes = htNtNode.SelectNodes($"//{nameof(tariff.Data.HTNT.TarriffZoneDefList)}");
+                var tarriffZoneDefListNodes = htNtNode.SelectNodes($".//{nameof(tariff.Data.HTNT.TarriffZoneDefList)}");
                 foreach (XmlNode defList in tarriffZoneDefListNodes)
                 {
                     var tarriffZoneDefInnerNodes = defList.ChildNodes;
@@ -1879,7 +1879,7 @@ namespace QuareTix.PV.Main.Serialization
                 }
 
                 tariff.Data.HTNT.TimePlusXMinutes = GetValue(tariff.Data.HTNT.TimePlusXMinutes, node, $"//{nameof(tariff.Data.HTNT.TimePlusXMinutes)}");
-                var timeReference = htNtNode.SelectSingleNode($"//{nameof(tariff.Data.HTNT.WochenTage)}").ChildNodes;
+                var timeReference = htNtNode.SelectSingleNode($".//{nameof(tariff.Data.HTNT.WochenTage)}").ChildNodes;
                 var timeReferenceList = new List<string>();
                 foreach (XmlNode timeRef in timeReference)
                 {
