@@ -380,7 +380,7 @@ namespace BravoMex.Simulation.Core
             var variance = x - xWerte[i];
             //Calculation of linear interpolation in the magic middle
             if (variance == 0)
-                return ((yWerte[1] - yWerte[0]) / (xWerte[1] - xWerte[0]), xWerte[i], yWerte[i]);
+                return ((yWerte[i + 1] - yWerte[i]) / (xWerte[i + 1] - xWerte[i]), xWerte[i], yWerte[i]);
 
             var M = (yWerte[i + 1] - yWerte[i]) / (xWerte[i + 1] - xWerte[i]);
             //Verhindern, das M nicht 0 wird für Skalierungszwecke
