@@ -158,7 +158,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 // A child node counts as a shading node only when its first cell's text equals the
                 // shading resource string. Every other child node is treated as a loss node and
-                // marks the selection as new.
+                // marks the selection as a degradation node.
                 bool istVerschattung = node.Cells[0].Value.ToString() == Resources.RS_Verschattung;
                 untabedControlValues = istVerschattung ? PVSettings.Verschattung : PVSettings.Degradation;
                 _isNew = !istVerschattung;

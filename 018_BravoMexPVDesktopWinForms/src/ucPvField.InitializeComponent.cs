@@ -231,6 +231,10 @@ namespace BravoMex.PV.Desktop.WinForms
             tsiPvDegradationCopyToAllAreas.Click += mnuSetzeDegradationAlleFelder_Click_1;
             // (the backtracking box is display-only, disabled by ShowPvTracking: no handler)
             NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
+            NudIndexModulanzahlAlleFlaechen.ValueChanged += numAnzahlFelder_TextChanged;
+            NudPvTrackingRotationLimitOne.ValueChanged += numNeigungsWinkel_TextChanged; // tilt, or rotation limit one
+            NudPvTrackingRotationLimitTwo.ValueChanged += numAusrichtung_TextChanged; // azimuth, or a rotation limit
+            cbPvMeasureKind.SelectedIndexChanged += tlaETyp_SelectedIndexChanged;
             UoHorizontLinieOderProzentwert.ValueChanged += optStatistik_ValueChanged;
             NudModuleAreaMaxModulanzahl.ValueChanged += numHorizont_ValueChanged; // the shading percentage
             linkLabelFlaechenplan.LinkClicked += linkModule_LinkClicked; // desired ratio to consumption

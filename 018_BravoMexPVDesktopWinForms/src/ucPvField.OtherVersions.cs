@@ -39,7 +39,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private ContextMenuStrip mContextMenu;
         private string mPasteToolTip;
-        private bool mIsDegradation;
+        private bool mIsDegradation => _isNew; // the other version's name for a degradation node being selected (TreeView1_AfterSelect)
         private bool mIsDeleting;
         private int _tabIndex;
         private object _vorEditText;

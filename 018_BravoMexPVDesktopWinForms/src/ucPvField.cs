@@ -41,7 +41,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private string _tmpImageFilename;
         private System.Windows.Forms.ComboBox cbEinbausituation;
         private ucBifacial mBifacialControl;
-        private bool _isInitSohw;
+        private bool _isInitSohw => _showAlways; // the other version's name for the flag set while the page fills its controls
 
         private Control _emptyTab;
         private ucFastSelection<ProductsPVModule> _ucFastSelection;

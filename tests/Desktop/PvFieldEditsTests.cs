@@ -80,7 +80,7 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
-        private static ucPvField OpenPage(BravoMex.PV.Models.ModuleAreaModel area)
+        internal static ucPvField OpenPage(BravoMex.PV.Models.ModuleAreaModel area)
         {
             var page = new ucPvField("PV field");
             page.GetType().GetField("_presenter", Any).SetValue(page, new PvFieldPresenter(page));
