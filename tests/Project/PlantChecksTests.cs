@@ -15,7 +15,7 @@ namespace BravoMex.PV.Tests.Project
         /// One section of the on-grid plant check; CheckAll itself first works out the modules' test
         /// voltages through the engine's results file, whose separators are hidden strings.
         /// </summary>
-        private static IEnumerable<Error> OnGrid(string check, BravoMex.PV.Models.ProjectModel model) =>
+        internal static IEnumerable<Error> OnGrid(string check, BravoMex.PV.Models.ProjectModel model) =>
             (IEnumerable<Error>)typeof(OnGridUeberpruefung).GetMethod(check, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new OnGridUeberpruefung(), new object[] { model });
 
         /// <summary>

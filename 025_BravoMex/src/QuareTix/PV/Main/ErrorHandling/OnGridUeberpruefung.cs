@@ -709,10 +709,10 @@ namespace QuareTix.PV.Main.ErrorHandling
                     {
                         var amountOfBatteriesForCoupling = item.AnzahlBatterieSysteme;
                         var batteryConnectionIndex = item.GetIdentifierStringsFromBatteryConnectionIndex(projectModel);
-                        // The identifier is expected as "<group>-<inverter>" with zero-based
-                        // numbers; int.Parse throws on any other form, and the indexes below are
-                        // not range checked.
-                        var itemIndex = batteryConnectionIndex.Item2.Split('-');
+                        // Item1 names the inverter as the battery system writes it, "WR-<group>;
+                        // String-<inverter>" with zero-based numbers; the indexes below are not
+                        // range checked.
+                        var itemIndex = batteryConnectionIndex.Item1.Split(';').Select(x => x.Split('-').Last()).ToArray();
                         var numInverterGroup = int.Parse(itemIndex[0]);
                         var inverterIndex = int.Parse(itemIndex[1]);
                         var wrQuantity = projectModel.AllInverterModel.Data.Verschaltungen[numInverterGroup][inverterIndex].Data.Quantity;
@@ -733,9 +733,7 @@ namespace QuareTix.PV.Main.ErrorHandling
                         if (File.Exists(ProgramManagement.Paths.Visu3DAbschGradeDirPath))
                         {
                             var batteryConnectionIndex = item.GetIdentifierStringsFromBatteryConnectionIndex(projectModel);
-                            // This check uses Item1 of the identifier, while the quantity check
-                            // above uses Item2.
-                            var itemIndex = batteryConnectionIndex.Item1.Split('-');
+                            var itemIndex = batteryConnectionIndex.Item1.Split(';').Select(x => x.Split('-').Last()).ToArray();
                             var numInverterGroup = int.Parse(itemIndex[0]);
                             var inverterIndex = int.Parse(itemIndex[1]);
                             // The indexes are range checked here, unlike the quantity check above,

@@ -328,9 +328,7 @@ using Plant = BravoMex.PV.Calculation.Services.Plant;
       for (int index = 0; index < 12; index++)
       {
         double qEinspeisung_M = ResultsModel.Data.ResultsConsumption.ConsumptionLoadShedding.MonthlyValuesSI[index];
-        // The monthly PV value comes from ResultsModel.PVGeneratorenergieAC rather than from
-        // ResultsOffGrid.PVEnergyAC, so the monthly and yearly values can have different bases.
-        double epv_ges_we_M = ResultsModel.PVGeneratorenergieAC.MonthlyValuesSI[index];
+        double epv_ges_we_M = ResultsModel.Data.ResultsOffGrid.PVEnergyAC.MonthlyValuesSI[index];
         double egen_ges_M = ResultsModel.Data.ResultsOffGrid.BackupGeneratorEnergy.MonthlyValuesSI[index];
         ResultsModel.Data.ResultsOffGrid.SystemEfficiency.MonthlyValuesSI[index] = qEinspeisung_M / (epv_ges_we_M + egen_ges_M);
       }
