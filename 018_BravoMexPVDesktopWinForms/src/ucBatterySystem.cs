@@ -893,9 +893,9 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
 
             var identifier = this.BatterySystemModelData.GetIdentifierStringsFromBatteryConnectionIndex(this.Project);
 
-            // The identifier is expected as "array-inverter" with zero-based parts, matching the
-            // arguments of IsBatDcDcCouplingToInverterMpp.
-            string[] splittedIdentifier = identifier.Item1.Split('-');
+            // Item1 names the inverter as the battery system writes it, "WR-<array>; String-<inverter>"
+            // with zero-based parts, matching the arguments of IsBatDcDcCouplingToInverterMpp.
+            string[] splittedIdentifier = identifier.Item1.Split(';').Select(x => x.Split('-').Last()).ToArray();
 
             int invertArrayInConnection = int.Parse(splittedIdentifier[0]);
             int invertInIdentifier = int.Parse(splittedIdentifier[1]);

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
 using Infragistics.Win.UltraWinTree;
 using QuareTix.Common.Forms;
 using Xunit;
@@ -75,6 +77,50 @@ namespace BravoMex.PV.Tests.Desktop
             }
             finally
             {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The battery system page (018's ucBatterySystem): choosing the inverter a DC-coupled
+        /// battery system is connected to is taken (the page parsed the connection's name as
+        /// "array-inverter", which the battery system does not write, and threw).
+        /// </summary>
+        [Fact]
+        public void BatteryPageTakesTheInverterChosenForADcCoupledSystem()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                // The plant check's test points come from a simulation whose results file cannot be read back (hidden separators).
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                var temperatures = new BravoMex.PV.Tools.CalculationModule.NecTemperatures(model);
+                cache = Field<Dictionary<string, PruefstellenResultsDTO>>(QuareTix.PV.Main.Inverter.CalculatePruefstellen.Instance, "cache");
+                cache[new PruefstellenDTO
+                {
+                    Einbausituation = area.UsedEinbausituation, PvModuleModel = area.Data.PvModuleModel, GLeer = limits.GLeerU.Value, GMax = limits.GMaxMppU.Value,
+                    GMin = limits.GMinMppU.Value, TLeer = temperatures.TLeerlauf, TMax = temperatures.TMax, TMin = temperatures.TMin,
+                }.ToString()] = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 };
+                var battery = model.BatterySystemModel.ListOfBatterySystems[0];
+                battery.BatterySystem = new ProductsBatterySystemOngrid
+                {
+                    Coupling = BravoMex.PV.Models.Enums.BatSysCouplingType.DcIntermediate, NumberOfBatteriesPerString = 12, NumberOfBatteryStrings = 1,
+                    Battery = new ProductsBattery { BatteryType = BravoMex.PV.Models.Enums.BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 },
+                };
+                using (var page = new ucBatterySystem("Battery"))
+                {
+                    page.GetType().GetMethod("FillConnectInverterCombobox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                    Field<ComboBox>(page, "comboBoxBatSystemConnection").SelectedIndex = 0;
+
+                    Assert.Equal(0, battery.ConnectedWrOrMppIndex);
+                }
+            }
+            finally
+            {
+                cache?.Clear();
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
