@@ -295,7 +295,7 @@ namespace BravoMex.PV.Desktop.WinForms.Chart
                 var dcAcVerluste = resultsModel.Data.ResultsOffGrid.ClusterDCACLosses;
                 var adsLosses = resultsModel.Data.ResultsOffGrid.BatteriesAhLosses;
 
-                var totalVerluste = systemLosses + abwurf + systemLosses;
+                var totalVerluste = systemLosses + abwurf + wrStandBy;
                 // PV energy available on the AC side that was neither used under control nor
                 // consumed by inverter standby. Example: 10000 - 9200 - 300 = 500.
                 var unused = resultsModel.Data.ResultsOffGrid.PVEnergyAC - pv - wrStandBy;

@@ -1910,9 +1910,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 AddRow2(consumersTable, $"{Resources.RS_StandbyVerbrauch} {Resources.RS_Wechselrichter}", offGrid.InverterStandByLosses);
                 AddRow2(consumersTable, Resources.RS_Kabelverluste, offGrid.SystemLosses);
 
-                // The off-grid total adds cable losses to the load after shedding and subtracts
-                // the inverter standby losses.
-                AddRow2(consumersTable, Resources.RS_Gesamtverbrauch, offGrid.SystemLosses + consumption.ConsumptionLoadShedding - offGrid.InverterStandByLosses);
+                // The off-grid total adds cable losses and the inverter standby losses to the
+                // load after shedding.
+                AddRow2(consumersTable, Resources.RS_Gesamtverbrauch, offGrid.SystemLosses + consumption.ConsumptionLoadShedding + offGrid.InverterStandByLosses);
 
                 AddRow2(consumersTable, Resources.RS_Results_GedecktDurchPV, offGrid.PVEnergyToLoad, 0, true);
                 AddRow2(consumersTable, Resources.RS_Results_GedecktDurchBatterie, offGrid.ClusterEnergyDischarge, 0, true);
