@@ -48,7 +48,7 @@ namespace QuareTix.Common.Forms
 			PointF point2 = new PointF((float)num, (float)y2);
 			PointF pt = new PointF((float)num, (float)font.Height);
 			e.Graphics.DrawLine(pen, point2, pt);
-			point2.X = (float)y2;
+			point2.X = (float)(p.Width - font.Height);
 			point2.Y = (float)num2;
 			pt.X = (float)font.Height;
 			pt.Y = (float)num2;
