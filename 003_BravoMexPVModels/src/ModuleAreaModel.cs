@@ -439,10 +439,14 @@ namespace BravoMex.PV.Models
     public void LimitsNachfuehrung()
     {
 
-      // East tracking caps tilt at 5; tracking limits are set after this.
+      // East tracking caps tilt at 5, the other kinds have the full 90 back; tracking limits are set after this.
       if (Data.PvTrackingModel.HasEinachsigOst)
       {
         Data.ModulneigungDirekteEingabe.Max = 5;
+      }
+      else
+      {
+        Data.ModulneigungDirekteEingabe.Max = 90;
       }
 
       Data.PvTrackingModel.SetRotationLimitOneMax();

@@ -65,12 +65,12 @@ namespace BravoMex.PV.Models
                 Value = 30,
                 UnitText = "°"
             };
-            // Orientation in degrees from -90 to 270, defaulting to 180; the range spans 360
-            // degrees.
+            // Orientation in degrees from -90 to 360 (north facing is 360, as the tracking
+            // defaults set it), defaulting to 180.
             ModulausrichtungDirekteEingabe = new ValueForGui<int>(p => Resources.RS_Ausrichtung)
             {
                 Min = -90,
-                Max = 270,
+                Max = 360,
                 UnitText = "°",
                 Value = 180
             };

@@ -82,14 +82,13 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// Every kind other than vertical axis or two-axis, including no tracking, allows up to
-        /// 360.
+        /// Every kind other than two-axis, including no tracking, allows up to 360.
         /// </summary>
         internal void SetRotationLimitOneMax()
         {
             if (HasEinachsigVertikaleDrehachse)
             {
-                Data.RotationLimitOne.Max = 180;
+                Data.RotationLimitOne.Max = 360;
             }
             else
             {

@@ -32,11 +32,11 @@ namespace BravoMex.PV.Models
             // The default of 0.4 lies within the 0.1–2 range.
             GroundUtilization = new ValueForGui<double>() { Min = 0.1, Max = 2, Value = 0.4 };
 
-            // Both rotation limits are in degrees within 0–180. Limit one defaults to the full
-            // 180°, limit two to 90°.
+            // Both rotation limits are in degrees: limit one within 0–180, limit two (an azimuth
+            // sweep) within 0–360. Limit one defaults to the full 180°, limit two to 90°.
             RotationLimitOne = new ValueForGui<int>(r => Resources.RS_DrehbegrenzungOeffnungDrehwinkel) { Min = 0, Max = 180, Value = 180, UnitText = "°" };
 
-            RotationLimitTwo = new ValueForGui<int>(r => Resources.RS_DrehbegrenzungAzimuth) { Min = 0, Max = 180, Value = 90, UnitText = "°" };
+            RotationLimitTwo = new ValueForGui<int>(r => Resources.RS_DrehbegrenzungAzimuth) { Min = 0, Max = 360, Value = 90, UnitText = "°" };
         }
 
         public ValueForGui<int> KindOfTracking
