@@ -39,11 +39,21 @@ namespace BravoMex.Simulation.Core
 
         private double SocMin => 1 - DODmax.Value;
 
+        /// <summary>Cycles the battery lasts at its depth of discharge DODmax.</summary>
+        private double cyclesAtDodMax;
+
+        /// <summary>
+        /// Share of the cycle life that drawing this much SOC uses: the cycles at DODmax, each
+        /// DODmax deep, make up the whole life (1).
+        /// </summary>
+        private double CycleLoad(double soc) => soc / Math.Max(DODmax.Value * cyclesAtDodMax, 1e-9);
+
         public override void Initialise()
         {
             base.Initialise();
             SOCValue.Value = SOCmax.Value;
             IsCarAvailable.Value = IsElektroAuto.Value;
+            cyclesAtDodMax = new LinearInterpolation(ZyklenDOD.Value, ZyklenAnzahl.Value).GetLinearY(DODmax.Value);
         }
 
         public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize)
@@ -64,7 +74,7 @@ namespace BravoMex.Simulation.Core
             {
                 double trip = SocMinBeforeCarAbsence.Value - SocAfterCarAbsence.Value;
                 SOCValue.Value = Math.Max(0, SOCValue.Value - trip);
-                Zyklenbelastung.Value += trip / (2 * Math.Max(DODmax.Value, 1e-9));
+                Zyklenbelastung.Value += CycleLoad(trip);
             }
             IsCarAvailable.Value = available;
 
@@ -92,7 +102,7 @@ namespace BravoMex.Simulation.Core
             }
 
             SOCValue.Value = Math.Max(0, SOCValue.Value + socChange - selfDischarge);
-            Zyklenbelastung.Value += Math.Max(0, -socChange) / (2 * Math.Max(DODmax.Value, 1e-9));
+            Zyklenbelastung.Value += CycleLoad(Math.Max(0, -socChange));
 
             E_AhVerluste.NewValue = lossPower * dt + selfDischarge * capacity;
             SOC.NewValue = SOCValue.Value;
