@@ -92,14 +92,7 @@ namespace BravoMex.PV.Tests.Project
         {
             try
             {
-                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
-                var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
-                cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
-                cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
-                new SimulationFrameworkController();
-                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OffGrid, model,
-                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
-                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OffGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var results = OffGridResults(out var model);
                 var offGrid = results.ResultsModel.Data.ResultsOffGrid;
                 offGrid.PVEnergyControlled.HourlyValuesSI = Enumerable.Repeat(-1.0, 8760).ToList();
                 offGrid.ClusterEnergyDischarge.HourlyValuesSI = Enumerable.Repeat(2.0, 8760).ToList();
@@ -114,6 +107,58 @@ namespace BravoMex.PV.Tests.Project
             {
                 ProjectController.PMC = null;
             }
+        }
+
+        /// <summary>
+        /// The off-grid system efficiency is the consumption after load shedding over the PV AC
+        /// energy plus the generator energy, per month as for the year: with the same energies in
+        /// every month, each month's efficiency is the year's.
+        /// </summary>
+        [Fact]
+        public void OffGridSystemEfficiencyOfEachMonthTakesThePvEnergyOfTheYearsFormula()
+        {
+            try
+            {
+                var results = OffGridResults(out var model);
+                var offGrid = results.ResultsModel.Data.ResultsOffGrid;
+                offGrid.PVEnergyControlled.HourlyValuesSI = Enumerable.Repeat(1.0, 8760).ToList();
+                offGrid.ClusterEnergyDischarge.HourlyValuesSI = Enumerable.Repeat(0.0, 8760).ToList();
+                void Monthly(SimulationResult result, double perMonth)
+                {
+                    result.MonthlyValuesSI = Enumerable.Repeat(perMonth, 12).ToArray();
+                    result.YearlyValueSI = 12 * perMonth;
+                }
+                Monthly(offGrid.PVEnergyAC, 10);
+                Monthly(offGrid.BackupGeneratorEnergy, 2);
+                Monthly(results.ResultsModel.Data.ResultsConsumption.ConsumptionLoadShedding, 6);
+                // The inverters' AC energy, below the PV energy the year's formula takes.
+                Monthly(results.ResultsModel.PVGeneratorenergieAC, 4);
+
+                results.CalculateDerivedResults(model);
+
+                Assert.Equal(0.5, offGrid.SystemEfficiency.YearlyValueSI, 9);
+                Assert.All(offGrid.SystemEfficiency.MonthlyValuesSI, month => Assert.Equal(0.5, month, 9));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An off-grid project with a backup generator (a battery and a battery inverter in its
+        /// cluster), its plant built, and the results manager the program makes for it.
+        /// </summary>
+        private static SimulationFrameworkResultsManager OffGridResults(out BravoMex.PV.Models.ProjectModel model)
+        {
+            model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
+            var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
+            cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
+            cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
+            new SimulationFrameworkController();
+            var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OffGrid, model,
+                ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+            return new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OffGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
         }
     }
 }
