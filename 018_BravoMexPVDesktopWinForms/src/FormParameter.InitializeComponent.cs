@@ -243,13 +243,13 @@ namespace BravoMex.PV.Desktop.WinForms
         private ComboBox comboBoxExportEnergyUnit;
         private Button cmdDeleteGuiTemplate;
         private CheckBox checkBoxWarnungenZurSimulation;
-        private CheckBox checkBoxVorschauAutomatisch;
-        private CheckBox checkBoxUnpassendeInhalteAusblenden;
+        private CheckBox checkBoxVorschauAutomatisch => lblShowPreviewAutomatically;
+        private CheckBox checkBoxUnpassendeInhalteAusblenden => lblHideUnmatchedContents;
         private CheckBox checkBoxToleranzbereichAnzeigen;
         private CheckBox checkBoxTolerance;
         private CheckBox checkBoxStrahlungswerteAufzeichnen;
         private CheckBox checkBoxSicherungskopie;
-        private CheckBox checkBoxScreenshotsQuerformat;
+        private CheckBox checkBoxScreenshotsQuerformat => lblLandscapeScreenshots;
         private CheckBox checkBoxNutzungsdaten;
         private CheckBox checkBoxNecTemperaturen;
         private CheckBox checkBoxModulflaechenEinzeln;
@@ -260,7 +260,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private CheckBox checkBoxKurzschlussstrompruefung;
         private CheckBox checkBoxKennlinienAufzeichnen;
         private CheckBox checkBoxIec60364K1;
-        private CheckBox checkBoxHoheBildaufloesung;
+        private CheckBox checkBoxHoheBildaufloesung => lblHighResolution;
         private CheckBox checkBoxHinweisfensterAnzeigen;
         private CheckBox checkBoxGrenzueberschreitungErlauben;
         private CheckBox checkBoxFreieMppTrackerErlauben;
@@ -268,7 +268,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private CheckBox checkBoxFesterProjekttyp;
         private CheckBox checkBoxFehlermeldungen;
         private CheckBox checkBoxDimensionierungsfaktorBerechnen;
-        private CheckBox checkBoxDateiNachExportOeffnen;
+        private CheckBox checkBoxDateiNachExportOeffnen => lblOpenReportFileAfterExport;
         private CheckBox checkBoxCurtailment;
         private CheckBox checkBoxAutomatischeUpdatepruefung;
         private CheckBox checkBoxAllowInvalidConfiguration;
@@ -1401,10 +1401,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.cmdDeleteGuiTemplate.Name = "cmdDeleteGuiTemplate";
             this.checkBoxWarnungenZurSimulation = new CheckBox();
             this.checkBoxWarnungenZurSimulation.Name = "checkBoxWarnungenZurSimulation";
-            this.checkBoxVorschauAutomatisch = new CheckBox();
-            this.checkBoxVorschauAutomatisch.Name = "checkBoxVorschauAutomatisch";
-            this.checkBoxUnpassendeInhalteAusblenden = new CheckBox();
-            this.checkBoxUnpassendeInhalteAusblenden.Name = "checkBoxUnpassendeInhalteAusblenden";
             this.checkBoxToleranzbereichAnzeigen = new CheckBox();
             this.checkBoxToleranzbereichAnzeigen.Name = "checkBoxToleranzbereichAnzeigen";
             this.checkBoxTolerance = new CheckBox();
@@ -1413,8 +1409,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.checkBoxStrahlungswerteAufzeichnen.Name = "checkBoxStrahlungswerteAufzeichnen";
             this.checkBoxSicherungskopie = new CheckBox();
             this.checkBoxSicherungskopie.Name = "checkBoxSicherungskopie";
-            this.checkBoxScreenshotsQuerformat = new CheckBox();
-            this.checkBoxScreenshotsQuerformat.Name = "checkBoxScreenshotsQuerformat";
             this.checkBoxNutzungsdaten = new CheckBox();
             this.checkBoxNutzungsdaten.Name = "checkBoxNutzungsdaten";
             this.checkBoxNecTemperaturen = new CheckBox();
@@ -1435,8 +1429,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.checkBoxKennlinienAufzeichnen.Name = "checkBoxKennlinienAufzeichnen";
             this.checkBoxIec60364K1 = new CheckBox();
             this.checkBoxIec60364K1.Name = "checkBoxIec60364K1";
-            this.checkBoxHoheBildaufloesung = new CheckBox();
-            this.checkBoxHoheBildaufloesung.Name = "checkBoxHoheBildaufloesung";
             this.checkBoxHinweisfensterAnzeigen = new CheckBox();
             this.checkBoxHinweisfensterAnzeigen.Name = "checkBoxHinweisfensterAnzeigen";
             this.checkBoxGrenzueberschreitungErlauben = new CheckBox();
@@ -1451,8 +1443,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.checkBoxFehlermeldungen.Name = "checkBoxFehlermeldungen";
             this.checkBoxDimensionierungsfaktorBerechnen = new CheckBox();
             this.checkBoxDimensionierungsfaktorBerechnen.Name = "checkBoxDimensionierungsfaktorBerechnen";
-            this.checkBoxDateiNachExportOeffnen = new CheckBox();
-            this.checkBoxDateiNachExportOeffnen.Name = "checkBoxDateiNachExportOeffnen";
             this.checkBoxCurtailment = new CheckBox();
             this.checkBoxCurtailment.Name = "checkBoxCurtailment";
             this.checkBoxAutomatischeUpdatepruefung = new CheckBox();
@@ -1989,13 +1979,10 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxExportEnergyUnit);
             flow_ultraTabPageControl3.Controls.Add(this.cmdDeleteGuiTemplate);
             flow_ultraTabPageControl1.Controls.Add(this.checkBoxWarnungenZurSimulation);
-            flow_ultraTabPageControl3.Controls.Add(this.checkBoxVorschauAutomatisch);
-            flow_ultraTabPageControl3.Controls.Add(this.checkBoxUnpassendeInhalteAusblenden);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxToleranzbereichAnzeigen);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxTolerance);
             flow_ultraTabPageControl1.Controls.Add(this.checkBoxStrahlungswerteAufzeichnen);
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxSicherungskopie);
-            flow_ultraTabPageControl3.Controls.Add(this.checkBoxScreenshotsQuerformat);
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxNutzungsdaten);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxNecTemperaturen);
             flow_ultraTabPageControl1.Controls.Add(this.checkBoxModulflaechenEinzeln);
@@ -2006,7 +1993,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxKurzschlussstrompruefung);
             flow_ultraTabPageControl1.Controls.Add(this.checkBoxKennlinienAufzeichnen);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxIec60364K1);
-            flow_ultraTabPageControl3.Controls.Add(this.checkBoxHoheBildaufloesung);
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxHinweisfensterAnzeigen);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxGrenzueberschreitungErlauben);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxFreieMppTrackerErlauben);
@@ -2014,7 +2000,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxFesterProjekttyp);
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxFehlermeldungen);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxDimensionierungsfaktorBerechnen);
-            flow_ultraTabPageControl5.Controls.Add(this.checkBoxDateiNachExportOeffnen);
             flow_ultraTabPageControl5.Controls.Add(this.checkBoxAutomatischeUpdatepruefung);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxAllowInvalidConfiguration);
             flow_ultraTabPageControl5.Controls.Add(this.buttonZuruecksetzen);
@@ -2182,6 +2167,8 @@ namespace BravoMex.PV.Desktop.WinForms
             this.checkBoxDependentOption.CheckedChanged += this.CheckBoxDependentOption_CheckedChanged;
             this.tvwSettings.AfterCheck += this.TreeViewNodeChecked;
             this.tvwNotMatching.AfterCheck += this.TreeViewNotMatchingNodeChecked;
+            // On the user's click only: InitializeReport sets Checked before it makes the report copy the trees are built from.
+            this.lblHideUnmatchedContents.Click += this.ReportContentOptionChanged;
             this.optionsTreeView.AfterSelect += this.treeStructureTool_AfterSelect;
             this.dataGridView_UserIDs.CellValueChanged += this.dgvDbUserIds_DataChanged;
             this.dataGridView_UserIDs.RowsRemoved += this.dgvDbUserIds_DataChanged;

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
@@ -331,6 +333,76 @@ namespace BravoMex.PV.Tests.Desktop
             }
             finally
             {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's "hide content not matching the project" box (018's FormParameter,
+        /// an earlier session's InitializeComponent): a click moves the report contents the project
+        /// cannot hold into the hidden list and back (ReportContentOptionChanged was attached to
+        /// nothing, so the trees kept their contents until the dialog was opened again).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogHidesTheReportContentsNotMatchingTheProjectOnClick()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    typeof(FormParameter).GetMethod("InitializeReport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as ShowDialog does
+                    var hide = Field<CheckBox>(form, "lblHideUnmatchedContents");
+                    var hidden = Field<TreeView>(form, "tvwNotMatching");
+                    var click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                    for (int i = 0; i < 2; i++)
+                    {
+                        click.Invoke(hide, new object[] { EventArgs.Empty });
+                        Assert.Equal(hide.Checked, hidden.Nodes.Count > 0);
+                    }
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's report page (018's FormParameter, an earlier session's
+        /// InitializeComponent) shows each stored report option on the box that carries its caption
+        /// (the captions went to a second set of boxes that nothing read or wrote, so the captioned
+        /// boxes stayed empty and ticking them changed nothing).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogShowsTheReportOptionsOnTheirCaptionedBoxes()
+        {
+            BravoMex.PV.Main.ProgramManagement.Interfaces.IReportConfig report = null;
+            bool[] stored = null;
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    report = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Report; // the settings the new project was made with
+                    stored = new[] { report.HoheAufloesung, report.ScreenshotsQuerformat, report.OpenFileAfterExport, report.ShowPreviewAutomatically, report.HideContentNotMatchingTheProject };
+                    report.HoheAufloesung = report.ScreenshotsQuerformat = report.OpenFileAfterExport = report.ShowPreviewAutomatically = report.HideContentNotMatchingTheProject = true;
+                    typeof(FormParameter).GetMethod("InitializeReport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as ShowDialog does
+                    var captions = new[] { BravoMex.Infrastructure.Resources.Properties.Resources.RS_HoheAufloesungDerBilderImPDFDokument, BravoMex.Infrastructure.Resources.Properties.Resources.RS_ScreenshotsImQuerformat, BravoMex.Infrastructure.Resources.Properties.Resources.RS_DateiNachExportOeffnen, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VorschauAutomatischAnzeigen, BravoMex.Infrastructure.Resources.Properties.Resources.RS_NichtZumProjektPassendeInhalteAusblenden };
+                    var boxes = QuareTix.Common.Forms.GuiConfig.GetAllControls(form).OfType<CheckBox>().ToList();
+
+                    Assert.All(captions, caption => Assert.True(boxes.Single(box => box.Text == caption).Checked, caption));
+                }
+            }
+            finally
+            {
+                if (stored != null)
+                {
+                    report.HoheAufloesung = stored[0];
+                    report.ScreenshotsQuerformat = stored[1];
+                    report.OpenFileAfterExport = stored[2];
+                    report.ShowPreviewAutomatically = stored[3];
+                    report.HideContentNotMatchingTheProject = stored[4];
+                }
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
