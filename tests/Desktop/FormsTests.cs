@@ -8,6 +8,7 @@ using BravoMex.PV.Models;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
+using Resources = BravoMex.Infrastructure.Resources.Properties.Resources;
 
 namespace BravoMex.PV.Tests.Desktop
 {
@@ -387,7 +388,7 @@ namespace BravoMex.PV.Tests.Desktop
                     stored = new[] { report.HoheAufloesung, report.ScreenshotsQuerformat, report.OpenFileAfterExport, report.ShowPreviewAutomatically, report.HideContentNotMatchingTheProject };
                     report.HoheAufloesung = report.ScreenshotsQuerformat = report.OpenFileAfterExport = report.ShowPreviewAutomatically = report.HideContentNotMatchingTheProject = true;
                     typeof(FormParameter).GetMethod("InitializeReport", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as ShowDialog does
-                    var captions = new[] { BravoMex.Infrastructure.Resources.Properties.Resources.RS_HoheAufloesungDerBilderImPDFDokument, BravoMex.Infrastructure.Resources.Properties.Resources.RS_ScreenshotsImQuerformat, BravoMex.Infrastructure.Resources.Properties.Resources.RS_DateiNachExportOeffnen, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VorschauAutomatischAnzeigen, BravoMex.Infrastructure.Resources.Properties.Resources.RS_NichtZumProjektPassendeInhalteAusblenden };
+                    var captions = new[] { Resources.RS_HoheAufloesungDerBilderImPDFDokument, Resources.RS_ScreenshotsImQuerformat, Resources.RS_DateiNachExportOeffnen, Resources.RS_VorschauAutomatischAnzeigen, Resources.RS_NichtZumProjektPassendeInhalteAusblenden };
                     var boxes = QuareTix.Common.Forms.GuiConfig.GetAllControls(form).OfType<CheckBox>().ToList();
 
                     Assert.All(captions, caption => Assert.True(boxes.Single(box => box.Text == caption).Checked, caption));
@@ -403,6 +404,58 @@ namespace BravoMex.PV.Tests.Desktop
                     report.ShowPreviewAutomatically = stored[3];
                     report.HideContentNotMatchingTheProject = stored[4];
                 }
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The options dialog's other pages (018's FormParameter, an earlier session's
+        /// InitializeComponent) show the stored configuration, curtailment, loss and program options
+        /// on the boxes that carry their captions, and the NEC box reaches its handler (as on the
+        /// report page, the captions sat on a second set of boxes that nothing read or wrote).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogShowsTheOtherOptionsOnTheirCaptionedBoxes()
+        {
+            var ini = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini;
+            bool[] stored = { ini.Verschaltung.Wechselrichter.IsToleranz, ini.UsageStatistics.IsActive, ini.Update.IsOnceADay };
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var project = QuareTix.PV.Main.ProjectController.ProjectModel;
+                    var limits = project.AllInverterModel.Verschaltungsgrenzen;
+                    var grid = project.AcGridModel.Data;
+                    var boxes = QuareTix.Common.Forms.GuiConfig.GetAllControls(form).OfType<ButtonBase>().ToList();
+                    Func<ButtonBase, bool> isChecked = box => box is CheckBox check ? check.Checked : ((RadioButton)box).Checked;
+                    limits.IstDimFaktorBerechnen = limits.AllowInvalidConfiguration = limits.IstIEC60364_K1 = true;
+                    project.AllInverterModel.Verschaltungskriterien.IsFreeMPP = project.PvGeneratorModel.Data.HasPvModuleLossesPerModuleArea = true;
+                    ini.Verschaltung.Wechselrichter.IsToleranz = ini.UsageStatistics.IsActive = ini.Update.IsOnceADay = true;
+                    grid.HasAbregelung = false; // else the curtailment is put at the inverter
+
+                    foreach (var on in new[] { true, false })
+                    {
+                        project.AllInverterModel.Verschaltungskriterien.IsMaxBelegen = grid.IsClippingRelativeToInstalledDCPower = grid.AbregelungAmWR = on;
+                        typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
+
+                        Assert.All(new[] { Resources.RS_DimensionierungsfaktorAusKlimadatenUndModulneigungBerechnen, Resources.RS_VerschaltungTrotzGrenzueberschreitungErlauben, Resources.RS_KurzschlussstrompruefungIEC60364,
+                            Resources.RS_FreieMPPTrackerErlauben, Resources.RS_ModulflaechenEinzelnEingeben, Resources.RS_VerschaltungenImToleranzbereichAnzeigen_gelbMarkiert, Resources.RS_AutomatischeUpdatepruefung1xTaeglichBeiProgrammstart,
+                            on ? Resources.RS_MPPTrackerMoeglichstMaximalBelegen : Resources.RS_MPPTrackerMoeglichstGleichAuslasten, on ? Resources.RS_Relativ_inProzent : Resources.RS_Absolut_inKW, on ? Resources.RS_AmWechselrichter : Resources.RS_AmEinspeisepunkt },
+                            caption => Assert.True(isChecked(boxes.Single(box => box.Text == caption)), caption));
+                        // The usage data caption has no text in the resources built here: its box is found by the name LocalizeControls captions.
+                        Assert.True(((CheckBox)typeof(FormParameter).GetProperty("checkBoxNutzungsdaten", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Checked);
+                    }
+
+                    // The NEC choice (which the load clears for the new project's site outside the USA), ticked, fixes the temperatures.
+                    ((CheckBox)boxes.Single(box => box.Text == Resources.RS_AnlagenstandorteInUSA_TemperaturenBerechnenAnhandNationalElectricalCode)).Checked = true;
+                    Assert.False(Field<PanelZweiWerte>(form, "gboxGmppUTminMppU").SecondEditIsEnabled);
+                }
+            }
+            finally
+            {
+                ini.Verschaltung.Wechselrichter.IsToleranz = stored[0];
+                ini.UsageStatistics.IsActive = stored[1];
+                ini.Update.IsOnceADay = stored[2];
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
