@@ -72,17 +72,17 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
 
                 g.DrawLine(mPen, xmin + (X2 * 1f / 6), y, xmin + (X2 * 1f / 6), y - 5);
-                g.DrawString("2", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 1.0f / 6) - 9, y);
+                g.DrawString("4", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 1.0f / 6) - 9, y);
                 g.DrawLine(mPen, xmin + (X2 * 2f / 6), y, xmin + (X2 * 2f / 6), y - 5);
-                g.DrawString("4", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 2.0f / 6) - 9, y);
+                g.DrawString("8", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 2.0f / 6) - 9, y);
                 g.DrawLine(mPen, xmin + (X2 * 3f / 6), y, xmin + (X2 * 3f / 6), y - 5);
-                g.DrawString("06", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 3.0f / 6) - 14, y);
+                g.DrawString("12", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 3.0f / 6) - 14, y);
                 g.DrawLine(mPen, xmin + (X2 * 4f / 6), y, xmin + (X2 * 4f / 6), y - 5);
-                g.DrawString("08", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 4.0f / 6) - 14, y);
+                g.DrawString("16", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 4.0f / 6) - 14, y);
                 g.DrawLine(mPen, xmin + (X2 * 5f / 6), y, xmin + (X2 * 5f / 6), y - 5);
-                g.DrawString("10", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 5.0f / 6) - 14, y);
+                g.DrawString("20", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 5.0f / 6) - 14, y);
                 g.DrawLine(mPen, xmin + (X2 * 6f / 6), y, xmin + (X2 * 6f / 6), y - 5);
-                g.DrawString("12", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 6.0f / 6) - 14, y);
+                g.DrawString("24", QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, mBrush, xmin + (X2 * 6.0f / 6) - 14, y);
 
                 foreach (Zone zone in zones)
                 {

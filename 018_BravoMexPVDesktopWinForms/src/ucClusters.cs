@@ -173,7 +173,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void SetTextForControls()
         {
-            lblGesamtLeistungValue.Text = _clusterModels.GesamtLeistungEineNachkommastelle + " kW*h";
+            lblGesamtLeistungValue.Text = _clusterModels.GesamtLeistungEineNachkommastelle + " kW";
 
             // Shows "-" when the autonomy time is within 0.01 of zero, e.g. 0.004 days shows "-",
             // while 1.5 shows "1.5" plus the days unit.
@@ -201,7 +201,7 @@ namespace BravoMex.PV.Desktop.WinForms
             BalkenPainter balkenPainter = new BalkenPainter(picGesamtLeistung.Width, picGesamtLeistung.Height);
 
             balkenPainter.WithHeader = true;
-            balkenPainter.TitelGrafik = Resources.RS_Gesamtleistung + " (kW*h):";
+            balkenPainter.TitelGrafik = Resources.RS_Gesamtleistung + " (kW):";
             balkenPainter.MinimaleZeichengroesse = 0;
             // The scale runs to 120% of the total output so the marker for the total stays inside
             // the bar, e.g. a total of 10 gives a scale of 12.
@@ -234,7 +234,7 @@ namespace BravoMex.PV.Desktop.WinForms
             BalkenPainter balkenPainter = new BalkenPainter(picGesamtBatterieenergie.Width, picGesamtBatterieenergie.Height);
 
             balkenPainter.WithHeader = true;
-            balkenPainter.TitelGrafik = Resources.RS_Gesamtbatterieenergie + " (kW*h*h):";
+            balkenPainter.TitelGrafik = Resources.RS_Gesamtbatterieenergie + " (kW*h):";
             balkenPainter.MinimaleZeichengroesse = 0;
             // As with the output bar, the scale is 120% of the total battery energy so the value
             // line fits, e.g. 20 kWh gives 24.

@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Models;
+using QuareTix.Common.Forms;
+using Xunit;
+using Resources = BravoMex.Infrastructure.Resources.Properties.Resources;
+
+namespace BravoMex.PV.Tests.Desktop
+{
+    /// <summary>
+    /// What the desktop program's (018) forms compute for display, checked on the forms as the
+    /// user opens them.
+    /// </summary>
+    [Collection("Project")]
+    public class FormLogicSlipsTests
+    {
+        /// <summary>
+        /// The load shedding dialog's day chart (018's ucChart in ucPrioritaet) spans the 1440
+        /// minutes of a day with six ticks, so its middle tick is noon and is labelled 12 (the
+        /// labels read 2, 4, 06 ... 12, half the hour they mark).
+        /// </summary>
+        [Fact]
+        public void LoadSheddingChartLabelsItsMiddleTickNoon()
+        {
+            var socSwitch = new SocSwitchModel();
+            socSwitch.Data.Time1.Value = "06:00";
+            socSwitch.Data.Time2.Value = "20:00";
+            using (var form = new FormLastabwurf(socSwitch))
+            {
+                form.Show();
+                var priority = Field<Panel>(form, "panel4").Controls[0];
+                var chart = Field<Panel>(priority, "panel1").Controls.OfType<ucChart>().Single();
+                var drawn = Field<Bitmap>(chart, "chartBitmap");
+
+                // Where ucChart puts the middle label: the plot runs from x 22 over width - 67
+                // pixels, the label starts 14 pixels left of tick 3 of 6, on the line below the axis.
+                float plotWidth = drawn.Width - 67;
+                var at = new PointF(22 + plotWidth * 3f / 6 - 14, drawn.Height - 15);
+                AssertDrawnText(drawn, "12", at, Rectangle.FromLTRB((int)at.X, drawn.Height - 14, (int)(at.X + plotWidth / 6), drawn.Height));
+            }
+        }
+
+        /// <summary>
+        /// The off-grid clusters page (018's ucClusters) gives its clusters' total power in kW, on
+        /// its label and its bar's title, and the battery energy bar's title in kWh (they said
+        /// kW*h and kW*h*h).
+        /// </summary>
+        [Fact]
+        public void ClustersPageGivesTotalPowerInKwAndBatteryEnergyInKwh()
+        {
+            try
+            {
+                // an off-grid project as InfragisticsControlsTests makes it
+                var model = Project.ProjectFileTests.NewProject();
+                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
+                using (var page = new ucClusters("Clusters"))
+                {
+                    page.LoadPage();
+
+                    Assert.Equal(model.ClusterConfigurationModel.GesamtLeistungEineNachkommastelle + " kW", Field<Label>(page, "lblGesamtLeistungValue").Text);
+                    AssertTitle(Field<PictureBox>(page, "picGesamtLeistung"), Resources.RS_Gesamtleistung + " (kW):");
+                    AssertTitle(Field<PictureBox>(page, "picGesamtBatterieenergie"), Resources.RS_Gesamtbatterieenergie + " (kW*h):");
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A bar's title is drawn at its top left corner (QuareTix BalkenPainter).
+        /// </summary>
+        private static void AssertTitle(PictureBox box, string title)
+        {
+            var drawn = (Bitmap)box.Image;
+            var size = TextRenderer.MeasureText(title, GuiConfig.Instance.SmallFont);
+            AssertDrawnText(drawn, title, PointF.Empty, new Rectangle(0, 0, Math.Min(size.Width, drawn.Width), Math.Min(size.Height - 2, drawn.Height)));
+        }
+
+        /// <summary>
+        /// The pixels of <paramref name="region"/> in <paramref name="drawn"/> are those of the text
+        /// drawn in the forms' small font at <paramref name="at"/> on white.
+        /// </summary>
+        private static void AssertDrawnText(Bitmap drawn, string text, PointF at, Rectangle region)
+        {
+            using (var expected = new Bitmap(drawn.Width, drawn.Height))
+            {
+                using (var g = Graphics.FromImage(expected))
+                {
+                    g.Clear(Color.White);
+                    g.DrawString(text, GuiConfig.Instance.SmallFont, Brushes.Black, at);
+                }
+
+                for (int x = region.Left; x < region.Right; x++)
+                {
+                    for (int y = region.Top; y < region.Bottom; y++)
+                    {
+                        Assert.Equal(expected.GetPixel(x, y).ToArgb(), drawn.GetPixel(x, y).ToArgb());
+                    }
+                }
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+    }
+}
