@@ -54,16 +54,8 @@ namespace BravoMex.PV.Tests.Desktop
         {
             try
             {
-                // an off-grid project as InfragisticsControlsTests makes it
-                var model = Project.ProjectFileTests.NewProject();
-                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
-                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
-                model.AllInverterModel.Data.Verschaltungen.Clear();
-                model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
-                using (var page = new ucClusters("Clusters"))
+                using (var page = InfragisticsControlsTests.OpenClustersPage(out var model))
                 {
-                    page.LoadPage();
-
                     Assert.Equal(model.ClusterConfigurationModel.GesamtLeistungEineNachkommastelle + " kW", Field<Label>(page, "lblGesamtLeistungValue").Text);
                     AssertTitle(Field<PictureBox>(page, "picGesamtLeistung"), Resources.RS_Gesamtleistung + " (kW):");
                     AssertTitle(Field<PictureBox>(page, "picGesamtBatterieenergie"), Resources.RS_Gesamtbatterieenergie + " (kW*h):");

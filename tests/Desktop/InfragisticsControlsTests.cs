@@ -65,18 +65,8 @@ namespace BravoMex.PV.Tests.Desktop
         {
             try
             {
-                // An off-grid project, whose pages include the clusters; made as the project tests
-                // make a new project (tests/Project/ProjectFileTests.cs).
-                var model = Project.ProjectFileTests.NewProject();
-                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
-                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
-                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
-                model.AllInverterModel.Data.Verschaltungen.Clear();
-                // The shipped product database has no default battery: the cluster gets a lead-acid one.
-                model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
-                using (var page = new ucClusters("Clusters"))
+                using (var page = OpenClustersPage(out _))
                 {
-                    page.LoadPage();
                     var tree = Field<Infragistics.Win.UltraWinTree.UltraTree>(page, "tvwMultiCluster");
                     var details = Field<SplitContainer>(page, "splitContainer").Panel2.Controls;
                     Assert.IsType<ucClusterkonfiguration>(details[0]);
@@ -90,6 +80,24 @@ namespace BravoMex.PV.Tests.Desktop
             {
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
+        }
+
+        /// <summary>
+        /// The clusters page of an off-grid project, loaded; the project made as the project tests
+        /// make a new project (tests/Project/ProjectFileTests.cs).
+        /// </summary>
+        internal static ucClusters OpenClustersPage(out BravoMex.PV.Models.ProjectModel model)
+        {
+            model = Project.ProjectFileTests.NewProject();
+            var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+            QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+            // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+            model.AllInverterModel.Data.Verschaltungen.Clear();
+            // The shipped product database has no default battery: the cluster gets a lead-acid one.
+            model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery.BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidEnclosedGel;
+            var page = new ucClusters("Clusters");
+            page.LoadPage();
+            return page;
         }
 
         /// <summary>
