@@ -239,7 +239,7 @@ namespace BravoMex.PV.Models
                 List<double> tageInDenenMonateEnden = TageInDenenMonateEnden();
                 for (int i = 0; i < Data.Count; i++)
                 {
-                    val += Data[i];
+                    val += Data[i] / intervall;
                     double tempTag = (i + 1) / intervall;
                     // A month is closed when the sample ends on a month end.
                     if (tageInDenenMonateEnden.IndexOf(tempTag) > -1)
@@ -368,7 +368,7 @@ namespace BravoMex.PV.Models
 
         public ConsumptionListModel Copy()
         {
-            ConsumptionListModel retValList = new ConsumptionListModel(false);
+            ConsumptionListModel retValList = new ConsumptionListModel(false, Data.NoOfValues);
             retValList.Data.AddRange(Data);
             return retValList;
         }

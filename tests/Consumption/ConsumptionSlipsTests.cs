@@ -1,0 +1,46 @@
+using System.Linq;
+using BravoMex.PV.Models;
+using Xunit;
+
+namespace BravoMex.PV.Tests.Consumption
+{
+    /// <summary>
+    /// The project's load (003 ConsumptionModel.Verbrauch, summed over its consumption groups) of a
+    /// profile in quarter-hour values, as the resolution checks and the battery design read it.
+    /// </summary>
+    public class ConsumptionSlipsTests
+    {
+        private static ConsumptionModel QuarterHourProject(double watt)
+        {
+            // As the consumption page builds an imported profile: a list of the profile's length.
+            var values = new ConsumptionListModel(true, 35040);
+            values.Data.Clear();
+            values.Data.AddRange(Enumerable.Repeat(watt, 35040));
+            var profile = new ImportedConsumptionModel().Data;
+            profile.Values = values;
+            var model = new ConsumptionModel();
+            model.Data.ConsumptionGroups[0].Data.ImportedLastprofil.Add(profile);
+            return model;
+        }
+
+        /// <summary>
+        /// One group's quarter-hour profile stays 35040 values when copied into the project's load,
+        /// so the report and the simulation check see quarter-hour data, not hourly.
+        /// </summary>
+        [Fact]
+        public void TheLoadOfOneGroupKeepsItsQuarterHourResolution()
+        {
+            Assert.Equal(35040, QuarterHourProject(1000).Verbrauch.Data.NoOfValues);
+        }
+
+        /// <summary>
+        /// A month's mean daily consumption is energy, whatever the resolution: a constant 1000 W
+        /// in quarter-hour values gives 24000 Wh a day, as hourly values do.
+        /// </summary>
+        [Fact]
+        public void AMonthsDailyMeanOfQuarterHourValuesIsTheEnergyOfADay()
+        {
+            Assert.Equal(24000, QuarterHourProject(1000).Verbrauch.TagesDurchschnittFuerMonat(1), 6);
+        }
+    }
+}
