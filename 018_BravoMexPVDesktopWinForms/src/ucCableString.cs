@@ -92,13 +92,13 @@ namespace BravoMex.PV.Desktop.WinForms
 
             // String
             var currentSecurityDevices = securityDevicePresenter.GetSecurityDevices();
-            model.SecurityDevices_String = currentSecurityDevices;
             foreach (var securityDevice in currentSecurityDevices)
             {
                 // Each device is needed once per string on every use of the inverter, e.g. 4
                 // strings on an inverter used 3 times gives 12 devices.
                 securityDevice.AmountDevices = cableController.GetAmountStrings(cableController.SelectedMPPTrackerConfiguration) * cableController.GetInverterFrequencyOfUse(cableController.SelectedCablesPerInverterModel);
             }
+            model.SecurityDevices_String = currentSecurityDevices;
 
             ucCable.SecurityDevicesChanged();
         }
