@@ -555,7 +555,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
 			bool isVollstaendigeEinspeisung = einspeisekonzept == Einspeisekonzept.Volleinspeisung;
 			bool isUeberschusseinspeisung = einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung;
-			bool isEigenverbrauch = einspeisekonzept == Einspeisekonzept.EigenverbrauchOhneEinspeisung;
+			bool isEigenverbrauch = einspeisekonzept == Einspeisekonzept.NetMetering;
 
 			bool systemHasHeatPump = ProjectController.ProjectModel.SystemHasPvConsumptionAndThermal;
 			bool systemHasHeatingElement = systemHasHeatPump && ProjectController.ProjectModel.ThermalModel.HasHeizstab;
@@ -565,15 +565,14 @@ namespace BravoMex.PV.Desktop.WinForms
 
 			this.economicParametersGroupBox.Visible = true;
 			// The feed-in tariffs apply to both feed-in concepts. The demand tariff applies only
-			// to surplus feed-in, and the net-metering tariff only to self-consumption without
-			// feed-in.
+			// to surplus feed-in, and the net-metering tariff only to net metering.
 			this.feedInTariffGroupBox.Visible = isUeberschusseinspeisung | isVollstaendigeEinspeisung;
 			this.demandTariffGroupBox.Visible = isUeberschusseinspeisung;
 			this.netMeteringTariffGroupBox.Visible = isEigenverbrauch;
 			this.heatingGroupBox.Visible = systemHasHeatingElement;
 			this.heatPumpGroupBox.Visible = systemHasThermalNetwork;
 
-			// A heat pump in a self-consumption-only system never keeps its own tariff. The flag
+			// A heat pump under net metering never keeps its own tariff. The flag
 			// is forced off in the model, and both radio buttons are disabled below, so the user
 			// cannot turn it back on.
 			if (systemHasThermalNetwork && isEigenverbrauch)
@@ -757,8 +756,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			System.Collections.Generic.Dictionary<string, BravoMex.PV.Models.Enums.Einspeisekonzept> konzept = new Dictionary<string, BravoMex.PV.Models.Enums.Einspeisekonzept>();
 
 			// Off-grid systems offer only the island concept. Systems without consumption offer
-			// full feed-in, and systems with consumption offer surplus feed-in or self-consumption
-			// without feed-in.
+			// full feed-in, and systems with consumption offer surplus feed-in or net metering.
 			if (info.HasOffGrid)
 			{
 				konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Offgrid), BravoMex.PV.Models.Enums.Einspeisekonzept.Offgrid);
@@ -773,7 +771,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				if (info.HasConsumption)
 				{
 					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.Ueberschusseinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.Ueberschusseinspeisung);
-					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.EigenverbrauchOhneEinspeisung), BravoMex.PV.Models.Enums.Einspeisekonzept.EigenverbrauchOhneEinspeisung);
+					konzept.Add(this.EconomyModelData.BilanzierungsModel.GetEinspeisekonzeptDesrciption(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering), BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering);
 				}
 			}
 
@@ -807,7 +805,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// Only these two concepts are remembered as the feed-in model in the result settings.
 			// Other concepts leave the stored value unchanged.
 			Einspeisekonzept einspeisekonzept = ((KeyValuePair<string, Einspeisekonzept>)feedInConceptComboBox.SelectedItem).Value;
-			if (einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung || einspeisekonzept == Einspeisekonzept.EigenverbrauchOhneEinspeisung)
+			if (einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung || einspeisekonzept == Einspeisekonzept.NetMetering)
 			{
 				ProgramManagement.Ini.Results.FeedInModel = einspeisekonzept.ToInt();
 			}

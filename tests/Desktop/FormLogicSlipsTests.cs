@@ -70,6 +70,33 @@ namespace BravoMex.PV.Tests.Desktop
         /// <summary>
         /// A bar's title is drawn at its top left corner (QuareTix BalkenPainter).
         /// </summary>
+        /// <summary>
+        /// The economy page offers a plant with consumption surplus feed-in or net metering, the
+        /// concept the rest of the program reads (regional settings, tariff calculator, heat-pump
+        /// tariff): a net metering project keeps it when the page opens.
+        /// </summary>
+        [Fact]
+        public void EconomyPageKeepsNetMetering()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
+                model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering;
+                using (var page = new ucEconomy("Economy"))
+                {
+                    page.LoadPage();
+
+                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept);
+                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, Field<ComboBox>(page, "feedInConceptComboBox").SelectedValue);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void AssertTitle(PictureBox box, string title)
         {
             var drawn = (Bitmap)box.Image;

@@ -131,10 +131,6 @@ namespace BravoMex.PV.Models.Enums
 
         [Display(Name = "RS_Keine", ResourceType = typeof(Resources))]
         NotSpecified = 5,
-
-        // Self-consumption with the grid connected but nothing fed in.
-        [Display(Name = "RS_Eigenverbrauch", ResourceType = typeof(Resources))]
-        EigenverbrauchOhneEinspeisung = 6,
     }
 
     /// <summary>
