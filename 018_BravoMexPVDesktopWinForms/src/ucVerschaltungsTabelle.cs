@@ -279,9 +279,8 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       foreach (var itemToAdd in dbEntriesToAdd)
       {
-        // An entry is added only if no existing item matches its Id and also none matches its
-        // Version. An item that shares either one with an existing entry is skipped.
-        if (dbItems.All(x => x.Id != itemToAdd.Id && x.Version != itemToAdd.Version))
+        // An entry is added only if no existing item has both its Id and its Version.
+        if (!dbItems.Any(x => x.Id == itemToAdd.Id && x.Version == itemToAdd.Version))
         {
           dbItems.Add(DdItem.ConvertFromDbEntryMinimal(itemToAdd));
         }

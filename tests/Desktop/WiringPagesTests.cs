@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
+using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using QuareTix.PV.Main.Cluster;
 using Xunit;
@@ -108,6 +109,39 @@ namespace BravoMex.PV.Tests.Desktop
             Invoke(form, "OB_OkButnClicked", null, EventArgs.Empty);
 
             Assert.Same(wirings[2], form.WRVerschaltung);
+        }
+
+        /// <summary>
+        /// The wiring table's optimizer list of a maker (ucVerschaltungsTabelle.AddPOCompany, as
+        /// the optimizer and MPP grids call it) takes in an optimizer of that maker stored with the
+        /// project beside the database's, though both carry version 1 (an entry sharing the
+        /// version of any listed one was left out, so the MPP grid's optimizer choice lacked it).
+        /// </summary>
+        [Fact]
+        public void OptimizerListOfAMakerTakesInTheProjectsStoredOptimizer()
+        {
+            List<ProductsPowerOptimizer> stored = null;
+            ProductsPowerOptimizer own = null;
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                stored = QuareTix.PV.Main.Serialization.Load.DatabaseEntries.PowerOptimizers;
+                var sampleSolar = Guid.Parse("c8096ce1-ae9c-4b7c-9b7c-bd037726d65b");
+                own = new GetDbEntriesService().GetDbEntry<ProductsPowerOptimizer>(Guid.Parse("bbbe7286-520d-4760-a53d-30fb101d2af5"), 1).Clone();
+                own.Id = Guid.NewGuid();
+                stored.Add(own);
+                using (var table = new ucVerschaltungsTabelle(IntPtr.Zero))
+                {
+                    table.AddPOCompany(sampleSolar);
+
+                    Assert.Contains(table.NameListForPOCompany[sampleSolar], item => item.Id == own.Id);
+                }
+            }
+            finally
+            {
+                stored?.Remove(own);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
         }
 
         /// <summary>
