@@ -373,7 +373,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 ucgHauptErgenis.Override.ColumnSet = _uTr_Ergebnisse.ColumnSettings.ColumnSets["Basic"];
                 ucgHauptErgenis.Cells[0].Appearance.Image = Images.tabelle;
                 ucgHauptErgenis.Cells[0].Value = resultsGroup.Name;
-                ucgHauptErgenis.Tag = resultsGroup.Name + "Übersicht";
+                ucgHauptErgenis.Tag = resultsGroup.Name + "Tabelle";
                 ucgHauptErgenis.Override.NodeStyle = NodeStyle.Default;
                 ucgHauptErgenis.Expanded = true;
 
@@ -653,7 +653,7 @@ namespace BravoMex.PV.Desktop.WinForms
             _pnlEnergieFlussGrafik.Visible = false;
             #endregion
             // Every node gets its Tag in FillTree. Dispatch depends on the suffixes added there
-            // ("Tabelle", "Grafik", "Übersicht") and on the resource texts, so changing either
+            // ("Tabelle", "Grafik") and on the resource texts, so changing either
             // side breaks the selection.
             string strType = _uTr_Ergebnisse.SelectedNodes[0].Tag.ToString();
             bool nodeIsUeberblick = strType.Contains(Infrastructure.Resources.Properties.Resources.RS_Ueberblick);
@@ -675,8 +675,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 if (isTable)
                 {
                     new StatisticsTracker().TrackView("ResultTable_" + uNode.Tag);
-                    // Level-0 table nodes are group nodes, whose Tag ends in "Übersicht". A group
-                    // name containing "Tabelle" would still route here.
+                    // Level-0 table nodes are the group nodes.
                     bool isTopLevelTable = uNode.Level == 0;
 
                     // The Simulation group's summary is shown as a scrolling list of

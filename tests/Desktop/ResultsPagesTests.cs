@@ -83,11 +83,7 @@ namespace BravoMex.PV.Tests.Desktop
                 var model = Project.ProjectFileTests.NewProject();
                 var results = model.ResultModel.SimulationResultsModel;
                 results.InitializeEnergieBilanzresultTypes(false, model);
-                // (the presenter's own constructor builds every table from a whole simulation)
-                var presenter = (BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter)FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter));
-                Set(presenter, "_projectModel", model);
-                Set(presenter, "SimResultsModel", results);
-                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig());
+                var presenter = NewPresenter(model);
                 Set(presenter, "_economyWrapper", new BravoMex.PV.Calculation.Economy.EconomyWrapper());
                 var view = new SummaryView();
 
@@ -136,6 +132,37 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// Choosing a results group in the results page's tree shows the group's main table, as
+        /// the page's handler does for a top-level table node (the group node's tag did not mark
+        /// it as a table, and the handler took it for a chart under a group).
+        /// </summary>
+        [Fact]
+        public void ResultsGroupNodeShowsTheGroupsMainTable()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.ResultModel.SimulationResultsModel.InitializeEnergieBilanzresultTypes(false, model);
+                var energyBalance = NewPresenter(model).CreateGridEnergieBilanz(false);
+
+                using (var page = new ucResults("Results"))
+                {
+                    Set(page, "_resultsGroups", new System.Collections.Generic.List<QuareTix.PV.Main.Results.ResultsGroup> { energyBalance });
+                    typeof(ucResults).GetMethod("FillTree", Any).Invoke(page, null);
+                    var tree = (Infragistics.Win.UltraWinTree.UltraTree)typeof(ucResults).GetField("_uTr_Ergebnisse", Any).GetValue(page);
+
+                    tree.Nodes[1].Selected = true;
+
+                    Assert.Same(energyBalance.MainTable, ((DataGridView)typeof(ucResults).GetField("_dgrdResults", Any).GetValue(page)).DataSource);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private class SummaryView : IErgebnisView
         {
             public System.Collections.Generic.List<string> Entries;
@@ -143,6 +170,16 @@ namespace BravoMex.PV.Tests.Desktop
             public System.Collections.Generic.List<string> Ergebnisse { set => Entries = value; }
 
             public System.Collections.Generic.List<QuareTix.PV.Main.GUI.ChartDTO> DiagrammResults { set { } }
+        }
+
+        // (the presenter's own constructor builds every table from a whole simulation)
+        private static BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter NewPresenter(BravoMex.PV.Models.ProjectModel model)
+        {
+            var presenter = (BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter)FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter));
+            Set(presenter, "_projectModel", model);
+            Set(presenter, "SimResultsModel", model.ResultModel.SimulationResultsModel);
+            Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig());
+            return presenter;
         }
 
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
