@@ -61,10 +61,10 @@ namespace BravoMex.PV.Models
 		#endregion
 
 		/// <summary>
-		/// A negative offset is written with its own sign and the absolute value, so -3.5 gives
-		/// "UTC-3.5" and 0 gives "UTC+0".
+		/// The stored zone counts west positive, as the climate file's header does (Berlin -1), so
+		/// its sign is inverted: -1 gives "UTC+1", 3.5 gives "UTC-3.5" and 0 gives "UTC+0".
 		/// </summary>
-		public string TimeZoneStringWithUTC => "UTC" + (Data.TimeZone >= 0 ? "+" : "-") + Math.Abs(Data.TimeZone);
+		public string TimeZoneStringWithUTC => "UTC" + (Data.TimeZone <= 0 ? "+" : "-") + Math.Abs(Data.TimeZone);
 
 		#region GTAlternative
 

@@ -59,8 +59,9 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The system page: choosing an off-grid system type in its type box makes the project an
-        /// off-grid one and drops the net metering consumption, which off-grid systems lack.
+        /// The system page gives the climate file's time zone (Berlin's UTC+1; it said UTC-1);
+        /// choosing an off-grid system type in its type box makes the project an off-grid one and
+        /// drops the net metering consumption, which off-grid systems lack.
         /// </summary>
         [Fact]
         public void SystemPageSwitchesTheProjectToTheChosenOffGridType()
@@ -83,6 +84,7 @@ namespace BravoMex.PV.Tests.Desktop
                     page.RegisterWorkflowController(new Workflow());
                     try { page.LoadPage(); }
                     catch (NullReferenceException) { } // Mono's ComboBox throws when the page's last box, the climate file's fast selection, is set to no country
+                    Assert.Equal("UTC+1", Field<Label>(page, "lbl_TimeZoneValue").Text); // Berlin's climate file keeps its zone west positive (-1), as the longitude beside it
                     var types = Field<ComboBox>(page, "cboProjectType");
 
                     types.SelectedItem = types.Items.Cast<SystemType>().Single(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
