@@ -24,15 +24,15 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// The copy shares the same LinearPoints dictionary, so changes to the points show up in
-        /// both models. Values are set on the new instance's own GUI objects.
+        /// The copy has its own LinearPoints dictionary and its values on the new instance's own
+        /// GUI objects, so later edits of either model leave the other as it was.
         /// </summary>
         public PvModuleDegradationModel Copy()
         {
             return new  PvModuleDegradationModel { Data =
                 {
                     TypeOfDegradation = Data.TypeOfDegradation,
-                    LinearPoints = Data.LinearPoints,
+                    LinearPoints = new Dictionary<int, double>(Data.LinearPoints),
                      FirstValue = { Value = Data.FirstValue.Value},
                      FirstYear = {Value = Data.FirstYear.Value},
                     LastValue = { Value = Data.LastValue.Value},

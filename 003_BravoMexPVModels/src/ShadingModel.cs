@@ -26,8 +26,8 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// Unlike InitValues, this assigns the same HorizonPoints dictionary, so AddZeroPoint on
-        /// the copy also changes the original.
+        /// Like InitValues, this gives the copy its own HorizonPoints dictionary, so horizon edits
+        /// and AddZeroPoint on the copy leave the original as it was.
         /// </summary>
         public ShadingModel Copy()
         {
@@ -35,7 +35,7 @@ namespace BravoMex.PV.Models
             {
                 Data =
                 {
-                    HorizonPoints = Data.HorizonPoints,
+                    HorizonPoints = new Dictionary<int, double>(Data.HorizonPoints),
                     IsHorizonShading = Data.IsHorizonShading,
                     ShadingInPercent = { Value = Data.ShadingInPercent.Value }
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Desktop.WinForms.Presenters;
@@ -22,8 +23,8 @@ namespace BravoMex.PV.Tests.Project
 
         /// <summary>
         /// The PV field page's copy and paste of shading (003's ShadingModel.Copy): after the first
-        /// area's shading is pasted onto the second, a shading typed for the second leaves the
-        /// first's as it was (the copy shared the percentage with its source).
+        /// area's shading is pasted onto the second, a shading or horizon point typed for the second
+        /// leaves the first's as it was (the copy shared the percentage and points with its source).
         /// </summary>
         [Fact]
         public void PvFieldPagePastedShadingIsTheTargetAreasOwn()
@@ -47,9 +48,47 @@ namespace BravoMex.PV.Tests.Project
                     tree.Nodes[1].Nodes[0].Selected = true;
                     Click(page, "mnuKopieren_Click"); // the tool bar's "paste"
                     Field<AlsavexNumericEditor>(page, "NudModuleAreaMaxModulanzahl").Value = 12;
+                    var horizon = Field<QuareTix.PV.Main.PvField.HorizonPresenter>(Field<Panel>(page, "pnlHorizon").Controls[0], "_presenter");
+                    Assert.True(horizon.ValidatePoint(horizon.HorizonList.Count, "45", "10")); // a point in its horizon table
 
                     Assert.Equal(12, areas[1].Data.ShadingModel.Data.ShadingInPercent.Value);
                     Assert.Equal(5, first.Data.ShadingModel.Data.ShadingInPercent.Value);
+                    Assert.Equal(10, areas[1].Data.ShadingModel.Data.HorizonPoints[45]);
+                    Assert.False(first.Data.ShadingModel.Data.HorizonPoints.ContainsKey(45));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The PV field page's "degradation for all areas" (003's PvModuleDegradationModel.Copy),
+        /// then a point entered in the degradation grid for the selected area: the other area keeps
+        /// the degradation it was given (the copies shared the source's linear points, so the
+        /// point reached every area).
+        /// </summary>
+        [Fact]
+        public void PvFieldPageDegradationGivenToAllAreasIsEachAreasOwn()
+        {
+            try
+            {
+                var areas = ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList;
+                var second = areas.Area(areas.NewArea());
+                second.Data.PvModuleModel.Data = areas[0].Data.PvModuleModel.Data;
+                using (var page = Desktop.PvFieldEditsTests.OpenPage(areas[0]))
+                {
+                    Field<ToolStripButton>(page, "tsbtnPvDegradationCopyToAllAreas").PerformClick();
+                    // the grid's check of a new row's point (Mono's chart cannot be built, see SettingsTests)
+                    var grid = FormatterServices.GetUninitializedObject(typeof(ucDegradation));
+                    GC.SuppressFinalize(grid);
+                    grid.GetType().GetField("_area", Any).SetValue(grid, areas[0]);
+                    var points = areas[0].Data.PvModuleDegradationModel.Data.LinearPoints;
+                    Assert.True((bool)grid.GetType().GetMethod("IsDegradationCorrect", Any).Invoke(grid, new object[] { points.Count, "30", "0" }));
+
+                    Assert.Equal(0, areas[0].Data.PvModuleDegradationModel.Data.LinearPoints[30]);
+                    Assert.False(second.Data.PvModuleDegradationModel.Data.LinearPoints.ContainsKey(30));
                 }
             }
             finally
