@@ -217,6 +217,35 @@ namespace BravoMex.PV.Tests.DbCore
             }
         }
 
+        /// <summary>
+        /// A tariff kept in an older program's project file (its database XML), read as project
+        /// loading reads it (Load.LoadDatabaseXml through 028's DBEntitySerializer.TariffFromXml):
+        /// a range value stored without its concept's id belongs to the concept it follows.
+        /// </summary>
+        [Fact]
+        public void AnOlderProjectFilesTariff_PutsARangeValueWithoutConceptIdUnderTheConceptItFollows()
+        {
+            Guid concept = Guid.NewGuid();
+            string file = Path.Combine(Path.GetTempPath(), "olddb_" + Guid.NewGuid().ToString("N") + ".xml");
+            var entries = Load.DatabaseEntries;
+            try
+            {
+                File.WriteAllText(file, "<Db><Tarif><Tariff><ID>" + Guid.NewGuid() + "</ID><Name>Old feed-in</Name></Tariff><State /><UtilityCompany />" +
+                    "<TariffConcept><Concept>1</Concept><ID>" + concept + "</ID></TariffConcept>" +
+                    "<TariffRangeValue><ID>" + Guid.NewGuid() + "</ID><Key>0</Key><Value>0.08</Value></TariffRangeValue></Tarif></Db>");
+
+                typeof(Load).GetMethod("LoadDatabaseXml", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { file });
+
+                var tariffConcept = Load.DatabaseEntries.ProductionTariffs.Single().TariffConcepts.Single();
+                Assert.Equal((concept, 0.08), (tariffConcept.Id, tariffConcept.TariffRangeValues.Single().Value));
+            }
+            finally
+            {
+                Load.DatabaseEntries = entries;
+                File.Delete(file);
+            }
+        }
+
         private static XElement DataContract(object value)
         {
             var document = new XDocument();

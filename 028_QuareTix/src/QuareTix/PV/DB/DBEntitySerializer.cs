@@ -444,7 +444,7 @@ namespace QuareTix.PV.DB
 
                     foreach (var rangeValueXML in kvpXml.ElementsAfterSelf())
                     {
-                        if (rangeValueXML.Name != "tbl_TariffRangeValue")
+                        if (!rangeValueXML.Name.LocalName.Equals(typeof(TariffRangeValue).Name))
                         {
                             break;
                         }
