@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement;
@@ -55,6 +56,32 @@ namespace BravoMex.PV.Tests.Desktop
             {
                 ErrorController.Instance.ErrorBar = null;
                 ProgramManagement.Ini.GuiProperties.ShowPageChangeMessage = showMessage;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The workflow's button bar (as the main window makes it) shows one economy step button,
+        /// which both economy pages share: after the workflow sets the buttons' visibility for the
+        /// project's pages, one button tagged with the economy caption is shown.
+        /// </summary>
+        [Fact]
+        public void ButtonBarShowsOneEconomyStepButton()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                typeof(WorkflowController).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages").GetMethod("Init").Invoke(null, new object[] { null, null });
+                var workflow = new WorkflowController(null);
+                var buttonBar = new UcBtnPanel(workflow);
+                typeof(WorkflowController).GetField("_btnPanel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(workflow, buttonBar);
+
+                workflow.UpdatePagesReachability();
+
+                Assert.Single(buttonBar.Controls.Cast<Control>(), button => button.Visible && Equals(button.Tag, "RS_Wirtschaftlichkeit"));
+            }
+            finally
+            {
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }

@@ -83,7 +83,6 @@ namespace QuareTix.PV.Main.WorkflowManager
 
             _btnListe.Add(new BtnDictItem(ProgramManagement.Paths.ImagePlanPath, nameof(Resources.RS_PläneUStueckliste), r => Resources.RS_PläneUStueckliste));
             _btnListe.Add(new BtnDictItem(ProgramManagement.Paths.ImageEconomyPath, nameof(Resources.RS_Wirtschaftlichkeit), r => Resources.RS_Wirtschaftlichkeit));
-            _btnListe.Add(new BtnDictItem(ProgramManagement.Paths.ImageEconomyPath, nameof(Resources.RS_Wirtschaftlichkeit), r => Resources.RS_Wirtschaftlichkeit));
 
 
             _btnListe.Add(new BtnDictItem(ProgramManagement.Paths.ImageSimulationPath, nameof(Resources.RS_Ergebnisse), r => Resources.RS_Ergebnisse));
