@@ -251,9 +251,10 @@ namespace BravoMex.PV.Tests.DbCore
 
         /// <summary>
         /// The product list, as the module page's fast selection opens it with the project's
-        /// module preselected, starts at that module's maker; under "all companies" it lists the
-        /// shipped modules and hands back the one chosen, read from the database in its version.
-        /// (It did not open: each company was cast to the favourites type it is not, instead of
+        /// module preselected, starts at that module's maker and lists its modules (it listed none:
+        /// a change of company only filtered the products already loaded); under "all companies" it
+        /// lists the shipped modules and hands back the one chosen, read from the database in its
+        /// version. (It did not open: each company was cast to the favourites type it is not, instead of
         /// being converted by GetDbEntryMinimalWithFavorite.)
         /// </summary>
         [Fact]
@@ -264,6 +265,7 @@ namespace BravoMex.PV.Tests.DbCore
 
             var list = Open(PublicViewId.DbProductListWindow, model, () => new DbProductListWindowViewModel());
             Assert.Equal(module.CompanyId, list.SelectedCompany.Id);
+            Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
             list.SelectedCompanyId = list.AllCompaniesGuid;
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
             list.SelectedProduct = list.Products.Single(p => p.Name == "SP-330P");

@@ -118,9 +118,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             GetAllProducts();
         }
 
+        /// <summary>Loads the products of the selected company (or view) and applies the text filter.</summary>
         private void UpdateFilteredProducts()
         {
-            Products = GetModifiedProducts(ProductsFilterText);
+            GetAllProducts();
         }
 
         /// <summary>The display settings changed which entries are loaded, so all are loaded again.</summary>
