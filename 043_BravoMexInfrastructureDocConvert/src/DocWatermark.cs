@@ -49,8 +49,10 @@ namespace BravoMex.Infrastructure.DocConverter
             var pageIndex = 1;
             foreach (Paragraph paragraph in allParagraphsInSectionBody)
             {
-                // Anchors each page's shape to the first such paragraph that starts on that page.
-                if (layoutCollector.GetStartPageIndex(paragraph) == pageIndex)
+                // Anchors each page's shape to the first such paragraph that starts on that page; a
+                // page that no such paragraph starts (a table fills it) is passed over.
+                var startPageIndex = layoutCollector.GetStartPageIndex(paragraph);
+                if (startPageIndex >= pageIndex)
                 {
                     Shape watermark = new Shape(document, ShapeType.TextPlainText);
 
@@ -60,8 +62,8 @@ namespace BravoMex.Infrastructure.DocConverter
                     watermark.RelativeVerticalPosition = RelativeVerticalPosition.Page;
                     watermark.HorizontalAlignment = HorizontalAlignment.Center;
                     watermark.VerticalAlignment = VerticalAlignment.Center;
-                    // GetPageInfo is zero-based while pageIndex starts at 1.
-                    var widthInPoints = document.GetPageInfo(pageIndex - 1).WidthInPoints;
+                    // GetPageInfo is zero-based while page indices start at 1.
+                    var widthInPoints = document.GetPageInfo(startPageIndex - 1).WidthInPoints;
                     // A 612 pt wide page gives a 489.6 by 122.4 pt watermark.
                     watermark.Width = widthInPoints * 0.8;
                     watermark.Height = watermark.Width / 4;
@@ -74,7 +76,7 @@ namespace BravoMex.Infrastructure.DocConverter
                     watermark.ZOrder = int.MaxValue;
 
                     paragraph.AppendChild(watermark);
-                    pageIndex++;
+                    pageIndex = startPageIndex + 1;
                 }
             }
 

@@ -67,13 +67,16 @@ namespace BravoMex.PV.Tests.DocConvert
             File.Delete(report);
         }
 
-        /// <summary>A report as 017 writes it: a title page, then chapters whose headings start a page with a page break before them (the third page got no watermark).</summary>
+        /// <summary>A report as 017 writes it: a title page, then chapters whose headings start a page with a page break before them (the third page got no watermark), and a results table that fills a page of its own (no later page got one).</summary>
         [Fact]
         public void Watermark_is_added_to_every_page_a_chapter_heading_starts()
         {
             XElement Paragraph(string text, bool pageBreakBefore) => new XElement(W + "p",
                 pageBreakBefore ? new XElement(W + "pPr", new XElement(W + "pageBreakBefore")) : null, new XElement(W + "r", new XElement(W + "t", text)));
-            string report = MakeReport(body: new XElement(W + "body", Paragraph("Title", false), Paragraph("Overview", true), Paragraph("Results", true)));
+            XElement Row(string text) => new XElement(W + "tr", new XElement(W + "tc", new XElement(W + "p",
+                new XElement(W + "r", new XElement(W + "br", new XAttribute(W + "type", "page"))), new XElement(W + "r", new XElement(W + "t", text)))));
+            string report = MakeReport(body: new XElement(W + "body", Paragraph("Title", false), Paragraph("Overview", true), Paragraph("Results", true),
+                new XElement(W + "tbl", Row("Year 1")), Paragraph("Summary", true)));
 
             Assert.True(DocConverter.AddWatermarkToDocument(report, new DocWatermarkParameter("Trial version")));
             Assert.All(ReadBody(report).Root.Element(W + "body").Elements(W + "p"), p => Assert.Single(p.Descendants(V + "textpath")));
