@@ -355,8 +355,9 @@ namespace BravoMex.PV.Desktop.WinForms
             }
 
             // ValidatePoint returns false when the edit removes the point. In that case no refresh
-            // is queued here.
-            bool selbstDelete = !_presenter.ValidatePoint(index, newAzimuth, newElevation);
+            // is queued here. The table shows and takes the numbers in the UI's culture; the
+            // presenter reads them invariant, as the clipboard import hands them on.
+            bool selbstDelete = !_presenter.ValidatePoint(index, InvariantNumber(newAzimuth), InvariantNumber(newElevation));
 
             ShowMessage(_presenter.ErrorString);
 
@@ -370,6 +371,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 Task t1 = Task.Factory.StartNew(InvokeProved, CancellationToken.None, TaskCreationOptions.HideScheduler,
                     TaskScheduler.FromCurrentSynchronizationContext());
             }
+        }
+
+        private static string InvariantNumber(string text)
+        {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double number) ? number.ToString(CultureInfo.InvariantCulture) : text;
         }
 
         private void InvokeProved()

@@ -80,6 +80,44 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The PV field page's horizon table (018's Horizon) in a German UI: a new azimuth typed for
+        /// a point of 12.5° moves the point and keeps its height (the table handed the presenter
+        /// its numbers as shown, "12,5", which the presenter reads invariant as 125 and refuses).
+        /// </summary>
+        [Fact]
+        public void HorizonTableInAGermanUiMovesAPointWithItsFractionalHeight()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                var area = Project.ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList[0];
+                var points = area.Data.ShadingModel.Data.HorizonPoints;
+                points[90] = 12.5;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                using (var page = OpenPage(area))
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) => Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                    closer.Start();
+                    // the shading node chosen (the tree acts only on a user's selection in the focused tree)
+                    typeof(ucPvField).GetMethod("LoadShading", Any).Invoke(page, new object[] { area.Data.ShadingModel });
+                    var horizon = ((Panel)typeof(ucPvField).GetField("pnlHorizon", Any).GetValue(page)).Controls[0];
+                    // row 1 (in azimuth order 0°, 90°): its azimuth typed over
+                    var args = (DataGridViewCellValidatingEventArgs)System.Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), Any, null, new object[] { 0, 1, "100" }, null);
+                    typeof(Horizon).GetMethod("Dg_Horizont_CellValidating", Any).Invoke(horizon, new object[] { null, args });
+
+                    Assert.False(points.ContainsKey(90));
+                    Assert.Equal(12.5, points[100]);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         internal static ucPvField OpenPage(BravoMex.PV.Models.ModuleAreaModel area)
         {
             var page = new ucPvField("PV field");
