@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Models;
 using BravoMex.PV.Tools.InverterConfiguration;
+using Newtonsoft.Json;
 using QuareTix.PV.Main;
 using Xunit;
 
@@ -30,23 +32,55 @@ namespace BravoMex.PV.Tests.Project
                 var trackers = wr.Data.ListOfMppTrackers;
                 trackers[0].Data.Strings[0].Data.NumberInSeries = 8;
                 trackers[1].Data.Strings[0].Data.NumberInSeries = 7;
-                var limits = model.AllInverterModel.Verschaltungsgrenzen;
-                var pv = area.Data.PvModuleModel;
-                var dto = new AutomaticVsDTO
-                {
-                    AbsMaxFaktor = limits.AbsMaxDimFaktor.Value, RelMaxFaktor = limits.RelMaxDimFaktor.Value, AbsMinFaktor = limits.AbsMinDimFaktor.Value, RelMinFaktor = limits.RelMinDimFaktor.Value,
-                    AbsMaxIWr = limits.AbsMaxIwr.Value, RelMaxIWr = limits.RelMaxIwr.Value, AbsMaxMppUFaktor = limits.AbsMaxMppUFaktor.Value, RelMaxMppUFaktor = limits.RelMaxMppUFaktor.Value,
-                    AbsMinMppUFaktor = limits.AbsMinMppUFaktor.Value, RelMinMppUFaktor = limits.RelMinMppUFaktor.Value, VerschiebeFaktor = model.AcGridModel.Data.Verschiebefaktor.Value,
-                };
-                dto.Arealiste.Add(area.Data.Id, new Area
-                {
-                    AreaId = area.Data.Id, Modulanzahl = 15, MaxSystemspannung = 330, ErhoehungU0 = pv.ErhoehungU0(), NennleistungInKW = pv.NennleistungInKw(), SpannungImMpp = pv.SpannungImMpp(),
-                    StromImMpp = pv.StromImMpp(), StromKurzSchluss = pv.Strom_KurzSchluss(), PruefstellenResult = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 },
-                });
+                var dto = NewDto(model, area, 15, 330);
                 var plannerType = typeof(PvSystemBoundary).Assembly.GetType("PvSystemPlanning.AutomaticVsPlanner");
                 var planner = Activator.CreateInstance(plannerType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { dto }, null);
 
                 Assert.False((bool)plannerType.GetMethod("IsWrModelValid").Invoke(planner, new object[] { wr }));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The automatic wiring (PvSystemBoundary.AutomatischeVerschaltung) tries string lengths
+        /// around the optimum in turn (0, -1, 1, ...); on an inverter of many trackers all but the
+        /// last two take only the key layouts, the optimum plus that offset. A 25 kW inverter of 19
+        /// trackers of at most 5 modules (optimum 5, no free tracker) takes 150 modules of 400 W as
+        /// 2 x 75, the key trackers one shorter than the optimum (the offset was set on a field the
+        /// planner never read, so every pass took the optimum, too much power, and the search over
+        /// all layouts is too large: nothing was proposed).
+        /// </summary>
+        [Fact]
+        public void AutomaticWiringTriesStringsShorterThanTheOptimum()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var inverter = JsonConvert.DeserializeObject<ProductsPVInverter>(JsonConvert.SerializeObject(model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter));
+                inverter.AC_PowerRating = inverter.MaxAC_Power = 25000;
+                inverter.MaxDC_Power = 40000;
+                inverter.MaxCurrentDC = 300;
+                inverter.MPPT1_NrOf = 19;
+                inverter.MPPT2_NrOf = 0;
+                inverter.MPPT1_MaxPower = 1700;
+                inverter.MPPT1_U_MPP_Max = 200;
+                var dto = NewDto(model, area, 150, area.Data.PvModuleModel.MaxSystemspannung());
+                dto.Inverters = new List<ProductsPVInverter> { inverter };
+                dto.AnzahlWrTypen = 1;
+                dto.FilterToleranzConfigurations = true;
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                dto.Schieflast = new SchieflastDTO { AllowedSchieflast = limits.Schieflast.Value, HasSchieflast = limits.IstSchieflast, DreiPhasigesNetz = model.AcGridModel.IsDreiPhasig };
+
+                var proposals = new PvSystemBoundary(dto).AutomatischeVerschaltung(60, true).Result;
+
+                Assert.NotEmpty(proposals);
+                var wr = Assert.Single(proposals[0]);
+                Assert.Equal(2, wr.Data.Quantity);
+                Assert.Equal(Enumerable.Repeat(4, 18).Concat(new[] { 3 }), wr.Data.ListOfMppTrackers.Select(m => m.Data.Strings.NrOfModules));
             }
             finally
             {
@@ -99,6 +133,25 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal(new[] { 0, 1, 2, 3 }, modules);
             Assert.Equal(0.25, QuareTix.PV.Plantbuilder.MainPlantBuilder.GetAverageOfDiffuseShadows(diffuse, modules), 6);
+        }
+
+        // the string design's limits as the inverter page hands them on, for the area's modules
+        private static AutomaticVsDTO NewDto(BravoMex.PV.Models.ProjectModel model, ModuleAreaModel area, int modules, double maxSystemVoltage)
+        {
+            var limits = model.AllInverterModel.Verschaltungsgrenzen;
+            var pv = area.Data.PvModuleModel;
+            var dto = new AutomaticVsDTO
+            {
+                AbsMaxFaktor = limits.AbsMaxDimFaktor.Value, RelMaxFaktor = limits.RelMaxDimFaktor.Value, AbsMinFaktor = limits.AbsMinDimFaktor.Value, RelMinFaktor = limits.RelMinDimFaktor.Value,
+                AbsMaxIWr = limits.AbsMaxIwr.Value, RelMaxIWr = limits.RelMaxIwr.Value, AbsMaxMppUFaktor = limits.AbsMaxMppUFaktor.Value, RelMaxMppUFaktor = limits.RelMaxMppUFaktor.Value,
+                AbsMinMppUFaktor = limits.AbsMinMppUFaktor.Value, RelMinMppUFaktor = limits.RelMinMppUFaktor.Value, VerschiebeFaktor = model.AcGridModel.Data.Verschiebefaktor.Value,
+            };
+            dto.Arealiste.Add(area.Data.Id, new Area
+            {
+                AreaId = area.Data.Id, Modulanzahl = modules, MaxSystemspannung = maxSystemVoltage, ErhoehungU0 = pv.ErhoehungU0(), NennleistungInKW = pv.NennleistungInKw(), SpannungImMpp = pv.SpannungImMpp(),
+                StromImMpp = pv.StromImMpp(), StromKurzSchluss = pv.Strom_KurzSchluss(), PruefstellenResult = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 },
+            });
+            return dto;
         }
     }
 }

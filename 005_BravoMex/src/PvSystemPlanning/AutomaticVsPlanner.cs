@@ -40,8 +40,6 @@ namespace PvSystemPlanning
 
         private List<AutomaticPvSystem> results;
 
-        public int CombinationLimit;
-
         public bool AllowMixedStrings;
 
         public bool HasOnlyKeyCombinations;
@@ -74,7 +72,8 @@ namespace PvSystemPlanning
         }
 
         /// <summary>
-        /// The variation of the string length the caller is trying, shown in the progress.
+        /// The variation of the string length the caller is trying: the trackers' key layouts
+        /// (WrBerechnung's limitDir) take the optimal number in series plus this.
         /// </summary>
         public int ModulReihe;
 
@@ -544,7 +543,7 @@ namespace PvSystemPlanning
                     {
                         return false;
                     }
-                    WrBerechnung aWrBerechnung = new WrBerechnung(inverter, value, item, Settings, AllowMixedStrings, CombinationLimit);
+                    WrBerechnung aWrBerechnung = new WrBerechnung(inverter, value, item, Settings, AllowMixedStrings, ModulReihe);
                     if (aWrBerechnung.FillCombinations(value.AreaId, stopEvent))
                     {
                         wrCalculations.Add(aWrBerechnung);
@@ -600,7 +599,7 @@ namespace PvSystemPlanning
                         {
                             continue;
                         }
-                        WrBerechnung aWrBerechnung = new WrBerechnung(inverter, item2.Value, item, Settings, AllowMixedStrings, CombinationLimit);
+                        WrBerechnung aWrBerechnung = new WrBerechnung(inverter, item2.Value, item, Settings, AllowMixedStrings, ModulReihe);
                         if (!aWrBerechnung.FillCombinations(item2.Key, stopEvent))
                         {
                             flag = false;
