@@ -222,11 +222,11 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// How many values in a row the highest load lasts at the longest.
+        /// How many hours in a row the highest load lasts at the longest.
         /// </summary>
         public double VerbrauchsleistungMaxZeit
         {
-            get { return Verbrauch.LaengstesIntervallInFolge(VerbrauchsleistungMaxWatt.Round(1)); }
+            get { var verbrauch = Verbrauch; return verbrauch.LaengstesIntervallInFolge(VerbrauchsleistungMaxWatt.Round(1)) / (verbrauch.Data.Count / 8760d); }
         }
 
         /// <summary>

@@ -8,14 +8,16 @@ namespace BravoMex.PV.Tests.Consumption
     /// The project's load (003 ConsumptionModel.Verbrauch, summed over its consumption groups) of a
     /// profile in quarter-hour values, as the resolution checks and the battery design read it.
     /// </summary>
+    [Collection("Project")]
     public class ConsumptionSlipsTests
     {
-        private static ConsumptionModel QuarterHourProject(double watt)
+        private static ConsumptionModel QuarterHourProject(double watt, double peakWatt = 0)
         {
             // As the consumption page builds an imported profile: a list of the profile's length.
             var values = new ConsumptionListModel(true, 35040);
             values.Data.Clear();
             values.Data.AddRange(Enumerable.Repeat(watt, 35040));
+            values.Data[100] = System.Math.Max(watt, peakWatt);
             var profile = new ImportedConsumptionModel().Data;
             profile.Values = values;
             var model = new ConsumptionModel();
@@ -41,6 +43,26 @@ namespace BravoMex.PV.Tests.Consumption
         public void AMonthsDailyMeanOfQuarterHourValuesIsTheEnergyOfADay()
         {
             Assert.Equal(24000, QuarterHourProject(1000).Verbrauch.TagesDurchschnittFuerMonat(1), 6);
+        }
+
+        /// <summary>
+        /// The battery inverter choice (025 BatteryInvConfigurationController) takes the peak
+        /// load's duration in hours (up to half an hour the inverters' 30-minute power): a peak of
+        /// one quarter-hour value lasts 0.25 h (it was given as 1, the number of values).
+        /// </summary>
+        [Fact]
+        public void BatteryInverterChoiceTakesAQuarterHourPeakAsAQuarterOfAnHour()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV).ConsumptionModel = QuarterHourProject(500, 2000);
+
+                Assert.EndsWith("/" + 0.25, new QuareTix.PV.Main.Cluster.BatteryInvConfigurationController().Leistung);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
         }
     }
 }
