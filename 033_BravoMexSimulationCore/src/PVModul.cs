@@ -1419,9 +1419,9 @@ namespace BravoMex.Simulation.Core
         public bool HasPowerOptimizer => refModul.Modul.HasPowerOptimizer.Value;
 
         /// <summary>
-        /// The mode string is lower-cased before a mixed-case search, so this always returns false.
+        /// Has the module an optimizer on each substring (mode "SubstringBuck" or "SubstringFull")?
         /// </summary>
-        public bool HasSubstringPowerOptimizer => HasPowerOptimizer && refModul.Modul.PowerOptimizerMode.Value.ToLower().Contains("SubstringHasPowerOptimizer");
+        public bool HasSubstringPowerOptimizer => HasPowerOptimizer && refModul.Modul.PowerOptimizerMode.Value.ToLower().Contains("substring");
 
         public double UocStc => refModul.Modul.U0STC.Value;
 

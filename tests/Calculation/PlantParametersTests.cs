@@ -79,18 +79,9 @@ namespace BravoMex.PV.Tests
                 group.Data.ImportedLastprofil.Add(new Profile { Name = "House", Values = load });
                 group.HasChanged = true;
 
-                new SimulationFrameworkController();
-                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(QuareTix.PV.Plantbuilder.SimulationType.OnGrid, model,
-                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
-                var meter = new EnergyMeter("MaxDischargeBesideCar", null);
-                plant.ComponentInterfaces.Add(meter);
-                var pBatOut = plant.ComponentInterfaces.OfType<Batterie>().Single(b => b.Name == SimDict.Batterie + "0").PBatOut.FullName;
-                ((BravoMex.PV.Calculation.Services.Connection)plant.ConnectionInterfaces.Single(c => c.Components.Zip(c.Ports, (component, port) => component + "." + port).Contains(pBatOut))).AddPort(meter.In);
-                var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
-                manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, 6 * 3600, false));
-                manager.StartSimulation();
+                double discharged = Metered(model, "MaxDischargeBesideCar", plant => plant.ComponentInterfaces.OfType<Batterie>().Single(b => b.Name == SimDict.Batterie + "0").PBatOut.FullName, 6);
 
-                Assert.True(EnergyMeter.Totals["MaxDischargeBesideCar"] < -1000);
+                Assert.True(discharged < -1000);
             }
             finally
             {
@@ -132,6 +123,48 @@ namespace BravoMex.PV.Tests
             {
                 ProjectController.PMC = null;
             }
+        }
+
+        /// <summary>
+        /// A module with a substring optimizer (the plant builder hands the engine's module its
+        /// mode as "SubstringBuck") has no diode losses in the engine's PV generator (033
+        /// PVModul.HasSubstringPowerOptimizer searched the lower-cased mode for a mixed-case text),
+        /// while the plant builder keeps the project's diode loss of 0.5 % for a buck mode.
+        /// </summary>
+        [Fact]
+        public void SubstringOptimizerModuleHasNoDiodeLosses()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0].Data;
+                var module = area.PvModuleModel.Data.Clone();
+                module.PowerOptimizer = new BravoMex.PV.Main.ProjectManagement.Services.GetDbEntriesService().GetDbEntry<ProductsPowerOptimizer>(System.Guid.Parse("bbbe7286-520d-4760-a53d-30fb101d2af5"), 1).Clone();
+                module.PowerOptimizer.PowerOptimizerMode = PowerOptimizerMode.SubstringBuck;
+                area.PvModuleModel.Data = module;
+
+                Assert.Equal(0, Metered(model, "SubstringOptimizerDiodeLosses", plant => plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVFeld>().First().EverlustDioden.FullName, 14));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        // the project's plant as the simulation builds it, run for some hours with a meter on one output
+        private static double Metered(BravoMex.PV.Models.ProjectModel model, string meter, System.Func<BravoMex.PV.Calculation.Services.Plant, string> output, int hours)
+        {
+            new SimulationFrameworkController();
+            var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(QuareTix.PV.Plantbuilder.SimulationType.OnGrid, model,
+                ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+            var energy = new EnergyMeter(meter, null);
+            plant.ComponentInterfaces.Add(energy);
+            var port = output(plant);
+            ((BravoMex.PV.Calculation.Services.Connection)plant.ConnectionInterfaces.Single(c => c.Components.Zip(c.Ports, (component, name) => component + "." + name).Contains(port))).AddPort(energy.In);
+            var manager = new SimulationManager(ProgramManagement.Paths.SimResultsHourlyPath);
+            manager.LoadSystem(plant, new SimulationInfos(3600, 3600, 0, hours * 3600, false));
+            manager.StartSimulation();
+            return EnergyMeter.Totals[meter];
         }
     }
 }
