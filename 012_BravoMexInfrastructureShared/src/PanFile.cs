@@ -216,11 +216,11 @@ namespace BravoMex.Infrastructure.Shared
                             }
                         }
 
-                        // Matching on "irad" is case-sensitive and by substring, unlike the
-                        // property lookup above, so any key containing "irad" adds a point. Only
-                        // values with exactly two comma-separated parts are kept; a part that
-                        // fails to parse is stored as 0.
-                        if (multiParam.Groups[1].ToString().Contains("irad"))
+                        // The angle-loss profile's points are written "Point_n=angle,factor".
+                        // Matching on "Point" is case-sensitive and by substring, unlike the
+                        // property lookup above. Only values with exactly two comma-separated
+                        // parts are kept; a part that fails to parse is stored as 0.
+                        if (multiParam.Groups[1].ToString().Contains("Point"))
                         {
                             if (panFile.IRad == null)
                             {
@@ -243,7 +243,7 @@ namespace BravoMex.Infrastructure.Shared
 
             try
             {
-                // Uses the angle-loss entry whose first value is exactly 50.0. When no irad lines
+                // Uses the angle-loss entry whose first value is exactly 50.0. When no point lines
                 // were read IRad is null, and when no entry matches First throws; both fall
                 // through to the default of 0.95 set in the constructor.
                 panFile.IAM = panFile.IRad.Where(val => val.Item1 == 50.0).First().Item2;
