@@ -180,18 +180,23 @@ namespace BravoMex.PV.Models
       switch (technology)
       {
         case "mono":
+        case "mtSiMono":
           return CellType.mono;
         case "poly":
+        case "mtSiPoly":
           return CellType.poly;
         case "amorph":
           return CellType.amorph;
         case "EFG":
           return CellType.EFG;
         case "HIT":
+        case "mtHIT":
           return CellType.HIT;
         case "CIS":
+        case "mtCIS":
           return CellType.CIS;
         case "CdTe":
+        case "mtCdTe":
           return CellType.CdTe;
         case "3-Si":
           return CellType.tripleASi;
