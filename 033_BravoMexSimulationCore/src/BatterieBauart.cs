@@ -42,13 +42,13 @@ namespace BravoMex.Simulation.Core
         {
             this.ID = id;
 
-            if (ID.Equals(new System.Guid("d829b431-6b36-4699-88fd-f21b4d96be0b")))
+            if (ID.Equals(BravoMex.Infrastructure.Shared.DefaultGuids.Geschlossen))
                 this.Bauart = Bauart.Geschlossen;
 
-            if (ID.Equals(new System.Guid("7ce34518-280c-41f5-ad32-545caa03c050")))
+            if (ID.Equals(BravoMex.Infrastructure.Shared.DefaultGuids.VerschlossenGel))
                 this.Bauart = Bauart.VerschlossenGel;
 
-            if (ID.Equals(new System.Guid("7873e3b0-8d94-478b-b149-9d69540b5ec5")))
+            if (ID.Equals(BravoMex.Infrastructure.Shared.DefaultGuids.VerschlossenAGM))
                 this.Bauart = Bauart.VerschlossenAGM;
         }
     }

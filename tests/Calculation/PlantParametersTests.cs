@@ -151,6 +151,40 @@ namespace BravoMex.PV.Tests
             }
         }
 
+        /// <summary>
+        /// A lead-acid battery's construction reaches the engine's lead battery as the builder's
+        /// id (012 DefaultGuids), which 033 BatterieBauart tells apart: a gel battery discharging
+        /// at night from 80 % gives its own (higher) voltage, not a vented battery's.
+        /// </summary>
+        [Fact]
+        public void GelBatteryDischargesAtAnotherVoltageThanAVentedOne()
+        {
+            double Voltage(BatteryType type)
+            {
+                try
+                {
+                    var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithBatteries);
+                    model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem = new ProductsBatterySystemOngrid
+                    {
+                        NominalPower = 2000, MaxCharge = 2000, MaxDischarge = 2000, Coupling = BatSysCouplingType.Ac, E0 = 0.9, E5 = 0.9, E10 = 0.9, E20 = 0.9, E30 = 0.9, E50 = 0.9, E75 = 0.9, E100 = 0.9, SocMin = 0.2, SocBoostEnd = 0.9, SocEqualEnd = 0.95, NumberOfBatteriesPerString = 24, NumberOfBatteryStrings = 1,
+                        Battery = new ProductsBattery { BatteryType = type, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt0167 = 1100, CapacityAt05 = 1400, CapacityAt1 = 1600, CapacityAt5 = 1840, CapacityAt10 = 2000, CapacityAt100 = 2300, LifeCycles20 = 3000, LifeCycles40 = 1500, LifeCycles60 = 1000, LifeCycles80 = 700 },
+                    };
+                    var load = new ConsumptionListModel(true);
+                    for (int hour = 0; hour < load.Data.Count; hour++) load.Data[hour] = 300;
+                    var group = model.ConsumptionModel.Data.ConsumptionGroups[0];
+                    group.Data.ImportedLastprofil.Add(new Profile { Name = "House", Values = load });
+                    group.HasChanged = true;
+                    return Metered(model, "LeadVoltage" + type, plant => plant.ComponentInterfaces.OfType<Batterie>().Single().OutU.FullName, 4);
+                }
+                finally
+                {
+                    ProjectController.PMC = null;
+                }
+            }
+
+            Assert.True(Voltage(BatteryType.LeadAcidEnclosedGel) > Voltage(BatteryType.LeadAcidVentedType) + 1);
+        }
+
         // the project's plant as the simulation builds it, run for some hours with a meter on one output
         private static double Metered(BravoMex.PV.Models.ProjectModel model, string meter, System.Func<BravoMex.PV.Calculation.Services.Plant, string> output, int hours)
         {
