@@ -69,9 +69,9 @@ namespace BravoMex.PV.Models
 		#region GTAlternative
 
 		/// <summary>
-		/// The match ignores case, so "Germany" and "GERMANY" both count.
+		/// The country is the climate file's ISO code; the match ignores case, so "DEU" and "deu" both count.
 		/// </summary>
-		public bool IsGermany => Data.Country.ToUpper() == "GERMANY";
+		public bool IsGermany => Data.Country.ToUpper() == "DEU";
 		public bool IsNorthernHemisphere => Data.LatitudeInDegrees >= 0d;
 
 		public double LongitudeInRad => Data.LongitudeInDegrees.ToSIValue(Unit.Grad);

@@ -179,7 +179,7 @@ namespace BravoMex.PV.Tests.Compositors
         {
             var project = PlansTests.SmallProject();
             // The results' EnEV section asks for the site's country.
-            project.MeteoModel.Data.ClimateLocationModel.Data.Country = "Germany";
+            project.MeteoModel.Data.ClimateLocationModel.Data.Country = "DEU";
             var config = ReportConfig(project, ReportContentItemId.Ergebnisse, ReportContentItemId.Ergebnisse_PvSystem);
             var dir = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

@@ -21,6 +21,29 @@ namespace BravoMex.PV.Tests.Project
     [Collection("Project")]
     public class MailAndReportsTests
     {
+        /// <summary>
+        /// The site's country is the climate file's ISO code (the default Berlin file writes "DEU"),
+        /// so an on-grid plant there is in Germany and the report offers its EnEV section
+        /// (ClimateLocationModel.IsGermany compared the code with "GERMANY", which no file writes).
+        /// </summary>
+        [Fact]
+        public void GermanSiteOffersTheEnevReportSection()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var enev = new BravoMex.PV.Models.ReportContentItemModel();
+                enev.Data.Id = BravoMex.PV.Models.ReportContentItemId.Ergebnisse_Enev;
+
+                Assert.Equal("DEU", model.MeteoModel.Data.ClimateLocationModel.Data.Country);
+                Assert.True(new ReportContentItemController(enev).IsContentItemPossiblePartOfReport(model));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         [Fact]
         public void MailGoesToTheMessagingService()
         {
