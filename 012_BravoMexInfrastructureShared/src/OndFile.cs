@@ -154,7 +154,9 @@ namespace BravoMex.Infrastructure.Shared
                                 }
                                 else // Store it as a string by default
                                 {
-                                    ondFileProperty.SetValue(ondFile, propertyMatch.Groups["Value"].Value);
+                                    // The whole text after "=" (group 2): a text holding a comma
+                                    // falls into List, not Value.
+                                    ondFileProperty.SetValue(ondFile, propertyMatch.Groups[2].Value);
                                 }
                             }
                         }

@@ -26,6 +26,7 @@ namespace BravoMex.PV.Tests.DbCore
             {
                 "[PVCEC ONDULEUR]",
                 "Manufacturer=Acme Power",
+                "Model=Acme 5000, EU",
                 "PNomConv=5.0",
                 "NbInputs=2",
                 "P_Ond_SS_V1=360",
@@ -39,6 +40,7 @@ namespace BravoMex.PV.Tests.DbCore
                 OndFile ond = OndFile.ParseFromFile(path);
 
                 Assert.Equal("Acme Power", ond.Manufacturer);
+                Assert.Equal("Acme 5000, EU", ond.Model); // a text with a comma is read whole
                 Assert.Equal(5.0, ond.PNomConv);
                 Assert.Equal(2, ond.NbInputs);
                 Assert.Equal(new[] { Tuple.Create(500.0, 470.0), Tuple.Create(5000.0, 4850.0) }, ond.TCubicProfiles[0]);
