@@ -102,9 +102,9 @@ namespace BravoMex.PV.Models
 
         public bool FullYearPayout
         {
-            // Only for country code "DE", and then only if a feed-in tariff has range values or
+            // Only for country code "DEU", and then only if a feed-in tariff has range values or
             // the consumption tariff has none.
-            get { return "DE".Equals(Data.CountryIso) && ((Data.FeedInTariff.RangeValues.Count != 0) || !(Data.ConsumptionTariff.RangeValues.Count > 0)); }
+            get { return "DEU".Equals(Data.CountryIso) && ((Data.FeedInTariff.RangeValues.Count != 0) || !(Data.ConsumptionTariff.RangeValues.Count > 0)); }
         }
 
         public DateTime InUseFrom

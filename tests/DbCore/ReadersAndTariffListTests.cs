@@ -65,6 +65,23 @@ namespace BravoMex.PV.Tests.DbCore
             }
         }
 
+        /// <summary>
+        /// A German feed-in tariff (its country's ISO code from the database, DEU, handed on by
+        /// TariffMapper) pays until 31 December of its last year.
+        /// </summary>
+        [Fact]
+        public void GermanFeedInTariffPaysUntilTheEndOfItsLastYear()
+        {
+            var country = Database.Controller.GetCountries().First(c => c.IsoCode == "DEU");
+            var tariff = new ProductionTariff { Id = Guid.NewGuid(), Version = 1, Name = "Feed-in", CountryId = country.Id, PayoutDuration = 20, PublishedAt = new DateTime(2020, 1, 1) };
+            tariff.Country = Database.Controller.GetCountry(tariff.CountryId);
+
+            var model = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldTariffModel(tariff);
+            model.InUseFrom = new DateTime(2021, 5, 15);
+
+            Assert.Equal(new DateTime(2041, 12, 31), model.InUseUntil);
+        }
+
         private static readonly FieldInfo ControllerField = typeof(Database).GetField("_controller", BindingFlags.Static | BindingFlags.NonPublic);
 
         /// <summary>
