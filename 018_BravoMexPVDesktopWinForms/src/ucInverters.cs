@@ -49,7 +49,7 @@ namespace BravoMex.PV.Desktop.WinForms
 		
 		private readonly DatabaseWrapper _databaseWrapper;
 
-		private readonly Guid GardazoId = new Guid("b36e6414-4efc-49ba-9ff2-35f611719e42");
+		private readonly Guid GardazoId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa;
 
 		private Umsetzervariante _ZalbeRaModus;
 

@@ -172,6 +172,39 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The inverter page's optimizer mode counts the chosen inverters of the optimizer maker
+        /// (DefaultGuids.CompanyZalbeRa, the only company its product list offers), the standard
+        /// mode the others.
+        /// </summary>
+        [Fact]
+        public void InverterPageCountsTheOptimizerMakersInvertersInTheOptimizerMode()
+        {
+            try
+            {
+                Tests.Project.ProjectFileTests.NewProject();
+                var lastSelected = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters;
+                lastSelected.Clear();
+                lastSelected.Add(new BravoMex.PV.Main.ProgramManagement.Internal.Ini.LastSelectedProduct { Id = Guid.NewGuid(), Version = 1, CompanyId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa });
+                lastSelected.Add(new BravoMex.PV.Main.ProgramManagement.Internal.Ini.LastSelectedProduct { Id = Guid.NewGuid(), Version = 1, CompanyId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyExample });
+                using (var page = new ucInverters("Inverters"))
+                {
+                    var label = Field<Infragistics.Win.FormattedLinkLabel.UltraFormattedLinkLabel>(page, "ucAuswahlWRLinkLabel");
+                    string selected = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Auswahl + ": 1";
+
+                    Field<RadioButton>(page, "radio_zalberamodus").Checked = true;
+                    Assert.EndsWith(selected, (string)label.Value);
+                    Field<RadioButton>(page, "radio_standardmodus").Checked = true;
+                    Assert.EndsWith(selected, (string)label.Value);
+                }
+            }
+            finally
+            {
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters.Clear();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Invoke(object owner, string name, params object[] arguments)
         {
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
