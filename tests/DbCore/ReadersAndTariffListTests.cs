@@ -66,6 +66,38 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// The demand tariff list shows a tariff's customer type by its name.
+        /// </summary>
+        [Fact]
+        public void DemandTariffListShowsTheCustomerTypeByName()
+        {
+            DemandTariff tariff = null;
+            object shippedDb = ControllerField.GetValue(null);
+            string dbFile = Path.Combine(Path.GetTempPath(), "tariffs_" + Guid.NewGuid().ToString("N") + ".sdf");
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                UseProductDatabaseWithoutTariffs(dbFile);
+                var country = Database.Controller.GetCountries().First(c => c.IsoCode == model.MeteoModel.Data.ClimateLocationModel.Data.Country);
+                tariff = new DemandTariff { Id = Guid.NewGuid(), Version = 1, Name = "Business", CountryId = country.Id, IsAvailable = true, TypeOfCustomer = (int)BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial };
+                GetDbEntriesService.AddTariffSelectedInCurrentProject(tariff);
+                using (var form = new FormTariffList())
+                {
+                    new TariffListPresenter<DemandTariff>(form, new DbListableItemPresenterConfiguration()).Initialize(tariff.Id, tariff.Version);
+
+                    Assert.Equal(BravoMex.PV.Models.Extensions.EnumExtensions.GetDisplayName(BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial), form.ViewModel.TariffsDataTable.Rows[0]["TypeOfCustomer"]);
+                }
+            }
+            finally
+            {
+                GetDbEntriesService.TariffsSelectedInCurrentProject.Remove(tariff);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                ControllerField.SetValue(null, shippedDb);
+                File.Delete(dbFile);
+            }
+        }
+
+        /// <summary>
         /// A German feed-in tariff (its country's ISO code from the database, DEU, handed on by
         /// TariffMapper) pays until 31 December of its last year.
         /// </summary>

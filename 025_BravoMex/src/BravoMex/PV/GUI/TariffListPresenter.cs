@@ -701,9 +701,9 @@ namespace BravoMex.PV.GUI
             }
 
             // Each tariff becomes one grid row; columns follow _fieldTypes. A field with a
-            // matching public property on the tariff is copied by reflection, and one without is
-            // computed by name in the branch below. A field name matching neither keeps the column
-            // default.
+            // matching public property on the tariff is copied by reflection, and one without (or
+            // the customer type, which the tariff holds as the enum's number) is computed by name
+            // in the branch below. A field name matching neither keeps the column default.
             foreach (TT trf in enumerable.ToList())
             {
                 Type entryType = trf.GetType();
@@ -712,7 +712,7 @@ namespace BravoMex.PV.GUI
                 {
                     string fieldName = field.FieldName;
                     PropertyInfo info = entryType.GetProperty(fieldName);
-                    if (info == null)
+                    if (info == null || fieldName == "TypeOfCustomer")
                     {
                         if (fieldName == "IsFavorite")
                         {
