@@ -273,5 +273,34 @@ namespace BravoMex.PV.Tests.DbCore
 
             Assert.Equal(("SP-330P", module.CompanyId), (model.SelectedProduct.Name, model.SelectedProduct.CompanyId));
         }
+
+        /// <summary>
+        /// An inverter marked as favourite in the wiring table's list under "all companies" is
+        /// stored with its maker, so the wiring table's "only favourites" lists that maker.
+        /// </summary>
+        [Fact]
+        public void FavouriteMarkedUnderAllCompanies_ListsItsMakerAmongTheFavourites()
+        {
+            var si3000 = Guid.Parse("44444444-4444-4444-0000-000000000003");
+            var areas = ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList;
+            var favourites = ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType.Inverter];
+            var companies = favourites.Companies;
+            try
+            {
+                var list = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(areas, false), () => new DbProductListWindowViewModel());
+                list.SelectedCompanyId = list.AllCompaniesGuid;
+
+                ((List<ProductBaseWithAdditionalInfoViewModel<ProductsPVInverter>>)list.ProductViewModels).Single(p => p.Id == si3000).IsFavorite = true;
+                list.UpdateFavoriteCommand.Execute(false);
+
+                Assert.Equal(new[] { "Sample Solar" }, new QuareTix.PV.Main.DB.DatabaseWrapper().GetInverterCompanyList(true).Select(c => c.Name));
+            }
+            finally
+            {
+                favourites.Products.Remove(si3000);
+                favourites.Companies = companies;
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

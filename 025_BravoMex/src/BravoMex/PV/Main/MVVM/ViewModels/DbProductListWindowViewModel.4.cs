@@ -350,10 +350,11 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             foreach (Guid productToSelect in ondFilesToSelect)
             {
                 // ContainsKey guards the Add, because Dictionary.Add throws on a duplicate key. A
-                // product that is already a favorite keeps its original company.
+                // product that is already a favorite keeps its original company. The product's own
+                // company is stored: under "all companies" SelectedCompanyId is a marker id.
                 if (!ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.ContainsKey(productToSelect))
                 {
-                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Add(productToSelect, SelectedCompanyId);
+                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Add(productToSelect, products.First(x => x.Id == productToSelect).CompanyId);
                 }
             }
 
