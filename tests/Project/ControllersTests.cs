@@ -112,14 +112,15 @@ namespace BravoMex.PV.Tests.Project
 
         /// <summary>
         /// The status panel's summary (StatusReporter) of an off-grid project lists its economy,
-        /// the off-grid investment cost, under the economy page such a project reaches.
+        /// the off-grid investment cost, under the economy page such a project reaches, and its
+        /// clusters' total power in kW (the battery inverters' power, as the clusters page gives it).
         /// </summary>
         [Fact]
         public void StatusSummaryOfAnOffGridProjectListsItsEconomy()
         {
             try
             {
-                ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
                 var mainPages = typeof(StatusReporter).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages");
                 mainPages.GetMethod("Init").Invoke(null, new object[] { null, null });
                 mainPages.GetMethod("UpdateReachability").Invoke(null, null);
@@ -127,6 +128,7 @@ namespace BravoMex.PV.Tests.Project
                 var status = new StatusReporter().StatusContent;
 
                 Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Investitionskosten, status[nameof(BravoMex.PV.Main.MainPagesEnum.ucEconomyOffGrid)][1].Text1);
+                Assert.Equal(model.ClusterConfigurationModel.GesamtLeistungEineNachkommastelle + " kW", status[nameof(BravoMex.PV.Main.MainPagesEnum.ucClusters)][1].Text2);
             }
             finally
             {

@@ -171,7 +171,7 @@ namespace QuareTix.PV.Main.WorkflowManager
 
             var rows = new List<IRow>()
             {
-                new Row(Resources.RS_Gesamtleistung, cluster.GesamtLeistungEineNachkommastelle + " kWp"),
+                new Row(Resources.RS_Gesamtleistung, cluster.GesamtLeistungEineNachkommastelle + " kW"),
                 new Row(Resources.RS_Gesamtbatterieenergie, cluster.GesamtBatterieenergieKwh.Round(0) + " kWh")
             };
 
