@@ -232,6 +232,8 @@ namespace BravoMex.PV.Desktop.WinForms
             // (the backtracking box is display-only, disabled by ShowPvTracking: no handler)
             NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
             NudIndexModulanzahlAlleFlaechen.ValueChanged += numAnzahlFelder_TextChanged;
+            NudMaxGeneratorleistung.Minimum = 1; // the area's lowest desired output (GewuenschteGeneratorleistung.Min), as InitPage sets it before the tree has an area
+            NudMaxGeneratorleistung.ValueChanged += numGenLeistung_ValueChanged; // desired output, sets the module count
             NudPvTrackingRotationLimitOne.ValueChanged += numNeigungsWinkel_TextChanged; // tilt, or rotation limit one
             NudPvTrackingRotationLimitTwo.ValueChanged += numAusrichtung_TextChanged; // azimuth, or a rotation limit
             cbPvMeasureKind.SelectedIndexChanged += tlaETyp_SelectedIndexChanged;

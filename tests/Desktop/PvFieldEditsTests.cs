@@ -47,6 +47,34 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// Typing the output of five modules more than the area holds gives the area those modules.
+        /// </summary>
+        [Fact]
+        public void PvFieldPageDesiredOutputSetsTheModuleCount()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                int count = area.Data.ModulanzahlDirekteEingabe.Value + 5;
+                using (var page = OpenPage(area))
+                {
+                    page.LoadArea(area);
+
+                    Field<AlsavexNumericEditor>(page, "NudMaxGeneratorleistung").Value = (decimal)System.Math.Round(count * area.Data.PvModuleModel.NennleistungInKw(), 2);
+
+                    Assert.Equal(count, area.Data.ModulanzahlDirekteEingabe.Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The link "desired ratio to consumption" opens the dialog that works out the selected
         /// area's module count from the consumption.
         /// </summary>
