@@ -177,5 +177,19 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A demand tariff without stored time zones (TariffMapper gives it the default HtNt) is
+        /// priced hour by hour: every week day takes the single zone definition.
+        /// </summary>
+        [Fact]
+        public void DemandTariffWithDefaultZones_PricesEveryHourByTheSingleDefinition()
+        {
+            var economy = new EconomyModel();
+            economy.Data.DemandTariffModel = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldTariffModel(
+                new DemandTariff { Id = System.Guid.NewGuid(), Version = 1, Name = "Flat tariff", PublishedAt = System.DateTime.Today });
+
+            Assert.All(new CalculateTarifPerHour(economy).TarifPerHour, zone => Assert.Equal(1, zone));
+        }
     }
 }

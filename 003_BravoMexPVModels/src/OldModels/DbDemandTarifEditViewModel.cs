@@ -137,8 +137,9 @@ namespace BravoMex.PV.Models.OldModels
             item1.Tarifname = String.Format(BravoMex.Infrastructure.Resources.Properties.Resources.rs_Tarifzeit_0, 1.ToString());
             EnergyTariffRanges.Add(item1);
 
-            // Only one zone definition array is added below, although seven day labels are listed.
-            WochenTage = new string[] { "workday", "Saturday", "Sunday", "Monday", "Tuesday", "Wednesday", "Thursday" };
+            // Each week day names its zone definition by number, as the tariff form writes it; all
+            // seven take the single definition added below.
+            WochenTage = new string[] { "1", "1", "1", "1", "1", "1", "1" };
             TarriffZoneDefList = new List<int[]>();
             // 288 slots cover one day in five-minute steps (24 × 12); each slot holds the number
             // of the tariff zone, so filling with 1 puts the whole day in the single zone created
