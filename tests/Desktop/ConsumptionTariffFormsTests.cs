@@ -38,6 +38,26 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The load profile editor: an edit leaving every value at zero puts 100 into the current
+        /// row, in the profile the editor was given as in its grid.
+        /// </summary>
+        [Fact]
+        public void LoadProfileEditorKeepsTheProfileAboveZero()
+        {
+            var profile = new List<double> { 0, 0, 50 };
+            using (var editor = new Profilverlauf())
+            {
+                WithoutChart(() => editor.LoadValues(profile));
+                var grid = Field<DataGridView>(editor, "dataGridView");
+                grid.CurrentCell = grid.Rows[2].Cells[1];
+                grid.Rows[2].Cells[1].Value = 0.0;
+                WithoutChart(() => Call(editor, "cell_EndEdit", null, new DataGridViewCellEventArgs(1, 2)));
+
+                Assert.Equal(new List<double> { 0, 0, 100 }, profile);
+            }
+        }
+
+        /// <summary>
         /// The single consumer editor (018's ucEinzelverbraucher) with all days alike: uses per
         /// hour times minutes per use above 60 in the one day row are refused, whichever day the
         /// hidden day box still shows.
