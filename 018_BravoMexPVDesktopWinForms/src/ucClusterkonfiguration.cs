@@ -93,14 +93,16 @@ namespace BravoMex.PV.Desktop.WinForms
     {
       //get available multi cluster boxes
       List<McBoxModelData> mcBoxes = GetAvailableClusterBoxes();
+      // the selection before the binding (binding the list selects its first box)
+      Guid selectedMcBoxId = clusterConfigurationModel.Data.SelectedMcBox.Data.Id;
 
       //set data source
       cmbMultiClusterBox.DisplayMember = "Name";
       cmbMultiClusterBox.DataSource    = mcBoxes;
 
       //restore last selection
-      if (mcBoxes.Contains(clusterConfigurationModel.Data.SelectedMcBox.Data))
-        cmbMultiClusterBox.SelectedIndex = mcBoxes.FindIndex(b => b.Id == clusterConfigurationModel.Data.SelectedMcBox.Data.Id);
+      if (mcBoxes.Exists(b => b.Id == selectedMcBoxId))
+        cmbMultiClusterBox.SelectedIndex = mcBoxes.FindIndex(b => b.Id == selectedMcBoxId);
       else
       {
         // The list is assumed non-empty: if no box in the model matches the grid, index 0 and

@@ -83,6 +83,37 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The multi cluster box chosen on the clusters page stays chosen when the page is opened
+        /// again and when a cluster is duplicated (both list the boxes anew).
+        /// </summary>
+        [Fact]
+        public void ChosenMultiClusterBoxStaysWhenTheBoxesAreListedAgain()
+        {
+            try
+            {
+                using (var page = OpenClustersPage(out var model))
+                {
+                    // the default grid is three-phase 230 V, so a single cluster is offered every box
+                    var boxes = Field<ComboBox>(Field<ucClusterkonfiguration>(page, "_ucClusterkonfiguration"), "cmbMultiClusterBox");
+                    var box12 = BravoMex.Infrastructure.Shared.DefaultGuids.McBox12;
+                    boxes.SelectedIndex = ((System.Collections.Generic.List<McBoxModelData>)boxes.DataSource).FindIndex(b => b.Id == box12);
+
+                    page.LoadPage();
+                    Assert.Equal(box12, model.ClusterConfigurationModel.Data.SelectedMcBox.Data.Id);
+
+                    // two clusters still fit the twelve box
+                    Field<Infragistics.Win.UltraWinTree.UltraTree>(page, "tvwMultiCluster").Nodes[0].Nodes[0].Selected = true;
+                    Field<ToolStripButton>(page, "tsiBatteryDupl").PerformClick();
+                    Assert.Equal(box12, model.ClusterConfigurationModel.Data.SelectedMcBox.Data.Id);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The clusters page of an off-grid project, loaded; the project made as the project tests
         /// make a new project (tests/Project/ProjectFileTests.cs).
         /// </summary>
