@@ -151,9 +151,9 @@ namespace BravoMex.PV.Desktop.WinForms
 					// pixel inside it.
 					graphics.DrawRectangle(borderPen, 4, 0, pic.Width - 5, pic.Height - 1);
 					// num is taken as a fraction from 0 to 1 of the inner width; with a 200 px
-					// box, 0.5 fills 97 px starting at x = 5.
+					// box, 0.5 fills 97 px starting at x = 5, and is labelled 50 %.
 					graphics.FillRectangle(barBrush, 5, 1, (num * (pic.Width - 6)).ToInt(), pic.Height - 2);
-					graphics.DrawString(string.Format("{0} %", num), GuiConfig.Instance.SmallFont, textBrush, new PointF(35f, 2f));
+					graphics.DrawString(string.Format("{0} %", (num * 100.0).Round(1)), GuiConfig.Instance.SmallFont, textBrush, new PointF(35f, 2f));
 				}
 			}
 			pic.Image = bitmap;

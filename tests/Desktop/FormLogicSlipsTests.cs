@@ -128,6 +128,36 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The wiring quality dialog (018's FormGuete) labels each criterion's bar with its share
+        /// in percent: an inverter efficiency loss of 4.95 % of the 5 % allowed scores 0.01 and
+        /// reads "1 %".
+        /// </summary>
+        [Fact]
+        public void QualityBarLabelsItsShareInPercent()
+        {
+            var wiring = new AutomaticPvSystem { Wirkungsgradverlust = 0.0495 };
+            // Several module lists: three criteria, the efficiency loss in the third row.
+            var limits = new BravoMex.PV.Tools.InverterConfiguration.PunkteDTO { MaxAnzahlWr = 10, AbsMaxDimFaktor = 1, AbsMinDimFaktor = 1, RelMaxFaktor = 1, RelMinFaktor = 1 };
+            using (var form = new FormGuete(wiring, limits))
+            {
+                var drawn = (Bitmap)Field<PictureBox>(form, "picAnzahlVerschaltungen").Image;
+                using (var expected = new Bitmap(drawn.Width, drawn.Height))
+                {
+                    using (var g = Graphics.FromImage(expected))
+                    {
+                        g.Clear(Color.White);
+                        g.DrawString("1 %", GuiConfig.Instance.SmallFont, new SolidBrush(((BravoMex.Infrastructure.Common.Interfaces.IAlsavexColors)BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors).HeadersAndDiagram), new PointF(35f, 2f));
+                    }
+
+                    // The text's area, right of the (2-pixel) fill and inside the bar's frame.
+                    for (int x = 35; x < drawn.Width - 1; x++)
+                        for (int y = 1; y < drawn.Height - 1; y++)
+                            Assert.Equal(expected.GetPixel(x, y).ToArgb(), drawn.GetPixel(x, y).ToArgb());
+                }
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
