@@ -30,7 +30,7 @@ namespace BravoMex.PV.Models
 						// the inverter has connected areas.
 						if (anInv.ConnectedModulAreaIDs.Count <= newSystem[i].Data.ListOfMppTrackers.Count)
 						{
-							anInv.Data.Inverter = newSystem[i].Data.Inverter;
+							anInv.Data.Inverter = new InverterWrapper(newSystem[i].Data.Inverter.Data.DbInverter);
 							anInv.AngleichenMppListe();
 						}
 					}

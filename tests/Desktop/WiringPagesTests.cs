@@ -205,6 +205,40 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// "Take this inverter for all" (the inverter page's AllInverterController.NewInverter)
+        /// gives every configuration its own inverter: the source, whose two MPP trackers are
+        /// joined into one in parallel operation, keeps that MPP with both trackers' current after
+        /// the second area's configuration took the same inverter.
+        /// </summary>
+        [Fact]
+        public void InverterForAllKeepsEachConfigurationsOwnMpps()
+        {
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                using (var pvPage = PvFieldEditsTests.OpenPage(area))
+                {
+                    Field<BravoMex.PV.Desktop.WinForms.Presenters.PvFieldPresenter>(pvPage, "_presenter").NewModuleArea();
+                }
+                var source = model.AllInverterModel.VsForModulArea(model.AllInverterModel.Data.Verschaltungen, area.Data.Id);
+                var inverter = source[0];
+                inverter.Data.Inverter.Data.DbInverter.ParallelOperating = (int)InverterWrapper.Parallelbetrieb.Parallelbetrieb;
+                var combinations = new ParallelbetriebKombinationen(2, 1, InverterWrapper.Parallelbetrieb.Parallelbetrieb);
+                combinations.ConvertParallelEintrag(inverter, combinations.GetKombinationen.FindIndex(entry => entry.Count == 1));
+                double current = inverter.Data.Inverter.MppWrapperListe.Single().MaxCurrent;
+
+                AllInverterController.NewInverter(model.AllInverterModel.Data.Verschaltungen, source);
+
+                Assert.Equal(new[] { current }, inverter.Data.Inverter.MppWrapperListe.Select(mpp => mpp.MaxCurrent));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Invoke(object owner, string name, params object[] arguments)
         {
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);
