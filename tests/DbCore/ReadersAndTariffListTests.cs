@@ -30,17 +30,10 @@ namespace BravoMex.PV.Tests.DbCore
         public void TariffList_ShowsAProjectTariffByNameAndId_AndMarksItAsFavourite()
         {
             var favourites = ProgramManagement.Ini.Db.FavoriteTariffsPerTariffType[TariffType.Production];
-            Tariff tariff = null;
-            object shippedDb = ControllerField.GetValue(null);
-            string dbFile = Path.Combine(Path.GetTempPath(), "tariffs_" + Guid.NewGuid().ToString("N") + ".sdf");
+            Guid id = Guid.NewGuid();
             try
             {
-                var model = ProjectFileTests.NewProject();
-                UseProductDatabaseWithoutTariffs(dbFile);
-                var country = Database.Controller.GetCountries().First(c => c.IsoCode == model.MeteoModel.Data.ClimateLocationModel.Data.Country);
-                tariff = new ProductionTariff { Id = Guid.NewGuid(), Version = 1, Name = "Sample feed-in", CountryId = country.Id, IsAvailable = true };
-                GetDbEntriesService.AddTariffSelectedInCurrentProject(tariff);
-                using (var form = new FormTariffList())
+                WithProjectTariff(country => new ProductionTariff { Id = id, Version = 1, Name = "Sample feed-in", CountryId = country, IsAvailable = true }, (tariff, form) =>
                 {
                     var presenter = new TariffListPresenter<ProductionTariff>(form, new DbListableItemPresenterConfiguration());
                     presenter.Initialize(tariff.Id, tariff.Version);
@@ -53,15 +46,11 @@ namespace BravoMex.PV.Tests.DbCore
                     Assert.Equal(tariff.Id, row[TariffListViewModel.IdKey]);
                     Assert.True((bool)row[TariffListViewModel.IsFavoriteKey]);
                     Assert.True((bool)row[TariffListViewModel.IsReadOnlyKey]); // known only from the project
-                }
+                });
             }
             finally
             {
-                GetDbEntriesService.TariffsSelectedInCurrentProject.Remove(tariff);
-                favourites.Remove(tariff?.Id ?? Guid.Empty);
-                QuareTix.PV.Main.ProjectController.PMC = null;
-                ControllerField.SetValue(null, shippedDb);
-                File.Delete(dbFile);
+                favourites.Remove(id);
             }
         }
 
@@ -71,21 +60,32 @@ namespace BravoMex.PV.Tests.DbCore
         [Fact]
         public void DemandTariffListShowsTheCustomerTypeByName()
         {
-            DemandTariff tariff = null;
+            WithProjectTariff(country => new DemandTariff { Id = Guid.NewGuid(), Version = 1, Name = "Business", CountryId = country, IsAvailable = true, TypeOfCustomer = (int)BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial }, (tariff, form) =>
+            {
+                new TariffListPresenter<DemandTariff>(form, new DbListableItemPresenterConfiguration()).Initialize(tariff.Id, tariff.Version);
+
+                Assert.Equal(BravoMex.PV.Models.Extensions.EnumExtensions.GetDisplayName(BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial), form.ViewModel.TariffsDataTable.Rows[0]["TypeOfCustomer"]);
+            });
+        }
+
+        /// <summary>
+        /// Runs a test on the tariff list with a new project whose tariff (made for the site's
+        /// country) is known only from the project, on a copy of the product database without tariffs.
+        /// </summary>
+        private static void WithProjectTariff(Func<Guid, Tariff> makeTariff, Action<Tariff, FormTariffList> test)
+        {
+            Tariff tariff = null;
             object shippedDb = ControllerField.GetValue(null);
             string dbFile = Path.Combine(Path.GetTempPath(), "tariffs_" + Guid.NewGuid().ToString("N") + ".sdf");
             try
             {
                 var model = ProjectFileTests.NewProject();
                 UseProductDatabaseWithoutTariffs(dbFile);
-                var country = Database.Controller.GetCountries().First(c => c.IsoCode == model.MeteoModel.Data.ClimateLocationModel.Data.Country);
-                tariff = new DemandTariff { Id = Guid.NewGuid(), Version = 1, Name = "Business", CountryId = country.Id, IsAvailable = true, TypeOfCustomer = (int)BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial };
+                tariff = makeTariff(Database.Controller.GetCountries().First(c => c.IsoCode == model.MeteoModel.Data.ClimateLocationModel.Data.Country).Id);
                 GetDbEntriesService.AddTariffSelectedInCurrentProject(tariff);
                 using (var form = new FormTariffList())
                 {
-                    new TariffListPresenter<DemandTariff>(form, new DbListableItemPresenterConfiguration()).Initialize(tariff.Id, tariff.Version);
-
-                    Assert.Equal(BravoMex.PV.Models.Extensions.EnumExtensions.GetDisplayName(BravoMex.PV.Models.OldModels.TypeOfCostumer.Commercial), form.ViewModel.TariffsDataTable.Rows[0]["TypeOfCustomer"]);
+                    test(tariff, form);
                 }
             }
             finally
