@@ -82,8 +82,7 @@ namespace BravoMex.PV.Tests.Desktop
                     host.Controls.Add(page);
                     host.Show();
                     page.RegisterWorkflowController(new Workflow());
-                    try { page.LoadPage(); }
-                    catch (NullReferenceException) { } // Mono's ComboBox throws when the page's last box, the climate file's fast selection, is set to no country
+                    page.LoadPage(); // its last box, the climate file's fast selection, shows the countries by name and keeps their ids
                     Assert.Equal("UTC+1", Field<Label>(page, "lbl_TimeZoneValue").Text); // Berlin's climate file keeps its zone west positive (-1), as the longitude beside it
                     var types = Field<ComboBox>(page, "cboProjectType");
 

@@ -50,8 +50,8 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 return;
             }
-            cmbLaender.DisplayMember = "Name";
-            cmbLaender.ValueMember = "Id";
+            cmbLaender.DisplayMember = "Value";
+            cmbLaender.ValueMember = "Key";
 
             cmbLaender.DataSource = new BindingSource(ViewModel.Countries, null);
             // SelectedValue must be set after DataSource; set before, there are no items to match
@@ -67,8 +67,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            cmbStandorte.DisplayMember = "Name";
-            cmbStandorte.ValueMember = "Id";
+            cmbStandorte.DisplayMember = "Value";
+            cmbStandorte.ValueMember = "Key";
             cmbStandorte.DataSource = new BindingSource(ViewModel.Locations, null);
             cmbStandorte.SelectedValue = ViewModel.SelectedLoactionId;
         }
