@@ -79,5 +79,33 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The wiring check (005's ValidationWr) reports an inverter's maximum DC power as exceeded
+        /// only above it, as the automatic wiring and the tracker checks do: 18 modules of 400 W on
+        /// an inverter of 7200 W maximum DC power give no such error.
+        /// </summary>
+        [Fact]
+        public void GeneratorAtTheInvertersMaxDcPowerIsWithinIt()
+        {
+            var model = Tests.Project.ProjectFileTests.NewProject();
+            var inverter = model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter;
+            var maxDcPower = inverter.MaxDC_Power;
+            try
+            {
+                inverter.MaxDC_Power = 7200;
+                var area = model.PvGeneratorModel.Data.ModuleAreaList;
+                var testPoints = new Dictionary<System.Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
+
+                var errors = new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
+
+                Assert.DoesNotContain(errors, e => e.Typ == ErrorType.Error && e.ErrorText.Contains("RS_MaxLeistungWRUeberschritten."));
+            }
+            finally
+            {
+                inverter.MaxDC_Power = maxDcPower;
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

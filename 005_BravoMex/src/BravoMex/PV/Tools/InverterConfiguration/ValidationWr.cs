@@ -65,9 +65,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             get
             {
                 // MaxDCPower is in watts and the generator power is in kW, hence the division by
-                // 1000; 6000 W becomes 6.0 kW. Reaching the value exactly already counts as a
-                // violation, unlike the strict comparisons of the other limits.
-                return GeneratorleistungWr >= (Grenze.GetWRGrenzenDTO.MaxDCPower / 1000d);
+                // 1000; 6000 W becomes 6.0 kW.
+                return GeneratorleistungWr > (Grenze.GetWRGrenzenDTO.MaxDCPower / 1000d);
             }
         }
 
