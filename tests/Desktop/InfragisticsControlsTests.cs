@@ -183,7 +183,7 @@ namespace BravoMex.PV.Tests.Desktop
                 }
                 catch (TargetInvocationException)
                 {
-                    // under Mono the constructor stops at a later step (see FormsTests)
+                    // the constructor stops at the report page's images, looked up by hidden strings (see FormsTests)
                 }
                 using (form)
                 {
