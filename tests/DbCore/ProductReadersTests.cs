@@ -85,6 +85,31 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// A change of the open-circuit voltage in the module editor re-validates the rules that
+        /// read it: the low-light voltage's limit (shown at G2 too) no longer keeps a module that a
+        /// higher voltage allows from being saved, and a system voltage below it is refused.
+        /// </summary>
+        [Fact]
+        public void PvModuleEditor_OpenCircuitVoltage_ReValidatesTheRulesThatReadIt()
+        {
+            var module = new ProductPvModuleViewModel<ProductsPVModule>();
+            module.InitDefaultValues();
+            module.Validator = new ValidatorHelper().CreateValidator(DbEntryType.PvModule);
+            module.StandardPartLoadOperation = false;
+            module.OpenCircuitVoltage = 37.1;
+            module.G2 = 200;
+            module.Uoc2 = 37.0; // above 37.1 V scaled to 200 W/m² (36.97 V)
+            Assert.True(module.HasErrors);
+
+            module.OpenCircuitVoltage = 40; // allows 39.86 V
+            Assert.False(module.HasErrors);
+
+            module.MaxSysVoltage = 45;
+            module.OpenCircuitVoltage = 46;
+            Assert.True(module.HasErrors);
+        }
+
+        /// <summary>
         /// The shipped car (the default of new e-mobility projects, 025 ProjectController) read
         /// from the shipped sample rows passes its editor's validation unchanged.
         /// </summary>

@@ -133,11 +133,13 @@ namespace BravoMex.PV.Models.ViewModels
             get => _leerlaufspannung;
             set 
             { 
-                // Open-circuit voltage bounds the MPP voltage and the low-light open-circuit
-                // voltage, so both are re-validated.
+                // Open-circuit voltage bounds the MPP voltage, the low-light open-circuit voltage
+                // (whose limit is shown at G2 too) and the system voltage, so they are re-validated.
                 SetValue(ref _leerlaufspannung, value);
                 Validate(nameof(MPP_Voltage), MPP_Voltage);
                 Validate(nameof(Uoc2), Uoc2);
+                Validate(nameof(G2), G2);
+                Validate(nameof(MaxSysVoltage), MaxSysVoltage);
             }
         }
 
