@@ -110,6 +110,39 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// In the inverter editor a change of a maximum current re-validates the short-circuit
+        /// current that must not be below it (and the DC pair each other), so a stale error no
+        /// longer keeps a valid inverter from being saved and a too high current is flagged.
+        /// </summary>
+        [Fact]
+        public void InverterEditor_CurrentChange_ReValidatesTheShortCircuitCurrentRules()
+        {
+            var inverter = new ProductPvInverterViewModel<ProductsPVInverter>();
+            inverter.InitDefaultValues(); // maximum currents 11 A
+            inverter.MPPT2_NrOf = 1;
+            inverter.MPPT3_NrOf = 1;
+            inverter.MPPT2_MaxCurrent = 11;
+            inverter.MPPT3_MaxCurrent = 11;
+            inverter.Validator = new ValidatorHelper().CreateValidator(DbEntryType.Inverter);
+            inverter.MaxShortCircuitCurrentDC = 10;
+            inverter.MPPT1_MaxShortCircuitCurrent = 10;
+            inverter.MPPT2_MaxShortCircuitCurrent = 10;
+            inverter.MPPT3_MaxShortCircuitCurrent = 10;
+            Assert.True(inverter.HasErrors);
+
+            inverter.MaxCurrentDC = 9;
+            inverter.MPPT1_MaxCurrent = 9;
+            inverter.MPPT2_MaxCurrent = 9;
+            inverter.MPPT3_MaxCurrent = 9;
+            Assert.False(inverter.HasErrors);
+
+            inverter.MaxCurrentDC = 30; // above its short-circuit current
+            Assert.True(inverter.HasErrors);
+            inverter.MaxShortCircuitCurrentDC = 40;
+            Assert.False(inverter.HasErrors);
+        }
+
+        /// <summary>
         /// The shipped car (the default of new e-mobility projects, 025 ProjectController) read
         /// from the shipped sample rows passes its editor's validation unchanged.
         /// </summary>

@@ -93,7 +93,7 @@ namespace BravoMex.PV.Models.ViewModels
         public double MaxCurrentDC
         {
             get { return maxCurrentDc; }
-            set { SetValue(ref maxCurrentDc, value); }
+            set { SetValue(ref maxCurrentDc, value); Validate(nameof(MaxShortCircuitCurrentDC), MaxShortCircuitCurrentDC); }
         }
         /// <summary>
         /// DC Maximaler Kurzschlußstrom in A
@@ -102,7 +102,7 @@ namespace BravoMex.PV.Models.ViewModels
         public double MaxShortCircuitCurrentDC
         {
             get { return maxShortCircuitCurrentDc; }
-            set { SetValue(ref maxShortCircuitCurrentDc, value); }
+            set { SetValue(ref maxShortCircuitCurrentDc, value); Validate(nameof(MaxCurrentDC), MaxCurrentDC); }
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace BravoMex.PV.Models.ViewModels
         public double MPPT1_MaxCurrent
         {
             get { return mppt1MaxCurrent; }
-            set { SetValue(ref mppt1MaxCurrent, value); }
+            set { SetValue(ref mppt1MaxCurrent, value); Validate(nameof(MPPT1_MaxShortCircuitCurrent), MPPT1_MaxShortCircuitCurrent); }
         }
         /// <summary>
         /// Maximaler Kurzschlußstrom MPP Tracker Typ1 in A
@@ -324,7 +324,7 @@ namespace BravoMex.PV.Models.ViewModels
         public double MPPT2_MaxCurrent
         {
             get { return mppt2MaxCurrent; }
-            set { SetValue(ref mppt2MaxCurrent, value); }
+            set { SetValue(ref mppt2MaxCurrent, value); Validate(nameof(MPPT2_MaxShortCircuitCurrent), MPPT2_MaxShortCircuitCurrent); }
         }
         /// <summary>
         ///  Maximaler Kurzschlußstrom MPP Tracker Typ2 in A
@@ -395,7 +395,7 @@ namespace BravoMex.PV.Models.ViewModels
         public double MPPT3_MaxCurrent
         {
             get { return mppt3MaxCurrent; }
-            set { SetValue(ref mppt3MaxCurrent, value); }
+            set { SetValue(ref mppt3MaxCurrent, value); Validate(nameof(MPPT3_MaxShortCircuitCurrent), MPPT3_MaxShortCircuitCurrent); }
         }
         /// <summary>
         /// Maximaler Kurzschlußstrom MPP Tracker Typ3 in A
