@@ -255,7 +255,8 @@ namespace BravoMex.PV.Tests.DbCore
         /// a change of company only filtered the products already loaded); under "all companies" it
         /// lists the shipped modules and hands back the one chosen, read from the database in its
         /// version. (It did not open: each company was cast to the favourites type it is not, instead of
-        /// being converted by GetDbEntryMinimalWithFavorite.)
+        /// being converted by GetDbEntryMinimalWithFavorite.) The status line's id and version follow
+        /// the choice.
         /// </summary>
         [Fact]
         public void ProductList_HandsBackTheChosenProduct()
@@ -268,7 +269,10 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
             list.SelectedCompanyId = list.AllCompaniesGuid;
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
+            var raised = new List<string>();
+            list.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
             list.SelectedProduct = list.Products.Single(p => p.Name == "SP-330P");
+            Assert.Contains(nameof(list.SelectedProductIdAndVersion), raised); // the window's status line
             list.SaveCommand.Execute(null);
 
             Assert.Equal(("SP-330P", module.CompanyId), (model.SelectedProduct.Name, model.SelectedProduct.CompanyId));

@@ -50,6 +50,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 {
                     SelectedProductId = FUXKLLbVcQZ.Id;
                     SelectedProductVersion = FUXKLLbVcQZ.Version;
+                    RaisePropertyChanged(nameof(SelectedProductIdAndVersion));
                 }
 
                 // This runs on every assignment, including null and the same value again, so
