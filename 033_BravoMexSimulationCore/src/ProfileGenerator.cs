@@ -226,8 +226,9 @@ namespace BravoMex.Simulation.Core
             // window length.
             TAmbientMean.Value = QueueForMeanTAmbRoom.Latest().Average();
 
-            // Check if heating time
-            if (info.SimulationTime >= HeatingInactiveStart.Value * 86400 &&
+            // Check if heating time; start and end are days of the year (1 = 1 January), both
+            // inactive, as the thermal page writes and shows them
+            if (info.SimulationTime >= (HeatingInactiveStart.Value - 1) * 86400 &&
                 info.SimulationTime < HeatingInactiveEnd.Value * 86400)
             {
                 Value = 0;

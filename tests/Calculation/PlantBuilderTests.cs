@@ -52,7 +52,7 @@ namespace BravoMex.PV.Tests
             return EnergyMeter.Totals[meter];
         }
 
-        private static double HeatDemand(string meter, double ambientKelvin)
+        private static double HeatDemand(string meter, double ambientKelvin, int hours = 48, ThermalModel thermal = null)
         {
             var meteo = new MeteoModel();
             meteo.Data.DiffuseModel = DiffuseModelType.ErbsKleinDuffie;
@@ -62,8 +62,8 @@ namespace BravoMex.PV.Tests
             climate.TimeZone = 1;
             climate.ValuesTemperature = Enumerable.Repeat(ambientKelvin, 8760).ToList();
             climate.ValuesRadiation = Enumerable.Range(0, 8760).Select(h => h % 24 >= 8 && h % 24 < 16 ? 300.0 : 0).ToList();
-            var plant = new HeatProfileFromEnergyPlantBuilder(new ThermalModel(), meteo).BuildPlant();
-            return Run(plant, plant.ComponentInterfaces.OfType<ProfileGenerator>().Single().OutEHeat, meter, 48);
+            var plant = new HeatProfileFromEnergyPlantBuilder(thermal ?? new ThermalModel(), meteo).BuildPlant();
+            return Run(plant, plant.ComponentInterfaces.OfType<ProfileGenerator>().Single().OutEHeat, meter, hours);
         }
 
         [Fact]
@@ -72,6 +72,20 @@ namespace BravoMex.PV.Tests
             // The default thermal model heats below 12 °C: in January at -5 °C it does, at 20 °C not.
             Assert.True(HeatDemand("HeatCold", 268.15) > 0);
             Assert.Equal(0, HeatDemand("HeatWarm", 293.15));
+        }
+
+        [Fact]
+        public void HeatingIsOffFromTheFirstDayOfItsInactiveSeason()
+        {
+            // The thermal page stores the season without heating as the days of the year of its "from"
+            // and "to" dates (1 = 1 January); inactive on 2 and 3 January, three cold days heat as the first.
+            var thermal = new ThermalModel();
+            thermal.Data.HeatingInactiveStart = 2;
+            thermal.Data.HeatingInactiveEnd = 3;
+            double firstDay = HeatDemand("HeatFirstDay", 268.15, 24, thermal);
+
+            Assert.True(firstDay > 0);
+            Assert.Equal(firstDay, HeatDemand("HeatThreeDays", 268.15, 72, thermal), 0);
         }
 
         [Fact]
