@@ -126,7 +126,8 @@ namespace BravoMex.PV.Tests.Project
         /// An extrapolated consumption year (laid out on 2015's weekdays) takes the measured days
         /// on their own weekdays: two measured weeks from Sunday 13 March 2016, each day holding
         /// its number, put the first Sunday's 1 on Sunday 15 March 2015 (the week profile's
-        /// Sunday is 4.5).
+        /// Sunday is 4.5). A month's factor scales the averaged days only: with March at 200 % the
+        /// last measured day (28 March 2015) keeps its 14, the averaged Saturday 14 March (10.5) is 21.
         /// </summary>
         [Fact]
         public void ExtrapolatedYearTakesTheMeasuredDaysOnTheirWeekdays()
@@ -134,10 +135,14 @@ namespace BravoMex.PV.Tests.Project
             var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new DateTime(2016, 3, 13), NumberOfDays = 14, SelectedIntervall = 5 };
             cvm.profile = new double[14 * 24];
             for (int i = 0; i < cvm.profile.Length; i++) cvm.profile[i] = i / 24 + 1;
+            var extrapolation = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm);
 
-            var year = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm).GenerateYearProfile();
+            var year = extrapolation.GenerateYearProfile();
+            var scaled = extrapolation.MultiplyJahresprofil(new List<double> { 1, 1, 2, 1, 1, 1, 1, 1, 1, 1, 1, 1 });
 
             Assert.Equal(1, year[new DateTime(2015, 3, 15).DayOfYear * 24 - 24]);
+            Assert.Equal(14, scaled[new DateTime(2015, 3, 28).DayOfYear * 24 - 24]);
+            Assert.Equal(21, scaled[new DateTime(2015, 3, 14).DayOfYear * 24 - 24]);
         }
 
         /// <summary>

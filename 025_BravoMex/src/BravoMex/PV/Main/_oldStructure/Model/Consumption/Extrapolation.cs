@@ -159,12 +159,18 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
             int monat = 0;
             int Monatszaehler = Date.Monatstage[monat];
 
-            // Both bounds are zero-based day indices; end is the first day after the measured
-            // period.
-            int start = Cvm.Startdatum.DayOfYear - 1;
-            DateTime dummy = Cvm.Startdatum.AddDays(Cvm.NumberOfDays);
-            int end = dummy.DayOfYear - 1;
-            bool jahrUebersch = dummy.Year > Cvm.Startdatum.Year;
+            // Both bounds are zero-based day indices of the measured days where GenerateYearProfile
+            // places them (leap day and weekday shift included); end is the first day after them.
+            bool schaltjahr = Cvm.Startdatum.Year % 4 == 0 && Cvm.Startdatum.Month > 2;
+            int diffDays = ((int)Cvm.Startdatum.DayOfWeek - (int)new DateTime(2015, Cvm.Startdatum.Month, Cvm.Startdatum.Day).DayOfWeek + 7) % 7;
+            int start = (schaltjahr ? Cvm.Startdatum.DayOfYear - 1 : Cvm.Startdatum.DayOfYear) - 1 + diffDays;
+            int end = start + Cvm.NumberOfDays;
+            bool jahrUebersch = end > 365;
+            if (jahrUebersch)
+            {
+                // Days past the year end wrap to its start one day on, as GenerateYearProfile puts them.
+                end = end - 365 + 1;
+            }
 
             for (int i = 0; i < 365; i++)
             {
