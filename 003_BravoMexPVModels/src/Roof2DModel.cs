@@ -213,14 +213,12 @@ namespace BravoMex.PV.Models
 
         /// <summary>
         /// Builds one allocation field outline per roof line and sets the roof rectangle to the
-        /// bounding box of all shifted points. That box starts at 100 low and 0 high, so points
-        /// beyond 100 never lower the low bounds, and points below 100 or above 0 cannot move them
-        /// the other way.
+        /// bounding box of all shifted points.
         /// </summary>
         private void SetDachCorners(Roof2D dataSource, string[] dachkoordinaten)
         {
-            var lowestX = 100.0;
-            var lowestY = 100.0;
+            var lowestX = double.MaxValue;
+            var lowestY = double.MaxValue;
             var highestX = 0.0;
             var highestY = 0.0;
             dataSource.AllocationField = new Roof2DAllocationField[dachkoordinaten.Length];

@@ -14,7 +14,7 @@ using Xunit;
 namespace BravoMex.PV.Tests.Project
 {
     /// <summary>
-    /// Slips in 003's model copies and 005's wiring checks, reached as the program's pages reach them.
+    /// Slips in 003's model copies and roof plan and 005's wiring checks, reached as the program's pages reach them.
     /// </summary>
     [Collection("Project")]
     public class ModelSlipsTests
@@ -135,5 +135,21 @@ namespace BravoMex.PV.Tests.Project
             page.GetType().GetMethod(handler, Any).Invoke(page, new object[] { page, EventArgs.Empty });
 
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
+
+        /// <summary>
+        /// The PV field page's photo plan import (003 Roof2DModel.ImportPhotoplan) sets the roof
+        /// outline to the box around the roof points: a roof from 120 to 130 m along x and 5 to 15 m
+        /// along y gets that outline (the lowest x started at 100, so it began at 100).
+        /// </summary>
+        [Fact]
+        public void PhotoPlanImportSetsTheRoofOutlineAroundTheRoofPoints()
+        {
+            var roof = new Roof2DModel();
+
+            roof.ImportPhotoplan(roof.Data, 1.7, 1.0, new[] { "120,5;130,5;130,15;120,15;" }, new string[0]);
+
+            var corners = roof.Data.Roof.RoofItem.Point;
+            Assert.Equal(new[] { "120", "5", "130", "15" }, new[] { corners[0].X, corners[0].Y, corners[2].X, corners[2].Y });
+        }
     }
 }
