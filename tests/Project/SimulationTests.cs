@@ -166,5 +166,21 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The minute synthesis reports its progress by day on a bar from 0 to 365 (025's
+        /// FormProgress as PrepareMeteoData makes it); the last day fills the bar (the redraw step
+        /// compared with 100, so from day 101 on the bar stayed one day short).
+        /// </summary>
+        [Fact]
+        public void DayProgressBarReachesTheLastDay()
+        {
+            using (var form = new BravoMex.PV.GUI.Forms.FormProgress("Minutes", 0, 365) { ProgrammaticClose = true })
+            {
+                form.UpdateProgress(null, new PVModelling.MinuteSplitter.ProgressEventArgs(365));
+
+                Assert.Equal(365, form.ultraProgressBar.Value);
+            }
+        }
     }
 }

@@ -77,13 +77,12 @@ namespace BravoMex.PV.GUI.Forms
             // within the range.
             ultraProgressBar.Value = prozent;
 
-            // Stepping back one and forward again forces the bar to redraw at the new value; at 0
-            // only the increment runs, at 100 only the decrement, so the result still equals
-            // prozent.
+            // Stepping back one and forward again forces the bar to redraw at the new value, up to
+            // the bar's Maximum. At 0 only the increment runs, so 0 shows as 1.
             if (ultraProgressBar.Value > 0)
                 ultraProgressBar.Value = ultraProgressBar.Value - 1;
 
-            if (ultraProgressBar.Value < 100)
+            if (ultraProgressBar.Value < ultraProgressBar.Maximum)
                 ultraProgressBar.Value = ultraProgressBar.Value + 1;
         }
 
