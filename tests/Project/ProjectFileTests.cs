@@ -136,6 +136,28 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// A new project (also the one the program starts after a failed load) does not show the
+        /// load errors of the project before it: a climate file missing there is not reported for the
+        /// new one. The new project stops at its heating-load step (see above), after the reset.
+        /// </summary>
+        [Fact]
+        public void NewProjectDropsTheEarlierProjectsLoadErrors()
+        {
+            try
+            {
+                QuareTix.PV.Main.ErrorHandling.SerializationError.Instance.SetMeteoFehler("Gone.wbv"); // as LoadMeteoModel does
+                Record.Exception(() => Load.NewProject());
+
+                Assert.Empty(QuareTix.PV.Main.ErrorHandling.SerializationError.Instance.GetFehlerID());
+            }
+            finally
+            {
+                QuareTix.PV.Main.ErrorHandling.SerializationError.Instance.ResetFehler();
+                ProjectController.PMC = null;
+            }
+        }
+
         private static void FillAsThePagesDo(BravoMex.PV.Models.ProjectModel model)
         {
             model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };

@@ -1370,6 +1370,7 @@ namespace QuareTix.PV.Main.Serialization
             {
                 DatabaseEntries = new DatabaseEntries();
                 GetDbEntriesService.TariffsSelectedInCurrentProject.Clear();
+                ResetSerializationError();
                 log.Error("Neues Projekt");
                 ProgramManagement.ProgramManagement.Paths.CreateNewTempDir();
                 ProjectController.NewProject();
