@@ -38,12 +38,13 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The presentation's inverter data sheet gives the powers in the unit its view model holds
-        /// them in (kW): a 3200 W inverter's DC rating is 3.2 kW.
+        /// them in (kW): a 3200 W inverter's DC rating is 3.2 kW. It numbers each tracker type's
+        /// trackers: one of type 1 is "MPP 1" (as a single one of type 2 or 3 is "MPP n"), two of type 2 "MPP 2 - 3".
         /// </summary>
         [Fact]
         public void PresentationGivesTheInverterPowersInKw()
         {
-            var product = new ProductsPVInverter { Company = new Company { Name = "Maker" }, DC_PowerRating = 3200, MPPT1_NrOf = 1 };
+            var product = new ProductsPVInverter { Company = new Company { Name = "Maker" }, DC_PowerRating = 3200, MPPT1_NrOf = 1, MPPT2_NrOf = 2 };
             var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
             var presenter = FormatterServices.GetUninitializedObject(type);
             var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("DoCreateSingleInverterTable", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -52,6 +53,8 @@ namespace BravoMex.PV.Tests.Desktop
             var row = table.Rows.Cast<System.Data.DataRow>().First(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_DCNennleistung));
             Assert.Equal(3.2.ToString(), row[1]);
             Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KiloWatt, row[2]);
+            var trackers = table.Rows.Cast<System.Data.DataRow>().Where(r => Equals(r[0], "    " + BravoMex.Infrastructure.Resources.Properties.Resources.RS_MPPTracker));
+            Assert.Equal(new object[] { "MPP 1", "MPP 2 - 3" }, trackers.Select(r => r[1]));
         }
 
         /// <summary>

@@ -118,7 +118,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                retTable.AddBoldRow($"{indentation}{Resources.RS_MppTrackerTyp1}");
                retTable.AddRow($"{indentation}{Resources.RS_Anzahl}", v.MPPT1_NrOf);
 
-               var s = v.MPPT1_NrOf == 1 ? "MPP" : $"MPP 1 - {v.MPPT1_NrOf}";
+               var s = v.MPPT1_NrOf == 1 ? "MPP 1" : $"MPP 1 - {v.MPPT1_NrOf}";
                retTable.AddRow($"{indentation}{Resources.RS_MPPTracker}", s);
             }
             else
