@@ -839,18 +839,18 @@ namespace BravoMex.PV.Models
 
 
         /// <summary>
-        /// For example, values = 2 builds the format string "'({0}%00)'".
+        /// For example, values = 2 builds the format string "{0:0.00%}".
         /// </summary>
         private string TransformLossValue(double a, double b, int values)
         {
             double valueFraction = CalculateValueFraction(a, b, values);
-            string format = $"'({{0}}%";
+            string format = "{0:0.";
             for (int i = 0; i < values; i++)
             {
                 format += "0";
             }
 
-            format += ")'";
+            format += "%}";
 
             return string.Format(format, valueFraction);
         }

@@ -146,6 +146,33 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The energy balance gives a loss row's share of the rows before it in percent, as the
+        /// results table reads it (a number before the % sign): 50 of 1000 kWh/m² lost is -5 %
+        /// (the format put the fraction between quote marks and a bracket, with "00" after the %).
+        /// </summary>
+        [Fact]
+        public void EnergyBalanceGivesALossInPercentOfTheRowsBefore()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                var meteo = results.Data.ResultsEnergyBalanceMeteo[0];
+                meteo.EB_Meteo0_GlobalstrahlungHorizontal.YearlyValueSI = 1000 * 3.6e6;
+                meteo.EB_Meteo1_AbweichungVomStandardspektrum.YearlyValueSI = -50 * 3.6e6;
+
+                string loss = results.GenerateEnergieBilanzTable(false, model)[0][0][1][3];
+
+                Assert.Equal(-5, double.Parse(loss.Replace("%", string.Empty)));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// An off-grid project with a backup generator (a battery and a battery inverter in its
         /// cluster), its plant built, and the results manager the program makes for it.
         /// </summary>
