@@ -256,7 +256,7 @@ namespace BravoMex.PV.Tests.DbCore
         /// lists the shipped modules and hands back the one chosen, read from the database in its
         /// version. (It did not open: each company was cast to the favourites type it is not, instead of
         /// being converted by GetDbEntryMinimalWithFavorite.) The status line's id and version follow
-        /// the choice.
+        /// the choice; its other button cancels the choice (it closes the list opened from the menu).
         /// </summary>
         [Fact]
         public void ProductList_HandsBackTheChosenProduct()
@@ -265,6 +265,9 @@ namespace BravoMex.PV.Tests.DbCore
             var model = new DbProductListWindowModel(ProductType.PvModules, module);
 
             var list = Open(PublicViewId.DbProductListWindow, model, () => new DbProductListWindowViewModel());
+            var fromMenu = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules), () => new DbProductListWindowViewModel());
+            Assert.Equal((BravoMex.Infrastructure.Resources.Properties.Resources.RS_Abbrechen, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Schliessen),
+                (list.CancelButtonText, fromMenu.CancelButtonText)); // a choice is cancelled, the list from the menu closed
             Assert.Equal(module.CompanyId, list.SelectedCompany.Id);
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
             list.SelectedCompanyId = list.AllCompaniesGuid;

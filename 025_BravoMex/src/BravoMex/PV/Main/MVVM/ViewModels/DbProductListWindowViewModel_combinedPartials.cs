@@ -203,7 +203,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 AllSelectedCompanyIdEqualsSelectedCompanyId();
             }
         }
-        public string CancelButtonText => AccessMode == DbProductListAccessMode.SelectSingleProduct
+        public string CancelButtonText => AccessMode == DbProductListAccessMode.Normal
             ? Resources.RS_Schliessen
             : Resources.RS_Abbrechen;
 
