@@ -78,6 +78,36 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// An error report with the project attached saves the project as an autosave first; when
+        /// that save fails (Save reports it in its result and throws nothing), the issue gets a note
+        /// saying so, as the reporter's handling of a failed save means it to.
+        /// </summary>
+        [Fact]
+        public void ErrorReportNotesAProjectThatCouldNotBeSaved()
+        {
+            var issue = new Issue(new InvalidOperationException("broken"), Issue.SeverityType.Minor);
+            ProjectFileTests.NewProject();
+            string projectXml = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.ProjectXmlFilePath;
+            File.Delete(projectXml);
+            Directory.CreateDirectory(projectXml); // the project file cannot be written
+            try
+            {
+                var received = Serve((path, body) => path == "/api/rest/issues" ? "{\"issue\":{\"id\":42}}" : "", () =>
+                {
+                    MantisReporter.SubmitMantisReportAsync(issue, false, true);
+                    MantisReporter.WaitForPendingSubmits(10000);
+                });
+
+                Assert.Contains("Can not serialize current project", Assert.Single(received, r => r.Key == "/api/rest/issues/42/notes").Value);
+            }
+            finally
+            {
+                Directory.Delete(projectXml);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The update service (SOAP) reports a new release: the update dialog is offered (and
         /// cancelled here, so nothing is downloaded).
         /// </summary>

@@ -241,7 +241,12 @@ namespace BravoMex.PV.Main.Mantis
 
             try
             {
-                Save.SaveProjectAndZipForAutosave(autosaveFileName);
+                // The save reports a failure in its result; it is handed to the catch below.
+                var saveResult = Save.SaveProjectAndZipForAutosave(autosaveFileName);
+                if (saveResult.Failed)
+                {
+                    throw new IOException("Autosave failed: " + saveResult.Error);
+                }
             }
             catch (Exception ex)
             {
