@@ -83,14 +83,16 @@ namespace BravoMex.PV.Tests.Project
         /// <summary>
         /// The wiring check (005's ValidationWr) reports an inverter's maximum DC power as exceeded
         /// only above it, as the automatic wiring and the tracker checks do: 18 modules of 400 W on
-        /// an inverter of 7200 W maximum DC power give no such error.
+        /// an inverter of 7200 W maximum DC power give no such error. A generator current above the
+        /// inverter's maximum DC short-circuit current, which ValidationWr marks critical, is listed
+        /// as an error (a critical result was dropped).
         /// </summary>
         [Fact]
         public void GeneratorAtTheInvertersMaxDcPowerIsWithinIt()
         {
             var model = Tests.Project.ProjectFileTests.NewProject();
             var inverter = model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter;
-            var maxDcPower = inverter.MaxDC_Power;
+            var (maxDcPower, maxCurrent, maxShortCircuitCurrent) = (inverter.MaxDC_Power, inverter.MaxCurrentDC, inverter.MaxShortCircuitCurrentDC);
             try
             {
                 inverter.MaxDC_Power = 7200;
@@ -98,12 +100,15 @@ namespace BravoMex.PV.Tests.Project
                 var testPoints = new Dictionary<System.Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
 
                 var errors = new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
+                (inverter.MaxCurrentDC, inverter.MaxShortCircuitCurrentDC) = (1, 2);
+                var currentErrors = new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
 
                 Assert.DoesNotContain(errors, e => e.Typ == ErrorType.Error && e.ErrorText.Contains("RS_MaxLeistungWRUeberschritten."));
+                Assert.Contains(currentErrors, e => e.Typ == ErrorType.Error && e.ErrorText.Contains("RS_MaxKurzschlussStromUeberschritten"));
             }
             finally
             {
-                inverter.MaxDC_Power = maxDcPower;
+                (inverter.MaxDC_Power, inverter.MaxCurrentDC, inverter.MaxShortCircuitCurrentDC) = (maxDcPower, maxCurrent, maxShortCircuitCurrent);
                 ProjectController.PMC = null;
             }
         }

@@ -74,11 +74,11 @@ namespace BravoMex.PV.Models.OldModels
         Information,
         VerschaltungNichtGueltig,
 
-        // The names the inverter configuration's validation uses: the same error and warning, and
-        // its critical and not yet known results.
+        // The names the inverter configuration's validation uses: the same error and warning (a
+        // critical result is an error, as crit and Fatal below), and its not yet known results.
         Error = Fehler,
         Warning = Warnung,
-        Critical = 7,
+        Critical = Fehler,
         Unkown = 8,
 
         // The names the error checks, the error list and the simulation notifications use.
