@@ -228,5 +228,33 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The report's thermal table gives a heat pump's lock period as times of day with two-digit
+        /// minutes: 39600 s to 48600 s reads "11:00 - 13:30" (it read "11:0 - 13:30").
+        /// </summary>
+        [Fact]
+        public void PresentationGivesLockTimesWithTwoDigitMinutes()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                var thermal = model.ThermalModel.Data;
+                thermal.SystemType = ThermalSystemType.WaermepumpeWarmwasserHeizung;
+                thermal.HeatPumpHasSwitchOff = true;
+                thermal.HeatPumpNumberOfSwitchOffPhases = 1;
+                (thermal.HeatPumpSwitchOff1Start, thermal.HeatPumpSwitchOff1End) = (39600, 48600);
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, model);
+                var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("InitThermalResultsTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null);
+
+                Assert.Contains("11:00 - 13:30", table.Rows.Cast<System.Data.DataRow>().Select(r => r[1] as string));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -188,9 +188,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
     private string ConvertSecondsToTimeStr(int seconds) {
       double h = seconds / (double) 3600;
       // Splits fractional hours into whole hours and minutes: 27000 s gives 7.5 h, printed as
-      // "7:30". Minutes are not zero-padded, so 25200 s prints "7:0", and a fraction that rounds
-      // up to 60 minutes prints as ":60". The hour part is not wrapped at 24.
-      return string.Format("{0:0}", h - h % 1) + ":" + string.Format("{0:0}", (h % 1) * 60);
+      // "7:30", and 25200 s as "7:00". A fraction that rounds up to 60 minutes prints as ":60".
+      // The hour part is not wrapped at 24.
+      return string.Format("{0:0}", h - h % 1) + ":" + string.Format("{0:00}", (h % 1) * 60);
     }
 
     private string ConvertSecondsToLegionellaControlInterval(int seconds) {
