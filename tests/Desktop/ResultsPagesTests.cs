@@ -182,6 +182,41 @@ namespace BravoMex.PV.Tests.Desktop
             return presenter;
         }
 
+        /// <summary>
+        /// The economy charts of a system with consumption and no thermal system name the
+        /// electricity costs, whatever the project's thermal page holds (a new project's heating
+        /// rod named them energy costs, a heat pump with its own tariff the heat pump's).
+        /// </summary>
+        [Fact]
+        public void CostChartOfASystemWithoutThermalNamesTheElectricityCosts()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.EconomyModel.Data.JaehrlicheStromKostenVorher = new System.Collections.Generic.List<double> { 1000, 1020 };
+                model.EconomyModel.Data.JaehrlicheEinsparungen = new System.Collections.Generic.List<double> { 300, 310 };
+                var presenter = NewPresenter(model);
+                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig { hasConsumption = true });
+                var economy = new BravoMex.PV.Calculation.Economy.EconomyWrapper();
+                Set(presenter, "_economyWrapper", economy);
+
+                foreach (var thermal in new[] { BravoMex.PV.Models.ThermalSystemType.HeizstabWarmwasserHeizung, BravoMex.PV.Models.ThermalSystemType.WaermepumpeNurWarmwasser })
+                {
+                    model.ThermalModel.Data.SystemType = thermal;
+                    model.EconomyModel.Data.WaermepumpenTarifVorhanden = true;
+
+                    var chart = presenter.CreateDiagramms(true).Single(c => c.Id == QuareTix.PV.Main.GUI.ChartId.StromkostenEntwicklung);
+
+                    Assert.Equal((string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Stromkostenentwicklung, economy.StrompreisaenderungsFaktor.Wert),
+                        BravoMex.Infrastructure.Resources.Properties.Resources.RS_JaehrlicheStromkosten), (chart.Titel, chart.BeschriftungOhneEinheitYAchse));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }

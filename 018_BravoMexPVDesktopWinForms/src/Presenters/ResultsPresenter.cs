@@ -1065,12 +1065,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             // The title checks run in order, so with a heat pump tariff that title replaces the
             // heating-rod one.
-            if (_projectModel.ThermalModel.HasHeizstab)
+            if (showNameThermal && _projectModel.ThermalModel.HasHeizstab)
             {
                 title = Resources.RS_EnergiekostenEntwicklung ?? "";
             }
 
-            if (_projectModel.ThermalModel.HasWaermepumpe &&
+            if (showNameThermal && _projectModel.ThermalModel.HasWaermepumpe &&
                 _projectModel.EconomyModel.Data.WaermepumpenTarifVorhanden)
             {
 
@@ -1082,7 +1082,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 Data = dt,
                 Titel = title,
-                BeschriftungOhneEinheitYAchse = _projectModel.ThermalModel.HasHeizstab ? Resources.RS_JaehrlicheEnergiekosten : Resources.RS_JaehrlicheStromkosten,
+                BeschriftungOhneEinheitYAchse = showNameThermal && _projectModel.ThermalModel.HasHeizstab ? Resources.RS_JaehrlicheEnergiekosten : Resources.RS_JaehrlicheStromkosten,
                 EinheitYAchse = NumberFormatInfo.CurrentInfo.CurrencySymbol,
                 BeschriftungXAchse = Resources.RS_Jahre,
                 IsPartOfReport = true,
