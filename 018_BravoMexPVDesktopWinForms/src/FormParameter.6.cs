@@ -37,11 +37,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 // compared with each other, so they are each checked separately.
                 if (!contains.Any(x => x.Id == claim.Id))
                 {
-                    // Each candidate is kept only when the callback reports false. userIdModels is
+                    // Each candidate is kept only when the callback reports true. userIdModels is
                     // read at the AddRange below, so only answers delivered by then are included.
                     var message = new DbUserIdCheckIfExistMessage(claim.Id, val =>
                     {
-                        if (!val) userIdModels.Add(claim);
+                        if (val) userIdModels.Add(claim);
                     });
 
                     Messenger.ApplicationMessenger.Send(message);

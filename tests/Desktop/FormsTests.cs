@@ -164,6 +164,45 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// User IDs read from a file join the options dialog's table only where the main window's
+        /// presenter, asked through the messenger, finds them in the online database (a listener on
+        /// this machine): a known ID is added, an unknown one not (the answers were read the other
+        /// way round).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogTakesOnlyUserIdsTheOnlineDatabaseKnows()
+        {
+            var databaseController = typeof(BravoMex.PV.Main.Controller.Database).GetProperty("Controller");
+            var programController = BravoMex.PV.Main.Controller.Database.Controller;
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var type = typeof(FormParameter);
+                    object ids = null;
+                    Project.MailAndReportsTests.Serve((path, body) => path.EndsWith("/User/AAAAAAAA/Exists") ? "true" : "false", () =>
+                    {
+                        databaseController.SetValue(null, Activator.CreateInstance(typeof(BravoMex.PV.Main.DatabaseController), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[]
+                            { new DateTime(2030, 1, 1), Environment.GetEnvironmentVariable("BravoMexServerHost") + "/", BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, null }, null));
+                        BravoMex.PV.Main.Controller.Database.Mode = BravoMex.PV.Models.Enums.DatabaseMode.Automatic; // the online database, whatever its status says
+                        type.GetMethod("FillUserIdTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new DbUserIdEntry[0] });
+                        type.GetMethod("ApplyTransferUserIdCollection", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[]
+                            { new System.Collections.Generic.List<DbUserIdEntry> { new DbUserIdEntry("AAAAAAAA", "Known"), new DbUserIdEntry("BBBBBBBB", "Unknown") } });
+                        ids = type.GetMethod("GetUsersFromUi", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                    });
+
+                    Assert.Equal(new[] { "AAAAAAAA" }, ((System.Collections.Generic.List<DbUserIdEntry>)ids).Select(user => user.Id));
+                }
+            }
+            finally
+            {
+                BravoMex.PV.Main.Controller.Database.Mode = BravoMex.PV.Models.Enums.DatabaseMode.Online;
+                databaseController.SetValue(null, programController);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog's user ID table: the selected ID moves up and down with its buttons.
         /// </summary>
         [Fact]

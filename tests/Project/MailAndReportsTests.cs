@@ -156,7 +156,7 @@ namespace BravoMex.PV.Tests.Project
         /// Runs the action with BravoMexServerHost pointing at a listener that answers each request
         /// with the given text; returns the requests' paths and bodies in the order they came.
         /// </summary>
-        private static List<KeyValuePair<string, string>> Serve(Func<string, string, string> answer, Action action)
+        internal static List<KeyValuePair<string, string>> Serve(Func<string, string, string> answer, Action action)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
