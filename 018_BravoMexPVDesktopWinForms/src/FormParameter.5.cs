@@ -566,7 +566,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// </summary>
         private void btnAddDbUserIdManually_Click(object sender, EventArgs e)
         {
-            var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddNew);
+            var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddExisting);
 
             // The warning dialog appears only when two or more user IDs exist; with fewer the add
             // goes on without asking.
@@ -614,7 +614,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     return;
                 }
 
-                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddExisting)
+                var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.AddNew)
                 {
                     DbUserId = newDbUserId
                 };

@@ -203,6 +203,40 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// "Enter a known user ID" in the options dialog opens the user ID dialog in the mode whose
+        /// title says so and whose ID box can be typed in (it opened the mode for a new ID handed
+        /// by the service, whose ID box is read-only, so no known ID could be entered). The test
+        /// answers no view, so the handler stops at showing the dialog.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogLetsAKnownUserIdBeTyped()
+        {
+            var messenger = BravoMex.Infrastructure.Messenger.MessengerService.ApplicationMessenger;
+            var provider = new object();
+            BravoMex.PV.Main.MVVM.Models.DbUserIdEditWindowModel opened = null;
+            messenger.Register<BravoMex.Infrastructure.Messenger.Messages.DialogMessages.GetViewFromViewProviderMessage>(provider, request =>
+                opened = (request as BravoMex.Infrastructure.Messenger.Messages.DialogMessages.GetViewFromViewProviderMessage<BravoMex.PV.Main.MVVM.Models.DbUserIdEditWindowModel>)?.Model ?? opened);
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    typeof(FormParameter).GetMethod("FillUserIdTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new DbUserIdEntry[0] });
+                    Record.Exception(() => typeof(FormParameter).GetMethod("btnAddDbUserIdManually_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty }));
+                    new BravoMex.PV.Main.MVVM.HandshakeHelperForLogicalParents(messenger).RegisterForHandshakeWithLogicalChild<BravoMex.PV.Main.MVVM.Models.DbUserIdEditWindowModel>(
+                        BravoMex.Infrastructure.Messenger.Tokens.PublicViewId.DbUserIdEditWindow, message => message.AcceptHandshake(message.SenderToken, opened));
+                    var dialog = new BravoMex.PV.Main.MVVM.ViewModels.DbUserIdEditWindowViewModel();
+
+                    Assert.Equal((Resources.RS_EineBekannteBenutzerIDEingeben, false), (dialog.TitleText, dialog.UserIdIsReadOnly));
+                }
+            }
+            finally
+            {
+                messenger.Unregister(provider);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog's user ID table: the selected ID moves up and down with its buttons.
         /// </summary>
         [Fact]
