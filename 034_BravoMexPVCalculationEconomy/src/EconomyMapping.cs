@@ -296,7 +296,7 @@ namespace BravoMex.PV.Calculation.Economy
 
             this._economy.SpezifischeEinspeiseverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
             this._economy.SpezifischeEigenverbrauchsverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
-            this._economy.SpezifischeErzeugungssverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWp, WaehrungString, Resources.RS_kWh);
+            this._economy.SpezifischeErzeugungssverguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
 
             this._economy.SolarElectricityMarketPrice.Wert = String.Format(Resources.RS_StringNumber, model.EconomyModel.Data.SolarElectricityMarketPrice);
             this._economy.SolarElectricityMarketPrice.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
@@ -457,7 +457,7 @@ namespace BravoMex.PV.Calculation.Economy
                 if (model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.NetMetering)
                 {
                     this._economy.StromUeberschussVerguetung.Wert = tmpDT.Data.DemandTariff.Round(4).ToString();
-                    this._economy.StromUeberschussVerguetung.Unit = String.Format(Resources.RS_Costs_Euro_Monat, WaehrungString, Resources.RS_kWh);
+                    this._economy.StromUeberschussVerguetung.Unit = String.Format(Resources.RS_Costs_Euro_kWh, WaehrungString, Resources.RS_kWh);
                 }
             }
 

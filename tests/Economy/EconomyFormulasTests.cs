@@ -126,6 +126,33 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// The specific generation payout and the net-metering surplus credit are paid per kWh (the
+        /// tariff calculation multiplies them by energy), so the economy results give them the
+        /// per-kWh price unit, as the specific feed-in payout (they read per kWp and per month).
+        /// </summary>
+        [Fact]
+        public void EconomyResultsGiveTheSpecificPayoutsPerKwh()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                model.EconomyModel.Data.NetMeteringTariffModel.Data.HTNT = new HtNt();
+
+                var wrapper = new EconomyMapping(new EconomyWrapper(), model.EconomyModel.Data.ResultsModel, model).MapData(model);
+
+                string perKwh = string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Costs_Euro_kWh, CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol, BravoMex.Infrastructure.Resources.Properties.Resources.RS_kWh);
+                Assert.Equal(new[] { perKwh, perKwh, perKwh },
+                    new[] { wrapper.SpezifischeEinspeiseverguetung.Unit, wrapper.SpezifischeErzeugungssverguetung.Unit, wrapper.StromUeberschussVerguetung.Unit });
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The P90 dialog's yields follow the variability entered, as its total variability does
         /// (the model takes the entry only on OK): 8 % instead of the model's 4.5 % puts the P90
         /// at 89.7 % of the simulated yield (it stayed at 94.2 %).
