@@ -255,5 +255,16 @@ namespace BravoMex.PV.Tests.DbCore
             }
             return document.Root;
         }
+
+        /// <summary>
+        /// The notice after an online database update heads its groups with the plural names of the
+        /// entry kinds (003's DbEntryTypeHelper.GetNamePlural): power optimizers are named in the
+        /// plural, as the other kinds and the database menu give them, not in GetName's singular.
+        /// </summary>
+        [Fact]
+        public void DatabaseUpdateNoticeNamesPowerOptimizersInThePlural()
+        {
+            Assert.Equal(Res.RS_Poweroptimizers, DbEntryTypeHelper.GetNamePlural(DbEntryType.PowerOptimizer));
+        }
     }
 }

@@ -130,7 +130,7 @@ public static class DbEntryTypeHelper
             case DbEntryType.Inverter:
                 return Resources.RS_WechselrichterPlural;
             case DbEntryType.PowerOptimizer:
-                return Resources.RS_Poweroptimizer;
+                return Resources.RS_Poweroptimizers;
             case DbEntryType.PvModule:
                 return Resources.RS_PVModule;
             case DbEntryType.ProductionTariff:
