@@ -863,6 +863,8 @@ namespace QuareTix.PV.Main.Cable
                 // Benutzerdefiniert
                 case PlanElementType.UserDefined_Rectangle:
                 case PlanElementType.UserDefined_Circle:
+                case PlanElementType.Custom:
+                case PlanElementType.ConnectionLine:
                     return Resources.RS_Benutzerdefiniert;
                 //  Kabelzusatz
                 case PlanElementType.Conductor_One:
