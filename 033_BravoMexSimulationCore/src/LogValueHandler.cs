@@ -262,7 +262,7 @@ namespace BravoMex.Simulation.Core
             if (lastTimeStamp > Time)
             { // overwrite twice
                 LogTimes.Remove(lastTimeStamp);
-                AggregationValues.Remove(AggregationValues[AggregationValues.Count - 1]);
+                AggregationValues.RemoveAt(AggregationValues.Count - 1);
                 lastTimeStamp = LogTimes[LogTimes.Count - 1];
             }
             if (lastTimeStamp < Time)

@@ -408,7 +408,7 @@ namespace BravoMex.Simulation.Core
                     if (timeList.Last() > info.EndOfTimeStep)
                     {
                         timeList.Remove(timeList.Last());
-                        logList.Remove(logList.Last());
+                        logList.RemoveAt(logList.Count - 1);
                     }
 
                     if (timeList.Last() < info.EndOfTimeStep)
