@@ -256,5 +256,32 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The presentation's data sheets list each product once, as the comments say and the
+        /// modules, inverters and optimizers do: a battery group copied on the battery page and a
+        /// car duplicated on the car page (each with its own copy of the product, the same Id and
+        /// Version) add no second battery or car sheet.
+        /// </summary>
+        [Fact]
+        public void PresentationListsACopiedBatteryAndCarOnce()
+        {
+            var project = new BravoMex.PV.Models.ProjectModel();
+            project.SystemTypeInfo.Data.CurrentSystemType = new SystemType(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+            var group = project.BatterySystemModel.ListOfBatterySystems[0];
+            group.BatterySystem.Battery = new ProductsBattery { Id = Guid.NewGuid(), Version = 2, Name = "TB-5", Company = new Company { Name = "Test Batteries" } };
+            project.BatterySystemModel.ListOfBatterySystems.Add(group.Copy());
+            var car = project.ElectricVehiclesModel.ListOfCars[0];
+            car.Data.CarAndStation = new ProductsCarAndStation { Id = Guid.NewGuid(), Version = 3, Name = "TC-1", Company = new Company { Name = "Test Cars" } };
+            project.ElectricVehiclesModel.ListOfCars.Add(car.Copy());
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = FormatterServices.GetUninitializedObject(type);
+            type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, project);
+
+            foreach (var method in new[] { "CreateBatteryTable", "GenerateTablesElectricCar" })
+            {
+                Assert.Single(((QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null)).Tables);
+            }
+        }
     }
 }

@@ -187,7 +187,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
          if (HasBatterySystem)
          {
             // bestimmen, welche Batterietypen im Projekt vorkommen
-            foreach (var myData in _model.BatterySystemModel.ListOfBatterySystems.Select(e => e.BatterySystem.Battery).Distinct())
+            foreach (var myData in _model.BatterySystemModel.ListOfBatterySystems.Select(e => e.BatterySystem.Battery).Distinct(new DbEntryMinimalComparer<ProductsBattery>()))
             {
                // nun zeichnen wir die Tabellen für die einzelnen Batterietypen
                retTable.Tables.Add(DoCreateSingleBatteryTable(myData));

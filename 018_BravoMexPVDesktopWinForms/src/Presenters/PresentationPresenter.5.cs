@@ -165,10 +165,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             foreach (var configured in _model.ElectricVehiclesModel.ListOfCars)
             {
                 var current = configured.Data.CarAndStation;
-                // Reference comparison keeps only the first occurrence of each product, so a car
-                // configured several times gets one table; order follows the first appearance in
-                // ListOfCars.
-                if (result.All(x => x != current))
+                // Comparing by id and version keeps only the first occurrence of each product, so a
+                // car configured several times gets one table; order follows the first appearance
+                // in ListOfCars.
+                if (result.All(x => x.Id != current.Id || x.Version != current.Version))
                 {
                     result.Add(current);
                 }
