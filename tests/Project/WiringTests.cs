@@ -136,6 +136,36 @@ namespace BravoMex.PV.Tests.Project
         }
 
         // the string design's limits as the inverter page hands them on, for the area's modules
+        /// <summary>
+        /// The automatic wiring ranks its proposals by the mean deviation of the trackers' module
+        /// counts from their mean (PvSystemBoundary.FilterToleranzFaktor, DiffMPP): 11 modules
+        /// on 3 trackers as 4 + 4 + 3 deviate less from the mean 3.67 (0.44) than 5 + 3 + 3
+        /// (0.89). The mean was taken as a whole number (3), so both came out at 0.67.
+        /// </summary>
+        [Fact]
+        public void AutomaticWiringRatesTheEvenestTrackerSplitBest()
+        {
+            AutomaticPvSystem NewSystem(params int[] modulesPerTracker)
+            {
+                var wr = new WrModel();
+                wr.Data.Quantity = 1;
+                var areaId = Guid.NewGuid();
+                foreach (int modules in modulesPerTracker)
+                {
+                    wr.Data.ListOfMppTrackers.Add(new MPPTrackerConfiguration(1, modules, areaId, wr.Data.InverterConfigurationGuid));
+                }
+                return new AutomaticPvSystem { wr };
+            }
+            var even = NewSystem(4, 4, 3);
+            var uneven = NewSystem(5, 3, 3);
+
+            typeof(PvSystemBoundary).GetMethod("FilterToleranzFaktor", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(new PvSystemBoundary(new AutomaticVsDTO()), new object[] { new List<AutomaticPvSystem> { even, uneven } });
+
+            Assert.Equal(4.0 / 9, even.DiffMPP, 6);
+            Assert.Equal(8.0 / 9, uneven.DiffMPP, 6);
+        }
+
         private static AutomaticVsDTO NewDto(BravoMex.PV.Models.ProjectModel model, ModuleAreaModel area, int modules, double maxSystemVoltage)
         {
             var limits = model.AllInverterModel.Verschaltungsgrenzen;

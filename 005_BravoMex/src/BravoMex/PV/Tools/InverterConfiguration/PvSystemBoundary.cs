@@ -185,10 +185,10 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 				foreach (var aWR in liitem)
 				{
 					var mppTracker = aWR.GetMppListe();
-					// This is integer division. Example: 25 modules on 2 trackers give mWR 12,
-					// trackers with 13 and 12 modules give 1 + 0 = 1, and the mean 0.5 is then
-					// multiplied by the inverter quantity.
-					int mWR = aWR.Modulanzahl / mppTracker.Count;
+					// Mean module count per tracker. Example: 25 modules on 2 trackers give mWR
+					// 12.5, trackers with 13 and 12 modules give 0.5 + 0.5 = 1, and the mean 0.5 is
+					// then multiplied by the inverter quantity.
+					double mWR = aWR.Modulanzahl / (double)mppTracker.Count;
 					double diffMPP = 0;
 					foreach (var mpp in mppTracker)
 					{
