@@ -145,7 +145,9 @@ namespace BravoMex.PV.Tests.DbCore
         /// <summary>
         /// With no online database answering (a port on this machine nothing listens on), the
         /// controller built as Database.Init builds it, with the program's wait window, falls back
-        /// to the offline database: the countries are the shipped sample rows.
+        /// to the offline database: the countries are the shipped sample rows, and so are the
+        /// product lists read in chunks (all inverters in their latest version, a company's
+        /// modules), whose fallback asked the online database again and failed.
         /// </summary>
         [Fact]
         public void WithoutAnAnsweringOnlineDatabase_TheOfflineDatabaseAnswers()
@@ -156,14 +158,17 @@ namespace BravoMex.PV.Tests.DbCore
             port.Stop();
             var controller = (DatabaseController)Activator.CreateInstance(typeof(DatabaseController), BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new object[] { new DateTime(2030, 1, 1), url, ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, new FormPleaseWait("") }, null);
+            var users = ProgramManagement.Ini.Db.Users.Ids;
+            string Read() => string.Join("|", controller.GetCountries().Select(c => c.Name)
+                .Concat(controller.GetDbEntriesInLatestVersion<ProductsPVInverter>(users).Select(i => i.Name))
+                .Concat(controller.GetProductsOfCompanyInLatestVersionMinimal<ProductsPVModule>(BravoMex.Infrastructure.Shared.DefaultGuids.CompanyExample, users).Select(m => m.Name)));
             Database.Mode = DatabaseMode.Offline;
             try
             {
-                var offline = controller.GetCountries().Select(c => c.Name).ToList();
+                var offline = Read();
                 Database.Mode = DatabaseMode.Automatic;
 
-                Assert.NotEmpty(offline);
-                Assert.Equal(offline, controller.GetCountries().Select(c => c.Name));
+                Assert.Equal(offline, Read());
             }
             finally
             {

@@ -285,7 +285,7 @@ namespace BravoMex.PV.Main {
           return returnList;
         }
       },
-      () => GetDb().GetDbEntriesInLatestVersion<T>(dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags)
+      () => _offlineDb.GetDbEntriesInLatestVersion<T>(dbUserIds, idFilter, includeFlags, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
     public List<T> GetDbEntriesInAllVersions<T>(List<string> dbUserIds, List<Guid> idFilter = null, IncludeFlags includeFlags = IncludeFlags.None, ExcludeFlags excludeFlags = ExcludeFlags.UnavailableEntries, OrderFlags orderFlags = OrderFlags.None, MiscFlags miscFlags = MiscFlags.None) where T : DbEntry, new() => ExecuteOnEitherDb(
@@ -346,7 +346,7 @@ namespace BravoMex.PV.Main {
           return returnList;
         }
       },
-      () => GetDb().GetProductsOfCompanyInLatestVersionMinimal<T>(companyGuid, dbUserIds, idFilter, excludeFlags, orderFlags, miscFlags)
+      () => _offlineDb.GetProductsOfCompanyInLatestVersionMinimal<T>(companyGuid, dbUserIds, idFilter, excludeFlags, orderFlags, miscFlags) // OffDb
     );
 
     public Country GetCountry(Guid countryGuid) => ExecuteOnEitherDb(
