@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel;
 using QuareTix.PV.Main;
+using QuareTix.PV.Main.Cluster;
 using QuareTix.PV.Main.Meteo;
 using QuareTix.PV.Main.Serialization;
 using Xunit;
@@ -197,6 +199,45 @@ namespace BravoMex.PV.Tests.Project
             ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null); // read at the start
             ProgramManagement.Ini.PvModuleDegradation.CopyTo(model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleDegradationModel);
             return model;
+        }
+
+        /// <summary>
+        /// Two off-grid clusters of one configuration (the cluster dialog's OK hands each cluster
+        /// its own copy of the battery and battery inverter), and two battery system groups of
+        /// which one is a copy of the other (the battery page's copy), list each product once in
+        /// the database entries the project file is saved with (Save's CreateAndFillDbJsonFileInZip),
+        /// by id and version as its modules and inverters are.
+        /// </summary>
+        [Fact]
+        public void CopiedClustersAndBatterySystemsSaveTheirProductsOnce()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
+                var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
+                var configuration = new List<Cluster> { new Cluster(1, cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid, 1, 1, cluster.BatteryOffGridModel.Data.Battery, 1.0, 2) };
+                new ClustersPresenter(model.ClusterConfigurationModel).LeaveDialog(model.ClusterConfigurationModel, configuration);
+
+                var offGrid = Save.GetDatabaseEntries(model);
+
+                Assert.Equal(2, model.ClusterConfigurationModel.Data.Clusters.Count);
+                Assert.Single(offGrid.Batteries);
+                Assert.Single(offGrid.BatteryInvertersOffgrid);
+
+                model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithBatteries);
+                var groups = model.BatterySystemModel.ListOfBatterySystems;
+                groups[0].BatterySystem.Battery = new ProductsBattery { Name = "Li 10" }; // as the database's systems hold theirs
+                groups.Add(groups[0].Copy());
+
+                var onGrid = Save.GetDatabaseEntries(model);
+
+                Assert.Single(onGrid.BatterySystems);
+                Assert.Equal("Li 10", Assert.Single(onGrid.Batteries).Name);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
         }
     }
 }

@@ -2567,12 +2567,12 @@ namespace QuareTix.PV.Main.Serialization
             {
                 var batteries = projectModel.ClusterConfigurationModel.Data.Clusters
                     .Select(x => x.Data.BatteryOffGridModel.Data.Battery)
-                    .Distinct();
+                    .Distinct(new DbEntryMinimalComparer<ProductsBattery>());
                 result.Batteries.AddRange(batteries);
 
                 var batteryInverters = projectModel.ClusterConfigurationModel.Data.Clusters
                     .Select(x => x.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid)
-                    .Distinct();
+                    .Distinct(new DbEntryMinimalComparer<ProductsBatteryInverterOffgrid>());
                 result.BatteryInvertersOffgrid.AddRange(batteryInverters);
 
                 result.Generators.Add(projectModel.BackupGeneratorModel.Data.ProductsGenerator);
@@ -2584,11 +2584,11 @@ namespace QuareTix.PV.Main.Serialization
                 if (projectModel.BatterySystemModel != null && projectModel.SystemTypeInfo.HasBatterySystem)
                 {
                     var batterySystems = projectModel.BatterySystemModel.ListOfBatterySystems
-                        .Select(x => x.BatterySystem).Distinct();
+                        .Select(x => x.BatterySystem).Distinct(new DbEntryMinimalComparer<ProductsBatterySystemOngrid>());
                     result.BatterySystems.AddRange(batterySystems);
 
                     var batteries = projectModel.BatterySystemModel.ListOfBatterySystems
-                        .Select(x => x.BatterySystem.Battery).Distinct();
+                        .Select(x => x.BatterySystem.Battery).Distinct(new DbEntryMinimalComparer<ProductsBattery>());
                     result.Batteries.AddRange(batteries);
                 }
 
