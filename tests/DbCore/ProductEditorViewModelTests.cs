@@ -309,5 +309,29 @@ namespace BravoMex.PV.Tests.DbCore
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Offline (the database status's change handler of the open list), the list of the chosen
+        /// module's company adds the chosen module as a project-only entry unless it is listed
+        /// already; the listed modules are JSON copies, so only their id and version can tell that
+        /// it is (it was listed twice).
+        /// </summary>
+        [Fact]
+        public void ProductListOffline_ListsTheChosenModuleOnce()
+        {
+            var module = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+            var list = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules, module), () => new DbProductListWindowViewModel());
+            var status = Database.Status;
+            var changed = (EventHandler<bool>)status.GetType().GetField(nameof(status.OnlineDatabaseAvailableChanged), BindingFlags.NonPublic | BindingFlags.Instance).GetValue(status);
+            foreach (var handler in changed.GetInvocationList().Where(h => h.Target == list))
+            {
+                handler.DynamicInvoke(status, false); // only this list: lists of other tests stay subscribed
+            }
+            list.SelectedCompanyId = list.AllCompaniesGuid;
+            list.SelectedCompanyId = module.CompanyId;
+
+            Assert.True(list.IsNotOnline);
+            Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
+        }
     }
 }

@@ -99,10 +99,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // the selected product belongs to the selected company.
             if (IsNotOnline & lIsSelectedProductInSelectedCompany)
             {
-                // Matching is on ImplementedProduct equality, so the selected product is added
+                // Matching is on the unique id (Id and version), so the selected product is added
                 // only when no listed base wraps the same product; this keeps it from appearing
                 // twice.
-                var lNewProductExistsInProjectOnly = !pAllProductBasesOfCompany.Any(pProductBase => pProductBase.ImplementedProduct.Equals(Model.SelectedProduct));
+                var lNewProductExistsInProjectOnly = !pAllProductBasesOfCompany.Any(pProductBase => pProductBase.ImplementedDataBaseEntryId == Model.SelectedProduct.GetUniqueId());
 
                 // PVP-608
                 // Include the new selected product only in case it doesn't already exists
