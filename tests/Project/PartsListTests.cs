@@ -1,11 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using BravoMex.Infrastructure.Common.Enums;
 using System.Reflection;
+using BravoMex.Infrastructure.Common.Enums;
 using BravoMex.Infrastructure.Resources.Properties;
+using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProjectManagement.Plans;
 using BravoMex.PV.Models;
+using QuareTix.PV.Main;
 using QuareTix.PV.Main.Cable;
+using QuareTix.PV.Main.Serialization;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Project
@@ -67,6 +70,43 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A pinned row of the user's own in a parts list saved with the project and read back in
+        /// the same session (Save.SaveStuecklisten, LoadStuecklistenModel.Load: the rows and the
+        /// pins are read as entries of their own, the settings' pins are the ones pinned before)
+        /// and then deleted stays deleted: its pins go with it, so the next parts list does not add
+        /// it back.
+        /// </summary>
+        [Fact]
+        public void DeletedPinnedRowOfALoadedProjectStaysDeleted()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var controller = new StuecklistenController(model);
+                controller.AddEntry();
+                var row = model.StuecklistenModel.Liste.Last();
+                row.Bezeichner = "Mounting kit";
+                row.IsFixiert = true; // the pin cell
+                controller.ExtractArticles();
+                var saved = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataStueckliste();
+                typeof(Save).GetMethod("SaveStuecklisten", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { saved });
+
+                model.StuecklistenModel = new StuecklistenModel(); // the project opened again in the same session
+                typeof(Save).Assembly.GetType("BravoMex.PV.Main.ProjectManagement.Serialization.LoadStuecklistenModel")
+                    .GetMethod("Load", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { model.StuecklistenModel, saved });
+                controller.RemoveEntry(model.StuecklistenModel.Liste.Single(x => x.ID == row.ID));
+                controller.GenerateStueckliste();
+
+                Assert.DoesNotContain(model.StuecklistenModel.Liste, x => x.ID == row.ID);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null);
             }
         }
     }

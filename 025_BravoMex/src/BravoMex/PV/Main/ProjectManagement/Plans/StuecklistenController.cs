@@ -605,8 +605,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
         }
 
         /// <summary>
-        /// The pin lists are searched by ID, but Remove takes out the entry only if it is the same
-        /// object, or equal according to the entry's own Equals.
+        /// The pin lists are searched by ID, and the pins with the entry's ID are removed.
         /// </summary>
         public void RemoveEntry(StuecklistenEntry entry)
         {
@@ -614,13 +613,13 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
             stueckliste.Liste.Remove(entry);
             if (stueckliste.FixierteListe.Exists(anEntry => anEntry.ID == entry.ID))
             {
-                stueckliste.FixierteListe.Remove(entry);
+                stueckliste.FixierteListe.RemoveAll(anEntry => anEntry.ID == entry.ID);
             }
             // Removing a row also removes its pin from the program defaults, so the row is no
             // longer pinned in later projects.
             if (currentStueckliste.FixierteListe.Exists(anEntry => anEntry.ID == entry.ID))
             {
-                currentStueckliste.FixierteListe.Remove(entry);
+                currentStueckliste.FixierteListe.RemoveAll(anEntry => anEntry.ID == entry.ID);
             }
         }
     }
