@@ -1,9 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement;
+using BravoMex.PV.Main.ProjectManagement.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel;
@@ -233,6 +235,46 @@ namespace BravoMex.PV.Tests.Project
 
                 Assert.Single(onGrid.BatterySystems);
                 Assert.Equal("Li 10", Assert.Single(onGrid.Batteries).Name);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// Two module types with one integrated power optimizer (one instance, as the database
+        /// gives it) are saved, and the project is read back: the loaded database entries give
+        /// each module its own copy of the optimizer, and the entries saved again (Save.
+        /// GetDatabaseEntries) list the optimizer once, by id and version as the modules are.
+        /// </summary>
+        [Fact]
+        public void ModulesSharingAnOptimizerSaveItOnceAfterLoading()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var optimizer = new GetDbEntriesService().GetDbEntry<ProductsPowerOptimizer>(Guid.Parse("bbbe7286-520d-4760-a53d-30fb101d2af5"), 1);
+                var first = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel;
+                var second = new ModuleAreaModel(Guid.NewGuid(), "North roof");
+                model.PvGeneratorModel.Data.ModuleAreaList.Add(second);
+                second.Data.PvModuleModel.Data = first.Data.Clone();
+                second.Data.PvModuleModel.Data.Id = Guid.NewGuid();
+                foreach (var module in new[] { first.Data, second.Data.PvModuleModel.Data })
+                {
+                    module.PowerOptimizer = optimizer;
+                    module.PowerOptimizerId = optimizer.Id;
+                    module.PowerOptimizerVersion = optimizer.Version;
+                }
+                FillAsThePagesDo(model);
+                Save.SaveProjectNoZip();
+
+                ProjectController.PMC = new ProjectModelController();
+                typeof(Load).GetMethod("LoadDatabaseJson", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { ProgramManagement.Paths.DbJsonZipPath });
+                Record.Exception(() => typeof(Load).GetMethod("LoadProjectXml", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { ProjectController.ProjectModel })); // stops at the thermal step (see ProjectFileTests)
+
+                Assert.Equal(2, ProjectController.ProjectModel.PvGeneratorModel.GetDistinctPvModules().Count());
+                Assert.Single(Save.GetDatabaseEntries(ProjectController.ProjectModel).PowerOptimizers);
             }
             finally
             {

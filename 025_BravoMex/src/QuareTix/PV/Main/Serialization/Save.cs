@@ -2555,7 +2555,7 @@ namespace QuareTix.PV.Main.Serialization
             result.PowerOptimizers.AddRange(usedPowerOptimizers);
             var moduleCombinedPowerOptimizers = pvModules
                 .Where(x => x.PowerOptimizer != null).Select(x => x.PowerOptimizer)
-                .Distinct().ToList();
+                .Distinct(new DbEntryMinimalComparer<ProductsPowerOptimizer>()).ToList();
             // Optimizers that come with modules are added only if no optimizer already listed has
             // the same Id and Version.
             result.PowerOptimizers.AddRange(moduleCombinedPowerOptimizers
