@@ -393,7 +393,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			new StatisticsTracker().TrackView(Resources.RS_View + fileFormat);
 			// The default file name comes from the project file when the project has been saved,
 			// otherwise from the project title.
-			string initialFileName = Path.ChangeExtension((ProjectController.FileName != null) ? Path.GetFileNameWithoutExtension(ProjectController.FileName) : FileFunctions.AdjustPath(ProjectController.ProjectModel.ProjectInfoModel.Data.Projekttitel.Value), Resources.RS_Dot + fileFormat);
+			string initialFileName = Path.ChangeExtension(!string.IsNullOrEmpty(ProjectController.FileName) ? Path.GetFileNameWithoutExtension(ProjectController.FileName) : FileFunctions.AdjustPath(ProjectController.ProjectModel.ProjectInfoModel.Data.Projekttitel.Value), Resources.RS_Dot + fileFormat);
 			string filter = FileDialogFilter.PngFile;
 			if (isPdf)
 			{

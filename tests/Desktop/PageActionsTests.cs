@@ -199,6 +199,49 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The plans page's export offers the project title as file name for a project without a
+        /// file, as the report export does: the project controller stores "no file" as an empty
+        /// name (after a failed first save or a new 3D project), and the page tested only for
+        /// null, so it offered an empty name.
+        /// </summary>
+        [Fact]
+        public void PlansPageExportOfAProjectWithoutFileOffersTheTitle()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.ProjectInfoModel.Data.Projekttitel.Value = "Haus Nord";
+                QuareTix.PV.Main.ProjectController.FileName = null;
+                if (FormMain.Presenter == null) new FormMain();
+                var offered = new System.Collections.Generic.List<string>();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage();
+                    closer.Tick += (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<Form>().LastOrDefault(form => form != host);
+                        if (dialog == null) return;
+                        System.Collections.Generic.IEnumerable<string> Texts(Control control) => new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
+                        offered.AddRange(Texts(dialog));
+                        dialog.Close();
+                    };
+                    closer.Start();
+                    Call(Field<ucPlanContent>(page, "myPlanPage"), "mi_export_pdf_Click", null, EventArgs.Empty);
+                }
+
+                Assert.Contains(offered, text => text.StartsWith("Haus Nord."));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         /// <summary>The workflow that the main window gives its pages, with the system types it reads at its start (its pages are not built here).</summary>
         private class Workflow : QuareTix.PV.Main.WorkflowManager.IWorkflowController
         {
