@@ -230,11 +230,11 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// How many values in a row the entered peak load lasts at the longest.
+        /// How many hours in a row the entered peak load lasts at the longest.
         /// </summary>
         public double VerbrauchMaxLeistungZeitEingegeben
         {
-            get { return Verbrauch.LaengstesIntervallInFolge(Data.LeistungEingabe.Value.Round(1)); }
+            get { var verbrauch = Verbrauch; return verbrauch.LaengstesIntervallInFolge(Data.LeistungEingabe.Value.Round(1)) / (verbrauch.Data.Count / 8760d); }
         }
 
         /// <summary>

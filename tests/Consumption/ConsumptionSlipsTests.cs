@@ -64,5 +64,19 @@ namespace BravoMex.PV.Tests.Consumption
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The consumption page shows the entered peak's duration in the text it shows the
+        /// calculated peak's in, and that one is hours: an entered peak of one quarter-hour value
+        /// lasts 0.25 h (it was given as 1, the number of values).
+        /// </summary>
+        [Fact]
+        public void AnEnteredQuarterHourPeakLastsAQuarterOfAnHour()
+        {
+            var model = QuarterHourProject(500, 2000);
+            model.Data.LeistungEingabe.Value = 2000;
+
+            Assert.Equal(0.25, model.VerbrauchMaxLeistungZeitEingegeben, 6);
+        }
     }
 }
