@@ -281,5 +281,53 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The open and save dialogs of a project start in the folder SerializationManager keeps for
+        /// them: the user's projects folder the first time, later the folder last used (it was
+        /// worked out but never handed to the dialog). The program's filter text is a resource this
+        /// build holds only by name, so a filter of the same form stands in.
+        /// </summary>
+        [Fact]
+        public void ProjectDialogsStartInTheProjectsFolderThenInTheFolderLastUsed()
+        {
+            var startupDirectory = typeof(SerializationManager).GetField("_startupDirectory", BindingFlags.Static | BindingFlags.NonPublic);
+            object kept = startupDirectory.GetValue(null);
+            string filter = "Projects|*." + SerializationManager.PVProjectExtension;
+            string InitialDirectoryOf(System.Func<string> show)
+            {
+                string directory = null;
+                using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    closer.Tick += (sender, e) =>
+                    {
+                        var form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().LastOrDefault();
+                        for (var type = form?.GetType(); type != null && directory == null; type = type.BaseType)
+                        {
+                            directory = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                                .Select(field => (field.GetValue(form) as System.Windows.Forms.FileDialog)?.InitialDirectory).FirstOrDefault(d => d != null);
+                        }
+                        if (directory != null) form.Close();
+                    };
+                    closer.Start();
+                    Assert.Equal(string.Empty, show());
+                }
+                return directory;
+            }
+            try
+            {
+                NewProject();
+                startupDirectory.SetValue(null, null);
+                Assert.Equal(ProgramManagement.Paths.UserProjectsDir, InitialDirectoryOf(() => SerializationManager.ShowOpenFileDialog(filter)));
+
+                startupDirectory.SetValue(null, Path.GetTempPath());
+                Assert.Equal(Path.GetTempPath(), InitialDirectoryOf(() => SerializationManager.ShowSaveFileDialog(filter)));
+            }
+            finally
+            {
+                startupDirectory.SetValue(null, kept);
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -45,6 +45,7 @@ namespace QuareTix.PV.Main
             {
                 oDlg.FileName = QuareTix.Common.FileFunctions.AdjustPath(ProjectController.ProjectModel.ProjectInfoModel.Data.Projekttitel.Value);
             }
+            oDlg.InitialDirectory = _startupDirectory;
             oDlg.RestoreDirectory = true;
 
             // Cancelling returns an empty string, and the remembered directory stays unchanged.
@@ -79,6 +80,7 @@ namespace QuareTix.PV.Main
             string name = string.Empty;
 
             var oDlg = FileDialogFactory.GetOpenFileDialog(filter);
+            oDlg.InitialDirectory = _startupDirectory;
             if (oDlg.ShowDialog() == DialogResult.OK)
             {
                 name = oDlg.FileName;
