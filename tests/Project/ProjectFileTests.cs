@@ -301,13 +301,16 @@ namespace BravoMex.PV.Tests.Project
                 {
                     closer.Tick += (sender, e) =>
                     {
-                        var form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().LastOrDefault();
-                        for (var type = form?.GetType(); type != null && directory == null; type = type.BaseType)
+                        // the dialog's own form (found by its filter: tests outside this collection open forms too)
+                        foreach (var form in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().ToList())
                         {
-                            directory = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
-                                .Select(field => (field.GetValue(form) as System.Windows.Forms.FileDialog)?.InitialDirectory).FirstOrDefault(d => d != null);
+                            for (var type = form.GetType(); type != null && directory == null; type = type.BaseType)
+                            {
+                                directory = type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+                                    .Select(field => field.GetValue(form) as System.Windows.Forms.FileDialog).FirstOrDefault(dialog => dialog?.Filter == filter)?.InitialDirectory;
+                            }
+                            if (directory != null) { form.Close(); break; }
                         }
-                        if (directory != null) form.Close();
                     };
                     closer.Start();
                     Assert.Equal(string.Empty, show());
