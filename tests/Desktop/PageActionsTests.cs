@@ -214,7 +214,7 @@ namespace BravoMex.PV.Tests.Desktop
                 model.ProjectInfoModel.Data.Projekttitel.Value = "Haus Nord";
                 QuareTix.PV.Main.ProjectController.FileName = null;
                 if (FormMain.Presenter == null) new FormMain();
-                var offered = new System.Collections.Generic.List<string>();
+                string offered = null;
                 using (var host = new Form())
                 using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
                 using (var closer = new Timer { Interval = 200 })
@@ -224,17 +224,21 @@ namespace BravoMex.PV.Tests.Desktop
                     page.LoadPage();
                     closer.Tick += (sender, e) =>
                     {
-                        var dialog = Application.OpenForms.OfType<Form>().LastOrDefault(form => form != host);
-                        if (dialog == null) return;
-                        System.Collections.Generic.IEnumerable<string> Texts(Control control) => new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
-                        offered.AddRange(Texts(dialog));
-                        dialog.Close();
+                        // the save dialog's own form (tests outside this collection open forms too)
+                        foreach (var form in Application.OpenForms.OfType<Form>().ToList())
+                        {
+                            for (var type = form.GetType(); type != null && offered == null; type = type.BaseType)
+                            {
+                                offered = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(dialog => dialog != null)?.FileName;
+                            }
+                            if (offered != null) { form.Close(); break; }
+                        }
                     };
                     closer.Start();
                     Call(Field<ucPlanContent>(page, "myPlanPage"), "mi_export_pdf_Click", null, EventArgs.Empty);
                 }
 
-                Assert.Contains(offered, text => text.StartsWith("Haus Nord."));
+                Assert.StartsWith("Haus Nord.", offered);
             }
             finally
             {
