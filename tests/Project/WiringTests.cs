@@ -166,6 +166,52 @@ namespace BravoMex.PV.Tests.Project
             Assert.Equal(8.0 / 9, uneven.DiffMPP, 6);
         }
 
+        /// <summary>
+        /// The automatic string design's final check of a found inverter (AutomaticVsPlanner
+        /// IsWrModelValid) limits a tracker's strings by the IEC 60364 short-circuit factor k1 of
+        /// its settings, as the planner's tracker calculations and the wiring checks do: a tracker
+        /// of 27 A (short circuit 28 A) takes 2 strings of the new project's module (12.9 A, short
+        /// circuit 13.8 A), but with the check on (k1 1.25) only 1 (28 / 13.8 / 1.25 = 1.6).
+        /// </summary>
+        [Fact]
+        public void AutomaticDesignFinalCheckAppliesTheIec60364ShortCircuitFactor()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var wr = model.AllInverterModel.UsedInverters[0];
+                var inverter = JsonConvert.DeserializeObject<ProductsPVInverter>(JsonConvert.SerializeObject(wr.Data.Inverter.Data.DbInverter));
+                inverter.MPPT1_MaxCurrent = 27;
+                inverter.MPPT1_MaxShortCircuitCurrent = 28;
+                inverter.MPPT1_MaxPower = 6000;
+                inverter.MaxCurrentDC = 60;
+                wr.Data.Inverter = new InverterWrapper(inverter, wr.Data.Inverter.ParallelEntry);
+                var trackers = wr.Data.ListOfMppTrackers;
+                trackers[0].Data.Strings[0].Data.Strings = 2;
+                trackers[0].Data.Strings[0].Data.NumberInSeries = 7;
+                trackers[1].Data.Strings[0].Data.Strings = 0;
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                var plannerType = typeof(PvSystemBoundary).Assembly.GetType("PvSystemPlanning.AutomaticVsPlanner");
+                Func<bool> isValid = () =>
+                {
+                    // the design's input as AutomaticVsFactory builds it, k1 from the settings
+                    var dto = NewDto(model, area, 14, area.Data.PvModuleModel.MaxSystemspannung());
+                    dto.Iec60364K1 = limits.GetIEC60364K1();
+                    var planner = Activator.CreateInstance(plannerType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { dto }, null);
+                    return (bool)plannerType.GetMethod("IsWrModelValid").Invoke(planner, new object[] { wr });
+                };
+
+                Assert.True(isValid());
+                limits.IstIEC60364_K1 = true;
+                Assert.False(isValid());
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
         private static AutomaticVsDTO NewDto(BravoMex.PV.Models.ProjectModel model, ModuleAreaModel area, int modules, double maxSystemVoltage)
         {
             var limits = model.AllInverterModel.Verschaltungsgrenzen;

@@ -764,7 +764,8 @@ namespace PvSystemPlanning
                 AbsMaxIwr = Settings.AbsMaxIWr,
                 RelMaxIwr = Settings.RelMaxIWr,
                 MaxSystemspannung = Settings.MaxSystemspannung,
-                VerschiebeFaktor = Settings.VerschiebeFaktor
+                VerschiebeFaktor = Settings.VerschiebeFaktor,
+                Iec60364K1 = Settings.Iec60364K1
             });
             return mppGrenzen.IsToleranceAreaRelMpp(anzahlStrings * anzahlInReihe) && anzahlInReihe <= mppGrenzen.RelMaxInReihe && anzahlInReihe >= mppGrenzen.RelMinInReihe && mppGrenzen.StrangListe(false).Contains(anzahlStrings);
         }
