@@ -223,6 +223,34 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// A ZalbeRa optimizer kept in an older program's project file (read as the module above,
+        /// through LoadPowerOptimizerDbXml) keeps its output current on a third-party inverter,
+        /// which GetMaxOutputCurrent hands to the wiring check and the plant (the mapping left it at
+        /// 0, while the database import and the readers set it).
+        /// </summary>
+        [Fact]
+        public void AnOlderProjectFilesZalbeRaOptimizer_KeepsItsCurrentOnAThirdPartyInverter()
+        {
+            var company = new BravoMex.PV.Models.OldModels.Company { ID = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa, Version = 1, Name = "Maker" };
+            var optimizer = new BravoMex.PV.Models.OldModels.Products_PowerOptimizer { ID = Guid.NewGuid(), Version = 1, Name = "Old optimizer", CompanyID = company.ID, ZalbeRaIndOP = true, MaxOutputCurrentZalbeRaIndOPNotSEWR = 9.7 };
+            string file = Path.Combine(Path.GetTempPath(), "olddb_" + Guid.NewGuid().ToString("N") + ".xml");
+            var entries = Load.DatabaseEntries;
+            try
+            {
+                new XElement("Db", new XElement("Products_PowerOptimizer", DataContract(optimizer), DataContract(company))).Save(file);
+
+                typeof(Load).GetMethod("LoadDatabaseXml", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { file });
+
+                Assert.Equal(9.7, Load.DatabaseEntries.PowerOptimizers.Single().GetMaxOutputCurrent(false, 15));
+            }
+            finally
+            {
+                Load.DatabaseEntries = entries;
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// A tariff kept in an older program's project file (its database XML), read as project
         /// loading reads it (Load.LoadDatabaseXml through 028's DBEntitySerializer.TariffFromXml):
         /// a range value stored without its concept's id belongs to the concept it follows.

@@ -56,6 +56,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             modelLegacy.U_MPP_Max = modelOld.U_MPP_Max;
             modelLegacy.MaxMismatch = modelOld.MaxMismatch;
             modelLegacy.ZalbeRaIndOP = modelOld.ZalbeRaIndOP;
+            modelLegacy.ZalbeRaMaxOutputCurrentAtThirdPartyInverter = modelOld.MaxOutputCurrentZalbeRaIndOPNotSEWR ?? 0;
             // Default efficiency table, from 0.6 at 0% load to a peak of 0.95 at 50%.
             modelLegacy.E0 = 0.6;
             modelLegacy.E5 = 0.89;
