@@ -37,7 +37,9 @@ namespace BravoMex.PV.Models
                 {
                     HorizonPoints = new Dictionary<int, double>(Data.HorizonPoints),
                     IsHorizonShading = Data.IsHorizonShading,
-                    ShadingInPercent = { Value = Data.ShadingInPercent.Value }
+                    ShadingInPercent = { Value = Data.ShadingInPercent.Value },
+                    LatitudeOfHorizonLocation = { Value = Data.LatitudeOfHorizonLocation.Value },
+                    LongitudeOfHorizonLocation = { Value = Data.LongitudeOfHorizonLocation.Value }
                 }
             };
         }

@@ -24,7 +24,9 @@ namespace BravoMex.PV.Tests.Project
         /// <summary>
         /// The PV field page's copy and paste of shading (003's ShadingModel.Copy): after the first
         /// area's shading is pasted onto the second, a shading or horizon point typed for the second
-        /// leaves the first's as it was (the copy shared the percentage and points with its source).
+        /// leaves the first's as it was (the copy shared the percentage and points with its source);
+        /// the pasted horizon keeps the location it was read for, where the horizon page's map
+        /// starts (the copy left it at 0).
         /// </summary>
         [Fact]
         public void PvFieldPagePastedShadingIsTheTargetAreasOwn()
@@ -34,6 +36,7 @@ namespace BravoMex.PV.Tests.Project
                 var areas = ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList;
                 var first = areas[0];
                 first.Data.ShadingModel.Data.ShadingInPercent.Value = 5;
+                first.Data.ShadingModel.Data.LatitudeOfHorizonLocation.Value = 47.5;
                 using (var page = new ucPvField("PV field"))
                 {
                     // the page's presenter and tree, as PageActionsTests opens the page
@@ -49,6 +52,7 @@ namespace BravoMex.PV.Tests.Project
                     Click(page, "mnuKopieren_Click"); // the tool bar's "paste"
                     Field<AlsavexNumericEditor>(page, "NudModuleAreaMaxModulanzahl").Value = 12;
                     var horizon = Field<QuareTix.PV.Main.PvField.HorizonPresenter>(Field<Panel>(page, "pnlHorizon").Controls[0], "_presenter");
+                    Assert.Equal(47.5, horizon.LatitudeOfHorizonLocation);
                     Assert.True(horizon.ValidatePoint(horizon.HorizonList.Count, "45", "10")); // a point in its horizon table
 
                     Assert.Equal(12, areas[1].Data.ShadingModel.Data.ShadingInPercent.Value);
