@@ -272,9 +272,7 @@ namespace BravoMex.PV.Models
       Data.PvModuleModel = anFeld.Data.PvModuleModel;
       Data.OwnConsumption.Value = anFeld.Data.OwnConsumption.Value;
       Data.RatioPVToConsumption.Value = anFeld.Data.RatioPVToConsumption.Value;
-      // Shading is rebuilt from the source's values. HorizonPoints is passed as the source's own
-      // object.
-      Data.ShadingModel = new ShadingModel(anFeld.Data.ShadingModel.Data.IsHorizonShading, anFeld.Data.ShadingModel.Data.ShadingInPercent.Value, anFeld.Data.ShadingModel.Data.HorizonPoints);
+      Data.ShadingModel = anFeld.Data.ShadingModel.Copy();
       Data.PvModuleDegradationModel = anFeld.Data.PvModuleDegradationModel.Copy();
       Data.PvModuleLossesModel = anFeld.Data.PvModuleLossesModel.Copy();
       Data.BifacialityModel = anFeld.Data.BifacialityModel.Copy();

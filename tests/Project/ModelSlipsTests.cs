@@ -25,8 +25,8 @@ namespace BravoMex.PV.Tests.Project
         /// The PV field page's copy and paste of shading (003's ShadingModel.Copy): after the first
         /// area's shading is pasted onto the second, a shading or horizon point typed for the second
         /// leaves the first's as it was (the copy shared the percentage and points with its source);
-        /// the pasted horizon keeps the location it was read for, where the horizon page's map
-        /// starts (the copy left it at 0).
+        /// the duplicated area's and the pasted horizon keep the location it was read for, where the
+        /// horizon page's map starts (the copies left it at 0).
         /// </summary>
         [Fact]
         public void PvFieldPagePastedShadingIsTheTargetAreasOwn()
@@ -45,6 +45,7 @@ namespace BravoMex.PV.Tests.Project
                     var tree = Field<UltraTree>(page, "TvwModulFl");
                     tree.Nodes[0].Selected = true;
                     Field<ToolStripButton>(page, "tsbtnModuleAreaDuplicate").PerformClick();
+                    Assert.Equal(47.5, areas[1].Data.ShadingModel.Data.LatitudeOfHorizonLocation.Value); // the duplicate's too
 
                     tree.Nodes[0].Nodes[0].Selected = true;
                     Click(page, "mnuEinfügen_Click"); // the tool bar's "copy"
