@@ -9,7 +9,6 @@ namespace BravoMex.Simulation.Core
         public ParameterArray<double> ArrayParameters;
         public Port<double> OutValue;
 
-        private bool minuteStepSizeMode = false;
         private int currentDay = 0;
         private double nextDayBegin;
         
@@ -23,9 +22,6 @@ namespace BravoMex.Simulation.Core
         {
             base.Initialise();
 
-            // With a 60 s step the entry is divided by 1440, for example 2880 becomes 2 per step.
-            if (this.info.StepSize == 60)
-                this.minuteStepSizeMode = true;
             this.currentDay = 0;
             this.nextDayBegin = 3600;
         }
@@ -39,7 +35,7 @@ namespace BravoMex.Simulation.Core
                 currentDay++;
                 nextDayBegin += 3600;
             }
-            OutValue.NewValue = this.minuteStepSizeMode ? ArrayParameters.Value[currentDay] / 1440 : ArrayParameters.Value[currentDay];
+            OutValue.NewValue = ArrayParameters.Value[currentDay];
 
             return SimulationStatus.Success;
         }

@@ -48,10 +48,10 @@ namespace BravoMex.PV.Tests
         private static string Conn(params string[] ports) =>
             "<Connection>" + string.Concat(ports.Select(p => p.Split('.')).Select(p => $"<Port componentRef=\"{p[0]}\" name=\"{p[1]}\"/>")) + "</Connection>";
 
-        private static void Run(string components, string connections, string logged = null)
+        private static void Run(string components, string connections, string logged = null, int step = 3600, int stop = 86400)
         {
-            string xml = "<Simulation><SimulationInformation><StartTime>0</StartTime><StopTime>86400</StopTime><LogInterval>3600</LogInterval>" +
-                         "<MinStepSize>3600</MinStepSize><MaxStepSize>3600</MaxStepSize><LoggingInfo><logThis logAllFields=\"false\" logAllTimes=\"false\" logToDisc=\"false\"/></LoggingInfo>" +
+            string xml = $"<Simulation><SimulationInformation><StartTime>0</StartTime><StopTime>{stop}</StopTime><LogInterval>3600</LogInterval>" +
+                         $"<MinStepSize>{step}</MinStepSize><MaxStepSize>{step}</MaxStepSize><LoggingInfo><logThis logAllFields=\"false\" logAllTimes=\"false\" logToDisc=\"false\"/></LoggingInfo>" +
                          $"</SimulationInformation><ComponentNode>{components}{connections}</ComponentNode></Simulation>";
             var document = new XmlDocument();
             document.LoadXml(xml);
@@ -122,6 +122,26 @@ namespace BravoMex.PV.Tests
                 Conn("Facade.OutValue", "FacadeSum.In"));
 
             Assert.Equal(276, EnergyMeter.Totals["FacadeSum"]);
+        }
+
+        [Fact]
+        public void FacadeIrradianceLowersTheHeatingLoadAlikeInHourlyAndMinuteSteps()
+        {
+            // The array's hourly entries are irradiances (W/m²), the same in each minute of their
+            // hour: 20 W/m² on every facade of the default house lower its 1000 W nominal load to
+            // 520 W, so at 0 °C (20 °C room, -14 °C nominal) the first hour needs 520 * 20 / 34 * 3600 J
+            // in hourly and in minute steps.
+            foreach (int step in new[] { 3600, 60 })
+            {
+                string facades = string.Concat(new[] { "N", "E", "S", "W" }.Select(f =>
+                    Comp("AdaptiveParameterArray", f + step, new Dictionary<string, string> { ["ArrayParameters"] = string.Join(";", Enumerable.Repeat("20", 24)) })));
+                Run(Comp("KonstanteVorgabe", "TAmb" + step, new Dictionary<string, string> { ["Wert"] = "273.15" }) +
+                    Comp("ProfileGenerator", "Heating" + step, new Dictionary<string, string> { ["NightAccess"] = "false" }) + facades + Meter("Heat" + step),
+                    Conn("TAmb" + step + ".Out_Vorgabe", "Heating" + step + ".T_Amb") + Conn("Heating" + step + ".OutEHeat", "Heat" + step + ".In") +
+                    string.Concat(new[] { "N", "E", "S", "W" }.Select(f => Conn(f + step + ".OutValue", "Heating" + step + ".E_Glo_" + f))), step: step, stop: 3600);
+
+                Assert.Equal(520 * 20.0 / 34 * 3600, EnergyMeter.Totals["Heat" + step], 3);
+            }
         }
 
         [Fact]
