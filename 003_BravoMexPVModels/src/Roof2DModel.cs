@@ -323,8 +323,8 @@ namespace BravoMex.PV.Models
                     var koordinaten = infoAreaFields[j].Split(',');
                     var xMin = XAnzeige(koordinaten[0]);
                     var yMin = YAnzeige(koordinaten[1]);
-                    var xMax = (koordinaten[0].ToDouble() + width + _VAbstandDachkoordinienX).ToInvString();
-                    var yMax = (koordinaten[1].ToDouble() + height + _UAbstandDachkoordinienY).ToInvString();
+                    var xMax = (koordinaten[0].ToDouble() + height + _VAbstandDachkoordinienX).ToInvString();
+                    var yMax = (koordinaten[1].ToDouble() + width + _UAbstandDachkoordinienY).ToInvString();
 
                     roofData.AllocationField[i].AllocationFieldItems[j].Point[0] = new PointType { X = xMin, Y = yMin };
                     roofData.AllocationField[i].AllocationFieldItems[j].Point[1] = new PointType { X = xMin, Y = yMax };

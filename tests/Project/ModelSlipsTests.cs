@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -144,17 +145,23 @@ namespace BravoMex.PV.Tests.Project
         /// <summary>
         /// The PV field page's photo plan import (003 Roof2DModel.ImportPhotoplan) sets the roof
         /// outline to the box around the roof points: a roof from 120 to 130 m along x and 5 to 15 m
-        /// along y gets that outline (the lowest x started at 100, so it began at 100).
+        /// along y gets that outline (the lowest x started at 100, so it began at 100). Modules of
+        /// 1.7 m x 1.0 m placed 1.75 m apart along x and 1.05 m along y (a horizontal field) are drawn
+        /// 1.7 m along x and 1.0 m along y, as the gaps derived from the same pitch (the rectangle
+        /// took the other side along each axis, so the modules overlapped along y).
         /// </summary>
         [Fact]
-        public void PhotoPlanImportSetsTheRoofOutlineAroundTheRoofPoints()
+        public void PhotoPlanImportSetsTheRoofOutlineAroundTheRoofPointsAndModulesAlongTheirPitch()
         {
             var roof = new Roof2DModel();
 
-            roof.ImportPhotoplan(roof.Data, 1.7, 1.0, new[] { "120,5;130,5;130,15;120,15;" }, new string[0]);
+            roof.ImportPhotoplan(roof.Data, 1.7, 1.0, new[] { "120,5;130,5;130,15;120,15;" }, new[] { "120,5;121.75,5;120,6.05;121.75,6.05;" });
 
             var corners = roof.Data.Roof.RoofItem.Point;
+            var module = roof.Data.AllocationField[0].AllocationFieldItems[0].Point;
             Assert.Equal(new[] { "120", "5", "130", "15" }, new[] { corners[0].X, corners[0].Y, corners[2].X, corners[2].Y });
+            Assert.Equal(1.7, double.Parse(module[2].X, CultureInfo.InvariantCulture) - double.Parse(module[0].X, CultureInfo.InvariantCulture), 6);
+            Assert.Equal(1.0, double.Parse(module[2].Y, CultureInfo.InvariantCulture) - double.Parse(module[0].Y, CultureInfo.InvariantCulture), 6);
         }
     }
 }
