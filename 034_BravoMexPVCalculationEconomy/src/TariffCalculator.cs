@@ -446,7 +446,7 @@ namespace BravoMex.PV.Calculation.Economy
                         if (monthCount < 12)
                         {
                             //Bug 14192 Liste das erste Jahr befüllen , für spätere Ausgabe
-                            Energiekonto.Data.KostenOhneSolar.Value[monthCount] = electricityCostsBefore + electricityCostsBeforePV + electricityCostsBeforePVNoHeatpump;
+                            Energiekonto.Data.KostenOhneSolar.Value[monthCount] = electricityCostsBefore + electricityCostsBeforePV + (EnergiekontoVorhandenIstAufWaermepumpe ? electricityCostsBeforePVNoHeatpump : 0);
                             Energiekonto.Data.KostenErsparnis.Value[monthCount] = ecostsAfterPV + NVerg + heatpumpETariff;
                             Energiekonto.Data.KostenMitSolar.Value[monthCount] = Energiekonto.Data.KostenOhneSolar.Value[monthCount] - Energiekonto.Data.KostenErsparnis.Value[monthCount];
                         }

@@ -61,6 +61,47 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// A heat pump without its own tariff draws its electricity within the account's
+        /// consumption, so the account's monthly costs without solar are its consumption at the
+        /// demand tariff, as the yearly costs before (100 kWh a month at 0.3); they did not add the
+        /// heat pump's electricity again at the heat pump tariff.
+        /// </summary>
+        [Fact]
+        public void HeatPumpWithoutOwnTariff_AccountCostsWithoutSolarMatchTheYearlyCostsBefore()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithThermal);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                model.ThermalModel.Data.SystemType = ThermalSystemType.WaermepumpeWarmwasserHeizung;
+                var economy = model.EconomyModel.Data;
+                economy.WaermepumpenTarifVorhanden = false;
+                var htnt = new HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.Verbrauch.Value[i] = 100;
+                }
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+                results.ResultsThermal.HeatpumpElectricalEnergyConsumption.YearlyValueSI = 1200 * 3.6e6;
+
+                new TariffCalculator(model).Calculate();
+
+                Assert.Equal(360, economy.JaehrlicheStromKostenVorher[0], 6);
+                Assert.Equal(360, account.Data.KostenOhneSolar.Value.Sum(), 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// Net metering capped at a share of the generated energy: the month's balance after the
         /// cap already has the lost feed-in taken off, and the running balance adds it once (500 kWh
         /// of PV a month, no consumption, 80 %: 400, 800, 1200 kWh).
