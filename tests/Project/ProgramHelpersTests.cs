@@ -146,6 +146,33 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The month totals of an extrapolated short profile (charted in kWh after dividing by
+        /// 1000) are energies in Wh at any interval: a week of 1 kWh per quarter hour (imported as
+        /// 4000 W) gives January 31 days of 96 kWh.
+        /// </summary>
+        [Fact]
+        public void ExtrapolatedQuarterHourProfileGivesEachMonthsEnergyInWh()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "profile_" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                File.WriteAllLines(file, System.Linq.Enumerable.Repeat("1", 7 * 96));
+                var import = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { FileName = file, Startdatum = new DateTime(2021, 3, 1), NumberOfDays = 7, SelectedIntervall = 3 };
+                import.SelectedUnit = import.Units.IndexOf("kW*h");
+                new QuareTix.PV.Main.Consumption.ConsumptionService(null).ImportCsvFile(import);
+                var extrapolation = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(import);
+
+                var months = extrapolation.Monatswerte(extrapolation.MultiplyJahresprofil(new List<double>(System.Linq.Enumerable.Repeat(1.0, 12))));
+
+                Assert.Equal(31 * 96 * 1000.0, months[0]);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// A tariff's week days stored as zone definition numbers (as the tariff form and the old
         /// database write them) keep their definition when the tariff is repaired: "2" takes the
         /// label the hourly tariff reads as the second row (it was pointed at the first).

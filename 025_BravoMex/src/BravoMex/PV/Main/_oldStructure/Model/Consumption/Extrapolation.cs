@@ -202,7 +202,7 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
         }
 
         /// <summary>
-        /// Aggregates to hourly consumption values for each month.
+        /// Aggregates to the consumption in Wh of each month.
         /// </summary>
         /// <param name="jahresprofil">The year profile.</param>
         /// <returns>The monthly values.</returns>
@@ -219,8 +219,9 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
             {
                 for (int j = 0; j < intervalleProTag; j++)
                 {
-                    // Sums every interval of every day in the current month.
-                    sum = sum + jahresprofil[i * intervalleProTag + j];    //Aufsummierung alle Wochentagswerte des Monats...
+                    // Sums the energy of every interval of every day in the current month: its power
+                    // in W times its length in hours (24 / intervals per day).
+                    sum = sum + jahresprofil[i * intervalleProTag + j] * 24d / intervalleProTag;    //Aufsummierung alle Wochentagswerte des Monats...
                 }
 
                 //Zähler für Monate
