@@ -47,6 +47,29 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A project's saved results are read back (SimulationFrameworkController.GetResultGroups)
+        /// through a results manager without a plant, whose components are made from their names:
+        /// a DC-coupled battery's master is the DC battery master, so its losses group is there.
+        /// </summary>
+        [Fact]
+        public void ResultsWithoutAPlantReadADcBatteryFromTheDcBatteryMaster()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithBatteries);
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Coupling = BatSysCouplingType.DcGenerator;
+
+                var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.PVNetz, model, false, null, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+
+                Assert.Contains(results.ResultGroups, group => group.DirectResultsList.ContainsKey(results.ResultsModel.Data.ResultsBatterySystem.OverallResults.BatteryLosses));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The on-grid results manager of a small project (its plant built as the controller builds
         /// it) sums each logged series into months and the year, and works out each inverter's
         /// specific yield from its AC energy and its DC power (kW), in energy per kWp as the

@@ -709,6 +709,10 @@ namespace QuareTix.PV.Main.Simulation
             {
                 return new EinspeiseAbregler(SimDict.EinspeiseAbregler, info);
             }
+            else if (name.Contains(SimDict.DCBatterySystemMaster))
+            {
+                return new DCBatterySystemMaster(name, info);
+            }
             else if (name.Contains(SimDict.BatterySystemMaster))
             {
                 return new BatterySystemMaster(name, info);
@@ -716,10 +720,6 @@ namespace QuareTix.PV.Main.Simulation
             else if (name.Contains(SimDict.ChargingStationMaster))
             {
                 return new BatterySystemMaster(name, info);
-            }
-            else if (name.Contains(SimDict.DCBatterySystemMaster))
-            {
-                return new DCBatterySystemMaster(name, info);
             }
             else if (name.Equals(SimDict.VerteilerNetzVerbraucher))
             {
