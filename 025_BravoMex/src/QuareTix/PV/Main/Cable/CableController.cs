@@ -16,11 +16,6 @@ namespace QuareTix.PV.Main.Cable
     /// </summary>
     public class CableController
     {
-        /// <summary>
-        /// Kabelgruppe mit Fremdfeldabschirmung
-        /// </summary>
-        private readonly bool _hasFremdfeldabschirmung;
-
         private readonly AcGridModel _acGrid;
         private readonly AllInverterModel _allInverter;
         public readonly ModuleAreaList moduleAreaList;
@@ -121,12 +116,6 @@ namespace QuareTix.PV.Main.Cable
             // the next line needs; the two assignments cannot be swapped.
             SelectedCablesPerInverterModel = AllCablesModel.Data.ListOfCablesPerInverter.First();
             SelectedCablesPerMppTrackerModel = SelectedCablesPerInverterModel.Data.ListOfCablesPerMppTrackers.First();
-            
-            // Bei einphasigen 
-            if (AcGrid.Data.AnzahlPhasen.Value == 1 || AcGrid.Data.AnzahlPhasen.Value != GetNumberOfPhase(GetCorrespondingInverter(SelectedCablesPerMppTrackerModel)))
-            {
-                _hasFremdfeldabschirmung = true;
-            }
 
             CableUnitController = new CableUnitController();
         }
@@ -323,6 +312,15 @@ namespace QuareTix.PV.Main.Cable
         int GetNumberOfPhase(WrModel wrModel)
         {
             return wrModel.Data.Inverter.Data.DbInverter.NumberOfPhases;
+        }
+
+        /// <summary>
+        /// Kabelgruppe mit Fremdfeldabschirmung
+        /// </summary>
+        bool HasFremdfeldabschirmung(WrModel wrModel)
+        {
+            // Bei einphasigen 
+            return AcGrid.Data.AnzahlPhasen.Value == 1 || AcGrid.Data.AnzahlPhasen.Value != GetNumberOfPhase(wrModel);
         }
 
 
@@ -600,7 +598,7 @@ namespace QuareTix.PV.Main.Cable
             // GetResistancePhi is not used here.
             double resistancePhi = GetPower_sum_AC(wrModel, cablesPerInverterModel) / GetNumberOfPhase(wrModel); // Temp
 
-            return cablesPerInverterModel.CalculateCrossSectionAc(maxCurrentPhi, resistancePhi, _hasFremdfeldabschirmung);
+            return cablesPerInverterModel.CalculateCrossSectionAc(maxCurrentPhi, resistancePhi, HasFremdfeldabschirmung(wrModel));
         }
 
         /// <summary>
@@ -629,7 +627,7 @@ namespace QuareTix.PV.Main.Cable
 
             var powerShielding = 0.0;
 
-            if (_hasFremdfeldabschirmung)
+            if (HasFremdfeldabschirmung(wrModel))
             {
                 // Extra cable with power of main cable
                 powerShielding = power;
