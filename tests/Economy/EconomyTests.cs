@@ -117,6 +117,28 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// The backup generator's yearly fuel costs price its fuel at the off-grid economy page's
+        /// price per litre: the simulation's 0.1 m³ (the generator's l/h divided by 1000) at 1.50
+        /// cost 150.
+        /// </summary>
+        [Fact]
+        public void BackupGeneratorFuelCosts_PriceTheFuelPerLitre()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPVWithBackUp);
+                model.EconomyModel.Data.OffgridBrennstoffKosten = 1.5;
+                model.ResultModel.SimulationResultsModel.Data.ResultsOffGrid.BackupGeneratorFuelConsumption.YearlyValueSI = 0.1;
+
+                Assert.Equal(150, new EconomyOffgridHelper(model).JahresBrennstoffkosten);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The heating rod's savings belong to the whole project, so a demand tariff with two time
         /// zones (one energy account each) counts them once.
         /// </summary>
