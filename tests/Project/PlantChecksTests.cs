@@ -51,6 +51,34 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The tariff check hints at a demand tariff of another country than the climate location
+        /// under surplus feed-in, the concept the demand tariff belongs to (the economy page shows
+        /// it only there); under full feed-in, where the page hides it, there is nothing to check.
+        /// </summary>
+        [Fact]
+        public void DemandTariffOfAnotherCountryIsHintedUnderSurplusFeedIn()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var economy = model.EconomyModel.Data;
+                economy.DemandTariffModel.Data.CountryIso = model.MeteoModel.Data.ClimateLocationModel.Data.Country + "X";
+                bool Hinted(Einspeisekonzept concept)
+                {
+                    economy.BilanzierungsModel.Data.Einspeisekonzept = concept;
+                    return System.Linq.Enumerable.Any(OnGrid("CheckTarif", model), e => e.ErrorText == BravoMex.Infrastructure.Resources.Properties.Resources.RS_BitteBezugstarifPruefen);
+                }
+
+                Assert.True(Hinted(Einspeisekonzept.Ueberschusseinspeisung));
+                Assert.False(Hinted(Einspeisekonzept.Volleinspeisung));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// A DC-coupled battery system needs one system per inverter of the inverter entry it is
         /// connected to: the check reads that inverter from the battery system's identifier as the
         /// battery system writes it ("WR-0; String-0" for the first entry), so one system on an

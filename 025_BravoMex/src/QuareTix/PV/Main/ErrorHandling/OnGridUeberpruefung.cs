@@ -918,7 +918,7 @@ namespace QuareTix.PV.Main.ErrorHandling
 
             if (projectModel.SystemTypeInfo.HasConsumption)
             {
-                if (energy.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Volleinspeisung)
+                if (energy.Data.BilanzierungsModel.Data.Einspeisekonzept == Einspeisekonzept.Ueberschusseinspeisung)
                 {
                     if (land != energy.Data.DemandTariffModel.Data.CountryIso)
                     {
