@@ -54,6 +54,42 @@ namespace BravoMex.PV.Tests
         }
 
         /// <summary>
+        /// The Inselnetz splits the load between the clusters by their battery inverter
+        /// connections' rated power: a cluster of three 6 kW inverters is rated 18 kW, as the
+        /// cluster planner and ClusterModel.GetClusterleistung count it, beside a single-inverter
+        /// cluster's 6 kW.
+        /// </summary>
+        [Fact]
+        public void OffGridClusterConnectionIsRatedWithAllItsInverters()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
+                var clusters = model.ClusterConfigurationModel.Data.Clusters;
+                clusters.Add(new ClusterModel("2"));
+                foreach (var cluster in clusters)
+                {
+                    cluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 6000, AC_RatedVoltage = 230 };
+                    // The shipped battery's type is read by a hidden column name (README), so it is set here.
+                    cluster.Data.BatteryOffGridModel.Data.Battery.BatteryType = BatteryType.LeadAcidEnclosedGel;
+                }
+                clusters[0].Data.AnzahlWR.Value = 3;
+                clusters[1].Data.AnzahlWR.Value = 1;
+
+                new SimulationFrameworkController();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(QuareTix.PV.Plantbuilder.SimulationType.OffGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+
+                var connections = plant.ComponentInterfaces.OfType<Inselnetz>().Single().PartInterfaces.OfType<AnschlussBatterieWechselrichter>();
+                Assert.Equal(new double[] { 18000, 6000 }, connections.Select(connection => connection.Pnenn.Value));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// An e-mobility project with an AC battery: at night, with a house load above the battery's
         /// maximum discharge power, the battery discharges at its maximum, which takes the battery's
         /// energy from its capacity and voltage (033 BatterySystem), as in the battery-only plant.

@@ -72,8 +72,11 @@ namespace QuareTix.PV.Plantbuilder
         private AnschlussBatterieWechselrichter AddBatteryInverterToOffgridCluster(
             Inselnetz verteilerInselnetzAnschlTOREMOVE, int batterieWrNr, ClusterModel clusterModel)
         {
+            // The cluster's rated power is that of all its parallel inverters; the Inselnetz splits
+            // the load between the clusters by it.
             double pWREnn =
-                clusterModel.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.AC_RatedPower_25C;
+                clusterModel.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.AC_RatedPower_25C *
+                clusterModel.Data.AnzahlWR.Value;
             return new AnschlussBatterieWechselrichter(verteilerInselnetzAnschlTOREMOVE, SimDict.AnschlussBatterieWechselrichter + batterieWrNr)
             {
                 Pnenn = { Value = pWREnn }
