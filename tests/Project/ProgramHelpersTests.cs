@@ -146,6 +146,26 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A profile that runs past the year end: 14 measured days from Saturday 25 December 2021,
+        /// each day holding its number, put the days of 2022 from 2 January 2015 on (one day on, as
+        /// 2016 starts a weekday later), so 1 January stays an averaged Thursday (9.5) and takes
+        /// January's factor like every day not measured: at 200 % it is 19, while the measured
+        /// 2 January keeps its 7.
+        /// </summary>
+        [Fact]
+        public void ExtrapolatedProfileAcrossTheYearEndScalesTheFirstOfJanuary()
+        {
+            var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new DateTime(2021, 12, 25), NumberOfDays = 14, SelectedIntervall = 5 };
+            cvm.profile = new double[14 * 24];
+            for (int i = 0; i < cvm.profile.Length; i++) cvm.profile[i] = i / 24 + 1;
+
+            var scaled = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm).MultiplyJahresprofil(new List<double>(System.Linq.Enumerable.Repeat(2.0, 12)));
+
+            Assert.Equal(19, scaled[0]);
+            Assert.Equal(7, scaled[24]);
+        }
+
+        /// <summary>
         /// The month totals of an extrapolated short profile (charted in kWh after dividing by
         /// 1000) are energies in Wh at any interval: a week of 1 kWh per quarter hour (imported as
         /// 4000 W) gives January 31 days of 96 kWh.

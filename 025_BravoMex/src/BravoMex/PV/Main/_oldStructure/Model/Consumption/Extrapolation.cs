@@ -177,9 +177,10 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
                 for (int j = 0; j < intervalleProTag; j++)
                 {
                     // Only days outside the measured period are scaled, using the factor of the
-                    // current month, so the measured data keep their values.
+                    // current month, so the measured data keep their values; wrapped days start at
+                    // day 1, so day 0 is scaled as well.
                     if ((i < start || i >= end) && !jahrUebersch ||
-                        jahrUebersch && i < start && i >= end)
+                        jahrUebersch && i < start && (i >= end || i == 0))
                     {
                         //Profil wird mit Faktor multipliziert wenn NICHT im gemessenen Zeitbereich
                         extrapoliertesProfil[i * intervalleProTag + j] = extrapoliertesProfil[i * intervalleProTag + j] * faktoren[monat];
