@@ -418,7 +418,6 @@ namespace BravoMex.PV.Desktop.WinForms
 			// 3D Export darf hier nicht beeinflußt werden, auf Verdacht gemacht bis ein besserer Ort gefunden wurde
             if (!projectModel.SystemTypeInfo.Has3D)
 			{
-				projectModel.AllCablesModel.SetGuidMapper(allInverterModel);
 				projectModel.AllCablesModel.MapInverterGuid(allInverterModel);
 			}
 			

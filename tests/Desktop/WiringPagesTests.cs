@@ -206,6 +206,41 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// A new wiring of a module area on the inverter page (ChangedVerschaltung) takes the
+        /// inverter configuration Guids the cables model mapped when it was made, so the area's
+        /// cables stay with its inverter (the page remapped the new wiring onto itself first).
+        /// </summary>
+        [Fact]
+        public void NewWiringOfAnAreaKeepsTheInverterGuidItsCablesAreKeyedBy()
+        {
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                var wiring = model.AllInverterModel.Data.Verschaltungen[0];
+                var cablesGuid = model.AllCablesModel.Data.ListOfCablesPerInverter[0].CorrespondingInverterConfigurationGuid;
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucInverters("Inverters") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    try { page.LoadPage(); }
+                    catch (NotImplementedException) { } // the area's node is selected; Mono's DataGridView lacks the editing panel its table asks for
+
+                    wiring[0].Data.InverterConfigurationGuid = Guid.NewGuid(); // the area's inverter as a new wiring brings it
+                    try { page.ChangedVerschaltung(wiring); }
+                    catch (NotImplementedException) { } // the same table, in the header it redraws after the cables' mapping
+
+                    Assert.Equal(cablesGuid, wiring[0].Data.InverterConfigurationGuid);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// "Take this inverter for all" (the inverter page's AllInverterController.NewInverter)
         /// gives every configuration its own inverter: the source, whose two MPP trackers are
         /// joined into one in parallel operation, keeps that MPP with both trackers' current after
