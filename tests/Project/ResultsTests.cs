@@ -49,7 +49,9 @@ namespace BravoMex.PV.Tests.Project
         /// <summary>
         /// A project's saved results are read back (SimulationFrameworkController.GetResultGroups)
         /// through a results manager without a plant, whose components are made from their names:
-        /// a DC-coupled battery's master is the DC battery master, so its losses group is there.
+        /// a DC-coupled battery's master is the DC battery master, so its losses group is there, and
+        /// with two systems each one's losses come from its own charge controller ("DCLaderegler_1"
+        /// under the DC battery master, as the plant builder names it).
         /// </summary>
         [Fact]
         public void ResultsWithoutAPlantReadADcBatteryFromTheDcBatteryMaster()
@@ -57,11 +59,16 @@ namespace BravoMex.PV.Tests.Project
             try
             {
                 var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithBatteries);
-                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Coupling = BatSysCouplingType.DcGenerator;
+                var batteries = model.BatterySystemModel.ListOfBatterySystems;
+                batteries[0].BatterySystem.Coupling = BatSysCouplingType.DcGenerator;
+                batteries.Add(new BatterySystemModelData { Name = "Second", BatterySystem = batteries[0].BatterySystem });
 
                 var results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.PVNetz, model, false, null, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
 
                 Assert.Contains(results.ResultGroups, group => group.DirectResultsList.ContainsKey(results.ResultsModel.Data.ResultsBatterySystem.OverallResults.BatteryLosses));
+                Assert.Equal(2, results.ResultsModel.Data.ResultsBatterySystem.GroupResults.Count);
+                Assert.Contains(results.ResultGroups, group => group.Loggings.Count == 1 && group.Loggings[0].SignalName.Contains("Second")
+                    && group.Loggings[0].ComponentName == "DCBatterySystemMaster" && group.Loggings[0].LoggingName.Contains("DCLaderegler_1"));
             }
             finally
             {

@@ -794,6 +794,10 @@ namespace QuareTix.PV.Main.Simulation
             {
                 return new BatterySystem(new BatterySystemMaster(SimDict.ChargingStationMaster, info), name);
             }
+            else if (name.Contains(SimDict.DCLaderegler))
+            {
+                return new DCLaderegler(new DCBatterySystemMaster(SimDict.DCBatterySystemMaster, info), name);
+            }
             else
             {
                 return null;
