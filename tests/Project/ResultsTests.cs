@@ -51,7 +51,7 @@ namespace BravoMex.PV.Tests.Project
         /// through a results manager without a plant, whose components are made from their names:
         /// a DC-coupled battery's master is the DC battery master, so its losses group is there, and
         /// with two systems each one's losses come from its own charge controller ("DCLaderegler_1"
-        /// under the DC battery master, as the plant builder names it).
+        /// under the DC battery master, as the plant builder names it); a heat pump's from the heat pump.
         /// </summary>
         [Fact]
         public void ResultsWithoutAPlantReadADcBatteryFromTheDcBatteryMaster()
@@ -69,6 +69,13 @@ namespace BravoMex.PV.Tests.Project
                 Assert.Equal(2, results.ResultsModel.Data.ResultsBatterySystem.GroupResults.Count);
                 Assert.Contains(results.ResultGroups, group => group.Loggings.Count == 1 && group.Loggings[0].SignalName.Contains("Second")
                     && group.Loggings[0].ComponentName == "DCBatterySystemMaster" && group.Loggings[0].LoggingName.Contains("DCLaderegler_1"));
+
+                // A heat pump's results come from the heat pump, made from its name as well.
+                model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithThermal);
+                model.ThermalModel.Data.SystemType = ThermalSystemType.WaermepumpeWarmwasserHeizung;
+                results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.PVNetz, model, false, null, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+
+                Assert.Contains(results.ResultGroups, group => group.DirectResultsList.ContainsKey(results.ResultsModel.Data.ResultsThermal.HeatpumpCop));
             }
             finally
             {

@@ -761,6 +761,10 @@ namespace QuareTix.PV.Main.Simulation
             {
                 return new Boiler(name, info);
             }
+            else if (name.Contains(SimDict.HeatPump))
+            {
+                return new HeatPump(name, info);
+            }
             else
             {
                 return null;
