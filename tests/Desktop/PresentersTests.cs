@@ -58,6 +58,24 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The presentation's battery data sheet gives the self-discharge per month, as the view
+        /// model holds it and the simulation applies it (per 30 days): 3 % per month, not per 12 months.
+        /// </summary>
+        [Fact]
+        public void PresentationGivesTheBatterySelfDischargePerMonth()
+        {
+            var product = new ProductsBattery { Company = new Company { Name = "Maker" }, Selfdischarge = 0.03, BatteryType = BravoMex.PV.Models.Enums.BatteryType.LeadAcidVentedType };
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+            var presenter = FormatterServices.GetUninitializedObject(type);
+            var table = (QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod("DoCreateSingleBatteryTable", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(presenter, new object[] { product });
+
+            var row = table.Rows.Cast<System.Data.DataRow>().First(r => Equals(r[0], BravoMex.Infrastructure.Resources.Properties.Resources.RS_Selbstentladung));
+            Assert.Equal(3.0.ToString(), row[1]);
+            Assert.Equal("[%] / " + BravoMex.Infrastructure.Resources.Properties.Resources.RS_Monat, row[2]);
+        }
+
+        /// <summary>
         /// The presentation's off-grid battery inverter data sheet gives the AC powers in the unit
         /// its view model holds them in (W): a 4600 W inverter's continuous power is 4600 W.
         /// </summary>

@@ -235,8 +235,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
          retTable.AddRow(Resources.RS_Nennspannung, data.GetVoltage(), Resources.RS_V);
          retTable.AddRow(Resources.RS_Anzahl_Batteriestränge, v.NumberOfCellsParallel, "");
          retTable.AddRow(Resources.RS_Innenwiderstand, v.InternalResistance, Resources.RS_mOhm);
-         // Self-discharge is stated as a percentage per 12 months.
-         retTable.AddRow(Resources.RS_Selbstentladung, v.Selfdischarge, "[%] / 12" + " " + Resources.RS_Monat);
+         // Self-discharge is stated as a percentage per month, as the simulation applies it.
+         retTable.AddRow(Resources.RS_Selbstentladung, v.Selfdischarge, "[%] / " + Resources.RS_Monat);
 
          retTable.AddEmptyRow();
          // Only LiFePo4 batteries use the cycle count at 60 % depth of discharge. All other types
