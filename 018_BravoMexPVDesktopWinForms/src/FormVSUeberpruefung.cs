@@ -349,9 +349,12 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			if (model.IsHerstellerZalbeRa)
 			{
-				// For ZalbeRa the current row is collapsed to height 0. It is never restored, so
-				// a later non-ZalbeRa inverter in this dialog keeps the row hidden.
+				// For ZalbeRa the current row is collapsed to height 0.
 				tableWr.RowStyles[0].Height = 0;
+			}
+			else
+			{
+				tableWr.RowStyles[0].Height = 70;
 			}
 
 			// Each image is painted at its PictureBox's current size, so this must run after

@@ -50,17 +50,7 @@ namespace BravoMex.PV.Tests.Desktop
                 var wiring = new AutomaticPvSystem { first, second };
                 wiring.Dimensionierungsfaktoren[first.Data.InverterConfigurationGuid] = 1;
                 wiring.Dimensionierungsfaktoren[second.Data.InverterConfigurationGuid] = 1;
-                // The check's test points come from a simulation whose results file cannot be read
-                // back (hidden separators): the area's test points are given beforehand.
-                var limits = model.AllInverterModel.Verschaltungsgrenzen;
-                var temperatures = new BravoMex.PV.Tools.CalculationModule.NecTemperatures(model);
-                string key = new PruefstellenDTO
-                {
-                    Einbausituation = areas[0].UsedEinbausituation, PvModuleModel = areas[0].Data.PvModuleModel, GLeer = limits.GLeerU.Value, GMax = limits.GMaxMppU.Value,
-                    GMin = limits.GMinMppU.Value, TLeer = temperatures.TLeerlauf, TMax = temperatures.TMax, TMin = temperatures.TMin,
-                }.ToString();
-                cache = Field<Dictionary<string, PruefstellenResultsDTO>>(QuareTix.PV.Main.Inverter.CalculatePruefstellen.Instance, "cache");
-                cache[key] = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 };
+                cache = GiveTestPoints(model);
                 object opened = null;
                 using (var box = new ZweierVerschaltungsbox(IntPtr.Zero) { Verschaltung = wiring, AreaList = areas, Wr1 = first, Wr2 = second })
                 using (var closer = new Timer { Interval = 200 })
@@ -83,6 +73,74 @@ namespace BravoMex.PV.Tests.Desktop
             finally
             {
                 cache?.Clear();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The check's test points come from a simulation whose results file cannot be read back
+        /// (hidden separators): the first area's test points are given beforehand.
+        /// </summary>
+        private static Dictionary<string, PruefstellenResultsDTO> GiveTestPoints(BravoMex.PV.Models.ProjectModel model)
+        {
+            var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+            var limits = model.AllInverterModel.Verschaltungsgrenzen;
+            var temperatures = new BravoMex.PV.Tools.CalculationModule.NecTemperatures(model);
+            string key = new PruefstellenDTO
+            {
+                Einbausituation = areas[0].UsedEinbausituation, PvModuleModel = areas[0].Data.PvModuleModel, GLeer = limits.GLeerU.Value, GMax = limits.GMaxMppU.Value,
+                GMin = limits.GMinMppU.Value, TLeer = temperatures.TLeerlauf, TMax = temperatures.TMax, TMin = temperatures.TMin,
+            }.ToString();
+            var cache = Field<Dictionary<string, PruefstellenResultsDTO>>(QuareTix.PV.Main.Inverter.CalculatePruefstellen.Instance, "cache");
+            cache[key] = new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 };
+            return cache;
+        }
+
+        /// <summary>
+        /// The wiring check hides its AC current row for a ZalbeRa inverter only: an inverter of
+        /// another maker selected afterwards in the same dialog shows the row again (70 high, as
+        /// the designer lays it out) and its current chart in it.
+        /// </summary>
+        [Fact]
+        public void WiringCheckShowsTheAcCurrentRowAgainAfterAZalbeRaInverter()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            ProductsPVInverter product = null;
+            Guid maker = Guid.Empty;
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                cache = GiveTestPoints(model);
+                product = model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter;
+                maker = product.CompanyId;
+                var otherMaker = maker == BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa ? Guid.NewGuid() : maker;
+                using (var form = new FormVSUeberpruefung(model.AllInverterModel.Data.Verschaltungen, Guid.Empty, model.PvGeneratorModel.Data.ModuleAreaList))
+                {
+                    form.Show();
+                    var tree = Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "uWrTree");
+                    var inverterNode = tree.Nodes[0].Nodes[0];
+                    void Select(Infragistics.Win.UltraWinTree.UltraTreeNode node)
+                    {
+                        node.Selected = true;
+                        Application.DoEvents();
+                    }
+                    product.CompanyId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa;
+                    // (with the row hidden, the current chart in it has no height to be drawn at:
+                    // the dialog's message loop reports that failure and the dialog stays open)
+                    Record.Exception(() => Select(inverterNode));
+                    Assert.Equal(0f, Field<TableLayoutPanel>(form, "tableWr").RowStyles[0].Height);
+
+                    product.CompanyId = otherMaker;
+                    Select(tree.Nodes[0]);
+                    Select(inverterNode);
+
+                    Assert.Equal(70f, Field<TableLayoutPanel>(form, "tableWr").RowStyles[0].Height);
+                }
+            }
+            finally
+            {
+                cache?.Clear();
+                if (product != null) product.CompanyId = maker;
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
