@@ -276,6 +276,37 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The report gives the customer's and the plant's address lines as typed on the project
+        /// page: "12345 Berlin" stays "12345 Berlin" (all spaces were taken out, "12345Berlin").
+        /// </summary>
+        [Fact]
+        public void ReportKeepsTheSpacesInTheAddresses()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.ProjectInfoModel.Data.CustomerDetails.Data.KundenAdresse.Value = "Hauptstraße 5\r\n12345 Berlin";
+                model.ProjectInfoModel.Data.AnlagenStandort.Value = "Am Hang 7\r\n54321 Bonn";
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                var report = new QuareTix.PV.Main.Presentation.ReportDataObject(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName);
+                type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, model);
+                type.GetField("ReportData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, report);
+                foreach (var method in new[] { "MapReplaceDataCustomer", "MapReplaceDataProject" })
+                {
+                    type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null);
+                }
+
+                Assert.Equal(new[] { "Hauptstraße 5", "12345 Berlin" }, report.ReplaceData.Customer.Address.Take(2));
+                Assert.Equal(new[] { "Am Hang 7", "54321 Bonn" }, report.ReplaceData.Project.Address.Take(2));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The presentation's data sheets list each product once, as the comments say and the
         /// modules, inverters and optimizers do: a battery group copied on the battery page and a
         /// car duplicated on the car page (each with its own copy of the product, the same Id and

@@ -412,10 +412,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             CustomerModel customerModel = _projectModel.ProjectInfoModel.Data.CustomerDetails;
 
             replaceData.Company = customerModel.Data.Unternehmen.Value;
-            // All spaces are removed, not only leading and trailing ones, before the address is
-            // split into lines on CRLF. Lines beyond the length of the Address array are dropped,
-            // and slots without a matching line keep their earlier values.
-            String[] address = Regex.Split(customerModel.Data.KundenAdresse.Value.Replace(" ", ""), "\r\n");
+            // Tabs become spaces before the address is split into lines on CRLF. Lines beyond the
+            // length of the Address array are dropped, and slots without a matching line keep
+            // their earlier values.
+            String[] address = Regex.Split(customerModel.Data.KundenAdresse.Value.Replace("\t", " "), "\r\n");
             for (int i = 0, length = Math.Min(address.Length, replaceData.Address.Length); i < length; i++)
             {
                 replaceData.Address[i] = address[i];
@@ -480,9 +480,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             #region Anlagenstandort
 
-            // Same handling as the customer address: all spaces are removed, the text is split on
+            // Same handling as the customer address: tabs become spaces, the text is split on
             // CRLF and only as many lines as the Address array holds are kept.
-            String[] address = Regex.Split(projectInfo.AnlagenStandort.Value.Replace(" ", ""), "\r\n");
+            String[] address = Regex.Split(projectInfo.AnlagenStandort.Value.Replace("\t", " "), "\r\n");
             for (int i = 0, length = Math.Min(address.Length, replaceData.Address.Length); i < length; i++)
             {
                 replaceData.Address[i] = address[i];
