@@ -66,6 +66,36 @@ namespace BravoMex.PV.Tests.Consumption
         }
 
         /// <summary>
+        /// On a split-phase grid (grid voltage phase to neutral, here 115 V) the battery inverter
+        /// choice takes an inverter rated for twice it, 230 V, as the product list's constraints
+        /// and the off-grid check do: two units of 5 kW cover the 7 kW quarter-hour peak (it took
+        /// half the grid voltage instead and offered nothing). The database's battery inverters
+        /// are read by hidden column names, so the choice is handed the inverter.
+        /// </summary>
+        [Fact]
+        public void SplitPhaseBatteryInverterChoiceTakesInvertersRatedForTwiceTheGridVoltage()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV);
+                model.ConsumptionModel = QuarterHourProject(1000, 7000);
+                (model.AcGridModel.Data.AnzahlPhasen.Value, model.AcGridModel.Data.NetzSpannung.Value) = (2, 115);
+                var inverter = new ProductsBatteryInverterOffgrid { AC_RatedVoltage = 230, AC_30MinPower = 5000, AC_60MinPower = 4600, AC_RatedPower_25C = 4400, MaxNumberParallel2Phase = 2 };
+
+                var clusters = (System.Collections.Generic.List<System.Collections.Generic.List<QuareTix.PV.Main.Cluster.Cluster>>)typeof(QuareTix.PV.Main.Cluster.BatteryInvConfigurationController)
+                    .GetMethod("GetSortedInvCluster", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(new QuareTix.PV.Main.Cluster.BatteryInvConfigurationController(), new object[] { new System.Collections.Generic.List<ProductsBatteryInverterOffgrid> { inverter } });
+
+                Assert.Equal(string.Empty, BravoMex.PV.Main.Controller.DatabaseProductConstraintsController.EnhancedBatteryInverterOffgridConstraints(inverter));
+                Assert.Equal(2, clusters.Single().Single().AnzahlWR);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The consumption page shows the entered peak's duration in the text it shows the
         /// calculated peak's in, and that one is hours: an entered peak of one quarter-hour value
         /// lasts 0.25 h (it was given as 1, the number of values).

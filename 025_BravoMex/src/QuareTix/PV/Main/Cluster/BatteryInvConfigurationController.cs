@@ -141,9 +141,9 @@ namespace QuareTix.PV.Main.Cluster
              }
              else if (numberOfPhases == 2)
              {
-                 // In a split-phase system an inverter may match either the full grid voltage or
-                 // half of it, since two units in series give double.
-                 batteryInverterList.RemoveAll(i => i.AC_RatedVoltage != gridVoltage && (i.AC_RatedVoltage * 2) != gridVoltage);
+                 // In a split-phase system an inverter may be rated for the grid voltage (phase to
+                 // neutral) or twice it, as the off-grid check accepts.
+                 batteryInverterList.RemoveAll(i => i.AC_RatedVoltage != gridVoltage && i.AC_RatedVoltage != gridVoltage * 2);
              }
 
              if (numberOfPhases == 1)
