@@ -98,6 +98,67 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.DoesNotContain("RS_Sicherung", svg);
         }
 
+        /// <summary>
+        /// A consumer's peak power of 1000 W or more reads "P = " and the power, as below 1000 W
+        /// (the line read only "1.5 kW"); a pump of 1234.5 W all year gives W = 10814 kWh.
+        /// </summary>
+        [Fact]
+        public void CircuitDiagram_ConsumerPeakPowerFromOneKilowattIsNamedP()
+        {
+            try
+            {
+                var project = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var pump = new DelphiConsumptionModel(true).Data;
+                pump.Name = "Pump";
+                for (int i = 0; i < pump.Values.Data.Count; i++)
+                {
+                    pump.Values.Data[i] = i == 100 ? 1500 : 1234.5;
+                }
+                project.ConsumptionModel.Data.ConsumptionGroups[0].Data.Einzelverbraucher.Add(pump);
+                var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+
+                new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
+                    FitOption.None, ColorOption.None, false, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.All);
+
+                var svg = File.ReadAllText(svgPath);
+                Assert.Contains(">W = 10814 kWh", svg);
+                Assert.Contains(">P = 1.5 kW", svg);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The legend's off-grid cluster line names its battery capacity in kWh, as the battery
+        /// system and car lines do (the unit was left off): 24 batteries of 2 V and 400 Ah give
+        /// 48 V x 400 Ah = 19.2 kWh.
+        /// </summary>
+        [Fact]
+        public void CircuitDiagram_OffGridClusterLegendNamesTheBatteryCapacityInKilowattHours()
+        {
+            try
+            {
+                var project = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPVWithBackUp);
+                var cluster = project.ClusterConfigurationModel.Data.Clusters[0].Data;
+                var inverter = cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid;
+                (inverter.Name, inverter.Company, inverter.AC_RatedPower_25C) = ("SI 4.4", new Company { Name = "Test Storage" }, 4600);
+                var battery = cluster.BatteryOffGridModel.Data.Battery;
+                (battery.RatedVoltage, battery.NumberOfCellsSerie, battery.CapacityAt10) = (2, 1, 400);
+                var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+
+                new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
+                    FitOption.None, ColorOption.None, false, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.Single);
+
+                Assert.Contains("SI 4.4RS_Klammer_Auf4.6RS_kWRS_Zeichen_Minus19.2RS_kWhRS_Klammer_Zu", File.ReadAllText(svgPath));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         [Fact]
         public void LegendMarker_ReferencesTheRecolouredCopy()
         {

@@ -755,7 +755,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                     var batteryInKwH = clusterModel.BattKapKWh;
                     var quantityAsString = $"{clusterModel.Data.AnzahlWR.Value}";
                     var indexAsString = $"{index}";
-                    var systemModelText = $"{quantityAsString}{Resources.RS_MalRS}{indexAsString}{Resources.RS_PunktRS}{modelManufacturer}{Resources.RS_Strich}{modelName}{Resources.RS_Klammer_Auf}{modelPower}{Resources.RS_Zeichen_Minus}{batteryInKwH}{Resources.RS_Klammer_Zu}";
+                    var systemModelText = $"{quantityAsString}{Resources.RS_MalRS}{indexAsString}{Resources.RS_PunktRS}{modelManufacturer}{Resources.RS_Strich}{modelName}{Resources.RS_Klammer_Auf}{modelPower}{Resources.RS_Zeichen_Minus}{batteryInKwH}{Resources.RS_kWh}{Resources.RS_Klammer_Zu}";
 
                     if (!isShortVersion)
                     {
