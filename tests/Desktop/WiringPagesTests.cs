@@ -203,6 +203,58 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The MPP grid's optimizer choice of an inverter with an optimizer maker shows the
+        /// optimizers by name ("no optimizer" first), as the inverter grid shows its inverters: the
+        /// cell binds the DdItem list by Name and IdPlusVersion, the form its values are written in
+        /// (it named members DdItem lacks, so each entry showed the type name).
+        /// </summary>
+        [Fact]
+        public void MppGridOptimizerChoiceShowsTheOptimizersNames()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                cache = GiveTestPoints(model);
+                var wiring = model.AllInverterModel.Data.Verschaltungen[0];
+                var wrModel = wiring[0];
+                wrModel.Data.PowerOptimizerCompany = Guid.Parse("c8096ce1-ae9c-4b7c-9b7c-bd037726d65b"); // the sample optimizer maker
+                using (var host = new Form())
+                using (var table = new ucVerschaltungsTabelle(IntPtr.Zero))
+                {
+                    // (the grid's constructor needs DataGridView.EditingPanel, which Mono lacks: its
+                    // base constructor runs and the two fields the grid reads are set)
+                    var grid = (BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.MppGrid)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.MppGrid));
+                    typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.StandardGrid).GetConstructor(Type.EmptyTypes).Invoke(grid, null);
+                    grid.AllowUserToAddRows = false;
+                    typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.StandardGrid).GetField("areaList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, model.PvGeneratorModel.Data.ModuleAreaList);
+                    grid.GetType().GetField("isFuturistDbEntryForGrid", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, new List<QuareTix.PV.Main.DB.DdItem>());
+                    host.Controls.Add(grid);
+                    host.Show();
+                    try { grid.LoadGrid(wrModel.Data.ListOfMppTrackers[0], wrModel, wiring, table); }
+                    catch (ArgumentOutOfRangeException) { } // after the optimizer column Mono refuses a column 1 wide (.NET widens it)
+
+                    var column = grid.Columns.Cast<DataGridViewColumn>().Single(c => (c.CellTemplate as DataGridViewComboBoxCell)?.DataSource is List<QuareTix.PV.Main.DB.DdItem>);
+                    grid.RowCount = 1;
+                    var cell = (DataGridViewComboBoxCell)grid.Rows[0].Cells[column.Index];
+                    // the drop-down the grid opens on the cell (BeginEdit loses its editor under Mono)
+                    var editor = new DataGridViewComboBoxEditingControl();
+                    typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, editor);
+                    grid.Controls.Add(editor);
+                    cell.InitializeEditingControl(0, null, cell.InheritedStyle);
+
+                    Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS__kein_Optimizer, editor.GetItemText(editor.Items[0]));
+                    Assert.Equal(((List<QuareTix.PV.Main.DB.DdItem>)cell.DataSource).Select(i => i.Name), editor.Items.Cast<object>().Select(editor.GetItemText));
+                }
+            }
+            finally
+            {
+                cache?.Clear();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The off-grid configuration dialog opens at its battery inverter choice: the arrow key
         /// moves that choice on to the second configuration found.
         /// </summary>

@@ -326,8 +326,8 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
         diagram = NewColumn(100, 100, isFuturistDbEntryForGrid);
         Columns.Add(diagram);
         DataGridViewComboBoxCell optimizerGridComboBox = diagram.CellTemplate as DataGridViewComboBoxCell;
-        optimizerGridComboBox.DisplayMember = "IdPlusVersionFuturistObjekt";
-        optimizerGridComboBox.ValueMember = "IdPlusVersionAsObjektValue";
+        optimizerGridComboBox.DisplayMember = "Name";
+        optimizerGridComboBox.ValueMember = "IdPlusVersion";
         diagram = NewColumn(true, 5, false);
         diagram.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
         Columns.Add(diagram);
