@@ -44,6 +44,38 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A tracker without a DC connection has no DC main cable (its losses and devices are left
+        /// out, the circuit diagram draws none, the cable page hides it), also when a length is left
+        /// in its model (the cable page's copy to all trackers copies it): the parts list holds the
+        /// AC cable (25 m) and the two trackers' string cables (2 x 20 m) only (it listed 2 x 7 m DC).
+        /// </summary>
+        [Fact]
+        public void PartsListHasNoDcCableForATrackerWithoutDcConnection()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                model.AllCablesModel.SynchronizeWithAllInverterModel(model.AllInverterModel); // as the cable page does
+                var cables = model.AllCablesModel.Data.ListOfCablesPerInverter[0];
+                cables.Data.CableLengthAc.Value = 25;
+                foreach (var tracker in cables.Data.ListOfCablesPerMppTrackers)
+                {
+                    (tracker.Data.CableLength_Dc.Value, tracker.Data.CableLength_String.Value) = (7, 20);
+                }
+                int inverters = model.AllInverterModel.UsedInverters[0].Data.Quantity;
+
+                new StuecklistenController(model).GenerateStueckliste();
+
+                Assert.All(cables.Data.ListOfCablesPerMppTrackers, tracker => Assert.True(tracker.DcConnection_None));
+                Assert.Equal(new[] { 25 * inverters, 40 * inverters }, model.StuecklistenModel.Liste.Where(row => row.Positionsbezeichnung == Resources.RS_Kabel).Select(row => row.Menge).OrderBy(x => x));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The cable page's component overview (and the parts list, which takes the same names)
         /// names a custom element and a connection line put on a cable as the selection dialog and
         /// the circuit diagram's legend do (PlanElementTypeHelper), "user-defined", ahead of the

@@ -767,9 +767,10 @@ namespace QuareTix.PV.Main.Cable
                 foreach (var cablesPerMppTrackerModel in cablesPerInverterModel.Data.ListOfCablesPerMppTrackers)
                 {
                     // DC keys have only three parts, so the overview lists show the label without
-                    // a phase suffix.
+                    // a phase suffix. A tracker without a DC connection has no DC line (as its
+                    // losses and devices take it), and a zero amount is not listed.
                     string keyDc = cablesPerMppTrackerModel.Material_Dc.ToInt() + spliter + cablesPerMppTrackerModel.Data.CrossSection_Dc.Value.ToInvString() + spliter + Resources.RS_DC_Leitung;
-                    double valueDc = cablesPerMppTrackerModel.Data.CableLength_Dc.Value * frequencyOfUse;
+                    double valueDc = cablesPerMppTrackerModel.DcConnection_None ? 0 : cablesPerMppTrackerModel.Data.CableLength_Dc.Value * frequencyOfUse;
                     AddIntoDictionary(chableOverviewDic, keyDc, valueDc);
 
                     var mppTrackerConfiguration = GetCorrespondingMppTracker(cablesPerMppTrackerModel);
