@@ -213,6 +213,50 @@ namespace BravoMex.PV.Tests.Project
         /// An off-grid project with a backup generator (a battery and a battery inverter in its
         /// cluster), its plant built, and the results manager the program makes for it.
         /// </summary>
+        /// <summary>
+        /// With a car and an AC battery, the coverage chart of the total consumption (demand below,
+        /// cover above) adds up on both sides: the car's charge from the home battery is part of the
+        /// battery's discharge and not of the car's grid charge, so the battery covers its discharge
+        /// without it, as the house coverage chart, the battery table and the energy flow count it.
+        /// Per month: 100 consumption, battery charged 40 from PV and 10 from the grid, 20 and 5 into
+        /// the car, against 50 direct, 35 grid supply and 45 battery discharge of which 15 went into
+        /// the car: 175 on each side (it counted the 15 twice more, 205).
+        /// </summary>
+        [Fact]
+        public void StorageCoverageChartCountsTheCarsChargeFromTheBatteryOnce()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobilityAndBatteries);
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Coupling = BatSysCouplingType.Ac;
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                void Monthly(SimulationResult result, double kWh) => result.MonthlyValuesSI = Enumerable.Repeat(kWh * 3.6e6, 12).ToArray();
+                Monthly(results.Data.ResultsConsumption.Consumption, 100);
+                Monthly(results.Data.ResultsConsumption.DirectOwnConsumption, 50);
+                Monthly(results.Data.ResultsConsumption.GridSupply, 35);
+                var battery = results.Data.ResultsBatterySystem.OverallResults;
+                Monthly(battery.BatteryPVCharge, 40);
+                Monthly(battery.BatteryGridCharge, 10);
+                Monthly(battery.BatteryDischarge, 45);
+                var car = results.Data.ResultsElectricCar.OverallResults;
+                Monthly(car.BatteryPVCharge, 20);
+                Monthly(car.BatteryGridCharge, 5);
+                Monthly(car.BatteryBatteryCharge, 15);
+
+                var chart = new QuareTix.PV.Main.Model.ResultsPresenterDiagrams(model).ErtragsdiagrammVerbrauchssichtMitStorage();
+
+                double Side(int axis) => chart.Data.Rows.Cast<System.Data.DataRow>().Where((row, i) => chart.YAxisIndex[i] == axis)
+                    .Sum(row => System.Convert.ToDouble(row[0]));
+                Assert.Equal(175, Side(0), 6);
+                Assert.Equal(Side(0), Side(1), 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
         private static SimulationFrameworkResultsManager OffGridResults(out BravoMex.PV.Models.ProjectModel model)
         {
             model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);

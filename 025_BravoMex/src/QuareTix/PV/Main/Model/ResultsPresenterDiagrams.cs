@@ -552,12 +552,12 @@ namespace QuareTix.PV.Main.Model
             l.Add(1);
             if (m_Model.SystemHasAcBattery)
             {
-                // Here battery energy that went into the car is added to battery discharge, while
-                // the other coverage chart subtracts it. The two charts treat the car differently
-                // on purpose of their own totals, so keep each sign as it is.
+                // Battery energy that went into the car is part of the battery discharge, not of
+                // the car's grid charge shown above, so it is subtracted, as in the other coverage
+                // chart.
                 if (m_Model.SystemHasElectricCar)
                 {
-                    SimulationResult batteryDischarge = m_Results.Data.ResultsBatterySystem.OverallResults.BatteryDischarge + 
+                    SimulationResult batteryDischarge = m_Results.Data.ResultsBatterySystem.OverallResults.BatteryDischarge - 
                                                         m_Results.Data.ResultsElectricCar.OverallResults.BatteryBatteryCharge;
                     data.Rows.Add(batteryDischarge.MonthlyValuesInCurrentUnitSystem());
                 }
