@@ -246,10 +246,10 @@ namespace BravoMex.PV.Desktop.WinForms
 			dataGridView.Parent.Height = dataGridView.Height = 25 + 25 * bindingList.Count;
 
 			// Columns 0 to 2 are the designer columns. They are renamed and bound here to the
-			// model properties Name, InUseFrom and InUseUntil.
+			// model properties FullName, InUseFrom and InUseUntil.
 			dataGridView.Columns[0].Name = "TariffName";
 			dataGridView.Columns[0].HeaderText = Properties.Resources.RS_Tarifname;
-			dataGridView.Columns[0].DataPropertyName = "Name";
+			dataGridView.Columns[0].DataPropertyName = "FullName";
 
 			dataGridView.Columns[1].Name = "InUseFrom";
 			dataGridView.Columns[1].HeaderText = Properties.Resources.RS_GueltigAb;

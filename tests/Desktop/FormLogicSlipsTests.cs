@@ -97,6 +97,37 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The economy page's production tariff grid shows each tariff's name (with its
+        /// installation type) in its name column (bound to a member the tariff lacks, it was empty).
+        /// </summary>
+        [Fact]
+        public void EconomyPageTariffGridShowsTheTariffName()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
+                var tariff = new ProductionTariffModel();
+                (tariff.Data.Name, tariff.Data.InstallationType, tariff.Data.InUseFrom) = ("Tariff A", "Roof", new DateTime(2024, 1, 1));
+                tariff.Data.FeedInTariff = new TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.FeedIn };
+                tariff.Data.ConsumptionTariff = new TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.Consumption };
+                tariff.Data.GenerationTariff = new TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.Generation };
+                model.EconomyModel.Data.ProductionTariffList.ProductionTariffModels.Clear();
+                model.EconomyModel.Data.ProductionTariffList.ProductionTariffModels.Add(tariff);
+                using (var page = new ucEconomy("Economy"))
+                {
+                    page.LoadPage();
+
+                    Assert.Equal("Tariff A (Roof)", Field<DataGridView>(page, "productionTariffGridView").Rows[0].Cells["TariffName"].Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void AssertTitle(PictureBox box, string title)
         {
             var drawn = (Bitmap)box.Image;
