@@ -257,6 +257,43 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// The stacked yield chart of a car with an AC battery draws the sources up and the uses
+        /// down. Feed-in holds the battery's discharge to the grid, so that discharge is a source
+        /// row too, as in the AC-battery layout: one month of PV 100, grid 30, battery discharge
+        /// 15 (10 to the house, 5 to the car) and 10 to the grid against consumption 70, battery
+        /// charge 25, car charge 20 and feed-in 40 adds up to nothing.
+        /// </summary>
+        [Fact]
+        public void YieldChartOfCarAndAcBatteryBalancesTheBatterysDischargeToTheGrid()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobilityAndBatteries);
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Coupling = BatSysCouplingType.Ac;
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                void Monthly(SimulationResult result, double kWh) => result.MonthlyValuesSI = Enumerable.Repeat(kWh * 3.6e6, 12).ToArray();
+                Monthly(results.Data.ResultsEnergyBalanceInverter[0].EB_WR5_PVEnergieAC, 100);
+                Monthly(results.Data.ResultsConsumption.Consumption, 70);
+                Monthly(results.Data.ResultsConsumption.GridSupply, 30);
+                Monthly(results.Data.ResultsConsumption.GridFeedIn, 40);
+                var battery = results.Data.ResultsBatterySystem.OverallResults;
+                Monthly(battery.BatteryTotalCharge, 25);
+                Monthly(battery.BatteryDischarge, 15);
+                Monthly(battery.BatteryDischargeToGrid, 10);
+                Monthly(results.Data.ResultsElectricCar.OverallResults.BatteryTotalCharge, 20);
+
+                var chart = new QuareTix.PV.Main.Model.ResultsPresenterDiagrams(model).ErtragsDiagramm();
+
+                Assert.Equal(0, chart.Data.Rows.Cast<System.Data.DataRow>().Sum(row => System.Convert.ToDouble(row[0])), 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
         private static SimulationFrameworkResultsManager OffGridResults(out BravoMex.PV.Models.ProjectModel model)
         {
             model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);

@@ -173,9 +173,9 @@ namespace QuareTix.PV.Main.Model
                 titel = Resources.RS_SolarErtrag + " " + Resources.RS_MitVerbrauch;
                 return ErtragsDiagrammTemplate(titel, data, legende, colors, ChartId.SolarErtragMitVerbrauch);
             }
-            // For an electric car with an AC battery, the combined helper adds battery discharge,
-            // total battery charge, car discharge (only if a car can discharge) and total car
-            // charge. Separate PV and grid charge rows are not shown here.
+            // For an electric car with an AC battery, the combined helper adds battery discharge
+            // and discharge to the grid, total battery charge, car discharge (only if a car can
+            // discharge) and total car charge. Separate PV and grid charge rows are not shown here.
             if (m_Model.SystemHasPvConsumptionElectricCarAndAcBattery)
             {
                 AddPVEnergy(colors, legende, data);
@@ -1331,9 +1331,7 @@ namespace QuareTix.PV.Main.Model
 
         private void AddBatteryToGridDischarge(List<Color> colors, List<string> legende, DataTable data)
         {
-            data.Rows.Add(m_Results.Data.ResultsBatterySystem.OverallResults.BatteryDischarge.MonthlyValuesInCurrentUnitSystem());
-            legende.Add(Resources.RS_Batterieenergie_zur_Verbrauchsdeckung);
-            colors.Add(m_Colors.ChartBatterieEntladen);
+            AddBatteryDischarge(colors, legende, data);
             data.Rows.Add(m_Results.Data.ResultsBatterySystem.OverallResults.BatteryTotalCharge.MonthlyValuesInCurrentUnitSystem(1, true));
             legende.Add(string.Format(Resources.RS_Batterieladung));
             colors.Add(m_Colors.ChartBatterieLadenPv);
