@@ -80,6 +80,45 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The table a line chart of two curves copies to the clipboard (ChartPV.GetExportString,
+        /// its "copy table" menu) names each curve above that curve's values: the first cell of
+        /// the legend row stands above the time column, as the unit row's does.
+        /// </summary>
+        [Fact]
+        public void ExportedLineChartNamesEachCurveAboveItsValues()
+        {
+            var map = ResultsToFileWriteController.LogNameToSignalMap;
+            try
+            {
+                ProjectFileTests.NewProject();
+                ResultsToFileWriteController.LogNameToSignalMap = new Dictionary<string, string> { { "P", "Export P [kW]" }, { "Q", "Export Q [kW]" } };
+                File.WriteAllLines(ProgramManagement.Paths.SimResultsHourlyPath, new[] { "t;P;Q", "s;kW;kW" }
+                    .Concat(Enumerable.Range(1, 48).Select(h => $"{h * 3600};{h};{100 + h}")));
+                var from = new DateTime(2014, 1, 2);
+                var editor = new DiagrammeditorController { Von_Liniendiagramm = from, Bis_Liniendiagramm = from.AddHours(2) };
+                foreach (var key in new[] { "P", "Q" })
+                {
+                    editor.SelectedCurves_Liniendiagramm.Add(new KeyAndSeries { Key = key, Series = new QuareTix.PV.Main.GUI.SeriesUnitInfo(key) });
+                }
+                // (Mono's chart has no titles, so ConfigureChart cannot run; the chart is handed the editor's chart as ConfigureChart hands it on)
+                var chart = new BravoMex.PV.Desktop.WinForms.Chart.ChartPV();
+                typeof(BravoMex.PV.Desktop.WinForms.Chart.ChartPV).GetField("aDiagramm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(chart, editor.CreateLineDiagramm());
+
+                var rows = ((string)typeof(BravoMex.PV.Desktop.WinForms.Chart.ChartPV).GetMethod("GetExportString", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(chart, null))
+                    .Split(new[] { "\r\n" }, StringSplitOptions.None).Select(row => row.Split('\t')).ToList();
+
+                Assert.Equal(new[] { Res.RS_Werte, $"Export P ({Res.RPC_Power})", $"Export Q ({Res.RPC_Power})" }, rows[0]);
+                Assert.Equal(new[] { from.ToString(), "25", "125" }, rows[2]);
+            }
+            finally
+            {
+                ResultsToFileWriteController.LogNameToSignalMap = map;
+                File.Delete(ProgramManagement.Paths.SimResultsHourlyPath);
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The welcome page's news (RssFeedToHtml, with the feed address 018's ucWelcomePicture
         /// makes) read from the feed server, here a listener on this machine: a news item of
         /// today is shown highlighted with its title and text.

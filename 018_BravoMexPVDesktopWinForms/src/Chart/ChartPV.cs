@@ -902,7 +902,7 @@ namespace BravoMex.PV.Desktop.WinForms.Chart
                 string element = GetElementNameForLegends(parameterStringAtIndex, aDiagramm.Legende);
                 if (aDiagramm.Legende.Count > 0 && double.TryParse(value.Values.First().Key.ToString(), out parsedDouble) == false)
                 {
-                    rows[currentRowPointer] += separatorForSecondRow + element;
+                    rows[currentRowPointer] += separator + element;
                     currentRowPointer++;
                 }
                 string xText = aDiagramm.BeschriftungXAchse.IsEmpty() && value.XValueType == ChartValueType.DateTime ? Resources.RS_Zeit : aDiagramm.BeschriftungXAchse;
