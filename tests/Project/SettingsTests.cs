@@ -11,6 +11,16 @@ namespace BravoMex.PV.Tests.Project
         private static void Call(object target, string method) => target.GetType().GetMethod(method).Invoke(target, null);
 
         /// <summary>
+        /// Brazil, like the Netherlands, gets its own tariffs and grid voltage from the regional
+        /// settings' Load, so the country change warning (ucSystem) names them for it too.
+        /// </summary>
+        [Fact]
+        public void BrazilHasTariffsAndAcSettings()
+        {
+            Assert.True(new QuareTix.PV.Main.Project.RegionalSettings().CountryHasTariffsOrAcSettings("BRA"));
+        }
+
+        /// <summary>
         /// The settings are written by the settings' Save (the user's settings file, here in the test
         /// temp folder, and the parts list settings in their own file) and read back.
         /// </summary>

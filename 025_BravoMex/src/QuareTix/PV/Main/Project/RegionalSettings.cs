@@ -52,9 +52,7 @@ namespace QuareTix.PV.Main.Project
         }
 
         /// <summary>
-        /// Not every country handled in Load is listed here: BRA gets tariffs and a grid voltage in
-        /// Load but returns false. The comparison is ordinal and case-sensitive, and a null isoCode
-        /// throws.
+        /// The comparison is ordinal and case-sensitive, and a null isoCode throws.
         /// </summary>
         public bool CountryHasTariffsOrAcSettings(string isoCode)
         {
@@ -66,6 +64,7 @@ namespace QuareTix.PV.Main.Project
                 || isoCode.Equals("USA")
                 || isoCode.Equals("GBR")
                 || isoCode.Equals("NLD")
+                || isoCode.Equals("BRA")
                ;
         }
 
