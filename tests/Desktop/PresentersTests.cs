@@ -307,6 +307,56 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The customer's and the project's numbers reach their placeholders: the combined label,
+        /// set only when a number is entered, is followed by that number (the general pass's labels
+        /// of the same placeholder names took them, so the numbers never reached the report).
+        /// </summary>
+        [Fact]
+        public void ReportShowsTheCustomerAndProjectNumbers()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.ProjectInfoModel.Data.CustomerDetails.Data.Kundennummer.Value = "K-4711";
+                model.ProjectInfoModel.Data.Projektnummer.Value = "A-815";
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                var dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName())).FullName;
+                var report = new QuareTix.PV.Main.Presentation.ReportDataObject(dir);
+                type.GetField("_projectModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, model);
+                type.GetField("ReportData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, report);
+                type.GetMethod("MapReplaceDataCustomer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null);
+                type.GetMethod("MapReplaceDataProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null);
+                type.GetMethod("MapReplaceDataGeneral", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, new object[] { ReportLayout.SystemPlanner });
+
+                // A report page with the two numbers, each after its combined label.
+                var path = System.IO.Path.Combine(dir, "numbers.docx");
+                using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                {
+                    doc.AddMainDocumentPart().Document = new DocumentFormat.OpenXml.Wordprocessing.Document(new DocumentFormat.OpenXml.Wordprocessing.Body(
+                        new DocumentFormat.OpenXml.Wordprocessing.Paragraph(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text("<PlaceHolder_Combine_Customer_Number><PlaceHolder_Customer_Number>"))),
+                        new DocumentFormat.OpenXml.Wordprocessing.Paragraph(new DocumentFormat.OpenXml.Wordprocessing.Run(new DocumentFormat.OpenXml.Wordprocessing.Text("<PlaceHolder_Combine_Project_Number><PlaceHolder_Project_Number>"))),
+                        new DocumentFormat.OpenXml.Wordprocessing.SectionProperties(new DocumentFormat.OpenXml.Wordprocessing.PageSize { Width = 11906, Height = 16838 }, new DocumentFormat.OpenXml.Wordprocessing.PageMargin { Left = 1134, Right = 1134, Top = 1134, Bottom = 1134, Header = 567, Footer = 567, Gutter = 0 })));
+                }
+                var creator = new BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator();
+                var docx = BravoMex.PV.GUI.Compositors.ProjectReport.Docx.DocxReport.OpenForEdit(path);
+                typeof(BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator).GetField("m_DocxReport", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(creator, docx);
+                typeof(BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator).GetMethod("CreateDocxTexts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(creator, new object[] { report });
+                docx.Close();
+
+                using (var doc = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(path, false))
+                {
+                    Assert.Equal(new[] { BravoMex.Infrastructure.Resources.Properties.Resources.RS_Kundennr + ": K-4711", BravoMex.Infrastructure.Resources.Properties.Resources.RS_AngebotsNr + ": A-815" },
+                        doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The presentation's data sheets list each product once, as the comments say and the
         /// modules, inverters and optimizers do: a battery group copied on the battery page and a
         /// car duplicated on the car page (each with its own copy of the product, the same Id and

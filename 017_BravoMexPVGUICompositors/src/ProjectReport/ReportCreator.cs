@@ -199,14 +199,13 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
 
         private void CreateDocxTexts(ReportDataObject data)
         {
-            // General data runs first, and project data last: "PlaceHolder_Customer_Number" and
-            // "PlaceHolder_Project_Number" are also replaced in later methods, so once the general
-            // pass has replaced a placeholder, the later call with the same name finds nothing
-            // left to replace.
-            CreateDocxGeneralReplaceData(data);
+            // General data runs last: "PlaceHolder_Customer_Number" and "PlaceHolder_Project_Number"
+            // are also named in the general pass, so the customer's and the project's numbers are
+            // put in first and the general pass's labels of the same name find nothing left.
             CreateDocxSystemplannerReplaceData(data);
             CreateDocxCustomerReplaceData(data);
             CreateDocxProjectReplaceData(data);
+            CreateDocxGeneralReplaceData(data);
         }
 
         private void CreateDocxGeneralReplaceData(ReportDataObject data)
