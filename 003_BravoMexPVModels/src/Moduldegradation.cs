@@ -167,8 +167,8 @@ namespace BravoMex.PV.Models
         firstYearNewValue = (afterLastYearPercentOfLastYear * Math.Exp(-firstYear / lambda)) + afterLastYearNewValue;
       } while (Math.Abs((firstYearNewValue - firstYearValue)) > 0.1);
 
-      // Exclusive upper bound, unlike the linear table, which includes its end year.
-      for (var i = (decimal)0; i < Math.Max(lastYear, maxYear); i += _schließWeite)
+      // Runs to the later of lastYear and maxYear inclusive, as the linear table does.
+      for (var i = (decimal)0; i <= Math.Max(lastYear, maxYear); i += _schließWeite)
       {
         double thisYear = (double)i;
         var result = (afterLastYearPercentOfLastYear * Math.Exp(-thisYear / lambda)) + afterLastYearNewValue;

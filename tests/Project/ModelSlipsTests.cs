@@ -23,6 +23,28 @@ namespace BravoMex.PV.Tests.Project
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>
+        /// The degradation page's chart (yearly steps over 30 years) of a logarithmic degradation
+        /// ends at year 30, as a linear one does, and a later last year the user entered (40) is
+        /// on it (the logarithmic table stopped one year short).
+        /// </summary>
+        [Fact]
+        public void DegradationChartOfALogarithmicDegradationReachesItsLastYear()
+        {
+            var area = new ModuleAreaModel(Guid.NewGuid(), "A");
+            var data = area.Data.PvModuleDegradationModel.Data;
+            (data.TypeOfDegradation, data.FirstYear.Value, data.FirstValue.Value, data.LastYear.Value, data.LastValue.Value) = (ModuleDegradation.Logarithmisch, 1, 97, 25, 80);
+            string LastColumn()
+            {
+                var columns = QuareTix.PV.Main.PvField.ModuldegradationForChart.DataForChart(new Moduldegradation(area, Moduldegradation.Schrittweite.Jaehrlich)).Data.Columns;
+                return columns[columns.Count - 1].ColumnName;
+            }
+
+            Assert.Equal("30", LastColumn());
+            data.LastYear.Value = 40;
+            Assert.Equal("40", LastColumn());
+        }
+
+        /// <summary>
         /// The PV field page's copy and paste of shading (003's ShadingModel.Copy): after the first
         /// area's shading is pasted onto the second, a shading or horizon point typed for the second
         /// leaves the first's as it was (the copy shared the percentage and points with its source);
