@@ -19,9 +19,7 @@ namespace BravoMex.Common.UnitConversion
         /// </summary>
         public static readonly UnitSystem SI_Groessen = new UnitSystem(new Guid("8E413D62-4487-494E-A183-71C177F7E663"), "SI Größen", false, null);
         /// <summary>
-        /// The Guid text here holds nine hex digits in its first group, so the Guid constructor
-        /// rejects it with a FormatException; because this is a static field initializer, the first
-        /// use of UnitSystem then fails with a TypeInitializationException.
+        /// System mit den US-Einheiten (PVWatts).
         /// </summary>
         public static readonly UnitSystem PV_US_System = new UnitSystem(new Guid("93DB52CD-0077-4F3A-B8E3-0C4D5A65428C"), "PV US System (PVWatts)", false, null);
         /// <summary>
