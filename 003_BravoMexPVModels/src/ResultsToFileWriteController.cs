@@ -197,7 +197,7 @@ namespace BravoMex.PV.Models
             Dictionary<string, string> logNamesDict = LogNameToSignalMap;
             // The time column header comes first, so it lines up with the time value at the start
             // of each data row.
-            bld.Append(";" + BravoMex.Infrastructure.Resources.Properties.Resources.RS_Zeit + ";" + listSeparator);
+            bld.Append(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Zeit + listSeparator);
 
             indices = new List<int>();
 
@@ -215,7 +215,7 @@ namespace BravoMex.PV.Models
 
                         //alles ok
 
-                        bld.Append(";" + file_logName + ";" + listSeparator);
+                        bld.Append(file_logName + listSeparator);
                         indices.Add(col);
                             logSignalNamesFromFile.Add(logKey);
                         break;

@@ -119,6 +119,42 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The results export (ResultsToFileWriteController.WriteResultsToFile, as 018's
+        /// ucPresentation calls it with the export settings' list separator) names each exported
+        /// curve above that curve's values: with ";" as list separator (the German default) the
+        /// header line's cells are the time heading and the curve's name, over the time and the
+        /// value of each data line.
+        /// </summary>
+        [Fact]
+        public void ExportNamesEachCurveAboveItsValuesWithSemicolonSeparator()
+        {
+            var statics = typeof(ResultsToFileWriteController).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => !f.IsInitOnly).Select(f => (Field: f, Value: f.GetValue(null))).ToList();
+            var source = Path.GetTempFileName();
+            var target = Path.GetTempFileName();
+            try
+            {
+                var group = new SimulationManagerResult();
+                group.DirectResultsList.Add(new SimulationResult { MonthlyValuesSI = Enumerable.Repeat(1.0, 12).ToArray(), YearlyValueSI = 12 }, null);
+                group.Loggings.Add(new SimulationManagerLogging("Inv", "P", "Export P", 0));
+                ResultsToFileWriteController.RememberResultGroups(new List<SimulationManagerResult> { group });
+                File.WriteAllLines(source, new[] { "t;Inv/P", "s;W", "3600;5" });
+
+                new ResultsToFileWriteController().WriteResultsToFile(target, new ExportOptions { ListSeparator = ";" }, true, source);
+
+                var lines = File.ReadAllLines(target);
+                Assert.Equal(new[] { Res.RS_Zeit, "Export P", "" }, lines[0].Split(';'));
+                Assert.Equal(3, lines.Last(line => line.Length > 0).Split(';').Length);
+            }
+            finally
+            {
+                statics.ForEach(s => s.Field.SetValue(null, s.Value));
+                File.Delete(source);
+                File.Delete(target);
+            }
+        }
+
+        /// <summary>
         /// The welcome page's news (RssFeedToHtml, with the feed address 018's ucWelcomePicture
         /// makes) read from the feed server, here a listener on this machine: a news item of
         /// today is shown highlighted with its title and text.
