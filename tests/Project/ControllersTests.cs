@@ -18,7 +18,8 @@ namespace BravoMex.PV.Tests.Project
         /// <summary>
         /// The parts list of a 3D project takes the mounting system's parts from the 3D view's
         /// part files; a part listed twice is summed into one row, and the rows are numbered
-        /// straight on after the module and inverter rows.
+        /// straight on after the module and inverter rows. A part the user hides (the grid's
+        /// "visible" cell) stays hidden when the list is made again, as the other rows do.
         /// </summary>
         [Fact]
         public void PartsListNumbersTheMountingPartsStraightOn()
@@ -35,18 +36,24 @@ namespace BravoMex.PV.Tests.Project
                 File.WriteAllText(partsFile, "{ \"Punkte\": [ { \"ArtNr\": \"R1\", \"Menge\": 4, \"ArtBezeichnung\": \"Rail\" }, " +
                     "{ \"ArtNr\": \"R1\", \"Menge\": 2, \"ArtBezeichnung\": \"Rail\" }, { \"ArtNr\": \"C1\", \"Menge\": 8, \"ArtBezeichnung\": \"Clamp\" } ] }");
 
-                new StuecklistenController(model).GenerateStueckliste();
+                var controller = new StuecklistenController(model);
+                controller.GenerateStueckliste();
 
                 var rows = model.StuecklistenModel.Liste;
                 Assert.Equal(new[] { "R1", "C1" }, rows.Skip(rows.Count - 2).Select(x => x.ID));
                 Assert.Equal(6, rows[rows.Count - 2].Menge);
                 Assert.Equal(Enumerable.Range(1, rows.Count), rows.Select(x => x.Position));
+                rows.Single(x => x.ID == "R1").IsVisible = false;
+                controller.ExtractArticles();
+                controller.GenerateStueckliste();
+                Assert.False(model.StuecklistenModel.Liste.Single(x => x.ID == "R1").IsVisible);
             }
             finally
             {
                 File.Delete(projectData);
                 File.Delete(partsFile);
                 QuareTix.PV.Main.ProjectController.PMC = null;
+                ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null);
             }
         }
 

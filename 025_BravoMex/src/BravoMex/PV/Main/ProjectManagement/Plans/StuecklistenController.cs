@@ -364,8 +364,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                             dynamic dyndata = JsonConvert.DeserializeObject<dynamic>(jsonContents);
                             // Parts with an ArtNr that is already in the list add their Menge to
                             // that row. New parts are appended at the end with the ArtNr as both
-                            // ID and article number. They do not take their visibility or article
-                            // number from the stored values.
+                            // ID and article number. They take their visibility from the stored
+                            // values, as the other generated rows do, but not their article number.
                             foreach (var point in dyndata.Punkte)
                             {
                                 string id = (string)point.ArtNr;
@@ -385,7 +385,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                                         Menge = count, 
                                         Hersteller = "K2 Systems",
                                         IsEigenerDatensatz = false, 
-                                        IsVisible = true, 
+                                        IsVisible = GetSichtbarkeit(id), 
                                         Einheit = Resources.RS_Stueck, 
                                         Positionsbezeichnung = Resources.RS_Komponenten});
                                 }
