@@ -119,6 +119,37 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The table a chart without a legend copies to the clipboard (ChartPV.GetExportString, its
+        /// "copy table" menu), here the load-shedding page's total consumption over time as 018's
+        /// ucLastabwurf hands it to the chart: the heading row names the time axis above the times
+        /// and the unit above the values, as the unit row of a chart with a legend does (the
+        /// legend row's "values" cell stood glued before the time heading).
+        /// </summary>
+        [Fact]
+        public void ExportedChartWithoutLegendHeadsTheTimeColumnWithTheAxisName()
+        {
+            var start = new DateTime(2014, 1, 1);
+            var series = BravoMex.PV.Desktop.WinForms.ucGrafikAusgabe.CreateDataSeries(new List<double> { 2, 3 }, start, 3600, 1, true);
+            series.SeriesInfo = new QuareTix.PV.Main.GUI.SeriesUnitInfo("W");
+            series.SeriesInfo.UnitDisplay = "kW";
+            var dto = new QuareTix.PV.Main.GUI.ChartDTO
+            {
+                BeschriftungOhneEinheitYAchse = Res.RS_Gesamtverbrauch,
+                EinheitYAchse = "kW",
+                DataXY = new List<QuareTix.PV.Main.GUI.DataValueSeries> { series },
+                UsedUnits = new List<string> { "W" },
+            };
+            // (Mono's chart has no titles, so ConfigureChart cannot run; the chart is handed the DTO as ConfigureChart keeps it)
+            var chart = new BravoMex.PV.Desktop.WinForms.Chart.ChartPV();
+            typeof(BravoMex.PV.Desktop.WinForms.Chart.ChartPV).GetField("aDiagramm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(chart, dto);
+
+            var rows = ((string)typeof(BravoMex.PV.Desktop.WinForms.Chart.ChartPV).GetMethod("GetExportString", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(chart, null))
+                .Split(new[] { "\r\n" }, StringSplitOptions.None).Select(row => row.Split('\t')).ToList();
+
+            Assert.Equal(new[] { Res.RS_Zeit, "kW" }, rows[0]);
+            Assert.Equal(new[] { start.ToString(), "2" }, rows[1]);
+        }
+        /// <summary>
         /// The results export (ResultsToFileWriteController.WriteResultsToFile, as 018's
         /// ucPresentation calls it with the export settings' list separator) names each exported
         /// curve above that curve's values: with ";" as list separator (the German default) the

@@ -878,7 +878,8 @@ namespace BravoMex.PV.Desktop.WinForms.Chart
             List<string> rows = new List<string>();
 
             // Check if XValue is a double (category-diagrams (i.e. PowerRadiationStatistics/EnergySumProductions/..) are NOT export with X-Value
-            if (double.TryParse(aDiagramm.DataXY.First().Values.First().Key.ToString(), out parsedDouble) == false)
+            // The values cell heads the legend row, so a chart without legend starts with the unit row.
+            if (aDiagramm.Legende.Count > 0 && double.TryParse(aDiagramm.DataXY.First().Values.First().Key.ToString(), out parsedDouble) == false)
             {
                 rows.Add(Resources.RS_Werte);
             }
