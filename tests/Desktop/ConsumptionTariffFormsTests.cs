@@ -195,6 +195,44 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The load profile import (018's FormConsumptionImport, its import run by 025's
+        /// ConsumptionService as the consumption presenter wires it, on a copy of the shipped
+        /// database): a comment typed after the file was chosen is stored with the profile.
+        /// </summary>
+        [Fact]
+        public void ConsumptionImportStoresTheCommentTypedAfterChoosingTheFile()
+        {
+            var db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "consumption_" + Guid.NewGuid().ToString("N") + ".sdf");
+            var csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "profile_" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Common", "ConsumptionDatabase.sdf"), db);
+                System.IO.File.WriteAllLines(csv, System.Linq.Enumerable.Repeat("1", 8760));
+                var service = new ConsumptionService(new QuareTix.PV.Contracts.Model.ConsumptionDbContext(new System.Data.SqlServerCe.SqlCeConnection("Data Source=" + db)));
+                var import = new ConsumptionImportViewModel { FileName = csv, Name = "Werkstatt" };
+                import.OnStartImport = new QuareTix.PV.Contracts.DelegateCommand(() => service.ImportCsvFile(import));
+                using (var form = new FormConsumptionImport { ViewModel = import })
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    form.Initialize();
+                    closer.Tick += (s, e) => CloseMessageBoxes();
+                    closer.Start();
+                    Field<ComboBox>(form, "cb_Intervall").SelectedIndex = import.Intervalls.IndexOf(60);
+                    Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "te_Comment").Text = "Keller";
+
+                    Call(form, "ok_clicked", null, EventArgs.Empty);
+
+                    Assert.Equal("Keller", service.GetImportedConsumptionForId(import.Id).Description);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(db);
+                System.IO.File.Delete(csv);
+            }
+        }
+
+        /// <summary>
         /// The short profile extrapolation (018's FormExtrapolation): a profile of 1 to 30 March
         /// leaves 31 March to the extrapolation, so March's factor is not locked (a month is locked
         /// only when the profile covers all of it).

@@ -577,8 +577,7 @@ namespace BravoMex.PV.Desktop.WinForms
 					te_Name.Text = Path.GetFileNameWithoutExtension(ViewModel.FileName);
 					ViewModel.Name = te_Name.Text;
 				}
-				// The comment is read only here, when a file is chosen; edits made afterwards do
-				// not reach the view model in this form.
+				// The comment is read again on OK, so edits made after choosing the file count.
 				ViewModel.Description = te_Comment.Text;
 			}
 			UpdateButtons();
@@ -624,6 +623,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// Cleared first so the OK button's designer-set DialogResult does not close the dialog
 			// when the import reports errors; the form stays open for another try.
 			DialogResult = System.Windows.Forms.DialogResult.None;
+			ViewModel.Description = te_Comment.Text;
 			ViewModel.OnStartImport.Execute(null);
 			if (ViewModel.ImportErrorMessges.Count > 0)
 			{
