@@ -85,7 +85,8 @@ namespace BravoMex.PV.Models
 
 		/// <summary>
 		/// Drops cables of trackers that are gone or whose strings are free, and adds one cable for
-		/// each used tracker lacking one; existing cables keep their settings.
+		/// each used tracker lacking one, in the tracker's place (the cables are saved and loaded by
+		/// their place in tracker order); existing cables keep their settings.
 		/// </summary>
 		public void SynchronizeWithAllInverterModel(WrModel inverter, List<SecurityDevice> defaultSecurityDevices_Dc, List<SecurityDevice> defaultSecurityDevices_String)
 		{
@@ -102,7 +103,7 @@ namespace BravoMex.PV.Models
 					// The same default lists go to every new cable.
 					newCable.SecurityDevices_Dc = defaultSecurityDevices_Dc;
 					newCable.SecurityDevices_String = defaultSecurityDevices_String;
-					Data.ListOfCablesPerMppTrackers.Add(newCable);
+					Data.ListOfCablesPerMppTrackers.Insert(mpptConfigurationGuids.IndexOf(mpptConfigurationGuid), newCable);
 				}
 			}
 		}

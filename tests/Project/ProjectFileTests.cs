@@ -89,6 +89,43 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A tracker's cables are saved and read back by their place in the inverter's list, which
+        /// the loader builds in tracker order: a tracker freed on the wiring page and wired again
+        /// gets its cable back in its own place, so the DC length given to the other tracker stays
+        /// with that tracker through saving and loading.
+        /// </summary>
+        [Fact]
+        public void RewiredTrackerKeepsTheOtherTrackersCableThroughSaveAndLoad()
+        {
+            try
+            {
+                var model = NewProject();
+                var trackers = model.AllInverterModel.UsedInverters[0].Data.ListOfMppTrackers;
+                var first = trackers[0].Data.Strings[0].Data;
+                int strings = first.Strings;
+                first.Strings = 0; // the wiring table frees the first tracker
+                model.AllCablesModel.SynchronizeWithAllInverterModel(model.AllInverterModel); // as the cable page does
+                model.AllCablesModel.GetMppTrackerCable(trackers[1].MppTrackerId).Data.CableLength_Dc.Value = 33;
+                first.Strings = strings; // and wires it again
+                model.AllCablesModel.SynchronizeWithAllInverterModel(model.AllInverterModel);
+                FillAsThePagesDo(model);
+
+                Save.SaveProjectNoZip();
+
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel)); // stops at the thermal step (see above)
+                var loaded = ProjectController.ProjectModel;
+                var loadedTrackers = loaded.AllInverterModel.UsedInverters[0].Data.ListOfMppTrackers;
+                Assert.Equal(33, loaded.AllCablesModel.GetMppTrackerCable(loadedTrackers[1].MppTrackerId).Data.CableLength_Dc.Value);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// A project file from before the combined consumer device lists keeps its two-way meter
         /// after the consumer.
         /// </summary>
