@@ -307,5 +307,51 @@ namespace BravoMex.PV.Tests.Compositors
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The results' EnEV section ticked without the PV system's results (a German on-grid site
+        /// offers it) reaches the report: its table is among the simulation results, which the
+        /// presenter (PresentationPresenter.CollectReportContent) collected only for the PV
+        /// system's section, so the report stopped on them.
+        /// </summary>
+        [Fact]
+        public void Report_EnevSectionWithoutThePvSystemResults()
+        {
+            try
+            {
+                const System.Reflection.BindingFlags any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+                void Set(object target, string field, object value) => target.GetType().GetField(field, any).SetValue(target, value);
+                var project = BravoMex.PV.Tests.Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVAdvanced);
+                project.ResultModel.SimulationResultsModel.InitializeEnergieBilanzresultTypes(false, project);
+                var config = ReportConfig(project, ReportContentItemId.Ergebnisse, ReportContentItemId.Ergebnisse_Enev);
+                // (the presenters' own constructors build every results table from a whole simulation)
+                var results = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter));
+                Set(results, "_projectModel", project);
+                Set(results, "SimResultsModel", project.ResultModel.SimulationResultsModel);
+                results.GetType().GetMethod("FillResultsConfig", any).Invoke(results, null);
+                var presenter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter));
+                var data = new QuareTix.PV.Main.Presentation.ReportDataObject(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N"))).FullName);
+                Set(presenter, "_projectModel", project);
+                Set(presenter, "_resultsPresenter", results);
+                Set(presenter, "_logger", QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<ProjectReportTests>());
+                Set(presenter, "ReportData", data);
+                foreach (var item in config.Data.ReportContentItems)
+                {
+                    presenter.GetType().GetMethod("CollectReportContent", any).Invoke(presenter, new object[] { item, true });
+                }
+
+                new BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator().Create(config.Data, data, project);
+
+                using (var doc = WordprocessingDocument.Open(data.ReportPvrxFilePath, false))
+                {
+                    var table = Assert.Single(doc.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Table>());
+                    Assert.Contains(data.SimulationsErgebnisse.Tables.Single(x => x.TableType == QuareTix.PV.Main.Results.ResultsGroup.ResultsTable.ResultTableType.ResultsEnEV).Rows[1][0].ToString(), table.InnerText);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -186,6 +186,12 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
           this.CreateDiagrammeditorBilder();
 
           goto case ReportContentItemId.Uebersicht;
+        case ReportContentItemId.Ergebnisse_ProFlaeche:
+        case ReportContentItemId.Ergebnisse_Enev:
+          if (ReportData.SimulationsErgebnisse == null)
+            ReportData.SimulationsErgebnisse = this.resultsPresenter.CreateGridSimulation(true);
+
+          goto case ReportContentItemId.Uebersicht;
         case ReportContentItemId.Energiebilanz:
           ReportData.EnergieBilanz = this.resultsPresenter.CreateGridEnergieBilanz(false);
 
@@ -524,8 +530,6 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         case ReportContentItemId.Titelseite:
         case ReportContentItemId.AufbauAnlage:
         case ReportContentItemId.AufbauAnlage_ModulFlaechen_DegradationWert:
-        case ReportContentItemId.Ergebnisse_ProFlaeche:
-        case ReportContentItemId.Ergebnisse_Enev:
         case ReportContentItemId.Ergebnisse_PvSystem_Grafiken1Ertragsprognose:
         case ReportContentItemId.Ergebnisse_PvSystem_Grafiken2NutzungPVEnergie:
         case ReportContentItemId.Ergebnisse_PvSystem_Grafiken3Verbrauchsdeckung:
