@@ -156,6 +156,50 @@ namespace BravoMex.PV.Tests.MeteoSyn
             }
         }
 
+        /// <summary>
+        /// The system page's climate file fast selection (018's UserControlMeteoFastSelection, as
+        /// PVDBViewLoader places it) shows the site of a climate file the page hands it (as after
+        /// the extended selection); it kept the site of the file it started on. A site the user
+        /// then picks in its box stays picked while the page hands its file back.
+        /// </summary>
+        [Fact]
+        public void FastSelectionBoxShowsTheSiteOfTheFileHandedOn()
+        {
+            var api = QuareTix.PV.IoC.IoCFactory.Resolve<IMeteoSynApi>();
+            string dataDir = Path.Combine(Path.GetTempPath(), "bravomex-test-meteosyn");
+            var files = new[] { "Aachen", "Zittau", "Bonn" }.Select(name => MeteoSynTests.WriteWbv(dataDir, name, "DEU", h => 0)).ToArray();
+            try
+            {
+                api.InitializeDatabase(true, false);
+                using (var host = new System.Windows.Forms.Form())
+                {
+                    var panel = new System.Windows.Forms.Panel();
+                    host.Controls.Add(panel);
+                    host.Show();
+                    MeteoFastSelectionPresenter presenter = null;
+                    string projectFile = files[0];
+                    // as the system page's ChangeMeteoFile: a new file goes back to the fast selection
+                    Action<Location> pageChangesFile = l => { if (l.FileName != projectFile) { projectFile = l.FileName; presenter.SelectLocation(l.FileName); } };
+                    presenter = new BravoMex.PV.Desktop.WinForms.ViewLoader.PVDBViewLoader().MeteoFastSelection(panel, null, pageChangesFile, null, files[0]);
+                    var sites = (System.Windows.Forms.ComboBox)panel.Controls[0].GetType().GetField("cmbStandorte", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(panel.Controls[0]);
+
+                    presenter.SelectLocation(files[1]);
+                    Assert.Equal(api.GetGuidForWbv(files[1]), sites.SelectedValue);
+
+                    sites.Focus();
+                    sites.SelectedValue = api.GetGuidForWbv(files[2]);
+                    Assert.Equal(files[2], projectFile);
+                    Assert.Equal(api.GetGuidForWbv(files[2]), sites.SelectedValue);
+                }
+            }
+            finally
+            {
+                Array.ForEach(files, File.Delete);
+                File.Delete(Path.Combine(dataDir, MeteoSynApi.SelectedLocationFile));
+                api.InitializeDatabase(true, false);
+            }
+        }
+
         private class View : IDbEditView<MeteoFastSelectionViewModel>
         {
             public MeteoFastSelectionViewModel ViewModel { get; set; }

@@ -106,10 +106,12 @@ namespace BravoMex.PV.Desktop.WinForms
         private void RefreshView()
         {
             // While false, the country handler stores the new id but skips OnCountryChanged and
-            // the location reload, so a selection pushed from the view model does not trigger the
-            // view model again.
+            // its location reload, and the site handler does nothing, so a selection pushed from
+            // the view model does not trigger the view model again; the site box is refilled here
+            // from the view model's sites.
             _autoRefreshCountries = false;
             cmbLaender.SelectedValue = ViewModel.SelectedCountryId;
+            FillLocations();
             _autoRefreshCountries = true;
         }
         private void ComboBoxLaenderSelectedIndexChanged(object sender, EventArgs e)
@@ -153,15 +155,15 @@ namespace BravoMex.PV.Desktop.WinForms
                 Cursor.Current = AlsavexCursors.GardazoCursors.WaitCursor;
 
                 cmbLaender.Enabled = false;
+                if (!_autoRefreshCountries)
+                {
+                    return;
+                }
                 // Unlike the country handler, a null SelectedValue is checked here, so an empty
                 // location list keeps the previous id.
                 if (cmbStandorte.SelectedValue != null)
                 {
                     ViewModel.SelectedLoactionId = (Guid)cmbStandorte.SelectedValue;
-                }
-                if (!_autoRefreshCountries)
-                {
-                    return;
                 }
                 ViewModel.OnLocationChanged.Execute(null);
             }
