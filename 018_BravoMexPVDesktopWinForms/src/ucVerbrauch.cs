@@ -167,10 +167,11 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             DisableControlsOnGrid();
 
-            // Setting both radio buttons fires CheckedChanged only on the "enter" button, which
-            // writes the same flag back and enables the entry field when the flag is set.
+            // Setting both radio buttons fires CheckedChanged only on the "enter" button, and only
+            // when its state changes; the entry field (disabled in FormatControlsOnGrid) follows it.
             rdoLeistungEingeben.Checked = m_verbrauch.Data.LeistungEingebenStattBerechnen.Value;
             rdoLeistungBerechnen.Checked = !m_verbrauch.Data.LeistungEingebenStattBerechnen.Value;
+            ueiLeistungMax.Enabled = rdoLeistungEingeben.Checked;
             FillueiLeistungBerechnetMax();
 
             lblLeistungEingegebenZeit.Text = string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_PraxisWertUmDieUhrGemittelt, m_verbrauch.VerbrauchMaxLeistungZeitEingegeben);

@@ -138,6 +138,37 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// An off-grid project whose peak consumption is entered (not calculated): each time the
+        /// workflow shows the consumption page again (LoadPage), the "enter" choice's entry box
+        /// stays open for typing (it was greyed out on the second showing). Under Mono the page
+        /// stops at its end, where the selected group's editor draws its chart while it is made
+        /// (the peak choice is shown before).
+        /// </summary>
+        [Fact]
+        public void ConsumptionPageShownAgainKeepsTheEnteredPeakEditable()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
+                model.ConsumptionModel.Data.LeistungEingebenStattBerechnen.Value = true;
+                using (var page = new ucVerbrauch("Consumption"))
+                {
+                    Record.Exception(() => page.LoadPage());
+                    Record.Exception(() => page.LoadPage());
+
+                    Assert.True(Field<RadioButton>(page, "rdoLeistungEingeben").Checked);
+                    Assert.True(Field<Control>(page, "ueiLeistungMax").Enabled);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// A cable's protective device table (the cables page's ucCableSecurityDevices): "to the
         /// top" moves the selected device first, in the order the plans and the cable page take.
         /// </summary>
