@@ -166,8 +166,8 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
-        /// Gives a project with no module area one default area: default losses, the default PV
-        /// module, and an inverter configuration tied to that area's id. The inverter is added last
+        /// Gives a project with no module area one default area: default losses and degradation, the
+        /// default PV module, and an inverter configuration tied to that area's id. The inverter is added last
         /// because it refers to the area id just created. If an area already exists, nothing
         /// happens.
         /// </summary>
@@ -180,6 +180,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 var id = moduleAreaList.NewArea();
                 ModuleAreaModel moduleArea = moduleAreaList.Area(id);
                 ProgramManagement.Ini.VerlustePV.CopyTo(moduleArea.Data.PvModuleLossesModel);
+                ProgramManagement.Ini.PvModuleDegradation.CopyTo(moduleArea.Data.PvModuleDegradationModel);
                 moduleArea.Data.PvModuleModel.Data = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
                 AllInverterController.New(thisProject.AllInverterModel.Data.Verschaltungen, thisProject.PvGeneratorModel.Data.ModuleAreaList, id, ProjectController.GetDefaultDatabaseEntry<ProductsPVInverter>());
             }

@@ -79,6 +79,35 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A project planned in 3D whose generator is still empty gets its first module area when
+        /// switched to 2D planning (018 ucSystem's Add3DAreaIfEmpty): that area takes the stored
+        /// default degradation (the degradation page's save button) with the stored losses, as a
+        /// new project's first area and the PV field page's new areas do.
+        /// </summary>
+        [Fact]
+        public void FirstAreaAfterLeaving3DTakesTheDefaultDegradation()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var stored = new PvModuleDegradationModel();
+                stored.Data.TypeOfDegradation = ModuleDegradation.Logarithmisch;
+                ProgramManagement.Ini.PvModuleDegradation.AssignFrom(stored);
+                model.PvGeneratorModel.Data.ModuleAreaList.Clear();
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+
+                typeof(BravoMex.PV.Desktop.WinForms.ucSystem).GetMethod("Add3DAreaIfEmpty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+
+                Assert.Equal(ModuleDegradation.Logarithmisch, model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleDegradationModel.Data.TypeOfDegradation);
+            }
+            finally
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The 3D view writes its settings (Visu3D) into the settings file; the settings' Save
         /// carries them over from the file on disk.
         /// </summary>
