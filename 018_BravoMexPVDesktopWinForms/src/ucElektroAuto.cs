@@ -414,10 +414,11 @@ namespace BravoMex.PV.Desktop.WinForms
         private void PasteSettingsToAll()
         {
             // Every entry, including the source itself, is replaced by a fresh Copy of the
-            // selected car, so no two list entries share one object.
+            // selected car, so no two list entries share one object. Each keeps its own name.
             for (int i = 0; i < Cars.Count; i++)
             {
                 var car = Cars[_selectedIndex].Copy();
+                car.Data.Name = Cars[i].Data.Name;
 
                 Cars[i] = car;
             }
@@ -434,8 +435,10 @@ namespace BravoMex.PV.Desktop.WinForms
         private void PasteSettingsFromClipboard()
         {
             // Pasting a Copy rather than the clipboard object lets the same clipboard content be
-            // pasted again without later edits leaking back into it.
-            Cars[_selectedIndex] = this._clipboardElectricCar.Copy();
+            // pasted again without later edits leaking back into it. The car keeps its own name.
+            var car = this._clipboardElectricCar.Copy();
+            car.Data.Name = CurrentCar.Data.Name;
+            Cars[_selectedIndex] = car;
             LoadSiteAvalibility();
         }
 

@@ -100,6 +100,48 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The e-car page's "copy values to all cars" and "paste values" give the other cars the
+        /// current car's settings and leave each car its own name, as the battery page's paste and
+        /// apply-to-all do (the names label each car's results, e.g. the SOC legends).
+        /// </summary>
+        [Fact]
+        public void ECarPagePastesCarSettingsAndKeepsEachCarsName()
+        {
+            try
+            {
+                var cars = Project.ProjectFileTests.NewProject().ElectricVehiclesModel.ListOfCars;
+                cars[0].Data.Name = "Car A";
+                cars[0].Data.AnzahlFahrzeuge = 3;
+                // (without a car product the page's reload returns at once: its tree images stop
+                // at hidden resources here, see README)
+                cars[0].Data.CarAndStation = null;
+                cars.Add(cars[0].Copy());
+                cars[1].Data.Name = "Car B";
+                cars[1].Data.AnzahlFahrzeuge = 1;
+                using (var page = new ucElektroAuto("E-car"))
+                {
+                    void Click(string handler) => typeof(ucElektroAuto).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, System.EventArgs.Empty });
+                    Click("CtsCopyAllFromCurrentCar_Click");
+
+                    Assert.Equal(new[] { "Car A", "Car B" }, new[] { cars[0].Data.Name, cars[1].Data.Name });
+                    Assert.Equal(3, cars[1].Data.AnzahlFahrzeuge);
+
+                    cars[0].Data.AnzahlFahrzeuge = 5;
+                    Click("CtsCopyFromCurrentCar_Click");
+                    typeof(ucElektroAuto).GetField("_selectedIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, 1);
+                    Click("CtsPasteToCurrentCar_Click");
+
+                    Assert.Equal("Car B", cars[1].Data.Name);
+                    Assert.Equal(5, cars[1].Data.AnzahlFahrzeuge);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The wiring table's string list reaches the highest string number in use: configurations
         /// on strings 1 and 3 (a gap) offer three strings, so the loaded table keeps string 3.
         /// </summary>
