@@ -526,6 +526,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // This is set after isLoading is cleared on purpose, so the radio button change
             // handler runs and applies the stored loss mode.
             this.buttonCableLossesAll.Checked = this.cableController.AcGrid.Data.IsGesamtverlust;
+            this.buttonDetailedCableLosses.Checked = !this.cableController.AcGrid.Data.IsGesamtverlust;
             this.DisplayActiveLossType();
             this.AdjustTreeScrollWidth();
 

@@ -143,10 +143,10 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             if (IsDisposed)
                 return;
+            lblInitialYears2.Text = nud_Start.Value.ToInt() == 1 ? Res.RS_Jahr : Res.RS_Jahren;
             if (_inUpdate)
                 return;
             Data.FirstYear.Value = nud_Start.Value.ToInt();
-            lblInitialYears2.Text = nud_Start.Value.ToInt() == 1 ? Res.RS_Jahr : Res.RS_Jahren;
             UpdateModuleDegradation();
         }
 

@@ -195,6 +195,63 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The cables page shown again for a project whose AC losses are given in detail, after one
+        /// with an overall loss: the "detailed" choice is checked, as the page shows the detailed
+        /// losses (neither choice was checked, as only "overall" was set from the project).
+        /// </summary>
+        [Fact]
+        public void CablesPageShownAgainChecksTheDetailedLossesOfTheProject()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucCable("Cables") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    Record.Exception(() => page.LoadPage()); // under Mono the plant check at its end stops (see above)
+                    Assert.True(Field<RadioButton>(page, "buttonCableLossesAll").Checked);
+
+                    Project.ProjectFileTests.NewProject().AcGridModel.Data.IsGesamtverlust = false;
+                    Record.Exception(() => page.LoadPage());
+
+                    Assert.True(Field<RadioButton>(page, "buttonDetailedCableLosses").Checked);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A module area's degradation (ucDegradation, made when the PV field page is shown): the
+        /// initial degradation's years, 1 by default, read "1 year" as the years' editor settles
+        /// when 1 is typed (the loaded value left "years"). Under Mono the control stops at the
+        /// end of its loading, where it draws its chart (the years are shown before), so its own
+        /// constructor runs on an instance kept for the check.
+        /// </summary>
+        [Fact]
+        public void DegradationPageShowsOneInitialYearInTheSingular()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                var page = (ucDegradation)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ucDegradation));
+                Record.Exception(() => typeof(ucDegradation).GetConstructor(System.Type.EmptyTypes).Invoke(page, null));
+
+                Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Jahr, Field<Label>(page, "lblInitialYears2").Text);
+                page.Dispose();
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
