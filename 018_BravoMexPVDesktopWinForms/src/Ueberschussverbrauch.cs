@@ -61,6 +61,9 @@ namespace BravoMex.PV.Desktop.WinForms
 			this.tbMinimaleLeistung.Text = _UeberschussverbrauchModel.MinimaleLeistung.ToString();
 			this.rbDynamisch.Checked = _UeberschussverbrauchModel.IsDynamisch;
 			this.rbFest.Checked = !_UeberschussverbrauchModel.IsDynamisch;
+			// Neither radio is checked before loading and only rbFest has the handler, so a dynamic consumer
+			// raises none; the text and minimum that depend on the choice are set here.
+			this.rbDynamisch_CheckedChanged(this.rbFest, EventArgs.Empty);
 		}
 
 		private void ConfigureText()

@@ -111,6 +111,9 @@ namespace BravoMex.PV.Desktop.WinForms
             txtJahresbedarf.Text = vmi.Jahresstrombedarf.ToString();
             rbDauerverbraucher.Checked = vmi.IsDauerverbraucher;
             rbIntervall.Checked = !vmi.IsDauerverbraucher;
+            // Neither radio is checked before loading and only rbDauerverbraucher has the handler, so an
+            // interval consumer raises none; the boxes that depend on the choice are set here.
+            rbIntervall_CheckedChanged(rbIntervall, EventArgs.Empty);
             txtEinschaltIntervall.Text = vmi.schaltetAlle.ToString();
             cmbStundenOderMinuten.SelectedIndex = vmi.StundenOrMinuten;
 

@@ -233,6 +233,45 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The single consumer dialog (018's FormNeuerEinzelverbraucher with ucEinzelverbraucher)
+        /// opened for an interval consumer: its standby power can be entered, as choosing
+        /// "interval" allows (it stayed greyed out, since only the continuous radio has a handler
+        /// and neither radio was checked before loading).
+        /// </summary>
+        [Fact]
+        public void SingleConsumerDialogOpensAnIntervalConsumerWithStandbyPower()
+        {
+            using (var form = new FormNeuerEinzelverbraucher { Data = new EinzelverbraucherViewModelItem { Typ = 0, IsDauerverbraucher = false } })
+            {
+                form.LoadValues();
+
+                Assert.True(Field<TextBox>(Field<ucEinzelverbraucher>(form, "m_ucEinzelverbraucher"), "txtSbeLeistung").Enabled);
+            }
+        }
+
+        /// <summary>
+        /// The surplus consumer dialog (018's Ueberschussverbrauch) opened for a dynamic consumer:
+        /// it explains the dynamic kind, as choosing "dynamic" does (it kept the designer's
+        /// placeholder, since only the fixed radio has a handler and neither was checked before).
+        /// </summary>
+        [Fact]
+        public void SurplusConsumerDialogExplainsALoadedDynamicConsumer()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                using (var form = new Ueberschussverbrauch(new UeberschussverbrauchModel { IsDynamisch = true }))
+                {
+                    Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_UberschussverbrauchErklarenderTextDynamisch, Field<Label>(form, "lblErklaerenderText").Text);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The short profile extrapolation (018's FormExtrapolation): a profile of 1 to 30 March
         /// leaves 31 March to the extrapolation, so March's factor is not locked (a month is locked
         /// only when the profile covers all of it).
