@@ -969,13 +969,16 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
     {
         if (this.originalBatterySystemController != null)
         {
-            // Pasting replaces every value except the name, which is kept from the target.
+            // Pasting replaces every value except the name and the connection, which are kept
+            // from the target.
             string oldName = this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex].Name;
+            int oldConnection = this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex].ConnectedWrOrMppIndex;
 
             // Each paste takes a fresh copy, so pasted groups never share one instance with each
             // other or with the stored values.
             this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex] = this.originalBatterySystemController.Copy();
             this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex].Name = oldName;
+            this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex].ConnectedWrOrMppIndex = oldConnection;
 
             this.LoadController();
         }
@@ -984,12 +987,14 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
     private void toolStripButtonApplyForAll_Click(object sender, EventArgs e)
     {
         // Every group, including the selected one, is replaced by a copy of the selected group's
-        // values. Each keeps its own name.
+        // values. Each keeps its own name and its own connection.
         for (int i = 0; i < this.BatterySystemModel.ListOfBatterySystems.Count; i++)
         {
             string oldName = this.BatterySystemModel.ListOfBatterySystems[i].Name;
+            int oldConnection = this.BatterySystemModel.ListOfBatterySystems[i].ConnectedWrOrMppIndex;
             this.BatterySystemModel.ListOfBatterySystems[i] = this.BatterySystemModel.ListOfBatterySystems[this.selectedIndex].Copy();
             this.BatterySystemModel.ListOfBatterySystems[i].Name = oldName;
+            this.BatterySystemModel.ListOfBatterySystems[i].ConnectedWrOrMppIndex = oldConnection;
         }
 
         this.LoadController();

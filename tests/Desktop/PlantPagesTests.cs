@@ -142,6 +142,43 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The battery system page's "apply to all" and "paste" give the other battery systems the
+        /// settings but leave each connected where it was, as each keeps its name (each DC-coupled
+        /// system went onto the source's inverter, which the plant check refuses: one DC battery
+        /// system per inverter). After each click the page's reload stops at its tree image, a
+        /// hidden resource here (see README); the handlers change the list before.
+        /// </summary>
+        [Fact]
+        public void BatteryPageApplyToAllAndPasteKeepEachSystemsConnection()
+        {
+            try
+            {
+                var systems = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries).BatterySystemModel.ListOfBatterySystems;
+                systems[0].AnzahlBatterieSysteme = 3;
+                systems.Add(new BravoMex.PV.Models.BatterySystemModelData { BatterySystem = systems[0].BatterySystem, ConnectedWrOrMppIndex = 1 });
+                using (var page = new ucBatterySystem("Battery"))
+                {
+                    void Click(string handler) => Record.Exception(() => typeof(ucBatterySystem).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, System.EventArgs.Empty }));
+                    Click("toolStripButtonApplyForAll_Click");
+                    Assert.Equal(3, systems[1].AnzahlBatterieSysteme);
+                    Assert.Equal(new[] { 0, 1 }, new[] { systems[0].ConnectedWrOrMppIndex, systems[1].ConnectedWrOrMppIndex });
+
+                    systems[0].AnzahlBatterieSysteme = 5;
+                    Click("toolStripButtonCopy_Click_1");
+                    typeof(ucBatterySystem).GetField("selectedIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, 1);
+                    Click("toolStripButtonPaste_Click");
+
+                    Assert.Equal(5, systems[1].AnzahlBatterieSysteme);
+                    Assert.Equal(1, systems[1].ConnectedWrOrMppIndex);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The wiring table's string list reaches the highest string number in use: configurations
         /// on strings 1 and 3 (a gap) offer three strings, so the loaded table keeps string 3.
         /// </summary>
