@@ -358,7 +358,7 @@ namespace BravoMex.PV.Calculation.Economy
                     double heatCostsBeforeTotal = 0;
 
                     //Aufmaximierung der Bezugskosten um die Entwicklung einer Wärmepumpe in einem zukünftigen Szenario mit einzubeziehen
-                    bool EnergiekontoVorhandenIstAufWaermepumpe = Project.ThermalModel.HasWaermepumpe && Project.EconomyModel.Data.WaermepumpenTarifVorhanden;
+                    bool EnergiekontoVorhandenIstAufWaermepumpe = Project.SystemTypeInfo.HasThermal && Project.ThermalModel.HasWaermepumpe && Project.EconomyModel.Data.WaermepumpenTarifVorhanden;
 
                     foreach (EnergiekontoModel Energiekonto in Savings.Energiekontos)
                     {

@@ -174,6 +174,50 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// A project switched from a heat pump system with its own heat pump tariff to a battery
+        /// system keeps the thermal model and the tariff flag (the economy page only hides them),
+        /// as the energy balance and the results page gate them on the thermal system: the energy
+        /// account's savings are its covered consumption (100 - 40 kWh a month, the battery's part
+        /// included), not the direct own consumption a heat pump account uses (30 kWh).
+        /// </summary>
+        [Fact]
+        public void TariffSavings_SwitchedOffHeatPumpTariffLeavesTheAccountSavings()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                model.ThermalModel.Data.SystemType = ThermalSystemType.WaermepumpeWarmwasserHeizung;
+                var economy = model.EconomyModel.Data;
+                economy.WaermepumpenTarifVorhanden = true;
+                QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(x => x.Id == BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries), BravoMex.PV.Models.Enums.Einspeisekonzept.Ueberschusseinspeisung);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new System.DateTime(2024, 1, 1);
+                var htnt = new BravoMex.PV.Models.OldModels.HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.Verbrauch.Value[i] = 100;
+                    account.Data.Netzbezug.Value[i] = 40;
+                    account.Data.DirekterEigenverbrauch.Value[i] = 30;
+                }
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+
+                new TariffCalculator(model).Calculate();
+
+                // 60 kWh a month at 0.3.
+                Assert.Equal(216, account.Data.KostenErsparnis.Value.Sum(), 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// A time-of-use tariff as the tariff dialog stores it (each week day names its zone
         /// definition by number, not repaired as a project load does) is priced by those
         /// definitions: Sunday and Saturday take the second.
