@@ -121,12 +121,15 @@ namespace BravoMex.PV.Tests.Project
         /// The status panel's summary (StatusReporter) of an off-grid project lists its economy,
         /// the off-grid investment cost, under the economy page such a project reaches, and its
         /// clusters' total power in kW (the battery inverters' power, as the clusters page gives it).
+        /// The cost is in the user's currency, as the off-grid economy results give it.
         /// </summary>
         [Fact]
         public void StatusSummaryOfAnOffGridProjectListsItsEconomy()
         {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
                 var mainPages = typeof(StatusReporter).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages");
                 mainPages.GetMethod("Init").Invoke(null, new object[] { null, null });
@@ -136,9 +139,11 @@ namespace BravoMex.PV.Tests.Project
 
                 Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Investitionskosten, status[nameof(BravoMex.PV.Main.MainPagesEnum.ucEconomyOffGrid)][1].Text1);
                 Assert.Equal(model.ClusterConfigurationModel.GesamtLeistungEineNachkommastelle + " kW", status[nameof(BravoMex.PV.Main.MainPagesEnum.ucClusters)][1].Text2);
+                Assert.EndsWith(" $", status[nameof(BravoMex.PV.Main.MainPagesEnum.ucEconomyOffGrid)][1].Text2);
             }
             finally
             {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }

@@ -202,10 +202,10 @@ namespace QuareTix.PV.Main.WorkflowManager
             string Investitionskosten = string.Format("{0:N2} {1}", economyModel.Data.Investitionen.Data.Summe.Round(2), economyModel.InvestitionskostenEinheit);
 
             // Off-grid projects replace the investment sum with the off-grid helper's total cost,
-            // shown as whole euros without decimals.
+            // shown in whole currency units without decimals.
             if (ProjectController.ProjectModel.SystemTypeInfo.HasOffGrid)
             {
-                Investitionskosten = string.Format("{0:N0} €", economyOffgridHelper.Gesamtkosten.ToInt());
+                Investitionskosten = string.Format("{0:N0} {1}", economyOffgridHelper.Gesamtkosten.ToInt(), CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol);
             }
 
             rows.Add(new Row(Resources.RS_Investitionskosten, Investitionskosten));
