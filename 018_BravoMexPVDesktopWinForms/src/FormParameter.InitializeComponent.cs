@@ -1375,12 +1375,14 @@ namespace BravoMex.PV.Desktop.WinForms
             this.formattedTextWaehrungHinweis.Name = "formattedTextWaehrungHinweis";
             this.comboBoxUnitSystem = new ComboBox();
             this.comboBoxUnitSystem.Name = "comboBoxUnitSystem";
+            this.comboBoxUnitSystem.DisplayMember = "Name";
             this.comboBoxStringsPerSide = new ComboBox();
             this.comboBoxStringsPerSide.Name = "comboBoxStringsPerSide";
             this.comboBoxSpracheImDokument = new ComboBox();
             this.comboBoxSpracheImDokument.Name = "comboBoxSpracheImDokument";
             this.comboBoxProjectType = new ComboBox();
             this.comboBoxProjectType.Name = "comboBoxProjectType";
+            this.comboBoxProjectType.DisplayMember = "Name";
             this.comboBoxExportTemperatureUnit = new ComboBox();
             this.comboBoxExportTemperatureUnit.Name = "comboBoxExportTemperatureUnit";
             this.comboBoxExportEnergyUnit = new ComboBox();

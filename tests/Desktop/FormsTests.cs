@@ -293,6 +293,32 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The options dialog's unit system and project type lists show each entry's name, as the
+        /// system page's project type list does (each entry read as its class name).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogListsUnitSystemsAndProjectTypesByName()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var units = Field<ComboBox>(form, "comboBoxUnitSystem");
+                    var types = Field<ComboBox>(form, "comboBoxProjectType");
+
+                    Assert.NotEmpty(units.Items);
+                    Assert.All(units.Items.Cast<QuareTix.PV.Main.Units.UnitSystem>(), system => Assert.Equal(system.Name, units.GetItemText(system)));
+                    Assert.NotEmpty(types.Items);
+                    Assert.All(types.Items.Cast<SystemType>(), type => Assert.Equal(type.Name, types.GetItemText(type)));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog's report content tree folds up and opens out with its two buttons.
         /// </summary>
         [Fact]
