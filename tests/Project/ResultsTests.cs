@@ -294,12 +294,51 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
-        private static SimulationFrameworkResultsManager OffGridResults(out BravoMex.PV.Models.ProjectModel model)
+        /// <summary>
+        /// Each cluster's and each MPP tracker's series are logged under its own name: with two
+        /// clusters, each one's battery losses start with its cluster's name, as its state of charge
+        /// does; with two trackers, each one's optimizer losses start with the tracker's name, as its
+        /// other losses do (both were logged under one name, the trackers' under the plant total's).
+        /// </summary>
+        [Fact]
+        public void LossesOfEachClusterAndTrackerAreNamedAfterIt()
+        {
+            try
+            {
+                var results = OffGridResults(out var model, 2);
+                string SignalName(SimulationResult result) => results.ResultGroups.Single(group => group.DirectResultsList.ContainsKey(result)).Loggings.Single().SignalName;
+                var clusters = results.ResultsModel.Data.ResultsCluster;
+                Assert.Equal(2, clusters.Count);
+                for (int i = 0; i < 2; i++)
+                    Assert.StartsWith(model.ClusterConfigurationModel.Data.Clusters[i].Data.ClusterName + " - ", SignalName(clusters[i].DCACLosses));
+
+                model = ProjectFileTests.NewProject();
+                var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OnGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var rows = results.ResultsModel.Data.ResultsEnergyBalanceConfiguration;
+                Assert.Equal(3, rows.Count); // the plant and two trackers
+                var trackers = rows.Skip(1).Select(row => SignalName(row.EB_PV8_MismatchVerschaltung)).Select(name => name.Substring(0, name.IndexOf(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Verluste_durch))).ToList();
+                Assert.Equal(2, trackers.Distinct().Count());
+                for (int i = 1; i < 3; i++)
+                    Assert.StartsWith(trackers[i - 1], SignalName(rows[i].EB_PV8a_PowerOptimizerVerluste));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        private static SimulationFrameworkResultsManager OffGridResults(out BravoMex.PV.Models.ProjectModel model, int clusterCount = 1)
         {
             model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
-            var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
-            cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
-            cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
+            while (model.ClusterConfigurationModel.Data.Clusters.Count < clusterCount)
+                model.ClusterConfigurationModel.Data.Clusters.Add(new ClusterModel(model.ClusterConfigurationModel.Data.Clusters.Count + 1 + ""));
+            foreach (var cluster in model.ClusterConfigurationModel.Data.Clusters.Select(clusterModel => clusterModel.Data))
+            {
+                cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
+                cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
+            }
             new SimulationFrameworkController();
             var plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OffGrid, model,
                 ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();

@@ -884,7 +884,7 @@ namespace QuareTix.PV.Main.Simulation
 
                             var analyseOptimizer = new SimulationManagerResult();
                             analyseOptimizer.DirectResultsList.Add(connectionResult.EB_PV8a_PowerOptimizerVerluste, CalculateSum);
-                            analyseOptimizer.Loggings.Add(new SimulationManagerLogging(bilanzzone.PVPowerOptimizerVerlust, Resources.RS_EB_PV8a_PowerOptimizerVerluste + UnitWs, 2) { ExportInCsv = showInCSV });
+                            analyseOptimizer.Loggings.Add(new SimulationManagerLogging(bilanzzone.PVPowerOptimizerVerlust, gluedModuleNames?.ToString() + Resources.RS_EB_PV8a_PowerOptimizerVerluste + UnitWs, 2) { ExportInCsv = showInCSV });
                             resultGroups.Add(analyseOptimizer);
                             
 

@@ -116,7 +116,7 @@ using Plant = BravoMex.PV.Calculation.Services.Plant;
         simClusterLossesDcac.Loggings.Add(
             new SimulationManagerLogging(
                         clusterV2.E_BatterieVerluste,
-                        $"{Properties.Resources.RS_BatterieVerluste}{UnitWs}",
+                        $"{cluCurrent.Data.ClusterName} - {Properties.Resources.RS_BatterieVerluste}{UnitWs}",
                         0));
         this.resultGroups.Add(simClusterLossesDcac);
       }
