@@ -19,7 +19,9 @@ namespace BravoMex.PV.Tests.Project
         /// The parts list of a 3D project takes the mounting system's parts from the 3D view's
         /// part files; a part listed twice is summed into one row, and the rows are numbered
         /// straight on after the module and inverter rows. A part the user hides (the grid's
-        /// "visible" cell) stays hidden when the list is made again, as the other rows do.
+        /// "visible" cell) stays hidden when the list is made again, as the other rows do. A pinned
+        /// part that the part files leave out stays as the user's own row; once they list it again,
+        /// making the list twice gives the same quantities (it was added to the kept row each time).
         /// </summary>
         [Fact]
         public void PartsListNumbersTheMountingPartsStraightOn()
@@ -47,6 +49,17 @@ namespace BravoMex.PV.Tests.Project
                 controller.ExtractArticles();
                 controller.GenerateStueckliste();
                 Assert.False(model.StuecklistenModel.Liste.Single(x => x.ID == "R1").IsVisible);
+
+                model.StuecklistenModel.Liste.Single(x => x.ID == "R1").IsFixiert = true; // the pin cell
+                controller.ExtractArticles();
+                string parts = File.ReadAllText(partsFile);
+                File.Delete(partsFile); // the mounting system taken out in the 3D view
+                controller.GenerateStueckliste();
+                File.WriteAllText(partsFile, parts); // and put in again
+                controller.GenerateStueckliste();
+                var quantities = model.StuecklistenModel.Liste.Where(x => x.ID == "R1").Select(x => x.Menge).ToList();
+                controller.GenerateStueckliste();
+                Assert.Equal(quantities, model.StuecklistenModel.Liste.Where(x => x.ID == "R1").Select(x => x.Menge));
             }
             finally
             {

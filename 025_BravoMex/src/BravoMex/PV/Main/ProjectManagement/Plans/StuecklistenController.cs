@@ -362,8 +362,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                             // Menge or ArtBezeichnung field, or one of the wrong type, throws
                             // RuntimeBinderException at runtime.
                             dynamic dyndata = JsonConvert.DeserializeObject<dynamic>(jsonContents);
-                            // Parts with an ArtNr that is already in the list add their Menge to
-                            // that row. New parts are appended at the end with the ArtNr as both
+                            // Parts with an ArtNr that is already a generated row of this list add
+                            // their Menge to that row (a kept own row is not added to again on every
+                            // run). New parts are appended at the end with the ArtNr as both
                             // ID and article number. They take their visibility from the stored
                             // values, as the other generated rows do, but not their article number.
                             foreach (var point in dyndata.Punkte)
@@ -371,7 +372,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                                 string id = (string)point.ArtNr;
                                 int count = (int)point.Menge;
                                 string name = (string)point.ArtBezeichnung;
-                                var foundEntry = stueckliste.Liste.FirstOrDefault(x => x.ID == id);
+                                var foundEntry = stueckliste.Liste.FirstOrDefault(x => x.ID == id && !x.IsEigenerDatensatz);
                                 if (foundEntry != null)
                                 {
                                     foundEntry.Menge += count;
