@@ -60,6 +60,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			set
 			{
 				ClusterList_Grouped = value;
+				_elementStarted = 0;
 				_lblTitle.Visible = false;
 				ManageDrawingofPanel(ClusterList_Grouped, _elementStarted);
 				UpdateNumbers();

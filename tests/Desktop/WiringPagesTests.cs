@@ -17,7 +17,9 @@ namespace BravoMex.PV.Tests.Desktop
     {
         /// <summary>
         /// The list of battery inverter configurations names how many there are: with twelve, its
-        /// page line reads "... 1-10 ... 12".
+        /// page line reads "... 1-10 ... 12". A new search's list is shown from its first
+        /// configuration, which is chosen (after paging on, a shorter new list threw and OK took
+        /// the old page's position, past its end).
         /// </summary>
         [Fact]
         public void ClusterListNamesTheNumberOfConfigurations()
@@ -29,6 +31,11 @@ namespace BravoMex.PV.Tests.Desktop
                 list.ClusterList = configurations;
 
                 Assert.EndsWith(" 12", Field<Label>(list, "lblSelected").Text);
+
+                Invoke(list, "NextCluster", null, EventArgs.Empty);
+                var found = configurations.Take(4).ToList();
+                list.ClusterList = found;
+                Assert.Same(found[0], list.SelItem);
             }
         }
 
