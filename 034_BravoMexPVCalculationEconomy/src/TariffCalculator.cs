@@ -512,9 +512,10 @@ namespace BravoMex.PV.Calculation.Economy
                     // Betrachtungszeitraum here holds months and keeps the longest tariff validity
                     // found so far. It starts at 0 because the constructor never sets it.
                     Betrachtungszeitraum = TarifGültigkeit > Betrachtungszeitraum ? TarifGültigkeit : Betrachtungszeitraum; //Wenn es einen Tarif gibt, der länger gültig ist als der Betrachtungszeitraum, wird dieser Zeitraum im folgenden angezeigt und bei den Ergebnissen berechnet
-                    // Reads PayoutValidity as it stands before CreateNormalProductionTarifList
-                    // rebuilds it. The frame is the larger of that length and the months found
-                    // above.
+                    // The mask of an earlier calculation is dropped first (it is padded to that
+                    // run's frame and not saved), so the frame depends on the project alone, as
+                    // for a loaded project; CreateNormalProductionTarifList rebuilds it below.
+                    tarif.PayoutValidity.Clear();
                     TarifLaufzeitInMonaten = Betrachtungszeitraum < tarif.PayoutValidity.Count ? tarif.PayoutValidity.Count : (int)Betrachtungszeitraum; 
                     CalculationTimeFrameInMonths = TarifLaufzeitInMonaten > CalculationTimeFrameInMonths ? TarifLaufzeitInMonaten : CalculationTimeFrameInMonths;//shows how many months are needed for calculation
                     CalculationTimeFrameInMonths = CalculationTimeFrameInMonths > maxMonths ? maxMonths : CalculationTimeFrameInMonths; //shows how many months are needed for calculation

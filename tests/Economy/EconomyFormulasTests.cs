@@ -102,6 +102,55 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// The tariff calculation run again on the same project (each simulation makes a new
+        /// calculator) hands the economy the same monthly payouts and savings: the payout mask left
+        /// from the first run (padded to that run's frame, not saved) lengthened the frame by a
+        /// year on every run (21 years of savings for a 20-year period, then 22).
+        /// </summary>
+        [Fact]
+        public void TariffCalculationRunTwiceGivesTheSameMonthlyPayoutsAndSavings()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                var tariff = new ProductionTariffModel();
+                tariff.Data.FeedInTariff = new TariffVm { TariffConcept = ProductionTariffConcept.FeedIn };
+                tariff.Data.FeedInTariff.RangeValues.Add(new ProductionTariffRangeValues { Key = 0, Value = 0.08 });
+                tariff.Data.ConsumptionTariff = new TariffVm { TariffConcept = ProductionTariffConcept.Consumption };
+                tariff.Data.GenerationTariff = new TariffVm { TariffConcept = ProductionTariffConcept.Generation };
+                tariff.Data.InUseFrom = new DateTime(2024, 1, 1);
+                tariff.Data.PayoutDuration = 20;
+                var economy = model.EconomyModel.Data;
+                economy.ProductionTariffList.ProductionTariffModels.Add(tariff);
+                economy.DemandTariffModel.Data.HTNT = new HtNt(0.3);
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.Verbrauch.Value[i] = 100;
+                    account.Data.Netzbezug.Value[i] = 40;
+                }
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+
+                new TariffCalculator(model).Calculate();
+                var payouts = economy.MonatlicheVerguetung.ToList();
+                var savings = economy.MonatlicheEinsparungen.ToList();
+                new TariffCalculator(model).Calculate();
+
+                Assert.Equal(21 * 12, savings.Count);
+                Assert.Equal(payouts, economy.MonatlicheVerguetung);
+                Assert.Equal(savings, economy.MonatlicheEinsparungen);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// Net metering capped at a share of the generated energy: the month's balance after the
         /// cap already has the lost feed-in taken off, and the running balance adds it once (500 kWh
         /// of PV a month, no consumption, 80 %: 400, 800, 1200 kWh).
