@@ -1015,6 +1015,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.numericGridVoltage.Name = "numericGridVoltage";
             this.numericDisplacementFactor = new AlsavexNumericEditor();
             this.numericDisplacementFactor.Name = "numericDisplacementFactor";
+            this.numericDisplacementFactor.DecimalPlaces = 2;
             this.numericCo2 = new AlsavexNumericEditor();
             this.numericCo2.Name = "numericCo2";
             this.lblHideUnmatchedContents = new CheckBox();
@@ -1047,6 +1048,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.panelModuleLosses.Name = "panelModuleLosses";
             this.numericTotalLoss = new AlsavexNumericEditor();
             this.numericTotalLoss.Name = "numericTotalLoss";
+            this.numericTotalLoss.DecimalPlaces = 2;
             this.numericDiffuseAndDirectModuleArea = new AlsavexNumericEditor();
             this.numericDiffuseAndDirectModuleArea.Name = "numericDiffuseAndDirectModuleArea";
             this.lblResetDescription = new Label();
@@ -1159,10 +1161,12 @@ namespace BravoMex.PV.Desktop.WinForms
             this.panelDatabaseConnection.Name = "panelDatabaseConnection";
             this.numericUnbalancedLoad = new AlsavexNumericEditor();
             this.numericUnbalancedLoad.Name = "numericUnbalancedLoad";
+            this.numericUnbalancedLoad.DecimalPlaces = 1;
             this.numericMaxSystemVoltage = new AlsavexNumericEditor();
             this.numericMaxSystemVoltage.Name = "numericMaxSystemVoltage";
             this.numericIec60364K1 = new AlsavexNumericEditor();
             this.numericIec60364K1.Name = "numericIec60364K1";
+            this.numericIec60364K1.DecimalPlaces = 2;
             this.mnuLayoutToTemplate = new ToolStripMenuItem();
             this.mnuLayoutToTemplate.Name = "mnuLayoutToTemplate";
             this.mnuLayoutFromTemplate = new ToolStripMenuItem();

@@ -319,6 +319,38 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The options dialog shows the project's IEC 60364 factor, unbalanced load, displacement
+        /// factor and total AC loss with their decimals (its editors had none, so the default
+        /// factor 1.25 read "1" and the 4.6 limit "5").
+        /// </summary>
+        [Fact]
+        public void OptionsDialogShowsTheDecimalsOfItsLimitsAndGridValues()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var project = QuareTix.PV.Main.ProjectController.ProjectModel;
+                    project.AllInverterModel.Verschaltungsgrenzen.IEC60364_K1.Value = 1.25;
+                    project.AllInverterModel.Verschaltungsgrenzen.Schieflast.Value = 4.6;
+                    project.AcGridModel.Data.Verschiebefaktor.Value = 0.95;
+                    project.AcGridModel.Data.Gesamtverlust.ValueGui = 1.5;
+
+                    typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
+
+                    foreach (var (name, value) in new[] { ("numericIec60364K1", 1.25m), ("numericUnbalancedLoad", 4.6m), ("numericDisplacementFactor", 0.95m), ("numericTotalLoss", 1.5m) })
+                    {
+                        Assert.True(value == decimal.Parse(Field<QuareTix.Common.Forms.AlsavexNumericEditor>(form, name).Text, System.Globalization.CultureInfo.CurrentCulture), name);
+                    }
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog's report content tree folds up and opens out with its two buttons.
         /// </summary>
         [Fact]
