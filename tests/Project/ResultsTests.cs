@@ -299,9 +299,11 @@ namespace BravoMex.PV.Tests.Project
         /// clusters, each one's battery losses start with its cluster's name, as its state of charge
         /// does; with two trackers, each one's optimizer losses start with the tracker's name, as its
         /// other losses do (both were logged under one name, the trackers' under the plant total's).
+        /// With a car and an AC battery, the car's total losses and the battery's are logged under
+        /// two names, as their charge series are (a lookup by name found the car's for both).
         /// </summary>
         [Fact]
-        public void LossesOfEachClusterAndTrackerAreNamedAfterIt()
+        public void LossesOfEachClusterTrackerCarAndBatteryAreNamedAfterIt()
         {
             try
             {
@@ -322,6 +324,19 @@ namespace BravoMex.PV.Tests.Project
                 Assert.Equal(2, trackers.Distinct().Count());
                 for (int i = 1; i < 3; i++)
                     Assert.StartsWith(trackers[i - 1], SignalName(rows[i].EB_PV8a_PowerOptimizerVerluste));
+
+                model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobilityAndBatteries);
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem = new ProductsBatterySystemOngrid
+                {
+                    NominalPower = 2000, MaxCharge = 2000, MaxDischarge = 2000, Coupling = BatSysCouplingType.Ac, SocMin = 0.2, SocBoostEnd = 0.9, SocEqualEnd = 0.95, NumberOfBatteriesPerString = 12, NumberOfBatteryStrings = 1,
+                    Battery = new ProductsBattery { BatteryType = BatteryType.LithiumIonsLithiumIronPhosphate, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 },
+                };
+                plant = new QuareTix.PV.Plantbuilder.SimulationFactory().MakeSimulationFrameworkPlantBuilder(SimulationType.OnGrid, model,
+                    ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
+                results = new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OnGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
+                var carLosses = SignalName(results.ResultsModel.Data.ResultsElectricCar.OverallResults.BatteryLosses);
+                Assert.NotEqual(SignalName(results.ResultsModel.Data.ResultsBatterySystem.OverallResults.BatteryLosses), carLosses);
+                Assert.Single(results.ResultGroups.SelectMany(group => group.Loggings), logging => logging.SignalName == carLosses);
             }
             finally
             {

@@ -337,7 +337,7 @@ namespace QuareTix.PV.Main.Simulation
 
             var losses = new SimulationManagerResult();
             losses.DirectResultsList.Add(results.BatteryLosses, this.CalculateSum);
-            losses.Loggings.Add(new SimulationManagerLogging(subcomponent.E_BatterieVerluste, Properties.Resources.RS_BatterieVerluste + this.UnitWs));
+            losses.Loggings.Add(new SimulationManagerLogging(subcomponent.E_BatterieVerluste, Properties.Resources.RS_BatterieVerluste + (incorperateAcBattery ? string.Empty : " " + Properties.Resources.RS_ElektroAuto) + this.UnitWs));
             this.resultGroups.Add(losses);
 
             // Counts and names are read from ProjectController.ProjectModel, not from a parameter.
