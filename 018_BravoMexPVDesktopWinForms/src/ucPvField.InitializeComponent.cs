@@ -154,6 +154,10 @@ namespace BravoMex.PV.Desktop.WinForms
             FillPanel(panel21, cbPvMeasureKind, btnDegradationEdit, btnPvDegradationRead);
             FillPanel(panel10, NudPvTrackingRotationLimitOne, label26, NudPvTrackingRotationLimitTwo, cbPvTrackingHasBacktracking);
             FillPanel(panel22, NudPvTrackingGroundUtilization);
+            // The factor runs from 0.1 to 2, 0.4 by default (PvTrackingModelData). Its lowest is set before the handler
+            // is attached: ShowPvTracking sets the lowest before the value, and a value lifted from 0 to it was written into the area.
+            NudPvTrackingGroundUtilization.Minimum = 0.1M;
+            NudPvTrackingGroundUtilization.DecimalPlaces = 2;
             FillPanel(Flaechenplan, cbGraphischeBelegung, cmbPhotoplan, linkLabelFlaechenplan, linkLabelFurtherParameter);
             FillPanel(pnlLabel1, NudMaxGeneratorleistung, label14);
             FillPanel(pnlLabel3, NudModuleAreaMaxModulanzahl);
@@ -161,7 +165,7 @@ namespace BravoMex.PV.Desktop.WinForms
             FillPanel(tlpDachinformationSub, pbRooftopInformation, RooftopInformation, lblNettogroesse);
 
             FillTable(tableLayoutPanel4,
-                lblPvTrackingNeigung, panel10,
+                lblPvTrackingNeigung, null,
                 lblGroundUtilization, panel22,
                 label6, picPvTracking);
             picPvTracking.Height = 120;
@@ -185,7 +189,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 label5, panel1,
                 label3, null,
                 label1, panel5,
-                label9, lblNeigungDerModule,
+                label9, panel10, // tilt and azimuth (or rotation limits): shown with and without tracking
                 lblEinbausituation, panel14,
                 lblStreulichtanteil, lblWinkelDerAufstaenderung,
                 lblReflexionswert, lblReflexionsanteil,

@@ -47,6 +47,40 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// An area without tracking (a new project's) shows the boxes for its tilt and azimuth, the
+        /// only inputs of them the page has; and the area keeps its ground utilization factor (0.1
+        /// to 2, 0.4 by default), shown as it is, when the page shows it first (the box's lowest was
+        /// raised from 0 with its handler attached and wrote 0.1 into the area; it showed "0").
+        /// </summary>
+        [Fact]
+        public void PvFieldPageShowsTiltAndAzimuthAndKeepsTheGroundUtilization()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                using (var host = new Form())
+                using (var page = OpenPage(area))
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+                    page.LoadArea(area);
+
+                    Assert.True(Field<AlsavexNumericEditor>(page, "NudPvTrackingRotationLimitOne").Visible);
+                    Assert.True(Field<AlsavexNumericEditor>(page, "NudPvTrackingRotationLimitTwo").Visible);
+                    Assert.Equal(0.4, area.Data.PvTrackingModel.Data.GroundUtilization.Value);
+                    Assert.Equal(0.4m, decimal.Parse(Field<AlsavexNumericEditor>(page, "NudPvTrackingGroundUtilization").Text, System.Globalization.CultureInfo.CurrentCulture));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// Typing the output of five modules more than the area holds gives the area those modules.
         /// </summary>
         [Fact]
