@@ -21,6 +21,8 @@ namespace BravoMex.PV.Desktop.WinForms
         #region member attributes
 
         private ModuleAreaModel _areaModel;
+        // Set while LoadData shows the stored module count, whose handler would rebuild the width.
+        private bool _loading;
 
         private System.ComponentModel.IContainer components;
         private AlsavexGroupBox grbBifacial;
@@ -350,7 +352,7 @@ namespace BravoMex.PV.Desktop.WinForms
         public void LoadData(ModuleAreaModel areaModel, bool isEditable)
         {
             // Assign the model first: setting the editors' Value below fires the ValueChanged
-            // handlers, and they write straight into _areaModel.
+            // handlers, and they write straight into _areaModel (the module count's stands aside).
             _areaModel = areaModel;
             BifacialityModel bifacialityModel = areaModel.Data.BifacialityModel;
 
@@ -428,7 +430,9 @@ namespace BravoMex.PV.Desktop.WinForms
             if (bifacialityModel.AnzahlModule > nudBifacialViewFactorModuleNumberVertical.Maximum)
                 this.nudBifacialViewFactorModuleNumberVertical.Maximum = bifacialityModel.AnzahlModule;
 
+            _loading = true;
             this.nudBifacialViewFactorModuleNumberVertical.Value = bifacialityModel.AnzahlModule;
+            _loading = false;
             // The model keeps shading as a fraction while the editor shows percent, so 0.05 shows
             // as 5; the handler for this editor divides by 100 again.
             this.nudBifacialViewFactorShadingByMountingSystem.Value = (decimal)bifacialityModel.Data.ShadingByMountingStructure.Value * 100;
@@ -465,6 +469,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void nudBifacialViewFactorModuleNumberVertical_ValueChanged(object sender, EventArgs e)
         {
+            if (_loading)
+                return;
             BifacialityModel container = _areaModel.Data.BifacialityModel;
             // The structure width is derived from the vertical module count and the module's size
             // in meters, then the label is refreshed so it matches the new width.

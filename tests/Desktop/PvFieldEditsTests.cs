@@ -81,6 +81,34 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The 3D page's read-only mounting panel (ucBifacial) keeps a table width the 3D view
+        /// handed on: 3.5 m holds two 1.722 m modules with a gap, the count the 3D reader rounds
+        /// from it (showing the count rebuilt the width from it, 2 x 1.722 = 3.44 m).
+        /// </summary>
+        [Fact]
+        public void BifacialMountingPanelKeepsTheTableWidthOfThe3DView()
+        {
+            try
+            {
+                var area = Project.ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList[0];
+                var bifaciality = area.Data.BifacialityModel;
+                bifaciality.SetBifacialityModelTypeFromInclination(20, true);
+                bifaciality.Data.WidthOfMountingStructure.Value = 3.5;
+                bifaciality.AnzahlModule = 2;
+                using (var page = new ucBifacial())
+                {
+                    page.LoadData(area, false);
+
+                    Assert.Equal(3.5, bifaciality.Data.WidthOfMountingStructure.Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// Typing the output of five modules more than the area holds gives the area those modules.
         /// </summary>
         [Fact]
