@@ -41,7 +41,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private BalkenZweiZahlen barRelMinMppFactor;
         private BalkenZweiZahlen barRelMaxMppFactor;
         private BalkenZweiZahlen barRelMaxIWRFactor;
-        private UltraTabControl ultraTabControl;
+        // The module areas' tabs (FeldId selects one; the warnings walk them) are the ones InitLossesView makes.
+        private UltraTabControl ultraTabControl => tabControlModuleAreas;
         private AlsavexNumericEditor nupIVCurvesMPPTrackerNr;
         private AlsavexNumericEditor numericSpectralMismatch;
         private AlsavexNumericEditor numericGridVoltage;
@@ -124,7 +125,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private PictureBox pictureBoxLogo;
         private PictureBox pictureBoxLayoutInfo;
         private Panel panel_Leeranzeige;
-        private Panel panel_Allgemeine_Sprache;
+        // The general module losses editor, whose warning the title update shows or hides, is in panelModuleLosses.
+        private Panel panel_Allgemeine_Sprache => panelModuleLosses;
         private Panel panelUnbalancedLoad;
         private Panel panelDatabaseConnection;
         private AlsavexNumericEditor numericUnbalancedLoad;
@@ -1005,8 +1007,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.comboBoxPhases.Name = "comboBoxPhases";
             this.comboBoxDiffuseAndDirect = new ComboBox();
             this.comboBoxDiffuseAndDirect.Name = "comboBoxDiffuseAndDirect";
-            this.ultraTabControl = new UltraTabControl();
-            this.ultraTabControl.Name = "ultraTabControl";
             this.nupIVCurvesMPPTrackerNr = new AlsavexNumericEditor();
             this.nupIVCurvesMPPTrackerNr.Name = "nupIVCurvesMPPTrackerNr";
             this.numericSpectralMismatch = new AlsavexNumericEditor();
@@ -1153,8 +1153,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.pictureBoxLayoutInfo.Name = "pictureBoxLayoutInfo";
             this.panel_Leeranzeige = new Panel();
             this.panel_Leeranzeige.Name = "panel_Leeranzeige";
-            this.panel_Allgemeine_Sprache = new Panel();
-            this.panel_Allgemeine_Sprache.Name = "panel_Allgemeine_Sprache";
             this.panelUnbalancedLoad = new Panel();
             this.panelUnbalancedLoad.Name = "panelUnbalancedLoad";
             this.panelDatabaseConnection = new Panel();
@@ -1793,7 +1791,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.tvwNotMatching);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxPhases);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxDiffuseAndDirect);
-            flow_ultraTabPageControl5.Controls.Add(this.ultraTabControl);
             flow_ultraTabPageControl2.Controls.Add(this.nupIVCurvesMPPTrackerNr);
             flow_ultraTabPageControl2.Controls.Add(this.numericGridVoltage);
             flow_ultraTabPageControl1.Controls.Add(this.numericDisplacementFactor);
@@ -1848,7 +1845,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl3.Controls.Add(this.pictureBoxLogo);
             flow_ultraTabPageControl3.Controls.Add(this.pictureBoxLayoutInfo);
             flow_ultraTabPageControl5.Controls.Add(this.panel_Leeranzeige);
-            flow_ultraTabPageControl5.Controls.Add(this.panel_Allgemeine_Sprache);
             flow_ultraTabPageControl2.Controls.Add(this.panelUnbalancedLoad);
             flow_ultraTabPageControl4.Controls.Add(this.panelDatabaseConnection);
             flow_ultraTabPageControl2.Controls.Add(this.numericUnbalancedLoad);

@@ -351,6 +351,36 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The options dialog's module losses: for a project without results the general losses
+        /// editor hides its "changes need a new simulation" warning, as the area editors do (it
+        /// was looked for in an empty panel); with losses per module area, the PV field page opens
+        /// the dialog on the area it names (it was looked for in a tab control with no tabs: threw).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogModuleLossesHideTheirWarningAndOpenOnTheNamedArea()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    typeof(FormParameter).GetMethod("UpdateFormTitle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as the constructor does for a project not simulated
+                    var losses = (ucSimulationsparameter)Field<Panel>(form, "panelModuleLosses").Controls[0];
+                    Assert.Equal(0f, losses.tableLayoutPanel5.RowStyles[losses.tableLayoutPanel5.GetRow(losses.labelWarnungNeusimulationVerluste)].Height);
+
+                    QuareTix.PV.Main.ProjectController.ProjectModel.PvGeneratorModel.Data.HasPvModuleLossesPerModuleArea = true;
+                    form.FeldId = 0; // as ucPvField and uc3DVisualization open the dialog
+                    var areaTabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "tabControlModuleAreas");
+                    Assert.Equal(0, areaTabs.SelectedTab.Index);
+                    Assert.True(areaTabs.Visible);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog's report content tree folds up and opens out with its two buttons.
         /// </summary>
         [Fact]
