@@ -386,7 +386,9 @@ namespace BravoMex.PV.Desktop.WinForms
             // the delete handler.
             var addNumber = m_verbrauch.Data.ConsumptionGroups.Count;
 
-            m_verbrauch.Data.ConsumptionGroups.Add(new ConsumptionGroupModel(addNumber + 1));
+            var newConsumptionGroup = new ConsumptionGroupModel(addNumber + 1);
+            Ini.Prio.CopyTo(newConsumptionGroup.Data.SocSwitchModel);
+            m_verbrauch.Data.ConsumptionGroups.Add(newConsumptionGroup);
 
             m_verbrauch.ResetSum();
 

@@ -142,7 +142,8 @@ namespace BravoMex.PV.Tests.Desktop
         /// workflow shows the consumption page again (LoadPage), the "enter" choice's entry box
         /// stays open for typing (it was greyed out on the second showing). Under Mono the page
         /// stops at its end, where the selected group's editor draws its chart while it is made
-        /// (the peak choice is shown before).
+        /// (the peak choice is shown before). "New" adds a group whose load shedding takes the
+        /// stored default, as a new project's first group does (it kept the constructor's).
         /// </summary>
         [Fact]
         public void ConsumptionPageShownAgainKeepsTheEnteredPeakEditable()
@@ -160,10 +161,16 @@ namespace BravoMex.PV.Tests.Desktop
 
                     Assert.True(Field<RadioButton>(page, "rdoLeistungEingeben").Checked);
                     Assert.True(Field<Control>(page, "ueiLeistungMax").Enabled);
+
+                    BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Prio.SOC1 = "77";
+                    Record.Exception(() => Field<ToolStripButton>(page, "tsbNew").PerformClick());
+                    Assert.Equal(2, model.ConsumptionModel.Data.ConsumptionGroups.Count);
+                    Assert.Equal(77, model.ConsumptionModel.Data.ConsumptionGroups[1].Data.SocSwitchModel.Data.SOC1.Value);
                 }
             }
             finally
             {
+                BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini, null);
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
