@@ -245,7 +245,8 @@ namespace BravoMex.PV.Tests.Project
         /// its own copy of the battery and battery inverter), and two battery system groups of
         /// which one is a copy of the other (the battery page's copy), list each product once in
         /// the database entries the project file is saved with (Save's CreateAndFillDbJsonFileInZip),
-        /// by id and version as its modules and inverters are.
+        /// by id and version as its modules and inverters are. The dialog's clusters take the stored
+        /// battery protection, as a new project's first cluster does (they kept the model's own).
         /// </summary>
         [Fact]
         public void CopiedClustersAndBatterySystemsSaveTheirProductsOnce()
@@ -255,11 +256,13 @@ namespace BravoMex.PV.Tests.Project
                 var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
                 var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
                 var configuration = new List<Cluster> { new Cluster(1, cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid, 1, 1, cluster.BatteryOffGridModel.Data.Battery, 1.0, 2) };
+                ProgramManagement.Ini.Batterieschonbetrieb.SocStufe1 = "35";
                 new ClustersPresenter(model.ClusterConfigurationModel).LeaveDialog(model.ClusterConfigurationModel, configuration);
 
                 var offGrid = Save.GetDatabaseEntries(model);
 
                 Assert.Equal(2, model.ClusterConfigurationModel.Data.Clusters.Count);
+                Assert.All(model.ClusterConfigurationModel.Data.Clusters, clusterModel => Assert.Equal(35, clusterModel.Data.BatteryInverterOffGridModel.Data.SocStufe1.Value));
                 Assert.Single(offGrid.Batteries);
                 Assert.Single(offGrid.BatteryInvertersOffgrid);
 
@@ -275,6 +278,7 @@ namespace BravoMex.PV.Tests.Project
             }
             finally
             {
+                ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null);
                 ProjectController.PMC = null;
             }
         }
