@@ -21,6 +21,35 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A climate file in another country, accepted on the system page (ucSystem's
+        /// ChangeMeteoFile: the regional settings' Load with the project reset), resets the cables
+        /// to what a new project gets, the stored default security devices with them (the new cable
+        /// model had none). The reset stops after the cables, at the default tariffs (hidden strings).
+        /// </summary>
+        [Fact]
+        public void CountryChangeResetsCablesToTheStoredDefaultSecurityDevices()
+        {
+            try
+            {
+                ProjectFileTests.NewProject();
+                var defaults = ProgramManagement.Ini.DefaultSecurityDevices;
+                defaults.SecurityDevices_BeforeConsumer = new System.Collections.Generic.List<SecurityDevice> { new SecurityDevice(BravoMex.Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni) };
+                defaults.SecurityDevices_BeforeInverter = new System.Collections.Generic.List<SecurityDevice> { new SecurityDevice(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse_Inverter) };
+
+                Record.Exception(() => new QuareTix.PV.Main.Project.RegionalSettings().Load("ESP", false));
+
+                var cables = QuareTix.PV.Main.ProjectController.ProjectModel.AllCablesModel;
+                Assert.True(cables.HasFeedMeterIn);
+                Assert.Equal(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse_Inverter, Assert.Single(cables.Data.ListOfCablesPerInverter[0].SecurityDevices_BeforeInverter).DeviceType);
+            }
+            finally
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The settings are written by the settings' Save (the user's settings file, here in the test
         /// temp folder, and the parts list settings in their own file) and read back.
         /// </summary>

@@ -33,8 +33,9 @@ namespace QuareTix.PV.Main.Project
             projectModel.AllInverterModel.Verschaltungsgrenzen = new VerschaltungsGrenzen();
             projectModel.AcGridModel = new AcGridModel();
 
-            // Reinitialization of AllCablesModel
+            // Reinitialization of AllCablesModel, with the stored default security devices a new project gets
             projectModel.AllCablesModel = new AllCablesModel(projectModel.AllInverterModel, projectModel.SystemTypeInfo);
+            BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.DefaultSecurityDevices.CopyTo(projectModel.AllCablesModel);
 
             // Caching of Einspeisekonzept value
             var einspeisekonzept = projectModel.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept;
