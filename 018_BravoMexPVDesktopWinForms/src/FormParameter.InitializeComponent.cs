@@ -239,7 +239,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private UltraFormattedLinkLabel formattedTextWaehrungHinweis;
         private ComboBox comboBoxUnitSystem;
         private ComboBox comboBoxStringsPerSide;
-        private ComboBox comboBoxSpracheImDokument;
+        // The report's "language in document" list (caption and tooltip) is the one InitReport fills.
+        private ComboBox comboBoxSpracheImDokument => cmbLanguageSelection;
         private ComboBox comboBoxProjectType;
         private ComboBox comboBoxExportTemperatureUnit;
         private ComboBox comboBoxExportEnergyUnit;
@@ -1380,8 +1381,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.comboBoxUnitSystem.DisplayMember = "Name";
             this.comboBoxStringsPerSide = new ComboBox();
             this.comboBoxStringsPerSide.Name = "comboBoxStringsPerSide";
-            this.comboBoxSpracheImDokument = new ComboBox();
-            this.comboBoxSpracheImDokument.Name = "comboBoxSpracheImDokument";
             this.comboBoxProjectType = new ComboBox();
             this.comboBoxProjectType.Name = "comboBoxProjectType";
             this.comboBoxProjectType.DisplayMember = "Name";
@@ -1780,7 +1779,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.label77);
             flow_ultraTabPageControl5.Controls.Add(this.tvwSettings);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxDiffuseModel);
-            flow_ultraTabPageControl5.Controls.Add(this.cmbLanguageSelection);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxTranspositionModel);
             flow_ultraTabPageControl1.Controls.Add(this.numericDegradation);
             flow_ultraTabPageControl2.Controls.Add(this.labelDimensionierungsfaktor);
@@ -1939,7 +1937,7 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.formattedTextWaehrungHinweis);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxUnitSystem);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxStringsPerSide);
-            flow_ultraTabPageControl3.Controls.Add(this.comboBoxSpracheImDokument);
+            flow_ultraTabPageControl3.Controls.Add(this.cmbLanguageSelection);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxProjectType);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxExportTemperatureUnit);
             flow_ultraTabPageControl5.Controls.Add(this.comboBoxExportEnergyUnit);

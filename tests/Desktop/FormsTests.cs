@@ -294,10 +294,12 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The options dialog's unit system and project type lists show each entry's name, as the
-        /// system page's project type list does (each entry read as its class name).
+        /// system page's project type list does (each entry read as its class name). The report
+        /// language list that the dialog fills and OK reads stands beside its "language in
+        /// document" caption with its tooltip (they were on a second, empty list).
         /// </summary>
         [Fact]
-        public void OptionsDialogListsUnitSystemsAndProjectTypesByName()
+        public void OptionsDialogListsShowTheirNamesAndCaptions()
         {
             try
             {
@@ -310,6 +312,13 @@ namespace BravoMex.PV.Tests.Desktop
                     Assert.All(units.Items.Cast<QuareTix.PV.Main.Units.UnitSystem>(), system => Assert.Equal(system.Name, units.GetItemText(system)));
                     Assert.NotEmpty(types.Items);
                     Assert.All(types.Items.Cast<SystemType>(), type => Assert.Equal(type.Name, types.GetItemText(type)));
+
+                    var tooltip = Field<ToolTip>(form, "tooltip");
+                    var caption = Field<Label>(form, "labelSpracheImDokument");
+                    var languages = Field<ComboBox>(form, "cmbLanguageSelection");
+                    Assert.NotEmpty(tooltip.GetToolTip(caption));
+                    Assert.Equal(tooltip.GetToolTip(caption), tooltip.GetToolTip(languages));
+                    Assert.Same(caption.Parent, languages.Parent);
                 }
             }
             finally
