@@ -223,8 +223,8 @@ namespace BravoMex.PV.Calculation.Economy
                             else
                                 CalculateMonthlyEarningsForTariffWithoutConsumption(loopTarif, Month, tmpMonth, PauschaleAlreadyDone);
 
-                            //Pauschale wurde schon gesetzt für den ersten Vergütungstarif.
-                            if (ProductionTariffList.ProductionTariffModels[loopTarif].Data.FeedInTariff.RangeValues.Count > 0)
+                            //Pauschale wurde schon gesetzt für den ersten Vergütungstarif, der in diesem Monat gilt.
+                            if (ProductionTariffList.ProductionTariffModels[loopTarif].Data.FeedInTariff.RangeValues.Count > 0 && ProductionTariffList.ProductionTariffModels[loopTarif].PayoutValidity[Month] == 1)
                             {
                                 PauschaleAlreadyDone = true;
                             }

@@ -151,6 +151,53 @@ namespace BravoMex.PV.Tests.Economy
         }
 
         /// <summary>
+        /// The feed-in share a tariff does not pay goes to direct sale by the tariff that pays that
+        /// month: after the first tariff (all feed-in at 0.08) has ended, the second (70 % at 0.12)
+        /// leaves 30 % for direct sale at 0.05 (the ended first tariff decided it: nothing sold).
+        /// </summary>
+        [Fact]
+        public void SecondTariffsCapLeavesTheRestToDirectSaleAfterTheFirstHasEnded()
+        {
+            ProductionTariffModel FeedIn(double rate, double range, DateTime from, int years)
+            {
+                var tariff = new ProductionTariffModel();
+                tariff.Data.FeedInTariff = new TariffVm { TariffConcept = ProductionTariffConcept.FeedIn };
+                tariff.Data.FeedInTariff.RangeValues.Add(new ProductionTariffRangeValues { Key = 0, Value = rate, Range = range });
+                tariff.Data.ConsumptionTariff = new TariffVm { TariffConcept = ProductionTariffConcept.Consumption };
+                tariff.Data.GenerationTariff = new TariffVm { TariffConcept = ProductionTariffConcept.Generation };
+                tariff.Data.InUseFrom = from;
+                tariff.Data.PayoutDuration = years;
+                return tariff;
+            }
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 3, 1);
+                var economy = model.EconomyModel.Data;
+                economy.Betrachtungszeitraum = 5;
+                economy.SolarElectricityMarketPrice = 0.05;
+                // Sorted by start, as the economy page leaves them.
+                economy.ProductionTariffList.ProductionTariffModels.Add(FeedIn(0.08, 100, new DateTime(2024, 3, 1), 1));
+                economy.ProductionTariffList.ProductionTariffModels.Add(FeedIn(0.12, 70, new DateTime(2024, 9, 1), 2));
+                economy.DemandTariffModel.Data.HTNT = new HtNt(0.3);
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { new EnergiekontoModel(model) };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+                results.ResultsConsumption.GridFeedIn.MonthlyValuesSI = Enumerable.Range(0, 12).Select(i => (100 + i) * 3.6e6).ToArray();
+
+                new TariffCalculator(model).Calculate();
+
+                // March 2025: 102 kWh, 70 % at 0.12 and 30 % at 0.05.
+                Assert.Equal(0.7 * 102 * 0.12 + 0.3 * 102 * 0.05, economy.MonatlicheVerguetung[12], 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// Net metering capped at a share of the generated energy: the month's balance after the
         /// cap already has the lost feed-in taken off, and the running balance adds it once (500 kWh
         /// of PV a month, no consumption, 80 %: 400, 800, 1200 kWh).
