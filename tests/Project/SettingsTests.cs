@@ -50,6 +50,40 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A project loaded from an older file in total-loss mode, or whose inverters did not load
+        /// as saved, hands the stored default security devices on to its cable model (the project
+        /// file loader), as a new project and a newer file do: an inverter added afterwards with the
+        /// wiring table's 'new' button gets them on its cable when the cables page syncs (it got none).
+        /// </summary>
+        [Fact]
+        public void InverterAddedToALoadedProjectGetsTheStoredDefaultSecurityDevices()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                ProgramManagement.Ini.DefaultSecurityDevices.SecurityDevices_BeforeInverter = new System.Collections.Generic.List<SecurityDevice> { new SecurityDevice(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse_Inverter) };
+                var load = typeof(QuareTix.PV.Main.Serialization.Load).Assembly.GetType("BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml.LoadAllCablesModel").GetMethod("Load", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+                var olderFile = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVData { Kabel = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataKabel { KabelObjekt = new BravoMex.PV.Main.ProjectManagment.LoadAndSave.PVDataKabelKabelObjekt[0] } };
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+
+                foreach (var (inverterLoaded, totalLoss) in new[] { (true, true), (false, false) })
+                {
+                    var cables = (AllCablesModel)load.Invoke(null, new object[] { new AllCablesModel(model.AllInverterModel, model.SystemTypeInfo), olderFile, model.AllInverterModel, model.SystemTypeInfo, inverterLoaded, totalLoss });
+                    var wiring = model.AllInverterModel.Data.Verschaltungen[0];
+                    AllInverterController.NewWr(model.AllInverterModel.Data.Verschaltungen, wiring, areas.ModulfeldIdListe, wiring[0].Data.Inverter.Data.DbInverter);
+                    new QuareTix.PV.Main.Cable.CableController(cables, model.AllInverterModel, model.AcGridModel, areas);
+
+                    Assert.Equal(BravoMex.Infrastructure.Common.Enums.PlanElementType.Fuse_Inverter, Assert.Single(cables.GetInverterCable(wiring[wiring.Count - 1].Data.InverterConfigurationGuid).SecurityDevices_BeforeInverter).DeviceType);
+                }
+            }
+            finally
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The settings are written by the settings' Save (the user's settings file, here in the test
         /// temp folder, and the parts list settings in their own file) and read back.
         /// </summary>

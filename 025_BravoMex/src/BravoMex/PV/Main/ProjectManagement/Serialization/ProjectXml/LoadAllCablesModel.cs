@@ -34,6 +34,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
                 // if the Inverter loading fails, an empty Inverter list is inserted, 
                 // which must here be synchronized with CablesModel
                 allCablesModel.SynchronizeWithAllInverterModel(allInverterModel, false);
+                LoadDefaultSecurityDevices(allCablesModel);
             }
 
             return allCablesModel;
@@ -97,9 +98,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
             allCablesModel.SynchronizeWithAllInverterModel(allInverterModel, false);
             if (pvDataKabelModel.HasZaehler != null && pvDataKabelModel.HasZaehler.ToBool()) // Fallback = ACHTUNG: wird nicht überschrieben, wenn gespeichert wird
                 allCablesModel.SecurityDevices_BeforeConsumer = new List<SecurityDevice> { new(Infrastructure.Common.Enums.PlanElementType.ElectricMeter_Uni) };
+            LoadDefaultSecurityDevices(allCablesModel);
             
-            // In total loss mode the individual cable values are not loaded and the default
-            // devices are not set.
+            // In total loss mode the individual cable values are not loaded.
             if (isGesamtVerlust) return;
             
             // Only as many entries as both sides have are paired by index; the rest keep their
@@ -108,8 +109,6 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml;
             {
                 LoadOldCableDataFromKabel(pvDataKabelModel.KabelObjekt[index], allCablesModel.Data.ListOfCablesPerInverter[index]);
             }
-
-            LoadDefaultSecurityDevices(allCablesModel);
         }
 
         /// <summary>
