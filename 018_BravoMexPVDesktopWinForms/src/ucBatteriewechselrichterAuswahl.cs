@@ -21,7 +21,9 @@ namespace BravoMex.PV.Desktop.WinForms
         public ucBatteriewechselrichterAuswahl(IBatteryInvConfigurationController controler)
         {
             _controler = controler;
-            _ucClusterList = new ucClusterList { Dock = DockStyle.Fill };
+            // Its groupings carry no battery yet, so the list shows no battery captions (the
+            // battery page turns them on).
+            _ucClusterList = new ucClusterList { Dock = DockStyle.Fill, BatteryVisible = false };
             labelTitle = new Label { Name = "labelTitle", AutoSize = true, Dock = DockStyle.Top, Text = "1. " + Resources.RS_BatteriewechselrichterAuswaehlen };
             buttonSearch = new Button { Name = "buttonSearch", AutoSize = true, Dock = DockStyle.Top, Text = Resources.RS_SucheStarten };
             buttonSearch.Click += buttonSearch_Click;

@@ -290,6 +290,33 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The battery inverter choice's groupings carry no battery (the list rows hide their
+        /// battery cells then): the list's header shows no battery configuration and battery type
+        /// captions over them; only the battery page turns them on (they stood over empty columns).
+        /// </summary>
+        [Fact]
+        public void BatteryInverterChoiceShowsNoBatteryCaptions()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                using (var dialog = new FormClusterkonfig(new ClustersPresenter(model.ClusterConfigurationModel), model.ClusterConfigurationModel))
+                {
+                    dialog.Show();
+                    var list = Field<ucClusterList>(Field<ucBatteriewechselrichterAuswahl>(dialog, "m_ucWiWiBatterie"), "_ucClusterList");
+
+                    Assert.True(list.Visible);
+                    Assert.False(Field<Label>(list, "_lblBattery").Visible);
+                    Assert.False(Field<Label>(list, "_lblBatteryMode").Visible);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The inverter page's optimizer mode counts the chosen inverters of the optimizer maker
         /// (DefaultGuids.CompanyZalbeRa, the only company its product list offers), the standard
         /// mode the others.
