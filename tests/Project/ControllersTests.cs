@@ -204,5 +204,31 @@ namespace BravoMex.PV.Tests.Project
                 Assert.Equal(series.Start.AddMinutes(35039 * 15).ToString("g"), last.Key);
             }
         }
+
+        /// <summary>
+        /// The load-shedding page (018 ucLastabwurf) shows the total consumption as a carpet plot
+        /// and as a time series starting on 1 January 2014, the year without a 29 February the
+        /// program's charts use: the carpet plot's readout names the same date for a value as the
+        /// time series does (it took today's year, so in a leap year every day from March on was
+        /// named a day early).
+        /// </summary>
+        [Fact]
+        public void CarpetPlotReadoutNamesTheDateTheTimeSeriesGivesTheSameValue()
+        {
+            var values = Enumerable.Range(0, 8760).Select(i => (double)i).ToList();
+            var timeSeries = BravoMex.PV.Desktop.WinForms.ucGrafikAusgabe.CreateDataSeries(values, new DateTime(2014, 1, 1), 3600, 1, true);
+            var series = new QuareTix.PV.Main.GUI.DataSeries("Total", "W", values);
+            using (var plot = new QuareTix.PV.Main.GUI.CarpetPlot())
+            {
+                plot.Draw(series, 1600, 800, false);
+                var area = (System.Drawing.Rectangle)typeof(QuareTix.PV.Main.GUI.CarpetPlot).GetField("_plotArea", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(plot);
+
+                // day 59 (1 March), 12:00: value 59 * 24 + 12
+                var readout = plot.GetDateAndValueFromXY(area.X + (int)(59.5 * area.Width / 365), area.Y + (int)(12.5 * area.Height / 24));
+
+                var date = (DateTime)timeSeries.Values.Single(v => v.Value == 59 * 24 + 12).Key;
+                Assert.Equal(date.ToString("g"), readout.Key);
+            }
+        }
     }
 }

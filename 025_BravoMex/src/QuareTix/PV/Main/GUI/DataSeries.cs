@@ -32,9 +32,9 @@ namespace QuareTix.PV.Main.GUI
         }
 
         /// <summary>
-        /// Values of a year (for example a load profile), starting on the 1st of January: 8760 are
-        /// hourly, 35040 quarter-hourly, others per minute, as the consumption page's time series
-        /// takes them.
+        /// Values of a year (for example a load profile), starting on the 1st of January 2014, the
+        /// year without a 29 February the program's charts and results use: 8760 are hourly, 35040
+        /// quarter-hourly, others per minute, as the consumption page's time series takes them.
         /// </summary>
         public DataSeries(string seriesName, string unit, List<double> values)
         {
@@ -42,7 +42,7 @@ namespace QuareTix.PV.Main.GUI
             Unit = unit;
             UnitDisplay = unit;
             Values = values;
-            Start = new DateTime(DateTime.Today.Year, 1, 1);
+            Start = new DateTime(2014, 1, 1);
             StepInSeconds = values.Count == 8760 ? 3600 : values.Count == 35040 ? 900 : 60;
         }
 
