@@ -19,8 +19,8 @@ namespace BravoMex.PV.Tests.Project
         /// The parts list of a 3D project takes the mounting system's parts from the 3D view's
         /// part files; a part listed twice is summed into one row, and the rows are numbered
         /// straight on after the module and inverter rows. A part the user hides (the grid's
-        /// "visible" cell) stays hidden when the list is made again, as the other rows do. A pinned
-        /// part that the part files leave out stays as the user's own row; once they list it again,
+        /// "visible" cell) stays hidden, and a part the user pins stays pinned, when the list is made
+        /// again, as the other rows do. A pinned part that the part files leave out stays as the user's own row; once they list it again,
         /// making the list twice gives the same quantities (it was added to the kept row each time).
         /// </summary>
         [Fact]
@@ -52,6 +52,9 @@ namespace BravoMex.PV.Tests.Project
 
                 model.StuecklistenModel.Liste.Single(x => x.ID == "R1").IsFixiert = true; // the pin cell
                 controller.ExtractArticles();
+                controller.GenerateStueckliste(); // the plan page shown again
+                controller.ExtractArticles();
+                Assert.True(model.StuecklistenModel.Liste.Single(x => x.ID == "R1").IsFixiert);
                 string parts = File.ReadAllText(partsFile);
                 File.Delete(partsFile); // the mounting system taken out in the 3D view
                 controller.GenerateStueckliste();

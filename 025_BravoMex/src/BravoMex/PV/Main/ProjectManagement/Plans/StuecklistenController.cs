@@ -365,8 +365,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                             // Parts with an ArtNr that is already a generated row of this list add
                             // their Menge to that row (a kept own row is not added to again on every
                             // run). New parts are appended at the end with the ArtNr as both
-                            // ID and article number. They take their visibility from the stored
-                            // values, as the other generated rows do, but not their article number.
+                            // ID and article number. They take their visibility and pin from the
+                            // stored values, as the other generated rows do, but not their article number.
                             foreach (var point in dyndata.Punkte)
                             {
                                 string id = (string)point.ArtNr;
@@ -387,6 +387,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                                         Hersteller = "K2 Systems",
                                         IsEigenerDatensatz = false, 
                                         IsVisible = GetSichtbarkeit(id), 
+                                        IsFixiert = FixierteListe.Exists(anEntry => anEntry.ID == id),
                                         Einheit = Resources.RS_Stueck, 
                                         Positionsbezeichnung = Resources.RS_Komponenten});
                                 }
