@@ -233,5 +233,37 @@ namespace BravoMex.PV.Tests.Project
                 Assert.Equal(date.ToString("g"), readout.Key);
             }
         }
+
+        /// <summary>
+        /// Taking a newer database version of a product into the project (the update dialog's
+        /// CheckForNewerDbEntriesService.SetNewDbEntry) replaces a battery system product in the
+        /// battery systems that hold it, as it replaces modules, inverters, cars and off-grid
+        /// batteries: with two systems, updating the second one's product leaves the first its own.
+        /// </summary>
+        [Fact]
+        public void NewerBatterySystemVersionReplacesOnlyTheSystemsHoldingIt()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithBatteries);
+                var systems = model.BatterySystemModel.ListOfBatterySystems;
+                var first = systems[0].BatterySystem;
+                var oldEntry = new ProductsBatterySystemOngrid { Id = Guid.NewGuid(), Version = 1 };
+                var newEntry = new ProductsBatterySystemOngrid { Id = oldEntry.Id, Version = 2 };
+                systems.Add(new BatterySystemModelData { Name = "Second", BatterySystem = oldEntry });
+                var entries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+                entries.BatterySystems.Add(oldEntry);
+
+                new BravoMex.PV.Main.ProjectManagement.Services.CheckForNewerDbEntriesService(ProgramManagement.Ini.Db.Users).SetNewDbEntry(oldEntry, newEntry, entries);
+
+                Assert.Same(first, systems[0].BatterySystem);
+                Assert.Same(newEntry, systems[1].BatterySystem);
+                Assert.Same(newEntry, Assert.Single(entries.BatterySystems));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -210,7 +210,7 @@ public class CheckForNewerDbEntriesService
             newDbEntry is ProductsBatterySystemOngrid newBatterySystemOngrid)
         {
             DeprecatedBatteryProductUpdate(
-                projectModel.BatterySystemModel.ListOfBatterySystems.FirstOrDefault(),
+                projectModel.BatterySystemModel.ListOfBatterySystems,
                 oldBatterySystemOngrid,
                 newBatterySystemOngrid,
                 isOldEntryFromManufacturer,
@@ -616,13 +616,17 @@ public class CheckForNewerDbEntriesService
         databaseEntries.BatteryInvertersOffgrid.Add(newProductionBatteryInverter);
     }
 
-    private void DeprecatedBatteryProductUpdate(BatterySystemModelData batterySystemModelData,
+    private void DeprecatedBatteryProductUpdate(List<BatterySystemModelData> batterySystems,
         ProductsBatterySystemOngrid oldDeprecatedBattery,
         ProductsBatterySystemOngrid newDeprecatedBattery,
         bool isOldEntryFromManufacturer, DatabaseEntries databaseEntries)
     {
-        // Only the first battery system of the project is replaced.
-        batterySystemModelData.BatterySystem = newDeprecatedBattery;
+        // Change all battery systems holding the old entry (by Id alone for a manufacturer entry)
+        foreach (var batterySystemModelData in batterySystems.Where(x => x.BatterySystem.Id == oldDeprecatedBattery.Id &&
+                     (isOldEntryFromManufacturer || x.BatterySystem.Version == oldDeprecatedBattery.Version)))
+        {
+            batterySystemModelData.BatterySystem = newDeprecatedBattery;
+        }
 
         databaseEntries.BatterySystems.Remove(oldDeprecatedBattery);
         databaseEntries.BatterySystems.Add(newDeprecatedBattery);
