@@ -155,9 +155,10 @@ namespace BravoMex.PV.Desktop.WinForms
                 labelUminProStrang.Font = GuiConfig.Instance.SmallFont;
                 labelUmaxProStrang.Font = GuiConfig.Instance.SmallFont;
 
-                // Per-string voltages or sub-string currents that differ are shown in red. The
-                // texts themselves are filled in by the comparison methods.
-                if (val.IsSpannungProStrangGleich(false).ok == false)
+                // Per-string voltages that differ beyond the tolerance (10 %) or sub-string currents
+                // that differ are shown in red. The texts themselves are filled in by the
+                // comparison methods.
+                if (val.IsSpannungProStrangGleich(true).ok == false)
                 {
                     labelUminProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                     labelUmaxProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;

@@ -153,6 +153,51 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The wiring check's tracker page (PruefungMPP) writes the per-string voltages in red when
+        /// the strings lie outside the tolerance (10 %), as the check's messages and the page's
+        /// other copy do: two strings of 20 and 19 modules on one tracker (5 % apart) keep the
+        /// normal colour (they were red from 4 %, the design rule).
+        /// </summary>
+        [Fact]
+        public void WiringCheckShowsStringsWithinToleranceInTheNormalColour()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            ProductsPVInverter product = null;
+            Guid maker = Guid.Empty;
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                cache = GiveTestPoints(model);
+                var wr = model.AllInverterModel.UsedInverters[0];
+                product = wr.Data.Inverter.Data.DbInverter;
+                maker = product.CompanyId;
+                if (maker == BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa) product.CompanyId = Guid.NewGuid();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.Id;
+                var tracker = wr.Data.ListOfMppTrackers[0];
+                tracker.Data.IsPolyString = true;
+                tracker.Data.Strings.Clear();
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 20, area, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0));
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 19, area, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 1));
+
+                using (var form = new FormVSUeberpruefung(model.AllInverterModel.Data.Verschaltungen, Guid.Empty, model.PvGeneratorModel.Data.ModuleAreaList))
+                {
+                    form.Show();
+                    Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "uWrTree").Nodes[0].Nodes[0].Nodes[0].Selected = true;
+                    Application.DoEvents();
+                    var page = Field<Panel>(form, "mppTrackerPanel").Controls.OfType<PruefungMPP>().Single();
+
+                    Assert.NotEqual(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.RedFont, Field<Label>(page, "labelUminProStrang").ForeColor);
+                }
+            }
+            finally
+            {
+                cache?.Clear();
+                if (product != null) product.CompanyId = maker;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The proposed wirings page holds fewer wirings than a page may show (three): the arrow key
         /// stops at the last of them, and OK takes it.
         /// </summary>
