@@ -333,5 +333,34 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.True(list.IsNotOnline);
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
         }
+
+        /// <summary>
+        /// The efficiency curve shared by the inverter, power optimizer, battery inverter and
+        /// battery system editors: each point's rule reads the next higher point, so a change of
+        /// that point re-validates it (as every kind's other dependent rules are), and a stale
+        /// error no longer keeps a valid curve from being saved.
+        /// </summary>
+        [Fact]
+        public void EtaCurveEditor_PointChange_ReValidatesTheLowerPointsRule()
+        {
+            string[] points = { "E5", "E10", "E20", "E30", "E50", "E75", "E100" };
+            double[] loads = { 5, 10, 20, 30, 50, 75, 100 };
+            for (int i = 0; i < points.Length - 1; i++)
+            {
+                var inverter = new BravoMex.PV.Models.ViewModels.ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>();
+                inverter.InitDefaultValues(); // 80.1, 87.1, 90.8, 92.4, 93.0, 92.6, 91.9 %
+                inverter.Validator = new BravoMex.PV.Models.DBModel.ValidatorHelper().CreateValidator(BravoMex.PV.Models.Enums.DbEntryType.BatteryInverterStandAlone);
+                var lower = typeof(BravoMex.PV.Models.ViewModels.ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>).GetProperty(points[i]);
+                var higher = typeof(BravoMex.PV.Models.ViewModels.ProductBatteryInverterViewModel<ProductsBatteryInverterOffgrid>).GetProperty(points[i + 1]);
+                double ratio = loads[i + 1] / loads[i];
+                double higherValue = (double)higher.GetValue(inverter);
+
+                lower.SetValue(inverter, higherValue / ratio - 1); // input power would fall
+                Assert.True(inverter.HasErrors, points[i]);
+
+                higher.SetValue(inverter, higherValue - 2 * ratio); // rises again
+                Assert.False(inverter.HasErrors, points[i + 1]);
+            }
+        }
     }
 }

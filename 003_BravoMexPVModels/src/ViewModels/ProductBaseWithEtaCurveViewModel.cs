@@ -24,32 +24,32 @@ namespace BravoMex.PV.Models.ViewModels
     // Wirkungsgrad (Effizienz) bei 10 %
     private double _e10;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E10 { get => this._e10; set => this.SetValue(ref _e10, value); }
+    public double E10 { get => this._e10; set { this.SetValue(ref _e10, value); this.Validate(nameof(E5), E5); } }
 
     // Wirkungsgrad (Effizienz) bei 20 %
     private double _e20;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E20 { get => this._e20; set => this.SetValue(ref _e20, value); }
+    public double E20 { get => this._e20; set { this.SetValue(ref _e20, value); this.Validate(nameof(E10), E10); } }
 
     // Wirkungsgrad (Effizienz) bei 30 %
     private double _e30;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E30 { get => this._e30; set => this.SetValue(ref _e30, value); }
+    public double E30 { get => this._e30; set { this.SetValue(ref _e30, value); this.Validate(nameof(E20), E20); } }
 
     // Wirkungsgrad (Effizienz) bei 50 %
     private double _e50;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E50 { get => this._e50; set => this.SetValue(ref _e50, value); }
+    public double E50 { get => this._e50; set { this.SetValue(ref _e50, value); this.Validate(nameof(E30), E30); } }
 
     // Wirkungsgrad (Effizienz) bei 75 %
     private double _e75;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E75 { get => this._e75; set => this.SetValue(ref _e75, value); }
+    public double E75 { get => this._e75; set { this.SetValue(ref _e75, value); this.Validate(nameof(E50), E50); } }
 
     // Wirkungsgrad (Effizienz) bei 100 %
     private double _e100;
     [Display(Name = "RS_Wirkungsgrad", ResourceType = typeof(Resources))]
-    public double E100 { get => this._e100; set => this.SetValue(ref _e100, value); }
+    public double E100 { get => this._e100; set { this.SetValue(ref _e100, value); this.Validate(nameof(E75), E75); } }
 
 
 
