@@ -155,15 +155,14 @@ namespace BravoMex.PV.Desktop.WinForms
                 labelUminProStrang.Font = GuiConfig.Instance.SmallFont;
                 labelUmaxProStrang.Font = GuiConfig.Instance.SmallFont;
 
-                // Per-string voltages that differ beyond the tolerance (10 %) or sub-string currents
-                // that differ are shown in red. The texts themselves are filled in by the
-                // comparison methods.
+                // Per-string voltages or sub-string currents that differ beyond the tolerance (10 %)
+                // are shown in red. The texts themselves are filled in by the comparison methods.
                 if (val.IsSpannungProStrangGleich(true).ok == false)
                 {
                     labelUminProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                     labelUmaxProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                 }
-                if (val.IsStromImSubstrangGleich(false).ok == false)
+                if (val.IsStromImSubstrangGleich(true).ok == false)
                 {
                     labelStromProStrang.ForeColor = ProgramManagement.Gui.Colors.RedFont;
                 }

@@ -198,6 +198,62 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The wiring check's tracker page (PruefungMPP) writes the sub-string currents in red when
+        /// they lie outside the tolerance (10 %), as the check's messages and the page's other copy
+        /// do: one string of 4 modules on each of two areas in series, the second module's MPP
+        /// current 5 % lower (the check gives no message, the tracker is yellow), keeps the normal
+        /// colour (it was red from 4 %, the design rule).
+        /// </summary>
+        [Fact]
+        public void WiringCheckShowsSubStringCurrentsWithinToleranceInTheNormalColour()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            ProductsPVInverter product = null;
+            Guid maker = Guid.Empty;
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                var first = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var second = new ModuleAreaModel(Guid.NewGuid(), "North roof");
+                model.PvGeneratorModel.Data.ModuleAreaList.Add(second);
+                second.Data.PvModuleModel.Data = first.Data.PvModuleModel.Data.Clone();
+                second.Data.PvModuleModel.Data.Id = Guid.NewGuid();
+                second.Data.PvModuleModel.Data.MPP_Current *= 0.95;
+                cache = GiveTestPoints(model);
+                foreach (var key in cache.Keys.Where(k => k.Contains(first.Data.PvModuleModel.Data.Id.ToString())).ToList())
+                    cache[key.Replace(first.Data.PvModuleModel.Data.Id.ToString(), second.Data.PvModuleModel.Data.Id.ToString())] = cache[key];
+
+                var wr = model.AllInverterModel.UsedInverters[0];
+                product = wr.Data.Inverter.Data.DbInverter;
+                maker = product.CompanyId;
+                if (maker == BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa) product.CompanyId = Guid.NewGuid();
+                wr.AddConnectedModulAreaID(second.Data.Id);
+                var tracker = wr.Data.ListOfMppTrackers[0];
+                tracker.Data.IsPolyString = true;
+                tracker.Data.Strings.Data.StringsInSeries = true;
+                tracker.Data.Strings.Clear();
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 4, first.Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0));
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 4, second.Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0));
+
+                using (var form = new FormVSUeberpruefung(model.AllInverterModel.Data.Verschaltungen, Guid.Empty, model.PvGeneratorModel.Data.ModuleAreaList))
+                {
+                    form.Show();
+                    Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "uWrTree").Nodes[0].Nodes[0].Nodes[0].Selected = true;
+                    Application.DoEvents();
+                    var page = Field<Panel>(form, "mppTrackerPanel").Controls.OfType<PruefungMPP>().Single();
+
+                    Assert.NotEqual(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.RedFont, Field<Label>(page, "labelStromProStrang").ForeColor);
+                }
+            }
+            finally
+            {
+                cache?.Clear();
+                if (product != null) product.CompanyId = maker;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The proposed wirings page holds fewer wirings than a page may show (three): the arrow key
         /// stops at the last of them, and OK takes it.
         /// </summary>
