@@ -459,7 +459,7 @@ namespace BravoMex.PV.Models
 					{
 						// The product type was stored as the enum member name. A name that matches
 						// none of the checks, including a renamed member, falls back to
-						// Solarwechselrichter. InstalledElements is saved but not passed on here.
+						// Solarwechselrichter.
 						var typeOfProduct = TypeOfProduct.Solarwechselrichter;
 						if (komponente.TypeOfProduct == TypeOfProduct.PvModule.ToString())
 						{
@@ -485,6 +485,7 @@ namespace BravoMex.PV.Models
 						// through ToInvString. Very precise values can lose digits on the round
 						// trip.
 						var offgridComponentModel = new OffgridComponentModel(typeOfProduct, komponente.ProductName, komponente.Kosten.ToFloat(), komponente.Lebensdauer.ToFloat());
+						offgridComponentModel.Data.InstalledElements = komponente.InstalledElements.ToInt();
 						this.EconomyModel.Data.OffgridKomponente.Add(offgridComponentModel);
 					}
 				}

@@ -257,5 +257,37 @@ namespace BravoMex.PV.Tests.Economy
 
             Assert.All(new CalculateTarifPerHour(economy).TarifPerHour, zone => Assert.Equal(1, zone));
         }
+
+        /// <summary>
+        /// An off-grid project whose economy is stored in the older XML economy file (025's
+        /// Load.LoadOldEconomyData, 003's EconomyPersistierung) keeps each component's installed
+        /// count, which the file holds beside cost, life, name and type: the results page counts
+        /// 10 modules and prices them 10 × 100 over the period.
+        /// </summary>
+        [Fact]
+        public void OffGridComponentKeepsItsInstalledCountThroughTheEconomyFile()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV);
+                var module = new OffgridComponentModel(BravoMex.PV.Models.Enums.TypeOfProduct.PvModule, "Module", 100, 20);
+                module.Data.InstalledElements = 10;
+                model.EconomyModel.Data.OffgridKomponente = new List<OffgridComponentModel> { module };
+                new EconomyPersistierung { EconomyModel = model.EconomyModel }.Save(file, true);
+
+                typeof(QuareTix.PV.Main.Serialization.Load).GetMethod("LoadOldEconomyData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { file, 7, model });
+
+                var helper = new EconomyOffgridHelper(model);
+                Assert.Equal(10, helper.Count(BravoMex.PV.Models.Enums.TypeOfProduct.PvModule));
+                Assert.Equal(1000, helper.Gesamtkosten);
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
