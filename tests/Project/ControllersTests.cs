@@ -265,5 +265,46 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Taking a newer database version of a feed-in tariff into the project (the update dialog's
+        /// CheckForNewerDbEntriesService.SetNewDbEntry) replaces the tariff in the rows that hold it
+        /// and keeps each row's "in use from" date, as the economy page does when a row's tariff is
+        /// replaced; the row holding another tariff is left alone.
+        /// </summary>
+        [Fact]
+        public void NewerFeedInTariffVersionKeepsTheRowsInUseFromDate()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var country = BravoMex.PV.Main.Controller.Database.Controller.GetCountries().First(c => c.IsoCode == "DEU");
+                ProductionTariff Tariff(Guid id, int version) => new ProductionTariff
+                {
+                    Id = id, Version = version, Name = "Feed-in", CountryId = country.Id, Country = country,
+                    PayoutDuration = 20, PublishedAt = new DateTime(2020, 1, 1)
+                };
+                var oldEntry = Tariff(Guid.NewGuid(), 1);
+                var newEntry = Tariff(oldEntry.Id, 2);
+                var first = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldTariffModel(oldEntry);
+                first.InUseFrom = new DateTime(2024, 1, 1);
+                var second = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldTariffModel(Tariff(Guid.NewGuid(), 1));
+                second.InUseFrom = new DateTime(2030, 1, 1);
+                var secondData = second.Data;
+                model.EconomyModel.Data.ProductionTariffList.ProductionTariffModels = new System.Collections.Generic.List<ProductionTariffModel> { first, second };
+                var entries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+                entries.ProductionTariffs.Add(oldEntry);
+
+                new BravoMex.PV.Main.ProjectManagement.Services.CheckForNewerDbEntriesService(ProgramManagement.Ini.Db.Users).SetNewDbEntry(oldEntry, newEntry, entries);
+
+                Assert.Equal((2, new DateTime(2024, 1, 1)), (first.Data.Version, first.InUseFrom));
+                Assert.Same(secondData, second.Data);
+                Assert.Same(newEntry, Assert.Single(entries.ProductionTariffs));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

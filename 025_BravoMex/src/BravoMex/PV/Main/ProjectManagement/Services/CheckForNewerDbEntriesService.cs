@@ -456,13 +456,13 @@ public class CheckForNewerDbEntriesService
                 productionTariffModels.Where(x => x.Data.ID == oldProductionTariff.Id && x.Data.Version == oldProductionTariff.Version);
         }
 
-        // Map new Production Tariff
-        var newProductionTariffModel = TariffMapper.MapTariffToOldTariffModel(newProductionTariff);
-
-        // Update all references
+        // Update all references; each row gets its own mapped data and keeps its "in use from"
+        // date, as a row whose tariff is replaced on the economy page does
         foreach (var productionTariffModel in relevantProductionTariffModels)
         {
-            productionTariffModel.Data = newProductionTariffModel.Data;
+            var inUseFrom = productionTariffModel.Data.InUseFrom;
+            productionTariffModel.Data = TariffMapper.MapTariffToOldTariffModel(newProductionTariff).Data;
+            productionTariffModel.Data.InUseFrom = inUseFrom;
         }
 
         // Update Database
