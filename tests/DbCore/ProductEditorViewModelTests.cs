@@ -282,6 +282,33 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// The module list's "efficiency in %" column and the inverter list's "number of MPP
+        /// trackers" column, read as the grid binds them (the column's path on the row), show what
+        /// the list works out for each product: SP-400M 31.0 V × 12.9 A over 1.134 m × 1.722 m,
+        /// 20.48 %; SI-10000 three trackers (they showed the availability flag and nothing).
+        /// </summary>
+        [Fact]
+        public void ProductList_TypeColumns_ShowTheValuesTheListWorksOut()
+        {
+            object Cell<T>(DbProductListWindowViewModel list, string header, Guid productId) where T : ProductsBase, new()
+            {
+                object value = ((List<ProductBaseWithAdditionalInfoViewModel<T>>)list.ProductViewModels).Single(p => p.Id == productId);
+                foreach (var member in list.Columns.Single(c => c.HeaderText == header).DisplayMember.Split('.'))
+                {
+                    value = value?.GetType().GetProperty(member)?.GetValue(value);
+                }
+                return value;
+            }
+            var module = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+            var modules = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules, module), () => new DbProductListWindowViewModel());
+            var inverters = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.Inverter), () => new DbProductListWindowViewModel());
+            inverters.SelectedCompanyId = inverters.AllCompaniesGuid;
+
+            Assert.Equal((object)20.48, Cell<ProductsPVModule>(modules, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WirkungsgradInProzent, module.Id));
+            Assert.Equal((object)3.0, Cell<ProductsPVInverter>(inverters, BravoMex.Infrastructure.Resources.Properties.Resources.RS_AnzahlMPPTracker, Guid.Parse("44444444-4444-4444-0000-000000000002")));
+        }
+
+        /// <summary>
         /// An inverter marked as favourite in the wiring table's list under "all companies" is
         /// stored with its maker, so the wiring table's "only favourites" lists that maker.
         /// </summary>

@@ -428,7 +428,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 columnSelectionList.Add(new ColumnDescriptor
                 {
                     HeaderText = Resources.RS_WirkungsgradInProzent,
-                    DisplayMember = "IsAvailable",
+                    DisplayMember = "Eta",
                     Width = double.NaN,
                     ColumnType = ColumnType.Normal,
                 });
@@ -439,7 +439,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 columnSelectionList.Add(new ColumnDescriptor
                 {
                     HeaderText = Resources.RS_AnzahlMPPTracker,
-                    DisplayMember = "Mpps.Length",
+                    DisplayMember = "TotalNoOfTrackers",
                     Width = double.NaN,
                     ColumnType = ColumnType.Normal,
                 });
