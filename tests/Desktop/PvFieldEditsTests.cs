@@ -173,7 +173,8 @@ namespace BravoMex.PV.Tests.Desktop
         /// <summary>
         /// The PV field page's horizon table (018's Horizon) in a German UI: a new azimuth typed for
         /// a point of 12.5° moves the point and keeps its height (the table handed the presenter
-        /// its numbers as shown, "12,5", which the presenter reads invariant as 125 and refuses).
+        /// its numbers as shown, "12,5", which the presenter reads invariant as 125 and refuses). An
+        /// azimuth typed into its empty row for a new point is taken as half a point (its check threw).
         /// </summary>
         [Fact]
         public void HorizonTableInAGermanUiMovesAPointWithItsFractionalHeight()
@@ -199,6 +200,11 @@ namespace BravoMex.PV.Tests.Desktop
 
                     Assert.False(points.ContainsKey(90));
                     Assert.Equal(12.5, points[100]);
+                    // the table's empty row for a new point (its cells hold the columns' DBNull for
+                    // new rows): an azimuth typed there is half a point, taken without a change
+                    args = (DataGridViewCellValidatingEventArgs)System.Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), Any, null, new object[] { 0, points.Count, "200" }, null);
+                    typeof(Horizon).GetMethod("Dg_Horizont_CellValidating", Any).Invoke(horizon, new object[] { null, args });
+                    Assert.Equal(new[] { 0, 100 }, points.Keys.OrderBy(k => k));
                 }
             }
             finally

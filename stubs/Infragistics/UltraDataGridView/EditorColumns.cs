@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraDataGridView
     {
         private string maskInput;
 
-        public UltraNumericEditorColumn() { ValueType = typeof(double); }
+        public UltraNumericEditorColumn() { ValueType = typeof(double); CellTemplate = new NumericEditorCell(); }
         public UltraNumericEditorColumn(IContainer container) : this() { container?.Add(this); }
 
         /// <summary>"nnn.nn" shows two decimals; null or no point shows the value as it is.</summary>
@@ -34,6 +34,12 @@ namespace Infragistics.Win.UltraDataGridView
         public char PadChar { get; set; }
         public char PromptChar { get; set; }
         public SpinButtonDisplayStyle SpinButtonAlignment { get; set; }
+    }
+
+    /// <summary>A cell of the grid's new row holds its column's DefaultNewRowValue.</summary>
+    internal class NumericEditorCell : DataGridViewTextBoxCell
+    {
+        public override object DefaultNewRowValue => (OwningColumn as UltraNumericEditorColumn)?.DefaultNewRowValue;
     }
 
     public class UltraDateTimeEditorColumn : DataGridViewTextBoxColumn
