@@ -69,7 +69,7 @@ namespace netDxf
             body.Section("ENTITIES");
             foreach (EntityObject e in _entities)
             {
-                e.Write(body, blocks[0].Handle);
+                e.Write(body, blocks[0].RecordHandle);
             }
             body.EndSection();
             body.Section("OBJECTS");

@@ -119,6 +119,11 @@ namespace BravoMex.PV.Tests.DocConvert
             byte[] bytes = File.ReadAllBytes(file);
             Assert.DoesNotContain(bytes, b => b >= 0x80);
             Assert.Contains("Z\\U+00E4hler S\\U+00FCd", System.Text.Encoding.ASCII.GetString(bytes));
+            // the text's owner (group 330) is the model space's BLOCK_RECORD (its handle, group 5, before its name)
+            var pairs = File.ReadAllLines(file).Select(l => l.Trim()).ToList();
+            int record = pairs.FindIndex(l => l == "*Model_Space");
+            int text = pairs.IndexOf("TEXT");
+            Assert.Equal(pairs[pairs.LastIndexOf("5", record) + 1], pairs[pairs.IndexOf("330", text) + 1]);
             File.Delete(file);
         }
     }
