@@ -72,6 +72,27 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.Empty(db.GetProductsOfCompanyInLatestVersion<ProductsPVModule>(storage, null));
         }
 
+        /// <summary>
+        /// The fast selection asks for a company's products ordered by name ignoring case, which the
+        /// access serves as "order by Name": the names compare ignoring case, as in SQL CE's default
+        /// collation.
+        /// </summary>
+        [Fact]
+        public void ProductsOfCompany_AreOrderedByNameIgnoringCase()
+        {
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file)))
+            {
+                connection.Open();
+                new SqlCeCommand("UPDATE Product_PVModule SET Name = 'sp-330P' WHERE Name = 'SP-330P'", connection).ExecuteNonQuery();
+            }
+            var db = new OfflineDatabaseAccess(MaintenanceEnd, _file);
+
+            var modules = db.GetProductsOfCompanyInLatestVersionMinimal<ProductsPVModule>(new Guid("c8096ce1-ae9c-4b7c-9b7c-bd037726d65b"), null,
+                orderFlags: DatabaseAccessFlags.OrderFlags.OrderByImportWithNameCaseInsensitive);
+
+            Assert.Equal(new[] { "sp-330P", "SP-400M" }, modules.Select(m => m.Name));
+        }
+
         [Fact]
         public void CompaniesOfAProductType_AreThoseOfTheGivenIdsOnly()
         {

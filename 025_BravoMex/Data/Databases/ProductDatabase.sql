@@ -17,6 +17,8 @@
 --   OffgridInverterLoader, BatterySystemOngridLoader), the columns take the names of the
 --   model properties they fill (003), except Product_BatterySystem, whose names come from
 --   013's plain-text BatterySystemOngridReader.
+--   The names the lists are ordered by ("order by Name") compare ignoring case, as in SQL CE's
+--   default collation.
 --
 -- Values: GUIDs as lower-case text "D" form (Guid.ToString()), as the stand-in keeps them.
 -- The entries the program opens by fixed id (025 ProjectController.GetDefaultDatabaseEntry,
@@ -40,7 +42,7 @@ CREATE TABLE DbEntry (
 CREATE TABLE Company (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -72,7 +74,7 @@ CREATE TABLE Country (
 CREATE TABLE Product_PVModule (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -120,7 +122,7 @@ CREATE TABLE Product_PVModule (
 CREATE TABLE Product_PVInverter (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -179,7 +181,7 @@ CREATE TABLE Product_PVInverter (
 CREATE TABLE Product_Battery (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -212,7 +214,7 @@ CREATE TABLE Product_Battery (
 CREATE TABLE Product_BatteryInverter (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -247,7 +249,7 @@ CREATE TABLE Product_BatteryInverter (
 CREATE TABLE Product_BatterySystem (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -288,7 +290,7 @@ CREATE TABLE Product_BatterySystem (
 CREATE TABLE Product_CarAndStation (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -313,7 +315,7 @@ CREATE TABLE Product_CarAndStation (
 CREATE TABLE Product_Generator (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -336,7 +338,7 @@ CREATE TABLE Product_Generator (
 CREATE TABLE Product_PowerOptimizer (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
@@ -373,7 +375,7 @@ CREATE TABLE Product_PowerOptimizer (
 CREATE TABLE Tariff (
   Id uniqueidentifier NOT NULL,
   Version int NOT NULL,
-  Name nvarchar(255) NOT NULL,
+  Name nvarchar(255) NOT NULL COLLATE NOCASE,
   Description ntext NULL,
   LastOnlineUpdateAt datetime NULL,
   Graphic image NULL,
