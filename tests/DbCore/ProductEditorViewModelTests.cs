@@ -285,7 +285,8 @@ namespace BravoMex.PV.Tests.DbCore
         /// The module list's "efficiency in %" column and the inverter list's "number of MPP
         /// trackers" column, read as the grid binds them (the column's path on the row), show what
         /// the list works out for each product: SP-400M 31.0 V × 12.9 A over 1.134 m × 1.722 m,
-        /// 20.48 %; SI-10000 three trackers (they showed the availability flag and nothing).
+        /// 20.48 %; SI-10000 three trackers (they showed the availability flag and nothing); the
+        /// type's own columns (number of cells) show the product's data.
         /// </summary>
         [Fact]
         public void ProductList_TypeColumns_ShowTheValuesTheListWorksOut()
@@ -306,6 +307,8 @@ namespace BravoMex.PV.Tests.DbCore
 
             Assert.Equal((object)20.48, Cell<ProductsPVModule>(modules, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WirkungsgradInProzent, module.Id));
             Assert.Equal((object)3.0, Cell<ProductsPVInverter>(inverters, BravoMex.Infrastructure.Resources.Properties.Resources.RS_AnzahlMPPTracker, Guid.Parse("44444444-4444-4444-0000-000000000002")));
+            // a type's own columns read the row's product view model (they read a member the rows lack)
+            Assert.Equal((object)module.CellCount, Cell<ProductsPVModule>(modules, BravoMex.Infrastructure.Resources.Properties.Resources.RS_AnzahlZellen, module.Id));
         }
 
         /// <summary>

@@ -448,9 +448,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             var specializedProductType = GetViewModelType(ProductType);
 
             var properties = specializedProductType.GetProperties();
-            // Specialized properties are bound through "Product.", e.g. a property Pmax binds to
-            // "Product.Pmax", while base properties bind by bare name.
-            AddToColumnSelectionList(properties, columnSelectionList, visibleColumnNames, prefix:"Product");
+            // Specialized properties are bound through the row's ImplementedProduct, e.g. Pmax
+            // binds to "ImplementedProduct.Pmax", while base properties bind by bare name.
+            AddToColumnSelectionList(properties, columnSelectionList, visibleColumnNames, prefix:"ImplementedProduct");
 
             ColumnSelectionList = columnSelectionList;
         }
