@@ -312,6 +312,44 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// The wiring table's inverter list (choose several): OK with a maker chosen takes the
+        /// ticked inverter and keeps that maker (it looked for the company of a single chosen
+        /// product, which this list has not, and threw). The module list from the menu lists a
+        /// maker stored as favourite under "only favourites" (its companies never took the stored
+        /// mark, so it listed none).
+        /// </summary>
+        [Fact]
+        public void ProductList_SeveralChosenAndFavouriteMakers()
+        {
+            var si3000 = Guid.Parse("44444444-4444-4444-0000-000000000003");
+            var lastSelected = ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters.ToList();
+            var favourites = ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType.PvModules];
+            var companies = favourites.Companies;
+            try
+            {
+                favourites.Companies = new List<Guid> { SampleSolar };
+                var modules = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules), () => new DbProductListWindowViewModel());
+                modules.ShowOnlyFavoriteCompanies = true;
+
+                Assert.Equal(new[] { SampleSolar }, modules.Companies.Select(c => c.Id));
+
+                var inverters = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList, false), () => new DbProductListWindowViewModel());
+                inverters.SelectedCompanyId = SampleSolar;
+                ((List<ProductBaseWithAdditionalInfoViewModel<ProductsPVInverter>>)inverters.ProductViewModels).Single(p => p.Id == si3000).IsSelected = true;
+                inverters.SaveCommand.Execute(null);
+
+                Assert.Equal(SampleSolar, inverters.SelectedCompanyId);
+                Assert.Contains(ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters, p => p.Id == si3000);
+            }
+            finally
+            {
+                ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters = lastSelected;
+                favourites.Companies = companies;
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// An inverter marked as favourite in the wiring table's list under "all companies" is
         /// stored with its maker, so the wiring table's "only favourites" lists that maker.
         /// </summary>

@@ -120,9 +120,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 companies = companies.OrderBy(x => x.Name).ToList();
             }
 
-            // Each company is converted to DbEntryMinimalWithFavorite before the tree is built.
-            // The inner Select hands every entry back unchanged.
-            rJVze8qGOd = companies.Select(GetDbEntryMinimalWithFavorite).Select(x =>
+            // Each company is converted to DbEntryMinimalWithFavorite and takes its stored favourite
+            // mark before the tree is built.
+            rJVze8qGOd = companies.Select(GetDbEntryMinimalWithFavorite).Select(ApplyCompanyFavorite).Select(x =>
             {
                 return x;
             }).ToList();

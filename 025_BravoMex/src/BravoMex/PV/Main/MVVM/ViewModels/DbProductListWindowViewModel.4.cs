@@ -403,7 +403,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     break;
             }
 
-            DbEntryMinimalWithFavorite lastSelectedCompany = BwfzTiOEbA.FirstOrDefault(IsSelectedCompany);
+            DbEntryMinimalWithFavorite lastSelectedCompany = BwfzTiOEbA.FirstOrDefault(IsCurrentCompany);
             SelectedCompany = lastSelectedCompany;
         }
 
