@@ -257,6 +257,7 @@ namespace BravoMex.PV.Tests.DbCore
         /// version. (It did not open: each company was cast to the favourites type it is not, instead of
         /// being converted by GetDbEntryMinimalWithFavorite.) The status line's id and version follow
         /// the choice; its other button cancels the choice (it closes the list opened from the menu).
+        /// "Only user-created products" keeps the user's own entries (it kept the maker's).
         /// </summary>
         [Fact]
         public void ProductList_HandsBackTheChosenProduct()
@@ -272,6 +273,9 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
             list.SelectedCompanyId = list.AllCompaniesGuid;
             Assert.Equal(new[] { "SP-330P", "SP-400M" }, list.Products.Select(p => p?.Name).OrderBy(n => n));
+            list.ShowOnlyUserCreatedProducts = true; // the shipped modules are the maker's
+            Assert.Empty(list.Products);
+            list.ShowOnlyUserCreatedProducts = false;
             var raised = new List<string>();
             list.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
             list.SelectedProduct = list.Products.Single(p => p.Name == "SP-330P");

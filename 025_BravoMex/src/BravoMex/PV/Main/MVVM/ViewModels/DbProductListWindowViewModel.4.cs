@@ -128,11 +128,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private List<ProductBaseWithAdditionalInfo> GetModifiedProducts(string modificationText)
         {
             // Every term has to be found in at least one of the fields, but different terms can
-            // match different fields.
+            // match different fields. "Only user-created products" keeps the user's own entries,
+            // as the tariff and company lists' switches do.
             string[] filter = string.IsNullOrEmpty(modificationText) ? new string[] { } : modificationText.Split('*', ' ');
 
 
             List<ProductBaseWithAdditionalInfo> products = wAHzYwdtQv
+                .Where(x => !q45z9q80f8 || x.IsUserDefined())
                 .Where(x => string.IsNullOrEmpty(modificationText)
                             || filter.All(mt => -1 < x.ProductName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
                                                 || -1 < x.ChipName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
