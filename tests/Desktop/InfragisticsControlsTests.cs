@@ -135,14 +135,15 @@ namespace BravoMex.PV.Tests.Desktop
         /// The off-grid economy page (018's ucEconomyOffGrid) lists one price row per component of
         /// an off-grid project in its grid, named by its plural label (PV inverters and batteries
         /// included); the grid allows adding rows ("Yes") but shows no empty add-row that would
-        /// take the place of the last component (the batteries).
+        /// take the place of the last component (the batteries). A header click keeps the rows on
+        /// their components.
         /// </summary>
         [Fact]
         public void OffGridEconomyGridListsEveryComponent()
         {
             try
             {
-                Project.ProjectFileTests.NewProject();
+                var model = Project.ProjectFileTests.NewProject();
                 var offGrid = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().First(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPV));
                 QuareTix.PV.Main.ProjectController.PMC.InitProjectModel(offGrid, BravoMex.PV.Models.Enums.Einspeisekonzept.NotSpecified);
                 using (var page = new ucEconomyOffGrid("Economy"))
@@ -150,6 +151,14 @@ namespace BravoMex.PV.Tests.Desktop
                     page.LoadPage();
                     var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(page, "ultraGrid1");
                     Assert.Equal(new[] { Res.RS_Module, Res.RS_WechselrichterPlural, Res.RS_BatterieWRplural, Res.RS_Batterien }, grid.Rows.Select(row => row.Cells[0].Value));
+                    // a header click does not sort (the grid's default header action), so an edit of
+                    // the batteries' life stays with the batteries (the page takes the row as the component)
+                    typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    grid.Rows.First(row => Equals(row.Cells[0].Value, Res.RS_Batterien)).Cells[5].Value = 7.0;
+                    var components = model.EconomyModel.Data.OffgridKomponente;
+                    Assert.Equal((7, 20), (components.Single(c => c.Data.TypeOfProduct == BravoMex.PV.Models.Enums.TypeOfProduct.Batterie).Data.Lebensdauer,
+                        components.Single(c => c.Data.TypeOfProduct == BravoMex.PV.Models.Enums.TypeOfProduct.PvModule).Data.Lebensdauer));
                 }
             }
             finally

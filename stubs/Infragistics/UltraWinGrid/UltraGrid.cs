@@ -113,6 +113,13 @@ namespace Infragistics.Win.UltraWinGrid
                 InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
         }
 
+        /// <summary>A header click sorts the rows only with HeaderClickAction.SortMulti; Default stands for Select, which sorts nothing.</summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            base.OnColumnAdded(e);
+            if (DisplayLayout.Override.HeaderClickAction != HeaderClickAction.SortMulti) e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
