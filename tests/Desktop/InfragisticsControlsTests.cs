@@ -171,7 +171,9 @@ namespace BravoMex.PV.Tests.Desktop
         /// The options dialog (018's FormParameter) shows the project's sizing-factor limits in its
         /// bar of four numeric editors (018's BalkenVierZahlen), whose ranges follow the neighbours'
         /// values. The values are set one by one while those ranges are still 0 to 0; each is kept,
-        /// so writing the bar back gives the stored limits (it gave 0, 0, 0 and the maximum).
+        /// so writing the bar back gives the stored limits (it gave 0, 0, 0 and the maximum). A value
+        /// typed out of its range is discarded by the bar's handler (the editor looped, then kept
+        /// the range's end).
         /// </summary>
         [Fact]
         public void OptionsDialogWritesBackTheSizingFactorLimitsItShows()
@@ -199,6 +201,10 @@ namespace BravoMex.PV.Tests.Desktop
                     var limits = model.AllInverterModel.Verschaltungsgrenzen;
                     var written = new VerschaltungsGrenzen();
                     type.GetMethod("UpdateConfigurationLimitsView", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false });
+                    // a relative minimum typed above the relative maximum is discarded when the editor is left
+                    var relMin = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(Field<object>(form, "barAbsDimFactor"), "ebm3");
+                    relMin.Text = (limits.RelMaxDimFaktor.ValueGui + 10).ToString(System.Globalization.CultureInfo.CurrentCulture);
+                    typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(relMin, null);
                     type.GetMethod("WriteVoltageSpan", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { written });
 
                     foreach (var pick in new System.Func<VerschaltungsGrenzen, double>[] { g => g.AbsMinDimFaktor.Value, g => g.RelMinDimFaktor.Value, g => g.RelMaxDimFaktor.Value, g => g.AbsMaxDimFaktor.Value })

@@ -23,6 +23,7 @@ namespace Infragistics.Win.UltraWinEditors
         private string maskInput;
         private object minValue, maxValue;
         private UIElementBorderStyle borderStyle;
+        private bool valueSet;
 
         public UltraNumericEditorBase()
         {
@@ -66,6 +67,7 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 if (value == null || value is DBNull) return;
+                valueSet = true;
                 var d = ToDecimal(value);
                 base.Value = Math.Min(Maximum, Math.Max(Minimum, d));
             }
@@ -84,14 +86,14 @@ namespace Infragistics.Win.UltraWinEditors
         public UltraWinMaskedEdit.MaskMode MaskDisplayMode { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
 
-        /// <summary>Typed text outside MinValue..MaxValue raises ValidationError before the value is limited to the range.</summary>
+        /// <summary>Typed text outside MinValue..MaxValue raises ValidationError, whose handler may set Value (reading the last valid one); else the value is limited to the range.</summary>
         protected override void ValidateEditText()
         {
             if (decimal.TryParse(Text, NumberStyles.Number, CultureInfo.CurrentCulture, out var typed) && (typed < Low || typed > High))
             {
-                var before = base.Value;
+                valueSet = UserEdit = false; // the handler reads the last valid Value
                 ValidationError?.Invoke(this, new ValidationErrorEventArgs());
-                if (base.Value == before) base.Value = Math.Min(High, Math.Max(Low, typed));
+                if (!valueSet) base.Value = Math.Min(High, Math.Max(Low, typed));
                 UpdateEditText();
                 return;
             }
