@@ -100,7 +100,8 @@ namespace BravoMex.PV.Tests.Compositors
 
         /// <summary>
         /// A consumer's peak power of 1000 W or more reads "P = " and the power, as below 1000 W
-        /// (the line read only "1.5 kW"); a pump of 1234.5 W all year gives W = 10814 kWh.
+        /// (the line read only "1.5 kW"); a pump of 1234.5 W all year gives W = 10814 kWh. "Consumers
+        /// individually" draws each consumer (it drew their sum, and the summed option each one).
         /// </summary>
         [Fact]
         public void CircuitDiagram_ConsumerPeakPowerFromOneKilowattIsNamedP()
@@ -118,9 +119,10 @@ namespace BravoMex.PV.Tests.Compositors
                 var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
 
                 new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
-                    FitOption.None, ColorOption.None, false, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.All);
+                    FitOption.None, ColorOption.None, false, PlanLegendPosition.Bottom, Color.Black, false, ConsumersDrawingOption.Single);
 
                 var svg = File.ReadAllText(svgPath);
+                Assert.Contains(">Pump<", svg);
                 Assert.Contains(">W = 10814 kWh", svg);
                 Assert.Contains(">P = 1.5 kW", svg);
             }

@@ -1257,10 +1257,10 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             {
                 switch (consumersDrawingOption)
                 {
-                    case ConsumersDrawingOption.Single:
+                    case ConsumersDrawingOption.All:
                         CreateConsumptionConsumer(acCable, consumptionModel);
                         break;
-                    case ConsumersDrawingOption.All:
+                    case ConsumersDrawingOption.Single:
                         foreach (var consumptionGroupModel in consumptionModel.Data.ConsumptionGroups)
                         {
                             AddConsumers(acCable, consumptionGroupModel.Data.Einzelverbraucher, consumptionModel);

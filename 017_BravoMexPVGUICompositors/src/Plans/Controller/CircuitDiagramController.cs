@@ -214,7 +214,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans.Controller
                 : string.Empty;
             var acCable =
                 _circuitDiagramDataAdapter.GetAcCable(systemTypeInfo, acGridModel, consumptionModel,
-                    ConsumersDrawingOption.All, optionTxt, thermalModel);
+                    ConsumersDrawingOption.Single, optionTxt, thermalModel);
 
             _circuitDiagramDataAdapter.SetElementsInAllInverters(acCable, inverters, allCables, acGridModel,
                 allInverterModel, moduleAreaList, true);
