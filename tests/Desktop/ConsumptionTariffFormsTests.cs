@@ -134,6 +134,27 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The consumption selection for a daily load profile hides the measured profiles' branch;
+        /// a search, which expands the tree, leaves it closed (its profiles were offered).
+        /// </summary>
+        [Fact]
+        public void DailyProfileSelectionKeepsTheMeasuredProfilesHiddenWhenSearching()
+        {
+            var viewModel = new ConsumptionSelectViewModel { IsTageslastprofil = true };
+            viewModel.Items.Add(new ConsumptionViewModelItem { Id = Guid.NewGuid(), Name = "Messung A" });
+            using (var form = new FormConsumptionSelection { ViewModel = viewModel })
+            {
+                form.Initialize(null);
+                var tree = Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "tvVerbraucher");
+                Assert.False(tree.Nodes[0].Visible);
+
+                Field<ToolStripTextBox>(form, "tbSearch").Text = "a";
+
+                Assert.False(tree.Nodes[0].Expanded);
+            }
+        }
+
+        /// <summary>
         /// The net metering / demand tariff dialog (018's FormDemandTariff): the threshold box
         /// offers the threshold kinds and shows the tariff's stored one, which saving reads back.
         /// </summary>

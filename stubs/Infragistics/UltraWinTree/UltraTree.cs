@@ -240,6 +240,7 @@ namespace Infragistics.Win.UltraWinTree
             AfterSelect?.Invoke(this, new SelectEventArgs(new SelectedNodesCollection(null, SelectedNodes.List)));
         }
 
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e) { base.OnBeforeExpand(e); if (e.Node is UltraTreeNode node && !node.Visible) e.Cancel = true; }
         protected override void OnAfterCollapse(TreeViewEventArgs e) { base.OnAfterCollapse(e); Invalidate(); }
         protected override void OnAfterExpand(TreeViewEventArgs e) { base.OnAfterExpand(e); Invalidate(); }
 

@@ -46,11 +46,11 @@ namespace Infragistics.Win.UltraWinTree
             set { if (Tree != null) Tree.SetSelected(this, value); }
         }
 
-        /// <summary>A hidden node is shown greyed and empty, as Windows Forms cannot hide a single tree node.</summary>
+        /// <summary>A hidden node is shown greyed and empty, as Windows Forms cannot hide a single tree node; it stays collapsed, so its children are not shown.</summary>
         public bool Visible
         {
             get => visible;
-            set { visible = value; Tree?.Invalidate(); }
+            set { visible = value; if (!value) Collapse(); Tree?.Invalidate(); }
         }
 
         /// <summary>The column set whose cells this node shows: its own, else the tree's root set when that has columns.</summary>
