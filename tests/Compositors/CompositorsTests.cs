@@ -83,6 +83,22 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.True(new FileInfo(png).Length > 0);
         }
 
+        /// <summary>
+        /// The circuit diagram drawn with the stored settings of a new installation fills the PV
+        /// areas in their colour (the settings' default is the fill option, as the drawer reads
+        /// the first commit's "Color" flag; it was the coloured-cables option, leaving them white).
+        /// </summary>
+        [Fact]
+        public void CircuitDiagram_StoredDefaultSettingsFillTheModuleAreas()
+        {
+            var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+            var settings = new BravoMex.PV.Main.ProgramManagement.Internal.Ini.SchaltplanConfig(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"));
+
+            new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(SmallProject(), settings, false);
+
+            Assert.Contains("#8EABCE", File.ReadAllText(svgPath), StringComparison.OrdinalIgnoreCase);
+        }
+
         [Fact]
         public void CircuitDiagram_WithoutPlanElementsKeepsTheFeedMeter()
         {

@@ -49,7 +49,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             PlanLegendPositionId = planLegendPositionId;
             FitOptionId = fitOptionId;
             ConsumersDrawingOptionId = consumersDrawingOptionId;
-            ColorOption = ColorOption.CablesInColor;
+            ColorOption = ColorOption.BackgroundColored;
             LegendColor = Color.FromArgb(91, 155, 213);
 
             SetPageProperties(pageProperties);
