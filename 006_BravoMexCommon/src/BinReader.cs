@@ -71,7 +71,7 @@ namespace BravoMex.Common
 
             while (m_Index <= textLength)
             {
-                str += Convert.ToChar(m_Bytestream[m_Index]).ToString();
+                str += System.Text.Encoding.GetEncoding(1252).GetString(m_Bytestream, m_Index, 1);
                 m_Index++;
             }
 
@@ -95,7 +95,7 @@ namespace BravoMex.Common
 
             while (str.Length < bufLen)
             {
-                str += Convert.ToChar(m_Bytestream[m_Index]).ToString();
+                str += System.Text.Encoding.GetEncoding(1252).GetString(m_Bytestream, m_Index, 1);
                 m_Index++;
             }
 

@@ -62,5 +62,34 @@ namespace BravoMex.PV.Tests.Infrastructure
             Assert.Throws<FileNotFoundException>(() => WbvHeaderReader.GetHeader(file));
             Assert.Contains(file, WbvHeaderReader.LastMessage);
         }
+
+        /// <summary>
+        /// Header texts are written in code page 1252 (BinWriter) and read back in it: a site name
+        /// with š, – or Ž came back as control characters, and the P90 link's header rewrite stored '?'.
+        /// </summary>
+        [Fact]
+        public void ClimateFileSiteNameIsReadBackInTheWritersCodePage()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "climate_" + Guid.NewGuid().ToString("N") + ".WBV");
+            var header = new WbvHeader
+            {
+                Name = "Košice – Žilina",
+                Inhalt = "ZS",
+                ZeitraumVon = new DateTime(2005, 1, 1),
+                ZeitraumBis = new DateTime(2005, 12, 31),
+                Ztznint = 1,
+            };
+
+            try
+            {
+                new WBVFileWriter().Write(file, header, new WbvContent());
+
+                Assert.Equal("Košice – Žilina", WbvHeaderReader.GetHeader(file).Name);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
