@@ -114,10 +114,10 @@ namespace BravoMex.PV.Models
 			var grad = Math.Abs(longitudeOrLatitude);
 
 			int ganzGrad = (int)Math.Floor(grad);
-			int ganzMinuten = (int)Math.Floor((grad - ganzGrad) * 60d);
+			int ganzMinuten = (int)Math.Floor(((decimal)grad - ganzGrad) * 60);
 			// Seconds are taken from what remains after whole minutes, and every part is truncated
 			// rather than rounded.
-			int ganzSekunden = (int)Math.Floor(((grad - ganzGrad) - (ganzMinuten / 60d)) * 3600d);
+			int ganzSekunden = (int)Math.Floor((((decimal)grad - ganzGrad) * 60 - ganzMinuten) * 60);
 
 			// This is +1 or -1 and carries the sign onto the whole degrees only.
 			int longitudeOrLatitude2Sign = (int)(longitudeOrLatitude2 / grad);

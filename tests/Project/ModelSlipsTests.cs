@@ -185,5 +185,22 @@ namespace BravoMex.PV.Tests.Project
             Assert.Equal(1.7, double.Parse(module[2].X, CultureInfo.InvariantCulture) - double.Parse(module[0].X, CultureInfo.InvariantCulture), 6);
             Assert.Equal(1.0, double.Parse(module[2].Y, CultureInfo.InvariantCulture) - double.Parse(module[0].Y, CultureInfo.InvariantCulture), 6);
         }
+
+        /// <summary>
+        /// The system page gives the site's latitude in degrees, minutes and seconds beside the
+        /// decimal value: 53.55° are 53° 33' 0'' and 47.37° are 47° 22' 12''. Worked out in double,
+        /// 0.55 × 60 came out just under 33 and (0.37 − 22/60) × 3600 just under 12, so the
+        /// truncation gave 53° 32' 59'' and 47° 22' 11''.
+        /// </summary>
+        [Theory]
+        [InlineData(53.55, "53° 33' 0'' [53.55]")]
+        [InlineData(47.37, "47° 22' 12'' [47.37]")]
+        public void LatitudeTextGivesTheMinutesAndSecondsOfTheDecimalDegrees(double latitude, string text)
+        {
+            var location = new ClimateLocationModel();
+            location.Data.LatitudeInDegrees = latitude;
+
+            Assert.Equal(text, location.LatitudeText());
+        }
     }
 }
