@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Models;
 using Xunit;
@@ -282,6 +285,51 @@ namespace BravoMex.PV.Tests.Project
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// First start of a new version after the settings were reset in the previous one: the
+        /// reset (ProgramManagementGeneral.ClearReportcreationSettingsFiles) left the previous
+        /// version's report template file empty, and this version has none yet. The settings load
+        /// writes a new template file and reads it, so the built-in templates are there and the
+        /// settings after the report section load too (the empty old file was read again and the
+        /// whole settings load failed).
+        /// </summary>
+        [Fact]
+        public void EmptyReportTemplateFileOfThePreviousVersionStillLoadsTheSettings()
+        {
+            var ini = ProgramManagement.Ini;
+            var rootPaths = (IEnumerable<string>)ini.GetType().GetMethod("GetIniRootPaths", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            string root = rootPaths.First();
+            string current = ProgramManagement.Paths.IniReportTemplateFilePath;
+            string old = Path.Combine(root, ProgramManagement.Paths.IniFolderName, Path.GetFileName(current));
+            bool rootExisted = Directory.Exists(root);
+            try
+            {
+                if (File.Exists(current))
+                {
+                    File.Delete(current);
+                }
+                Directory.CreateDirectory(Path.GetDirectoryName(old));
+                File.WriteAllText(old, "");
+
+                Call(ini, "LoadForTests");
+
+                Assert.Contains(ini.Report.Templates, t => t.Id == ReportDocumentConfigModel.PredefinedDocumentConfigIdCustomerExtended);
+            }
+            finally
+            {
+                File.Delete(old);
+                if (!rootExisted)
+                {
+                    Directory.Delete(root, true);
+                }
+                if (File.Exists(current))
+                {
+                    File.Delete(current);
+                }
+                Call(ini, "LoadForTests");
             }
         }
     }

@@ -80,9 +80,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
             {
                 // The INI file exists but is empty. Create a new file
                 Save();
-                // Save writes to the current path, but iniFilePath may point at the old file. In
-                // that case the second read still returns empty content and Parse throws.
-                xmlString = XmlHelper.ReadXML(iniFilePath);
+                // Save writes to the current path, which is read, also when iniFilePath points at
+                // the old file.
+                xmlString = XmlHelper.ReadXML(ProgramManagement.Paths.IniReportTemplateFilePath);
             }
 
             var xmlFile = XDocument.Parse(xmlString);
