@@ -189,5 +189,55 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The main window's save (018's MainPresenter.ProjectSave, not driven by a macro) runs the
+        /// save on the background worker's thread and ends: here with false after its error box,
+        /// as the archive check cannot pass (it hung, as the calling thread held the autosave lock
+        /// that the save takes on the worker's thread).
+        /// </summary>
+        [Fact]
+        public void ProjectSaveThroughTheBackgroundWorkerEnds()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "H2309Tests-" + Guid.NewGuid().ToString("N") + ".pvprj");
+            File.WriteAllText(file, "");
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null)
+                {
+                    new FormMain();
+                }
+                QuareTix.PV.Main.ProjectController.FileName = file;
+                bool? saved = null;
+                var saving = new System.Threading.Thread(() => saved = FormMain.Presenter.ProjectSave()) { IsBackground = true };
+                using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) => CloseMessageBoxes();
+                    closer.Start();
+                    saving.Start();
+                    var end = DateTime.Now.AddSeconds(60);
+                    while (saving.IsAlive && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }
+                bool ended = !saving.IsAlive;
+                if (!ended)
+                {
+                    saving.Abort(); // frees the autosave lock for the other tests
+                }
+
+                Assert.True(ended, "the save did not end within 60 s");
+                Assert.False(saved);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.FileName = "";
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                File.Delete(file);
+            }
+        }
     }
 }

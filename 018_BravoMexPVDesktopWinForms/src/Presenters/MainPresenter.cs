@@ -349,27 +349,28 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 Save.SaveResult result;
 
                 // Holding the autosave lock keeps an autosave from writing the project while this
-                // save runs. The lock is held for the whole save, including the background worker,
-                // so the autosave waits for the dialog to finish.
-                lock (SerializationManager.AutosaveLockObject)
+                // save runs. The lock is taken on the thread that saves: the calling thread for a
+                // macro-driven save, else the background worker's thread (the save takes the same
+                // lock there, so the calling thread must not hold it while it waits for the worker).
+                if (macroRunning)
                 {
-                    if (macroRunning)
+                    lock (SerializationManager.AutosaveLockObject)
                     {
                         //do not show progress bar to prevent workflow breaking if parent window is closed, ugly but working for now
                         result = Save.SaveProjectAndZip(fileName);
                     }
-                    else
-                    {
-                        result = UIBackgroundWorker.DoWork<Save.SaveResult>(new UIBackgroundWorkerSettings(
-                            Resources.RS_ProjektSpeichern, progressReporter: Save.ProgressReporter),
-                            () => Save.SaveProjectAndZip(fileName));
-                    }
-                    if (result.Failed)
-                    {
-                        AlsavexMessageBox.Show(result.Msg, Resources.RS_Fehler,
-                            MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return false;
-                    }
+                }
+                else
+                {
+                    result = UIBackgroundWorker.DoWork<Save.SaveResult>(new UIBackgroundWorkerSettings(
+                        Resources.RS_ProjektSpeichern, progressReporter: Save.ProgressReporter),
+                        () => { lock (SerializationManager.AutosaveLockObject) { return Save.SaveProjectAndZip(fileName); } });
+                }
+                if (result.Failed)
+                {
+                    AlsavexMessageBox.Show(result.Msg, Resources.RS_Fehler,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
                 }
 
                 saveCompleteCallback?.Invoke();
