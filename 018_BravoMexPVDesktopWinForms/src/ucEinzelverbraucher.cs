@@ -105,7 +105,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.EinzelverbraucherVMI = vmi;
 
             txtGeraeteName.Text = vmi.Name;
-            cmbLoadProfil.SelectedIndex = vmi.Typ;
             txtLeistung.Text = vmi.Leistung.ToString();
             txtSbeLeistung.Text = vmi.StandbyLeistung.ToString();
             txtJahresbedarf.Text = vmi.Jahresstrombedarf.ToString();
@@ -122,6 +121,7 @@ namespace BravoMex.PV.Desktop.WinForms
             rbNurTags.Checked = vmi.WeitereEinschraenkungTyp1 == 2;
 
             cmbNutzunsgdauerOderBenutzungen.SelectedIndex = vmi.NutzungsdauerOrStrombedarfisActive;
+            cmbLoadProfil.SelectedIndex = vmi.Typ;
             txtNutzungsdauerOderStrombedarf.Text = vmi.NutzungsdauerOrStrombedarf.ToString();
 
             chkWieUeberall.Checked = vmi.AlleTageGleich;

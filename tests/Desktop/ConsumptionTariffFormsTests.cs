@@ -342,5 +342,28 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The single consumer editor (018's ucEinzelverbraucher) shows a loaded consumer as its
+        /// type shows it: for a timer consumer (type 1) the power box stays shown and the standby
+        /// power editable, whatever the usage-mode box and the continuous/interval radios (which
+        /// only a type 0 or 2 consumer offers) hold. The type's handler ran before the load set
+        /// those boxes, so their own handlers hid the power and greyed out the standby power.
+        /// </summary>
+        [Fact]
+        public void SingleConsumerShowsALoadedTimerConsumerAsItsTypeDoes()
+        {
+            var consumer = new EinzelverbraucherViewModelItem { Typ = 1, IsDauerverbraucher = true, NutzungsdauerOrStrombedarfisActive = 1 };
+            using (var host = new Form())
+            using (var editor = new ucEinzelverbraucher())
+            {
+                host.Controls.Add(editor);
+                host.Show();
+                editor.LoadEinzelverbraucher(consumer);
+
+                Assert.True(Field<TextBox>(editor, "txtLeistung").Visible);
+                Assert.True(Field<TextBox>(editor, "txtSbeLeistung").Enabled);
+            }
+        }
     }
 }
