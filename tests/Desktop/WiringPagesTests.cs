@@ -528,5 +528,47 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The inverter page (018's ucInverters) rebuilds its tree of module areas and selects
+        /// again the wiring that was selected, counting the areas without a wiring before it
+        /// only while no node is selected yet. The tree stand-in (stubs/Infragistics UltraTree)
+        /// kept the removed nodes in SelectedNodes after Nodes.Clear, so the rebuild selected the
+        /// unwired first area instead of the second area's wiring.
+        /// </summary>
+        [Fact]
+        public void InverterPageSelectsTheSameWiringAfterRebuildingItsTree()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var first = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                using (var pvPage = PvFieldEditsTests.OpenPage(first))
+                {
+                    Field<BravoMex.PV.Desktop.WinForms.Presenters.PvFieldPresenter>(pvPage, "_presenter").NewModuleArea();
+                }
+                var wirings = model.AllInverterModel.Data.Verschaltungen;
+                wirings.Remove(model.AllInverterModel.VsForModulArea(wirings, first.Data.Id)); // the first area stays unwired
+                var second = model.AllInverterModel.VsForModulArea(wirings, model.PvGeneratorModel.Data.ModuleAreaList[1].Data.Id);
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucInverters("Inverters") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    try { page.LoadPage(); }
+                    catch (NotImplementedException) { } // the second area's node is selected; Mono's DataGridView lacks the editing panel its table asks for
+
+                    try { page.GetType().GetMethod("FillTreeSystem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null); } // as the page rebuilds its tree
+                    catch (TargetInvocationException e) when (e.InnerException is NotImplementedException) { }
+
+                    Assert.Same(second, Field<Infragistics.Win.UltraWinTree.UltraTree>(page, "treeSystem").SelectedNodes[0].Tag);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -169,7 +169,13 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         public void AddRange(UltraTreeNode[] range) { foreach (var n in range) Add(n); }
-        public void Clear() => nodes.Clear();
+        /// <summary>Removes the nodes; a removed node is no longer among the tree's SelectedNodes.</summary>
+        public void Clear()
+        {
+            var tree = nodes.Count > 0 ? (nodes[0] as UltraTreeNode)?.Tree : null;
+            nodes.Clear();
+            tree?.SelectedNodes.List.RemoveAll(n => !tree.AllNodes().Contains(n));
+        }
         public bool Exists(string key) => nodes.ContainsKey(key);
 
         public IEnumerator<UltraTreeNode> GetEnumerator() => nodes.OfType<UltraTreeNode>().ToList().GetEnumerator();
