@@ -187,6 +187,62 @@ namespace BravoMex.PV.Tests.Compositors
 
             Assert.Equal("url(#JunctionCircleColor)", recoloured.OriginalString);
         }
+
+        /// <summary>
+        /// A line shows when it or a group around it has a stroke.
+        /// </summary>
+        private static bool IsStroked(System.Xml.Linq.XElement line) => line.AncestorsAndSelf().Any(e => ((string)e.Attribute("style") ?? "").Contains("stroke:") || e.Attribute("stroke") != null);
+
+        /// <summary>
+        /// The report's overview circuit diagram, drawn in black and white, draws every wire: the
+        /// string, DC and inverter lines stay black without the coloured-cables option (they kept
+        /// no colour at all, so the wires from the module area to the inverter and on to the grid
+        /// were written without a stroke and did not show).
+        /// </summary>
+        [Fact]
+        public void CircuitDiagram_InBlackAndWhiteDrawsEveryWire()
+        {
+            var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+            new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(SmallProject(), new PageProperties(PaperFormat.DINA4) { IsLandscape = true },
+                FitOption.GrowAndShrink, ColorOption.BlackAndWhite, false, PlanLegendPosition.None, Color.Black, false, ConsumersDrawingOption.Single, 4U);
+
+            // The lines are the unfilled paths (the junction markers are filled shapes).
+            var lines = System.Xml.Linq.XDocument.Load(svgPath).Descendants().Where(e => e.Name.LocalName == "path" && ((string)e.Attribute("style") ?? "").Contains("fill:none")).ToList();
+            Assert.NotEmpty(lines);
+            Assert.All(lines, line => Assert.True(IsStroked(line)));
+        }
+
+        /// <summary>
+        /// A battery system on the inverter's intermediate circuit is drawn with its line to the
+        /// inverter in the inverter's line colour, as the DC cable and the AC side give their
+        /// battery systems their line colour (the inverter passed its colour to every other line
+        /// but not to its battery systems, so that line had no stroke and did not show, also with
+        /// coloured cables).
+        /// </summary>
+        [Fact]
+        public void CircuitDiagram_DrawsTheLineToABatteryOnTheInvertersIntermediateCircuit()
+        {
+            try
+            {
+                var project = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                var battery = project.BatterySystemModel.ListOfBatterySystems[0].BatterySystem;
+                battery.Company = new Company { Name = "Test Storage" };
+                battery.Coupling = BravoMex.PV.Models.Enums.BatSysCouplingType.DcIntermediate;
+                var svgPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".svg");
+
+                new CircuitDiagramController(svgPath, new UserData(), Path.GetTempPath(), "rsvg-convert").CreateCircuitDiagram(project, new PageProperties(PaperFormat.DINA3) { IsLandscape = true },
+                    FitOption.None, ColorOption.CablesInColor, false, PlanLegendPosition.None, Color.Black, true, ConsumersDrawingOption.Single);
+
+                var lines = System.Xml.Linq.XDocument.Load(svgPath).Descendants().Where(e => e.Name.LocalName == "path" && ((string)e.Attribute("style") ?? "").Contains("fill:none")).ToList();
+                Assert.NotEmpty(lines);
+                Assert.All(lines, line => Assert.True(IsStroked(line)));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
     }
 
     /// <summary>

@@ -98,6 +98,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 CableInfoText.LineColor = value;
                 SecurityDevices.LineColor = value;
                 InverterElements.LineColor = value;
+                BatterySystems.LineColor = value;
             }
         }
 

@@ -104,7 +104,6 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
             foreach (var inverter in inverters)
             {
-                if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.CablesInColor))
                 {
                     inverter.ColorLine = this.acCableColor;
                 }
@@ -132,7 +131,6 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                         }
                     }
 
-                    if (colorOption.HasFlag(Infrastructure.Common.Enums.ColorOption.CablesInColor))
                     {
                         foreach (var stringCable in dcCable.ConnectedStringCables.Values)
                         {
