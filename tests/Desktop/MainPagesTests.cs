@@ -19,7 +19,9 @@ namespace BravoMex.PV.Tests.Desktop
         /// The workflow (025's WorkflowController, as the main window's presenter holds it) opens a
         /// page ahead only if the plant checks allow it (ErrorController.IsPageChangeAllowed): with
         /// the climate file gone, the results page stays closed (it would start the simulation) and
-        /// the current page stays, while a page behind still opens. The pages are plain pages here
+        /// the current page stays, while a page behind still opens, and so does the project page
+        /// from the welcome page, where a loaded project with errors is opened (it stayed closed,
+        /// leaving the main window empty). The pages are plain pages here
         /// (the thermal page's icons are hidden), and the project has no wiring, whose checks run
         /// the engine and read its hidden-format results file.
         /// </summary>
@@ -50,6 +52,9 @@ namespace BravoMex.PV.Tests.Desktop
                 workflow.GoToPage(nameof(MainPagesEnum.ucResults));
                 Assert.Equal(nameof(MainPagesEnum.ucEconomy), currentPage.GetValue(workflow));
                 workflow.GoToPage(nameof(MainPagesEnum.ucProject));
+                Assert.Equal(nameof(MainPagesEnum.ucProject), currentPage.GetValue(workflow));
+                workflow.GoToPage(nameof(MainPagesEnum.ucWelcomePicture));
+                workflow.GoToPage(nameof(MainPagesEnum.ucProject)); // as FormMain opens a project loaded from the welcome page
                 Assert.Equal(nameof(MainPagesEnum.ucProject), currentPage.GetValue(workflow));
             }
             finally

@@ -156,10 +156,15 @@ namespace QuareTix.PV.Main.WorkflowManager
             _btnPanel.SetNextBtnEnabled(MainPages.NextReachablePageName(_currentPageName) != string.Empty);
         }
 
+        /// <summary>
+        /// Steps from the welcome page, like the first page shown, are not checked: a project
+        /// loaded there, with errors too, opens its project page.
+        /// </summary>
         private bool IsAhead(string pageName)
         {
             var pageNames = MainPages.PageItems.Keys.ToList();
-            return _currentPageName != null && pageNames.IndexOf(pageName) > pageNames.IndexOf(_currentPageName);
+            return _currentPageName != null && _currentPageName != nameof(MainPagesEnum.ucWelcomePicture)
+                && pageNames.IndexOf(pageName) > pageNames.IndexOf(_currentPageName);
         }
 
         /// <summary>
