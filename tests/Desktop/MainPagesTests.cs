@@ -19,9 +19,10 @@ namespace BravoMex.PV.Tests.Desktop
         /// The workflow (025's WorkflowController, as the main window's presenter holds it) opens a
         /// page ahead only if the plant checks allow it (ErrorController.IsPageChangeAllowed): with
         /// the climate file gone, the results page stays closed (it would start the simulation) and
-        /// the current page stays, while a page behind still opens, and so does the project page
-        /// from the welcome page, where a loaded project with errors is opened (it stayed closed,
-        /// leaving the main window empty). The pages are plain pages here
+        /// the current page stays, while a page behind still opens, and so do the input pages
+        /// before the 3D design step, where the errors are mended (they stayed closed: a project
+        /// with errors loaded from the welcome page left the main window empty, and a new project
+        /// with consumption could not reach its consumption page). The pages are plain pages here
         /// (the thermal page's icons are hidden), and the project has no wiring, whose checks run
         /// the engine and read its hidden-format results file.
         /// </summary>
@@ -54,8 +55,11 @@ namespace BravoMex.PV.Tests.Desktop
                 workflow.GoToPage(nameof(MainPagesEnum.ucProject));
                 Assert.Equal(nameof(MainPagesEnum.ucProject), currentPage.GetValue(workflow));
                 workflow.GoToPage(nameof(MainPagesEnum.ucWelcomePicture));
+                workflow.GoToPage(nameof(MainPagesEnum.ucResults));
+                Assert.Equal(nameof(MainPagesEnum.ucWelcomePicture), currentPage.GetValue(workflow));
                 workflow.GoToPage(nameof(MainPagesEnum.ucProject)); // as FormMain opens a project loaded from the welcome page
-                Assert.Equal(nameof(MainPagesEnum.ucProject), currentPage.GetValue(workflow));
+                workflow.GoToPage(nameof(MainPagesEnum.ucSystem));
+                Assert.Equal(nameof(MainPagesEnum.ucSystem), currentPage.GetValue(workflow));
             }
             finally
             {

@@ -66,12 +66,14 @@ namespace QuareTix.PV.Main.WorkflowManager
 
             ForceDataBindingWriteForCurrentPage();
 
-            // A page ahead opens only if the plant checks allow it, and a page after the simulation
-            // only on a simulated project: StartSimulation simulates the plant again when it changed
-            // since the stored results (or these were cleared to force it); an aborted simulation
-            // keeps the current page.
+            // A page ahead after the 3D design step or the simulation opens only if the plant checks
+            // allow it (the input pages before them stay open, so a project with errors, e.g. a new
+            // one without consumption, reaches the pages that mend them), and a page after the
+            // simulation only on a simulated project: StartSimulation simulates the plant again when
+            // it changed since the stored results (or these were cleared to force it); an aborted
+            // simulation keeps the current page.
             var item = MainPages.PageItems[key];
-            if (IsAhead(key) && !ErrorController.Instance.IsPageChangeAllowed(item.AfterSimulation, item.After3D)
+            if ((item.After3D || item.AfterSimulation) && IsAhead(key) && !ErrorController.Instance.IsPageChangeAllowed(item.AfterSimulation, item.After3D)
                 || item.AfterSimulation && _simulationController.StartSimulation())
             {
                 return;
@@ -156,15 +158,10 @@ namespace QuareTix.PV.Main.WorkflowManager
             _btnPanel.SetNextBtnEnabled(MainPages.NextReachablePageName(_currentPageName) != string.Empty);
         }
 
-        /// <summary>
-        /// Steps from the welcome page, like the first page shown, are not checked: a project
-        /// loaded there, with errors too, opens its project page.
-        /// </summary>
         private bool IsAhead(string pageName)
         {
             var pageNames = MainPages.PageItems.Keys.ToList();
-            return _currentPageName != null && _currentPageName != nameof(MainPagesEnum.ucWelcomePicture)
-                && pageNames.IndexOf(pageName) > pageNames.IndexOf(_currentPageName);
+            return _currentPageName != null && pageNames.IndexOf(pageName) > pageNames.IndexOf(_currentPageName);
         }
 
         /// <summary>
