@@ -522,10 +522,9 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
 
         double batterieEnergy = this.batteryCalculator.CalculateBatteryEnergyInKwh(this.BatterySystem);
 
-        // The usable energy shown is per-system energy times the system count. It is shown without
-        // a unit, as a bare N2 number.
+        // The usable energy shown is per-system energy times the system count, in kWh.
         this.labelTextWertBatterieenergieC10.Text = string.Format(CultureInfo.CurrentCulture,
-                                                                  "{0:N2}",
+                                                                  "{0:N2} kWh",
                                                                   batterieEnergy * this.BatterySystemModelData.AnzahlBatterieSysteme);
 
         var timeControl = this.BatterySystemModelData.TimeControlledChargeModels;

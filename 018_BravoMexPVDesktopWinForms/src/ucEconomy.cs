@@ -517,10 +517,12 @@ namespace BravoMex.PV.Desktop.WinForms
 			heatingPriceEditor.Value = (decimal)EconomyModelData.ArbeitspreisWaerme;
 			// The stored fraction is scaled to percent for the editor, for example 0.03 becomes 3.
 			heatingPriceChangeEditor.Value = (decimal)EconomyModelData.PreisaenderungsfaktorArbeitspreisWaerme * 100;
+			labelHeatingPriceChangeUnit.Text = @" " + Properties.Resources.RS_Jahr;
 			heatPumpOwnTariffYesRadioButton.Checked = EconomyModelData.WaermepumpenTarifVorhanden;
 			heatPumpOwnTariffNoRadioButton.Checked = !EconomyModelData.WaermepumpenTarifVorhanden;
 			heatPumpPriceEditor.Value = (decimal)EconomyModelData.ArbeitspreisWaermepumpenStrom;
 			heatPumpPriceChangeEditor.Value = (decimal)EconomyModelData.PreisaenderungsfaktorArbeitspreisWaermepumpenStrom * 100;
+			labelHeatPumpPriceChangeUnit.Text = @" " + Properties.Resources.RS_Jahr;
 			heatPumpPriceEditor.Enabled = EconomyModelData.WaermepumpenTarifVorhanden;
 			heatPumpPriceChangeEditor.Enabled = EconomyModelData.WaermepumpenTarifVorhanden;
 

@@ -293,5 +293,63 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The economy page of a project with a heating rod (thermal system): the heating and heat
+        /// pump price change rows show their unit, as the demand tariff's price change row beside
+        /// them does (their unit labels stayed empty).
+        /// </summary>
+        [Fact]
+        public void EconomyPageShowsTheUnitOfTheHeatingPriceChange()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
+                using (var page = new ucEconomy("Economy"))
+                {
+                    page.LoadPage();
+
+                    var unit = Field<Label>(page, "labelDemandPriceChangeUnit").Text;
+                    Assert.Equal(unit, Field<Label>(page, "labelHeatingPriceChangeUnit").Text);
+                    Assert.Equal(unit, Field<Label>(page, "labelHeatPumpPriceChangeUnit").Text);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The battery system page shows the usable battery capacity in kWh, as its connected load
+        /// beside it is shown in kW and the page's other version shows it (a bare number). Under
+        /// Mono the page's load stops at its tree images (hidden resources, see README), so its
+        /// values are filled by the step the load runs next.
+        /// </summary>
+        [Fact]
+        public void BatteryPageShowsTheUsableCapacityInKilowattHours()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                var system = model.BatterySystemModel.ListOfBatterySystems[0];
+                system.AnzahlBatterieSysteme = 2;
+                system.BatterySystem.Company = new BravoMex.PV.Models.Company { Name = "Test Storage" };
+                system.BatterySystem.Battery = new BravoMex.PV.Models.ProductsBattery { Name = "Li 10" }; // as the database's systems hold theirs
+                using (var page = new ucBatterySystem("Battery"))
+                {
+                    Record.Exception(() => page.LoadPage());
+                    typeof(ucBatterySystem).GetMethod("UpdateBatterySystemData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                    Assert.EndsWith(" kW", Field<Label>(page, "labelTextWertAnschlussleistung").Text);
+                    Assert.EndsWith(" kWh", Field<Label>(page, "labelTextWertBatterieenergieC10").Text);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
