@@ -16,8 +16,8 @@ namespace BravoMex.PV.Models
       Projekttitel = new ValueForGui<string>(r => Resources.RS_Projekttitel) { Value = string.Empty };
       Projektnummer = new ValueForGui<string>(r => Resources.RS_Angebotsnummer) { Value = string.Empty };
       Bearbeiterin = new ValueForGui<string>(r => Resources.RS_BearbeiterIn) { Value = string.Empty };
-      // Subtracting the time of day leaves today's date at midnight.
-      InbetriebnahmeDatum = new ValueForGui<DateTime>(r => Resources.RS_DatumInbetriebnahme, r => Resources.RS_Inbetriebnahme) { Value = DateTime.Now - DateTime.Now.TimeOfDay };
+      // Today's date at midnight, from one reading of the clock.
+      InbetriebnahmeDatum = new ValueForGui<DateTime>(r => Resources.RS_DatumInbetriebnahme, r => Resources.RS_Inbetriebnahme) { Value = DateTime.Today };
       Projektbeschreibung = new ValueForGui<string>(r => Resources.RS_Projektbeschreibung) { Value = string.Empty };
       // The only field left without a starting Value, so its Value may be null until an image is
       // set.

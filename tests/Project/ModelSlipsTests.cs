@@ -202,5 +202,15 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal(text, location.LatitudeText());
         }
+
+        /// <summary>
+        /// A new project's commissioning date (project page) is today at midnight: the time of day
+        /// was taken from a second, later reading of the clock, which gave yesterday 23:59:59.99….
+        /// </summary>
+        [Fact]
+        public void NewProjectIsCommissionedToday()
+        {
+            Assert.Equal(DateTime.Today, new BravoMex.PV.Models.ProjectModel().ProjectInfoModel.Data.InbetriebnahmeDatum.Value);
+        }
     }
 }
