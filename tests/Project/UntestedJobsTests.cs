@@ -219,6 +219,40 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The welcome page's news (RssFeedToHtml) highlights the items of the last 30 days,
+        /// counted in calendar days: an item published at noon 31 days ago is not highlighted
+        /// (its time of day was subtracted from today's date, which counted it as 30 days old).
+        /// </summary>
+        [Fact]
+        public void WelcomePageDoesNotHighlightNewsOf31DaysAgo()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://localhost:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            using (var server = new HttpListener())
+            using (var label = new Infragistics.Win.FormattedLinkLabel.UltraFormattedLinkLabel())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                var published = new DateTimeOffset(DateTime.Today.AddDays(-31).AddHours(12));
+                Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("<rss version=\"2.0\"><channel><title>News</title><item><title>Old modules</title><link>http://localhost/</link>" +
+                        $"<description>Ten more.</description><guid>1</guid><pubDate>{published:R}</pubDate></item></channel></rss>");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                new RssFeedToHtml(url + "rss?version=1", "News", label).ConvertToHtml();
+                for (int i = 0; i < 200 && label.Value == null; i++) Thread.Sleep(50);
+
+                Assert.Contains("<ul><li>Old modules</strong>", (string)label.Value);
+            }
+        }
+
+        /// <summary>
         /// At a start with a user consumption database, the program checks its version
         /// (DatabaseChecker.DatabaseHasAllowedVersion against the version it expects) before it
         /// keeps it; the shipped database, which a first start copies there, passes.

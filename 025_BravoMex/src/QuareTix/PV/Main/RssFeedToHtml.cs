@@ -89,7 +89,7 @@ namespace QuareTix.PV.Main
             {
                 line += "<p>";
                 line += "<ul>";
-                int tday = (DateTime.Now.Date - i.PublishDate).Days;
+                int tday = (DateTime.Now.Date - i.PublishDate.LocalDateTime.Date).Days;
                 if (tday <= 30)
                 {
                     line += Image(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.ImageFavoritenPath);
