@@ -373,5 +373,52 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Loading a project (Load.SaveTariffsSelectedInCurrentProject, as Load.LoadProjectData calls
+        /// it) keeps a feed-in tariff's database entry when the project's tariff data match it: the
+        /// comparison leaves out the tariff's calculated results (Results), as it leaves out the
+        /// project-side HeatPumps and InUseFrom. Compared as objects they never matched, so every
+        /// loaded feed-in tariff was replaced by one rebuilt from the project data, with the fixed
+        /// company id of the rebuild (the default company in its place) instead of its own.
+        /// </summary>
+        [Fact]
+        public void LoadedFeedInTariffMatchingItsEntryKeepsTheEntry()
+        {
+            var entries = Load.DatabaseEntries;
+            try
+            {
+                var model = NewProject();
+                var country = BravoMex.PV.Main.Controller.Database.Controller.GetCountries().First(c => c.IsoCode == "DEU");
+                var company = new Company { Id = Guid.NewGuid(), Name = "Grid operator" };
+                var tariff = new ProductionTariff
+                {
+                    Id = Guid.NewGuid(), Version = 1, Name = "Feed-in", CountryId = country.Id, Country = country,
+                    PayoutDuration = 20, PublishedAt = new DateTime(2020, 1, 1), CompanyId = company.Id, Company = company
+                };
+                var feedIn = new TariffConcept { Id = Guid.NewGuid(), Concept = 0, TariffUnit = "TariffUnitElectricityTariff" };
+                feedIn.TariffRangeValues = new List<TariffRangeValue>
+                {
+                    new TariffRangeValue { Id = Guid.NewGuid(), TariffConceptId = feedIn.Id, Key = 0, Value = 0.08, Range = 100 }
+                };
+                tariff.TariffConcepts = new List<TariffConcept> { feedIn };
+                Load.DatabaseEntries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries { Source = BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries.DataSource.Json };
+                Load.DatabaseEntries.ProductionTariffs.Add(tariff);
+                model.EconomyModel.Data.ProductionTariffList.ProductionTariffModels =
+                    new List<ProductionTariffModel> { BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldTariffModel(tariff) };
+
+                typeof(Load).GetMethod("SaveTariffsSelectedInCurrentProject", BindingFlags.Static | BindingFlags.NonPublic)
+                    .Invoke(null, new object[] { model.EconomyModel.Data });
+
+                var kept = Assert.Single(Load.DatabaseEntries.ProductionTariffs);
+                Assert.Equal(company.Id, kept.CompanyId);
+                Assert.Same(tariff, kept);
+            }
+            finally
+            {
+                Load.DatabaseEntries = entries;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -808,7 +808,7 @@ namespace QuareTix.PV.Main.Serialization
                     continue;
                 }
 
-                if (property.Name == nameof(ProductionTariffModelData.InUseFrom))
+                if (property.Name == nameof(ProductionTariffModelData.InUseFrom) || property.Name == nameof(ProductionTariffModelData.Results))
                 {
                     continue;
                 }
