@@ -421,8 +421,9 @@ namespace BravoMex.PV.Calculation.Economy
                             }
 
                             // The post-battery credit is the remaining feed-in times the sell
-                            // rate, aged by price increase and degradation.
-                            NVerg = Savings.SellRate * PriceIncrease.Monthly[monthCount] * MonthlyDegradation[monthCount] * einspeisung;
+                            // rate, aged by price increase and degradation; as for the savings
+                            // above, the account's first-year degradation is divided out first.
+                            NVerg = Savings.SellRate * PriceIncrease.Monthly[monthCount] * MonthlyDegradation[monthCount] * (einspeisung / MonthlyDegradation[monthCount % 12]);
 
                             feedInSavingsAmount += NVerg;
                             // For this concept the running FIT total replaces savingsAmount. This

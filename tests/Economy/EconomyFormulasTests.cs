@@ -319,5 +319,51 @@ namespace BravoMex.PV.Tests.Economy
 
             Assert.Equal(89.7.ToString("#,##0.0", CultureInfo.CurrentCulture) + "%", ((Label)field("labelRadiationP90Value").GetValue(form)).Text);
         }
+
+        /// <summary>
+        /// Under net metering the yearly surplus is credited from the energy account, whose PV
+        /// energy already carries the first year's module degradation (as its savings do), so the
+        /// first year pays the account's surplus at the surplus rate: the frame's degradation was
+        /// applied on top (12 % a year here), degrading every year's credit once too often.
+        /// </summary>
+        [Fact]
+        public void NetMeteringSurplusCreditIsDegradedOnce()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                var points = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleDegradationModel.Data.LinearPoints;
+                points.Clear();
+                points.Add(1, 88);
+                var economy = model.EconomyModel.Data;
+                economy.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                var htnt = new HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                economy.NetMeteringTariffModel.Data.HTNT = htnt;
+                economy.NetMeteringTariffModel.Data.DemandTariff = 0.05;
+                economy.NetMeteringTariffModel.Data.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich.ToString();
+                // 1 kWh of PV an hour and no consumption, balanced as BilanzierungCalculator does.
+                var account = new EnergiekontoModel(model);
+                var zero = new List<double>(new double[8760]);
+                account.CalculateBilanzPerTarif(1, Enumerable.Repeat(1, 8760).ToArray(), zero, zero, Enumerable.Repeat(3.6e6, 8760).ToList(), zero);
+                new BilanzierungCalculator(model).FillEnergiekonto(account);
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+
+                new TariffCalculator(model).Calculate();
+
+                double surplus = account.Data.PeriodenSaldoInKWhNachCap.Value.Sum();
+                Assert.True(surplus < 8760 * 0.99);
+                Assert.Equal(surplus * 0.05, economy.JaehrlicheVerguetung[0], 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
