@@ -108,5 +108,35 @@ namespace BravoMex.PV.Tests.Consumption
 
             Assert.Equal(0.25, model.VerbrauchMaxLeistungZeitEingegeben, 6);
         }
+
+        /// <summary>
+        /// A profile imported in 5-minute values (the import offers 1, 5, 10, 15, 30 and 60
+        /// minutes; the plant check reads 105120 values as 5 minutes) is a year in the carpet
+        /// plot: its last cell is 31 December 23:55 (it was taken as minute values, so the year's
+        /// values filled 73 days and the last cell read 14 March).
+        /// </summary>
+        [Fact]
+        public void CarpetPlotOfAFiveMinuteConsumptionCoversOneYear()
+        {
+            // As the consumption page builds an imported profile: a list of the profile's length.
+            var values = new ConsumptionListModel(true, 105120);
+            values.Data.Clear();
+            values.Data.AddRange(Enumerable.Range(0, 105120).Select(i => (double)(i % 288)));
+            var profile = new ImportedConsumptionModel().Data;
+            profile.Values = values;
+            var group = new ConsumptionModel().Data.ConsumptionGroups[0];
+            group.Data.ImportedLastprofil.Add(profile);
+
+            var series = new QuareTix.PV.Main.GUI.DataSeries("Total", "W", group.LastSummeW.Data);
+            using (var plot = new QuareTix.PV.Main.GUI.CarpetPlot())
+            {
+                plot.Draw(series, 1600, 800, false);
+                var area = (System.Drawing.Rectangle)typeof(QuareTix.PV.Main.GUI.CarpetPlot).GetField("_plotArea", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(plot);
+
+                var last = plot.GetDateAndValueFromXY(area.Right - 1, area.Bottom - 1);
+
+                Assert.Equal(new System.DateTime(2014, 12, 31, 23, 55, 0).ToString("g"), last.Key);
+            }
+        }
     }
 }

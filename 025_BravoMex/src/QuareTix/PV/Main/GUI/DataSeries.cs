@@ -33,8 +33,9 @@ namespace QuareTix.PV.Main.GUI
 
         /// <summary>
         /// Values of a year (for example a load profile), starting on the 1st of January 2014, the
-        /// year without a 29 February the program's charts and results use: 8760 are hourly, 35040
-        /// quarter-hourly, others per minute, as the consumption page's time series takes them.
+        /// year without a 29 February the program's charts and results use, in the intervals the
+        /// load profile import offers, as the plant check reads them: 8760 are hourly, 35040
+        /// quarter-hourly, 105120, 52560 and 17520 per 5, 10 and 30 minutes, others per minute.
         /// </summary>
         public DataSeries(string seriesName, string unit, List<double> values)
         {
@@ -43,7 +44,7 @@ namespace QuareTix.PV.Main.GUI
             UnitDisplay = unit;
             Values = values;
             Start = new DateTime(2014, 1, 1);
-            StepInSeconds = values.Count == 8760 ? 3600 : values.Count == 35040 ? 900 : 60;
+            StepInSeconds = values.Count == 8760 ? 3600 : values.Count == 35040 ? 900 : values.Count == 105120 ? 300 : values.Count == 52560 ? 600 : values.Count == 17520 ? 1800 : 60;
         }
 
         public string SeriesName { get; }
