@@ -359,5 +359,39 @@ namespace BravoMex.PV.Tests.Project
                 ProgramManagement.Paths.Visu3DAbschGradeDirPath, ProgramManagement.Paths.Visu3DAbschGradeDiffPath).BuildPlant();
             return new QuareTix.PV.Main.Simulation.SimulationFactory().MakeSimulationFrameworkResultsManager(SimulationType.OffGrid, model, true, plant, ProgramManagement.Paths.Visu3DAbschGradeDirPath);
         }
+
+        /// <summary>
+        /// An off-grid simulation in minute resolution logs a cluster's battery preservation stage
+        /// every minute; the notice gives the hours of the year in each stage (the results manager
+        /// counts the logged values): 120 minutes in stage 1 and 60 in stage 2 are 2 and 1 hours
+        /// (they were given as 120 and 60 hours).
+        /// </summary>
+        [Fact]
+        public void BatteryPreservationHoursOfAMinuteSimulationAreHours()
+        {
+            try
+            {
+                var results = OffGridResults(out var model);
+                var group = results.ResultGroups.Single(g => g.DirectResultsList.ContainsKey(results.ResultsModel.Data.ResultsCluster[0].BatteryPreservationMode));
+                var stages = new double[525600];
+                for (int minute = 600; minute < 720; minute++) stages[minute] = 1;
+                for (int minute = 1200; minute < 1260; minute++) stages[minute] = 2;
+                group.Loggings[0].Values = stages;
+                var time = Enumerable.Range(1, 525600).Select(minute => minute * 60.0).ToArray();
+
+                foreach (var directResult in group.DirectResultsList) // as GetSimpleResults does
+                {
+                    directResult.Value(group.Loggings, time, directResult.Key);
+                }
+
+                int Hours(string field) => (int)typeof(OffGridResultsManager).GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(results);
+                Assert.Equal(2, Hours("batteryPreservationLevel1Hours"));
+                Assert.Equal(1, Hours("batteryPreservationLevel2Hours"));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -590,8 +590,10 @@ using Plant = BravoMex.PV.Calculation.Services.Plant;
       // These counters are overwritten on every call. When there are several clusters, only the
       // last cluster evaluated decides which preservation notices SetMeldungen emits. Exact
       // equality works here because the logged stage values are whole numbers.
-      batteryPreservationLevel1Hours = values[0].Values.Count(v => v == 1);
-      batteryPreservationLevel2Hours = values[0].Values.Count(v => v == 2);
+      // The notices give hours of the year: a year's log holds one value per hour, or 60 per hour
+      // in minute resolution, so the counts are divided by the values per hour.
+      batteryPreservationLevel1Hours = (int)(values[0].Values.Count(v => v == 1) / (values[0].Values.Length / 8760d));
+      batteryPreservationLevel2Hours = (int)(values[0].Values.Count(v => v == 2) / (values[0].Values.Length / 8760d));
     }
 
     #endregion
