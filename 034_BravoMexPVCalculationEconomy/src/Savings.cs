@@ -190,9 +190,9 @@ namespace BravoMex.PV.Calculation.Economy
             // least as many accounts as tariff results.
             if(Energiekontos.Count > 0)
             { 
-                // For balancing that is not yearly, one rate per tariff is worked out from yearly
-                // totals. Yearly balancing instead fills per-month lists.
-                if (Calculator.DemandTariff.Data.PeriodicDuration !=
+                // Yearly balancing works out one rate per tariff from yearly totals, as the tariff
+                // editor enters its bands in kWh a year; other balancing fills per-month lists.
+                if (Calculator.DemandTariff.Data.PeriodicDuration ==
                     BilanzierungsPeriodenDauer.Jaehrlich.ToString())
                 {
 

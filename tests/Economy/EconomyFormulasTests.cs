@@ -365,5 +365,47 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Under yearly balancing the demand tariff's bands start at kWh a year (as the tariff
+        /// editor heads them), so a yearly consumption of 3,000 kWh reaches the band from 2,000
+        /// kWh at 0.25: 750 a year before PV (the 250 kWh of each month were priced on their own
+        /// and never left the first band, 900).
+        /// </summary>
+        [Fact]
+        public void YearlyBalancing_PricesTheTariffBandsOnTheYearsConsumption()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                var economy = model.EconomyModel.Data;
+                economy.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.Ueberschusseinspeisung;
+                var tariff = economy.DemandTariffModel.Data;
+                tariff.PeriodicDuration = BilanzierungsPeriodenDauer.Jaehrlich.ToString();
+                tariff.HTNT = new HtNt(0.3);
+                tariff.HTNT.EnergyTariffRanges[0].RangeValues.Add(new ProductionTariffRangeValues { Key = 2000, Value = 0.25 });
+                var account = new EnergiekontoModel(model);
+                for (int i = 0; i < 12; i++)
+                {
+                    account.Data.Verbrauch.Value[i] = 250;
+                    account.Data.Netzbezug.Value[i] = 150;
+                    account.Data.PVErzeugung.Value[i] = 300;
+                }
+                new BilanzierungCalculator(model).FillEnergiekonto(account);
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+
+                new TariffCalculator(model).Calculate();
+
+                Assert.Equal(3000 * 0.25, economy.JaehrlicheStromKostenVorher[0], 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
