@@ -18,7 +18,7 @@ public class ACGridModelData
         Verschiebefaktor = new ValueForGui<double>(_ => Resources.RS_Verschiebefaktor) { Min = -1.5, Max = 1.5, Value = 1 };
         HasAbregelung = false;
         ProzentualeAbregelung = new ValueForGui<double>(_ => Resources.RS_ProzentualeAbregelung) { Min = 0.2, Max = 1, Value = 0.7, Quantity = Quantity.Prozent };
-        Gesamtverlust = new ValueForGui<double>(_ => Resources.RS_MaxGesamtverlustBeiSTC, _ => Resources.RS_Gesamtverlust) { Min = 0.5, Max = 25, UnitText = "%", Quantity = Quantity.Prozent };
+        Gesamtverlust = new ValueForGui<double>(_ => Resources.RS_MaxGesamtverlustBeiSTC, _ => Resources.RS_Gesamtverlust) { Min = 0.005, Max = 0.25, UnitText = "%", Quantity = Quantity.Prozent };
         IsGesamtverlust = true;
         CO2kWh = new ValueForGui<double>(_ => Resources.RS_SpezifischeCO2EinsparungdurchPV) { Value = 470, Min = 100, Max = 1000, UnitText = " g/kWh" };
         IsClippingRelativeToInstalledDCPower = true;

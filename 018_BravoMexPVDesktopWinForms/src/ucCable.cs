@@ -724,9 +724,9 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // An overall loss outside the GUI range, or NaN, is reset to 0 before it is shown, so
             // the editor never receives a value it would reject.
-            if (this.cableController.AcGrid.Data.Gesamtverlust.Value >
+            if (this.cableController.AcGrid.Data.Gesamtverlust.ValueGui >
                 this.cableController.AcGrid.Data.Gesamtverlust.MaxGui
-                || this.cableController.AcGrid.Data.Gesamtverlust.Value <
+                || this.cableController.AcGrid.Data.Gesamtverlust.ValueGui <
                 this.cableController.AcGrid.Data.Gesamtverlust.MinGui
                 || double.IsNaN(this.cableController.AcGrid.Data.Gesamtverlust.Value))
             {

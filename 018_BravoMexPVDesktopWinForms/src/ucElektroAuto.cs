@@ -123,6 +123,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             _selectedIndex = 0;
             _selectedDay = 0;
+            tabControlAvailability.SelectedIndex = _selectedDay;
 
             InitTabPages();
 

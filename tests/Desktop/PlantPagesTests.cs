@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
@@ -344,6 +345,81 @@ namespace BravoMex.PV.Tests.Desktop
 
                     Assert.EndsWith(" kW", Field<Label>(page, "labelTextWertAnschlussleistung").Text);
                     Assert.EndsWith(" kWh", Field<Label>(page, "labelTextWertBatterieenergieC10").Text);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The e-car page shown again starts at its first day, as it starts at its first car: the
+        /// day tab shown is the day its availability table edits (the tab picked before stayed
+        /// selected while the table wrote Monday, so an hour ticked under "Wednesday" went to
+        /// Monday).
+        /// </summary>
+        [Fact]
+        public void ECarPageShownAgainEditsTheAvailabilityOfTheDayItsTabShows()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
+                var car = model.ElectricVehiclesModel.ListOfCars[0];
+                // (without a car product the page's reload returns at once: its tree images stop
+                // at hidden resources here, see README)
+                var product = car.Data.CarAndStation;
+                car.Data.CarAndStation = null;
+                car.Data.Availability = new bool[7 * 24];
+                using (var host = new Form())
+                using (var page = new ucElektroAuto("E-car"))
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+                    var tabs = Field<TabControl>(page, "tabControlAvailability");
+                    tabs.SelectedIndex = 2;
+
+                    page.LoadPage();
+                    car.Data.CarAndStation = product;
+                    Field<DataGridView>(page, "dgvAvailability").Rows[0].Cells[5].Value = true;
+
+                    Assert.Equal(new[] { tabs.SelectedIndex * 24 + 5 }, Enumerable.Range(0, car.Data.Availability.Length).Where(hour => car.Data.Availability[hour]));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The cables page in overall-loss mode: the AC loss typed in percent reaches the project as
+        /// its fraction, and showing the page keeps a project's loss (the range was given in
+        /// percent where the value and its siblings hold fractions, so the box ran from 50 to
+        /// 2500 %, and the check before showing compared the fraction with that range: every loss
+        /// was set to 0).
+        /// </summary>
+        [Fact]
+        public void CablesPageTakesTheOverallLossTypedInPercent()
+        {
+            try
+            {
+                var loss = Project.ProjectFileTests.NewProject().AcGridModel.Data.Gesamtverlust;
+                loss.Value = 0.02;
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucCable("Cables") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    try { page.LoadPage(); }
+                    catch (System.FormatException) { } // under Mono the plant check at its end reads a separator by a hidden string
+                    Assert.Equal(0.02, loss.Value, 6);
+
+                    Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(page, "numericEditorGesamtverlustAC").Value = 3.5;
+
+                    Assert.Equal(0.035, loss.Value, 6);
                 }
             }
             finally
