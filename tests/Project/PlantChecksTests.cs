@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
@@ -137,6 +139,40 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 (inverter.MaxDC_Power, inverter.MaxCurrentDC, inverter.MaxShortCircuitCurrentDC) = (maxDcPower, maxCurrent, maxShortCircuitCurrent);
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// A 3D plant's inverters without modules in the project (Visual3DXmlReader
+        /// HandleInvsWithoutModules) are kept in the project's phase imbalance list, which every
+        /// imbalance check adds to the plant's inverters (SchieflastFactory): one more single-phase
+        /// 5 kW inverter beside three balanced ones gives 5 kVA, above the 4.6 kVA limit, on the
+        /// second check as on the first (the calculation counted the list's own entries down, so
+        /// from the second check on they were left out and nothing was reported).
+        /// </summary>
+        [Fact]
+        public void PhaseImbalanceOfInvertersWithoutModulesIsReportedOnEveryCheck()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList;
+                var wr = model.AllInverterModel.UsedInverters[0];
+                model.AllInverterModel.Verschaltungsgrenzen.IstSchieflast = true;
+                model.AllInverterModel.SchieflastListe = new List<WrSchieflast>();
+                typeof(QuareTix.PV.Main.Visual3D.Visual3DXmlReader).GetMethod("HandleInvsWithoutModules", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(new QuareTix.PV.Main.Visual3D.Visual3DXmlReader(), new object[] { new WRVerschaltung { wr } });
+                wr.Data.Quantity = 3;
+                var testPoints = new Dictionary<Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
+                bool Reported() => new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints)
+                    .Any(e => e.ErrorText == BravoMex.Infrastructure.Resources.Properties.Resources.RS_DiePhasendifferenzZwischenDenWechselrichternSchieflastUeberschreitetDasMaximum);
+
+                Assert.True(Reported());
+                Assert.True(Reported());
+            }
+            finally
+            {
                 ProjectController.PMC = null;
             }
         }

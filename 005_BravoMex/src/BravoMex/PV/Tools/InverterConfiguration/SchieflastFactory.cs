@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using BravoMex.PV.Models;
 
 namespace BravoMex.PV.Tools.InverterConfiguration
@@ -27,8 +28,9 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             if (weitereVs != null)
             {
                 // Extra entries are appended after the inverters from the list, so the imbalance
-                // covers both; a null list adds nothing.
-                wrSchieflastListe.AddRange(weitereVs);
+                // covers both; a null list adds nothing. Each is added as a fresh entry, as the
+                // inverters above are, since the calculation counts the entries' remainders down.
+                wrSchieflastListe.AddRange(weitereVs.Select(wr => new WrSchieflast(wr.HaeufigkeitWr) { ACNennleistung = wr.ACNennleistung, AnzahlPhasenInv = wr.AnzahlPhasenInv }));
             }
             // The passed DTO is modified in place: its previous list is replaced, not merged.
             schieflast.WrSchieflastList = wrSchieflastListe;
