@@ -84,7 +84,7 @@ namespace BravoMex.PV.Models
         }
         else if (wr.HaeufigkeitMod3 == 0)
         {
-          oReturn.PhasenList.Add(new Phasen(0));
+          oReturn.PhasenList.Add(wr.resultPhasen);
         }
         else
         {

@@ -176,5 +176,34 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The wiring check's phase balance (Schieflast.CalculateSchieflast) hands each inverter
+        /// entry its connections per phase, which the circuit diagram writes beside the inverter
+        /// (WrModel.GetPhasenText): the whole groups of three single-phase inverters go one to
+        /// each phase, as the entry's own count (WrSchieflast.resultPhasen) holds. Three of the new
+        /// project's single-phase inverters on its three-phase grid are one on each of L1, L2 and
+        /// L3 (as four are 2 + 1 + 1); a count divisible by three had no phase at all.
+        /// </summary>
+        [Fact]
+        public void ThreeSinglePhaseInvertersAreConnectedOneToEachPhase()
+        {
+            var model = ProjectFileTests.NewProject();
+            try
+            {
+                var wr = model.AllInverterModel.UsedInverters[0];
+                wr.Data.Quantity = 3;
+                var area = model.PvGeneratorModel.Data.ModuleAreaList;
+                var testPoints = new Dictionary<Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
+
+                new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
+
+                Assert.Equal(new[] { "1 L1-N", "1 L2-N", "1 L3-N" }, wr.GetPhasenText());
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }
