@@ -448,7 +448,7 @@ namespace BravoMex.PV.Calculation.Economy
                         {
                             //Bug 14192 Liste das erste Jahr befüllen , für spätere Ausgabe
                             Energiekonto.Data.KostenOhneSolar.Value[monthCount] = electricityCostsBefore + electricityCostsBeforePV + (EnergiekontoVorhandenIstAufWaermepumpe ? electricityCostsBeforePVNoHeatpump : 0);
-                            Energiekonto.Data.KostenErsparnis.Value[monthCount] = ecostsAfterPV + NVerg + heatpumpETariff;
+                            Energiekonto.Data.KostenErsparnis.Value[monthCount] = ecostsAfterPV + NVerg + heatCosts + heatpumpETariff;
                             Energiekonto.Data.KostenMitSolar.Value[monthCount] = Energiekonto.Data.KostenOhneSolar.Value[monthCount] - Energiekonto.Data.KostenErsparnis.Value[monthCount];
                         }
                     }

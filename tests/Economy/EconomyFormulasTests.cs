@@ -407,5 +407,43 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The energy account's first-year costs: without solar they hold the heat at the heat
+        /// price (3600 kWh at 0.1), as the yearly costs before do, and the savings hold the heat the
+        /// PV heating rod gives (1200 kWh at 0.1), as the yearly savings do, so the costs with
+        /// solar are 240 (the savings left the heating rod out: 0 saved, 360 with solar).
+        /// </summary>
+        [Fact]
+        public void EnergyAccountSavingsHoldTheHeatingRodsHeat()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithThermal);
+                model.ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new System.DateTime(2024, 1, 1);
+                var economy = model.EconomyModel.Data;
+                economy.ArbeitspreisWaerme = 0.1;
+                var htnt = new HtNt(0.3);
+                htnt.WochenTage = Enumerable.Repeat("So", 7).ToArray();
+                economy.DemandTariffModel.Data.HTNT = htnt;
+                var account = new EnergiekontoModel(model);
+                economy.BilanzierungsModel.Data.Energiekontos = new List<EnergiekontoModel> { account };
+                var results = model.ResultModel.SimulationResultsModel.Data;
+                results.ResultsEnergyBalanceConfiguration.Add(new ResultsEnergyBalanceConfiguration());
+                results.ResultsEnergyBalanceInverter.Add(new ResultsEnergyBalanceInverter());
+                results.ResultsThermal.HeatingEnergyDemand.YearlyValueSI = 3600 * 3.6e6;
+                results.ResultsThermal.EnergyUsedInHeatingRod.YearlyValueSI = 1200 * 3.6e6;
+
+                new TariffCalculator(model).Calculate();
+
+                Assert.Equal(360, account.Data.KostenOhneSolar.Value.Sum(), 6);
+                Assert.Equal(economy.JaehrlicheEinsparungen[0], account.Data.KostenErsparnis.Value.Sum(), 6);
+                Assert.Equal(240, account.Data.KostenMitSolar.Value.Sum(), 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
