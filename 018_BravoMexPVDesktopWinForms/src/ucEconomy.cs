@@ -121,6 +121,10 @@ namespace BravoMex.PV.Desktop.WinForms
 			this.selfConsumptionPriceChangeEditor.Maximum = 100;
 			this.basicRemunerationPriceChangeEditor.Minimum = -100;
 			this.basicRemunerationPriceChangeEditor.Maximum = 100;
+			this.heatingPriceChangeEditor.Minimum = -100;
+			this.heatingPriceChangeEditor.Maximum = 100;
+			this.heatPumpPriceChangeEditor.Minimum = -100;
+			this.heatPumpPriceChangeEditor.Maximum = 100;
 
 			// Setting Checked here fires tariffValidityCheckBox_CheckedChanged when the value
 			// differs. That writes the same value back and reapplies the validity dates.

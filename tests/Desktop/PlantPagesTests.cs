@@ -427,5 +427,34 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The economy page takes a falling heating or heat-pump electricity price as its five
+        /// sibling price-change rows take a falling price: -2 % a year is stored as -0.02 (their
+        /// editors kept the default range from 0, so a negative change could not be entered).
+        /// </summary>
+        [Fact]
+        public void EconomyPageTakesAFallingHeatPrice()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
+                using (var page = new ucEconomy("Economy"))
+                {
+                    page.LoadPage();
+
+                    Field<NumericUpDown>(page, "heatingPriceChangeEditor").Value = -2;
+                    Field<NumericUpDown>(page, "heatPumpPriceChangeEditor").Value = -3;
+
+                    Assert.Equal(-0.02, model.EconomyModel.Data.PreisaenderungsfaktorArbeitspreisWaerme);
+                    Assert.Equal(-0.03, model.EconomyModel.Data.PreisaenderungsfaktorArbeitspreisWaermepumpenStrom);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
