@@ -715,7 +715,7 @@ namespace BravoMex.PV.Models
         /// <summary>
         ///   Gesamtdifferenz für die Verteilung der Stämge pro MPP
         /// </summary>
-        private int _diff;
+        private double _diff;
 
         /// <summary>
         ///   Gesamtdifferenz für die Verteilung der Stämge pro MPP
@@ -749,12 +749,12 @@ namespace BravoMex.PV.Models
         /// <summary>
         ///   Gibt die Abweichung vom Optimum wieder
         /// </summary>
-        public int Diff
+        public double Diff
         {
             get
             {
                 // Computed once and cached; the result is the summed distance of each tracker's
-                // series length from the whole-number average.
+                // module count from the mean count per tracker, fraction kept.
                 if (this._diff == -1)
                 {
                     this._diff = 0;
@@ -764,8 +764,8 @@ namespace BravoMex.PV.Models
                     }
 
                     // Laenge leaves out free trackers, so a list made up only of free trackers
-                    // makes this a division by zero.
-                    var step = this.Sum / this.Laenge;
+                    // makes this mean infinite or NaN.
+                    var step = this.Sum / (double)this.Laenge;
                     for (var i = 0; i < this.Tupellist.Count(); i++)
                     {
                         this._diff += Math.Abs (this.Tupellist[i].Data.Strings[0].AnzahlModule - step);

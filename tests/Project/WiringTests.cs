@@ -229,5 +229,43 @@ namespace BravoMex.PV.Tests.Project
             });
             return dto;
         }
+
+        /// <summary>
+        /// Of the tracker layouts holding the same number of modules the automatic design keeps the
+        /// evenest (003 WrBerechnung.GroupValues by IndexObj.Diff, the distance of each tracker's
+        /// modules from the mean per tracker), as the proposals' ranking by DiffMPP measures it:
+        /// 11 modules of 400 W on an inverter of three equal trackers (3 to 5 in series, one string
+        /// each) are proposed as 4 + 4 + 3 (distance 1.33 from the mean 3.67), not 5 + 3 + 3
+        /// (2.67). The mean was taken as a whole number (3), so both came out at 2 and the
+        /// lopsided layout, found first, was the only one proposed.
+        /// </summary>
+        [Fact]
+        public void AutomaticDesignKeepsTheEvenestTrackerSplitOfAModuleCount()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var pv = area.Data.PvModuleModel;
+                var inverter = JsonConvert.DeserializeObject<ProductsPVInverter>(JsonConvert.SerializeObject(model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter));
+                (inverter.MPPT1_NrOf, inverter.MPPT2_NrOf, inverter.MPPT1_MaxCurrent, inverter.MPPT1_MaxShortCircuitCurrent, inverter.MPPT1_MaxPower) = (3, 0, 15, 0, 3000);
+                (inverter.MPPT1_U_MPP_Min, inverter.MPPT1_U_MPP_Max, inverter.MaxCurrentDC, inverter.MaxDC_Power) = (80, 200, 45, 6000);
+                inverter.AC_PowerRating = inverter.MaxAC_Power = 4000;
+                var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                var dto = NewDto(model, area, 11, pv.MaxSystemspannung());
+                dto.Inverters = new List<ProductsPVInverter> { inverter };
+                dto.AnzahlWrTypen = 1;
+                dto.Schieflast = new SchieflastDTO { AllowedSchieflast = limits.Schieflast.Value, HasSchieflast = limits.IstSchieflast, DreiPhasigesNetz = model.AcGridModel.IsDreiPhasig };
+
+                var proposals = new PvSystemBoundary(dto).AutomatischeVerschaltung(60, true).Result;
+
+                var wr = Assert.Single(Assert.Single(proposals));
+                Assert.Equal(new[] { 3, 4, 4 }, wr.Data.ListOfMppTrackers.Select(m => m.Data.Strings.NrOfModules).OrderBy(n => n));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }
