@@ -237,6 +237,7 @@ namespace BravoMex.PV.Desktop.WinForms
             NudPvTrackingGroundUtilization.ValueChanged += numGST_ValueChanged;
             NudIndexModulanzahlAlleFlaechen.ValueChanged += numAnzahlFelder_TextChanged;
             NudMaxGeneratorleistung.Minimum = 1; // the area's lowest desired output (GewuenschteGeneratorleistung.Min), as InitPage sets it before the tree has an area
+            NudMaxGeneratorleistung.DecimalPlaces = 2; // the page rounds the desired output to two places (LoadArea, numAnzahlFelder_TextChanged)
             NudMaxGeneratorleistung.ValueChanged += numGenLeistung_ValueChanged; // desired output, sets the module count
             NudPvTrackingRotationLimitOne.ValueChanged += numNeigungsWinkel_TextChanged; // tilt, or rotation limit one
             NudPvTrackingRotationLimitTwo.ValueChanged += numAusrichtung_TextChanged; // azimuth, or a rotation limit

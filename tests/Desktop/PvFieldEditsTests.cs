@@ -223,6 +223,36 @@ namespace BravoMex.PV.Tests.Desktop
             return page;
         }
 
+        /// <summary>
+        /// The PV field page shows an area's desired output with the two decimals the page rounds
+        /// it to (18 modules of 0.4 kWp: 7.2 kWp; the box had no decimals and showed "7").
+        /// </summary>
+        [Fact]
+        public void PvFieldPageShowsTheDesiredOutputWithItsDecimals()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                using (var host = new Form())
+                using (var page = OpenPage(area))
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+                    page.LoadArea(area);
+
+                    Assert.Equal(7.2, area.Data.GewuenschteGeneratorleistung.Value, 6);
+                    Assert.Equal(7.2m, decimal.Parse(Field<AlsavexNumericEditor>(page, "NudMaxGeneratorleistung").Text, System.Globalization.CultureInfo.CurrentCulture));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
     }
 }
