@@ -393,5 +393,36 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A project with consumption keeps a P90 chosen before its system type was switched (the
+        /// P90 link shows only without consumption). Its PV energy over the years is not P90
+        /// reduced, as the chart's own title note, the economy's energies and the results tables'
+        /// P90 footers take it: with P90 at 90 the first year's bar is the P50 one (it was cut to
+        /// the P90 yield with no note saying so).
+        /// </summary>
+        [Fact]
+        public void DegradationChartWithConsumptionIsNotP90Reduced()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                var results = model.ResultModel.SimulationResultsModel;
+                results.InitializeEnergieBilanzresultTypes(false, model);
+                results.Data.ResultsEnergyBalanceInverter[0].EB_WR5_PVEnergieAC.MonthlyValuesSI = Enumerable.Repeat(100 * 3.6e6, 12).ToArray();
+                var chart = typeof(QuareTix.PV.Main.Model.ResultsPresenterDiagrams).GetMethod("CreateChartDegradation", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                double FirstYear() => System.Convert.ToDouble(((QuareTix.PV.Main.GUI.ChartDTO)chart.Invoke(new QuareTix.PV.Main.Model.ResultsPresenterDiagrams(model), null)).Data.Rows[0][0]);
+                double p50 = FirstYear();
+
+                model.EconomyModel.Data.P90Model.Data.P50P90PCustom = 90;
+
+                Assert.True(p50 > 0);
+                Assert.Equal(p50, FirstYear(), 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

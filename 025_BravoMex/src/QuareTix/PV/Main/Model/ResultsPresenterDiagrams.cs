@@ -824,7 +824,7 @@ namespace QuareTix.PV.Main.Model
         }
 
         /// <summary>
-        /// Yearly PV energy over the review period, with degradation and the P90 reduction applied.
+        /// Yearly PV energy over the review period, with degradation, and the P90 reduction without consumption.
         /// There are years+1 columns, matching TemplateAnnual.
         /// </summary>
         private ChartDTO CreateChartDegradation()
@@ -834,7 +834,7 @@ namespace QuareTix.PV.Main.Model
             string title = Resources.RS_PVEnergieUeberBetrachtungszeitraum;
 
             double p90Specification = m_Model.EconomyModel.Data.P90Model.Data.P50P90PCustom;
-            double p90Reduction = new P90Calculator().GetP90ReductionFactor(m_Model.EconomyModel.Data.P90Model);
+            double p90Reduction = m_Model.SystemTypeInfo.HasConsumption ? 1.0 : new P90Calculator().GetP90ReductionFactor(m_Model.EconomyModel.Data.P90Model);
             // The P-value note is added to the title only when the setting is not P50 and the
             // system has no consumption.
             if (!p90Specification.Equals(50) && !m_Model.SystemTypeInfo.HasConsumption)
