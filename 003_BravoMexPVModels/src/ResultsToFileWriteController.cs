@@ -389,9 +389,9 @@ namespace BravoMex.PV.Models
             // Only a column whose raw name is exactly "Zeit" is treated as a time stamp.
             if (logName.Equals("Zeit"))
             {
-                DateTime startdatum = new DateTime(2013, 01, 01, 0, 0, 0);
+                DateTime startdatum = new DateTime(2014, 01, 01, 0, 0, 0);
                 // The time is seconds from the start of the year, shifted back one step. Example:
-                // hourly, 3600 gives 01.01.2013 00:00:00.
+                // hourly, 3600 gives 01.01.2014 00:00:00.
                 DateTime csvDatum = startdatum.AddSeconds(val_i - csvDateOffset);
 
 

@@ -420,5 +420,73 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A configuration of two cluster kinds (one and two battery inverters per cluster) taken
+        /// with the cluster dialog's OK (ClustersPresenter.LeaveDialog) numbers its clusters over the
+        /// whole configuration, as the cluster page numbers them and as a copied cluster is named
+        /// (Count + 1): the second kind's cluster was named "Cluster 1" again, so the off-grid
+        /// results' per-cluster series and the check messages named two clusters alike.
+        /// </summary>
+        [Fact]
+        public void ClustersOfTwoKindsFromTheDialogAreNumberedThrough()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
+                var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
+                var inverter = cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid;
+                var battery = cluster.BatteryOffGridModel.Data.Battery;
+                var configuration = new List<Cluster>
+                {
+                    new Cluster(1, inverter, 1, 1, battery, 0.5, 1),
+                    new Cluster(2, inverter, 1, 2, battery, 0.5, 1),
+                };
+
+                new ClustersPresenter(model.ClusterConfigurationModel).LeaveDialog(model.ClusterConfigurationModel, configuration);
+
+                var names = model.ClusterConfigurationModel.Data.Clusters.Select(c => c.Data.ClusterName).ToList();
+                Assert.Equal(new[] { new ClusterModel("1").Data.ClusterName, new ClusterModel("2").Data.ClusterName }, names);
+            }
+            finally
+            {
+                ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null);
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The hourly results export (ResultsToFileWriteController.WriteResultsToFile, as in
+        /// UntestedJobsTests) dates each line in the year the program reads the same results file
+        /// in (its own GetSimulationValues, SimulationResult's hourly values, the charts and the
+        /// hourly tariff zones all start on 1 January 2014): the first hour was dated 01.01.2013,
+        /// a Tuesday, where the simulation's 1 January is a Wednesday.
+        /// </summary>
+        [Fact]
+        public void ExportDatesTheHoursInTheProgramsYear()
+        {
+            var statics = typeof(ResultsToFileWriteController).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => !f.IsInitOnly).Select(f => (Field: f, Value: f.GetValue(null))).ToList();
+            var source = Path.GetTempFileName();
+            var target = Path.GetTempFileName();
+            try
+            {
+                var group = new SimulationManagerResult();
+                group.DirectResultsList.Add(new SimulationResult { MonthlyValuesSI = Enumerable.Repeat(1.0, 12).ToArray(), YearlyValueSI = 12 }, null);
+                group.Loggings.Add(new SimulationManagerLogging("Inv", "P", "Export P", 0));
+                ResultsToFileWriteController.RememberResultGroups(new List<SimulationManagerResult> { group });
+                File.WriteAllLines(source, new[] { "Zeit;Inv/P", "s;W", "3600;5" });
+
+                new ResultsToFileWriteController().WriteResultsToFile(target, new ExportOptions { ListSeparator = ";" }, true, source);
+
+                Assert.Equal("01.01.2014 00:00:00", File.ReadAllLines(target).Last(line => line.Length > 0).Split(';')[0]);
+            }
+            finally
+            {
+                statics.ForEach(s => s.Field.SetValue(null, s.Value));
+                File.Delete(source);
+                File.Delete(target);
+            }
+        }
     }
 }
