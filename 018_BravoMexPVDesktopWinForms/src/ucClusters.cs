@@ -431,6 +431,7 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 DrawTreeView();
                 InitRows();
+                _ucClusterkonfiguration.UpdateMultiClusterBoxCombo();
             }           
             SetTextForControls();
         }

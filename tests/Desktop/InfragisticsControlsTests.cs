@@ -223,5 +223,41 @@ namespace BravoMex.PV.Tests.Desktop
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
+
+        /// <summary>
+        /// The clusters page after the cluster dialog's OK (ClustersPresenter.LeaveDialog, then the
+        /// configuration control's AutomaticWiringFired per cluster) made three clusters of one: the
+        /// multi cluster box is one the page lists for three clusters, as the page's duplicate and
+        /// delete and the page shown again list the boxes for the new count (the single cluster's
+        /// "no box", which the list does not offer for three clusters, stayed until the page was
+        /// shown again, and the island grid's maximum load current followed it).
+        /// </summary>
+        [Fact]
+        public void ClustersPageListsTheBoxesForTheClustersTheDialogMade()
+        {
+            try
+            {
+                using (var page = OpenClustersPage(out var model))
+                {
+                    var configuration = model.ClusterConfigurationModel;
+                    var cluster = configuration.Data.Clusters[0].Data;
+                    Assert.Equal(BravoMex.Infrastructure.Shared.DefaultGuids.OhneMcBox, configuration.Data.SelectedMcBox.Data.Id);
+                    var control = Field<ucClusterkonfiguration>(page, "_ucClusterkonfiguration");
+
+                    Field<QuareTix.PV.Main.Cluster.IClustersPresenter>(page, "_clustersPresenter").LeaveDialog(configuration, new System.Collections.Generic.List<QuareTix.PV.Main.Cluster.Cluster>
+                        { new QuareTix.PV.Main.Cluster.Cluster(1, cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid, 1, 1, cluster.BatteryOffGridModel.Data.Battery, 1.0, 3) });
+                    foreach (var _ in configuration.Data.Clusters)
+                    {
+                        Field<System.EventHandler>(control, "AutomaticWiringFired")(control, System.EventArgs.Empty);
+                    }
+
+                    Assert.Equal(BravoMex.Infrastructure.Shared.DefaultGuids.McBox12, configuration.Data.SelectedMcBox.Data.Id);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
