@@ -768,9 +768,10 @@ namespace BravoMex.PV.Desktop.WinForms
 
                     pnlChart.Controls.Clear();
 
-                    // The step length follows from the number of values: 8760 means hourly, 35040
-                    // means 15-minute, anything else means 1 minute.
-                    int nStepInSeconds = consumptions.LastSummeW.Data.NoOfValues == 8760 ? 3600 : consumptions.LastSummeW.Data.NoOfValues == 35040 ? 900 : 60;
+                    // The step length follows from the number of values, as the carpet plot's and
+                    // the plant check's: 8760 means hourly, 35040 means 15-minute, 105120, 52560
+                    // and 17520 mean 5, 10 and 30 minutes, anything else means 1 minute.
+                    int nStepInSeconds = consumptions.LastSummeW.Data.NoOfValues == 8760 ? 3600 : consumptions.LastSummeW.Data.NoOfValues == 35040 ? 900 : consumptions.LastSummeW.Data.NoOfValues == 105120 ? 300 : consumptions.LastSummeW.Data.NoOfValues == 52560 ? 600 : consumptions.LastSummeW.Data.NoOfValues == 17520 ? 1800 : 60;
                     DataValueSeries series = ucGrafikAusgabe.CreateDataSeries(consumptions.LastSummeW.Data, new DateTime(2014, 1, 1), nStepInSeconds, 1, true);
                     series.SeriesInfo = new SeriesUnitInfo("W");
                     series.SeriesInfo.UnitDisplay = "kW";

@@ -198,6 +198,7 @@ namespace BravoMex.PV.Desktop.WinForms
             FillPanel(pnlThermalConfiguration, lblThermalConfiguration, cmbBoilerClass);
             FillPanel(pnlStorageVolume, numStorageVolume, lblStorageLiter);
             FillPanel(pnlStorageHeight, numStorageHeight, lblStorageHeightUnit);
+            numStorageHeight.DecimalPlaces = 1; // LoadValues gives the height a lowest value of 0.1 m
             FillPanel(pnlInsulationThickness, numInsulationThickness, lblInsulationThicknessUnit);
             FillPanel(pnlAmbientTemperature, numAmbientTemperature, lblAmbientTemperatureUnit);
             FillPanel(pnlMaxTemperatureForBoiler, numMaxTemperatureForBoiler, lblMaxTemperatureForBoilerUnit);
@@ -207,6 +208,7 @@ namespace BravoMex.PV.Desktop.WinForms
             FillPanel(pnlLegionellaTime, hpLegionellaTime);
             FillPanel(pnlHeatingElementAvailable, radHeatingElementAvailable, radHeatingElementNotAvailable);
             FillPanel(pnlHeatingElementPower, numHeatingElementPower, lblHeatingElementPowerUnit);
+            numHeatingElementPower.DecimalPlaces = 2; // LoadValues gives the power a lowest value of 0.01 kW
             FillPanel(pnlDHWAnnualConsumption, numDHWAnnualConsumption, lblDHWAnnualConsumptionUnit);
             FillPanel(pnlHeatingInputSelection, radHeatingLoadInput, radHeatingDemandInput);
             FillPanel(pnlHeatingLoadAndHeatingDemandInput, pnlHeatingInputSelection);

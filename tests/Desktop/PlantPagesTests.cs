@@ -456,5 +456,73 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The load-shedding editor's time series tab (018 ucLastabwurf) of a group whose profile
+        /// was imported in 5-minute values (the carpet plot on the tab beside it and the plant
+        /// check read 105120 values as 5 minutes) spans the year: its last point is 31 December
+        /// 23:55 (it was taken as minute values and ended on 14 March). Under Mono the editor's
+        /// constructor stops where its layout's font scaling resizes the carpet plot before the
+        /// group is set; the group is then set as the constructor sets it.
+        /// </summary>
+        [Fact]
+        public void LoadSheddingTimeSeriesOfAFiveMinuteConsumptionCoversOneYear()
+        {
+            // As the consumption page builds an imported profile: a list of the profile's length.
+            var values = new BravoMex.PV.Models.ConsumptionListModel(true, 105120);
+            values.Data.Clear();
+            values.Data.AddRange(Enumerable.Range(0, 105120).Select(i => (double)(i % 288)));
+            var profile = new BravoMex.PV.Models.ImportedConsumptionModel().Data;
+            profile.Values = values;
+            var group = new BravoMex.PV.Models.ConsumptionModel().Data.ConsumptionGroups[0];
+            group.Data.ImportedLastprofil.Add(profile);
+            var page = (ucLastabwurf)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ucLastabwurf));
+            Record.Exception(() => typeof(ucLastabwurf).GetConstructors()[0].Invoke(page, new object[] { null, group, null }));
+            typeof(ucLastabwurf).GetField("_consumption", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, group);
+            using (var host = new Form())
+            {
+                host.Controls.Add(page);
+                host.Show();
+
+                // (Mono's chart has no titles, so ConfigureChart stops after keeping the chart's data)
+                Record.Exception(() => Field<TabControl>(page, "tabControl2").SelectedTab = Field<TabPage>(page, "tabGraph"));
+
+                var chart = Field<QuareTix.PV.Main.GUI.ChartDTO>(Field<Panel>(page, "pnlChart").Controls[0], "aDiagramm");
+                Assert.Equal(new System.DateTime(2014, 12, 31, 23, 55, 0), chart.DataXY[0].Values.Keys.Last());
+            }
+        }
+
+        /// <summary>
+        /// The thermal page (018 ucThermalSystem, an earlier session's layout) shows a new thermal
+        /// project's storage tank height of 1.9 m and a 1.25 kW heating element with the decimals
+        /// their lowest values (0.1 m, 0.01 kW) take (the boxes had none and showed 2 and 1).
+        /// Under Mono the page's constructor stops at the tree icons it looks up by hidden names,
+        /// after the boxes are made.
+        /// </summary>
+        [Fact]
+        public void ThermalPageShowsTheStorageHeightAndHeatingElementPowerWithDecimals()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
+                model.ThermalModel.Data.StorageTankHeatingRodPowerSteps = new double[] { 1250 };
+                var page = (ucThermalSystem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ucThermalSystem));
+                Record.Exception(() => typeof(ucThermalSystem).GetConstructor(new[] { typeof(string) }).Invoke(page, new object[] { "Thermal" }));
+                using (var host = new Form())
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+                    // (LoadValues stops after the storage tank, at the warm-water profile the test project lacks)
+                    Record.Exception(() => page.LoadPage());
+
+                    Assert.Equal(1.9m, decimal.Parse(Field<Control>(page, "numStorageHeight").Text, System.Globalization.CultureInfo.CurrentCulture));
+                    Assert.Equal(1.25m, decimal.Parse(Field<Control>(page, "numHeatingElementPower").Text, System.Globalization.CultureInfo.CurrentCulture));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
