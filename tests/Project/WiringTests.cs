@@ -267,5 +267,28 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The automatic optimizer design (AutomaticConfigurationZalbeRa, two modules per
+        /// optimizer) splits an area of 30 modules over 2 strings of 15 (rule: at most 20 modules
+        /// a string); the odd module of each string goes onto one more optimizer, which carries
+        /// the 2 left over modules in series, as the branch adding to an existing tracker does
+        /// (timesMax). The tracker holds all 30 modules (it took one module for the 2 left over:
+        /// 29).
+        /// </summary>
+        [Fact]
+        public void OptimizerDesignWiresTheOddModuleOfEveryString()
+        {
+            var method = typeof(AutomaticConfigurationZalbeRa).GetMethod("AddOptimizerStringAccordingToArea", BindingFlags.Static | BindingFlags.NonPublic);
+            var area = new Area { AreaId = Guid.NewGuid(), Modulanzahl = 30, NennleistungInKW = 0.4 };
+            var rule = new BravoMex.PV.Tools.InverterConfiguration.Validation.OptimizerRule { MinOptimizers = 1, MaxOptimizers = 25, MaxModules = 20, MaxPower = 100000 };
+            var optimizer = new ProductsPowerOptimizer { RatedDCOutputPower = 1000 };
+            var args = new object[] { new List<Area> { area }, 0, 0, 1000.0, rule, new WrModel(), false, optimizer, false, null, null, false, false, 2 };
+
+            var mpp = (MPPTrackerConfiguration)method.Invoke(null, args);
+
+            Assert.True((bool)args[8]);
+            Assert.Equal(30, mpp.Data.Strings.NrOfModules);
+        }
     }
 }

@@ -855,8 +855,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                 // refers to the original module count.
                 bool numberOfModulesinStringIsEven = newMpp.Data.Strings[0].Data.NumberInSeries % 2 == 0;
                 newMpp.Data.Strings[0].Data.PowerOptimizer.Data.NumberInSeries = nrOfModulesPerPowerOptimizer;
-                // An odd module count leaves one module without a shared optimizer; it gets its
-                // own one-module string with its own optimizer below.
+                // An odd module count leaves one module of each string without a shared optimizer;
+                // they get one more optimizer below, carrying them in series.
                 newMpp.Data.Strings[0].Data.NumberInSeries = (int)Math.Floor((double)numberOfModules / nrOfModulesPerPowerOptimizer);
                 if (!numberOfModulesinStringIsEven)
                 {
@@ -865,7 +865,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                   {
                     ProductPowerOptimizer = powerOptimizer
                   };
-                  stringConfiguration.Data.PowerOptimizer.Data.NumberInSeries = 1;
+                  stringConfiguration.Data.PowerOptimizer.Data.NumberInSeries = timesMax;
 
                   if (newMpp.Data.Strings.Any(x => x.Data.Strings > 1))
                   {
