@@ -1374,12 +1374,12 @@ namespace BravoMex.PV.Desktop.WinForms
             // weeks, 12 months, or 1 year. This keeps the window inside the data.
             if (TimeAxis.Interval == 1 && (numTagesanzahl.Value).ToDouble() >= 52)
             {
-                newStart = TimeAxis.MinDate;
+                newStart = TimeAxis.StartTime = TimeAxis.MinDate;
                 numTagesanzahl.Value = 52;
             }
             if (TimeAxis.Interval == 2 && (numTagesanzahl.Value).ToDouble() >= 12)
             {
-                newStart = TimeAxis.MinDate;
+                newStart = TimeAxis.StartTime = TimeAxis.MinDate;
                 numTagesanzahl.Value = 12;
             }
             if (TimeAxis.Interval == 3)

@@ -306,5 +306,60 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The results' chart editor (018 ucGrafikAusgabe) switched from 52 days from 1 June to
+        /// weeks resets the start to 1 January (the picker shows it, the count stays 52): the line
+        /// chart is handed the 52 weeks from 1 January, and Ctrl+Right moves it on one day to 2
+        /// January, as every other way of setting the start moves the time axis with the picker
+        /// (the axis kept 1 June, so the chart ran to 1 January 2015 and Ctrl+Right jumped to 2
+        /// June). Under Mono the editor's constructor stops at the carpet plot's month list (hidden
+        /// date format) after the boxes are filled; the rest is done as the constructor does it.
+        /// </summary>
+        [Fact]
+        public void ChartEditorSwitchedToWeeksMovesOnFromTheResetStart()
+        {
+            var map = ResultsToFileWriteController.LogNameToSignalMap;
+            var names = ResultsToFileWriteController.LogNames;
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                ResultsToFileWriteController.LogNameToSignalMap = new System.Collections.Generic.Dictionary<string, string> { { "P", "Week test [kW]" } };
+                ResultsToFileWriteController.LogNames = new System.Collections.Generic.Dictionary<string, string> { { "Week test", "Week test [kW]" } };
+                File.WriteAllLines(ProgramManagement.Paths.SimResultsHourlyPath, new[] { "t;P", "s;kW" }
+                    .Concat(Enumerable.Range(1, 8760).Select(h => $"{h * 3600};{h}")));
+                model.ResultModel.LastSelectedChart.ChartStart = new DateTime(2014, 6, 1);
+                model.ResultModel.LastSelectedChart.IntervalCount = 52;
+                model.ResultModel.LastSelectedChart.LastSelectedChartCurves.Add("P", System.Drawing.Color.Red);
+                var type = typeof(BravoMex.PV.Desktop.WinForms.ucGrafikAusgabe);
+                var page = (BravoMex.PV.Desktop.WinForms.ucGrafikAusgabe)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+                Record.Exception(() => type.GetConstructor(new[] { typeof(string) }).Invoke(page, new object[] { "" }));
+                T Field<T>(string name) => (T)type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
+                type.GetMethod("InitializeZeitScrollbar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(page, new object[] { Field<System.Windows.Forms.DateTimePicker>("NTP_Datum") });
+                Field<System.Windows.Forms.DateTimePicker>("NTP_Datum").Value = page.TimeAxis.StartTime;
+                page.SetLastSelectedCharts();
+                type.GetField("_disableEvents", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(page, false);
+                var editor = Field<BravoMex.PV.Main.Controller.DiagrammeditorController>("_dMditorController");
+                using (var host = new System.Windows.Forms.Form())
+                {
+                    host.Controls.Add(page);
+                    host.Show();
+
+                    // (Mono's chart has no titles, so each redraw stops after handing the editor its time range)
+                    Record.Exception(() => Field<System.Windows.Forms.ComboBox>("cmbZeitAusgebenIn").SelectedIndex = 1);
+                    Assert.Equal(new[] { new DateTime(2014, 1, 1), new DateTime(2014, 12, 31) }, new[] { editor.Von_Liniendiagramm, editor.Bis_Liniendiagramm });
+
+                    Record.Exception(() => page.chartPV_KeyDown(null, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Right)));
+                    Assert.Equal(new DateTime(2014, 1, 2), editor.Von_Liniendiagramm);
+                }
+            }
+            finally
+            {
+                ResultsToFileWriteController.LogNameToSignalMap = map;
+                ResultsToFileWriteController.LogNames = names;
+                File.Delete(ProgramManagement.Paths.SimResultsHourlyPath);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
