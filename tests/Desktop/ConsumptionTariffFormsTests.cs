@@ -365,5 +365,40 @@ namespace BravoMex.PV.Tests.Desktop
                 Assert.True(Field<TextBox>(editor, "txtSbeLeistung").Enabled);
             }
         }
+
+        /// <summary>
+        /// A new demand tariff made by the tariff list (025's TariffListPresenter, "new"), mapped
+        /// and opened as the view provider does, heads its energy bands in kWh a year, as the
+        /// dialog stores every demand tariff (yearly balancing) and the savings price its bands
+        /// on the year's energy; it headed them in kWh a month (the net-metering default), so
+        /// bands typed per month were taken per year, and the saved tariff reopened in kWh a year.
+        /// </summary>
+        [Fact]
+        public void NewDemandTariffHeadsItsBandsInKwhAYear()
+        {
+            var users = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.Users;
+            users.Add(new DbUserIdEntry("USER1", "User 1"));
+            try
+            {
+                var list = (BravoMex.PV.GUI.TariffListPresenter<DemandTariff>)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.GUI.TariffListPresenter<DemandTariff>));
+                typeof(BravoMex.PV.GUI.TariffListPresenter<DemandTariff>).GetField("_viewModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(list, new QuareTix.PV.Contracts.TariffListViewModel());
+                var created = (BravoMex.PV.Models.OldModels.ITariffViewModel)typeof(BravoMex.PV.GUI.TariffListPresenter<DemandTariff>).GetMethod("createNewTariffViewModel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, null);
+                var tariff = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapOldViewModelToTariff<DemandTariff>(created);
+                var model = (BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel)BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldViewModel(tariff);
+
+                using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.Create))
+                {
+                    // (Mono's combo cell editor throws when the weekday list is rebuilt with nothing selected)
+                    Field<DataGridView>(form, "weekdaysGrid").EditMode = DataGridViewEditMode.EditProgrammatically;
+                    new QuareTix.PV.Main.DB.DbDemandTariffEditPresenter<DemandTariff>(model, form);
+
+                    Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Ab_Energie_in_kWh_Jahr, Field<DataGridView>(form.UcTarifDef, "dataGridViewTarif").Columns[1].HeaderText);
+                }
+            }
+            finally
+            {
+                users.Remove("USER1");
+            }
+        }
     }
 }

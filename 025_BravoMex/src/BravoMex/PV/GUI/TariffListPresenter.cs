@@ -501,7 +501,6 @@ namespace BravoMex.PV.GUI
             productionPowerTariffViewModel.MinimumPriceUnit = MindestPreisUnit.Euro_Jahr;
             productionPowerTariffViewModel.HtNt = new HtNt(0.1873);
             productionPowerTariffViewModel.Zoning = true;
-            productionPowerTariffViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich;
             productionPowerTariffViewModel.SaldoRollover = true;
             productionPowerTariffViewModel.ThresholdType_1 = ThreshholdType.KwhKumuliert.ToString();
             productionPowerTariffViewModel.ThresholdValue_1 = 0.00;
@@ -516,6 +515,7 @@ namespace BravoMex.PV.GUI
         {
             var netMeteringTarifViewModel = createNewProductionPowerTariff();
             netMeteringTarifViewModel.IsNetMetering = true;
+            netMeteringTarifViewModel.PeriodicDuration = BilanzierungsPeriodenDauer.Monatlich;
             return netMeteringTarifViewModel;
         }
 
