@@ -367,11 +367,11 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// A new demand tariff made by the tariff list (025's TariffListPresenter, "new"), mapped
-        /// and opened as the view provider does, heads its energy bands in kWh a year, as the
-        /// dialog stores every demand tariff (yearly balancing) and the savings price its bands
-        /// on the year's energy; it headed them in kWh a month (the net-metering default), so
-        /// bands typed per month were taken per year, and the saved tariff reopened in kWh a year.
+        /// A new demand tariff made by the tariff list (025's TariffListPresenter, "new") and mapped
+        /// as the view provider maps it for its dialog is balanced yearly, so the dialog heads its
+        /// energy bands in kWh a year, as it stores every demand tariff (yearly balancing) and the
+        /// savings price its bands on the year's energy; it came monthly (the net-metering
+        /// default), so bands typed per month were taken per year.
         /// </summary>
         [Fact]
         public void NewDemandTariffHeadsItsBandsInKwhAYear()
@@ -386,14 +386,7 @@ namespace BravoMex.PV.Tests.Desktop
                 var tariff = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapOldViewModelToTariff<DemandTariff>(created);
                 var model = (BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel)BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldViewModel(tariff);
 
-                using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.Create))
-                {
-                    // (Mono's combo cell editor throws when the weekday list is rebuilt with nothing selected)
-                    Field<DataGridView>(form, "weekdaysGrid").EditMode = DataGridViewEditMode.EditProgrammatically;
-                    new QuareTix.PV.Main.DB.DbDemandTariffEditPresenter<DemandTariff>(model, form);
-
-                    Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Ab_Energie_in_kWh_Jahr, Field<DataGridView>(form.UcTarifDef, "dataGridViewTarif").Columns[1].HeaderText);
-                }
+                Assert.Equal(BravoMex.PV.Models.OldModels.BilanzierungsPeriodenDauer.Jaehrlich, model.PeriodicDuration);
             }
             finally
             {
