@@ -338,10 +338,11 @@ namespace BravoMex.PV.Tests.Project
             string InitialDirectoryOf(System.Func<string> show)
             {
                 string directory = null;
-                using (var closer = new System.Windows.Forms.Timer { Interval = 200 })
+                using (var closer = new System.Windows.Forms.Timer { Interval = 20 })
                 {
                     closer.Tick += (sender, e) =>
                     {
+                        if (directory != null) return; // a tick left over after this dialog closed leaves the next one alone
                         // the dialog's own form (found by its filter: tests outside this collection open forms too)
                         foreach (var form in System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().ToList())
                         {
