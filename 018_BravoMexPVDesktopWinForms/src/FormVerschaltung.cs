@@ -417,6 +417,9 @@ namespace BravoMex.PV.Desktop.WinForms
 			// Example with 5 per page and 12 results: page 3 gives _von = 11 and _bis = 12.
 			_bis = System.Math.Min(c * AnzahlVsProSeite, _verschaltungen.Count());
 			_von = (c * AnzahlVsProSeite) - AnzahlVsProSeite + 1;
+			// A page shown starts on its first wiring, as a new search's first page does
+			// (initialiseRange) and as the cluster dialog's list does on every page.
+			_ausgewaehlteVs = 1;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl

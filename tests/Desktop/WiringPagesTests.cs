@@ -570,5 +570,52 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The proposed wirings dialog, the second wiring of the first page chosen, pages on to the
+        /// last page, which holds one wiring: that page starts on its wiring and OK takes it, as a
+        /// new search's first page starts on its first wiring (the second position was kept, so
+        /// nothing was highlighted and OK threw).
+        /// </summary>
+        [Fact]
+        public void ProposedWiringsNextPageStartsOnItsFirstWiring()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var type = typeof(FormVerschaltung);
+                var form = (FormVerschaltung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+                try
+                {
+                    type.GetConstructor(new[] { typeof(ModuleAreaList), typeof(WRVerschaltung) })
+                        .Invoke(form, new object[] { model.PvGeneratorModel.Data.ModuleAreaList, new WRVerschaltung() });
+                }
+                catch (TargetInvocationException)
+                {
+                    // the constructor stops at its module area grid (DataGridView.EditingPanel, which
+                    // Mono lacks), after the page's controls and lists are made
+                }
+                using (form)
+                {
+                    // one wiring more than a page shows; the state before a search draws no wiring
+                    // panels (drawing one checks it through the simulation's results file, whose
+                    // format uses hidden strings), paging and OK read only the range and the choice
+                    int perPage = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.AnzahlVsProSeite;
+                    var wirings = Enumerable.Range(0, perPage + 1).Select(i => new AutomaticPvSystem()).ToList();
+                    type.GetField("_verschaltungen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, wirings);
+                    Invoke(form, "initialiseRange");
+                    Invoke(form, "Form_VsLoesungen_KeyUp", null, new KeyEventArgs(Keys.Down));
+
+                    Invoke(form, "ButtonNextClick", null, EventArgs.Empty);
+                    Invoke(form, "OB_OkButnClicked", null, EventArgs.Empty);
+
+                    Assert.Same(wirings[perPage], form.WRVerschaltung);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
