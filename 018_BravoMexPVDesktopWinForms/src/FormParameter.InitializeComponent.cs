@@ -304,7 +304,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private CheckBox cbAutoSave;
         private Label lblRelStat;
         private ReportModel _reportModelTemp;
-        private IAlsavexLogger logger;
+        private IAlsavexLogger logger => _logger;
         private bool _setLastSelectedNodeInInit;
         private bool isUpdatingView;
         private bool isUpdatingLimits;

@@ -684,5 +684,32 @@ namespace BravoMex.PV.Tests.Desktop
                 Assert.NotNull(bar.DgvFehler.Rows[2].Cells[0].Value);
             }
         }
+
+        /// <summary>
+        /// The options dialog (018's FormParameter) opened on a project whose AC grid holds a value
+        /// its editor cannot show (a CO2 factor read as 0 from an unreadable project entry; the
+        /// editor's least is 100 g/kWh) logs the values and shows a fresh AC grid model, as its AC
+        /// page is written to do (its logger was a field nothing set, so the page threw instead).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogShowsAFreshAcGridForAValueOutsideItsEditor()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    QuareTix.PV.Main.ProjectController.ProjectModel.AcGridModel.Data.CO2kWh.Value = 0;
+
+                    typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
+
+                    Assert.Equal(470, QuareTix.PV.Main.ProjectController.ProjectModel.AcGridModel.Data.CO2kWh.Value);
+                    Assert.Equal(470m, ((QuareTix.Common.Forms.AlsavexNumericEditor)typeof(FormParameter).GetField("numericCo2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Value);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
