@@ -434,5 +434,88 @@ namespace BravoMex.PV.Tests.DbCore
                 Assert.False(inverter.HasErrors, points[i + 1]);
             }
         }
+
+        /// <summary>
+        /// The wiring's inverter choice in the standard mode (not restricted to ZalbeRa, whose
+        /// company GetAllCompanies leaves out "so no products from zalbera will be in list") lists
+        /// no ZalbeRa inverter under "all companies" either (it listed one, which "select all"
+        /// ticked into the standard mode's inverters); the ZalbeRa choice still lists it.
+        /// </summary>
+        [Fact]
+        public void StandardInverterChoiceListsNoZalbeRaInverterUnderAllCompanies() => WithZalbeRaInverter(areas =>
+        {
+            var standard = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(areas, false), () => new DbProductListWindowViewModel());
+            var zalbeRaChoice = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(areas, true), () => new DbProductListWindowViewModel());
+            standard.SelectedCompanyId = standard.AllCompaniesGuid;
+            zalbeRaChoice.SelectedCompanyId = zalbeRaChoice.AllCompaniesGuid;
+
+            Assert.Equal(new[] { "SI-10000", "SI-3000", "SI-5000" }, standard.Products.Select(p => p.Name).OrderBy(n => n));
+            Assert.Equal(new[] { "ZR-5000" }, zalbeRaChoice.Products.Select(p => p.Name));
+        });
+
+        /// <summary>
+        /// The inverter choice restricted to ZalbeRa (the inverter page's optimizer mode) offers
+        /// only ZalbeRa, as its database query and its aggregate views do, also when the project
+        /// holds another maker's inverter (that maker was listed, with all its inverters).
+        /// </summary>
+        [Fact]
+        public void ZalbeRaInverterChoiceListsNoOtherMakerOfTheProject() => WithZalbeRaInverter(areas =>
+        {
+            var loadedEntries = QuareTix.PV.Main.Serialization.Load.DatabaseEntries;
+            QuareTix.PV.Main.Serialization.Load.DatabaseEntries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+            try
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries.PVInverters.Add(Database.Controller.GetDbEntryInLatestVersion<ProductsPVInverter>(
+                    Guid.Parse("44444444-4444-4444-0000-000000000002"), BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags.IncludeFlags.SubEntriesAll, BravoMex.PV.ProjectModel.Enums.DatabaseAccessFlags.MiscFlags.None));
+
+                var zalbeRaChoice = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(areas, true), () => new DbProductListWindowViewModel());
+
+                Assert.Equal(new[] { BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa }, zalbeRaChoice.Companies.Select(c => c.Id));
+            }
+            finally
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries = loadedEntries;
+            }
+        });
+
+        /// <summary>
+        /// Runs a test with a new project on a copy of the product database that also holds the
+        /// company ZalbeRa with an inverter ZR-5000 (a copy of SI-5000).
+        /// </summary>
+        private static void WithZalbeRaInverter(Action<ModuleAreaList> test)
+        {
+            var controllerField = typeof(Database).GetField("_controller", BindingFlags.Static | BindingFlags.NonPublic);
+            object shippedDb = controllerField.GetValue(null);
+            string file = Path.Combine(Path.GetTempPath(), "zalbera_" + Guid.NewGuid().ToString("N") + ".sdf");
+            Guid zalbeRa = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa, inverter = Guid.NewGuid();
+            try
+            {
+                var areas = ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList;
+                File.Copy(ProgramManagement.Paths.PvsolOfflineDbConfigFilePath, file);
+                using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), file)))
+                {
+                    connection.Open();
+                    var insert = new SqlCeCommand(
+                        "INSERT INTO DbEntry (Id, Version, Modified, Obsolete) VALUES (@zalbeRa, 1, '2020-01-01 00:00:00', 0), (@inverter, 1, '2020-01-01 00:00:00', 0);" +
+                        "INSERT INTO Company (Id, Version, Name) VALUES (@zalbeRa, 1, 'ZalbeRa');" +
+                        "CREATE TEMP TABLE copy AS SELECT * FROM Product_PVInverter WHERE Name = 'SI-5000';" +
+                        "UPDATE copy SET Id = @inverter, CompanyId = @zalbeRa, Name = 'ZR-5000';" +
+                        "INSERT INTO Product_PVInverter SELECT * FROM copy;", connection);
+                    insert.Parameters.AddWithValue("@zalbeRa", zalbeRa.ToString());
+                    insert.Parameters.AddWithValue("@inverter", inverter.ToString());
+                    insert.ExecuteNonQuery();
+                }
+                controllerField.SetValue(null, Activator.CreateInstance(controllerField.FieldType, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                    new object[] { new DateTime(2030, 1, 1), "http://localhost/", file, null }, null));
+
+                test(areas);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                controllerField.SetValue(null, shippedDb);
+                File.Delete(file);
+            }
+        }
     }
 }

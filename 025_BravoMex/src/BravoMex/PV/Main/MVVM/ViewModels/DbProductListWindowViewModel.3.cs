@@ -55,6 +55,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         IsAllowedToSelectFromProjectEntries
                         ? Controller.Database.Controller.GetDbEntriesInAllVersions<THasAdditionalInfo>(mFilenames, null, includeFlags | DatabaseAccessFlags.IncludeFlags.LastDatabase, excludeFlags, orderFlags).OrderBy(pProductBase => pProductBase.Name).ToList()
                         : Controller.Database.Controller.GetDbEntriesInLatestVersion<THasAdditionalInfo>(mFilenames, null, includeFlags | DatabaseAccessFlags.IncludeFlags.LastDatabase, excludeFlags, orderFlags).OrderBy(pProductBase => pProductBase.Name).ToList());
+                    // The inverter choice without the ZalbeRa restriction lists no ZalbeRa products,
+                    // as GetAllCompanies leaves the company out and the selection view its products.
+                    if (AccessMode == DbProductListAccessMode.InverterSelectionMultipleProducts)
+                        lAllProductBasesOfCompany.RemoveAll(pProductBase => pProductBase.CompanyId == BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa);
                 }
             }
             else if (SelectedCompanyId.Equals(AllSelectedCompaniesGuid))
@@ -151,6 +155,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // result holds just the companies that the project adds on top of the given list.
                 dbEntriesByCompany.AddRange(mGetDbEntriesService.GetCompaniesForProductType<THasAdditionalInfo>()
                     .Where(x => allCompanies.All(b => b.GetUniqueId() != x.GetUniqueId()))
+                    // The ZalbeRa restriction holds for the project's companies too, as for the
+                    // database query and the aggregate views.
+                    .Where(x => !Model.RestrictToZalbeRa || x.Id == BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa)
                     .Select(GetDbEntryMinimalWithFavorite)
                     .Select(x => x)
                     .ToList());
