@@ -126,12 +126,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		private void ChartAndSumm()
 		{
-			// If the edit or paste left every value at zero, the current cell is set to 100 so the
+			// If the edit or paste left every value at zero, the current row's value is set to 100 so the
 			// profile never sums to 0. Setting the cell from code raises no CellEndEdit, so Werte
 			// is written as well.
 			if (this.CalcSum() == 0)
 			{
-				dataGridView.Rows[dataGridView.CurrentCell.RowIndex].Cells[dataGridView.CurrentCell.ColumnIndex].Value = 100.0;
+				dataGridView.Rows[dataGridView.CurrentCell.RowIndex].Cells[1].Value = 100.0;
 				Werte[dataGridView.CurrentCell.RowIndex] = 100.0;
 				this.CalcSum();
 			}

@@ -393,5 +393,31 @@ namespace BravoMex.PV.Tests.Desktop
                 users.Remove("USER1");
             }
         }
+
+        /// <summary>
+        /// The load profile editor (018's Profilverlauf): a paste that leaves every value at zero
+        /// puts 100 into the value of the current row, also when the current cell is the row's
+        /// label (a click on the month name); it overwrote the label instead, the value stayed 0
+        /// and "normalise" then zeroed the profile again.
+        /// </summary>
+        [Fact]
+        public void LoadProfilePasteOfZerosWithTheLabelCurrentKeepsTheProfileAboveZero()
+        {
+            var profile = new List<double> { 0, 0, 50 };
+            using (var editor = new Profilverlauf())
+            {
+                WithoutChart(() => editor.LoadValues(profile));
+                var grid = Field<DataGridView>(editor, "dataGridView");
+                grid.CurrentCell = grid.Rows[2].Cells[0];
+                Clipboard.SetText("0");
+
+                WithoutChart(() => Call(editor, "pasteToolStripMenuItem_Click", null, EventArgs.Empty));
+
+                Assert.Equal("2:00 Uhr", grid.Rows[2].Cells[0].Value);
+                Assert.Equal(100.0, Convert.ToDouble(grid.Rows[2].Cells[1].Value));
+                WithoutChart(() => Call(editor, "normieren", null, EventArgs.Empty));
+                Assert.Equal(new List<double> { 0, 0, 100 }, profile);
+            }
+        }
     }
 }
