@@ -8,7 +8,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
     /// </summary>
     internal class PhotoplanConfig : IPhotoplanConfig
     {
-        public string IVCurveSubDir => Path.DirectorySeparatorChar + "KENNLINIE";
+        public string IVCurveSubDir => Path.DirectorySeparatorChar + "kennlinien";
 
         public string KlDiaSubDir => Path.DirectorySeparatorChar + "KLDIA";
     }
