@@ -1,8 +1,11 @@
+using System.Linq;
+
 namespace BravoMex.PV.Models
 {
     /// <summary>
     /// Warm water draw profile of a thermal system: the factors over the year and the week, and
-    /// the hourly factors of each weekday.
+    /// the hourly factors of each weekday. A new profile (a new project's, until its thermal page
+    /// puts one in) weighs every month, day and hour alike.
     /// </summary>
     public class WarmwaterProfile
     {
@@ -10,22 +13,22 @@ namespace BravoMex.PV.Models
 
         public string Name { get; set; }
 
-        public double[] Year { get; set; }
+        public double[] Year { get; set; } = Enumerable.Repeat(1.0, 12).ToArray();
 
-        public double[] Week { get; set; }
+        public double[] Week { get; set; } = Enumerable.Repeat(1.0, 7).ToArray();
 
-        public double[] Monday { get; set; }
+        public double[] Monday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Tuesday { get; set; }
+        public double[] Tuesday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Wednesday { get; set; }
+        public double[] Wednesday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Thursday { get; set; }
+        public double[] Thursday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Friday { get; set; }
+        public double[] Friday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Saturday { get; set; }
+        public double[] Saturday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
 
-        public double[] Sunday { get; set; }
+        public double[] Sunday { get; set; } = Enumerable.Repeat(1.0, 24).ToArray();
     }
 }

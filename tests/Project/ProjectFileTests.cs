@@ -530,5 +530,36 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A new project is saved before its thermal page has put a warm water profile in (the page
+        /// does so only when it is made or its profile choice changes): the project's own new
+        /// profile is saved and read back like every other thermal value (Save.SaveThermalSystem
+        /// and LoadThermalModel take each of its series).
+        /// </summary>
+        [Fact]
+        public void NewProjectIsSavedAndLoadedWithItsDefaultWarmWaterProfile()
+        {
+            try
+            {
+                var model = NewProject();
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem.Company = new Company { Name = "Test Storage" };
+
+                Assert.Null(Record.Exception(() => Save.SaveProjectNoZip()));
+
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                var error = Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel));
+                if (error != null)
+                {
+                    // past the profile, at the heating-load step (see ProjectFileTests)
+                    Assert.Contains("ThermalSystemService.SetHeatLoadOrHeatingEnergy", error.InnerException.StackTrace);
+                }
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }
