@@ -27,7 +27,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private PanelZweiWerte gboxGmppTminTmax;
         private ComboBox comboBoxTranspositionModel;
         private BalkenVierZahlen barAbsDimFactor;
-        private AlsavexNumericEditor numericDegradation;
+        // The older code's names for the curtailment editor and its "relative" choice, whose handler (InitNumericDegradation) sets the range per mode.
+        private AlsavexNumericEditor numericDegradation => numericCurtailment;
         private AlsavexNumericEditor numericCurtailment;
         private Label labelDimensionierungsfaktor;
         private ucReportDocumentConfigSelection cmdSelectedReportType;
@@ -102,7 +103,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private TextBox textBoxAddress2;
         private TextBox textBoxAddress1;
         private TableLayoutPanel tableLayoutPanelDatabase;
-        private RadioButton rb_DegradationPercent;
+        private RadioButton rb_DegradationPercent => radioClippingRelativeToDcPower;
         private RadioButton rbParameterWithPrefix;
         private RadioButton radioNotMaxOccupancy;
         private RadioButton radioMinuteIrradiance;
@@ -987,8 +988,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.cmbLanguageSelection.Name = "cmbLanguageSelection";
             this.comboBoxTranspositionModel = new ComboBox();
             this.comboBoxTranspositionModel.Name = "comboBoxTranspositionModel";
-            this.numericDegradation = new AlsavexNumericEditor();
-            this.numericDegradation.Name = "numericDegradation";
             this.numericCurtailment = new AlsavexNumericEditor();
             this.numericCurtailment.Name = "numericCurtailment";
             this.labelDimensionierungsfaktor = new Label();
@@ -1120,8 +1119,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.textBoxAddress1.Name = "textBoxAddress1";
             this.tableLayoutPanelDatabase = new TableLayoutPanel();
             this.tableLayoutPanelDatabase.Name = "tableLayoutPanelDatabase";
-            this.rb_DegradationPercent = new RadioButton();
-            this.rb_DegradationPercent.Name = "rb_DegradationPercent";
             this.rbParameterWithPrefix = new RadioButton();
             this.rbParameterWithPrefix.Name = "rbParameterWithPrefix";
             this.radioNotMaxOccupancy = new RadioButton();
@@ -1780,7 +1777,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl5.Controls.Add(this.tvwSettings);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxDiffuseModel);
             flow_ultraTabPageControl1.Controls.Add(this.comboBoxTranspositionModel);
-            flow_ultraTabPageControl1.Controls.Add(this.numericDegradation);
             flow_ultraTabPageControl2.Controls.Add(this.labelDimensionierungsfaktor);
             flow_ultraTabPageControl3.Controls.Add(this.cmdSelectedReportType);
             flow_ultraTabPageControl3.Controls.Add(this.cmdSelectedLayoutTemplate);
@@ -1836,7 +1832,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl3.Controls.Add(this.textBoxAddress2);
             flow_ultraTabPageControl3.Controls.Add(this.textBoxAddress1);
             flow_ultraTabPageControl4.Controls.Add(this.tableLayoutPanelDatabase);
-            flow_ultraTabPageControl1.Controls.Add(this.rb_DegradationPercent);
             flow_ultraTabPageControl5.Controls.Add(this.rbParameterWithPrefix);
             flow_ultraTabPageControl4.Controls.Add(this.radioButtonOfflineDauerhaft);
             flow_ultraTabPageControl5.Controls.Add(this.radioButtonAutomatisch);

@@ -711,5 +711,38 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The options dialog's curtailment (018's FormParameter): choosing "absolute in kW" where the
+        /// project curtails relative to the DC power gives the editor the absolute range, so a typed
+        /// 150 kW reaches the AC grid (the editor kept the percent range 0 to 100 and 150 became
+        /// 100 kW; InitNumericDegradation, the mode switch, acted on an unshown twin editor).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogAbsoluteCurtailmentTakesMoreThanOneHundredKilowatts()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var acGrid = QuareTix.PV.Main.ProjectController.ProjectModel.AcGridModel;
+                    acGrid.Data.HasAbregelung = true;
+                    typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
+
+                    Field<RadioButton>(form, "radioClippingAbsolute").Checked = true;
+                    var editor = Field<QuareTix.Common.Forms.AlsavexNumericEditor>(form, "numericCurtailment");
+                    editor.Text = "150";
+                    form.ValidateChildren(); // as leaving the editor does
+                    typeof(FormParameter).GetMethod("WriteAcNetztyp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false }); // as OK does
+
+                    Assert.False(acGrid.Data.IsClippingRelativeToInstalledDCPower);
+                    Assert.Equal(150, acGrid.AbsoluteAbregelungInKW, 6);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
