@@ -492,16 +492,17 @@ namespace BravoMex.PV.Tests.Project
 
         /// <summary>
         /// A project saved with its IV curves (the setting "save IV curves", results of the current
-        /// plant) takes the IV curve files into its project file from the folder the simulation logs
-        /// them to and the IV curve page, diagram editor and report read them from
-        /// (ResultsPresenterIvCurves: the project temp folder's "kennlinien"), so they are there
-        /// again when the project is opened (Save zipped a "KENNLINIE" folder nothing writes).
+        /// plant) takes the IV curve files into its project file from the folders the IV curve page,
+        /// diagram editor and report read them from (ResultsPresenterIvCurves: the project temp
+        /// folder's "kennlinien" for the shaded curves, "kennlinien_diff" for the unshaded), so they
+        /// are there again when the project is opened (Save zipped "KENNLINIE" and "KLDIA", folders
+        /// nothing writes).
         /// </summary>
         [Fact]
         public void SavedProjectKeepsItsIvCurves()
         {
             var saveIvCurves = ProgramManagement.Ini.Results.SaveIVCurves;
-            string curves = Path.Combine(ProgramManagement.Paths.PrjTempDir, "kennlinien");
+            var curveFolders = new[] { "kennlinien", "kennlinien_diff" };
             string folder = Path.Combine(Path.GetTempPath(), "h2517-save");
             string zipTempName = Path.Combine(Directory.GetParent(ProgramManagement.Paths.PrjTempDir).FullName, "IvCurves.alsavex");
             try
@@ -510,21 +511,29 @@ namespace BravoMex.PV.Tests.Project
                 FillAsThePagesDo(model);
                 model.ResultModel.SimulationResultsModel.Data.ModelString = new QuareTix.PV.Main.Simulation.SimulationFrameworkController().GetHashFromPlant(); // results of this plant
                 ProgramManagement.Ini.Results.SaveIVCurves = true;
-                Directory.CreateDirectory(curves);
-                File.WriteAllText(Path.Combine(curves, "Tracker 0-0-0 MPP.Strang.txt"), "36000\tcurve\n");
+                foreach (var curves in curveFolders)
+                {
+                    Directory.CreateDirectory(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves));
+                    File.WriteAllText(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves, "Tracker 0-0-0 MPP.Strang.txt"), "36000\tcurve\n");
+                }
                 Directory.CreateDirectory(folder);
 
                 Save.SaveProjectAndZip(Path.Combine(folder, "IvCurves.alsavex"));
 
                 using (var zip = System.IO.Compression.ZipFile.OpenRead(zipTempName))
                 {
-                    Assert.Contains("kennlinien/Tracker 0-0-0 MPP.Strang.txt", zip.Entries.Select(e => e.FullName.Replace('\\', '/')));
+                    var entries = zip.Entries.Select(e => e.FullName.Replace('\\', '/')).ToList();
+                    Assert.Contains("kennlinien/Tracker 0-0-0 MPP.Strang.txt", entries);
+                    Assert.Contains("kennlinien_diff/Tracker 0-0-0 MPP.Strang.txt", entries);
                 }
             }
             finally
             {
                 ProgramManagement.Ini.Results.SaveIVCurves = saveIvCurves;
-                if (Directory.Exists(curves)) Directory.Delete(curves, true);
+                foreach (var curves in curveFolders)
+                {
+                    if (Directory.Exists(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves))) Directory.Delete(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves), true);
+                }
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
                 File.Delete(zipTempName);
                 ProjectController.PMC = null;

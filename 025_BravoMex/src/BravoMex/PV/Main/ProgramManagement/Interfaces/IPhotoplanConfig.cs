@@ -12,7 +12,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Interfaces
         string IVCurveSubDir { get; }
 
         /// <summary>
-        /// Characteristic diagrams of the simulation.
+        /// IV curves of the simulation without shading.
         /// </summary>
         string KlDiaSubDir { get; }
     }

@@ -10,6 +10,6 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
     {
         public string IVCurveSubDir => Path.DirectorySeparatorChar + "kennlinien";
 
-        public string KlDiaSubDir => Path.DirectorySeparatorChar + "KLDIA";
+        public string KlDiaSubDir => Path.DirectorySeparatorChar + "kennlinien_diff";
     }
 }
