@@ -64,6 +64,10 @@ namespace BravoMex.PV.Desktop.WinForms
         private DateTime _kennlinienSelectedDate = new DateTime(2014, 1, 1);
         private bool _isMinutenaufloesung;
         private readonly string _modelString;
+        // The chart view stored with the project the editor was made for, which disposeChart writes
+        // back to: the editor is released only when the results page is shown again, possibly for
+        // another project opened in the meantime.
+        private readonly ChartValues _lastSelectedChart = ProjectController.ProjectModel.ResultModel.LastSelectedChart;
         private IAlsavexLogger _logger;
         Bitmap _lastBitmap;
         private Color[] _colors;
@@ -383,17 +387,17 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 // The stored curve list is rebuilt from the current selection, so curves the user
                 // removed do not come back on restore.
-                ProjectController.ProjectModel.ResultModel.LastSelectedChart.LastSelectedChartCurves.Clear();
-                ProjectController.ProjectModel.ResultModel.LastSelectedChart.ChartStart = TimeAxis.StartTime;
-                ProjectController.ProjectModel.ResultModel.LastSelectedChart.Interval = TimeAxis.Interval;
-                ProjectController.ProjectModel.ResultModel.LastSelectedChart.IntervalCount = TimeAxis.IntervalCount;
+                _lastSelectedChart.LastSelectedChartCurves.Clear();
+                _lastSelectedChart.ChartStart = TimeAxis.StartTime;
+                _lastSelectedChart.Interval = TimeAxis.Interval;
+                _lastSelectedChart.IntervalCount = TimeAxis.IntervalCount;
 
                 foreach (var curveIdAndSeriesInfoPackage in _selectedCurves_Liniendiagramm)
                 {
                     var curveId = curveIdAndSeriesInfoPackage.Key;
                     var color = curveIdAndSeriesInfoPackage.Value.SeriesColor;
 
-                    ProjectController.ProjectModel.ResultModel.LastSelectedChart.LastSelectedChartCurves.Add(curveId,
+                    _lastSelectedChart.LastSelectedChartCurves.Add(curveId,
                         color);
                 }
             }

@@ -217,6 +217,44 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The results page shown again after another project was opened keeps that project's
+        /// stored chart view (start, curves): the chart editor made for the project shown before
+        /// writes its view back to that project when the page releases it (it wrote it into the
+        /// project just opened, so its saved view was replaced by the other project's). Under Mono
+        /// the page stops after its charts, where it reads the simulation results this project
+        /// has none of.
+        /// </summary>
+        [Fact]
+        public void ResultsPageShownForAnotherProjectKeepsThatProjectsChartView()
+        {
+            var names = BravoMex.PV.Models.ResultsToFileWriteController.LogNames;
+            try
+            {
+                BravoMex.PV.Models.ResultsToFileWriteController.LogNames = null; // (the editor's boxes stay empty: their month list reads a hidden format)
+                Project.ProjectFileTests.NewProject().ResultModel.LastSelectedChart.ChartStart = new DateTime(2014, 6, 1);
+                using (var page = new ucResults("Results"))
+                {
+                    Record.Exception(() => page.LoadPage());
+                    var opened = Project.ProjectFileTests.NewProject().ResultModel.LastSelectedChart; // as after opening another project
+                    opened.ChartStart = new DateTime(2014, 3, 1);
+                    opened.LastSelectedChartCurves.Add("P", System.Drawing.Color.Red);
+                    System.IO.File.WriteAllLines(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.SimResultsHourlyPath, new[] { "t;P", "s;kW" }); // its simulation's results
+
+                    Record.Exception(() => page.LoadPage());
+
+                    Assert.Equal(new DateTime(2014, 3, 1), opened.ChartStart);
+                    Assert.Contains("P", opened.LastSelectedChartCurves.Keys);
+                }
+            }
+            finally
+            {
+                BravoMex.PV.Models.ResultsToFileWriteController.LogNames = names;
+                System.IO.File.Delete(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.SimResultsHourlyPath);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }
