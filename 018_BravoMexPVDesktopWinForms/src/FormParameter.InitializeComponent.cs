@@ -51,7 +51,8 @@ namespace BravoMex.PV.Desktop.WinForms
         private AlsavexNumericEditor numericCo2;
         private CheckBox lblHideUnmatchedContents;
         private CheckBox checkBoxNecTemperatures;
-        private CheckBox checkBoxDependentOption;
+        // The pair whose handlers keep minute results only together with hourly results: the two results boxes.
+        private CheckBox checkBoxDependentOption => cbOneMinSimResults;
         private CheckBox checkBoxCalculateSizingFactor;
         private Button btnMoveUserIdUp;
         private Button btnMoveUserIdDown;
@@ -75,7 +76,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private Label labelSpracheImDokument;
         private ComboBox comboBoxInverterTypeCount;
         private CheckBox checkBoxUnbalancedLoad;
-        private CheckBox checkBoxRequiredOption;
+        private CheckBox checkBoxRequiredOption => cbHourlySimulationResults;
         private ComboBox cb_DigitsAfterSeparator;
         private CheckBox cbYieldLossDueToShading;
         private CheckBox cbUsageStatistics;
@@ -1022,8 +1023,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.lblHideUnmatchedContents.Name = "lblHideUnmatchedContents";
             this.checkBoxNecTemperatures = new CheckBox();
             this.checkBoxNecTemperatures.Name = "checkBoxNecTemperatures";
-            this.checkBoxDependentOption = new CheckBox();
-            this.checkBoxDependentOption.Name = "checkBoxDependentOption";
             this.checkBoxCalculateSizingFactor = new CheckBox();
             this.checkBoxCalculateSizingFactor.Name = "checkBoxCalculateSizingFactor";
             this.btnMoveUserIdUp = new Button();
@@ -1063,8 +1062,6 @@ namespace BravoMex.PV.Desktop.WinForms
             this.comboBoxInverterTypeCount.Name = "comboBoxInverterTypeCount";
             this.checkBoxUnbalancedLoad = new CheckBox();
             this.checkBoxUnbalancedLoad.Name = "checkBoxUnbalancedLoad";
-            this.checkBoxRequiredOption = new CheckBox();
-            this.checkBoxRequiredOption.Name = "checkBoxRequiredOption";
             this.cb_DigitsAfterSeparator = new ComboBox();
             this.cb_DigitsAfterSeparator.Name = "cb_DigitsAfterSeparator";
             this.cbYieldLossDueToShading = new CheckBox();
@@ -1791,7 +1788,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl1.Controls.Add(this.numericCo2);
             flow_ultraTabPageControl3.Controls.Add(this.lblHideUnmatchedContents);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxNecTemperatures);
-            flow_ultraTabPageControl5.Controls.Add(this.checkBoxDependentOption);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxCalculateSizingFactor);
             flow_ultraTabPageControl4.Controls.Add(this.btnMoveUserIdUp);
             flow_ultraTabPageControl4.Controls.Add(this.btnMoveUserIdDown);
@@ -1806,7 +1802,6 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl3.Controls.Add(this.labelSpracheImDokument);
             flow_ultraTabPageControl2.Controls.Add(this.comboBoxInverterTypeCount);
             flow_ultraTabPageControl2.Controls.Add(this.checkBoxUnbalancedLoad);
-            flow_ultraTabPageControl5.Controls.Add(this.checkBoxRequiredOption);
             flow_ultraTabPageControl5.Controls.Add(this.cb_DigitsAfterSeparator);
             flow_ultraTabPageControl1.Controls.Add(this.cbYieldLossDueToShading);
             flow_ultraTabPageControl5.Controls.Add(this.cbUsageStatistics);

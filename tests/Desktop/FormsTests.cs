@@ -744,5 +744,38 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The options dialog's results storage (018's FormParameter): minute results are kept only
+        /// together with hourly results, so checking "save minute results" checks "save hourly
+        /// results" as OK stores them (the rule's handlers acted on two uncaptioned twin boxes that
+        /// nothing loads or saves, so OK stored minute results without hourly ones).
+        /// </summary>
+        [Fact]
+        public void OptionsDialogMinuteResultsAlsoKeepHourlyResults()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var results = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Results;
+                    var before = (results.SaveHourlySimulationResults, results.SaveOneMinuteSimulationResults);
+                    results.SaveHourlySimulationResults = false;
+                    results.SaveOneMinuteSimulationResults = false;
+                    typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
+
+                    Field<CheckBox>(form, "cbOneMinSimResults").Checked = true; // as the user's click does
+                    typeof(FormParameter).GetMethod("WriteProgramOptions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as OK does
+
+                    var stored = results.SaveHourlySimulationResults;
+                    (results.SaveHourlySimulationResults, results.SaveOneMinuteSimulationResults) = before;
+                    Assert.True(stored);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }
