@@ -114,6 +114,40 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.Equal(new DateTime(2041, 12, 31), model.InUseUntil);
         }
 
+        /// <summary>
+        /// The tariff list opened on the project's tariff in its second row keeps that tariff (id and
+        /// version) chosen, also after sorting by a column (its layout sorts on a header click):
+        /// binding the rows and sorting make a row current without selecting it (the grid stand-in
+        /// reported that row as selected, so the list switched to the other tariff, which OK took).
+        /// </summary>
+        [Fact]
+        public void TariffListKeepsTheProjectsTariffChosenWhenOpenedAndSorted()
+        {
+            Tariff newer = null;
+            try
+            {
+                WithProjectTariff(country => new ProductionTariff { Id = Guid.NewGuid(), Version = 2, Name = "Older", CountryId = country, IsAvailable = true, ValidFrom = new DateTime(2021, 1, 1) }, (older, form) =>
+                {
+                    newer = new ProductionTariff { Id = Guid.NewGuid(), Version = 1, Name = "Newer", CountryId = older.CountryId, IsAvailable = true, ValidFrom = new DateTime(2023, 1, 1) };
+                    QuareTix.PV.Main.Serialization.Load.DatabaseEntries.ProductionTariffs.Add((ProductionTariff)newer); // the project's other tariff, listed first
+                    new TariffListPresenter<ProductionTariff>(form, new DbListableItemPresenterConfiguration()).Initialize(older.Id, older.Version);
+                    form.Show();
+                    var grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(FormTariffList).GetField("m_utgTariffList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.Equal(older.Id, ((DataRowView)grid.Rows[1].ListObject)["Id"]);
+                    Assert.Equal((older.Id, older.Version), (form.ViewModel.SelectedTariffId, form.ViewModel.SelectedTariffVersion));
+
+                    grid.Sort(grid.Columns["Name"], System.ComponentModel.ListSortDirection.Descending); // "Older" moves to the first row
+
+                    Assert.Equal((older.Id, older.Version), (form.ViewModel.SelectedTariffId, form.ViewModel.SelectedTariffVersion));
+                    Assert.Equal(older.Id, ((DataRowView)grid.ActiveRow.ListObject)["Id"]);
+                });
+            }
+            finally
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries.ProductionTariffs.Remove((ProductionTariff)newer);
+            }
+        }
+
         private static readonly FieldInfo ControllerField = typeof(Database).GetField("_controller", BindingFlags.Static | BindingFlags.NonPublic);
 
         /// <summary>

@@ -617,5 +617,54 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The inverter page (018's ucInverters), with the second of three wired areas selected,
+        /// rebuilds its tree and selects that area's wiring again: clearing the tree raises no
+        /// selection of the nodes being removed (Windows Forms' tree selects the next node as it
+        /// removes the selected one, and the page took that node's position as the one to select).
+        /// </summary>
+        [Fact]
+        public void InverterPageKeepsTheSecondWiringSelectedWhenItRebuildsItsTree()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var first = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                using (var pvPage = PvFieldEditsTests.OpenPage(first))
+                {
+                    var presenter = (BravoMex.PV.Desktop.WinForms.Presenters.PvFieldPresenter)typeof(ucPvField).GetField("_presenter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pvPage);
+                    presenter.NewModuleArea();
+                    presenter.NewModuleArea();
+                }
+                var second = model.AllInverterModel.VsForModulArea(model.AllInverterModel.Data.Verschaltungen, model.PvGeneratorModel.Data.ModuleAreaList[1].Data.Id);
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new System.Windows.Forms.Form())
+                using (var page = new ucInverters("Inverters") { Dock = System.Windows.Forms.DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    var fillTree = typeof(ucInverters).GetMethod("FillTreeSystem", BindingFlags.Instance | BindingFlags.NonPublic);
+                    try { page.LoadPage(); }
+                    catch (NotImplementedException) { } // Mono's DataGridView lacks the editing panel the page's table asks for: the build stops at the selected node
+                    typeof(ucInverters).GetField("_selectedNodeIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, -1); // no position remembered, so the next build lists all three areas
+                    try { fillTree.Invoke(page, null); }
+                    catch (TargetInvocationException e) when (e.InnerException is NotImplementedException) { }
+                    var tree = (Infragistics.Win.UltraWinTree.UltraTree)typeof(ucInverters).GetField("treeSystem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    Assert.Equal(3, tree.Nodes.Count);
+                    try { tree.Nodes[1].Selected = true; } // the user selects the second area
+                    catch (NotImplementedException) { }
+
+                    try { fillTree.Invoke(page, null); } // as the page rebuilds its tree
+                    catch (TargetInvocationException e) when (e.InnerException is NotImplementedException) { }
+
+                    Assert.Same(second, tree.SelectedNodes[0].Tag);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

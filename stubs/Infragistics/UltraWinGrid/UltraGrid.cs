@@ -48,6 +48,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly ConditionalWeakTable<DataGridViewColumn, UltraGridColumn> columns = new ConditionalWeakTable<DataGridViewColumn, UltraGridColumn>();
         private readonly ConditionalWeakTable<DataGridViewRow, UltraGridRow> rows = new ConditionalWeakTable<DataGridViewRow, UltraGridRow>();
+        private bool binding;
 
         public UltraGrid()
         {
@@ -65,6 +66,9 @@ namespace Infragistics.Win.UltraWinGrid
         public event BeforeColumnChooserDisplayedEventHandler BeforeColumnChooserDisplayed;
 
         public UltraGridLayout DisplayLayout { get; }
+
+        /// <summary>The row the grid makes current when it binds its rows (here and on creating its window) is activated, not selected: it raises no AfterSelectChange.</summary>
+        public new object DataSource { get => base.DataSource; set { binding = true; base.DataSource = value; binding = false; } }
         public new RowsCollection Rows => new RowsCollection(this);
         public SelectedRows Selected { get; }
         public TextRenderingMode TextRenderingMode { get; set; }
@@ -120,10 +124,23 @@ namespace Infragistics.Win.UltraWinGrid
             if (DisplayLayout.Override.HeaderClickAction != HeaderClickAction.SortMulti) e.Column.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
+        protected override void OnHandleCreated(EventArgs e) { binding = true; base.OnHandleCreated(e); binding = false; }
+
+        /// <summary>Sorting re-orders the rows: the current row stays on its data row, which is not selected anew (no AfterSelectChange).</summary>
+        public override void Sort(DataGridViewColumn dataGridViewColumn, ListSortDirection direction)
+        {
+            var current = CurrentRow?.DataBoundItem;
+            binding = true;
+            base.Sort(dataGridViewColumn, direction);
+            var row = base.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => current != null && Equals(r.DataBoundItem, current));
+            if (row != null) ActiveRow = Wrap(row);
+            binding = false;
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs());
+            if (!binding) AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs());
         }
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)

@@ -84,7 +84,7 @@ namespace Infragistics.Win.UltraWinTree
         private UIElementBorderStyle borderStyle;
         private TextBox editor;
         private UltraTreeNodeCell editedCell;
-        private bool settingSelection;
+        internal bool settingSelection;
 
         public UltraTree()
         {

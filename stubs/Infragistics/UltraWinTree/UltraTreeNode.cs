@@ -169,11 +169,13 @@ namespace Infragistics.Win.UltraWinTree
         }
 
         public void AddRange(UltraTreeNode[] range) { foreach (var n in range) Add(n); }
-        /// <summary>Removes the nodes; a removed node is no longer among the tree's SelectedNodes.</summary>
+        /// <summary>Removes the nodes, selecting none of them on the way (Windows Forms selects the next node as it removes the selected one); a removed node is no longer among the tree's SelectedNodes.</summary>
         public void Clear()
         {
             var tree = nodes.Count > 0 ? (nodes[0] as UltraTreeNode)?.Tree : null;
+            if (tree != null) tree.settingSelection = true;
             nodes.Clear();
+            if (tree != null) tree.settingSelection = false;
             tree?.SelectedNodes.List.RemoveAll(n => !tree.AllNodes().Contains(n));
         }
         public bool Exists(string key) => nodes.ContainsKey(key);
