@@ -666,5 +666,60 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The wiring table's parallel-operation choice (018's ParallelGrid) of one inverter shared
+        /// by two module areas offers only groupings that keep a tracker per area: every offered
+        /// entry, chosen, leaves both areas on the inverter's trackers (the list was made with a
+        /// minimum of one tracker, so it offered both trackers joined, and choosing it dropped the
+        /// second area's tracker).
+        /// </summary>
+        [Fact]
+        public void ParallelChoiceOfASharedInverterKeepsATrackerPerArea()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                using (var pvPage = PvFieldEditsTests.OpenPage(areas[0]))
+                {
+                    Field<BravoMex.PV.Desktop.WinForms.Presenters.PvFieldPresenter>(pvPage, "_presenter").NewModuleArea();
+                }
+                var wirings = model.AllInverterModel.Data.Verschaltungen;
+                var inverter = wirings[0][0].Data.Inverter.Data.DbInverter;
+                inverter.ParallelOperating = (int)InverterWrapper.Parallelbetrieb.Parallelbetrieb;
+                wirings.Clear();
+                int index = AllInverterController.GenerateAnlagenWr(wirings, areas, inverter, areas);
+                var wrModel = wirings[index][0];
+                var areaIds = areas.ModulfeldIdListe.ToList();
+                using (var host = new Form())
+                using (var table = new ucVerschaltungsTabelle(IntPtr.Zero))
+                {
+                    // (the grid's constructor needs DataGridView.EditingPanel, which Mono lacks: its
+                    // base constructor runs and the fields the grid reads are set)
+                    var grid = (BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.ParallelGrid)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.ParallelGrid));
+                    typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.StandardGrid).GetConstructor(Type.EmptyTypes).Invoke(grid, null);
+                    grid.AllowUserToAddRows = false;
+                    typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.StandardGrid).GetField("areaList", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, areas);
+                    host.Controls.Add(grid);
+                    host.Show();
+                    grid.LoadGrid(wrModel, true, false, table);
+
+                    var offered = (List<string>)((DataGridViewComboBoxCell)grid.Rows[0].Cells[2]).DataSource;
+                    foreach (var entry in offered)
+                    {
+                        try { grid.Rows[0].Cells[2].Value = entry; }
+                        catch (InvalidOperationException) { } // the table's rebuild is queued on the UI context
+
+                        var wired = wrModel.Data.ListOfMppTrackers.SelectMany(mpp => mpp.Data.Strings.Select(s => s.Data.ModuleAreaID)).Distinct();
+                        Assert.Equal(areaIds.OrderBy(id => id), wired.OrderBy(id => id));
+                    }
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -69,8 +69,8 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
                 Columns.Add(Col);
                 InverterWrapper inverter = wrModel.Data.Inverter;
                 // Lists the operating-mode combinations for the inverter's tracker count and
-                // parallel mode.
-                var parallelKombinationen = new ParallelbetriebKombinationen(inverter.Data.DbInverter.GetNrOfMPPTrackers(), 1,
+                // parallel mode, keeping at least one tracker per connected area.
+                var parallelKombinationen = new ParallelbetriebKombinationen(inverter.Data.DbInverter.GetNrOfMPPTrackers(), wrModel.ConnectedModulAreaIDs.Count,
                     inverter.ParallelMode);
 
                 List<string> texte = parallelKombinationen.ConvertToTextListCombinations();
