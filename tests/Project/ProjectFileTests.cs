@@ -570,5 +570,35 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A module area's monthly albedo, which the losses page takes in percent with a decimal
+        /// (20.5 % is kept as 0.205, as the monthly soiling beside it), is read back from the
+        /// project file with that decimal, as the monthly soiling and the yearly albedo are (it
+        /// was rounded to whole percent, so June's 20.5 % came back as 20 %).
+        /// </summary>
+        [Fact]
+        public void MonthlyAlbedoKeepsItsDecimalThroughSaveAndLoad()
+        {
+            try
+            {
+                var model = NewProject();
+                var losses = model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleLossesModel.Data;
+                losses.HasAlbedoMonthlyValues = true;
+                losses.AlbedoMonthlyValues[5] = 0.205;
+                FillAsThePagesDo(model);
+
+                Save.SaveProjectNoZip();
+
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel)); // stops at the thermal step (see ProjectFileTests)
+                Assert.Equal(0.205, ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleLossesModel.Data.AlbedoMonthlyValues[5], 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -331,9 +331,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             pvModuleLossesModel.Data.AlbedoMonthlyValues = new double[12];
             for (int monthIndex = 0; monthIndex < 12; monthIndex++)
             {
-                // Albedo is rounded to 2 decimals and soiling to 3; for example, 0.2049 becomes
-                // 0.2 for albedo and 0.205 for soiling.
-                pvModuleLossesModel.Data.AlbedoMonthlyValues[monthIndex] = Math.Round(verlusteSimulationType.AlbedoMonatswerte[monthIndex].Albedo.ToFloat(), 2);
+                // Albedo is rounded to 3 decimals, as soiling below; for example, 0.2049 becomes
+                // 0.205.
+                pvModuleLossesModel.Data.AlbedoMonthlyValues[monthIndex] = Math.Round(verlusteSimulationType.AlbedoMonatswerte[monthIndex].Albedo.ToFloat(), 3);
             }
 
             pvModuleLossesModel.Data.HasSoilingMonthlyValues = verlusteSimulationType.HatVerschmutzungsMonatswerte;
