@@ -255,6 +255,53 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The economy table gives a feed-in tariff's payment in the first year in currency with
+        /// two decimals, as its consumption and generation payments beside it and the 036 copy do
+        /// (it gave four).
+        /// </summary>
+        [Fact]
+        public void EconomyTableGivesTheFirstYearFeedInPaymentWithTwoDecimals()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVAdvanced);
+                var tariff = new BravoMex.PV.Models.ProductionTariffModel();
+                tariff.Data.InUseFrom = new DateTime(2024, 1, 1);
+                tariff.Data.FeedInTariff = new BravoMex.PV.Models.TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.FeedIn };
+                tariff.Data.FeedInTariff.RangeValues.Add(new BravoMex.PV.Models.OldModels.ProductionTariffRangeValues { Key = 0, Value = 0.08 });
+                tariff.Data.ConsumptionTariff = new BravoMex.PV.Models.TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.Consumption };
+                tariff.Data.GenerationTariff = new BravoMex.PV.Models.TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.Generation };
+                tariff.Data.Results = new BravoMex.PV.Models.IncentiveConcepts(12);
+                for (int i = 0; i < 12; i++)
+                    tariff.Data.Results.FeedIn.Monthly[i] = 102.876543;
+                var economy = model.EconomyModel.Data;
+                economy.ProductionTariffList.ProductionTariffModels.Clear();
+                economy.ProductionTariffList.ProductionTariffModels.Add(tariff);
+                economy.SpezifischeEinspeiseverguetung = new System.Collections.Generic.List<double> { 0.08 };
+                economy.JaehrlicheVerguetungAusDirektvermarktung = new System.Collections.Generic.List<double> { 0 };
+                // (the presenter's own constructor builds every table from a whole simulation)
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter);
+                var presenter = FormatterServices.GetUninitializedObject(type);
+                var grid = new QuareTix.PV.Main.Results.ResultsGroup.ResultsTable();
+                grid.Columns.Add("Col1"); grid.Columns.Add("Col2"); grid.Columns.Add("Col3");
+                Set(presenter, "_projectModel", model);
+                Set(presenter, "SimResultsModel", model.ResultModel.SimulationResultsModel);
+                Set(presenter, "_resultsConfig", new BravoMex.PV.Desktop.WinForms.Presenters.ResultsConfig());
+                Set(presenter, "_economyWrapper", new BravoMex.PV.Calculation.Economy.EconomyWrapper());
+                Set(presenter, "_gridEconomy", grid);
+
+                type.GetMethod("FillVerguetungTable", Any).Invoke(presenter, new object[] { grid });
+
+                var row = grid.Rows.Cast<System.Data.DataRow>().Single(r => (r[0] as string) == " - " + BravoMex.Infrastructure.Resources.Properties.Resources.RS_Einspeiseverguetung);
+                Assert.Equal(QuareTix.Common.AlsavexExtensionMethods.Round(102.876543 * 12, 2).ToString(), row[1]);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }

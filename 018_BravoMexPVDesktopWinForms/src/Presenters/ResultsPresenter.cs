@@ -714,7 +714,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         if (tarif.Data.FeedInTariff.RangeValues.Count > 0 && tarif.Data.Results.FeedIn.FirstYearWithPayout != 0)
                         {
                             // Spezifische Einpeiseverguetung
-                            string value = $"{tarif.Data.Results.FeedIn.FirstYearWithPayout.Round(4)}";
+                            string value = $"{tarif.Data.Results.FeedIn.FirstYearWithPayout.Round(2)}";
                             string value2 = $"{_economyModel.Data.SpezifischeEinspeiseverguetung[i].Round(4)}";
                             grid.AddRow(" - " + Resources.RS_SpezifischeEinspeiseverguetung, value2, _economyWrapper.SpezifischeEinspeiseverguetung.Unit);
                             grid.AddRow(" - " + Resources.RS_Einspeiseverguetung, value, _economyWrapper.JaehrlicheEinspeiseverguetung.Unit);
