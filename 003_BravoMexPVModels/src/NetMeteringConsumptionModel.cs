@@ -23,8 +23,8 @@ namespace BravoMex.PV.Models
         public void Assign(NetMeteringConsumptionModelData consumData)
         {
             Data.IsYearlyValue = consumData.IsYearlyValue;
-            Data.YearlyValues = consumData.YearlyValues;
-            Data.MonatsListe = consumData.MonatsListe;
+            Data.YearlyValues = consumData.YearlyValues.Select(values => (double[])values.Clone()).ToList();
+            Data.MonatsListe = consumData.MonatsListe.Select(values => (double[])values.Clone()).ToList();
             Data.Name = consumData.Name;
             // The value series is copied so later scaling of this model does not reach the source.
             Data.Values = consumData.Values.Copy();

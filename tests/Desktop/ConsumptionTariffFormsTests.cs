@@ -1,11 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BravoMex.PV.Desktop.WinForms;
 using BravoMex.PV.Models;
+using BravoMex.PV.Models.Enums;
+using BravoMex.PV.Models.OldModels;
+using BravoMex.PV.Tests.Project;
+using QuareTix.PV.Contracts;
+using QuareTix.PV.Main;
 using QuareTix.PV.Main.Consumption;
+using QuareTix.PV.Main.Simulation;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Desktop
@@ -417,6 +424,53 @@ namespace BravoMex.PV.Tests.Desktop
                 Assert.Equal(100.0, Convert.ToDouble(grid.Rows[2].Cells[1].Value));
                 WithoutChart(() => Call(editor, "normieren", null, EventArgs.Empty));
                 Assert.Equal(new List<double> { 0, 0, 100 }, profile);
+            }
+        }
+
+        /// <summary>
+        /// A duplicated consumption group (018 ucVerbrauch's duplicate button, 003
+        /// ConsumptionGroupModel.Assign) has a net-metering bill of its own: 500 kWh typed for
+        /// January into the copy's bill in the net-metering dialog leave the original's 100 kWh,
+        /// so the original's hourly consumption that every simulation rebuilds from its bill
+        /// (SimulationFrameworkController.PrepareNetMeteringConsumptions) stays 100 kWh over
+        /// January's 744 hours. The copy shared the bill's value rows with the original (only the
+        /// hourly series beside them was copied), so the original took the copy's 500 kWh.
+        /// </summary>
+        [Fact]
+        public void DuplicatedConsumptionGroupKeepsItsOwnNetMeteringBill()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                model.EconomyModel.Data.NetMeteringTariffModel.Data.HTNT = new HtNt { WochenTage = Enumerable.Repeat("1", 7).ToArray() };
+                var groups = model.ConsumptionModel.Data.ConsumptionGroups;
+                var bill = new NetMeteringConsumptionModel().Data;
+                bill.MonatsListe.Add(Enumerable.Repeat(100000.0, 12).ToArray());
+                bill.YearlyValues.Add(new[] { 1200000.0 });
+                groups[0].Data.NetMeteringVerbrauch.Add(bill);
+                var copy = new ConsumptionGroupModel(groups.Count + 1);
+                copy.Assign(groups[0]);
+                groups.Add(copy);
+
+                var viewModel = new ConsumptionNetMeteringViewModel { Tarifzeitennames = new List<string> { "T1" } };
+                viewModel.Copy((NetMeteringConsumptionModelData)copy.Data.NetMeteringVerbrauch[0]);
+                using (var form = new FormConsumptionNetMetering { ViewModel = viewModel })
+                {
+                    form.Initialize();
+                    form.Show();
+                    Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value = "500";
+                    Field<Button>(form, "buttonOK").PerformClick();
+                }
+                typeof(SimulationFrameworkController).GetMethod("PrepareNetMeteringConsumptions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new SimulationFrameworkController(), null);
+
+                Assert.Equal(500000, viewModel.MonatsListe[0][0]);
+                Assert.Equal(100000, bill.MonatsListe[0][0]);
+                Assert.Equal(100000.0 / 744, bill.Values.Data[0], 6);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
             }
         }
     }
