@@ -253,6 +253,52 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The PV field page's module fast selection with "only favourites" stored but no module
+        /// favourites left: its favourites box is shown off and disabled, and its module list holds
+        /// all modules of the maker, as with the setting off (as the wiring table's favourites
+        /// filter and the inverter page's box take a stored flag without favourites). The list held
+        /// only the current module.
+        /// </summary>
+        [Fact]
+        public void ModuleFastSelectionWithoutFavouritesListsAllModulesOfTheMaker()
+        {
+            var module = Project.ProjectFileTests.NewProject().PvGeneratorModel.Data.ModuleAreaList[0].Data.PvModuleModel.Data;
+#pragma warning disable CS0618 // ProductType is the settings' key
+            var favourites = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[BravoMex.PV.Models.Enums.ProductType.PvModules];
+#pragma warning restore CS0618
+            bool stored = favourites.FastSelectionOnlyFromFavorites;
+            try
+            {
+                Assert.Empty(favourites.Companies);
+                Assert.Empty(favourites.Products);
+                int Listed(bool onlyFavourites, out CheckBox box)
+                {
+                    favourites.FastSelectionOnlyFromFavorites = onlyFavourites;
+                    using (var page = new ucPvField("PV field"))
+                    {
+                        page.InitFastSelection(module);
+                        var selection = Field<ucFastSelection<BravoMex.PV.Models.ProductsPVModule>>(page, "_ucFastSelection");
+                        box = Field<CheckBox>(selection, "checkUseFavorites");
+                        return Field<ComboBox>(selection, "cBoxFastSelection").Items.Count;
+                    }
+                }
+
+                int all = Listed(false, out _);
+                int withStoredFlag = Listed(true, out var favouritesBox);
+
+                Assert.Equal(2, all);
+                Assert.False(favouritesBox.Checked);
+                Assert.False(favouritesBox.Enabled);
+                Assert.Equal(all, withStoredFlag);
+            }
+            finally
+            {
+                favourites.FastSelectionOnlyFromFavorites = stored;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
     }
 }

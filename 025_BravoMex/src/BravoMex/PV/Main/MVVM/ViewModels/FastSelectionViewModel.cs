@@ -150,7 +150,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             var hasFavorites = hasSavedCompanyFavorites || hasSavedProductFavorites;
             // Favourites-only is reported only when favourites exist, so an empty favourites list
             // never hides every company.
-            var favoritesOnly = hasFavorites && this.favoritesOnly;
+            favoritesOnly = hasFavorites && favoritesOnly;
 
             return (hasFavorites, favoritesOnly);
         }
