@@ -517,5 +517,22 @@ namespace BravoMex.PV.Tests.DbCore
                 File.Delete(file);
             }
         }
+
+        /// <summary>
+        /// The product list's grid row of a chosen listed product is the row the grid shows (the
+        /// grid's selection is bound to it): choosing SP-330P selects its row (the row view model
+        /// was compared with the chosen product itself, which it never equals, so the grid was
+        /// handed a separate copy and showed no row chosen).
+        /// </summary>
+        [Fact]
+        public void ProductList_ChosenProduct_SelectsItsListedRow()
+        {
+            var module = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+            var list = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules, module), () => new DbProductListWindowViewModel());
+
+            list.SelectedProduct = list.Products.Single(p => p.Name == "SP-330P");
+
+            Assert.Contains(list.SelectedProductViewModel, ((System.Collections.IList)list.ProductViewModels).Cast<object>());
+        }
     }
 }

@@ -432,8 +432,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             if (SelectedProduct == null) return null;
 
             // If the selected product is not in the current list, a separate view model is created
-            // from _allProducts, so the selection still shows while it is filtered out.
-            var viewModel = products.FirstOrDefault(product => product.Equals(SelectedProduct));
+            // from _allProducts, so the selection still shows while it is filtered out. The rows are
+            // copies of the products, so the listed row is found by id and version.
+            var viewModel = products.FirstOrDefault(product => product.Id == SelectedProduct.Id && product.Version == SelectedProduct.Version);
             return viewModel == null
                 ? _allProducts.GetViewModel(SelectedProduct)
                 : viewModel;
