@@ -54,8 +54,10 @@ namespace BravoMex.PV.Desktop.WinForms
 
             for (int i = 0; i < colors.Length; i++)
             {
-                // Add throws if the palette holds the same colour twice.
-                colorUsed.Add(colors[i], false);
+                // Add throws if the palette holds the same colour twice. The keys are plain ARGB
+                // values, as a project reads its series colours back, so a stored palette colour
+                // (e.g. a named one) is found as taken.
+                colorUsed.Add(Color.FromArgb(colors[i].ToArgb()), false);
             }
 
             AddToList(kurvenListe);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -380,6 +381,30 @@ namespace BravoMex.PV.Tests.Desktop
             foreach (var method in new[] { "CreateBatteryTable", "GenerateTablesElectricCar" })
             {
                 Assert.Single(((QuareTix.PV.Main.Results.ResultsGroup.ResultsTable)type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(presenter, null)).Tables);
+            }
+        }
+
+        /// <summary>
+        /// The chart page's series choice: a series the project stored in a palette colour (read
+        /// back as its ARGB value, e.g. medium purple) keeps that palette colour taken, so a newly
+        /// ticked series gets the next free one, lime green (the stored colour never equalled the
+        /// palette's named colour, so the new series got medium purple as well).
+        /// </summary>
+        [Fact]
+        public void ChartSeriesChoice_StoredPaletteColour_IsNotHandedOutAgain()
+        {
+            var stored = new QuareTix.PV.Main.GUI.SeriesUnitInfo("Stored [kW]") { SeriesColor = System.Drawing.Color.FromArgb(System.Drawing.Color.MediumPurple.ToArgb()) };
+            var added = new QuareTix.PV.Main.GUI.SeriesUnitInfo("Added [kW]");
+            var series = new Dictionary<string, QuareTix.PV.Main.GUI.SeriesUnitInfo> { { "Stored", stored }, { "Added", added } };
+            using (var dialog = new BravoMex.PV.Desktop.WinForms.MultiSelection(series, new Dictionary<string, QuareTix.PV.Main.GUI.SeriesUnitInfo> { { "Stored", stored } },
+                new[] { System.Drawing.Color.MediumPurple, System.Drawing.Color.LimeGreen }, 10))
+            {
+                var grid = (System.Windows.Forms.DataGridView)typeof(BravoMex.PV.Desktop.WinForms.MultiSelection).GetField("dataGridView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                grid.Rows[1].Cells[0].Value = true;
+                typeof(BravoMex.PV.Desktop.WinForms.MultiSelection).GetMethod("dataGridView_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { grid, new System.Windows.Forms.DataGridViewCellEventArgs(0, 1) });
+
+                Assert.Equal(System.Drawing.Color.LimeGreen.ToArgb(), added.SeriesColor.ToArgb());
             }
         }
     }
