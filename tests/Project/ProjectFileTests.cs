@@ -600,5 +600,33 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A new project started right after another (in the same second) gets a project temp folder
+        /// of its own: the picture the first project's page copied into its temp folder is not the
+        /// second one's picture (the report's cover and Save take it from there). The folders were
+        /// named by the time to the second, so both projects shared one folder.
+        /// </summary>
+        [Fact]
+        public void NewProjectRightAfterAnotherGetsATempFolderOfItsOwn()
+        {
+            try
+            {
+                while (DateTime.Now.Millisecond > 100)
+                {
+                    System.Threading.Thread.Sleep(5); // both started within one second
+                }
+
+                Record.Exception(() => Load.NewProject());
+                File.WriteAllText(ProgramManagement.Paths.ProjectImageFilePath, "jpg"); // as ucProject copies a chosen picture
+                Record.Exception(() => Load.NewProject());
+
+                Assert.False(File.Exists(ProgramManagement.Paths.ProjectImageFilePath));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

@@ -205,10 +205,10 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Paths
 
     private static string CreateUniqueSubFolderName()
     {
-      // The folder name is a timestamp to the second followed by the process id. Two processes
-      // never collide, but two calls in the same second from one process give the same name.
-      // Example: 6 May 2024 12:30:45 with PID 1234 gives "2405061230451234".
-      var now = DateTime.Now.ToString("yyMMddHHmmss");
+      // The folder name is a timestamp to the millisecond followed by the process id, so each
+      // call gets a folder of its own.
+      // Example: 6 May 2024 12:30:45.678 with PID 1234 gives "2405061230456781234".
+      var now = DateTime.Now.ToString("yyMMddHHmmssfff");
       var subFolderName = now + Process.GetCurrentProcess().Id;
       return subFolderName;
     }
