@@ -534,5 +534,40 @@ namespace BravoMex.PV.Tests.DbCore
 
             Assert.Contains(list.SelectedProductViewModel, ((System.Collections.IList)list.ProductViewModels).Cast<object>());
         }
+
+        /// <summary>
+        /// The product list lists a maker the project holds but the database lacks once, however
+        /// many of its modules the project holds (each loaded module carries its own copy of the
+        /// maker, which the plain Distinct never took for the same: the maker was listed twice).
+        /// </summary>
+        [Fact]
+        public void ProductList_ListsAProjectOnlyMakerOnce()
+        {
+            var module = ProjectController.GetDefaultDatabaseEntry<ProductsPVModule>();
+            var maker = new Company { Id = Guid.NewGuid(), Version = 1, Name = "Own Solar" };
+            ProductsPVModule Own(string name)
+            {
+                var own = module.Clone();
+                own.Id = Guid.NewGuid();
+                own.Name = name;
+                own.CompanyId = maker.Id;
+                own.Company = maker.Clone();
+                return own;
+            }
+            var loadedEntries = QuareTix.PV.Main.Serialization.Load.DatabaseEntries;
+            QuareTix.PV.Main.Serialization.Load.DatabaseEntries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+            try
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries.PVModules.AddRange(new[] { Own("OS-300"), Own("OS-350") });
+
+                var list = Open(PublicViewId.DbProductListWindow, new DbProductListWindowModel(ProductType.PvModules, module), () => new DbProductListWindowViewModel());
+
+                Assert.Single(list.Companies, c => c.Id == maker.Id);
+            }
+            finally
+            {
+                QuareTix.PV.Main.Serialization.Load.DatabaseEntries = loadedEntries;
+            }
+        }
     }
 }

@@ -135,9 +135,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         {
             var products = GetEntriesByType<T>();
 
-            // Distinct uses the Company type's own equality, unlike GetAllCompanies, which
-            // compares with DbEntryMinimalComparer.
-            return products.Select(x => x.Company).Distinct().ToList();
+            // Each product holds its own copy of its company, so duplicates are removed with
+            // DbEntryMinimalComparer, as in GetAllCompanies.
+            return products.Select(x => x.Company).Distinct(new DbEntryMinimalComparer<Company>()).ToList();
         }
 
         public List<T> GetProductsForCompany<T>(Guid companyId)
