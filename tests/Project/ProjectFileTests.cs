@@ -628,5 +628,40 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A project saved with its IV curves (the shaded curves in "kennlinien", the unshaded
+        /// ones under the same file names in "kennlinien_diff") and not changed since needs no
+        /// save: each file of the last save is paired with the same file now (it was paired with
+        /// the first file of its name, the other folder's curve, so closing asked to save).
+        /// </summary>
+        [Fact]
+        public void SavedProjectWithIvCurves_NeedsNoSave()
+        {
+            var curveFolders = new[] { "kennlinien", "kennlinien_diff" };
+            try
+            {
+                var model = NewProject();
+                FillAsThePagesDo(model);
+                foreach (var curves in curveFolders)
+                {
+                    Directory.CreateDirectory(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves));
+                    File.WriteAllText(Path.Combine(ProgramManagement.Paths.PrjTempDir, curves, "Tracker 0-0-0 MPP.Strang.txt"),
+                        curves == "kennlinien" ? "36000\tshaded\n" : "36000\tunshaded\n");
+                }
+                Save.SaveProjectNoZip();
+
+                Assert.False(Save.SaveNeeded());
+            }
+            finally
+            {
+                foreach (var curves in curveFolders)
+                {
+                    string folder = Path.Combine(ProgramManagement.Paths.PrjTempDir, curves);
+                    if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                }
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

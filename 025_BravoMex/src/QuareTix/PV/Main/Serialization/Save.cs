@@ -405,9 +405,9 @@ namespace QuareTix.PV.Main.Serialization
 
             foreach (var a1 in list1)
             {
-                // Entries are matched by file name only, not by folder. If two files share a name,
-                // the first one found is used.
-                var b2 = list2.FirstOrDefault(x => x.FileInfo.Name.Equals(a1.FileInfo.Name));
+                // Entries are matched by their full path, as two folders may hold files of one
+                // name (the IV curves in kennlinien and kennlinien_diff).
+                var b2 = list2.FirstOrDefault(x => x.FileInfo.FullName.Equals(a1.FileInfo.FullName));
                 if (!a1.Equals(b2))
                 {
                     return false;
