@@ -304,6 +304,57 @@ namespace BravoMex.PV.Tests.Desktop
             public void ForceDataBindingWriteForCurrentPage() { }
         }
 
+        /// <summary>
+        /// The plans page's PNG export of the circuit diagram writes the file: the names it reads
+        /// for the file extensions (RS_Png, RS_Svg) are case twins of RS_PNG/RS_SVG, whose resx
+        /// entries the build drops, so they were null and the export threw in string.Replace.
+        /// </summary>
+        [Fact]
+        public void PlansPageExportsTheCircuitDiagramAsPng()
+        {
+            var target = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "plan_" + Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage();
+                    var content = Field<ucPlanContent>(page, "myPlanPage");
+                    Assert.Equal("Schaltplan", content.GetType().GetMethod("SelectedPlanType", Any).Invoke(content, null).ToString());
+                    bool accepted = false;
+                    closer.Tick += (sender, e) =>
+                    {
+                        foreach (var form in Application.OpenForms.OfType<Form>().ToList())
+                        {
+                            for (var type = form.GetType(); type != null && !accepted; type = type.BaseType)
+                            {
+                                var dialog = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(d => d != null);
+                                if (dialog == null) continue;
+                                accepted = true;
+                                ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = target;
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                            }
+                        }
+                    };
+                    closer.Start();
+                    Call(content, "mi_export_png_Click", null, EventArgs.Empty);
+                    Assert.True(accepted);
+                }
+
+                Assert.True(System.IO.File.Exists(target));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                if (System.IO.File.Exists(target)) System.IO.File.Delete(target);
+            }
+        }
+
         private static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Any).Invoke(owner, args);
 
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);

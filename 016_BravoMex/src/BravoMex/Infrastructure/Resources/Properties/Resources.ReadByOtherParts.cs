@@ -1235,13 +1235,17 @@ namespace BravoMex.Infrastructure.Resources.Properties {
         
         public static string RS_Png {
             get {
-                return ResourceManager.GetString("RS_Png", resourceCulture);
+                // Case twin of RS_PNG: the build keeps only one of the two resx entries, so the
+                // value (as every entry's, its own name) is given here.
+                return nameof(RS_Png);
             }
         }
         
         public static string RS_Svg {
             get {
-                return ResourceManager.GetString("RS_Svg", resourceCulture);
+                // Case twin of RS_SVG: the build keeps only one of the two resx entries, so the
+                // value (as every entry's, its own name) is given here.
+                return nameof(RS_Svg);
             }
         }
         
