@@ -29,7 +29,9 @@ namespace BravoMex.Infrastructure.Resources.Properties {
         
         public static string RS_Km {
             get {
-                return ResourceManager.GetString("RS_Km", resourceCulture);
+                // Case twin of RS_km: the build keeps only one of the two resx entries, so the
+                // value (as every entry's, its own name) is given here.
+                return nameof(RS_Km);
             }
         }
         
@@ -1211,7 +1213,9 @@ namespace BravoMex.Infrastructure.Resources.Properties {
         
         public static string RS_Carpetplot {
             get {
-                return ResourceManager.GetString("RS_Carpetplot", resourceCulture);
+                // Case twin of RS_CarpetPlot: the build keeps only one of the two resx entries, so the
+                // value (as every entry's, its own name) is given here.
+                return nameof(RS_Carpetplot);
             }
         }
         
