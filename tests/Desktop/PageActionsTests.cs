@@ -355,6 +355,19 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The module losses page shows its hint that module inverters and power optimizers have
+        /// no mismatch losses: the resource's designer code asks for its full name, split over two
+        /// literals, and the resx held the name cut after the first one, so the hint was empty
+        /// (as were 18 other long names).
+        /// </summary>
+        [Fact]
+        public void ModuleLossesPageShowsTheMismatchHint()
+        {
+            using (var page = new ucSimulationsparameter(new PvModuleLossesModel()))
+                Assert.Equal("RS_BeiModulwechselrichternUndLeistungsoptimierernWerdenKeineMismatchingverlusteBeruecksichtigt", Field<Label>(page, "labelMismatchHint").Text);
+        }
+
         private static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Any).Invoke(owner, args);
 
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
