@@ -616,7 +616,7 @@ namespace BravoMex.PV.Desktop.WinForms
                         c => c.Id == this.currentSystemType.Data.CurrentSystemType.Id).SystemImage;
             }
 
-            this.pbGrid.Image = this.currentSystemType.Data.CurrentSystemType.SystemImage;
+            this.pbGrid.ImageWithoutDisposal = this.currentSystemType.Data.CurrentSystemType.SystemImage;
         }
 
         /// <summary>

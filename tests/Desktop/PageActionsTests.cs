@@ -61,7 +61,8 @@ namespace BravoMex.PV.Tests.Desktop
         /// <summary>
         /// The system page gives the climate file's time zone (Berlin's UTC+1; it said UTC-1);
         /// choosing an off-grid system type in its type box makes the project an off-grid one and
-        /// drops the net metering consumption, which off-grid systems lack.
+        /// drops the net metering consumption, which off-grid systems lack; the type list's cached
+        /// picture of the type left stays whole (the picture box disposed it on the switch).
         /// </summary>
         [Fact]
         public void SystemPageSwitchesTheProjectToTheChosenOffGridType()
@@ -90,6 +91,8 @@ namespace BravoMex.PV.Tests.Desktop
 
                     Assert.True(model.SystemTypeInfo.HasOffGrid);
                     Assert.Empty(consumption.NetMeteringVerbrauch);
+                    var left = BravoMex.PV.Main.ProjectTypeList.GetListOfSystemTypes().Single(type => type.Id.Equals(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced));
+                    Assert.Equal(BravoMex.Infrastructure.Resources.Properties.Resources.Image_SystemTypeOnGridNurVerbraucher.Size, left.SystemImage.Size);
                 }
             }
             finally
