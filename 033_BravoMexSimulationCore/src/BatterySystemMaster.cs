@@ -285,7 +285,9 @@ namespace BravoMex.Simulation.Core
             E_PVInBatterie.NewValue = pPVToSelfConsumptionElektroBatter;
             E_PVInsNetz.NewValue = pBattToSelfConsumptionElektroNetz;
             E_NetzZuBatterie.NewValue = pBattToElektroAutoToNetz;
-            E_PVEigenverbrauch.NewValue = batterySystems.Sum(x => x.E_PVEigenverbrauch.Value);
+            // Self-consumption is PV to load plus PV to battery, as each battery system books it,
+            // taken after the netting above moved feed-in into them.
+            E_PVEigenverbrauch.NewValue = pPVToElektroAutobattery + pPVToSelfConsumptionElektroBatter;
             E_BatterieVerluste.NewValue = batterySystems.Sum(x => x.E_BatterieVerluste.Value);
 
             // Grid current is net grid energy divided by grid voltage and step length. Feed-in
