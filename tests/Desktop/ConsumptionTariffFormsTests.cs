@@ -136,6 +136,7 @@ namespace BravoMex.PV.Tests.Desktop
 
                 Call(form, "ImportLastprofiltagesverlauf");
 
+                Assert.Equal("*.dat|*.dat", Field<OpenFileDialog>(form, "openGenerateFileDialogue").Filter);
                 Assert.Empty(form.ViewModel.ItemsGenerated);
             }
         }
@@ -204,6 +205,7 @@ namespace BravoMex.PV.Tests.Desktop
         public void DemandTariffOpenedForEditingShowsItsOwner()
         {
             var users = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.Users;
+            users.Add(new DbUserIdEntry("USER0", "User 0")); // listed before the tariff's owner
             users.Add(new DbUserIdEntry("USER1", "User 1"));
             try
             {
@@ -218,6 +220,7 @@ namespace BravoMex.PV.Tests.Desktop
             }
             finally
             {
+                users.Remove("USER0");
                 users.Remove("USER1");
             }
         }

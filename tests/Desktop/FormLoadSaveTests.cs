@@ -95,6 +95,9 @@ namespace BravoMex.PV.Tests.Desktop
                 var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
                 // The plant check's test points come from a simulation whose results file cannot be read back (hidden separators).
                 var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
+                var second = new WrModel(); // a second inverter of the area's wiring, the one chosen
+                second.Copy(model.AllInverterModel.Data.Verschaltungen[0][0], System.Guid.NewGuid(), area.Data.Id, false);
+                model.AllInverterModel.Data.Verschaltungen[0].Add(second);
                 var limits = model.AllInverterModel.Verschaltungsgrenzen;
                 var temperatures = new BravoMex.PV.Tools.CalculationModule.NecTemperatures(model);
                 cache = Field<Dictionary<string, PruefstellenResultsDTO>>(QuareTix.PV.Main.Inverter.CalculatePruefstellen.Instance, "cache");
@@ -113,9 +116,9 @@ namespace BravoMex.PV.Tests.Desktop
                 {
                     page.GetType().GetMethod("FillConnectInverterCombobox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
 
-                    Field<ComboBox>(page, "comboBoxBatSystemConnection").SelectedIndex = 0;
+                    Field<ComboBox>(page, "comboBoxBatSystemConnection").SelectedIndex = 1;
 
-                    Assert.Equal(0, battery.ConnectedWrOrMppIndex);
+                    Assert.Equal(1, battery.ConnectedWrOrMppIndex);
                 }
             }
             finally

@@ -73,7 +73,9 @@ namespace BravoMex.PV.Tests.Desktop
         /// <summary>
         /// The economy page offers a plant with consumption surplus feed-in or net metering, the
         /// concept the rest of the program reads (regional settings, tariff calculator, heat-pump
-        /// tariff): a net metering project keeps it when the page opens.
+        /// tariff): a net metering project keeps it when the page opens. Its production tariff grid
+        /// shows each tariff's name (with its installation type) in its name column (bound to a
+        /// member the tariff lacks, it was empty).
         /// </summary>
         [Fact]
         public void EconomyPageKeepsNetMetering()
@@ -83,31 +85,6 @@ namespace BravoMex.PV.Tests.Desktop
                 var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
                 model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
                 model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering;
-                using (var page = new ucEconomy("Economy"))
-                {
-                    page.LoadPage();
-
-                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept);
-                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, Field<ComboBox>(page, "feedInConceptComboBox").SelectedValue);
-                }
-            }
-            finally
-            {
-                QuareTix.PV.Main.ProjectController.PMC = null;
-            }
-        }
-
-        /// <summary>
-        /// The economy page's production tariff grid shows each tariff's name (with its
-        /// installation type) in its name column (bound to a member the tariff lacks, it was empty).
-        /// </summary>
-        [Fact]
-        public void EconomyPageTariffGridShowsTheTariffName()
-        {
-            try
-            {
-                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
-                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
                 var tariff = new ProductionTariffModel();
                 (tariff.Data.Name, tariff.Data.InstallationType, tariff.Data.InUseFrom) = ("Tariff A", "Roof", new DateTime(2024, 1, 1));
                 tariff.Data.FeedInTariff = new TariffVm { TariffConcept = BravoMex.PV.Models.OldModels.ProductionTariffConcept.FeedIn };
@@ -119,6 +96,8 @@ namespace BravoMex.PV.Tests.Desktop
                 {
                     page.LoadPage();
 
+                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept);
+                    Assert.Equal(BravoMex.PV.Models.Enums.Einspeisekonzept.NetMetering, Field<ComboBox>(page, "feedInConceptComboBox").SelectedValue);
                     Assert.Equal("Tariff A (Roof)", Field<DataGridView>(page, "productionTariffGridView").Rows[0].Cells["TariffName"].Value);
                 }
             }

@@ -328,38 +328,6 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The options dialog shows the project's IEC 60364 factor, unbalanced load, displacement
-        /// factor and total AC loss with their decimals (its editors had none, so the default
-        /// factor 1.25 read "1" and the 4.6 limit "5").
-        /// </summary>
-        [Fact]
-        public void OptionsDialogShowsTheDecimalsOfItsLimitsAndGridValues()
-        {
-            try
-            {
-                using (var form = OpenOptionsDialog())
-                {
-                    var project = QuareTix.PV.Main.ProjectController.ProjectModel;
-                    project.AllInverterModel.Verschaltungsgrenzen.IEC60364_K1.Value = 1.25;
-                    project.AllInverterModel.Verschaltungsgrenzen.Schieflast.Value = 4.6;
-                    project.AcGridModel.Data.Verschiebefaktor.Value = 0.95;
-                    project.AcGridModel.Data.Gesamtverlust.ValueGui = 1.5;
-
-                    typeof(FormParameter).GetMethod("ResetToDefault", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null); // as the constructor fills the pages
-
-                    foreach (var (name, value) in new[] { ("numericIec60364K1", 1.25m), ("numericUnbalancedLoad", 4.6m), ("numericDisplacementFactor", 0.95m), ("numericTotalLoss", 1.5m) })
-                    {
-                        Assert.True(value == decimal.Parse(Field<QuareTix.Common.Forms.AlsavexNumericEditor>(form, name).Text, System.Globalization.CultureInfo.CurrentCulture), name);
-                    }
-                }
-            }
-            finally
-            {
-                QuareTix.PV.Main.ProjectController.PMC = null;
-            }
-        }
-
-        /// <summary>
         /// The options dialog's module losses: for a project without results the general losses
         /// editor hides its "changes need a new simulation" warning, as the area editors do (it
         /// was looked for in an empty panel); with losses per module area, the PV field page opens
@@ -582,7 +550,10 @@ namespace BravoMex.PV.Tests.Desktop
         /// The options dialog's other pages (018's FormParameter, an earlier session's
         /// InitializeComponent) show the stored configuration, curtailment, loss and program options
         /// on the boxes that carry their captions, and the NEC box reaches its handler (as on the
-        /// report page, the captions sat on a second set of boxes that nothing read or wrote).
+        /// report page, the captions sat on a second set of boxes that nothing read or wrote). It
+        /// shows the IEC 60364 factor, unbalanced load, displacement factor and total AC loss with
+        /// their decimals (its editors had none, so the default factor 1.25 read "1" and the 4.6
+        /// limit "5").
         /// </summary>
         [Fact]
         public void OptionsDialogShowsTheOtherOptionsOnTheirCaptionedBoxes()
@@ -602,6 +573,7 @@ namespace BravoMex.PV.Tests.Desktop
                     project.AllInverterModel.Verschaltungskriterien.IsFreeMPP = project.PvGeneratorModel.Data.HasPvModuleLossesPerModuleArea = true;
                     ini.Verschaltung.Wechselrichter.IsToleranz = ini.UsageStatistics.IsActive = ini.Update.IsOnceADay = true;
                     grid.HasAbregelung = false; // else the curtailment is put at the inverter
+                    (limits.IEC60364_K1.Value, limits.Schieflast.Value, grid.Verschiebefaktor.Value, grid.Gesamtverlust.ValueGui) = (1.25, 4.6, 0.95, 1.5);
 
                     foreach (var on in new[] { true, false })
                     {
@@ -614,6 +586,10 @@ namespace BravoMex.PV.Tests.Desktop
                             caption => Assert.True(isChecked(boxes.Single(box => box.Text == caption)), caption));
                         // The usage data caption has no text in the resources built here: its box is found by the name LocalizeControls captions.
                         Assert.True(((CheckBox)typeof(FormParameter).GetProperty("checkBoxNutzungsdaten", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Checked);
+                    }
+                    foreach (var (name, value) in new[] { ("numericIec60364K1", 1.25m), ("numericUnbalancedLoad", 4.6m), ("numericDisplacementFactor", 0.95m), ("numericTotalLoss", 1.5m) })
+                    {
+                        Assert.True(value == decimal.Parse(Field<QuareTix.Common.Forms.AlsavexNumericEditor>(form, name).Text, System.Globalization.CultureInfo.CurrentCulture), name);
                     }
 
                     // The NEC choice (which the load clears for the new project's site outside the USA), ticked, fixes the temperatures.

@@ -199,6 +199,7 @@ namespace BravoMex.PV.Tests.Desktop
                 using (form)
                 {
                     var limits = model.AllInverterModel.Verschaltungsgrenzen;
+                    (limits.AbsMinDimFaktor.Value, limits.RelMinDimFaktor.Value, limits.RelMaxDimFaktor.Value, limits.AbsMaxDimFaktor.Value) = (0.8, 0.95, 1.1, 1.3); // other than the defaults 'written' starts with
                     var written = new VerschaltungsGrenzen();
                     type.GetMethod("UpdateConfigurationLimitsView", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { false });
                     // a relative minimum typed above the relative maximum is discarded when the editor is left

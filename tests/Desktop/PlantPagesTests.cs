@@ -25,7 +25,7 @@ namespace BravoMex.PV.Tests.Desktop
                 var areas = model.PvGeneratorModel.Data.ModuleAreaList;
                 var second = areas.Area(areas.NewArea());
                 second.Data.PvModuleModel.Data = areas[0].Data.PvModuleModel.Data;
-                var before = second.Data.PvModuleDegradationModel;
+                areas[0].Data.PvModuleDegradationModel.Data.LastValue.Value = 80;
                 using (var page = new ucPvField("PV field"))
                 {
                     // the page's tree (LoadPage itself also draws the degradation chart, which needs
@@ -38,7 +38,7 @@ namespace BravoMex.PV.Tests.Desktop
                     tree.Nodes[1].Nodes[1].Selected = true;
                     Field<ToolStripMenuItem>(page, "tscmPaste").PerformClick();
 
-                    Assert.NotSame(before, second.Data.PvModuleDegradationModel);
+                    Assert.Equal(80, second.Data.PvModuleDegradationModel.Data.LastValue.Value);
                 }
             }
             finally
@@ -296,33 +296,6 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The economy page of a project with a heating rod (thermal system): the heating and heat
-        /// pump price change rows show their unit, as the demand tariff's price change row beside
-        /// them does (their unit labels stayed empty).
-        /// </summary>
-        [Fact]
-        public void EconomyPageShowsTheUnitOfTheHeatingPriceChange()
-        {
-            try
-            {
-                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithThermal);
-                model.AllInverterModel.Data.Verschaltungen.Clear(); // its checks read the engine's results file
-                using (var page = new ucEconomy("Economy"))
-                {
-                    page.LoadPage();
-
-                    var unit = Field<Label>(page, "labelDemandPriceChangeUnit").Text;
-                    Assert.Equal(unit, Field<Label>(page, "labelHeatingPriceChangeUnit").Text);
-                    Assert.Equal(unit, Field<Label>(page, "labelHeatPumpPriceChangeUnit").Text);
-                }
-            }
-            finally
-            {
-                QuareTix.PV.Main.ProjectController.PMC = null;
-            }
-        }
-
-        /// <summary>
         /// The battery system page shows the usable battery capacity in kWh, as its connected load
         /// beside it is shown in kW and the page's other version shows it (a bare number). Under
         /// Mono the page's load stops at its tree images (hidden resources, see README), so its
@@ -431,7 +404,9 @@ namespace BravoMex.PV.Tests.Desktop
         /// <summary>
         /// The economy page takes a falling heating or heat-pump electricity price as its five
         /// sibling price-change rows take a falling price: -2 % a year is stored as -0.02 (their
-        /// editors kept the default range from 0, so a negative change could not be entered).
+        /// editors kept the default range from 0, so a negative change could not be entered). The
+        /// two rows show their unit, as the demand tariff's price change row beside them does
+        /// (their unit labels stayed empty).
         /// </summary>
         [Fact]
         public void EconomyPageTakesAFallingHeatPrice()
@@ -443,6 +418,9 @@ namespace BravoMex.PV.Tests.Desktop
                 using (var page = new ucEconomy("Economy"))
                 {
                     page.LoadPage();
+                    var unit = Field<Label>(page, "labelDemandPriceChangeUnit").Text;
+                    Assert.Equal(unit, Field<Label>(page, "labelHeatingPriceChangeUnit").Text);
+                    Assert.Equal(unit, Field<Label>(page, "labelHeatPumpPriceChangeUnit").Text);
 
                     Field<NumericUpDown>(page, "heatingPriceChangeEditor").Value = -2;
                     Field<NumericUpDown>(page, "heatPumpPriceChangeEditor").Value = -3;

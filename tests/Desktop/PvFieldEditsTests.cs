@@ -50,7 +50,9 @@ namespace BravoMex.PV.Tests.Desktop
         /// An area without tracking (a new project's) shows the boxes for its tilt and azimuth, the
         /// only inputs of them the page has; and the area keeps its ground utilization factor (0.1
         /// to 2, 0.4 by default), shown as it is, when the page shows it first (the box's lowest was
-        /// raised from 0 with its handler attached and wrote 0.1 into the area; it showed "0").
+        /// raised from 0 with its handler attached and wrote 0.1 into the area; it showed "0"); and
+        /// its desired output with the two decimals the page rounds it to (18 modules of 0.4 kWp:
+        /// 7.2 kWp; the box had no decimals and showed "7").
         /// </summary>
         [Fact]
         public void PvFieldPageShowsTiltAndAzimuthAndKeepsTheGroundUtilization()
@@ -72,6 +74,8 @@ namespace BravoMex.PV.Tests.Desktop
                     Assert.True(Field<AlsavexNumericEditor>(page, "NudPvTrackingRotationLimitTwo").Visible);
                     Assert.Equal(0.4, area.Data.PvTrackingModel.Data.GroundUtilization.Value);
                     Assert.Equal(0.4m, decimal.Parse(Field<AlsavexNumericEditor>(page, "NudPvTrackingGroundUtilization").Text, System.Globalization.CultureInfo.CurrentCulture));
+                    Assert.Equal(7.2, area.Data.GewuenschteGeneratorleistung.Value, 6);
+                    Assert.Equal(7.2m, decimal.Parse(Field<AlsavexNumericEditor>(page, "NudMaxGeneratorleistung").Text, System.Globalization.CultureInfo.CurrentCulture));
                 }
             }
             finally
@@ -221,36 +225,6 @@ namespace BravoMex.PV.Tests.Desktop
             page.LoadTreeview(area.Data.Id);
             Field<UltraTree>(page, "TvwModulFl").Nodes[0].Selected = true;
             return page;
-        }
-
-        /// <summary>
-        /// The PV field page shows an area's desired output with the two decimals the page rounds
-        /// it to (18 modules of 0.4 kWp: 7.2 kWp; the box had no decimals and showed "7").
-        /// </summary>
-        [Fact]
-        public void PvFieldPageShowsTheDesiredOutputWithItsDecimals()
-        {
-            try
-            {
-                var model = Project.ProjectFileTests.NewProject();
-                // No grid inverters: their check simulates the wiring, whose results file cannot be read back (hidden separators).
-                model.AllInverterModel.Data.Verschaltungen.Clear();
-                var area = model.PvGeneratorModel.Data.ModuleAreaList[0];
-                using (var host = new Form())
-                using (var page = OpenPage(area))
-                {
-                    host.Controls.Add(page);
-                    host.Show();
-                    page.LoadArea(area);
-
-                    Assert.Equal(7.2, area.Data.GewuenschteGeneratorleistung.Value, 6);
-                    Assert.Equal(7.2m, decimal.Parse(Field<AlsavexNumericEditor>(page, "NudMaxGeneratorleistung").Text, System.Globalization.CultureInfo.CurrentCulture));
-                }
-            }
-            finally
-            {
-                QuareTix.PV.Main.ProjectController.PMC = null;
-            }
         }
 
         /// <summary>
