@@ -174,12 +174,14 @@ namespace BravoMex.PV.Tests
             {
                 var model = ProjectFileTests.NewProject();
                 var area = model.PvGeneratorModel.Data.ModuleAreaList[0].Data;
+                System.Func<BravoMex.PV.Calculation.Services.Plant, string> diodeLosses = plant => plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVFeld>().First().EverlustDioden.FullName;
+                Assert.True(Metered(model, "PlainModuleDiodeLosses", diodeLosses, 14) > 0); // a module without optimizer has them
                 var module = area.PvModuleModel.Data.Clone();
                 module.PowerOptimizer = new BravoMex.PV.Main.ProjectManagement.Services.GetDbEntriesService().GetDbEntry<ProductsPowerOptimizer>(System.Guid.Parse("bbbe7286-520d-4760-a53d-30fb101d2af5"), 1).Clone();
                 module.PowerOptimizer.PowerOptimizerMode = PowerOptimizerMode.SubstringBuck;
                 area.PvModuleModel.Data = module;
 
-                Assert.Equal(0, Metered(model, "SubstringOptimizerDiodeLosses", plant => plant.ComponentInterfaces.OfType<PVGenerator>().Single().PartInterfaces.OfType<PVFeld>().First().EverlustDioden.FullName, 14));
+                Assert.Equal(0, Metered(model, "SubstringOptimizerDiodeLosses", diodeLosses, 14));
             }
             finally
             {

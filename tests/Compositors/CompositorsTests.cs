@@ -234,7 +234,7 @@ namespace BravoMex.PV.Tests.Compositors
                     FitOption.None, ColorOption.CablesInColor, false, PlanLegendPosition.None, Color.Black, true, ConsumersDrawingOption.Single);
 
                 var lines = System.Xml.Linq.XDocument.Load(svgPath).Descendants().Where(e => e.Name.LocalName == "path" && ((string)e.Attribute("style") ?? "").Contains("fill:none")).ToList();
-                Assert.NotEmpty(lines);
+                Assert.Contains(lines, line => (string)line.Attribute("id") == "BatterySystemLine_Right");
                 Assert.All(lines, line => Assert.True(IsStroked(line)));
             }
             finally

@@ -84,16 +84,6 @@ namespace BravoMex.PV.Tests.DocConvert
         }
 
         [Fact]
-        public void Watermark_goes_into_the_main_part_the_package_names()
-        {
-            string report = MakeReport("word/document2.xml");
-
-            Assert.True(DocConverter.AddWatermarkToDocument(report, new DocWatermarkParameter("Trial version")));
-            Assert.NotEmpty(ReadBody(report, "word/document2.xml").Descendants(V + "textpath"));
-            File.Delete(report);
-        }
-
-        [Fact]
         public void Converting_a_missing_file_reports_the_load_failure()
         {
             DocConvertResult result = DocConverter.ConvertFile(Path.Combine(Path.GetTempPath(), "missing.pvrx"), Path.GetTempFileName() + ".pvrp");

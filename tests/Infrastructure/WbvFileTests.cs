@@ -7,13 +7,20 @@ namespace BravoMex.PV.Tests.Infrastructure
 {
     public class WbvFileTests
     {
+        /// <summary>
+        /// A climate file written is read back. The site name is longer than the 255 characters its
+        /// slot holds, so the writer cuts it, and it holds š, – and Ž: header texts are written in
+        /// code page 1252 (BinWriter) and read back in it (they came back as control characters),
+        /// and the reader takes the whole slot (it took only 254 characters and then threw).
+        /// </summary>
         [Fact]
         public void ClimateFileWrittenIsReadBack()
         {
             var file = Path.Combine(Path.GetTempPath(), "climate_" + Guid.NewGuid().ToString("N") + ".WBV");
+            string name = "Košice – Žilina" + new string('a', 240) + "bcdefgh";
             var header = new WbvHeader
             {
-                Name = "Berlin",
+                Name = name,
                 Inhalt = "ZS",
                 Lat = 52.52,
                 Lon = 13.4,
@@ -37,7 +44,7 @@ namespace BravoMex.PV.Tests.Infrastructure
                 new WBVFileWriter().Write(file, header, content);
                 var read = WbvFileReader.GetFileContent(file);
 
-                Assert.Equal("Berlin", read.Header.Name);
+                Assert.Equal(name.Substring(0, 255), read.Header.Name);
                 Assert.Equal("10115", read.Header.PCode);
                 Assert.Equal(52.52, read.Header.Lat);
                 Assert.Equal(new DateTime(2005, 12, 31), read.Header.ZeitraumBis);
@@ -61,35 +68,6 @@ namespace BravoMex.PV.Tests.Infrastructure
 
             Assert.Throws<FileNotFoundException>(() => WbvHeaderReader.GetHeader(file));
             Assert.Contains(file, WbvHeaderReader.LastMessage);
-        }
-
-        /// <summary>
-        /// Header texts are written in code page 1252 (BinWriter) and read back in it: a site name
-        /// with š, – or Ž came back as control characters, and the P90 link's header rewrite stored '?'.
-        /// </summary>
-        [Fact]
-        public void ClimateFileSiteNameIsReadBackInTheWritersCodePage()
-        {
-            var file = Path.Combine(Path.GetTempPath(), "climate_" + Guid.NewGuid().ToString("N") + ".WBV");
-            var header = new WbvHeader
-            {
-                Name = "Košice – Žilina",
-                Inhalt = "ZS",
-                ZeitraumVon = new DateTime(2005, 1, 1),
-                ZeitraumBis = new DateTime(2005, 12, 31),
-                Ztznint = 1,
-            };
-
-            try
-            {
-                new WBVFileWriter().Write(file, header, new WbvContent());
-
-                Assert.Equal("Košice – Žilina", WbvHeaderReader.GetHeader(file).Name);
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
     }
 }

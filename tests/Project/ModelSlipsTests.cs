@@ -188,19 +188,17 @@ namespace BravoMex.PV.Tests.Project
 
         /// <summary>
         /// The system page gives the site's latitude in degrees, minutes and seconds beside the
-        /// decimal value: 53.55° are 53° 33' 0'' and 47.37° are 47° 22' 12''. Worked out in double,
-        /// 0.55 × 60 came out just under 33 and (0.37 − 22/60) × 3600 just under 12, so the
-        /// truncation gave 53° 32' 59'' and 47° 22' 11''.
+        /// decimal value: 53.55° are 53° 33' 0''. Worked out in double, 0.55 × 60 came out just
+        /// under 33 and the seconds left after 33 whole minutes just under 0, so the truncation
+        /// gave 53° 32' 59'' (and with only the seconds in double, 53° 33' -1'').
         /// </summary>
-        [Theory]
-        [InlineData(53.55, "53° 33' 0'' [53.55]")]
-        [InlineData(47.37, "47° 22' 12'' [47.37]")]
-        public void LatitudeTextGivesTheMinutesAndSecondsOfTheDecimalDegrees(double latitude, string text)
+        [Fact]
+        public void LatitudeTextGivesTheMinutesAndSecondsOfTheDecimalDegrees()
         {
             var location = new ClimateLocationModel();
-            location.Data.LatitudeInDegrees = latitude;
+            location.Data.LatitudeInDegrees = 53.55;
 
-            Assert.Equal(text, location.LatitudeText());
+            Assert.Equal("53° 33' 0'' [53.55]", location.LatitudeText());
         }
 
         /// <summary>

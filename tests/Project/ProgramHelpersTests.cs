@@ -67,6 +67,8 @@ namespace BravoMex.PV.Tests.Project
                 var exceeded = typeof(OnGridUeberpruefung).GetMethod("IsSchieflast", Any).Invoke(new OnGridUeberpruefung(), new object[] { model, new WRVerschaltungen() });
 
                 Assert.False((bool)exceeded);
+                model.AllInverterModel.Verschaltungsgrenzen.Schieflast.Value = 2.9; // below its 3 kW, so it counts at all
+                Assert.True((bool)typeof(OnGridUeberpruefung).GetMethod("IsSchieflast", Any).Invoke(new OnGridUeberpruefung(), new object[] { model, new WRVerschaltungen() }));
             }
             finally
             {

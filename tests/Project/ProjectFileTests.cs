@@ -457,40 +457,6 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
-        /// The hourly results export (ResultsToFileWriteController.WriteResultsToFile, as in
-        /// UntestedJobsTests) dates each line in the year the program reads the same results file
-        /// in (its own GetSimulationValues, SimulationResult's hourly values, the charts and the
-        /// hourly tariff zones all start on 1 January 2014): the first hour was dated 01.01.2013,
-        /// a Tuesday, where the simulation's 1 January is a Wednesday.
-        /// </summary>
-        [Fact]
-        public void ExportDatesTheHoursInTheProgramsYear()
-        {
-            var statics = typeof(ResultsToFileWriteController).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
-                .Where(f => !f.IsInitOnly).Select(f => (Field: f, Value: f.GetValue(null))).ToList();
-            var source = Path.GetTempFileName();
-            var target = Path.GetTempFileName();
-            try
-            {
-                var group = new SimulationManagerResult();
-                group.DirectResultsList.Add(new SimulationResult { MonthlyValuesSI = Enumerable.Repeat(1.0, 12).ToArray(), YearlyValueSI = 12 }, null);
-                group.Loggings.Add(new SimulationManagerLogging("Inv", "P", "Export P", 0));
-                ResultsToFileWriteController.RememberResultGroups(new List<SimulationManagerResult> { group });
-                File.WriteAllLines(source, new[] { "Zeit;Inv/P", "s;W", "3600;5" });
-
-                new ResultsToFileWriteController().WriteResultsToFile(target, new ExportOptions { ListSeparator = ";" }, true, source);
-
-                Assert.Equal("01.01.2014 00:00:00", File.ReadAllLines(target).Last(line => line.Length > 0).Split(';')[0]);
-            }
-            finally
-            {
-                statics.ForEach(s => s.Field.SetValue(null, s.Value));
-                File.Delete(source);
-                File.Delete(target);
-            }
-        }
-
-        /// <summary>
         /// A project saved with its IV curves (the setting "save IV curves", results of the current
         /// plant) takes the IV curve files into its project file from the folders the IV curve page,
         /// diagram editor and report read them from (ResultsPresenterIvCurves: the project temp
@@ -652,6 +618,8 @@ namespace BravoMex.PV.Tests.Project
                 Save.SaveProjectNoZip();
 
                 Assert.False(Save.SaveNeeded());
+                File.AppendAllText(Path.Combine(ProgramManagement.Paths.PrjTempDir, "kennlinien", "Tracker 0-0-0 MPP.Strang.txt"), "36001\tshaded\n");
+                Assert.True(Save.SaveNeeded()); // a changed curve asks for a save
             }
             finally
             {

@@ -286,7 +286,9 @@ namespace BravoMex.PV.Tests.Project
 
                 var chart = new QuareTix.PV.Main.Model.ResultsPresenterDiagrams(model).ErtragsDiagramm();
 
-                Assert.Equal(0, chart.Data.Rows.Cast<System.Data.DataRow>().Sum(row => System.Convert.ToDouble(row[0])), 6);
+                var january = chart.Data.Rows.Cast<System.Data.DataRow>().Select(row => System.Convert.ToDouble(row[0])).ToList();
+                Assert.Equal(155, january.Where(v => v > 0).Sum(), 6);
+                Assert.Equal(0, january.Sum(), 6);
             }
             finally
             {

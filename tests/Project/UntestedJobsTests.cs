@@ -154,7 +154,10 @@ namespace BravoMex.PV.Tests.Project
         /// ucPresentation calls it with the export settings' list separator) names each exported
         /// curve above that curve's values: with ";" as list separator (the German default) the
         /// header line's cells are the time heading and the curve's name, over the time and the
-        /// value of each data line.
+        /// value of each data line. Each line is dated in the year the program reads the same
+        /// results file in (its own GetSimulationValues, SimulationResult's hourly values, the
+        /// charts and the hourly tariff zones all start on 1 January 2014): the first hour was
+        /// dated 01.01.2013, a Tuesday, where the simulation's 1 January is a Wednesday.
         /// </summary>
         [Fact]
         public void ExportNamesEachCurveAboveItsValuesWithSemicolonSeparator()
@@ -169,13 +172,15 @@ namespace BravoMex.PV.Tests.Project
                 group.DirectResultsList.Add(new SimulationResult { MonthlyValuesSI = Enumerable.Repeat(1.0, 12).ToArray(), YearlyValueSI = 12 }, null);
                 group.Loggings.Add(new SimulationManagerLogging("Inv", "P", "Export P", 0));
                 ResultsToFileWriteController.RememberResultGroups(new List<SimulationManagerResult> { group });
-                File.WriteAllLines(source, new[] { "t;Inv/P", "s;W", "3600;5" });
+                File.WriteAllLines(source, new[] { "Zeit;Inv/P", "s;W", "3600;5" }); // the engine's time column
 
                 new ResultsToFileWriteController().WriteResultsToFile(target, new ExportOptions { ListSeparator = ";" }, true, source);
 
                 var lines = File.ReadAllLines(target);
                 Assert.Equal(new[] { Res.RS_Zeit, "Export P", "" }, lines[0].Split(';'));
-                Assert.Equal(3, lines.Last(line => line.Length > 0).Split(';').Length);
+                var last = lines.Last(line => line.Length > 0).Split(';');
+                Assert.Equal(3, last.Length);
+                Assert.Equal("01.01.2014 00:00:00", last[0]);
             }
             finally
             {

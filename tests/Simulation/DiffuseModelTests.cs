@@ -71,7 +71,9 @@ namespace BravoMex.PV.Tests.Simulation
         [Fact]
         public void EastWestTrackerTurnsAsFarTowardANorthWesternAsANorthEasternSun()
         {
-            Assert.Equal(Track("EWne", 2, 0, 270, 8, 60)[1], Track("EWnw", 2, 0, 270, 8, 300)[1], 6);
+            double northEast = Track("EWne", 2, 0, 270, 8, 60)[1];
+            Assert.True(northEast > Math.Sin(8 * Math.PI / 180)); // turned toward the sun, not left flat
+            Assert.Equal(northEast, Track("EWnw", 2, 0, 270, 8, 300)[1], 6);
         }
     }
 }

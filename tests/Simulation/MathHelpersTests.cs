@@ -60,6 +60,12 @@ namespace BravoMex.PV.Tests.Simulation
             });
 
             Assert.Equal(0, rear.IrradianceBacksideFromGround, 9);
+            rear = model.GetBacksideIrradiance(new BravoMex.Simulation.Core.MeteoBacksideIrradianceModelInput
+            {
+                ElevationModule = 30 * Math.PI / 180, AzimuthModule = Math.PI, ElevationSun = 60 * Math.PI / 180, AzimuthSun = Math.PI,
+                RowDistanceOfMountingStructure = 5, WidthOfMountingStructure = 2, HeightFromGroundOfMountingStructure = 0.5, IrradianceAnisotropic = 800, B0 = 0.05, Albedo = 0.2
+            });
+            Assert.True(rear.IrradianceBacksideFromGround > 0); // a high sun lights the ground between the rows
         }
     }
 }
