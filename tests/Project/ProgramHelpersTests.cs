@@ -148,23 +148,23 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
-        /// A profile that runs past the year end: 14 measured days from Saturday 25 December 2021,
-        /// each day holding its number, put the days of 2022 from 2 January 2015 on (one day on, as
-        /// 2016 starts a weekday later), so 1 January stays an averaged Thursday (9.5) and takes
-        /// January's factor like every day not measured: at 200 % it is 19, while the measured
-        /// 2 January keeps its 7.
+        /// A profile that runs past the year end: 14 measured days from Sunday 31 December 2023,
+        /// each day holding its number, are put on the Sundays to Saturdays from 4 January 2015 on
+        /// (the weekday shift moves them past the year end, and from there one day on), so 1 to 3
+        /// January stay averaged days (Thursday 8.5, Friday 9.5, Saturday 10.5) and take January's
+        /// factor like every day not measured: at 200 % they are 17, 19 and 21, while the measured
+        /// 4 January keeps its 1.
         /// </summary>
         [Fact]
         public void ExtrapolatedProfileAcrossTheYearEndScalesTheFirstOfJanuary()
         {
-            var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new DateTime(2021, 12, 25), NumberOfDays = 14, SelectedIntervall = 5 };
+            var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new DateTime(2023, 12, 31), NumberOfDays = 14, SelectedIntervall = 5 };
             cvm.profile = new double[14 * 24];
             for (int i = 0; i < cvm.profile.Length; i++) cvm.profile[i] = i / 24 + 1;
 
             var scaled = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm).MultiplyJahresprofil(new List<double>(System.Linq.Enumerable.Repeat(2.0, 12)));
 
-            Assert.Equal(19, scaled[0]);
-            Assert.Equal(7, scaled[24]);
+            Assert.Equal(new double[] { 17, 19, 21, 1 }, new[] { scaled[0], scaled[24], scaled[48], scaled[72] });
         }
 
         /// <summary>

@@ -178,9 +178,10 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
                 {
                     // Only days outside the measured period are scaled, using the factor of the
                     // current month, so the measured data keep their values; wrapped days start at
-                    // day 1, so day 0 is scaled as well.
+                    // day 1 (later when the measured days begin past the year end), so the days
+                    // before them are scaled as well.
                     if ((i < start || i >= end) && !jahrUebersch ||
-                        jahrUebersch && i < start && (i >= end || i == 0))
+                        jahrUebersch && i < start && (i >= end || i < Math.Max(start, 365) - 364))
                     {
                         //Profil wird mit Faktor multipliziert wenn NICHT im gemessenen Zeitbereich
                         extrapoliertesProfil[i * intervalleProTag + j] = extrapoliertesProfil[i * intervalleProTag + j] * faktoren[monat];
