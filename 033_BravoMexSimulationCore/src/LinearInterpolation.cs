@@ -379,8 +379,9 @@ namespace BravoMex.Simulation.Core
 
             var variance = x - xWerte[i];
             //Calculation of linear interpolation in the magic middle
+            // At a curve point the segment starting there, its slope kept off 0 as below.
             if (variance == 0)
-                return ((yWerte[i + 1] - yWerte[i]) / (xWerte[i + 1] - xWerte[i]), xWerte[i], yWerte[i]);
+                return (yWerte[i + 1] != yWerte[i] ? (yWerte[i + 1] - yWerte[i]) / (xWerte[i + 1] - xWerte[i]) : 0.000001, xWerte[i], yWerte[i]);
 
             var M = (yWerte[i + 1] - yWerte[i]) / (xWerte[i + 1] - xWerte[i]);
             //Verhindern, das M nicht 0 wird für Skalierungszwecke

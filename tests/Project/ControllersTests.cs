@@ -361,5 +361,25 @@ namespace BravoMex.PV.Tests.Project
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// Two horizon points pasted at the table's first row (018 Horizon's paste) replace the
+        /// points of the first two rows as the table lists them (0° and 90°): 180° stays. Row 1 was
+        /// counted after the first line had moved its point to the end, so 90° stayed and 180° went.
+        /// </summary>
+        [Fact]
+        public void HorizonPasteReplacesTheRowsTheTableListed()
+        {
+            var shading = new ShadingModel();
+            var presenter = new QuareTix.PV.Main.PvField.HorizonPresenter(shading.Data, new ClimateLocationModel { Data = { LatitudeInDegrees = 52 } });
+            Assert.True(presenter.ValidatePoint(0, "0", "5"));
+            Assert.True(presenter.ValidatePoint(1, "90", "5"));
+            Assert.True(presenter.ValidatePoint(2, "180", "5"));
+
+            Assert.Equal(string.Empty, presenter.ReadHorizonFromClipboard(0, "200\t10\n210\t10"));
+
+            Assert.Equal(new[] { 180, 200, 210 }, presenter.HorizonList.Keys.OrderBy(k => k));
+            Assert.Equal(5, presenter.HorizonList[180]);
+        }
     }
 }

@@ -108,16 +108,20 @@ namespace BravoMex.PV.Tests.Project
         /// An off-grid project with a backup generator: the cluster's SOC starts at the generator's
         /// switching thresholds averaged over the day, each pair weighted by the time it applies
         /// (SOC1/SOC2 from Time1 to Time2, SOC3/SOC4 from Time2 to Time1, as 027 MakeSocControl
-        /// and the generator page (018 ucPrioritaet) take them).
+        /// and the generator page (018 ucPrioritaet) take them). With the default window 23:00 to
+        /// 00:00, which neither enters, SOC3/SOC4 apply all day: 70 %, not the 108 % a negative
+        /// weight of the first pair gave.
         /// </summary>
-        [Fact]
-        public void OffGridClusterStartsAtTheGeneratorsTimeWeightedSoc()
+        [Theory]
+        [InlineData("06:00", "20:00", 60, 40, 50, 30, 0.4583)]
+        [InlineData("23:00", "00:00", 40, 20, 80, 60, 0.7)]
+        public void OffGridClusterStartsAtTheGeneratorsTimeWeightedSoc(string time1, string time2, double soc1, double soc2, double soc3, double soc4, double expected)
         {
             try
             {
                 var model = ProjectFileTests.NewProject(SystemTypeId.OffGridPVWithBackUp);
                 var soc = model.BackupGeneratorModel.Data.SocSwitchModel.Data;
-                soc.Time1.Value = "06:00"; soc.Time2.Value = "20:00"; soc.SOC1.Value = 60; soc.SOC2.Value = 40; soc.SOC3.Value = 50; soc.SOC4.Value = 30;
+                soc.Time1.Value = time1; soc.Time2.Value = time2; soc.SOC1.Value = soc1; soc.SOC2.Value = soc2; soc.SOC3.Value = soc3; soc.SOC4.Value = soc4;
                 var cluster = model.ClusterConfigurationModel.Data.Clusters[0].Data;
                 cluster.BatteryOffGridModel.Data.Battery = new ProductsBattery { BatteryType = BatteryType.LeadAcidEnclosedGel, RatedVoltage = 2, NumberOfCellsSerie = 1, CapacityAt10 = 100 };
                 cluster.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid = new ProductsBatteryInverterOffgrid { AC_RatedPower_25C = 4600, AC_RatedVoltage = 230, Batt_RatedInputVoltage = 48 };
@@ -129,7 +133,7 @@ namespace BravoMex.PV.Tests.Project
                 var connection = plant.ConnectionInterfaces.Single(c => c.Components.Zip(c.Ports, (component, port) => component + "." + port).Contains(inSoc));
 
                 // 50 % for 14 hours and 40 % for 10 hours.
-                Assert.Equal(0.4583, double.Parse(connection.InitialValue, System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(expected, double.Parse(connection.InitialValue, System.Globalization.CultureInfo.InvariantCulture));
             }
             finally
             {

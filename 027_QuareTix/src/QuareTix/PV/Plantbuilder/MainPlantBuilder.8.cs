@@ -101,8 +101,9 @@ namespace QuareTix.PV.Plantbuilder
 			var sec2 = genData.Data.SocSwitchModel.Time2Secs.ToDouble();
 
 			// Each pair is weighted by the time it applies (see MakeSocControl): SOC1/SOC2 from
-			// Time1 to Time2, SOC3/SOC4 from Time2 across midnight to Time1.
-			var s1 = sec2 - sec1;
+			// Time1 to Time2, SOC3/SOC4 from Time2 across midnight to Time1; a window with Time2 not
+			// after Time1 (the default 23:00 to 00:00) is never entered, so SOC3/SOC4 apply all day.
+			var s1 = Math.Max(0, sec2 - sec1);
 			var s2 = 60 * 60 * 24 - sec2 + sec1;
 
 			// Example: SOC1..4 of 50, 60, 30, 40 with sec1 = 21600 and sec2 = 64800 give s1 =

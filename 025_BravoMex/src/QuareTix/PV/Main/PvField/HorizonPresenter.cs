@@ -277,6 +277,9 @@ namespace QuareTix.PV.Main.PvField
       // ConvertStringToDouble removes it.
       string[] lines = content.Split('\n');
       string errorString = string.Empty;
+      // The rows as the table lists them when the paste starts: a line replaces its row's point
+      // there, wherever the lines before it have moved that point in azimuth order.
+      var listedKeys = this.HorizonList.Keys.OrderBy(k => k).ToList();
       foreach (string line in lines)
       {
         if (line.Length > 0)
@@ -290,7 +293,8 @@ namespace QuareTix.PV.Main.PvField
             // The cleaned numbers go back through ValidatePoint as invariant strings, so pasted
             // points pass the same range and duplicate checks as typed ones. Each rejection adds
             // its own message line to the result.
-            this.ValidatePoint(row, azimuthDouble.ToString(CultureInfo.InvariantCulture), altitudeDouble.ToString(CultureInfo.InvariantCulture));
+            int rowNow = row < listedKeys.Count ? this.HorizonList.Keys.OrderBy(k => k).ToList().IndexOf(listedKeys[row]) : row;
+            this.ValidatePoint(rowNow, azimuthDouble.ToString(CultureInfo.InvariantCulture), altitudeDouble.ToString(CultureInfo.InvariantCulture));
             if (this.ErrorString != string.Empty)
             {
               errorString = errorString + this.ErrorString + "\n";
