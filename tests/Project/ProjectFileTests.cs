@@ -631,5 +631,36 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A saved result's monthly values are read back from the project's results file as the
+        /// doubles they were written as, as its yearly value is: a 10 MWp plant's June feed-in of
+        /// 1,000,000.16 kWh (3600000576000 J) came back through single precision as
+        /// 3600000483328 J, so the results table's month showed 1,000,000.1 kWh instead of
+        /// 1,000,000.2 kWh after the project was opened again.
+        /// </summary>
+        [Fact]
+        public void LargePlantsMonthlyEnergyKeepsItsValueThroughSaveAndLoad()
+        {
+            try
+            {
+                var model = NewProject();
+                FillAsThePagesDo(model);
+                var results = model.ResultModel.SimulationResultsModel;
+                results.Data.ModelString = "simulated";
+                results.Data.ResultsConsumption.GridFeedIn.MonthlyValuesSI[5] = 1000000.16 * 3.6e6;
+
+                Save.SaveProjectNoZip();
+                var loaded = new LoadSimResults().Load(ProgramManagement.Paths.SimResultsXmlPath);
+
+                var june = loaded.Data.ResultsConsumption.GridFeedIn;
+                Assert.Equal(1000000.16 * 3.6e6, june.MonthlyValuesSI[5]);
+                Assert.Equal(results.Data.ResultsConsumption.GridFeedIn.MonthlyValuesInCurrentUnitSystem()[5], june.MonthlyValuesInCurrentUnitSystem()[5]);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

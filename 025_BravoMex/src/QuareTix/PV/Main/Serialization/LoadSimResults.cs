@@ -464,7 +464,7 @@ namespace QuareTix.PV.Main.Serialization
         // The number of months comes from the target array. The source must hold at least that
         // many monthly entries, or the indexer throws and the load stops part-way.
         for (int index = 0; index < result.MonthlyValuesSI.Length; ++index)
-          result.MonthlyValuesSI[index] = currentResult.MonthlyValues[index].value.ToFloat();
+          result.MonthlyValuesSI[index] = currentResult.MonthlyValues[index].value.ToDouble();
       }
       else
       {
