@@ -141,5 +141,48 @@ namespace BravoMex.PV.Tests.Project
                 ProgramManagement.Ini.GetType().GetMethod("LoadForTests").Invoke(ProgramManagement.Ini, null);
             }
         }
+
+        /// <summary>
+        /// A parts list row lists one version of a product (the rows are made distinct by id and
+        /// version, as the power optimizer rows beside them are listed and counted, and as the
+        /// circuit diagram's legend lists and counts them): a project whose second area holds the
+        /// next version of the first area's module, wired to the next version of its inverter, and
+        /// whose second car is the next version of the first, lists each version with its own
+        /// 18 modules, 2 inverters and 1 car (each row counted every version of its product: 36, 4
+        /// and 2, twice the project's).
+        /// </summary>
+        [Fact]
+        public void PartsListRowOfAProductVersionCountsThatVersion()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithEMobility);
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var id = areas.NewArea();
+                areas.Area(id).Data.PvModuleModel.Data = NextVersion(areas[0].Data.PvModuleModel.Data);
+                AllInverterController.New(model.AllInverterModel.Data.Verschaltungen, areas, id, NextVersion(model.AllInverterModel.UsedInverters[0].Data.Inverter.Data.DbInverter));
+                var car = new ElectricCarAndStationModel();
+                car.Data.CarAndStation = NextVersion(model.ElectricVehiclesModel.ListOfCars[0].Data.CarAndStation);
+                model.ElectricVehiclesModel.ListOfCars.Add(car);
+
+                new StuecklistenController(model).GenerateStueckliste();
+
+                int[] Rows(string kind) => model.StuecklistenModel.Liste.Where(x => x.Positionsbezeichnung == kind).Select(x => x.Menge).ToArray();
+                Assert.Equal(new[] { 18, 18 }, Rows(Resources.RS_PVModul));
+                Assert.Equal(new[] { 2, 2 }, Rows(Resources.RS_Wechselrichter));
+                Assert.Equal(new[] { 1, 1 }, Rows(Resources.RS_ElektroAuto));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        private static T NextVersion<T>(T product) where T : DbEntryMinimal
+        {
+            var copy = Newtonsoft.Json.JsonConvert.DeserializeObject<T>(Newtonsoft.Json.JsonConvert.SerializeObject(product));
+            copy.Version++;
+            return copy;
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                 entry.Einheit = Resources.RS_Stueck;
                 entry.Artikelnummer = GetArtikelnummer(moduleID);
                 entry.ID = moduleID;
-                entry.Menge = generator.Data.ModuleAreaList.CountModulTyp(module.Id);
+                entry.Menge = generator.Data.ModuleAreaList.Where(area => new DbEntryMinimalComparer<ProductsPVModule>().Equals(area.Data.PvModuleModel.Data, module)).Sum(area => area.UsedModulAnzahl);
                 entry.IsEigenerDatensatz = false;
                 entry.IsFixiert = FixierteListe.Exists(anEntry => anEntry.ID == moduleID);
                 entry.IsVisible = GetSichtbarkeit(moduleID);
@@ -99,7 +99,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                 entry.Einheit = Resources.RS_Stueck;
                 entry.Artikelnummer = GetArtikelnummer(inverterID);
                 entry.ID = inverterID;
-                entry.Menge = aInverterModel.Data.Verschaltungen.GetCountInverterId(inverter.Id);
+                entry.Menge = aInverterModel.UsedInverters.Where(wr => new DbEntryMinimalComparer<ProductsPVInverter>().Equals(wr.Data.Inverter.Data.DbInverter, inverter)).Sum(wr => wr.Data.Quantity);
                 entry.IsEigenerDatensatz = false;
                 entry.IsFixiert = FixierteListe.Exists(anEntry => anEntry.ID == inverterID);
                 entry.IsVisible = GetSichtbarkeit(inverterID);
@@ -170,7 +170,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
                     entry.Einheit = Resources.RS_Stueck;
                     entry.Artikelnummer = GetArtikelnummer(carID);
                     entry.ID = carID;
-                    entry.Menge = elModel.GetAnzahlFahrzeuge(car.Id);
+                    entry.Menge = elModel.ListOfCars.Where(c => new DbEntryMinimalComparer<ProductsCarAndStation>().Equals(c.Data.CarAndStation, car)).Sum(c => c.Data.AnzahlFahrzeuge);
                     entry.IsEigenerDatensatz = false;
                     entry.IsFixiert = FixierteListe.Exists(anEntry => anEntry.ID == carID);
                     entry.IsVisible = GetSichtbarkeit(carID);
