@@ -339,8 +339,9 @@ namespace BravoMex.Simulation.Core
 
             //If the requested x-Value is bigger than the biggest value in the x-Array accept it as attitude lying in the curve
             //(Give the highest yValue back)
+            // The last segment's slope, kept off 0 as below.
             if (x >= xWerte[xWerte.Length - 1])
-                return ((yWerte[xWerte.Length - 1] - yWerte[xWerte.Length - 2]) / (xWerte[xWerte.Length - 1] - xWerte[xWerte.Length - 2]), xWerte[yWerte.Length - 1], yWerte[yWerte.Length - 1]);
+                return (yWerte[xWerte.Length - 1] != yWerte[xWerte.Length - 2] ? (yWerte[xWerte.Length - 1] - yWerte[xWerte.Length - 2]) / (xWerte[xWerte.Length - 1] - xWerte[xWerte.Length - 2]) : 0.000001, xWerte[yWerte.Length - 1], yWerte[yWerte.Length - 1]);
 
             if (xWerte.Length == 1)
                 return (0.0, xWerte[0], yWerte[0]);
