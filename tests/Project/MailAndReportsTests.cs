@@ -182,13 +182,21 @@ namespace BravoMex.PV.Tests.Project
                         context.Response.Close();
                     }
                 });
+                var context = System.Threading.SynchronizationContext.Current;
+                bool autoInstall = WindowsFormsSynchronizationContext.AutoInstall;
                 try
                 {
                     Environment.SetEnvironmentVariable("BravoMexServerHost", $"http://localhost:{port}");
+                    // Mono's web client may go on in the context its call began in: a Windows Forms one, on this thread
+                    // that waits for the answer, left the answer unread until the call's one-minute timeout.
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                     action();
                 }
                 finally
                 {
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                    WindowsFormsSynchronizationContext.AutoInstall = autoInstall;
                     Environment.SetEnvironmentVariable("BravoMexServerHost", previous);
                     server.Stop();
                 }
