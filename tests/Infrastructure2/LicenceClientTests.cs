@@ -36,7 +36,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
         [Fact]
         public void ExpiredOrAlteredTrialIsRefused()
         {
-            var expired = new MemorySecretStore(DateTime.Now.AddDays(-31), tamper: false);
+            var expired = new MemorySecretStore(DateTime.Now.AddDays(-32), tamper: false); // 32: over 30 days in every time zone (the date is stored in UTC)
             var values = new LicenseValues();
             Assert.False(new TrialTimeValidator(expired).IsRegistered(typeof(LicenceClientTests), ref values));
             Assert.Equal(LicenseStatus.Expired, values.Status);

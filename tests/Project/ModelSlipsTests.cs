@@ -208,7 +208,9 @@ namespace BravoMex.PV.Tests.Project
         [Fact]
         public void NewProjectIsCommissionedToday()
         {
-            Assert.Equal(DateTime.Today, new BravoMex.PV.Models.ProjectModel().ProjectInfoModel.Data.InbetriebnahmeDatum.Value);
+            var before = DateTime.Today; // the clock may pass midnight while the model is made
+            var date = new BravoMex.PV.Models.ProjectModel().ProjectInfoModel.Data.InbetriebnahmeDatum.Value;
+            Assert.Contains(date, new[] { before, DateTime.Today });
         }
     }
 }

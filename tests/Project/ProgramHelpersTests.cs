@@ -85,7 +85,10 @@ namespace BravoMex.PV.Tests.Project
         public void UsageStatisticsSendTheDcAcRatioInPercent()
         {
             var listener = new HttpListener();
-            int port = 18000 + Environment.TickCount % 1000;
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             listener.Prefixes.Add($"http://localhost:{port}/");
             listener.Start();
             var requests = new List<string>();
