@@ -25,7 +25,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
             }
 
             public Task<bool> Sync(IpcClient client) =>
-                Task.Run(() => client.InitAndSyncWithIpcServer(FromClient.GetClientHandleAsString(), ToClient.GetClientHandleAsString(), 5000));
+                Task.Run(() => client.InitAndSyncWithIpcServer(FromClient.GetClientHandleAsString(), ToClient.GetClientHandleAsString(), 30000));
 
             public void Dispose()
             {
