@@ -37,7 +37,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
       // Ids not listed here are ignored, so no response message is sent for them.
       switch (msg.PublicWindowId)
       {
-        case PublicViewId.LightFrame_Parameter_Share:
+        case PublicViewId.OptionsWindow:
           this.ShowParameter(msg);
           break;
         case PublicViewId.ProductionTariffWindow:
@@ -49,7 +49,7 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
         case PublicViewId.DemandTariffWindow:
           this.EditDemandTariff(msg);
           break;
-        case PublicViewId.ErrorMessage:
+        case PublicViewId.ErrorReportContentWindow:
           this.ShowErrorMessage(msg);
           break;
       }

@@ -59,8 +59,4 @@ public enum PublicViewId
     ExampleWindow,
     ExampleUserControl,
     ExampleNoModelUserControl,
-    // The name the WinForms view provider answers the error report's text window under.
-    ErrorMessage = ErrorReportContentWindow,
-    // The name the WinForms view provider answers the options window under.
-    LightFrame_Parameter_Share = OptionsWindow
 }

@@ -36,7 +36,7 @@ namespace QuareTix.PV.Main.Infrastructure
 
         private void InitializePiwikTracker()
         {
-            Tracker = new Piwik.Tracker.PiwikTracker(5, "https://tracking.example/piwik.php");
+            Tracker = new Piwik.Tracker.PiwikTracker(5, BravoMex.PV.Main.ServerHost.Redirect("https://tracking.example/piwik.php"));
 
             Tracker.SetUrl(Resources.BaseStringStatistics + ProgramManagement.AppInfo.ProgrammNameVersionRelease);
 
