@@ -19,9 +19,17 @@ namespace BravoMex.PV.Main
         /// <summary>
         /// The URL with scheme, host and port taken from the setting; path and query stay.
         /// </summary>
-        public static string Redirect(string url)
+        public static string Redirect(string url) => Redirect(url, Configured);
+
+        /// <summary>
+        /// A map server's URL (the WMTS capabilities the map providers read) with scheme, host and
+        /// port from the setting MapTileServerHost, which the map's tile requests take too.
+        /// </summary>
+        public static string RedirectMap(string url) =>
+            Redirect(url, ConfigurationManager.AppSettings["MapTileServerHost"] ?? Environment.GetEnvironmentVariable("MapTileServerHost"));
+
+        private static string Redirect(string url, string configured)
         {
-            var configured = Configured;
             if (string.IsNullOrEmpty(configured))
             {
                 return url;

@@ -45,7 +45,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
         {
             var startTicks = Environment.TickCount;
 
-            var webRequest = System.Net.WebRequest.Create(new Uri(_wmtsUrl));
+            var webRequest = System.Net.WebRequest.Create(new Uri(ServerHost.RedirectMap(_wmtsUrl)));
             var webProxy = System.Net.WebRequest.GetSystemWebProxy();
             webProxy.Credentials = Networkcredentails;
             webRequest.Proxy = webProxy;

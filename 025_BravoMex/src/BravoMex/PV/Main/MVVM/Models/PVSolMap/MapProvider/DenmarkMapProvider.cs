@@ -66,7 +66,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
             {
                 const string wmtsUrl = @"http://wmts.kortforsyningen.dk/?request=GetCapabilities&service=WMTS&version=1.0.0&Ticket=YOUR_TICKET";
 
-                var responseTask = client.GetAsync(new Uri(wmtsUrl));
+                var responseTask = client.GetAsync(new Uri(ServerHost.RedirectMap(wmtsUrl)));
 
                 var stream1Task = Task.Run(() => responseTask.Result.Content.ReadAsStreamAsync());
 

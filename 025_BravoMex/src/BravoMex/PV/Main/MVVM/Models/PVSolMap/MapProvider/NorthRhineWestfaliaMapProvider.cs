@@ -59,7 +59,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
 
             // The capabilities request goes through the system proxy with the same credentials as
             // the tile downloads.
-            var req = WebRequest.Create(new Uri(caps));
+            var req = WebRequest.Create(new Uri(ServerHost.RedirectMap(caps)));
             var proxy1 = WebRequest.GetSystemWebProxy();
             proxy1.Credentials = Networkcredentails;
             req.Proxy = proxy1;

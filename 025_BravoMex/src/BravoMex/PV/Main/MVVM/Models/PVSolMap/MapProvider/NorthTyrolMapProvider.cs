@@ -67,7 +67,7 @@ internal class NorthTyrolMapProvider : MapProvider
     /// </summary>
     private ICanceableTileSource CreateTileSource(string httpServer, string urlYearOverview)
     {
-        WebRequest request = WebRequest.Create(new Uri(httpServer));  // Initializing Instance of Webrequest
+        WebRequest request = WebRequest.Create(new Uri(ServerHost.RedirectMap(httpServer)));  // Initializing Instance of Webrequest
         request.UseDefaultCredentials = false;
         var proxy1 = WebRequest.GetSystemWebProxy();
         proxy1.Credentials = Networkcredentails;

@@ -37,7 +37,7 @@ public class StuttgartMapProvider : MapProvider
 		/// </summary>
 		private ICanceableTileSource GetTileSource(string url, string tag)
 		{
-			WebRequest webRequest = WebRequest.Create(new Uri(url));
+			WebRequest webRequest = WebRequest.Create(new Uri(ServerHost.RedirectMap(url)));
 			IWebProxy systemWebProxy = WebRequest.GetSystemWebProxy();
 			systemWebProxy.Credentials = Networkcredentails;
 			webRequest.Proxy = systemWebProxy;

@@ -197,7 +197,7 @@ internal class SwitzerlandMapProvider : MapProvider
     {
         var sw = Environment.TickCount;
 
-        var request = WebRequest.Create(new Uri(url));
+        var request = WebRequest.Create(new Uri(ServerHost.RedirectMap(url)));
         var proxy = WebRequest.GetSystemWebProxy();
         proxy.Credentials = Networkcredentails;
         request.Proxy = proxy;

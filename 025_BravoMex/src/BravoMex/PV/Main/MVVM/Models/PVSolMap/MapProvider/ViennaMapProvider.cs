@@ -80,7 +80,7 @@ public class ViennaMapProvider : MapProvider
     /// </summary>
     private ICanceableTileSource LoadTileSource(string url, string layername)
     {
-        var request = WebRequest.Create(new Uri(url));
+        var request = WebRequest.Create(new Uri(ServerHost.RedirectMap(url)));
         var proxy = WebRequest.GetSystemWebProxy();
         proxy.Credentials = Networkcredentails;
         request.Proxy = proxy;

@@ -75,7 +75,7 @@ public class WebAtlasGermanyMapProvider : MapProvider
     {
         int started = Environment.TickCount;
 
-        WebRequest request = WebRequest.Create(new Uri(url));
+        WebRequest request = WebRequest.Create(new Uri(ServerHost.RedirectMap(url)));
         var proxy = WebRequest.GetSystemWebProxy();
         proxy.Credentials = Networkcredentails;
         request.Proxy = proxy;
