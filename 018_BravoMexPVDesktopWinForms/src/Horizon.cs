@@ -492,7 +492,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 
                 using (WebClient client = new WebClient())
                 {
-                    dynamic jsonResult = JsonConvert.DeserializeObject(client.DownloadString(obtainUrl));
+                    dynamic jsonResult = JsonConvert.DeserializeObject(client.DownloadString(BravoMex.PV.Main.ServerHost.Redirect(obtainUrl)));
                     
                     foreach (dynamic row in jsonResult.outputs.horizon_profile)
                     { 

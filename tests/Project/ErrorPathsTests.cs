@@ -103,6 +103,24 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A climate file without a valid time zone (some PVGIS files) takes the zone of its place from
+        /// the lookup services (SetMeteoFileService), on the host BravoMexServerHost names: the first
+        /// gives nothing usable, the second 5.5 h east (in seconds), stored negated as the files hold it.
+        /// </summary>
+        [Fact]
+        public void ClimateFileWithoutTimeZoneTakesTheZoneOfTheLookupService()
+        {
+            var wbv = new WbvFile { Header = { Name = "Pune", Lat = 18.5, Lon = -73.9, TZone = 99 } };
+            var location = new BravoMex.PV.Models.ClimateLocationModel();
+
+            var requests = MailAndReportsTests.Serve((path, body) => path.EndsWith("get-time-zone") ? "{\"gmtOffset\": 19800}" : "{}",
+                () => new QuareTix.PV.Main.Meteo.SetMeteoFileService().SetClimateLocationFromWbvHeader(location, wbv, null));
+
+            Assert.Equal(new[] { "/reverse.php", "/v2.1/get-time-zone" }, requests.Select(r => r.Key));
+            Assert.Equal(-5.5, location.Data.TimeZone);
+        }
+
+        /// <summary>
         /// A year's consumption profile file with too few rows for the chosen interval
         /// (ConsumptionService.ImportCsvFile) gets the reader's count message and is not stored.
         /// </summary>

@@ -138,7 +138,7 @@ namespace QuareTix.PV.Main.Meteo
             {
                 using (WebClient client = new WebClient())
                 {
-                    string json = client.DownloadString(url);
+                    string json = client.DownloadString(BravoMex.PV.Main.ServerHost.Redirect(url));
                     dynamic data = JsonConvert.DeserializeObject(json);
                     var timezone = data["address"][0]["timezone"][0]["utc"]["offset"];
                     var timezoneParts = timezone.ToString().Split(':');
@@ -156,7 +156,7 @@ namespace QuareTix.PV.Main.Meteo
             {
                 using (WebClient client = new System.Net.WebClient())
                 {
-                    Uri uri = new Uri(string.Format(CultureInfo.InvariantCulture, urlTimeZoneDB, lat, lon));
+                    Uri uri = new Uri(BravoMex.PV.Main.ServerHost.Redirect(string.Format(CultureInfo.InvariantCulture, urlTimeZoneDB, lat, lon)));
                     client.Headers["User-Agent"] = "User";
                     string json = client.DownloadString(uri);
                     dynamic data = JsonConvert.DeserializeObject(json);

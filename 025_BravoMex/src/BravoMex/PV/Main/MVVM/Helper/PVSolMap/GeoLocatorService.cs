@@ -101,7 +101,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
             // Doubles are formatted with the current culture, so commas become dots, for example
             // "49,3" becomes "49.3". Latitude is Y and longitude is X.
             var url = string.Format(_nominatimLookupByCoordinatesUrl, coordinate.Y, coordinate.X, zoomLevel).Replace(",", ".");
-            var responseTask = _client.GetAsync(new Uri(url));
+            var responseTask = _client.GetAsync(new Uri(ServerHost.Redirect(url)));
 
             // Result blocks the calling thread until the response arrives.
             if (!responseTask.Result.IsSuccessStatusCode)
@@ -120,7 +120,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
                 coordinate.Y.ToString(CultureInfo.InvariantCulture),
                 coordinate.X.ToString(CultureInfo.InvariantCulture),
                 _gardazoGeoLocationUrl);
-            Task<HttpResponseMessage> responseTask = _client.GetAsync(new Uri(url));
+            Task<HttpResponseMessage> responseTask = _client.GetAsync(new Uri(ServerHost.Redirect(url)));
 
             if (!responseTask.Result.IsSuccessStatusCode)
             {
@@ -163,7 +163,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
         {
             string encodedGeoLocation = Uri.EscapeDataString(geoLocation);
             var url = string.Format(_nominatimQueryUrl, encodedGeoLocation);
-            var responseTask = _client.GetAsync(new Uri(url));
+            var responseTask = _client.GetAsync(new Uri(ServerHost.Redirect(url)));
             responseTask.Result.EnsureSuccessStatusCode();
 
             // The body is read on a pool thread and waited on here.
@@ -190,7 +190,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
         {
             string encodedGeoLocation = Uri.EscapeDataString(geoLocation);
             var url = string.Format(_gardazoGeoCodeForStringUrl, encodedGeoLocation);
-            var responseTask = _client.GetAsync(new Uri(url));
+            var responseTask = _client.GetAsync(new Uri(ServerHost.Redirect(url)));
             responseTask.Result.EnsureSuccessStatusCode();
 
             var nooooRepsponse = Task.Run(() => responseTask.Result.Content.ReadAsStringAsync());
@@ -221,7 +221,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.PVSolMap
             //fix for &nbsp;
             string encodedGeoLocation = Uri.EscapeDataString(geoLocation.Replace("&nbsp;", " "));
             var url = string.Format(_gardazoGeoUrl, encodedGeoLocation, _gardazoGeoLocationUrl);
-            var responseTask = _client.GetAsync(new Uri(url));
+            var responseTask = _client.GetAsync(new Uri(ServerHost.Redirect(url)));
             responseTask.Result.EnsureSuccessStatusCode();
 
             var nooooRepsponse = Task.Run(() => responseTask.Result.Content.ReadAsStringAsync());
