@@ -153,6 +153,52 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// While a simulation runs, its progress shows the news of the built-in feed (the shipped
+        /// feeds file lists none), read from the server the setting BravoMexServerHost names.
+        /// </summary>
+        [Fact]
+        public void SimulationProgressShowsTheNewsOfTheFeed()
+        {
+            var view = new NewsView();
+            Serve((path, body) => "<rss version=\"2.0\"><channel><title>PV news</title>" +
+                "<item><title>New modules</title><link>http://localhost/1</link></item></channel></rss>", () =>
+            {
+                var presenter = new BravoMex.PV.GUI.SimulationProgressPresenter(view, new System.Threading.CancellationTokenSource());
+                presenter.StartSimulation = () =>
+                {
+                    for (int promille = 3; promille < 1000 && view.News == null; promille += 3)
+                    {
+                        presenter.ReportSimulationProgress(promille, "1");
+                        System.Threading.Thread.Sleep(20);
+                    }
+                };
+                presenter.ActivateSimulation();
+                Assert.True(view.Closed.Wait(30000));
+            });
+
+            Assert.Equal("PV news", view.Magazine);
+            Assert.Equal("New modules", Assert.Single(view.News).Key);
+        }
+
+        private class NewsView : BravoMex.PV.GUI.ISimulationProgressView
+        {
+            public readonly System.Threading.ManualResetEventSlim Closed = new System.Threading.ManualResetEventSlim();
+            public volatile string Magazine;
+            public volatile List<KeyValuePair<string, string>> News;
+
+            public void Initialize(string currentDayOfSimulation, int maxValueProgressBar) { }
+            public void SetProgressSimulation(int promille, string dayOfSimulation) { }
+            public void SetProgressShadowLosses(int promille, string dayOfSimulation) { }
+            public void SetNews(string magazine, List<KeyValuePair<string, string>> news) { Magazine = magazine; News = news; }
+            public void SetTitle(string title) { }
+            public DialogResult ShowDialog() => DialogResult.OK;
+            public void Close() => Closed.Set();
+            public bool Abort => false;
+            public bool IsOpen { get; set; }
+            public BravoMex.PV.GUI.SimulationProgressPresenter Presenter { get; set; }
+        }
+
+        /// <summary>
         /// Runs the action with BravoMexServerHost pointing at a listener that answers each request
         /// with the given text; returns the requests' paths and bodies in the order they came.
         /// </summary>

@@ -256,7 +256,7 @@ namespace BravoMex.PV.GUI
                     client.Headers.Add("User-Agent: VSOL_PVOptimum");
                     client.Headers.Add(HttpRequestHeader.ContentType, "Content-Type: text/html, charset=utf-8");
 
-                    xmlFile = client.DownloadString(url);
+                    xmlFile = client.DownloadString(BravoMex.PV.Main.ServerHost.Redirect(url));
                 }
 
                 // A null resolver stops the parser fetching external entities or DTDs named in the

@@ -5,7 +5,7 @@ namespace BravoMex.PV.Main
 
     /// <summary>
     /// The host of the servers the program talks to (product database API, error tracker,
-    /// messaging, mail): the app setting or environment variable BravoMexServerHost, e.g.
+    /// messaging, mail, statistics, lookups, news feed): the app setting or environment variable BravoMexServerHost, e.g.
     /// "http://localhost:8080" for a server on this machine. Without it the URLs stay as the code
     /// builds them.
     /// </summary>
