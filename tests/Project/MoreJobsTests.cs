@@ -114,13 +114,9 @@ namespace BravoMex.PV.Tests.Project
         [Fact]
         public void AboutDialogListsTheProgramTheDatabasesAndTheFiles()
         {
-            string dlls = Path.Combine(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.StartUpDir, "Dlls");
-            bool made = !Directory.Exists(dlls);
             Database.Mode = DatabaseMode.Offline;
             try
             {
-                Directory.CreateDirectory(dlls);
-
                 var files = new InfoPresenter(0, null).FileList();
 
                 Assert.Equal(Resources.RS_Offline, files[1].Version);
@@ -130,7 +126,6 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 Database.Mode = DatabaseMode.Online;
-                if (made) Directory.Delete(dlls);
             }
         }
 
