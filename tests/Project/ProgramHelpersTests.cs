@@ -108,10 +108,12 @@ namespace BravoMex.PV.Tests.Project
             var tracker = typeof(StatisticsTracker).GetField("Tracker", BindingFlags.Static | BindingFlags.NonPublic);
             var settings = QuareTix.PV.Main.Properties.Settings.Default;
             string database = settings.AzureSQLDatabase;
+            string host = Environment.GetEnvironmentVariable("BravoMexServerHost");
             try
             {
                 var model = ProjectFileTests.NewProject();
-                tracker.SetValue(null, new Piwik.Tracker.PiwikTracker(5, $"http://localhost:{port}/piwik.php"));
+                Environment.SetEnvironmentVariable("BravoMexServerHost", $"http://localhost:{port}");
+                tracker.SetValue(null, null); // the program makes its tracker on first use
                 settings["AzureSQLDatabase"] = database + ";Connect Timeout=1";
 
                 typeof(StatisticsTracker).GetMethod("TrackProjectInfoInner", Any).Invoke(new StatisticsTracker(), new object[] { model });
@@ -121,6 +123,7 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 settings["AzureSQLDatabase"] = database;
+                Environment.SetEnvironmentVariable("BravoMexServerHost", host);
                 tracker.SetValue(null, null);
                 listener.Close();
                 ProjectController.PMC = null;
