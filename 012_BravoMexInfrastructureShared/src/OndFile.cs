@@ -94,14 +94,10 @@ namespace BravoMex.Infrastructure.Shared
                     // Check the first row (only if the file is not already invalid obviously !)
                     if (i == 0)
                     {
-                        // Get all the matches in the current line (supposed to be 1 max)
-                        foreach (Match headerMatch in ondHeaderRegex.Matches(l))
+                        if (!ondHeaderRegex.IsMatch(l))
                         {
-                            if (!headerMatch.Success)
-                            {
-                                // This file is not an OndFile
-                                ondFile.isValid = false;
-                            }
+                            // This file is not an OndFile
+                            ondFile.isValid = false;
                         }
                     }
 

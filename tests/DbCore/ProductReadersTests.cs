@@ -52,6 +52,27 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// A file whose first line is not the inverter header is refused: none of its keys is read.
+        /// </summary>
+        [Fact]
+        public void OndFile_WithoutTheHeader_IsNotRead()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".OND");
+            File.WriteAllLines(path, new[] { "[NOT AN INVERTER FILE]", "Manufacturer=Acme Power", "PNomConv=5.0" });
+            try
+            {
+                OndFile ond = OndFile.ParseFromFile(path);
+
+                Assert.Null(ond.Manufacturer);
+                Assert.Equal(0.0, ond.PNomConv);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// An inverter imported from an OND file keeps the file's nominal AC power as its rating
         /// and its maximum AC output as its maximum, as the DC powers pair nominal and maximum.
         /// </summary>
