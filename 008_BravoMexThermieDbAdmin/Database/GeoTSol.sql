@@ -1,4 +1,4 @@
--- Product database of T*SOL at its current version (2): the plainest working schema that the
+-- Thermal product database at its current version (2): the plainest working schema that the
 -- database administration reads, exports from and imports into (Firebird 3). Databases of an
 -- older version are brought to it by FbDatabaseConverter with the scripts in Conversion/.
 -- A new database: isql-fb -q, then CREATE DATABASE '/path/products.fdb' USER 'SYSDBA'; and

@@ -1,4 +1,4 @@
-// Written for the build (helper-29): the ucPvField.Designer.cs shipped with this part sets up the
+// Written for the build: the ucPvField.Designer.cs shipped with this part sets up the
 // members of another control, and no designer for the controls declared in ucPvField.cs exists in
 // any part. This creates those declared controls in a plain layout: the module area tree with its
 // tool strip on the left, the area's settings (label | value rows) on the right.

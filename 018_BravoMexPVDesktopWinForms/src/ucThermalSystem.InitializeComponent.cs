@@ -1,4 +1,4 @@
-// Written for the build (helper-29): the ucThermalSystem.Designer.cs shipped with this part sets up
+// Written for the build: the ucThermalSystem.Designer.cs shipped with this part sets up
 // the members of another control, and no designer for the controls declared in ucThermalSystem.cs
 // exists in any part. This creates those declared controls in a plain layout: the section tree on the
 // left, the section group boxes (label | value rows) on the right.

@@ -80,7 +80,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     break;
 				
                 case Infrastructure.Messenger.Tokens.PublicViewId.DuplicateDbEntryWindow:
-                    // The enum member is named DuplicateEntryHandler but is tracked as
+                    // The enum member is named DuplicateDbEntryWindow but is tracked as
                     // DuplicateEntryWindow, so statistics use the window name.
                     new StatisticsTracker().TrackView("DuplicateEntryWindow");
                     ProvideView<DuplicateEntryWindow, DuplicateEntryModel>(message);
@@ -112,7 +112,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                     ProvideView<DbUserIdsSendMailWindow, DbUserIdsSendMailWindowModel>(message);
                     break;
                 case Infrastructure.Messenger.Tokens.PublicViewId.DbProductListWindow:
-                    // The id is DbProductsWindow but the view is tracked as DbProductListWindow,
+                    // The id is DbProductListWindow and the view is tracked under the same name,
                     // so the counts follow the window class name.
                     new StatisticsTracker().TrackView("DbProductListWindow");
                     ProvideView<DbProductListWindow, DbProductListWindowModel>(message);
@@ -133,7 +133,7 @@ namespace BravoMex.PV.Desktop.WPF2D
                 // both must name the same product type.
                 case Infrastructure.Messenger.Tokens.PublicViewId.DbEntryViewBatteryWindow:
                     // Tracked names for the product editors follow the DbEntry window classes and
-                    // not the DbProduct ids.
+                    // not the DbEntryView ids.
                     new StatisticsTracker().TrackView("DbEntryBatteryWindow");
                     ProvideView<DbEntryBatteryWindow, DbEntryViewModelForView<Models.ViewModels.ProductBatteryViewModel<Models.ProductsBattery>, Models.ProductsBattery>>(message);
                     break;

@@ -1,20 +1,20 @@
 namespace PVModelling.DiffuseModel
 {
     /// <summary>
-    /// Class that holds a single generated sample
+    /// Sun position and extraterrestrial irradiance of one time step
     /// </summary>
     internal class SunPosition
     {
         /// <summary>
-        /// First value of the sample
+        /// Sun elevation (rad)
         /// </summary>
         public double Elevation;
         /// <summary>
-        /// Second value of the sample
+        /// Sun azimuth (rad, 0..2 pi, below pi before true noon)
         /// </summary>
         public double Azimut;
         /// <summary>
-        /// Third value of the sample
+        /// Extraterrestrial irradiance (W/m2)
         /// </summary>
         public double ExtraTerrestric;
     }

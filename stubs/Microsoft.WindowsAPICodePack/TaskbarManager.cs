@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.WindowsAPICodePack.Taskbar: the taskbar progress of the program's
-// button. No taskbar shows it here; the manager keeps the state and value last set.
+// button. No taskbar shows it here; setting it does nothing.
 namespace Microsoft.WindowsAPICodePack.Taskbar
 {
     public enum TaskbarProgressBarState
@@ -19,21 +19,12 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
 
         public static TaskbarManager Instance { get; } = new TaskbarManager();
 
-        public TaskbarProgressBarState ProgressState { get; private set; }
-
-        public int ProgressValue { get; private set; }
-
-        public int ProgressMaximum { get; private set; }
-
         public void SetProgressState(TaskbarProgressBarState state)
         {
-            ProgressState = state;
         }
 
         public void SetProgressValue(int currentValue, int maximumValue)
         {
-            ProgressValue = currentValue;
-            ProgressMaximum = maximumValue;
         }
     }
 }

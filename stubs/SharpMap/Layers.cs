@@ -68,7 +68,7 @@ namespace SharpMap.Layers
 
     /// <summary>
     /// Draws the tiles of the nearest level that cover the map's view; tiles not yet held are
-    /// fetched in the background and drawn on the next render (MapNewTileAvaliable).
+    /// fetched in the background and drawn on the next render.
     /// </summary>
     public class TileAsyncLayer : Layer, ITileAsyncLayer, IDisposable
     {
@@ -84,8 +84,6 @@ namespace SharpMap.Layers
         }
 
         public event DownloadProgressHandler DownloadProgressChanged;
-
-        public event EventHandler MapNewTileAvaliable;
 
         public int NumPendingDownloads
         {
@@ -206,8 +204,6 @@ namespace SharpMap.Layers
                     {
                         _tiles[info.Index] = tile;
                     }
-
-                    MapNewTileAvaliable?.Invoke(this, EventArgs.Empty);
                 }
 
                 DownloadProgressChanged?.Invoke(remaining);

@@ -110,32 +110,23 @@ namespace SharpMap
         }
     }
 
-    /// <summary>The services the map uses, set once by the program.</summary>
+    /// <summary>The services the program registers once; nothing here reads them back.</summary>
     public class Session
     {
         public static Session Instance { get; } = new Session();
 
-        public IGeometryServices GeometryServices { get; private set; }
-
-        public ICoordinateSystemServices CoordinateSystemServices { get; private set; }
-
-        public ICoordinateSystemRepository CoordinateSystemRepository { get; private set; }
-
         public Session SetGeometryServices(IGeometryServices geometryServices)
         {
-            GeometryServices = geometryServices;
             return this;
         }
 
         public Session SetCoordinateSystemServices(ICoordinateSystemServices coordinateSystemServices)
         {
-            CoordinateSystemServices = coordinateSystemServices;
             return this;
         }
 
         public Session SetCoordinateSystemRepository(ICoordinateSystemRepository coordinateSystemRepository)
         {
-            CoordinateSystemRepository = coordinateSystemRepository;
             return this;
         }
     }

@@ -86,7 +86,7 @@ namespace BravoMex.PV.Tests.Compositors
         /// <summary>
         /// The circuit diagram drawn with the stored settings of a new installation fills the PV
         /// areas in their colour (the settings' default is the fill option, as the drawer reads
-        /// the first commit's "Color" flag; it was the coloured-cables option, leaving them white).
+        /// its "Color" flag; it was the coloured-cables option, leaving them white).
         /// </summary>
         [Fact]
         public void CircuitDiagram_StoredDefaultSettingsFillTheModuleAreas()

@@ -198,8 +198,8 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The same dialog opened to edit a user's tariff (the status the database list opens it
-        /// with) shows the tariff's owner; an earlier session gave the form's name for it (Clone) a
-        /// value of its own, so opening a tariff for editing threw.
+        /// with) shows the tariff's owner; the form's name for it (Clone) was a status of its own, so
+        /// opening a tariff for editing threw.
         /// </summary>
         [Fact]
         public void DemandTariffOpenedForEditingShowsItsOwner()

@@ -478,9 +478,9 @@ namespace BravoMex.PV.Tests.Desktop
 
         /// <summary>
         /// The options dialog's "hide content not matching the project" box (018's FormParameter,
-        /// an earlier session's InitializeComponent): a click moves the report contents the project
-        /// cannot hold into the hidden list and back (ReportContentOptionChanged was attached to
-        /// nothing, so the trees kept their contents until the dialog was opened again).
+        /// whose InitializeComponent is written for the build): a click moves the report contents
+        /// the project cannot hold into the hidden list and back (ReportContentOptionChanged was
+        /// attached to nothing, so the trees kept their contents until the dialog was opened again).
         /// </summary>
         [Fact]
         public void OptionsDialogHidesTheReportContentsNotMatchingTheProjectOnClick()
@@ -508,8 +508,8 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The options dialog's report page (018's FormParameter, an earlier session's
-        /// InitializeComponent) shows each stored report option on the box that carries its caption
+        /// The options dialog's report page (018's FormParameter, whose InitializeComponent is
+        /// written for the build) shows each stored report option on the box that carries its caption
         /// (the captions went to a second set of boxes that nothing read or wrote, so the captioned
         /// boxes stayed empty and ticking them changed nothing).
         /// </summary>
@@ -547,8 +547,8 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The options dialog's other pages (018's FormParameter, an earlier session's
-        /// InitializeComponent) show the stored configuration, curtailment, loss and program options
+        /// The options dialog's other pages (018's FormParameter, whose InitializeComponent is
+        /// written for the build) show the stored configuration, curtailment, loss and program options
         /// on the boxes that carry their captions, and the NEC box reaches its handler (as on the
         /// report page, the captions sat on a second set of boxes that nothing read or wrote). It
         /// shows the IEC 60364 factor, unbalanced load, displacement factor and total AC loss with

@@ -471,7 +471,7 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
-        /// The thermal page (018 ucThermalSystem, an earlier session's layout) shows a new thermal
+        /// The thermal page (018 ucThermalSystem, in the layout written for the build) shows a new thermal
         /// project's storage tank height of 1.9 m and a 1.25 kW heating element with the decimals
         /// their lowest values (0.1 m, 0.01 kW) take (the boxes had none and showed 2 and 1).
         /// Under Mono the page's constructor stops at the tree icons it looks up by hidden names,

@@ -31,7 +31,7 @@ namespace BravoMex.PV.Tests.Infrastructure
         [Fact]
         public void ConvertsBetweenUnitsOfTheCurrentSystem()
         {
-            // 7.2 MJ in SI is 2 kWh, the standard energy unit of the PV*SOL system; 20 °C is 293.15 K.
+            // 7.2 MJ in SI is 2 kWh, the standard energy unit of the program's own unit system; 20 °C is 293.15 K.
             Assert.Equal(2.0, UnitConvert.ToUserValue(7.2e6, Quantity.Energie), 9);
             Assert.Equal(293.15, UnitConvert.ToSIvalue(20, "°C"), 9);
             Assert.Equal(1000.0, UnitConvert.ToSIvalue(1, UnitConvert.Repository.GetUnit("km")), 9);

@@ -62,8 +62,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
         /// <summary>
         /// The options window asked for by its id with the options group to show (as the help
         /// texts' links ask for it) is made by the WinForms view provider (018's options dialog);
-        /// an earlier session gave the provider's name for that id a value of its own, so the
-        /// request got no view.
+        /// the provider's name for that id was a separate id member, so the request got no view.
         /// </summary>
         [Fact]
         public void OptionsWindowRequestReachesTheOptionsDialog()

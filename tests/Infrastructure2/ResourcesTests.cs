@@ -44,8 +44,7 @@ namespace BravoMex.PV.Tests.Infrastructure2
         /// <summary>
         /// The error report's "which data is included" preview asks for the report text window by
         /// its id (ErrorWithMantisReportWindowViewModel); the WinForms view provider answered it under
-        /// another name, which an earlier session gave a value of its own, so the
-        /// request got no view.
+        /// another name, a separate id member, so the request got no view.
         /// </summary>
         [Fact]
         public void ErrorReportContentRequestGetsTheReportTextWindow()

@@ -14,7 +14,7 @@ using Xunit;
 namespace BravoMex.PV.Tests
 {
     /// <summary>
-    /// Classes earlier sessions wrote for the engine, run as the first commit's callers join them.
+    /// Engine classes no part holds, written for the build, run as the program's callers join them.
     /// </summary>
     [Collection("Project")]
     public class WrittenClassesTests

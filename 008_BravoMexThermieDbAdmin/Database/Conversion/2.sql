@@ -1,4 +1,4 @@
--- Conversion of the T*SOL product database to version 2: products keep the time of their
+-- Conversion of the thermal product database to version 2: products keep the time of their
 -- last change. FbDatabaseConverter runs it and records the version.
 ALTER TABLE PRODUCTS ADD MODIFIED TIMESTAMP;
 

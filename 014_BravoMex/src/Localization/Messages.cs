@@ -1,5 +1,5 @@
-// Stand-in for the obfuscator's hidden-string table (Localization.Messages), which is not part of the
-// first commit. It decodes nothing: the hidden texts stay hidden. Its only callers (the built-in units
+// Stand-in for the obfuscator's hidden-string table (Localization.Messages), which no part holds.
+// It decodes nothing: the hidden texts stay hidden. Its only callers (the built-in units
 // in Unit.cs) hand its answer to Dimension, so it answers the text of a dimension with all exponents
 // zero, whatever number it is asked for.
 namespace Localization
