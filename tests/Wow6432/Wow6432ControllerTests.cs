@@ -5,6 +5,7 @@ using BravoMex.Infrastructure.Common.Wow6432Models;
 using BravoMex.Infrastructure.Ipc;
 using BravoMex.PV.Main;
 using BravoMex.PV.Main.ProgramManagement;
+using QuareTix.PV.Main.Simulation;
 using Newtonsoft.Json;
 using Xunit;
 using Wow6432Controllers = BravoMex.PV.Main.Wow6432.Wow6432;
@@ -42,6 +43,34 @@ namespace BravoMex.PV.Tests.Wow6432
             {
                 visual3D.Deinitialize();
                 CultureInfo.CurrentUICulture = uiCulture;
+            }
+        }
+
+        /// <summary>
+        /// The economy calculation runs in the native library through the helper; the library is
+        /// not here, so with the helper running or not the calculation ends in its error.
+        /// </summary>
+        [Fact]
+        public void TheEconomyCalculationEndsInItsErrorWithTheHelperRunningOrNot()
+        {
+            ProgramManagement.Paths.LogFilePath = Path.Combine(Path.GetTempPath(), "Wow6432Test.log");
+            ProgramManagement.Paths.GetType().GetProperty("StartUpDir").SetValue(ProgramManagement.Paths, AppDomain.CurrentDomain.BaseDirectory);
+            var uiCulture = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = CultureInfo.GetCultureInfo("en");
+            var pvsolDll = Wow6432Controllers.PvsolDllController;
+            try
+            {
+                Project.ProjectFileTests.NewProject().ProjectInfoModel.Data.InbetriebnahmeDatum.Value = new DateTime(2024, 1, 1);
+                Assert.Equal(BravoMex.PV.Main.Wow6432.InitPvsolDllErrorCode.NoError, pvsolDll.Init(IntPtr.Zero));
+                Assert.EndsWith("Fehler -1.", Assert.ThrowsAny<Exception>(() => new SimulationController().CalculateEconomy()).Message);
+                pvsolDll.Deinit();
+                Assert.EndsWith("Fehler -1.", Assert.ThrowsAny<Exception>(() => new SimulationController().CalculateEconomy()).Message);
+            }
+            finally
+            {
+                pvsolDll.Deinit();
+                CultureInfo.CurrentUICulture = uiCulture;
+                QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
 

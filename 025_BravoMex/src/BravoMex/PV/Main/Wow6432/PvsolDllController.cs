@@ -8,7 +8,8 @@ namespace BravoMex.PV.Main.Wow6432
 
     /// <summary>
     /// Runs the native roof and economy library in the 32-bit helper process and talks to it over
-    /// IPC. Without a running helper every call does nothing and returns its default.
+    /// IPC. Without a running helper every call does nothing and returns its default; the
+    /// economy calls then return -1, an error code.
     /// </summary>
     internal class PvsolDllController : Wow6432Controller, IPvsolDllController
     {
@@ -50,12 +51,13 @@ namespace BravoMex.PV.Main.Wow6432
 
         public int OpenEconomyWindow()
         {
-            return SendAndGetResult<int>(PvsolDllCommands.EconomyOpenView, PvsolDllCommands.EconomyViewDone, ProgramManagement.ProgramManagement.Paths.EconomyZipPath);
+            var paths = ProgramManagement.ProgramManagement.Paths;
+            return SendAndGetResult(PvsolDllCommands.EconomyOpenView, PvsolDllCommands.EconomyViewDone, JsonConvert.SerializeObject(new[] { paths.EconomyZipPath, paths.ProjectXmlFilePath, paths.AdditionalUserDir }), -1);
         }
 
         public int CalculateEconomy()
         {
-            return SendAndGetResult<int>(PvsolDllCommands.EconomyCalculate, PvsolDllCommands.EconomyCalculateDone, ProgramManagement.ProgramManagement.Paths.EconomyZipPath);
+            return SendAndGetResult(PvsolDllCommands.EconomyCalculate, PvsolDllCommands.EconomyCalculateDone, ProgramManagement.ProgramManagement.Paths.EconomyZipPath, -1);
         }
 
         public void Export2dRoofAsBmp(string imageFilename)
@@ -102,15 +104,14 @@ namespace BravoMex.PV.Main.Wow6432
             IpcServer.SendAndWaitForResponse(requestCommand, responseCommand, data, out string _, -1);
         }
 
-        private T SendAndGetResult<T>(string requestCommand, string responseCommand, string data) where T : struct
+        private T SendAndGetResult<T>(string requestCommand, string responseCommand, string data, T failed = default) where T : struct
         {
             if (!IsRunning)
             {
                 Logger.Error("PvsolDllController - helper process not running, " + requestCommand + " not sent.");
-                return default;
+                return failed;
             }
-            SendIpcCommandAndWaitForResult(requestCommand, responseCommand, data, out T result);
-            return result;
+            return SendIpcCommandAndWaitForResult(requestCommand, responseCommand, data, out T result) ? result : failed;
         }
 
         protected override void OnClientProcessEnded(object sender, IpcClientProcessExitedEvtArgs e)

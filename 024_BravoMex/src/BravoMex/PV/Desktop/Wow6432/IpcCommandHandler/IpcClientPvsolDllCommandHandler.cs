@@ -8,8 +8,8 @@ using Newtonsoft.Json;
 namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler
 {
     /// <summary>
-    /// Routes roof library commands to the wrapper; each handler replies with a matching done
-    /// message whatever the outcome.
+    /// Routes roof and economy library commands to the wrapper; each handler replies with a
+    /// matching done message whatever the outcome.
     /// </summary>
     internal class IpcClientPvsolDllCommandHandler : IpcClientCommandHandler
     {
@@ -28,6 +28,9 @@ namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler
             IpcClient?.RegisterForCommand("PvsolDll:SetHelpPath", OnSetHelpPath);
             IpcClient?.RegisterForCommand("PvsolDll:SetLanguage", OnSetLanguage);
 
+            IpcClient?.RegisterForCommand("Economy:OpenView", OnEconomyOpenView);
+            IpcClient?.RegisterForCommand("Economy:Calculate", OnEconomyCalculate);
+
             IpcClient?.RegisterForCommand("Roof:ExportAsBmp", OnRoofExportAsBmp);
             IpcClient?.RegisterForCommand("Roof:SetMaxCntPvModules", OnRoofSetMaxCountPvModules);
             IpcClient?.RegisterForCommand("Roof:SetPhysUnitsSet", OnRoofSetPhysUnitsSet);
@@ -40,6 +43,9 @@ namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler
             // stay attached.
             IpcClient?.UnregisterForCommand("PvsolDll:SetHelpPath", OnSetHelpPath);
             IpcClient?.UnregisterForCommand("PvsolDll:SetLanguage", OnSetLanguage);
+
+            IpcClient?.UnregisterForCommand("Economy:OpenView", OnEconomyOpenView);
+            IpcClient?.UnregisterForCommand("Economy:Calculate", OnEconomyCalculate);
 
             IpcClient?.UnregisterForCommand("Roof:ExportAsBmp", OnRoofExportAsBmp);
             IpcClient?.UnregisterForCommand("Roof:SetMaxCntPvModules", OnRoofSetMaxCountPvModules);
@@ -89,6 +95,49 @@ namespace BravoMex.PV.Desktop.Wow6432.IpcCommandHandler
                 Logger.Info("Send PvsolDllSetLanguageDone ...");
                 IpcClient.Send("PvsolDll:SetLanguageDone", "");
                 Logger.Info("Send PvsolDllSetLanguageDone done");
+            }
+        }
+
+        private void OnEconomyOpenView(string economyPaths)
+        {
+            // Reported as -1 if the native call throws, as the program's own economy dialog call
+            // does.
+            var result = -1;
+
+            try
+            {
+                Logger.Info("Call wrapper to open economy view ...");
+                result = pvsolDllWrapper.ShowEconomyDialog(JsonConvert.DeserializeObject<string[]>(economyPaths));
+                Logger.Info("Call wrapper to open economy view done");
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Call wrapper to open economy view failed", e);
+            }
+            finally
+            {
+                IpcClient.Send("Economy:ViewDone", result.ToString());
+            }
+        }
+
+        private void OnEconomyCalculate(string economyZipPath)
+        {
+            // Reported as -1 if the native call throws, so the caller sees an error code.
+            var result = -1;
+
+            try
+            {
+                Logger.Info("Call wrapper to calculate economy ...");
+                result = pvsolDllWrapper.CalculateEconomy(economyZipPath);
+                Logger.Info("Call wrapper to calculate economy done");
+            }
+            catch (Exception e)
+            {
+                Logger.Error("Call wrapper to calculate economy failed", e);
+            }
+            finally
+            {
+                IpcClient.Send("Economy:CalculateDone", result.ToString());
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 
 namespace BravoMex.PV.Desktop.Wow6432.PvsolDll
 {
@@ -22,6 +23,19 @@ namespace BravoMex.PV.Desktop.Wow6432.PvsolDll
             }
 
             PvsolDllNative.SetLanguage_NET(languageCode);
+        }
+
+        /// <summary>
+        /// The paths are the economy file, the project file and the additional user folder.
+        /// </summary>
+        public int ShowEconomyDialog(string[] paths)
+        {
+            return Calculation.Services.PvsolDllWrapper.StartEconomyCalculation_NET(new StringBuilder(paths[0]), new StringBuilder(paths[1]), new StringBuilder(paths[2]));
+        }
+
+        public int CalculateEconomy(string economyZipPath)
+        {
+            return new Calculation.Services.PvsolDllWrapper().Call_StartEconomyCalculation_NET_OhneGui(new StringBuilder(economyZipPath));
         }
 
         public void RoofPicture(string roofTempPath, string imageFilename)
