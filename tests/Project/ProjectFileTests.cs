@@ -662,5 +662,35 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A project saved by the program (Save.SaveProjectAndZip, whose archive stops short of
+        /// its target at the zip entry check, a hidden string in 026 Zipper) passes the program's
+        /// own version check when it is opened: Load.UnzipAndLoadProject goes on to the same zip
+        /// entry check, which reports it as corrupt (it was refused as from another program).
+        /// </summary>
+        [Fact]
+        public void SavedProjectPassesTheProgramsOwnVersionCheck()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bravomex-version-check");
+            string zipTempName = Path.Combine(Directory.GetParent(ProgramManagement.Paths.PrjTempDir).FullName, "Version check." + SerializationManager.PVProjectExtension);
+            try
+            {
+                FillAsThePagesDo(NewProject());
+                Directory.CreateDirectory(folder);
+                Save.SaveProjectAndZip(Path.Combine(folder, Path.GetFileName(zipTempName)));
+                Load.WithMessageBox = false;
+
+                Assert.Equal(Load.LoadError.FileCorrupt, Load.UnzipAndLoadProject(zipTempName).Error);
+            }
+            finally
+            {
+                Load.WithMessageBox = true;
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                File.Delete(zipTempName);
+                ProjectController.PMC = null;
+            }
+        }
+
     }
 }

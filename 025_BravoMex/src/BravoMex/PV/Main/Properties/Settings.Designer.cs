@@ -220,7 +220,7 @@ namespace BravoMex.PV.Main.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("BravoMex.PV.PVSOL.premium")]
+        [global::System.Configuration.DefaultSettingValueAttribute("PVSOLsoft")]
         public string ProgrammID {
             get {
                 return ((string)(this["ProgrammID"]));
