@@ -692,5 +692,41 @@ namespace BravoMex.PV.Tests.Project
             }
         }
 
+        /// <summary>
+        /// An autosave run (Autosave.ForceOnce, as its timer calls it) writes the project into the
+        /// autosave folder under a name that Windows and Linux take (the time in brackets had the
+        /// culture's '/' and ':'), and the next start (Autosave.Init, as the main form calls it
+        /// once the run before has ended) offers that file as abandoned, by the machine hash in
+        /// its name.
+        /// </summary>
+        [Fact]
+        public void AutosaveWritesItsFileAndTheNextStartOffersIt()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            string folder = ProgramManagement.Paths.AutosaveDir;
+            bool made = !Directory.Exists(folder);
+            Directory.CreateDirectory(folder); // as the start makes it
+            var before = Directory.GetFiles(folder);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                FillAsThePagesDo(NewProject());
+
+                QuareTix.PV.Main.Model.Serialization.Autosave.ForceOnce();
+                string file = Assert.Single(Directory.GetFiles(folder).Except(before));
+                Assert.True(Path.GetFileName(file).IndexOfAny(":*?\"<>|".ToCharArray()) < 0, file);
+                QuareTix.PV.Main.Model.Serialization.Autosave.Init(true);
+
+                Assert.Contains(file, QuareTix.PV.Main.Model.Serialization.Autosave.GetFileListAbandoned());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                QuareTix.PV.Main.Model.Serialization.Autosave.Deinit();
+                foreach (string file in Directory.GetFiles(folder).Except(before)) File.Delete(file);
+                if (made) Directory.Delete(folder, true);
+                ProjectController.PMC = null;
+            }
+        }
     }
 }

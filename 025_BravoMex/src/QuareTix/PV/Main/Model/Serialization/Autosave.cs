@@ -246,9 +246,9 @@ public class Autosave
             secondAbandonedPath.Enqueue(item);
         }
 
-        // For a name like "Plant.(…).A1B2C3D4.0F0F0F0F.ext", the text between the last '(' and ')'
-        // is the save timestamp. The file is parentless unless that text contains '_' and the part
-        // before the first '_' equals this machine's hash.
+        // For a name like "Plant.(A1B2C3D4_2024-05-17 14-03-09).A1B2C3D4.0F0F0F0F.ext", the text
+        // between the last '(' and ')' is the machine hash and the save time. The file is parentless
+        // unless that text contains '_' and the part before the first '_' equals this machine's hash.
         bool isParentlessPath(string filePath)
         {
             // Am Ende des Dateinamen sollte in Klammern die ursprüngliche Datei stehen.
@@ -463,9 +463,9 @@ public class Autosave
         if (!string.IsNullOrEmpty(ProjectController.FileName))
             pathParent = Path.GetFileNameWithoutExtension(ProjectController.FileName) + ".";
 
-        // The timestamp in brackets keeps successive file names unique. It also follows the local
-        // date format, so it may contain characters or '_' that affect isParentlessPath.
-        string autosaveFileNameAddInfo = $"({DateTime.Now}).";
+        // The machine hash in brackets is what isParentlessPath reads; the timestamp after it, with
+        // no '_' and no character a file name cannot take, keeps successive file names unique.
+        string autosaveFileNameAddInfo = $"({myProcessId}_{DateTime.Now:yyyy-MM-dd HH-mm-ss}).";
 
         string processIdHash = createMachineHash();
         string currentProcessStartHash = createProcessHash(Process.GetCurrentProcess());
