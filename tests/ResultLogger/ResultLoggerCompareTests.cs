@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using BravoMex.PV.Internal.ResultLogger;
 using Xunit;
 
@@ -58,6 +59,27 @@ namespace BravoMex.PV.Tests.ResultLogger
             {
                 CultureInfo.CurrentCulture = culture;
             }
+        }
+
+        /// <summary>
+        /// A save from the form (its save button, under the name typed in) offers the saved folder
+        /// for comparing, and not the temp folder of the results it took, which the save deletes.
+        /// </summary>
+        [Fact]
+        public void SaveFromTheForm_OffersTheSavedFolderButNotTemp()
+        {
+            File.WriteAllText(Path.Combine(ResultLoggerFolders.Projects, "P.pvprj"), "");
+            var logger = new BravoMex.PV.Internal.ResultLogger.ResultLogger();
+            logger.InitResultLogger(false, BravoMex.PV.Internal.ResultLogger.ResultLogger.ProjectType.All);
+            File.WriteAllLines(Path.Combine(Directory.CreateDirectory(logger.DirTempResults).FullName, "P.epa"), new[] { "Name;Wert;Einheit", "Ertrag;200;kWh" });
+            var form = logger.formresultLogger;
+            form.Show();
+            form.textBoxVersion.Text = "a";
+
+            form.buttonSpeichern.PerformClick();
+
+            Assert.Equal(new[] { "a" }, form.comboBoxWert1.Items.Cast<string>());
+            form.Dispose();
         }
 
         private static void SaveResults(BravoMex.PV.Internal.ResultLogger.ResultLogger logger, string folder, params string[] lines)

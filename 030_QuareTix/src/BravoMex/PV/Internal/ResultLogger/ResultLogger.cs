@@ -485,14 +485,14 @@ namespace BravoMex.PV.Internal.ResultLogger
 
             KopiereResults(destPath);
 
+            // The temp results are deleted after copying, so each save needs a new simulation
+            // first.
+            TempDirLoeschen();
+
             if (!silentMode)
             {
                 formresultLogger.FillComboboxes(DirResults, resultFolderOne, resultFolderTwo);
             }
-
-            // The temp results are deleted after copying, so each save needs a new simulation
-            // first.
-            TempDirLoeschen();
         }
         private void Init_EventHandlers()
         {
