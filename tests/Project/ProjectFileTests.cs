@@ -662,5 +662,71 @@ namespace BravoMex.PV.Tests.Project
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A project saved by the program (Save.SaveProjectAndZip, whose archive stops short of
+        /// its target at the zip entry check, a hidden string in 026 Zipper) passes the program's
+        /// own version check when it is opened: Load.UnzipAndLoadProject goes on to the same zip
+        /// entry check, which reports it as corrupt (it was refused as from another program).
+        /// </summary>
+        [Fact]
+        public void SavedProjectPassesTheProgramsOwnVersionCheck()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "bravomex-version-check");
+            string zipTempName = Path.Combine(Directory.GetParent(ProgramManagement.Paths.PrjTempDir).FullName, "Version check." + SerializationManager.PVProjectExtension);
+            try
+            {
+                FillAsThePagesDo(NewProject());
+                Directory.CreateDirectory(folder);
+                Save.SaveProjectAndZip(Path.Combine(folder, Path.GetFileName(zipTempName)));
+                Load.WithMessageBox = false;
+
+                Assert.Equal(Load.LoadError.FileCorrupt, Load.UnzipAndLoadProject(zipTempName).Error);
+            }
+            finally
+            {
+                Load.WithMessageBox = true;
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                File.Delete(zipTempName);
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// An autosave run (Autosave.ForceOnce, as its timer calls it) writes the project into the
+        /// autosave folder under a name that Windows and Linux take (the time in brackets had the
+        /// culture's '/' and ':'), and the next start (Autosave.Init, as the main form calls it
+        /// once the run before has ended) offers that file as abandoned, by the machine hash in
+        /// its name.
+        /// </summary>
+        [Fact]
+        public void AutosaveWritesItsFileAndTheNextStartOffersIt()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            string folder = ProgramManagement.Paths.AutosaveDir;
+            bool made = !Directory.Exists(folder);
+            Directory.CreateDirectory(folder); // as the start makes it
+            var before = Directory.GetFiles(folder);
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+                FillAsThePagesDo(NewProject());
+
+                QuareTix.PV.Main.Model.Serialization.Autosave.ForceOnce();
+                string file = Assert.Single(Directory.GetFiles(folder).Except(before));
+                Assert.True(Path.GetFileName(file).IndexOfAny(":*?\"<>|".ToCharArray()) < 0, file);
+                QuareTix.PV.Main.Model.Serialization.Autosave.Init(true);
+
+                Assert.Contains(file, QuareTix.PV.Main.Model.Serialization.Autosave.GetFileListAbandoned());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                QuareTix.PV.Main.Model.Serialization.Autosave.Deinit();
+                foreach (string file in Directory.GetFiles(folder).Except(before)) File.Delete(file);
+                if (made) Directory.Delete(folder, true);
+                ProjectController.PMC = null;
+            }
+        }
     }
 }
