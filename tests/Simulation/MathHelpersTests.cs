@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using BravoMex.Simulation.Core;
 using BravoMex.Simulation.MathHelpers;
 using Xunit;
 
