@@ -119,5 +119,19 @@ namespace BravoMex.PV.Tests.Desktop
                 File.Delete(Path.ChangeExtension(file, ".svg"));
             }
         }
+
+        /// <summary>The tariff panel draws a one-pixel border in the program's border colour around what it paints.</summary>
+        [Fact]
+        public void TariffPanelDrawsItsBorderInTheThemeColour()
+        {
+            using (var panel = new TariffPanel { Size = new System.Drawing.Size(40, 30), BackColor = System.Drawing.Color.White })
+            using (var bitmap = new System.Drawing.Bitmap(40, 30))
+            {
+                panel.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 40, 30));
+
+                Assert.Equal(ProgramManagement.Gui.Colors.BorderColor.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), bitmap.GetPixel(20, 15).ToArgb());
+            }
+        }
     }
 }

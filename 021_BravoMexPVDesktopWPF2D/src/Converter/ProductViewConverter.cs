@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using BravoMex.PV.Models;
 
-namespace DraneRo.WpfGUI.User_Interface.Converter
+namespace BravoMex.PV.Desktop.WPF2D.Converter
 {
     /// <summary>
     /// Shows "Company / Name", or just the name when no company is set.

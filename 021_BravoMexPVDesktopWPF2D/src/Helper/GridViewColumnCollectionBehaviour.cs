@@ -8,10 +8,10 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Markup;
 using System.Xml;
-using BravoMex.PV.WpfGUI.Converter;
+using BravoMex.PV.Desktop.WPF2D.Converter;
 
 
-namespace BravoMex.PV.WpfGUI.Helper
+namespace BravoMex.PV.Desktop.WPF2D.Helper
 {
     /// <summary>
     /// Mirrors a collection of column descriptions into the Columns of a GridView. The *Member

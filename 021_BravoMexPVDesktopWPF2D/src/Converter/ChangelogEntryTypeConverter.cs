@@ -4,7 +4,7 @@ using System.Windows.Data;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 
-namespace BravoMex.PV.WpfGUI.Converter;
+namespace BravoMex.PV.Desktop.WPF2D.Converter;
 
 public class ChangelogEntryTypeConverter : IValueConverter
 {
@@ -16,7 +16,7 @@ public class ChangelogEntryTypeConverter : IValueConverter
 		{
 			value = changelogEntry.DbEntryTypeEnum;
 		}
-		return ((DbEntryType)value).GetNamePlural();
+		return DbEntryTypeHelper.GetNamePlural((DbEntryType)value);
         }
 
 	public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

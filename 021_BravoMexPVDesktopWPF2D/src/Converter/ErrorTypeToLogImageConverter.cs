@@ -6,10 +6,10 @@ using BravoMex.PV.Main.ProgramManagement;
 using BravoMex.PV.Main.ProgramManagement.Interfaces;
 using BravoMex.PV.Models.OldModels;
 
-namespace DraneRo.WpfGUI.User_Interface.Converter
+namespace BravoMex.PV.Desktop.WPF2D.Converter
 {
     /// <summary>
-    /// Picks the log icon path for each ErrorType; the three no-simulation kinds share one icon.
+    /// Picks the log icon path for each ErrorType; the no-simulation kind gets the no-simulation icon.
     /// </summary>
     internal class ErrorTypeToLogImageConverter : IValueConverter
     {
@@ -28,9 +28,7 @@ namespace DraneRo.WpfGUI.User_Interface.Converter
                 case ErrorType.Error:
                     source = ((IPathProperties)ProgramManagement.Paths).ImageFehlerPath;
                     break;
-                case ErrorType.NoSimulationPossible:
-                case ErrorType.NotEnoughPower:
-                case ErrorType.MaxArea:
+                case ErrorType.KeineSimulation:
                     source = ((IPathProperties)ProgramManagement.Paths).ImageKeineSimulationPath;
                     break;
                 default:

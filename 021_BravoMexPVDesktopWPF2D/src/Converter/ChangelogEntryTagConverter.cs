@@ -4,18 +4,18 @@ using System.Windows.Data;
 using BravoMex.Infrastructure.Resources.Properties;
 using BravoMex.PV.Models;
 
-namespace BravoMex.PV.WpfGUI.Converter;
+namespace BravoMex.PV.Desktop.WPF2D.Converter;
 
 public class ChangelogEntryTagConverter : IValueConverter
 {
 	public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 	{
-		// Only New and Updated have a label; any other tag, or a non-tag value, throws instead of
+		// Only Created and NewVersion have a label; any other tag, or a non-tag value, throws instead of
 		// showing an empty cell.
 		return (ChangelogEntry.ChangelogEntryTag)value switch
 		{
-			ChangelogEntry.ChangelogEntryTag.New => Resources.RS_Neu, 
-			ChangelogEntry.ChangelogEntryTag.Updated => Resources.RS_Aktualisiert, 
+			ChangelogEntry.ChangelogEntryTag.Created => Resources.RS_Neu, 
+			ChangelogEntry.ChangelogEntryTag.NewVersion => Resources.RS_Aktualisiert, 
 			_ => throw new ArgumentOutOfRangeException(), 
 		};
         }

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using BravoMex.PV.Models;
 
-namespace BravoMex.PV.WpfGUI.Converter;
+namespace BravoMex.PV.Desktop.WPF2D.Converter;
 
 public class DbEntryIsManufacturerEntryToBoolConverter : IValueConverter
 {

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace BravoMex.PV.GUI
+namespace BravoMex.PV.Desktop.WinForms
 {
     public class TariffPanel : Panel
     {

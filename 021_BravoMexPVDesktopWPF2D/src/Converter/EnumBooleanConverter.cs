@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 
-namespace BravoMex.PV.WpfGUI.Converter
+namespace BravoMex.PV.Desktop.WPF2D.Converter
 {
     /// <summary>
     /// Binds a radio-style bool to one enum value given as the converter parameter.

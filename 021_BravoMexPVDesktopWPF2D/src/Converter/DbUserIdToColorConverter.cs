@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 
-namespace BravoMex.PV.WpfGUI.Converter;
+namespace BravoMex.PV.Desktop.WPF2D.Converter;
 
 public class DbUserIdToColorConverter : IValueConverter
 {

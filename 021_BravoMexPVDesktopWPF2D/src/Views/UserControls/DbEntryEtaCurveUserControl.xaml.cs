@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace BravoMex.PV.WpfGUI.Views.UserControls
+namespace BravoMex.PV.Desktop.WPF2D.Views.UserControls
 {
     /// <summary>
     /// Interaction logic for DbEntryEtaCurveUserControl.xaml

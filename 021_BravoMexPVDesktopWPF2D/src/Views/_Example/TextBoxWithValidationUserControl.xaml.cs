@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BravoMex.PV.WpfGUI.Views._Example
+namespace BravoMex.PV.Desktop.WPF2D.Views._Example
 {
     /// <summary>
     /// Beispiel-Texteingabefeld mit Validierung

@@ -1,7 +1,6 @@
-using BravoMex.PV.WpfGUI.ViewModels;
 using System.Windows;
 
-namespace BravoMex.PV.WpfGUI.Views
+namespace BravoMex.PV.Desktop.WPF2D.Views
 {
     /// <summary>
     /// Window

@@ -6,7 +6,7 @@ using System.Windows.Data;
 using BravoMex.PV.Main.MVVM.Models;
 using BravoMex.PV.Models.OldModels;
 
-namespace DraneRo.WpfGUI.User_Interface.Converter
+namespace BravoMex.PV.Desktop.WPF2D.Converter
 {
     /// <summary>
     /// Returns a bool, not a Visibility: true when the list holds no Error entries.

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 
-namespace BravoMex.PV.WpfGUI.Converter
+namespace BravoMex.PV.Desktop.WPF2D.Converter
 {
     /// <summary>
     /// Maps true to Visible and false to Collapsed, so a hidden element takes no layout space.

@@ -1,8 +1,7 @@
-using BravoMex.PV.WpfGUI.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BravoMex.PV.WpfGUI.Views
+namespace BravoMex.PV.Desktop.WPF2D.Views
 {
     /// <summary>
     /// UserControl

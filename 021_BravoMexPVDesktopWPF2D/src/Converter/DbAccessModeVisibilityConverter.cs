@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using BravoMex.PV.Main.MVVM.Models;
 
-namespace BravoMex.PV.WpfGUI.Converter;
+namespace BravoMex.PV.Desktop.WPF2D.Converter;
 
 public class DbAccessModeVisibilityConverter : IValueConverter
 {

@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BravoMex.PV.WpfGUI.Views.UserControls
+namespace BravoMex.PV.Desktop.WPF2D.Views.UserControls
 {
     /// <summary>
     /// Interaction logic for NotificationBarUserControl.xaml
