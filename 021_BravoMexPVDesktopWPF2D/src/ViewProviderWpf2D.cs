@@ -192,6 +192,10 @@ namespace BravoMex.PV.Desktop.WPF2D
                     ProvideView<ErrorWithMantisReportWindow, ErrorWithMantisReportWindowModel>(message);
                     break;
 
+                case Infrastructure.Messenger.Tokens.PublicViewId.ExampleWindow:
+                    ProvideView<ExampleWindow, ExampleWindowModel>(message);
+                    break;
+
                 // Ids that are not listed here are ignored and no view is provided for them.
                 default:
                     break;
