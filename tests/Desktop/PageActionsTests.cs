@@ -359,6 +359,62 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The plans page's parts list exported as CSV: every field is wrapped in double quotes and
+        /// a quote in a field is doubled (the quote resources held their own names, so each field
+        /// came out wrapped in "RS_DoubleQuote").
+        /// </summary>
+        [Fact]
+        public void PlansPageExportsThePartsListAsQuotedCsv()
+        {
+            var target = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "parts_" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage();
+                    var content = Field<ucPlanContent>(page, "myPlanPage");
+                    var table = Field<DataGridView>(content, "tableStueckliste");
+                    Call(content, "AddStuecklistenEntry_Click", null, EventArgs.Empty);
+                    table.Rows[table.RowCount - 1].Cells[2].Value = "Kabel 6\"";
+                    bool accepted = false;
+                    closer.Tick += (sender, e) =>
+                    {
+                        foreach (var form in Application.OpenForms.OfType<Form>().ToList())
+                        {
+                            for (var type = form.GetType(); type != null && !accepted; type = type.BaseType)
+                            {
+                                var dialog = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(d => d != null);
+                                if (dialog == null) continue;
+                                accepted = true;
+                                ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = target;
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                            }
+                        }
+                    };
+                    closer.Start();
+                    Call(content, "csvexportierenToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Assert.True(accepted);
+
+                    var separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                    var lines = System.IO.File.ReadAllLines(target);
+                    Assert.Equal(string.Join(separator, Enumerable.Range(1, table.ColumnCount - 4).Select(i => "\"" + table.Columns[i].HeaderText + "\"")), lines[0]);
+                    Assert.Contains(separator + "\"Kabel 6\"\"\"" + separator, lines.Last()); // a quote in a field is doubled
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+                if (System.IO.File.Exists(target)) System.IO.File.Delete(target);
+            }
+        }
+
+        /// <summary>
         /// The module losses page shows its hint that module inverters and power optimizers have
         /// no mismatch losses: the resource's designer code asks for its full name, split over two
         /// literals, and the resx held the name cut after the first one, so the hint was empty
