@@ -58,36 +58,64 @@ namespace BravoMex.PV.Tests.Desktop
         [Fact]
         public void OffGridEnergyFlowTotalsItsSystemLossesLoadSheddingAndStandby()
         {
-            // (the shipped images are blank placeholders; a template of the shown values goes where the program looks first, the premium image folder)
-            string auto = ProgramManagement.Paths.ImageEnergyFlowOffgridWithoutGenerator;
-            string premium = Path.Combine(ProgramManagement.Paths.StartUpDir, ProgramManagement.AppInfo.PremiumFolderName);
-            string template = Path.Combine(premium, Path.GetFileName(Path.GetDirectoryName(auto)), Path.GetFileName(auto));
-            bool premiumExisted = Directory.Exists(premium);
             try
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(template));
-                File.WriteAllText(template, "SystemverlusteKwh;Lastabwurf;WechselrichterStandby;Gesamtverluste");
                 var model = Project.ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
                 var results = model.ResultModel.SimulationResultsModel;
                 results.Data.ResultsOffGrid.SystemLosses.YearlyValueSI = 3.6e8;
                 results.Data.ResultsConsumption.ConsumptionLoadShedding.YearlyValueSI = 7.2e8;
                 results.Data.ResultsOffGrid.InverterStandByLosses.YearlyValueSI = 1.8e8;
-                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter).Assembly.GetType("BravoMex.PV.Desktop.WinForms.Chart.EnergieFlussSvg");
 
-                var text = (string)type.GetMethod("GenerateEnergieFluss").Invoke(Activator.CreateInstance(type, true), new object[] { model, results, "project" });
+                var svg = EnergyFlow(model, results);
 
-                var values = text.Split(';').Select(v => double.Parse(v, CultureInfo.CurrentCulture)).ToArray();
-                Assert.Equal(values[0] + values[1] + values[2], values[3]);
+                Assert.Equal(Value(svg, "System losses") + Value(svg, "Load shedding") + Value(svg, "Inverter standby"), Value(svg, "Total losses"));
             }
             finally
             {
                 QuareTix.PV.Main.ProjectController.PMC = null;
-                if (premiumExisted)
-                    File.Delete(template);
-                else if (Directory.Exists(premium))
-                    Directory.Delete(premium, true);
             }
         }
+
+        /// <summary>
+        /// The results page's energy flow graphic of a grid-connected system with consumption is
+        /// the shipped template filled with the project's title and values (the templates were
+        /// blank images, so the graphic could not be read as SVG).
+        /// </summary>
+        [Fact]
+        public void EnergyFlowShowsTheProjectsTitleAndValues()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.ProjectInfoModel.Data.Projekttitel.Value = "Haus Nord";
+                var results = model.ResultModel.SimulationResultsModel;
+                results.Data.ResultsEnergyBalanceConfiguration.Add(new BravoMex.PV.Models.ResultsEnergyBalanceConfiguration());
+                results.Data.ResultsEnergyBalanceInverter.Add(new BravoMex.PV.Models.ResultsEnergyBalanceInverter());
+                results.Data.ResultsConsumption.Consumption.YearlyValueSI = 3.6e9;
+                results.Data.ResultsConsumption.GridSupply.YearlyValueSI = 1.8e9;
+
+                var svg = EnergyFlow(model, results);
+
+                Assert.Contains(svg.GetElementsByTagName("text").Cast<System.Xml.XmlNode>(), text => text.InnerText.EndsWith(": Haus Nord"));
+                Assert.Equal(1000, Value(svg, "Consumption"));
+                Assert.Equal(500, Value(svg, "Grid supply"));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>The energy flow graphic as the results presenter draws it.</summary>
+        private static System.Xml.XmlDocument EnergyFlow(BravoMex.PV.Models.ProjectModel model, BravoMex.PV.Models.SimulationResultsModel results)
+        {
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter).Assembly.GetType("BravoMex.PV.Desktop.WinForms.Chart.EnergieFlussSvg");
+            return (System.Xml.XmlDocument)type.GetMethod("GetEnergieFlussAsXml").Invoke(Activator.CreateInstance(type, true), new object[] { model, results, "project" });
+        }
+
+        /// <summary>The value the graphic shows under a caption.</summary>
+        private static double Value(System.Xml.XmlDocument svg, string caption) =>
+            double.Parse(svg.GetElementsByTagName("text").Cast<System.Xml.XmlNode>().Single(text => text.InnerText.StartsWith(caption + ": ")).InnerText.Substring(caption.Length + 2), CultureInfo.CurrentCulture);
 
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
