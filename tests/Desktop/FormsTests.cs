@@ -164,6 +164,37 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The options dialog offers the unit systems the program names (metric, US, SI; the unit
+        /// data held only the metric one), and the US system chosen there shows temperatures in
+        /// degrees Fahrenheit and lengths in feet.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogOffersTheUnitSystemsAndSwitchesToTheChosenOne()
+        {
+            var system = QuareTix.PV.Main.Units.UnitSystems.CurrentSystemId;
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var box = (ComboBox)typeof(FormParameter).GetField("comboBoxUnitSystem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    var offered = box.Items.Cast<QuareTix.PV.Main.Units.UnitSystem>().ToList();
+                    Assert.Equal(new[] { QuareTix.PV.Main.Units.UnitEnum.PVexpress, QuareTix.PV.Main.Units.UnitEnum.US, QuareTix.PV.Main.Units.UnitEnum.USmetric }, offered.Select(unit => unit.System).ToArray());
+
+                    box.SelectedItem = offered[1];
+                    typeof(FormParameter).GetMethod("WriteProgramOptions", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+
+                    Assert.Equal("°F", BravoMex.Common.UnitConversion.UnitConvert.GetStandardUnit(BravoMex.Common.UnitConversion.Quantity.Temperatur).Symbol);
+                    Assert.Equal(3.0, BravoMex.Common.UnitConversion.UnitConvert.ToUserValue(0.9144, BravoMex.Common.UnitConversion.Quantity.Laenge), 9);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.Units.UnitSystems.CurrentSystemId = system;
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// User IDs read from a file join the options dialog's table only where the main window's
         /// presenter, asked through the messenger, finds them in the online database (a listener on
         /// this machine): a known ID is added, an unknown one not (the answers were read the other
