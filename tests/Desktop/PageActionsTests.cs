@@ -415,6 +415,37 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The plans page shows the circuit diagram as PDF, which rsvg-convert writes from the
+        /// diagram in the program's temp folder: the program folder's name was joined to its
+        /// version with a backslash, which Mono's path mapping (MONO_IOMAP) read as a folder for
+        /// some file calls and not for others (the new project's climate file was not copied).
+        /// </summary>
+        [Fact]
+        public void PlansPageWritesTheCircuitDiagramPdf()
+        {
+            var pdf = ((BravoMex.PV.Main.ProgramManagement.Interfaces.IPathProperties)BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths).CircuitDiagramPdfFilePath;
+            try
+            {
+                if (System.IO.File.Exists(pdf)) System.IO.File.Delete(pdf);
+                Project.ProjectFileTests.NewProject();
+                if (FormMain.Presenter == null) new FormMain();
+                using (var host = new Form())
+                using (var page = new ucPlan("Plans") { Dock = DockStyle.Fill })
+                {
+                    host.Show();
+                    host.Controls.Add(page);
+                    page.LoadPage(); // the circuit diagram, the page's first plan
+
+                    Assert.StartsWith("%PDF", System.IO.File.ReadAllText(pdf));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The module losses page shows its hint that module inverters and power optimizers have
         /// no mismatch losses: the resource's designer code asks for its full name, split over two
         /// literals, and the resx held the name cut after the first one, so the hint was empty

@@ -192,7 +192,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo
         /// For example, DocumentsRootDir C:\Docs and Major 3 give C:\Docs\3, so each major version
         /// gets its own folder.
         /// </summary>
-        public string ProgramFolderName => DocumentsRootDir + "\\" + Major;
+        public string ProgramFolderName => Path.Combine(DocumentsRootDir, Major);
 
         public string ProgrammServerUpdateName { get; private set; }
         public string ProgrammVersion { get; private set; }
