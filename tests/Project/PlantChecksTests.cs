@@ -178,6 +178,42 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The wiring check of an inverter of the optimizer maker (005's OptimizerMppTracker, on
+        /// the rules that the program reads at start from Common/ZalbeRaRules.json): a string of 21
+        /// modules, each on one of the shipped optimizers, on the new project's inverter is above
+        /// the shipped rule's maximum of 20 modules a string, and the check says so.
+        /// </summary>
+        [Fact]
+        public void OptimizerStringAboveTheRulesMaximumIsReported()
+        {
+            var model = ProjectFileTests.NewProject();
+            var wr = model.AllInverterModel.UsedInverters[0];
+            var inverter = wr.Data.Inverter.Data.DbInverter;
+            var maker = inverter.CompanyId;
+            try
+            {
+                BravoMex.PV.Tools.InverterConfiguration.Validation.ZalbeRaRules.Init(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.ZalbeRaRulesFilePath);
+                inverter.CompanyId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa;
+                var area = model.PvGeneratorModel.Data.ModuleAreaList;
+                var tracker = wr.Data.ListOfMppTrackers[0];
+                var optimizers = new SingleConfiguration(1, 21, area[0].Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0);
+                optimizers.AddPowerOptimizer(ProjectController.GetDefaultDatabaseEntry<ProductsPowerOptimizer>());
+                tracker.Data.Strings.Clear();
+                tracker.Data.Strings.Add(optimizers);
+                var testPoints = new Dictionary<Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
+
+                var errors = new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
+
+                Assert.Contains(errors, e => e.ErrorText.Contains(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Maximale_Anzahl_Module_pro_Strang_von__0__überschritten));
+            }
+            finally
+            {
+                inverter.CompanyId = maker;
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The wiring check's phase balance (Schieflast.CalculateSchieflast) hands each inverter
         /// entry its connections per phase, which the circuit diagram writes beside the inverter
         /// (WrModel.GetPhasenText): the whole groups of three single-phase inverters go one to
