@@ -689,14 +689,9 @@ namespace BravoMex.Infrastructure.Shared
         public static Guid VDI_Mehrfamilienhaus_Klimazone_10 = new Guid("baf13a2f55ec4bc89de7ded9460fbf7a");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_11 = new Guid("2f91d17b97d342f083fb447498bbbd47");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_12 = new Guid("4c17bcdd7f4e4dc8bbde8eec8a9f2b3c");
-        /// <summary>
-        /// This value is identical to the one assigned to VDI_Mehrfamilienhaus_Klimazone_15. A
-        /// lookup keyed by Guid therefore cannot tell the two apart, and a dictionary built from
-        /// both throws on the duplicate key.
-        /// </summary>
         public static Guid VDI_Mehrfamilienhaus_Klimazone_13 = new Guid("739dd60a93d04ffcbe52a55d85411370");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_14 = new Guid("f1a78cc98bdc425b9874a83dc0973db2");
-        public static Guid VDI_Mehrfamilienhaus_Klimazone_15 = new Guid("739dd60a93d04ffcbe52a55d85411370");
+        public static Guid VDI_Mehrfamilienhaus_Klimazone_15 = new Guid("ee9a2b66c6f243d4ae1ab36929249e5a");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_2 = new Guid("4064c532b9cc4bb0bf8ec2b18c7b17f2");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_3 = new Guid("cca60718047647e4831c999efc125591");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_4 = new Guid("f09104edd8894c248cd4cca8ad737fe6");

@@ -35,5 +35,24 @@ namespace BravoMex.PV.Tests.Consumption
             Assert.Equal("Werkstatt", reopened.GetImportedConsumptionForId(import.Id).Name);
             Assert.Equal(profile, reopened.GetProfileArrayForId(import.Id));
         }
+
+        /// <summary>
+        /// The consumption selection lists the imported profiles with their names
+        /// (ConsumptionService.GetAllConsumptionProfiles, whose name lookup by 012 DefaultGuids
+        /// needs every built-in profile's Guid to be its own).
+        /// </summary>
+        [Fact]
+        public void ImportedProfiles_AreListed()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Common", "ConsumptionDatabase.sdf"), _file);
+            var service = new ConsumptionService(new ConsumptionDbContext(new SqlCeConnection("Data Source=" + _file)));
+            var import = new ConsumptionImportViewModel { Name = "Werkstatt", SelectedIntervall = 5 };
+            service.NewImportedConsumption(Enumerable.Repeat(500.0, 8760).ToArray(), import);
+
+            var listed = Assert.Single(service.GetAllConsumptionProfiles());
+
+            Assert.Equal("Werkstatt", listed.Name);
+            Assert.Equal(4380, listed.TotalConsumption);
+        }
     }
 }
