@@ -548,16 +548,8 @@ namespace BravoMex.Infrastructure.Shared
         public static Guid ComputerGeringeNutzung = new Guid("7cb3c748ccf548afad13ca96cca981df");
         public static Guid ComputerHaeufigeNutzung = new Guid("07018d42c42d431c83e7bade9c1b3488");
         public static Guid DorfMitProduktionsanlagen = new Guid("b0d8832fc9aa4e1bb6a0231ab7b4fd47");
-        /// <summary>
-        /// This field has no initializer, so it holds Guid.Empty until something assigns it.
-        /// Comparing an unset input against it will match.
-        /// </summary>
-        public static Guid DorfOhneProduktionsanlagen;
-        /// <summary>
-        /// Also left at Guid.Empty. It is therefore equal to DorfOhneProduktionsanlagen and to
-        /// every other field in this class without an initializer.
-        /// </summary>
-        public static Guid EinfamilienhausMitteleuropa;
+        public static Guid DorfOhneProduktionsanlagen = new Guid("278729d246f14850a421a8cec648f0b2");
+        public static Guid EinfamilienhausMitteleuropa = new Guid("34c7f84986c343a2b2101e42411e425a");
         public static Guid EinfamilienhausSuedhalbkugel = new Guid("037f54e3cb5f43c185ded2e021c5a4cf");
         public static Guid EnergiesparlampeDunklerRaumGeringeNutzung = new Guid("0789c3443d9d404d987bdcfeccf06849");
         public static Guid EnergiesparlampeDunklerRaumHaeufigeNutzung = new Guid("3afe7dac78ac429083afeb5b4dc2c61f");

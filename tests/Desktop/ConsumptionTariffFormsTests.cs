@@ -264,6 +264,39 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The consumption selection (018's VerbrauchPresenter, on the shipped consumption
+        /// database) offers the shipped generated profile and single consumer: the constant
+        /// profile, chosen with 876 kWh a year, gives 100 Wh in every hour, as does the fridge
+        /// (a continuous consumer of 100 W).
+        /// </summary>
+        [Fact]
+        public void ConsumptionSelectionOffersAGeneratedProfileAndASingleConsumer()
+        {
+            try
+            {
+                Project.ProjectFileTests.NewProject();
+                var presenter = new BravoMex.PV.Desktop.WinForms.Presenters.VerbrauchPresenter();
+                var selection = new ConsumptionSelectViewModel();
+                presenter.GetType().GetField("vmSelect", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(presenter, selection);
+                Call(presenter, "LoadItems");
+
+                selection.SelectedGeneratedId = BravoMex.Infrastructure.Shared.DefaultGuids.LastgangMitKonstantemStromverbrauch;
+                selection.SelectedGeneratedItem.Strombedarf = 876;
+                var generated = presenter.ValuesFromImportSelection().Values.Data;
+                selection.SelectedGeneratedId = Guid.Empty;
+                selection.SelectedEinzelverbraucherId = BravoMex.Infrastructure.Shared.DefaultGuids.Kuehlschrank;
+                var single = presenter.ValuesFromImportSelection().Values.Data;
+
+                Assert.All(generated, hour => Assert.Equal(100, hour, 6));
+                Assert.All(single, hour => Assert.Equal(100, hour, 6));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The single consumer dialog (018's FormNeuerEinzelverbraucher with ucEinzelverbraucher)
         /// opened for an interval consumer: its standby power can be entered, as choosing
         /// "interval" allows (it stayed greyed out, since only the continuous radio has a handler

@@ -12,8 +12,10 @@
 --     entities of 028 ConsumptionDbContext as EF6 maps them by convention (pluralized table
 --     names, [Table("DBVersion")] on 003's DBVersion, key "ID", non-nullable value types
 --     NOT NULL, [Required] strings NOT NULL, [StringLength] sizes, [MaxLength] byte[] as image).
---     Their profile columns hold GZip-packed value arrays that the program writes itself
---     (025 ConsumptionService), so they ship without rows.
+--     Their profile columns hold GZip-packed arrays of little-endian doubles, as 025
+--     ConsumptionService writes and reads them (a NULL column reads as zeros). Imported
+--     profiles ship without rows; one generated profile and one single consumer ship below,
+--     under the ids that 012 DefaultGuids gives them.
 --   * MeasuringPoint, Consumption, ImportedConsumption: read by 028 ConsumptionDbUpdater
 --     (the startup merge of the shipped file into the user's file) before it creates any
 --     table; column lists as its SELECT and CREATE TABLE statements name them. Empty.
@@ -187,3 +189,33 @@ INSERT INTO tbl_SoftwareStatus (dbschemaversion, dbschemaversionminor) VALUES (1
 
 INSERT INTO DBVersion (ID, Version, MinorVersion, MinorVersion2, UpdatedAt) VALUES
   ('eeeeeeee-eeee-eeee-0000-000000000001', 1, 0, NULL, '2020-01-01 00:00:00');
+
+-- The generated profile "constant consumption" (DefaultGuids.LastgangMitKonstantemStromverbrauch):
+-- daily curve 24 x 100/24 %, yearly curve 12 x 100/12 % (MakeProfile scales them to the yearly
+-- demand entered on the page), no weekly curve, no holidays. Its other curves are NULL.
+INSERT INTO GeneratedConsumptions (ID, Version, Name, CreatedBy, Gruppe, CreatedAt, UpdatedBy, UpdatedAt,
+  Tagesverlauf, Jahresverlauf, IsUserDefined, HasDifferentTagesverlauf, HasDifferentWochenverlauf,
+  HasDifferentJahresverlauf, HasUrlaubszeiten, Von, Von1, Von2, Bis, Bis1, Bis2,
+  StrombedarfUrlaub, StrombedarfUrlaub1, StrombedarfUrlaub2) VALUES
+  ('c55d3adb-8d65-4dd7-9ff6-c454267fb70e', 1, 'Lastgang mit konstantem Stromverbrauch', NULL, '',
+   '2020-01-01 00:00:00', NULL, '2020-01-01 00:00:00',
+   X'1F8B08000000000002035BBD0A04041C560F511A00561672A0C0000000',
+   X'1F8B08000000000002035BBD0A04141C56D3880600B73541B560000000',
+   0, 0, 0, 0, 0,
+   '2020-01-01 00:00:00', '2020-01-01 00:00:00', '2020-01-01 00:00:00',
+   '2020-01-01 00:00:00', '2020-01-01 00:00:00', '2020-01-01 00:00:00',
+   100, 100, 100);
+
+-- The single consumer "fridge" (DefaultGuids.Kuehlschrank) with placeholder values: a continuous
+-- consumer (Typ 0) of 100 W, no standby, 876 kWh a year, switched on every day of the year
+-- (Jahresschaltuhr: 365 x 1). Its weekly switch clocks and uses per hour are NULL.
+INSERT INTO Einzelverbrauchers (ID, Version, Name, IsUserDefined, CreatedBy, CreatedAt, UpdatedBy, UpdatedAt,
+  Jahresschaltuhr, Typ, Leistung, StandbyLeistung, Jahresstrombedarf, IsDauerverbraucher, schaltetAlle,
+  StundenOrMinuten, WeitereEinschraenkungTyp1, NutzungsdauerOrStrombedarf, NutzungsdauerOrStrombedarfisActive,
+  AlleTageGleich, Tag, WeitereEinschraenkungTyp3) VALUES
+  ('4a264db6-e2f6-43c9-99db-8d519a6c4499', 1, 'Kuehlschrank (placeholder values)', 0, NULL,
+   '2020-01-01 00:00:00', NULL, '2020-01-01 00:00:00',
+   X'1F8B0800000000000203EDC5310D00000803B039C3BF1B242C78E06C9F266727B66DDBB6DF2EF9A517C5680B0000',
+   0, 100.0, 0.0, 876.0, 1, 1,
+   0, 0, 0.0, 0,
+   1, 0, 0);
