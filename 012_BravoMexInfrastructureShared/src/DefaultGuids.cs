@@ -548,16 +548,8 @@ namespace BravoMex.Infrastructure.Shared
         public static Guid ComputerGeringeNutzung = new Guid("7cb3c748ccf548afad13ca96cca981df");
         public static Guid ComputerHaeufigeNutzung = new Guid("07018d42c42d431c83e7bade9c1b3488");
         public static Guid DorfMitProduktionsanlagen = new Guid("b0d8832fc9aa4e1bb6a0231ab7b4fd47");
-        /// <summary>
-        /// This field has no initializer, so it holds Guid.Empty until something assigns it.
-        /// Comparing an unset input against it will match.
-        /// </summary>
-        public static Guid DorfOhneProduktionsanlagen;
-        /// <summary>
-        /// Also left at Guid.Empty. It is therefore equal to DorfOhneProduktionsanlagen and to
-        /// every other field in this class without an initializer.
-        /// </summary>
-        public static Guid EinfamilienhausMitteleuropa;
+        public static Guid DorfOhneProduktionsanlagen = new Guid("278729d246f14850a421a8cec648f0b2");
+        public static Guid EinfamilienhausMitteleuropa = new Guid("34c7f84986c343a2b2101e42411e425a");
         public static Guid EinfamilienhausSuedhalbkugel = new Guid("037f54e3cb5f43c185ded2e021c5a4cf");
         public static Guid EnergiesparlampeDunklerRaumGeringeNutzung = new Guid("0789c3443d9d404d987bdcfeccf06849");
         public static Guid EnergiesparlampeDunklerRaumHaeufigeNutzung = new Guid("3afe7dac78ac429083afeb5b4dc2c61f");
@@ -689,14 +681,9 @@ namespace BravoMex.Infrastructure.Shared
         public static Guid VDI_Mehrfamilienhaus_Klimazone_10 = new Guid("baf13a2f55ec4bc89de7ded9460fbf7a");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_11 = new Guid("2f91d17b97d342f083fb447498bbbd47");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_12 = new Guid("4c17bcdd7f4e4dc8bbde8eec8a9f2b3c");
-        /// <summary>
-        /// This value is identical to the one assigned to VDI_Mehrfamilienhaus_Klimazone_15. A
-        /// lookup keyed by Guid therefore cannot tell the two apart, and a dictionary built from
-        /// both throws on the duplicate key.
-        /// </summary>
         public static Guid VDI_Mehrfamilienhaus_Klimazone_13 = new Guid("739dd60a93d04ffcbe52a55d85411370");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_14 = new Guid("f1a78cc98bdc425b9874a83dc0973db2");
-        public static Guid VDI_Mehrfamilienhaus_Klimazone_15 = new Guid("739dd60a93d04ffcbe52a55d85411370");
+        public static Guid VDI_Mehrfamilienhaus_Klimazone_15 = new Guid("ee9a2b66c6f243d4ae1ab36929249e5a");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_2 = new Guid("4064c532b9cc4bb0bf8ec2b18c7b17f2");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_3 = new Guid("cca60718047647e4831c999efc125591");
         public static Guid VDI_Mehrfamilienhaus_Klimazone_4 = new Guid("f09104edd8894c248cd4cca8ad737fe6");
