@@ -329,24 +329,9 @@ namespace BravoMex.PV.Tests.Desktop
                     page.LoadPage();
                     var content = Field<ucPlanContent>(page, "myPlanPage");
                     Assert.Equal("Schaltplan", content.GetType().GetMethod("SelectedPlanType", Any).Invoke(content, null).ToString());
-                    bool accepted = false;
-                    closer.Tick += (sender, e) =>
-                    {
-                        foreach (var form in Application.OpenForms.OfType<Form>().ToList())
-                        {
-                            for (var type = form.GetType(); type != null && !accepted; type = type.BaseType)
-                            {
-                                var dialog = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(d => d != null);
-                                if (dialog == null) continue;
-                                accepted = true;
-                                ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = target;
-                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                            }
-                        }
-                    };
-                    closer.Start();
+                    var accepted = AnswerSaveDialog(closer, target);
                     Call(content, "mi_export_png_Click", null, EventArgs.Empty);
-                    Assert.True(accepted);
+                    Assert.True(accepted());
                 }
 
                 Assert.True(System.IO.File.Exists(target));
@@ -356,6 +341,31 @@ namespace BravoMex.PV.Tests.Desktop
                 QuareTix.PV.Main.ProjectController.PMC = null;
                 if (System.IO.File.Exists(target)) System.IO.File.Delete(target);
             }
+        }
+
+        /// <summary>
+        /// On the timer's ticks, answers the first save dialog that an open form holds with the
+        /// target file name; the result tells whether a dialog was answered.
+        /// </summary>
+        private static Func<bool> AnswerSaveDialog(Timer closer, string target)
+        {
+            bool accepted = false;
+            closer.Tick += (sender, e) =>
+            {
+                foreach (var form in Application.OpenForms.OfType<Form>().ToList())
+                {
+                    for (var type = form.GetType(); type != null && !accepted; type = type.BaseType)
+                    {
+                        var dialog = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(d => d != null);
+                        if (dialog == null) continue;
+                        accepted = true;
+                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = target;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    }
+                }
+            };
+            closer.Start();
+            return () => accepted;
         }
 
         /// <summary>
@@ -382,24 +392,9 @@ namespace BravoMex.PV.Tests.Desktop
                     var table = Field<DataGridView>(content, "tableStueckliste");
                     Call(content, "AddStuecklistenEntry_Click", null, EventArgs.Empty);
                     table.Rows[table.RowCount - 1].Cells[2].Value = "Kabel 6\"";
-                    bool accepted = false;
-                    closer.Tick += (sender, e) =>
-                    {
-                        foreach (var form in Application.OpenForms.OfType<Form>().ToList())
-                        {
-                            for (var type = form.GetType(); type != null && !accepted; type = type.BaseType)
-                            {
-                                var dialog = type.GetFields(Any | BindingFlags.DeclaredOnly).Select(field => field.GetValue(form) as SaveFileDialog).FirstOrDefault(d => d != null);
-                                if (dialog == null) continue;
-                                accepted = true;
-                                ((Control)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = target;
-                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                            }
-                        }
-                    };
-                    closer.Start();
+                    var accepted = AnswerSaveDialog(closer, target);
                     Call(content, "csvexportierenToolStripMenuItem_Click", null, EventArgs.Empty);
-                    Assert.True(accepted);
+                    Assert.True(accepted());
 
                     var separator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
                     var lines = System.IO.File.ReadAllLines(target);
