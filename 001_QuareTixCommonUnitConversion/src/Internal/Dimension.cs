@@ -111,7 +111,12 @@ namespace QuareTix.Common.UnitConversion.Internal
 
         public override int GetHashCode()
         {
-            return faktoren.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                foreach (var f in faktoren) hash = hash * 31 + f;
+                return hash;
+            }
         }
     }
 }
