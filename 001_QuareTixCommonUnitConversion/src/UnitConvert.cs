@@ -386,8 +386,8 @@ namespace QuareTix.Common.UnitConversion
             bool isNegativ = false;
             string groupseparator, decimalSeparator;
 
-            // Any provider that is not a CultureInfo takes its separators from the current
-            // culture, not from the provider.
+            // Any provider that is not a CultureInfo takes its separators from the number format
+            // it supplies, or from the current culture if it supplies none.
             if (provider is CultureInfo)
             {
                 decimalSeparator = ((CultureInfo)provider).NumberFormat.NumberDecimalSeparator;
@@ -395,8 +395,8 @@ namespace QuareTix.Common.UnitConversion
             }
             else
             {
-                decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                groupseparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                decimalSeparator = NumberFormatInfo.GetInstance(provider).NumberDecimalSeparator;
+                groupseparator = NumberFormatInfo.GetInstance(provider).NumberGroupSeparator;
             }
 
 
