@@ -218,7 +218,7 @@ namespace BravoMex.PV.Calculation.Services
 
         /// <summary>
         /// Returns factors for DOD 0.2, 0.4, 0.6 and 0.8, always divided by the fit at the
-        /// reference k. Closed batteries divide the Rs fit by the Rho fit; others use Rs for both,
+        /// reference k. Closed batteries use the Rho fit for both; others use Rs for both,
         /// so the factor at the reference DOD is exactly 1.
         /// </summary>
         private double[] RechneMatlab(double k, bool isGeschlossen)
@@ -229,7 +229,7 @@ namespace BravoMex.PV.Calculation.Services
             {
                 for (int i = 0; i < 4; i++)
                 {
-                    erg[i] = CalculateRsMatlab(0.2d + 0.2d * i) / CalculateRhoMatlab(k);
+                    erg[i] = CalculateRhoMatlab(0.2d + 0.2d * i) / CalculateRhoMatlab(k);
                 }
             }
             else
