@@ -111,13 +111,15 @@ namespace BravoMex.PV.Models
         }
 
         /// <summary>
-        /// A module area id is marked for deletion when it is no longer in the area list, or when
-        /// it appears in a second wiring setup; the first setup that holds it keeps it.
+        /// A module area id is marked for deletion when it is no longer in the area list; when
+        /// it appears in a second wiring setup that setup is removed, the first setup that holds
+        /// it keeps it, and each other area left without wiring gets a new setup.
         /// </summary>
         public void CorrectList(ModuleAreaList areaList, ProductsPVInverter newDefaultInverter)
         {
             List<System.Guid> used = new List<System.Guid>();
             List<System.Guid> toBeDeleted = new List<System.Guid>();
+            List<WRVerschaltung> duplicates = new List<WRVerschaltung>();
 
             foreach (WRVerschaltung verschaltungen in Data.Verschaltungen)
             {
@@ -127,7 +129,10 @@ namespace BravoMex.PV.Models
                     {
                         if (used.Contains(modulAreaId))
                         {
-                            toBeDeleted.Add(modulAreaId);
+                            if (!duplicates.Contains(verschaltungen))
+                            {
+                                duplicates.Add(verschaltungen);
+                            }
                         }
                         else
                         {
@@ -142,6 +147,17 @@ namespace BravoMex.PV.Models
             }
             // Deletion runs only after the scan, because DeleteVs changes Data.Verschaltungen,
             // which must not change while the foreach above walks it.
+            foreach (WRVerschaltung duplicate in duplicates)
+            {
+                Data.Verschaltungen.Remove(duplicate);
+                foreach (System.Guid free in duplicate.ConnectedModulAreaIDs)
+                {
+                    if (areaList.ModulfeldIdListe.Contains(free) && VsForModulArea(Data.Verschaltungen, free) == null)
+                    {
+                        AllInverterController.New(Data.Verschaltungen, areaList, free, newDefaultInverter);
+                    }
+                }
+            }
             foreach (System.Guid id in toBeDeleted)
             {
                 DeleteVs(Data.Verschaltungen, areaList, id, newDefaultInverter);
