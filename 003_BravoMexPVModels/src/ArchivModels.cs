@@ -435,7 +435,7 @@ namespace BravoMex.PV.Models
 
 
         /// <summary>
-        /// Returns the (MPP-String, WR-String) identifier strings from the given BatteryConnectionIndex.
+        /// Returns the (WR-String, MPP-String) identifier strings from the given BatteryConnectionIndex.
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
@@ -485,15 +485,13 @@ namespace BravoMex.PV.Models
             // for the current coupling type.
             if (showListWithMpps.Count == 0 || showListOnlyWrs.Count == 0)
             {
-                return ("MPP-0", "WR-0"); //Fallback, if no connection chosen
+                return ("WR-0", "MPP-0"); //Fallback, if no connection chosen
             }
 
             //Return the eqivalent type of identifier strings.
-            string wrIdStr = isDcGen ? showListWithMpps[v].Remove(showListWithMpps[v].Length - 2, 2)
+            string wrIdStr = isDcGen ? showListWithMpps[v].Substring(0, showListWithMpps[v].LastIndexOf("; MPP-"))
                                     : showListOnlyWrs[v];
             string mppIdStr = isDcGen ? showListWithMpps[v] : "MPP-0";
-            // The tuple is returned in (WR, MPP) order, while the fallback above and the summary
-            // put MPP first.
             return (wrIdStr, mppIdStr);
         }
 
