@@ -55,8 +55,8 @@ public class PvModuleModel
     /// </summary>
     public string LeistungsText()
     {
-        // Rounds the raw rated power to one decimal before adding the peak unit text.
-        return Resources.RS_Nennleistung + $" {Data.SpecifiedOutputPower.Round(1)} {Resources.RS_KW_Peak}";
+        // Converts the rated power to kW and rounds it before adding the peak unit text.
+        return Resources.RS_Nennleistung + $" {NennleistungInKw().Round(4)} {Resources.RS_KW_Peak}";
     }
 
     /// <summary>
