@@ -74,5 +74,6 @@ public class CashFlowModelData
 
     public double ZahlungsfolgenVerzinsung { get; set; }
 
+    [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
     public List<PeriodResults> PeriodenErgebnisse { get; set; }
 }
