@@ -9,9 +9,8 @@ namespace BravoMex.PV.Models.DBModel
         {
             // The value must not be empty and must be exactly 8 characters long.
             RuleFor(x => x).NotEmpty().Length(8);
-            // The pattern requires one character repeated eight times, for example "aaaaaaaa". Any
-            // 8-character id with differing characters fails this rule.
-            RuleFor(x => x).Matches("^(.)\\1{7}$");
+            // The pattern accepts any 8 characters, whether they repeat or differ.
+            RuleFor(x => x).Matches("^.{8}$");
         }
     }
 }
