@@ -82,13 +82,12 @@ namespace BravoMex.PV.Models
                 {
                     if (upOrDown)
                     {
-                        // Each concept is passed to UpgradeSubEntry with the TariffConcepts name
-                        // as the sub-element name.
-                        UpgradeSubEntry(tariffConcept, _tariffConceptConverter, subElementTariffConcepts);
+                        // Each concept is passed directly to the concept converter.
+                        _tariffConceptConverter.Upgrade(tariffConcept);
                     }
                     else
                     {
-                        DowngradeSubEntry(tariffConcept, _tariffConceptConverter, subElementTariffConcepts);
+                        _tariffConceptConverter.Downgrade(tariffConcept);
                     }
                 }
             }
