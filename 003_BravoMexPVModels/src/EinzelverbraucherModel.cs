@@ -32,14 +32,14 @@ namespace BravoMex.PV.Models
             // Values gets a Copy, so later edits to the source list do not show up here.
             Data.Values = einzelData.Values.Copy();
             Data.AlleTageGleich = einzelData.AlleTageGleich;
-            // AddRange appends to the current list instead of replacing it; calling Assign twice
-            // doubles these entries. The inner lists are shared with the source, not copied.
-            Data.BenutzungenProStunde.AddRange(einzelData.BenutzungenProStunde);
+            // The current list is replaced by a new one holding the source entries. The inner lists
+            // are shared with the source, not copied.
+            Data.BenutzungenProStunde = new List<List<int>>(einzelData.BenutzungenProStunde);
             Data.CreatedAt = einzelData.CreatedAt;
             Data.IsDauerverbraucher = einzelData.IsDauerverbraucher;
-            // Same append behaviour: the inner lists of the yearly timer are shared with
+            // Same replace behaviour: the inner lists of the yearly timer are shared with
             // einzelData.
-            Data.Jahresschaltuhr.AddRange(einzelData.Jahresschaltuhr);
+            Data.Jahresschaltuhr = new List<List<bool>>(einzelData.Jahresschaltuhr);
             Data.Jahresstrombedarf = einzelData.Jahresstrombedarf;
             Data.Leistung = einzelData.Leistung;
             Data.NutzungsdauerOrStrombedarf = einzelData.NutzungsdauerOrStrombedarf;
@@ -51,18 +51,17 @@ namespace BravoMex.PV.Models
             Data.WeitereEinschraenkungTyp1 = einzelData.WeitereEinschraenkungTyp1;
             Data.WeitereEinschraenkungTyp3 = einzelData.WeitereEinschraenkungTyp3;
             Data.schaltetAlle = einzelData.schaltetAlle;
-            // Both timer lists append and share their inner lists with the source, just like the
+            // Both timer lists are replaced and share their inner lists with the source, just like the
             // yearly timer.
-            Data.ZeitschaltuhrTyp1.AddRange(einzelData.ZeitschaltuhrTyp1);
-            Data.ZeitschaltuhrTyp3.AddRange(einzelData.ZeitschaltuhrTyp3);
+            Data.ZeitschaltuhrTyp1 = new List<List<bool>>(einzelData.ZeitschaltuhrTyp1);
+            Data.ZeitschaltuhrTyp3 = new List<List<bool>>(einzelData.ZeitschaltuhrTyp3);
         }
     }
 
     public class EinzelverbraucherModelData : IConsumption
     {
         /// <summary>
-        /// Internal constructor; all collections start empty and non-null, which the AddRange calls
-        /// in Assign depend on.
+        /// Internal constructor; all collections start empty and non-null.
         /// </summary>
         internal EinzelverbraucherModelData()
         {
