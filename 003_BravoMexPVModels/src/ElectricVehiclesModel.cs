@@ -18,7 +18,7 @@ namespace BravoMex.PV.Models
 
 		private List<ElectricCarAndStationModel> _carAndStationModels;
 
-		[JsonProperty]
+		[JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
 		public List<ElectricCarAndStationModel> ListOfCars
 		{
 			get { return _carAndStationModels; }
