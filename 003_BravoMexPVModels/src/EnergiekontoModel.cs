@@ -31,14 +31,14 @@ namespace BravoMex.PV.Models
         {
             DateTime date = new DateTime(2014, 01, 01);
 
-            // These four totals are cleared on each call, but PVErzeugung is not cleared, so it
-            // keeps adding up across calls.
+            // These totals are cleared on each call.
             for (int i = 0; i < 12; i++)
             {
                 Data.Netzbezug.Value[i] = 0;
                 Data.Verbrauch.Value[i] = 0;
                 Data.DirekterEigenverbrauch.Value[i] = 0;
                 Data.PVErzeugungOhneDegradation.Value[i] = 0;
+                Data.PVErzeugung.Value[i] = 0;
             }
 
             var monatlicheDegradation = Degradation.GetMonthlyDegradation(m_prInformation.PvGeneratorModel.Data.ModuleAreaList, 12, 12);
