@@ -90,9 +90,9 @@ namespace BravoMex.PV.Models
         /// <remarks></remarks>
         public bool InvValueEqual(InvMPP anObjToCompare, InvMPP anObjToCompare2)
         {
-            // Unlike the summary says, the current limit is compared as well, next to both voltage
-            // limits and the maximum power.
-            return anObjToCompare2.MaxCurrentPerMPP_Tracker == anObjToCompare.MaxCurrentPerMPP_Tracker && anObjToCompare2.U_MPP_Min == anObjToCompare.U_MPP_Min && anObjToCompare2.U_MPP_Max == anObjToCompare.U_MPP_Max && anObjToCompare2.MaxPowerPerMPP_Tracker == anObjToCompare.MaxPowerPerMPP_Tracker;
+            // As the summary says, the current limit is left out; both voltage limits and the
+            // maximum power are compared.
+            return anObjToCompare2.U_MPP_Min == anObjToCompare.U_MPP_Min && anObjToCompare2.U_MPP_Max == anObjToCompare.U_MPP_Max && anObjToCompare2.MaxPowerPerMPP_Tracker == anObjToCompare.MaxPowerPerMPP_Tracker;
         }
 
         /// <summary>
