@@ -60,7 +60,7 @@ namespace BravoMex.PV.Models
             var istGleich = true;
             istGleich &= (ModelflaechenNr == obj.ModelflaechenNr);
             istGleich &= (IAM == obj.IAM);
-            istGleich &= (Albedo == obj.Albedo);
+            istGleich &= (Albedo == obj.Albedo || (Albedo != null && obj.Albedo != null && Albedo.SequenceEqual(obj.Albedo)));
             istGleich &= (NeigungRad == obj.NeigungRad);
             istGleich &= (AusrichtungRad == obj.AusrichtungRad);
             istGleich &= (DiffuseOnly == obj.DiffuseOnly);
