@@ -85,7 +85,7 @@ namespace BravoMex.PV.Models
             else
             {
                 // A document without a Version property counts as -1, so Upgrade applies every
-                // step with a key of -1 or more.
+                // step with a key above -1.
                 return DefaultVersion;
             }
         }
@@ -124,9 +124,9 @@ namespace BravoMex.PV.Models
             // Gets the current version stored on the given Jobject
             int version = GetVersion(jObject);
 
-            // I store all changeversion items currently at or greater than the current version
+            // I store all changeversion items greater than the current version, up to the targeted version
             var itemsToConvert = ConversionHistory
-                .Where(x => x.Key >= version)
+                .Where(x => x.Key > version && x.Key <= TargetVersion)
                 .OrderBy(x => x.Key)
                 .Select(x => x.Value);
 
@@ -149,9 +149,9 @@ namespace BravoMex.PV.Models
             if (jObject == null)
                 return;
 
-            // I store all changeversion items at or less than the targeted version
+            // I store all changeversion items greater than the targeted version
             var itemsToConvert = ConversionHistory
-                .Where(x => x.Key <= TargetVersion)
+                .Where(x => x.Key > TargetVersion)
                 .OrderByDescending(x => x.Key)
                 .Select(x => x.Value);
 
