@@ -114,7 +114,8 @@ namespace BravoMex.PV.Models
         double thisYear = (double)i;
         // Line through (lastYear, lastPercent) and (year, percent): from (0, 100) to (10, 90),
         // year 5 gives -1 × 5 + 100 = 95.
-        var result = (m * thisYear) + (lastPercent * tuple.Key - tuple.Value * lastYear) / (tuple.Key * 1.0 - lastYear * 1.0);
+        var result = tuple.Key == lastYear ? tuple.Value
+                     : (m * thisYear) + (lastPercent * tuple.Key - tuple.Value * lastYear) / (tuple.Key * 1.0 - lastYear * 1.0);
         // Negative results are clamped to 0.
         result = Math.Max(0, result);
         table.Columns.Add(thisYear.ToString(), typeof(double));
@@ -128,7 +129,7 @@ namespace BravoMex.PV.Models
 
     private double CalculateM(int thisYear, double thisPercentDegratuion, int lastYear, double lastPercentDegragration)
     {
-      // Slope is 0 when the point year is 0; the intercept in the caller would then divide by zero
+      // Slope is 0 when the point year is 0; the caller then uses the point's percent directly
       // if lastYear is also 0.
       return thisYear != 0 ? (thisPercentDegratuion - lastPercentDegragration) / (thisYear * 1.0 - lastYear * 1.0) : 0;
     }
