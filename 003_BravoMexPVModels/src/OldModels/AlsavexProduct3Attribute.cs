@@ -608,7 +608,7 @@ namespace BravoMex.PV.Models.OldModels
             {
                 FieldName = "bNurFuerTrafoWechselrichter",
                 FieldDescription = Resources.RS_NurTrafoWechselrichterGeeignet,
-                FieldDefault = "0,1",
+                FieldDefault = "False",
                 CanUserViewField = true,
                 FieldType = typeof(bool),
                 Id = new Guid("8e872400-7ef1-4e21-af73-9548a6c5bba0")
@@ -665,7 +665,7 @@ namespace BravoMex.PV.Models.OldModels
             {
                 FieldName = "bLowLightBehaviorStandard",
                 FieldDescription = Resources.RS_StandardTeillastverhalten,
-                FieldDefault = "0,1",
+                FieldDefault = "False",
                 CanUserViewField = true,
                 FieldType = typeof(bool),
                 Id = new Guid("70f7c5d5-c749-42d5-8984-8aae771be5bd")
