@@ -45,12 +45,14 @@ namespace BravoMex.PV.Models.OldModels
 
         #region public properties
 
+        [DataMember]
         public Guid ID
         {
             get { return _ID; }
             set { _ID = value; }
         }
 
+        [DataMember]
         [StringLength(255)]
         public string Name
         {
@@ -58,6 +60,7 @@ namespace BravoMex.PV.Models.OldModels
             set { _Name = value; }
         }
 
+        [DataMember]
         public DateTime UpdatedAt
         {
             get { return _UpdatedAt; }
@@ -68,6 +71,7 @@ namespace BravoMex.PV.Models.OldModels
         /// Three-character country code; IsoCode2 below holds the two-character form, and each
         /// length limit is enforced by validation, not by the setter.
         /// </summary>
+        [DataMember]
         [StringLength(3)]
         public string IsoCode
         {
@@ -75,6 +79,7 @@ namespace BravoMex.PV.Models.OldModels
             set { _IsoCode = value; }
         }
 
+        [DataMember]
         [StringLength(2)]
         public string IsoCode2
         {
@@ -86,12 +91,14 @@ namespace BravoMex.PV.Models.OldModels
         /// Virtual so the data layer can substitute its own implementation of the navigation
         /// collection; assigning null here replaces the empty set from the constructor.
         /// </summary>
+        [DataMember]
         public virtual ICollection<State> States
         {
             get { return _States; }
             set { _States = value; }
         }
 
+        [DataMember]
         public virtual ICollection<UtilityCompany> UtilityCompanies
         {
             get { return _UtilityCompanies; }
