@@ -29,8 +29,12 @@ namespace BravoMex.PV.Models.OldModels
 			if (checkIfEqual == null)
 				return false;
 
-			// Value throws InvalidOperationException when any of the four limits is null on either
+			// Trackers are not equal when any of the four limits is null on either
 			// side.
+			if (!U_MPP_Min.HasValue || !U_MPP_Max.HasValue || !MaxCurrentPerMPP_Tracker.HasValue || !MaxPowerPerMPP_Tracker.HasValue ||
+				!checkIfEqual.U_MPP_Min.HasValue || !checkIfEqual.U_MPP_Max.HasValue || !checkIfEqual.MaxCurrentPerMPP_Tracker.HasValue || !checkIfEqual.MaxPowerPerMPP_Tracker.HasValue)
+				return false;
+
 			return
 				U_MPP_Min.Value.Round(2).Equals(checkIfEqual.U_MPP_Min.Value.Round(2)) &&
 				U_MPP_Max.Value.Round(2).Equals(checkIfEqual.U_MPP_Max.Value.Round(2)) &&
