@@ -52,7 +52,7 @@ namespace BravoMex.PV.Models.OldModels
 
         // Navigation properties
         [DataMember]
-        [ForeignKey("CompanyId"), JsonIgnore]
+        [ForeignKey("CompanyID"), JsonIgnore]
         public virtual Company Company { get; set; }
         /// <summary>
         /// These subtype links are excluded from the mapping, so the database model never sees them
