@@ -74,6 +74,7 @@ namespace BravoMex.PV.Models
 		/// Spezifische Investitionssumme (pro kWp)
 		/// </summary>
 		public double Spezifisch { get; set; }
+		[JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
 		public List<PaymentPositionModel> Positionen { get; set; }
 	}
 
