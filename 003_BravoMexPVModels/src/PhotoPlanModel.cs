@@ -230,9 +230,14 @@ namespace BravoMex.PV.Models
                 // one.
                 var newFilename = Path.Combine(Dir, file.Name.Replace(oldName, newName));
 
+                if (string.Equals(file.FullName, Path.GetFullPath(newFilename), StringComparison.Ordinal))
+                {
+                    continue;
+                }
+
                 // An existing target is deleted first because File.Move throws when the
                 // destination exists.
-                if (File.Exists(newFilename))
+                if (File.Exists(newFilename) && !string.Equals(file.FullName, Path.GetFullPath(newFilename), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(newFilename);
                 }
