@@ -49,7 +49,7 @@ namespace BravoMex.PV.Models
             try
             {
                 // The file is rewritten in place as UTF-8 before loading, so the source file is
-                // modified on disk whenever its detected encoding differs.
+                // modified on disk whenever its byte order mark shows a different encoding.
                 ConvertUtf16ToUtf8(path);
 
                 XmlDocument doc = new XmlDocument();
@@ -126,7 +126,8 @@ namespace BravoMex.PV.Models
             try
             {
                 var sourceFileEncoding = GetFileEncoding(readFilePath);
-                if (sourceFileEncoding != null && sourceFileEncoding.Equals(Encoding.UTF8) == false)
+                if (sourceFileEncoding != null && sourceFileEncoding.Equals(Encoding.UTF8) == false
+                    && sourceFileEncoding.Equals(Encoding.Default) == false)
                 {
                     string temp;
                     using (StreamReader sr = new StreamReader(readFilePath, sourceFileEncoding, true))
