@@ -317,6 +317,7 @@ public static class ProductsPVInverterExtensions
 
             foreach (var eff in ondFile.TCubicProfiles[index])
             {
+                if (eff.Item1 == 0) continue;
                 // Each point becomes (input power over nominal AC output power, efficiency as
                 // output over input), so E100 is read at a ratio of 1.
                 factor = eff.Item2 / eff.Item1;
@@ -347,6 +348,7 @@ public static class ProductsPVInverterExtensions
 
                     foreach (var eff in ondFile.TCubicProfiles[0])
                     {
+                        if (eff.Item1 == 0) continue;
                         factor = eff.Item2 / eff.Item1;
                         vin = eff.Item1 / pout;
 
@@ -390,6 +392,7 @@ public static class ProductsPVInverterExtensions
 
                         foreach (var efficiency in ondFile.TCubicProfiles[i])
                         {
+                            if (efficiency.Item1 == 0) continue;
                             tmpList.Add(efficiency.Item2 / efficiency.Item1);
                         }
 
@@ -397,15 +400,16 @@ public static class ProductsPVInverterExtensions
                     }
 
                     // The slope uses the change in mean efficiency between neighbouring curves per
-                    // voltage step; the mean of these slopes is stored. This needs at least as
-                    // many voltage steps as curve pairs.
-                    for (var i = 0; i < tmpResultList.Count - 1; i++)
+                    // voltage step; the mean of these slopes is stored. Curve pairs without a
+                    // voltage step are skipped.
+                    for (var i = 0; i < tmpResultList.Count - 1 && i < stepList.Count; i++)
                     {
                         interpolationStepList.Add(Math.Abs(
                             (tmpResultList[i + 1].Average() - tmpResultList[i].Average()) / stepList[i]));
                     }
 
-                    pvInverter.ChangeOfEtaDependentOnVoltage = Math.Round(interpolationStepList.Average(), 4);
+                    if (interpolationStepList.Count > 0)
+                        pvInverter.ChangeOfEtaDependentOnVoltage = Math.Round(interpolationStepList.Average(), 4);
                 }
             }
         }
