@@ -57,6 +57,7 @@ namespace BravoMex.PV.Models
     {
       // The temperature coefficient is passed relative to Isc and divided by 1000; a zero Isc
       // makes this argument infinite or NaN. The cell count here is NCelP times NCelS.
+      var fittedCellCount = panFile.NCelP * panFile.NCelS;
       IU1DiodeModel.CalcutateStandardParameters(
           panFile.Voc,
           panFile.Isc,
@@ -86,6 +87,8 @@ namespace BravoMex.PV.Models
             nrOrCells * panFile.NCelS,
             1);
 
+        fittedCellCount = nrOrCells * panFile.NCelS;
+
         // Set HalfCellModule accordingly.
         if (IU1DiodeModel.ModelParameter.RsSTC > 0 && IU1DiodeModel.ModelParameter.RpSTC > 0)
           isHalfCellModule = true;
@@ -102,7 +105,7 @@ namespace BravoMex.PV.Models
       ReferencePV.M.Value = IU1DiodeModel.ModelParameter.M;
       // Dividing by the elementary charge converts the band gap from joules to electronvolts.
       ReferencePV.EGap.Value = IU1DiodeModel.ModelParameter.EGap / 1.602176565E-19;
-      ReferencePV.NrOfCells.Value = panFile.NCelS;
+      ReferencePV.NrOfCells.Value = fittedCellCount;
       // One string, as in the fit above.
       ReferencePV.NrOfStrings.Value = 1;
       ReferencePV.IphSTC.Value = IU1DiodeModel.ModelParameter.IphSTC;
