@@ -156,6 +156,7 @@ namespace BravoMex.PV.Models
 
       private void SetLast(Phasen a)
       {
+        mString = string.Join("-", mString.Split('-').OrderBy(s => s));
         if (mString == "L1" || mString == "L1-L2" || mString == "L1-L2-L3") a.Phase1 += 1;
         if (mString == "0" || mString == "L2" || mString == "L2-L3") a.Phase2 += 1;
         if (mString == "0" || mString == "L3" || mString == "L1-L3") a.Phase3 += 1;
@@ -180,17 +181,17 @@ namespace BravoMex.PV.Models
         if (teiler1Groesserteiler2() && teiler1GroesserTeiler3())
         {
           Phase1 += a;
-          mString += "L1";
+          mString += (mString.Length > 0 ? "-" : "") + "L1";
         }
         else if (!teiler1Groesserteiler2() && teiler2GroesserTeiler3())
         {
           Phase2 += a;
-          mString += "L2";
+          mString += (mString.Length > 0 ? "-" : "") + "L2";
         }
         else if (!teiler1GroesserTeiler3() && !teiler2GroesserTeiler3())
         {
           Phase3 += a;
-          mString += "L3";
+          mString += (mString.Length > 0 ? "-" : "") + "L3";
         }
       }
       public double GetEffekt()
