@@ -51,9 +51,11 @@ namespace BravoMex.PV.Models
                 case PlanElementType.NallSpd:
                     securityDeviceType = PlanElementType.WRUeNallstromsensitivitaetSpd;
                     break;
-                // Only the Spd variant of Nsui is mapped here, so a plain Nsui device passes
-                // through unchanged, while the reverse method does map the plain integrated
-                // variant back to Nsui.
+                // Both the plain and the Spd variant of Nsui are mapped here, mirroring the
+                // reverse method.
+                case PlanElementType.Nsui:
+                    securityDeviceType = PlanElementType.WRUeNurLeitungsschutzkonform;
+                    break;
                 case PlanElementType.NsuiSpd:
                     securityDeviceType = PlanElementType.WRUeNurLeitungsschutzkonformSpd;
                     break;
@@ -117,8 +119,7 @@ namespace BravoMex.PV.Models
                 case PlanElementType.WRUeNallstromsensitivitaetSpd:
                     securityDeviceType = PlanElementType.NallSpd;
                     break;
-                // This case has no forward counterpart in ConvertCableToInverterIntegrated, so
-                // Nsui converted there is not turned into this type.
+                // This case mirrors the Nsui mapping in ConvertCableToInverterIntegrated.
                 case PlanElementType.WRUeNurLeitungsschutzkonform:
                     securityDeviceType = PlanElementType.Nsui;
                     break;
