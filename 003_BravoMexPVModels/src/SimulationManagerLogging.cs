@@ -43,7 +43,7 @@ namespace BravoMex.PV.Models
             // SignalName "Inv.P".
             LoggingName = se.Replace(ComponentName + ".outPorts", "");
 
-            SignalName = ComponentName + "." + LoggingName;
+            SignalName = ComponentName + LoggingName;
             DecimalPlaces = decimalPlaces;
             ExportInCsv = true;
         }
