@@ -120,7 +120,7 @@ namespace BravoMex.PV.Models
                 RemoveAt(index);
                 // Removing down to one substring turns series mode off, since a single substring
                 // cannot form a series.
-                if (StringsInSeries)
+                if (StringsInSeries && Count <= 1)
                     StringsInSeries = (Count > 1);
             }
         }
