@@ -47,9 +47,9 @@ namespace BravoMex.PV.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static TariffType GetTariffType(this Tariff tariff)
         {
-            // NetMetering is returned only when both flags are set. A tariff that is net metering
-            // but not demand maps to Demand.
-            return tariff.IsFeedInTariff() ? TariffType.Production : (tariff.IsDemandTariff && tariff.IsNetMetering) ? TariffType.NetMetering : TariffType.Demand;
+            // NetMetering is returned whenever the net-metering flag is set on a non-feed-in tariff;
+            // otherwise the tariff maps to Demand.
+            return tariff.IsFeedInTariff() ? TariffType.Production : tariff.IsNetMetering ? TariffType.NetMetering : TariffType.Demand;
         }
 
         // InitDefaultValues
