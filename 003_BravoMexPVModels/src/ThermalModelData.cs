@@ -109,8 +109,8 @@ namespace BravoMex.PV.Models
             // 259.15 K is 273.15 - 14, so the nominal outdoor design temperature is -14 °C.
             HeatingProfileTAmbNominal = 259.15;
             HeatingProfileHeatingLoadAtNominalTemperature = 5300;
-            // Energies here are in joules: 18e9 J / 3.6e9 J per MWh = 5 MWh.
-            HeatingProfileEHeatingTargetYear = 18e9; // Wärmebedarf 18 MWh/Jahr
+            // Energies here are in joules: 18 MWh * 3.6e9 J per MWh = 64.8e9 J.
+            HeatingProfileEHeatingTargetYear = 18 * 3.6e9; // Wärmebedarf 18 MWh/Jahr
             // Zero keeps hot water from being counted twice while the annual heating target above
             // already includes it.
             HeatingProfileEWarmWaterYear = 0; // Bereits im Wärmebedarf berücksichtigt.
