@@ -167,20 +167,20 @@ namespace BravoMex.PV.Models
             { Min = -0.50, UnitText = GetUnit(Unit.Prozent), Value = 0.0, Quantity = Quantity.Prozent };
 
             AbsMaxMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDerMPPSpannungAbsolutesMaximum, _ => Resources.RS_UeberschreitenDerMPPSpannung)
-            { Max = 0.0025, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
+            { Max = 2, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
 
             RelMinMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UnterschreitenDerMPPSpannungRelativesMinimum, _ => string.Empty)
             { Min = 0.0, UnitText = GetUnit(Unit.Prozent), Value = 0.0, Quantity = Quantity.Prozent };
 
             AbsMinMppUFaktor = new ValueForGui<double>(_ => Resources.RS_UnterschreitenDerMPPSpannungAbsolutesMinimum, _ => Resources.RS_UnterschreitenDerMPPSpannung)
-            { Max = 0.025, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
+            { Max = 2, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
             RelMaxIwr = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDesEingangsstromsRelativesMaximum, _ => Resources.RS_UeberschreitenDesEingangsstroms)
             { Min = 0, UnitText = GetUnit(Unit.Prozent), Value = 0.05, Quantity = Quantity.Prozent };
 
             AbsMaxIwr = new ValueForGui<double>(_ => Resources.RS_UeberschreitenDesEingangsstromsAbsolutesMaximum, _ => Resources.RS_UeberschreitenDesEingangsstroms)
-            { Max = 0, UnitText = GetUnit(Unit.Prozent), Value = 0.1, Quantity = Quantity.Prozent };
+            { Max = 2, UnitText = GetUnit(Unit.Prozent), Value = 0.1, Quantity = Quantity.Prozent };
 
             // Minimum MPP voltage is checked at the hot design temperature, 70 °C by default,
             // because module voltage falls as temperature rises.
