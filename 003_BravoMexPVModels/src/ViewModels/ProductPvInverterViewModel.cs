@@ -595,7 +595,7 @@ namespace BravoMex.PV.Models.ViewModels
             // loading it back from the database keeps 15 A unchanged.
             MaxShortCircuitCurrentDC = 15d;
             DC_InputCount = 2d;
-            VoltageAC = 750;
+            VoltageAC = 230;
             WithTransformer = false;
             ChangeOfEtaDependentOnVoltage = 1d;
             // MatchingEtaMPP20 is assigned before MatchingEtaMPP100, so the revalidation in the
