@@ -344,6 +344,8 @@ namespace BravoMex.PV.Models
                 {
                     Data.ListOfMppTrackers.RemoveAt(Data.ListOfMppTrackers.Count - 1);
                 }
+
+                nrMppActual = Data.ListOfMppTrackers.Sum(aMpp => Data.Inverter.HasAnyParallelbetrieb ? aMpp.Data.RelatedMpps.Count : 1);
             }
 
             // Reduces the tracker count until the total of RelatedMpps entries fits the inverter's
@@ -381,10 +383,10 @@ namespace BravoMex.PV.Models
                                                          WithPowerOptimizerProduct);
                 var fistPO = Data.ListOfMppTrackers[0].Data.Strings.GetFirstPOInMPP();
 
-                // When the first tracker already holds an optimizer and a caller optimizer was
-                // given, the existing optimizer product is used instead of the caller's one, so
-                // all trackers share the same product.
-                if (fistPO != null && po != null)
+                // When the first tracker already holds an optimizer, the existing optimizer
+                // product is used instead of the caller's one, so all trackers share the same
+                // product.
+                if (fistPO != null)
                 {
                     po = fistPO.ProductPowerOptimizer;
                 }
