@@ -318,7 +318,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                   PruefstellenResult = area.PruefstellenResult,
                   Modulanzahl = areasModulCount[0]
                 };
-                WrModelWithValidation wrModelWithValidation = this.GetPowerOptimizerWrModel(powerOptimizers, bestInverterSelection, [fakeArea], sections, productsPvModule, preferredStringLengths, nrOfModulesPerPowerOptimizer);
+                WrModelWithValidation wrModelWithValidation = this.GetPowerOptimizerWrModel(powerOptimizers, bestInverterSelection, [fakeArea], areasModulCount.Count, productsPvModule, preferredStringLengths, nrOfModulesPerPowerOptimizer);
                 if (wrModelWithValidation is not null)
                 {
                   wrModels.AutomaticPvSystem.Add(wrModelWithValidation.WrModel);
@@ -921,6 +921,12 @@ namespace BravoMex.PV.Tools.InverterConfiguration
               else
               {
                 modulesPassOnString = true;
+              }
+
+              if (!modulesPassOnString)
+              {
+                success = false;
+                return newMpp;
               }
 
               if (tryFindBestSetting || ignoreDim)
