@@ -19,6 +19,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 
 		private AutomaticVsPlanner _wrComboFactory;
 
+		private bool _userAborted;
+
 		/// <summary>
 		/// Berechnung von Combinationen auf Badfactoren
 		/// </summary>
@@ -92,6 +94,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 					// layouts are dropped.
 					if (progressInfo.BeginFourthStep())
 					{
+						_userAborted = true;
 						progressInfo.Close();
 						li.Clear();
 						return li;
@@ -264,6 +267,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 				// The same token covers the combined run and every per-area run, so the timeout
 				// limits the total time.
 				var timeoutAndCancellationTokenSource = new CancellationTokenSource(1000 * timeoutInSeconds);
+				_userAborted = false;
 
 				try
 				{
@@ -274,7 +278,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 				// With ten or fewer layouts and more than one area, each area is planned alone and
 				// the best layout of each area is merged into one extra layout appended to the
 				// result.
-				if (result == null || result.Count <= 10)
+				if (!_userAborted && (result == null || result.Count <= 10))
 				{
 					if (_data.Arealiste.Count > 1)
 					{
