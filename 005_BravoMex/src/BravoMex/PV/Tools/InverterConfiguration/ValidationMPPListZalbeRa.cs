@@ -145,8 +145,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
                         list.Add(datum.StringPower(stringConfigurations));
                     }
 
-                    // As in IsGreenIV, an input with no strings makes Max throw.
-                    var powerSpread = list.Max() - list.Min();
+                    // An input with no strings gives a spread of zero.
+                    var powerSpread = list.DefaultIfEmpty().Max() - list.DefaultIfEmpty().Min();
                     foreach (var stringConfigurations in stringsWithSubstrings)
                     {
                         // Every string over its power limit gets its own message.
@@ -172,7 +172,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 
                     // One gap covers the whole input, so the break after the first failing string
                     // keeps this to a single message.
-                    var countSpread = optimizerCounts.Max() - optimizerCounts.Min();
+                    var countSpread = optimizerCounts.DefaultIfEmpty().Max() - optimizerCounts.DefaultIfEmpty().Min();
                     foreach (var stringConfigurations in stringsWithSubstrings)
                     {
                         var (spreadValid, spread, maxDiff) = tracker.CheckOptimizerSpread(stringConfigurations, countSpread);
