@@ -129,7 +129,7 @@ namespace InverterValidation
                     var minModulePower = stringConfigurations.GetPVModulesPowerinKw(ModuleAreaList.ModulePowerKWDict).Min();
                     // A limit of zero or less means that limit is not checked; the minimums depend
                     // on the weakest module in the string, in kW.
-                    flag = (rule.GetMinOptimizers(minModulePower) <= 0 || numbersInSeriesProStrang >= rule.GetMinOptimizers(minModulePower))
+                    flag = flag && (rule.GetMinOptimizers(minModulePower) <= 0 || numbersInSeriesProStrang >= rule.GetMinOptimizers(minModulePower))
                            && (rule.GetMinModules(minModulePower) <= 0 || modulesInSeriesProStrang >= rule.GetMinModules(minModulePower))
                            && (rule.MaxOptimizers <= 0 || numbersInSeriesProStrang <= rule.MaxOptimizers)
                            && (rule.MaxModules <= 0 || modulesInSeriesProStrang <= rule.MaxModules)
