@@ -675,7 +675,7 @@ namespace PvSystemPlanning
 
         /// <summary>
         /// First collects counts equal to the total. Then it adds counts whose complement to the
-        /// total is smaller and also present, so each pair is listed once under its larger count.
+        /// total is smaller or equal and also present, so each pair is listed once under its larger count.
         /// </summary>
         private void FindMatchingModuleCounts()
         {
@@ -685,11 +685,11 @@ namespace PvSystemPlanning
             {
                 sortedList.Add(item, item);
             }
-            for (int i = 2; i < distinctModuleCounts.Count; i++)
+            for (int i = 1; i < distinctModuleCounts.Count; i++)
             {
                 int num = distinctModuleCounts[i];
                 int num2 = totalModuleCount - num;
-                if (num2 < num && sortedList.ContainsKey(num2))
+                if (num2 <= num && sortedList.ContainsKey(num2))
                 {
                     matchingModuleCounts.Add(num);
                 }
