@@ -15,7 +15,10 @@ namespace BravoMex.PV.Desktop.Behavior
             AssociatedObject.SelectionChanged += OnSelectionChanged;
 
             // Brings a selection that already exists at attach time into view.
-            ScrollIntoView(AssociatedObject);
+            if (AssociatedObject.SelectedItem != null)
+            {
+                ScrollIntoView(AssociatedObject);
+            }
         }
 
         void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
