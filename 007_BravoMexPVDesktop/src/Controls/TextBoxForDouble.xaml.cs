@@ -13,7 +13,7 @@ namespace BravoMex.PV.Desktop.Controls
         /// <summary>
         /// Static, so one compiled pattern serves all instances.
         /// </summary>
-        private static readonly Regex NumberValidationRegex = new Regex(@"[^0-9]+");
+        private static readonly Regex NumberValidationRegex = new Regex(@"[^0-9.,]+");
 
         public TextBoxForDouble()
         {
@@ -35,7 +35,7 @@ namespace BravoMex.PV.Desktop.Controls
         private void OnPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             var result = NumberValidationRegex.IsMatch(e.Text);
-            e.Handled = !result;
+            e.Handled = result;
         }
     }
 }
