@@ -220,11 +220,10 @@ namespace BravoMex.PV.Desktop
                                 var y = screen.Bounds.Top + screen.Bounds.Height / 2.0;
                                 var width = _window.Width * dpiX / 96;
                                 var height = _window.Height * dpiY / 96;
-                                // Left and Top are set from the pixel-based centre without scaling
-                                // back to DPI-independent units, so the result is exact only at 96
-                                // DPI.
-                                _window.Left = x - width / 2;
-                                _window.Top = y - height / 2;
+                                // Left and Top are set from the pixel-based result scaled back to
+                                // DPI-independent units.
+                                _window.Left = (x - width / 2) * 96 / dpiX;
+                                _window.Top = (y - height / 2) * 96 / dpiY;
                             };
                         }
                     }
