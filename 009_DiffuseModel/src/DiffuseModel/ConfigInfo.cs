@@ -35,7 +35,7 @@ namespace DiffuseModel
         public ConfigInfo()
         {
             NrOfDigits = 3;
-            DecimalSeparator = Environment.NewLine;
+            DecimalSeparator = ".";
             ExportForPVSOL = true;
             // The default of 60 makes IsOneMinuteResolution true.
             ResolutionInSeconds = 60;
