@@ -675,7 +675,7 @@ namespace DiffuseModel
 			}
 			double num3 = this.meanN(kdm, idx, isMinute);
 			double num4 = this.stdN(kdm, idx, isMinute);
-			double minKTK = this.getMinKTK(kdm, salt, idx, isMinute);
+			double minKTK = this.getMinKTK(salt, kdm, idx, isMinute);
 			// The peak is only used when the mean ratio is between 0.9 and 1.2 and the variability
 			// sum is at most 1.0.
 			if (num3 < 0.9 || num3 > 1.2 || num4 > 1.0)
