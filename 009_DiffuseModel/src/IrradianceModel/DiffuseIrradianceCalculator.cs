@@ -71,10 +71,10 @@ namespace IrradianceModel
         {
             double diffuse;
 
-            // For example, x = π/2 gives sin = 1, so diffuse = 0.78 × z.
+            // For example, x = π/2 gives sin = 1, so diffuse = 0.78 × z before the peak factor.
             diffuse = coefficient * Math.Pow(Math.Sin(x), exponent) * z;
 
-            Math.Pow(1d + 0.2 * Math.Pow(x / maxX - 1, 4), -1.4);
+            diffuse *= Math.Pow(1d + 0.2 * Math.Pow(x / maxX - 1, 4), -1.4);
             return diffuse;
         }
 
