@@ -16,7 +16,7 @@ namespace QuareTix.GeoTSol.Deklarationen
 
         /// <summary>
         /// The default requires heating and leaves the others open. Waermepumpe, Kessel and
-        /// Schwimmbad are not set here, so they keep the enum's default value.
+        /// Schwimmbad are set to Egal here as well.
         /// </summary>
         public SystemSelectionFilter()
         {
@@ -24,6 +24,9 @@ namespace QuareTix.GeoTSol.Deklarationen
             Heizung = SelectionFilterStatus.Mit;
             Solaranlage = SelectionFilterStatus.Egal;
             Bivalent = SelectionFilterStatus.Egal;
+            Waermepumpe = SelectionFilterStatus.Egal;
+            Kessel = SelectionFilterStatus.Egal;
+            Schwimmbad = SelectionFilterStatus.Egal;
         }
     }
 }
