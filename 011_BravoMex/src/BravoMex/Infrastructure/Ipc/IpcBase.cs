@@ -367,7 +367,7 @@ namespace BravoMex.Infrastructure.Ipc
         private protected void StartListening()
         {
             // The loop runs on a pool thread. The continuation only logs its end state, including
-            // a faulted state caused by a parsing exception.
+            // a faulted state.
             Task.Run(ListenForMessages).ContinueWith(delegate(Task task)
             {
                 logger.Information($"Listen task status: {task.Status}");
@@ -573,11 +573,10 @@ namespace BravoMex.Infrastructure.Ipc
         private static void GetCommandAndData(string ipcString, out string commandString, out string dataString)
         {
             // Splits on the first '|' only, so data may itself contain '|'. A line with no '|'
-            // yields a one-element array and the [1] access below throws; that exception escapes
-            // the listen loop, which catches only around ReadLine.
+            // yields a one-element array and is taken as a command with empty data.
             var commandDataArray = ipcString.Split(new[] { '|' }, 2);
             commandString = commandDataArray[0];
-            dataString = commandDataArray[1];
+            dataString = commandDataArray.Length > 1 ? commandDataArray[1] : string.Empty;
         }
 
         #endregion
