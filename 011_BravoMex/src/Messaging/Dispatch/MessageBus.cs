@@ -92,10 +92,20 @@ namespace Messaging.Dispatch
                     try
                     {
                         // Post only queues the call, so an exception thrown inside the callback is
-                        // not caught here; this catch sees only failures of Post itself. A plain
+                        // caught and reported inside the posted delegate; this catch sees only failures of Post itself. A plain
                         // SynchronizationContext posts to the thread pool, so callbacks may run
                         // after the lock is released and in any order.
-                        callback.GetContext().Post(_ => callback.GetCallback()(message), null);
+                        callback.GetContext().Post(_ =>
+                        {
+                            try
+                            {
+                                callback.GetCallback()(message);
+                            }
+                            catch (Exception cbEx)
+                            {
+                                Parent.InvokeException(IpcError.OnBroadcast_Error1, cbEx);
+                            }
+                        }, null);
                     }
                     catch (Exception ex)
                     {
