@@ -21,7 +21,7 @@ namespace BravoMex.PV.DB.Access
         /// decompression.
         /// </summary>
         private static HttpClientHandler _httpClientHandler;
-        private static HttpClient _httpClient;
+        private HttpClient _httpClient;
 
         /// <summary>
         /// Used to identify the UserAgent by it's cache. In order to ensure an update on every new iteration. But only
@@ -46,8 +46,7 @@ namespace BravoMex.PV.DB.Access
             ContentType = "application/json";
             PostData = "";
 
-            // Assigns the static client, so creating any instance replaces the client used by
-            // every other instance.
+            // Each instance gets its own client over the shared handler.
             _httpClient = new HttpClient(_httpClientHandler) { Timeout = new TimeSpan(0, 3, 0) };
         }
 
@@ -65,8 +64,7 @@ namespace BravoMex.PV.DB.Access
             ContentType = "application/json";
             PostData = "";
 
-            // Also replaces the shared static client, so later requests from all instances go
-            // through the given handler.
+            // This instance's own client, so its requests go through the given handler.
             _httpClient = new HttpClient(client) { Timeout = new TimeSpan(0, 3, 0) };
         }
 
@@ -90,7 +88,7 @@ namespace BravoMex.PV.DB.Access
                     uriBuilder.Query = form.ReadAsStringAsync().Result;
             }
 
-            // The default headers belong to the shared client, so they are cleared on every call
+            // The default headers belong to this instance's client, so they are cleared on every call
             // to stop one request's headers leaking into the next.
             _httpClient.DefaultRequestHeaders.Clear();
 
@@ -187,7 +185,6 @@ namespace BravoMex.PV.DB.Access
         static RestClient()
         {
             _httpClientHandler =  new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip } ;
-            _httpClient =  new HttpClient(_httpClientHandler) { Timeout = new TimeSpan(0, 3, 0) }  ;
             UserAgentIdentifierForCacheControlHelper = new UserAgentIdentifierForCacheControlHelper();
         }
     }
