@@ -321,7 +321,7 @@ namespace BravoMex.Common.UnitConversion
         /// 5000 Wpeak. Its dimension is built from the same Messages lookup expression as Kilowatt,
         /// so the two share that dimension text.
         /// </summary>
-        public static readonly Unit WattPeak = unchecked(new Unit(new Guid("779526f0-f4d2-11dd-a15e-000c29102c9a"), "WattPeak", "Wpeak", 1, 0, new Dimension(Messages.bHGr3kRErC(-(-1315731323) ^ 1315730309), ',')));
+        public static readonly Unit WattPeak = unchecked(new Unit(new Guid("3f6c2a91-7d4e-4b8a-9c15-e2a07b5d8f43"), "WattPeak", "Wpeak", 1, 0, new Dimension(Messages.bHGr3kRErC(-(-1315731323) ^ 1315730309), ',')));
         /// <summary>
         /// 1000 WattPeak
         /// </summary>
@@ -390,7 +390,7 @@ namespace BravoMex.Common.UnitConversion
         /// <summary>
         /// Joule = Wattsekunde
         /// </summary>
-        public static readonly Unit Joule = unchecked(new Unit(new Guid("779526f0-f4d2-11dd-a15e-000c29102c9a"), "Joule", "j", 1, 0, new Dimension(Messages.bHGr3kRErC(1337616903 ^ 1337617353), ',')));
+        public static readonly Unit Joule = unchecked(new Unit(new Guid("c1d84e27-5a9b-4f06-8e3d-6b72f09a1c58"), "Joule", "j", 1, 0, new Dimension(Messages.bHGr3kRErC(1337616903 ^ 1337617353), ',')));
         /// <summary>
         /// <para>Gleich Verbrauch oder Watt pro Kilowattstunde. Entspricht Festwert aus externen PHP Programm</para>
         /// <para>Bezug auf Kilowattstunde</para>
