@@ -97,9 +97,16 @@ namespace BravoMex.Common.UnitConversion
             }
             double ergebnis;
             // NumberStyles.Any accepts currency symbols, exponents, group separators and
-            // parentheses; under a German culture "1.234" is read as 1234 because the dot is the
-            // group separator.
-            if (!double.TryParse(userValue, NumberStyles.Any, provider, out ergebnis))
+            // parentheses; a single dot or comma is taken as the decimal mark when the text holds
+            // no decimal separator of the culture, so "1.234" under a German culture is 1.234.
+            NumberFormatInfo zahlenFormat = NumberFormatInfo.GetInstance(provider);
+            string andereMarke = zahlenFormat.NumberDecimalSeparator == @"," ? @"." : @",";
+            string text = userValue;
+            if (text != null && !text.Contains(zahlenFormat.NumberDecimalSeparator) && text.IndexOf(andereMarke) >= 0 && text.IndexOf(andereMarke) == text.LastIndexOf(andereMarke))
+            {
+                text = text.Replace(andereMarke, zahlenFormat.NumberDecimalSeparator);
+            }
+            if (!double.TryParse(text, NumberStyles.Any, provider, out ergebnis))
             {
                 throw new ArgumentException(string.Format(@"Zahl in Textform kann nicht interpretiert werden {0}",userValue));
             }
