@@ -42,8 +42,10 @@ namespace BravoMex.Infrastructure.IO
 
 			// Trailing separators are trimmed so DirectoryInfo.Name and Parent refer to the folder
 			// itself rather than an empty last segment.
-			dirPath = dirPath.TrimEnd('\\').TrimEnd('/');
 			dirPath = Path.GetFullPath(dirPath);		// 1) to ensure short path will not be used (no FileNotFoundException so DirectoryNotFoundException will be thrown), 2) to handle things like "path\..!\!@#\"
+			string rootPath = Path.GetPathRoot(dirPath);
+			dirPath = dirPath.TrimEnd('\\').TrimEnd('/');
+			if (dirPath.Length < rootPath.Length) dirPath = rootPath;
 		}
 
 		private static void DeleteSynchronously_impl(string dirPath, bool recursive, int timeoutInMs, ILogger logger)
