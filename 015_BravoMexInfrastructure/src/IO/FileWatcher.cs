@@ -206,6 +206,7 @@ namespace BravoMex.Infrastructure.IO
 
                 processingQueue = new List<FileEventType>();
                 processingLockObj = new object();
+                delayedProcessingTask = null;
 
 
                 // If the spamcheck is too tolerant, then files will not get normalized when they should.
