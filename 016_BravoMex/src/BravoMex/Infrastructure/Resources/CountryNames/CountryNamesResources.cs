@@ -558,6 +558,8 @@ namespace BravoMex.Infrastructure.Resources.CountryNames
             // requested here, never the translated text, so the culture chosen below decides the
             // language.
             var sresourceName = GetResourceForIsoCode(GetValidIsoCode(countryIsoCode), true);
+            if (sresourceName == null)
+                return null;
 
             // cultureInfo must not be null; otherwise this line throws before any lookup. German
             // cultures take a different path from all other cultures. For German,
