@@ -290,7 +290,7 @@ namespace QuareTix.GlobalResources
             {
                 throw new Exception("Declaring type (" + declaringTypeName + ") not found");
             }
-            var foundMethod = declaringType.Methods.FirstOrDefault(x => x.FullName.Contains(methodName));
+            var foundMethod = declaringType.Methods.FirstOrDefault(x => x.FullName.Remove(0, x.FullName.IndexOf("::") + 2) == methodName);
             if (foundMethod == null)
             {
                 throw new Exception("MethodName (" + methodName + ") not found in type (" + declaringTypeName + ")");
