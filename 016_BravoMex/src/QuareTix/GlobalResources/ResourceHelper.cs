@@ -50,6 +50,11 @@ namespace QuareTix.GlobalResources
                     if (argument is MemberExpression) return (MemberExpression)argument;
                 } 
             }
+            else if (expression.Body is MethodCallExpression)
+            {
+                var target = ((MethodCallExpression)expression.Body).Object;
+                if (target is MemberExpression) return (MemberExpression)target;
+            }
             return null;
         }
     }
