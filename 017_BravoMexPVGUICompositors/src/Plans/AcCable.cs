@@ -606,11 +606,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             var consumerYPlacements = new List<double>();
 
             var yNext = portOfConsumerElement.Y;
-            // Each consumer after the first is moved down by its own height plus a gap of 2, so
-            // heights 10 and 12 give Y values of p, p + 12 and so on.
+            // Each consumer after the first is moved down by the height of the consumer above it
+            // plus a gap of 2, so heights 10 and 12 give Y values of p, p + 12 and so on.
             for (int i = 0; i < ConsumerElements.Consumers.Count; i++)
             {
-                var height = ConsumerElements.Consumers[i].ConsumerElement.Bounds.Height;
+                var height = ConsumerElements.Consumers[Math.Max(i - 1, 0)].ConsumerElement.Bounds.Height;
 
                 var yCurrent = height;
 
