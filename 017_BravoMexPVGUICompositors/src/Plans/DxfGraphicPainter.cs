@@ -61,7 +61,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             Dictionary<String, Layer> layers = new Dictionary<String, Layer>();
             // One layer per distinct non-empty name; an element with an empty layer name would
             // later fail the dictionary lookup while drawing.
-            foreach (PlanElement element in elements)
+            foreach (PlanElement element in elements.Concat(blocks.SelectMany(b => b.PlanElements)))
             {
                 String nameLayer = element.Layer.Name;
                 if (!layers.ContainsKey(nameLayer) && !String.IsNullOrEmpty(nameLayer))
