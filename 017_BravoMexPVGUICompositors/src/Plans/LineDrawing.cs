@@ -242,14 +242,15 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             var oneStringCablePerInverter = inverter.AmountInverter == 1 || !inverter.ConnectedDcCables.Any();
 
             // Stringkabel Anschlüsse
-            var innerPortLeft = inverter.ConnectedDcCables.Values.First().ConnectedStringCables.Values.First().ModuleAreas.ConnectedModuleAreas.First().SvgModuleArea;
-            var innerPortRight = inverter.ConnectedDcCables.Values.Last().ConnectedStringCables.Values.Last().ModuleAreas.ConnectedModuleAreas.Last().SvgModuleArea;
+            var hasDcCables = inverter.ConnectedDcCables.Any();
+            var innerPortLeft = hasDcCables ? inverter.ConnectedDcCables.Values.First().ConnectedStringCables.Values.First().ModuleAreas.ConnectedModuleAreas.First().SvgModuleArea : inverter.SvgInverter;
+            var innerPortRight = hasDcCables ? inverter.ConnectedDcCables.Values.Last().ConnectedStringCables.Values.Last().ModuleAreas.ConnectedModuleAreas.Last().SvgModuleArea : inverter.SvgInverter;
 
             // Gesamte Linie
             var elementLine = inverter.InverterElements.ElementLine;
 
             // Untere Grenze wird vom Batteriesystem bestimmt
-            var batterySystems = inverter.ConnectedDcCables.Values.Last().BatterySystems.ConnectedBatterySystems;
+            var batterySystems = hasDcCables ? inverter.ConnectedDcCables.Values.Last().BatterySystems.ConnectedBatterySystems : inverter.BatterySystems.ConnectedBatterySystems;
             if (batterySystems.Any())
             {
                 innerPortRight = batterySystems.Last().SvgBatterySystem;
