@@ -88,7 +88,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         private List<double> CalculateAdditionalLengths()
         {
             List<double> result = new List<double>();
-            double lengthToAdd = Inverter_InverterElements;
+            double lengthToAdd = inverterPlanLengths_inverterLength.DefaultIfEmpty().Max();
             foreach (var inverterLength in inverterPlanLengths_inverterLength)
             {
                 // Example: inverter lines of 40, 55 and 50 give additional lengths of 15, 0 and 5.
