@@ -56,9 +56,9 @@ namespace BravoMex.PV.GUI.Compositors.Plans
         protected override Vector GetPortRight()
         {
             var path = GetPath();
-            // The right port is the start point of the last segment, not its end.
+            // The right port is the end point of the last segment.
             var segment = path.PathData.Last;
-            Vector position = new Vector(segment.Start.X, segment.Start.Y);
+            Vector position = new Vector(segment.End.X, segment.End.Y);
             return AddTransformations(position);
         }
     }
