@@ -39,8 +39,9 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 
         public void SetInfoText(List<string> text)
         {
+            List<string> newTexts = new List<string>(text);
             texts.Clear();
-            texts.AddRange(text);
+            texts.AddRange(newTexts);
         }
 
         public List<string> GetInfoTexts()
