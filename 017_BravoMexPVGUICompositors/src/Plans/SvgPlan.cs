@@ -310,13 +310,16 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 				if (element.Layer.Name == ProtectedStrings.Get(-694239456 ^ -694223058)) return;
 			}
 
+			var originalLineColor = element.LineColor;
 			if (IsBlackAndWhite)
 			{
-				// This changes the caller's element itself, not a copy, so the model stays black
-				// after rendering.
+				// This changes the caller's element itself while it is drawn; the original colour
+				// is put back afterwards.
 				element.LineColor = Color.Black;
 			}
 
+			try
+			{
 			if (element is PlanBlock)
 			{
 				DrawBlock((PlanBlock)element);
@@ -344,6 +347,11 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 						// Unknown element types are written to the console and left out of the
 						// drawing.
 						Console.WriteLine((PlanElement)element);
+			}
+			}
+			finally
+			{
+				element.LineColor = originalLineColor;
 			}
 
 			}
