@@ -397,7 +397,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
         }
       }
 
-      // Only png, jpeg and gif are recognized by extension. Everything else, including ".jpg", is
+      // Only png, jpeg (".jpg" or ".jpeg") and gif are recognized by extension. Everything else is
       // stored with the Bmp part type.
       var extension = Path.GetExtension(imagePath).ToLower();
       ImagePartType type;
@@ -406,6 +406,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
         case ".png":
           type = ImagePartType.Png;
           break;
+        case ".jpg":
         case ".jpeg":
           type = ImagePartType.Jpeg;
           break;
