@@ -334,8 +334,9 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
                             // https://docs.microsoft.com/en-us/office/open-xml/how-to-apply-a-style-to-text-with-the-sdk
                             // https://documentation.devexpress.com/OfficeFileAPI/CustomDocument12815
                             RunProperties aRunProperties = run.GetOrInsertChildAt<RunProperties>(0);
-                            // The same Color instance is appended for each run.
-                            aRunProperties.AppendChild(color);
+                            // Each run gets its own Color element; an existing one is reused.
+                            Color runColor = aRunProperties.GetOrAppendChild<Color>();
+                            runColor.Val = color.Val.Value;
 
                             // columns may contain symbols. Currently we leave them out in any case 
                             // for color.
