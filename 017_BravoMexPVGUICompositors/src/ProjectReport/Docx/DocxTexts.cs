@@ -450,7 +450,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 					break;
 				}
 
-				ParagraphProperties addparPr = (ParagraphProperties)parPr.CloneNode(true);
+				ParagraphProperties addparPr = parPr != null ? (ParagraphProperties)parPr.CloneNode(true) : new ParagraphProperties();
 
 				DocxParagraph paragraph = DocxParagraph.Create(addparPr, texts[i]);
 
