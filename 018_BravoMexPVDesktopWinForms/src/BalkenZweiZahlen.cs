@@ -174,8 +174,8 @@ for (int i = 0; i <= 8; i++)
 {
 int num2 = 4 + Convert.ToInt32(tickSpacing * i);
 graphics.DrawLine(pen2, new Point(num2, 50), new Point(num2, 52));
-// Tick labels step by 10 from From; ValueToPosition does not subtract From, so labels and marks
-// only agree while From is 0.
+// Tick labels step by 10 from From; ValueToPosition measures from From, so labels and marks
+// agree.
 graphics.DrawString((From + i * 10).ToString(), GuiConfig.Instance.SmallFont, brush, new PointF(num2 - 5, 55f));
 }
 int num3 = ValueToPosition(relativeEditor.Value);
@@ -205,13 +205,13 @@ PaintBalken();
 }
 
 /// <summary>
-/// One tick stands for 10 units, so a value of 35 maps to 4 + round(3.5 * tickSpacing) pixels from
+/// One tick stands for 10 units, so a value of From + 35 maps to 4 + round(3.5 * tickSpacing) pixels from
 /// the left edge.
 /// </summary>
 private int ValueToPosition(object b)
 {
-double num = Convert.ToDouble(b) / 10.0;
-return 4 + Convert.ToInt32(tickSpacing * num);
+double num = (Convert.ToDouble(b) - From) / 10.0;
+return 4 + Convert.ToInt32(tickSpacing * Math.Min(num, 8.0));
 }
 
 private bool Overlaps(Control b, Control c)
