@@ -18,9 +18,9 @@ namespace BravoMex.PV.Desktop.WinForms.Base
 
             int borderWidth = 1;
             var color = ((IAlsavexColors)ProgramManagement.Gui.Colors).BorderColor;
-            // e.ClipRectangle is only the area being repainted, so the border is drawn round that
-            // area rather than the whole panel.
-            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid);
+            // ClientRectangle covers the whole panel, so the border is drawn round its outer edge
+            // rather than round the area being repainted.
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid, color, borderWidth, ButtonBorderStyle.Solid);
         }
     }
 }
