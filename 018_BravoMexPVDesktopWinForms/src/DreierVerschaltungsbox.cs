@@ -121,7 +121,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (aTeilVS.WrModel.Data.ListOfMppTrackers.Count > 2 || aTeilVS1.WrModel.Data.ListOfMppTrackers.Count > 2)
             {
                 // Adapt adds to the current heights, so calling it twice enlarges the boxes twice.
-                _groupBoxWr2.Height += 20 * (aTeilVS1.WrModel.Data.ListOfMppTrackers.Count - 2);
+                _groupBoxWr2.Height += 20 * Math.Max(0, aTeilVS1.WrModel.Data.ListOfMppTrackers.Count - 2);
                 groupBoxPanel1_3.Top = _groupBoxWr2.Top + _groupBoxWr2.Height + 4;
                 Height = groupBoxPanel1_3.Top + groupBoxPanel1_3.Height + 12;
                 label_wr2_anzahl.Top = _groupBoxWr2.Top + _groupBoxWr2.Height - 10;
