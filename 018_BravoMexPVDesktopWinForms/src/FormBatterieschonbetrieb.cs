@@ -228,12 +228,12 @@ namespace BravoMex.PV.Desktop.WinForms
 		/// </summary>
 		private void setModel(BravoMex.PV.Models.ClusterModel b)
 		{
-			numericSocStage1.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(1330722804 ^ 1330724210), b.Data.BatteryInverterOffGridModel.Data.SocStufe1, ProtectedStrings.Get(unchecked(-(1903328478)) ^ -1903326790)));
-			numericSocStage2.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(742022708 << 2 ^ -1326878122), b.Data.BatteryInverterOffGridModel.Data.SocStufe2, ProtectedStrings.Get(1082681244 ^ 1082682628)));
-			numericSocStage3.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-712698281 ^ -712696623), b.Data.BatteryInverterOffGridModel.Data.SocStufe3, ProtectedStrings.Get(1339560774 ^ 1339562462)));
-			numericSocStage1.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-62473106 ^ -62474548), b.Data.BatteryInverterOffGridModel.Data.SocStufe1, ProtectedStrings.Get(503505583 ^ 503506971)));
-			numericSocStage2.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-2133579381 ^ -2133581015), b.Data.BatteryInverterOffGridModel.Data.SocStufe2, ProtectedStrings.Get(~-712145523 ^ 712143046)));
-			numericSocStage3.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(1082681244 ^ 1082682686), b.Data.BatteryInverterOffGridModel.Data.SocStufe3, ProtectedStrings.Get(~-712145523 ^ 712143046)));
+			numericSocStage1.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(1330722804 ^ 1330724210), b.Data.BatteryInverterOffGridModel.Data.SocStufe1, ProtectedStrings.Get(unchecked(-(1903328478)) ^ -1903326790), false, System.Windows.Forms.DataSourceUpdateMode.Never));
+			numericSocStage2.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(742022708 << 2 ^ -1326878122), b.Data.BatteryInverterOffGridModel.Data.SocStufe2, ProtectedStrings.Get(1082681244 ^ 1082682628), false, System.Windows.Forms.DataSourceUpdateMode.Never));
+			numericSocStage3.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-712698281 ^ -712696623), b.Data.BatteryInverterOffGridModel.Data.SocStufe3, ProtectedStrings.Get(1339560774 ^ 1339562462), false, System.Windows.Forms.DataSourceUpdateMode.Never));
+			numericSocStage1.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-62473106 ^ -62474548), b.Data.BatteryInverterOffGridModel.Data.SocStufe1, ProtectedStrings.Get(503505583 ^ 503506971), false, System.Windows.Forms.DataSourceUpdateMode.Never));
+			numericSocStage2.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(-2133579381 ^ -2133581015), b.Data.BatteryInverterOffGridModel.Data.SocStufe2, ProtectedStrings.Get(~-712145523 ^ 712143046), false, System.Windows.Forms.DataSourceUpdateMode.Never));
+			numericSocStage3.DataBindings.Add(new System.Windows.Forms.Binding(ProtectedStrings.Get(1082681244 ^ 1082682686), b.Data.BatteryInverterOffGridModel.Data.SocStufe3, ProtectedStrings.Get(~-712145523 ^ 712143046), false, System.Windows.Forms.DataSourceUpdateMode.Never));
 		}
 
 		/// <summary>
@@ -377,13 +377,13 @@ namespace BravoMex.PV.Desktop.WinForms
 			tableLayoutPanelMain.BackColor = System.Drawing.Color.Transparent;
 			tableLayoutPanelMain.ColumnCount = 1;
 			tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100f));
-			tableLayoutPanelMain.Controls.Add(panelButtons, 0, 0);
+			tableLayoutPanelMain.Controls.Add(panelButtons, 0, 1);
 			tableLayoutPanelMain.Controls.Add(tableLayoutPanelSettings, 0, 0);
 			tableLayoutPanelMain.Dock = System.Windows.Forms.DockStyle.Fill;
 			tableLayoutPanelMain.Location = new System.Drawing.Point(0, 0);
 			tableLayoutPanelMain.Margin = new System.Windows.Forms.Padding(2);
 			tableLayoutPanelMain.Name = ProtectedStrings.Get(-450372308 ^ -450371622);
-			tableLayoutPanelMain.RowCount = 1;
+			tableLayoutPanelMain.RowCount = 2;
 			tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100f));
 			tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36f));
 			tableLayoutPanelMain.Size = new System.Drawing.Size(587, 245);
