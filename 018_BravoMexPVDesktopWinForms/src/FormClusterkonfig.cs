@@ -279,7 +279,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     // step; a changed inverter count or a different first inverter type rebuilds
                     // it from the new selection and drops its pick, so OK stays off until a new
                     // one is found.
-                    if (m_ucWkBatterie.ConfigSelected && (m_ucWiWiBatterie.SelectedInvConfig.Count != m_ucWkBatterie.InverterConfig.Count || m_ucWiWiBatterie.SelectedInvConfig.First().WRType.Name != m_ucWkBatterie.SelectedConfig.First().WRType.Name))
+                    if (m_ucWiWiBatterie.SelectedInvConfig.Count != m_ucWkBatterie.InverterConfig.Count || m_ucWiWiBatterie.SelectedInvConfig.First().WRType.Name != m_ucWkBatterie.InverterConfig.First().WRType.Name)
                     {
                         m_ucWkBatterie = new UcBatterieAuswahl(new BatteryInvConfigurationController(), m_ucWiWiBatterie.SelectedInvConfig, Verschaltung);
                         m_buttonOk.Enabled = false;
