@@ -194,7 +194,7 @@ namespace BravoMex.PV.Desktop.WinForms
             tlpWartung.ColumnCount = 2;
             tlpWartung.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 26.74051f));
             tlpWartung.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 73.25949f));
-            tlpWartung.Controls.Add(pnlHeader, 0, 0);
+            tlpWartung.Controls.Add(pnlHeader, 1, 0);
             tlpWartung.Controls.Add(pnlBanner, 0, 0);
             tlpWartung.Controls.Add(pnlButtons, 1, 1);
             tlpWartung.Dock = DockStyle.Fill;
