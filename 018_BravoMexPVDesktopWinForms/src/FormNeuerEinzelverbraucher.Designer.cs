@@ -36,13 +36,13 @@ namespace BravoMex.PV.Desktop.WinForms
             m_outerPanel.BackColor = System.Drawing.Color.Transparent;
             m_outerPanel.ColumnCount = 1;
             m_outerPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            m_outerPanel.Controls.Add(m_backgroundPanel, 0, 0);
+            m_outerPanel.Controls.Add(m_backgroundPanel, 0, 1);
             m_outerPanel.Controls.Add(m_innerPanel, 0, 0);
             m_outerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             m_outerPanel.Location = new System.Drawing.Point(0, 0);
             m_outerPanel.Margin = new System.Windows.Forms.Padding(2);
             m_outerPanel.Name = "m_outerPanel";
-            m_outerPanel.RowCount = 1;
+            m_outerPanel.RowCount = 2;
             m_outerPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             m_outerPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
             m_outerPanel.Size = new System.Drawing.Size(801, 620);
