@@ -189,13 +189,13 @@ namespace BravoMex.PV.Desktop.WinForms
             this._mainTableLayoutPanel.BackColor = System.Drawing.Color.Transparent;
             this._mainTableLayoutPanel.ColumnCount = 1;
             this._mainTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this._mainTableLayoutPanel.Controls.Add(this._buttonPanel, 0, 0);
+            this._mainTableLayoutPanel.Controls.Add(this._buttonPanel, 0, 1);
             this._mainTableLayoutPanel.Controls.Add(this.tlpPanelInside, 0, 0);
             this._mainTableLayoutPanel.Dock = DockStyle.Fill;
             this._mainTableLayoutPanel.Location = new System.Drawing.Point(0, 0);
             this._mainTableLayoutPanel.Margin = new Padding(2);
             this._mainTableLayoutPanel.Name = "_mainTableLayoutPanel";
-            this._mainTableLayoutPanel.RowCount = 1;
+            this._mainTableLayoutPanel.RowCount = 2;
             this._mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this._mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 36F));
             this._mainTableLayoutPanel.Size = new System.Drawing.Size(800, 450);
