@@ -656,7 +656,11 @@ namespace BravoMex.PV.Desktop.WinForms
                     // Storing a project-only config only renames it in both models; no new entry
                     // is added.
                     _reportModelTemp.SelectedDocumentConfig.Data.Name = newPresentationName;
-                    ProjectController.ProjectModel.ReportModel.SelectedDocumentConfig.Data.Name = newPresentationName;
+                    var projectConfig = ProjectController.ProjectModel.ReportModel.Data.DocumentConfigCollection.FirstOrDefault(c => c.Data.Id == newPresentationModelId);
+                    if (projectConfig != null)
+                    {
+                        projectConfig.Data.Name = newPresentationName;
+                    }
                 }
 
                 // Selects the stored or new config; Init rebuilds the report type combo from the
