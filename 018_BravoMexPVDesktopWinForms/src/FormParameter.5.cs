@@ -523,6 +523,10 @@ namespace BravoMex.PV.Desktop.WinForms
         private void MetDbUserToRow_Up(DataGridViewRow row, int value)
         {
             int index = row.Index;
+            if (index + value < 0 || index + value >= tPuvbCjQMZ.Rows.Count)
+            {
+                return;
+            }
             // The flag is raised before the remove and insert so that dgvDbUserIds_DataChanged
             // ignores the intermediate grid states and does not rewrite the user IDs while the row
             // is briefly missing.
