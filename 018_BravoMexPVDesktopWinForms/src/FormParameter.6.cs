@@ -110,7 +110,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             if (selectedClaimIdEntries == 1)
             {
-                btnEditClaim.Enabled = showMoveButtons;
+                btnEditClaim.Enabled = true;
 
                 var selectedRowIndex = dataGridView_UserIDs.SelectedRows[0].Index;
 
