@@ -626,7 +626,7 @@ namespace BravoMex.PV.Desktop.WinForms
       if (e.ColumnIndex != 0)
         return;
 
-      if (m_dgvCountryList.RowCount == 0)
+      if (m_dgvCountryList.RowCount == 0 || e.RowIndex < 0)
         return;
 
       m_dgvCountryList.SuspendDrawing();
