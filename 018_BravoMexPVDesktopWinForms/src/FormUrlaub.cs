@@ -282,13 +282,13 @@ public class FormUrlaub : Form
 		mainTableLayoutPanel.BackColor = Color.Transparent;
 		mainTableLayoutPanel.ColumnCount = 1;
 		mainTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-		mainTableLayoutPanel.Controls.Add(okCancelPanel, 0, 0);
+		mainTableLayoutPanel.Controls.Add(okCancelPanel, 0, 1);
 		mainTableLayoutPanel.Controls.Add(tableLayout, 0, 0);
 		mainTableLayoutPanel.Dock = DockStyle.Fill;
 		mainTableLayoutPanel.Location = new Point(0, 0);
 		mainTableLayoutPanel.Margin = new Padding(2);
 		mainTableLayoutPanel.Name = "mainTableLayoutPanel";
-		mainTableLayoutPanel.RowCount = 1;
+		mainTableLayoutPanel.RowCount = 2;
 		mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
 		mainTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 36f));
 		mainTableLayoutPanel.Size = new Size(554, 202);
