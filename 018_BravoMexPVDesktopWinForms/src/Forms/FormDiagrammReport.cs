@@ -95,10 +95,11 @@ namespace BravoMex.PV.Desktop.WinForms.Forms {
                 diagrammeditorController.SelectedCurve_Carpetplot = b.CurveId;
                 if (diagrammeditorController.ContainsKey_Carpetplot) {
                     var series = diagrammeditorController.CreateCarpetplot(4500, 1800, false);
-                    // The clone is what goes into the image list; the carpet plot is created at
-                    // 4500 x 1800 before being scaled down to the thumbnail size.
-                    Image image = series.Clone() as Image;
+                    // The carpet plot is created at 4500 x 1800; the image list keeps a copy at
+                    // its thumbnail size, so the large bitmap is released here.
+                    Image image = new Bitmap(series, imageList1.ImageSize);
                     imageList1.Images.Add(image);
+                    series.Dispose();
                     var lvitem = new ListViewItem();
                     lvitem.Tag = b.Id;
                     lvitem.ImageIndex = i;
