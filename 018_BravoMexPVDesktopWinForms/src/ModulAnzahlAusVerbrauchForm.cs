@@ -133,7 +133,7 @@ namespace BravoMex.PV.Desktop.WinForms
             this.m_lblProzentVerbrauch.Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_ProzentPVErtragZuVerbrauch;
 
             // Einheit rechts neben der Eingabe des jährlichen Verbrauchs.
-            this.m_lblEinheitVerbrauch.Text = "m_lblEinheitVerbrauch";
+            this.m_lblEinheitVerbrauch.Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_kWh;
 
             // Bezeichner links neben der Eingabe des jährlichen Verbrauchs.
             this.m_lblJaehrlicherVerbrauch.Text = BravoMex.Infrastructure.Resources.Properties.Resources.RS_JaehrlicherVerbrauch;
