@@ -38,14 +38,18 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
-        /// Always read from MppWrapper, whatever OneMpp is, so MppWrapper must be set before this
-        /// is read.
+        /// Read from MppWrapper with more than one tracker, so MppWrapper must then be set before this
+        /// is read; a single-tracker setup uses the inverter's overall DC power.
         /// </summary>
         public double MaxLeistung
         {
             get
             {
-                return MppWrapper.MaxPower;
+                if (!OneMpp)
+                {
+                    return MppWrapper.MaxPower;
+                }
+                return MaxDcPower;
             }
         }
 
