@@ -226,11 +226,11 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var powerOptimizers = new List<ProductsPowerOptimizer>();
             foreach (var pvModule in moduleWithPowerOptimizers.Where(_ => _.PowerOptimizerId.HasValue))
             {
-                // Only a null navigation property triggers the lookup here; unlike the per-module
-                // table, a loaded optimizer without Company is used as it is, and the table for it
-                // reads Company.Name.
-                var powerOptimizer = pvModule.PowerOptimizer
-                    ?? fKmeAKd3Y7r.GetDbEntry<ProductsPowerOptimizer>(pvModule.PowerOptimizerId.Value, pvModule.PowerOptimizerVersion.Value);
+                // As in the per-module table, a null navigation property or one without a loaded
+                // Company triggers the lookup, because the table for it reads Company.Name.
+                var powerOptimizer = pvModule.PowerOptimizer;
+                if (powerOptimizer?.Company == null)
+                    powerOptimizer = fKmeAKd3Y7r.GetDbEntry<ProductsPowerOptimizer>(pvModule.PowerOptimizerId.Value, pvModule.PowerOptimizerVersion.Value);
                 powerOptimizers.Add(powerOptimizer);
             }
 
