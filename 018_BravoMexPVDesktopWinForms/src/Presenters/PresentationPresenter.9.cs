@@ -238,8 +238,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         {
                             if (ReportData.DachplanBilder.ContainsKey(id))
                             {
-                                // Leaving here also bypasses the counter increment at the end of
-                                // the loop, so the next area is handled with this same index.
+                                // The counter is advanced before leaving here, so the next area
+                                // keeps its own index.
+                                counter++;
                                 continue;
                             }
 
@@ -272,8 +273,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             {
                                 if (ReportData.PhotoplanBilder.ContainsKey(id))
                                 {
-                                    // As with the roof view, continuing here skips the counter
-                                    // increment at the end of the loop.
+                                    // As with the roof view, the counter is advanced before
+                                    // continuing.
+                                    counter++;
                                     continue;
                                 }
 
@@ -300,8 +302,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     {
                         if (ReportData.ModuldegradationBilder.ContainsKey(id))
                         {
-                            // This continue also skips the counter increment at the end of the
-                            // loop, and with it every later section for this area.
+                            // The counter is advanced before continuing; every later section is
+                            // skipped for this area.
+                            counter++;
                             continue;
                         }
 
@@ -347,8 +350,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     {
                         if (ReportData.Horizontbilder.ContainsKey(id))
                         {
-                            // Continuing here skips the 3D screenshot section below and the
-                            // counter increment for this area.
+                            // Continuing here skips the 3D screenshot section below; the counter
+                            // is advanced first.
+                            counter++;
                             continue;
                         }
 
@@ -413,8 +417,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         {
                             if (ReportData.ModulFlaechenBilder3D.ContainsKey(id))
                             {
-                                // Continuing here skips the counter increment at the end of the
-                                // loop.
+                                // The counter is advanced before continuing, so it keeps
+                                // matching the area position.
+                                counter++;
                                 continue;
                             }
 
