@@ -113,13 +113,15 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
             var viewModel = ViewModels[oldIndex];
             // Events are muted during remove and insert so listeners see no intermediate state;
-            // the two ResetItem calls then report both changed positions, each firing ListChanged.
+            // the ResetItem calls then report every shifted position, each firing ListChanged.
             ViewModels.RaiseListChangedEvents = false;
             ViewModels.Remove(viewModel);
             ViewModels.Insert(newIndex, viewModel);
             ViewModels.RaiseListChangedEvents = true;
-            ViewModels.ResetItem(oldIndex);
-            ViewModels.ResetItem(newIndex);
+            for (var i = Math.Min(oldIndex, newIndex); i <= Math.Max(oldIndex, newIndex); i++)
+            {
+                ViewModels.ResetItem(i);
+            }
 
             return newIndex;
         }
