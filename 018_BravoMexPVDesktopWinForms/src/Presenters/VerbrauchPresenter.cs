@@ -380,17 +380,17 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             {
                 this.vmSelect.ItemsEinzelverbraucher.Add(vm);
             }
-            // The first item is selected only when an id is already set, so an empty selection
-            // stays empty after reload.
-            if (this.vmSelect.Items.FirstOrDefault() != null && vmSelect.SelectedId != Guid.Empty)
+            // The first item is selected only when an id is set that is no longer in the list, so
+            // an empty selection stays empty after reload.
+            if (this.vmSelect.Items.FirstOrDefault() != null && vmSelect.SelectedId != Guid.Empty && !this.vmSelect.Items.Any(i => i.Id == vmSelect.SelectedId))
             {
                 this.vmSelect.SelectedId = this.vmSelect.Items.First().Id;
             }
-            if (this.vmSelect.ItemsGenerated.FirstOrDefault() != null && vmSelect.SelectedGeneratedId != Guid.Empty)
+            if (this.vmSelect.ItemsGenerated.FirstOrDefault() != null && vmSelect.SelectedGeneratedId != Guid.Empty && !this.vmSelect.ItemsGenerated.Any(i => i.Id == vmSelect.SelectedGeneratedId))
             {
                 this.vmSelect.SelectedGeneratedId = this.vmSelect.ItemsGenerated.First().Id;
             }
-            if (this.vmSelect.ItemsEinzelverbraucher.FirstOrDefault() != null && vmSelect.SelectedEinzelverbraucherId != Guid.Empty)
+            if (this.vmSelect.ItemsEinzelverbraucher.FirstOrDefault() != null && vmSelect.SelectedEinzelverbraucherId != Guid.Empty && !this.vmSelect.ItemsEinzelverbraucher.Any(i => i.Id == vmSelect.SelectedEinzelverbraucherId))
             {
                 this.vmSelect.SelectedEinzelverbraucherId = this.vmSelect.ItemsEinzelverbraucher.First().Id;
             }
@@ -568,6 +568,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
                 //VERS31_TD_1554
                 feldDaten.Strombedarf = vmSelect.SelectedGeneratedItem.Strombedarf;
+                double quellStrombedarf = vmSelect.SelectedGeneratedItem.Strombedarf;
 
                 using (FormNeuesGeneriertesProfil dlg = new FormNeuesGeneriertesProfil())
                 {
@@ -578,9 +579,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                     {
                         _service.AddToDatabase(dlg.Data);
                         LoadItems();
-                        // Both the source and the copy are given the dialog's Strombedarf after
-                        // the reload.
-                        vmSelect.SetStrombedarf(info.Id, dlg.Data.Strombedarf);
+                        // The source keeps its previous Strombedarf and the copy is given the
+                        // dialog's Strombedarf after the reload.
+                        vmSelect.SetStrombedarf(info.Id, quellStrombedarf);
                         vmSelect.SetStrombedarf(dlg.Data.Id, dlg.Data.Strombedarf);
                         vmSelect.SelectedGeneratedId = dlg.Data.Id;
                     }
