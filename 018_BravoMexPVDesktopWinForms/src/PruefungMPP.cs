@@ -227,7 +227,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 MaximaleZeichengroesse = mppLeistung.MaximumForThePainting,
                 SpanneDesAuslegungsbereiches = mppLeistung.DifferenzRelMaximumMinimum,
                 SpanneDesToleranzbereiches = mppLeistung.DifferenzAbsMaximumMinimum,
-                StartwertToleranz = mppLeistung.AbsolutesMaximum - mppLeistung.Minimum
+                StartwertToleranz = 0
             };
 
             var wert = new WertMitLinie
