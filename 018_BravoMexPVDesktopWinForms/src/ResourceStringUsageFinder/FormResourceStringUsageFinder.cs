@@ -237,6 +237,10 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
         string SelectedMethodBaseItem()
         {
             MethodBase methodBase = typeof(PresentationPresenter).GetMethod(typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter).FullName);
+            if (methodBase == null)
+            {
+                return string.Empty;
+            }
             ParameterInfo[] parameters = methodBase.GetParameters();
 
             string types = "";
