@@ -91,7 +91,7 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
                 if (tagAssemblyName != null)
                     assemblyName = tagAssemblyName.InnerText;
 
-                if ((oldsdkNode != null) && (oldsdkNode.InnerText == "Microsoft.NET.Sdk") &&
+                if ((oldsdkNode != null) && (oldsdkNode.Attributes?["Sdk"]?.Value == "Microsoft.NET.Sdk") &&
                     (document.SelectSingleNode("/Project/PropertyGroup/AssemblyName", ns) == null))
                 {
                     // An Sdk project with no AssemblyName falls back to its project file name, so
