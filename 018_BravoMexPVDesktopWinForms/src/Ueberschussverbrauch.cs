@@ -397,6 +397,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// 
 			this.btnAbbrechen.Anchor = AnchorStyles.Right;
 			this.btnAbbrechen.DialogResult = DialogResult.Abort;
+			this.btnAbbrechen.CausesValidation = false;
 			this.btnAbbrechen.FlatStyle = FlatStyle.System;
 			this.btnAbbrechen.Location = new System.Drawing.Point(371, 2);
 			this.btnAbbrechen.Name = "btnAbbrechen";
