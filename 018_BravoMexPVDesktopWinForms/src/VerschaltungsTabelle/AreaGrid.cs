@@ -77,6 +77,7 @@ public class AreaGrid : StandardGrid
         RowsDefaultCellStyle.SelectionForeColor = DefaultCellStyle.ForeColor;
 
         _averschaltetList = averschaltetList;
+        Columns.Clear();
         Columns.Add(NewColumn(true, BreiteBildSpalte, false));
         var spalteFlächenNameBreite = NewColumn(false, Werte1Spalte, false);
         spalteFlächenNameBreite.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
