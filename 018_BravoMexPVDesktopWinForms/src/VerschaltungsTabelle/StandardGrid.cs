@@ -316,10 +316,10 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 				}
 				else
 				{
-					// FirstOrDefault returns null when no item matches the cell value, so Name
-					// would throw; the loop below overwrites entryText with the last item's name
+					// FirstOrDefault returns null when no item matches the cell value, which gives
+					// a null name here; the loop below overwrites entryText with the last item's name
 					// in any case.
-					entryText = wertListe.FirstOrDefault(anItem => anItem.IdPlusVersion.Equals(curCell.Value)).Name;
+					entryText = wertListe.FirstOrDefault(anItem => anItem.IdPlusVersion.Equals(curCell.Value))?.Name;
 
 					foreach (DdItem wert in wertListe)
 					{
