@@ -165,17 +165,23 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
             var frame = new DispatcherFrame();
             Task.Run(() =>
             {
-                foreach (Form form in Application.OpenForms)
+                try
                 {
-                    if (form is IUIBackgroundWorkerProgressWindow && form.Text.Equals(Resources.RS_PVSOL3DViewerLoadingProgress))
+                    foreach (Form form in Application.OpenForms)
                     {
-                        mDispatcher.Invoke(new Action(form.Activate));
-                        break;
+                        if (form is IUIBackgroundWorkerProgressWindow && form.Text.Equals(Resources.RS_PVSOL3DViewerLoadingProgress))
+                        {
+                            mDispatcher.Invoke(new Action(form.Activate));
+                            break;
+                        }
                     }
                 }
-                // Ending the frame here is required; without it PushFrame would never return and
-                // the caller would hang.
-                frame.Continue = false;
+                finally
+                {
+                    // Ending the frame here is required; without it PushFrame would never return and
+                    // the caller would hang.
+                    frame.Continue = false;
+                }
             });
             Dispatcher.PushFrame(frame);
         }
@@ -910,9 +916,8 @@ namespace BravoMex.PV.Desktop.WinForms.ViewLoader
                 {
                     string fileNameBakToCheck = Path.Combine(iTempDir, zipFile);
                     string tmpfileName = Path.GetFileNameWithoutExtension(fileNameBakToCheck);
-                    // Replace changes every place where the base name appears in the full path,
-                    // not just the file name.
-                    string fileNameBakToSuccess = fileNameBakToCheck.Replace(tmpfileName, tmpfileName + ".tmp");
+                    // Only the file name is changed; the folder part of the path stays as it is.
+                    string fileNameBakToSuccess = Path.Combine(Path.GetDirectoryName(fileNameBakToCheck) ?? string.Empty, tmpfileName + ".tmp" + Path.GetExtension(fileNameBakToCheck));
 
                     if (System.IO.File.Exists(fileNameBakToSuccess))
                     {
