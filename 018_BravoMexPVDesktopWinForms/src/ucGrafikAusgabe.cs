@@ -904,6 +904,8 @@ namespace BravoMex.PV.Desktop.WinForms
 
             if (!_dMditorController.HasKennlinien)
             {
+                this.Cursor = Cursors.Default;
+                _disableEvents = false;
                 return;
             }
 
