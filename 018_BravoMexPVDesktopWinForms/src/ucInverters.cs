@@ -1038,6 +1038,9 @@ namespace BravoMex.PV.Desktop.WinForms
 			var zalbeRaInverters = this._databaseWrapper.AllInverters(this.SelectedModulAreasList()).Where(p => p.CompanyId == GardazoId).ToList();
 			if (zalbeRaInverters.Count == 0)
 			{
+				this.Enabled = true;
+				this._ptVerschaltung.Enabled = true;
+				iMainPresenter.SetCursorDefault();
 				return;
 			}
 
