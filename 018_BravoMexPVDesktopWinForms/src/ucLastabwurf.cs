@@ -91,6 +91,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 ((ChartPV)(pnlChart.Controls[0])).Dispose();
             }
             _Carpetplot?.Dispose();
+            base.Dispose();
         }
 
         #endregion
@@ -709,6 +710,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 };
 
                 ChartPV chart = new ChartPV();
+
+                if (panel1.Controls.Count > 0 && panel1.Controls[0] is ChartPV)
+                {
+                    ((ChartPV)(panel1.Controls[0])).Dispose();
+                }
 
                 panel1.Controls.Clear();
                 panel1.Controls.Add(chart);
