@@ -343,6 +343,12 @@ namespace BravoMex.PV.Desktop.WinForms
       // closing it.
       _progressForm.ProgrammaticClose = true;
       _progressForm.Close();
+
+      if (e.Error != null)
+      {
+        AlsavexLoggingConfiguration.GetLogger<ucPresentation>().Error("csv export to " + _csvFileName + " failed", e.Error);
+        MessageBox.Show(string.Format(Resources.RS_KonnteDateiNichtSpeichern, _csvFileName));
+      }
     }
 
     #region report creation
