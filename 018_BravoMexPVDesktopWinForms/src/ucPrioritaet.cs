@@ -300,6 +300,10 @@ namespace BravoMex.PV.Desktop.WinForms
 			list.Add(item3);
 			list.Add(item);
 			list.Add(item2);
+			while (panel1.Controls.Count > 0)
+			{
+				panel1.Controls[0].Dispose();
+			}
 			panel1.Controls.Clear();
 			ucChart value = new ucChart(list, Resources.RS_SOC + HardcodedStrings.ChartAxisSuffix, 100, panel1.Width, panel1.Height)
 			{
@@ -337,7 +341,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			// The start must end up at least 15 minutes before the stop, so it is pulled back to
 			// stop minus 15. With a stop of 8:00 (480) and a start of 7:50, the start becomes 7:45
 			// (465).
-			if (_stoptime <= _starttime + 15)
+			if (_stoptime < _starttime + 15)
 			{
 				_starttime = _stoptime - 15;
 				flag = true;
@@ -371,9 +375,9 @@ namespace BravoMex.PV.Desktop.WinForms
 					flag = true;
 				}
 			}
-			// The stop is pushed out to start plus 15 when it is not later than that. This runs
+			// The stop is pushed out to start plus 15 when it is earlier than that. This runs
 			// after rounding, so it wins over it.
-			if (_stoptime <= _starttime + 15)
+			if (_stoptime < _starttime + 15)
 			{
 				_stoptime = _starttime + 15;
 				flag = true;
@@ -427,6 +431,10 @@ namespace BravoMex.PV.Desktop.WinForms
 
 		private void CheckNumericEditorValue(UltraNumericEditor ultNumericEditor, UltraNumericEditor ultOtherNumericEditor, bool bolValue)
 		{
+			if (IsSwitching)
+			{
+				return;
+			}
 			int num = Convert.ToInt32(ultNumericEditor.Value);
 			int num2 = Convert.ToInt32(ultOtherNumericEditor.Value);
 			// Keeps the start threshold at least 5 below the stop threshold. When bolValue is
