@@ -242,10 +242,11 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             this.ultraToolTipManager1.HideToolTip();
 
-            // Shows the not-installed message but still continues into the launch below.
+            // Shows the not-installed message and does not continue into the launch below.
             if (!PhotoPlanModel.IsInstalled)
             {
                 MessageBox.Show(Resources.RS_PhotoplanNichtInstalliert, Resources.QM_Hinweis, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             // Holds the autosave lock for the whole photo-plan run, so an autosave cannot
