@@ -349,19 +349,21 @@ namespace BravoMex.PV.Desktop.WinForms
             else
             {
                 var consumption = tvVerbrauchsgruppen.SelectedNodes[0].Tag as ConsumptionGroupModel;
-                // One editor is cached per group and reused on later selections; the cache is
-                // rebuilt in FillControls.
+                // The editor currently shown is disposed before it is replaced, and its cache
+                // entry is removed, so selecting that group again creates a new editor.
+                if (pnlChartWrapper.Controls.Count > 0 && pnlChartWrapper.Controls[0] is ucLastabwurf)
+                {
+                    var shown = (ucLastabwurf)pnlChartWrapper.Controls[0];
+                    foreach (var key in m_ucLastabwurfe.Where(p => p.Value == shown).Select(p => p.Key).ToList())
+                        m_ucLastabwurfe.Remove(key);
+                    shown.Dispose();
+                }
+
+                // One editor is cached per group and reused while it is not disposed; the cache
+                // is rebuilt in FillControls.
                 if (!m_ucLastabwurfe.ContainsKey(consumption))
                 {
                     m_ucLastabwurfe.Add(consumption, new ucLastabwurf(Presenter, consumption, UcLastabwurf_ValueChanged));
-                }
-
-                // The editor currently shown is disposed before it is replaced, but its cache
-                // entry is kept. Selecting that group again adds the disposed instance from the
-                // cache.
-                if (pnlChartWrapper.Controls.Count > 0 && pnlChartWrapper.Controls[0] is ucLastabwurf)
-                {
-                    ((ucLastabwurf)pnlChartWrapper.Controls[0]).Dispose();
                 }
 
                 pnlChartWrapper.Controls.Clear();
