@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
@@ -13,6 +14,9 @@ namespace BravoMex.PV.Desktop.WPF2D.Converter
     public class PlanElementToImageConverter : IValueConverter
     {
         private readonly PlanElementMapper _elementMapper;
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public PlanElementToImageConverter()
         {
@@ -27,8 +31,18 @@ namespace BravoMex.PV.Desktop.WPF2D.Converter
             var type = (PlanElementType)value;
             // A copy of the mapped image is made, and its GDI handle is wrapped as a WPF
             // BitmapSource.
-            var bmp = new Bitmap(_elementMapper.GetImage(type));
-            return Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            using (var bmp = new Bitmap(_elementMapper.GetImage(type)))
+            {
+                var hBitmap = bmp.GetHbitmap();
+                try
+                {
+                    return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
+            }
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
