@@ -158,6 +158,9 @@ namespace BravoMex.PV.Tools.CalculationModule
                 }
 
                 _grenzen.NecTemperatures = false;
+                _TMin = _grenzen.TminMppU.Value;
+                _TMax = _grenzen.TmaxMppU.Value;
+                _TLeerlauf = _grenzen.TleerU.Value;
             }
         }
 
