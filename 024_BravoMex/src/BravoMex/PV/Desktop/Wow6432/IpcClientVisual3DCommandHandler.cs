@@ -39,15 +39,27 @@ namespace BravoMex.PV.Desktop.Wow6432
         }
 
         /// <summary>
-        /// Any exception here escapes without sending InitializeDone, unlike the other handlers,
-        /// which always reply from a finally block.
+        /// Like the other handlers, InitializeDone is always sent from a finally block; a failure
+        /// only reaches the log.
         /// </summary>
         private void OnVisual3DInitialize(string data)
         {
-            var hostInitModel = JsonConvert.DeserializeObject<Visual3DInitModel>(data);
+            object initDoneModel = null;
 
-            var initDoneModel = visual3DWrapper.Initialize(OwnerWindowHandle, hostInitModel);
-            IpcClient.Send("Visual3D:InitializeDone", JsonConvert.SerializeObject(initDoneModel));
+            try
+            {
+                var hostInitModel = JsonConvert.DeserializeObject<Visual3DInitModel>(data);
+
+                initDoneModel = visual3DWrapper.Initialize(OwnerWindowHandle, hostInitModel);
+            }
+            catch (Exception exception)
+            {
+                Logger.Error("Initialize failed", exception);
+            }
+            finally
+            {
+                IpcClient.Send("Visual3D:InitializeDone", JsonConvert.SerializeObject(initDoneModel));
+            }
         }
 
         /// <summary>
