@@ -37,6 +37,9 @@ namespace BravoMex.PV.Desktop.Wow6432
 
         // delegate type to be used as the Handler Routine for SetConsoleCtrlHandler
         private delegate bool EventHandler(CtrlType sig);
+
+        // keeps the registered handler delegate alive for the lifetime of the process
+        private static EventHandler _consoleCtrlHandler;
         
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall)]
         public static extern bool SetProcessShutdownParameters(uint dwLevel, uint dwFlags);
@@ -231,7 +234,10 @@ namespace BravoMex.PV.Desktop.Wow6432
                     // Returning false from the handler passes every console control event on to
                     // the next handler, so this only logs it.
                     if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                        SetConsoleCtrlHandler(OnConsoleCtrlHandler, true);
+                    {
+                        _consoleCtrlHandler = OnConsoleCtrlHandler;
+                        SetConsoleCtrlHandler(_consoleCtrlHandler, true);
+                    }
 
                 }, CancellationToken.None, TaskCreationOptions.HideScheduler, TaskScheduler.FromCurrentSynchronizationContext());
 
