@@ -153,6 +153,12 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private void OnWorkerCompleted(object a, RunWorkerCompletedEventArgs b)
         {
+            // A failed run is logged and cancelled, so the caller reads it as aborted.
+            if (b.Error != null)
+            {
+                _log.Error(MethodBase.GetCurrentMethod()?.ReflectedType?.FullName, b.Error);
+                _cancellationTokenSource.Cancel();
+            }
             CloseSimulationProgress();
         }
 
