@@ -81,6 +81,10 @@ namespace BravoMex.PV.GUI
 					dialog = base.ShowDialog();
 				});
 			}
+			else
+			{
+				dialog = base.ShowDialog();
+			}
 
 			return dialog;
 		}
@@ -214,11 +218,10 @@ namespace BravoMex.PV.GUI
 			this.InvokeIfRequired(delegate
 			{
 				// Setting one above the target and then stepping back down forces the bar to
-				// repaint at the exact value. The final increment leaves the bar at promille + 1,
-				// so that value must not exceed Maximum.
-				this.progressBarSimulation.Value = promille + 1;
-				this.progressBarSimulation.Value -= 1;
-				this.progressBarSimulation.Value += 1;
+				// repaint at the exact value. The step above is capped at Maximum, and the bar
+				// ends at promille.
+				this.progressBarSimulation.Value = Math.Min(promille + 1, this.progressBarSimulation.Maximum);
+				this.progressBarSimulation.Value = promille;
 				this.labelDaySimulation.Text = string.Format(Resources.RS_TagXvonY, dayOfSimulation, 365);
 
 				this.labelDurationValueSimulation.Text = (iDurationTmpMin > 0 ? iDurationTmpMin.ToString() + ":" : "") + iDurationTmpMax.ToString() + " m/s";
@@ -267,9 +270,8 @@ namespace BravoMex.PV.GUI
 					this.Height = 485;
 				}
 
-				this.progressBarShadowLoss.Value = promille + 1;
-				this.progressBarShadowLoss.Value -= 1;
-				this.progressBarShadowLoss.Value += 1;
+				this.progressBarShadowLoss.Value = Math.Min(promille + 1, this.progressBarShadowLoss.Maximum);
+				this.progressBarShadowLoss.Value = promille;
 
 				this.labelDayShadowLoss.Text = string.Format(Resources.RS_TagXvonY, dayOfSimulation, 365);
 
