@@ -150,10 +150,11 @@ namespace BravoMex.PV.GUI
             if (selectedCountry == null)
                 selectedCountry = _viewModel.Countries.First();
 
-            // This compares the selection against the meteo country. If the project has no initial
-            // tariff, or the selected country differs, the meteo country (or the first list entry)
-            // wins. Otherwise the stored tariff decides the country.
-            var changeCounty = _viewModel.SelectedCountryId != selectedCountry.Id;
+            // This compares an existing selection against the meteo country. If the project has no
+            // initial tariff, the selected country differs, or the stored tariff is not found, the
+            // meteo country (or the first list entry) wins. Otherwise the stored tariff decides the
+            // country.
+            var changeCounty = _viewModel.SelectedCountryId != Guid.Empty && _viewModel.SelectedCountryId != selectedCountry.Id;
             if (initiallySelectedTariffId == Guid.Empty || changeCounty)
             {
                 _viewModel.SelectedCountryId = selectedCountry.Id;
@@ -166,6 +167,8 @@ namespace BravoMex.PV.GUI
                     _viewModel.SelectedCountryId = tariff.CountryId;
                     fillCountry(tariff.Country);
                 }
+                else
+                    _viewModel.SelectedCountryId = selectedCountry.Id;
             }
 
             fillTariffData(true);
