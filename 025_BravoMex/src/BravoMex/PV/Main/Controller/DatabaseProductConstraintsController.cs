@@ -109,10 +109,10 @@ namespace BravoMex.PV.Main.Controller
             if (singleVoltage <= 0)
                 return Resources.RS_BattVerification_Zellspannung;
 
-            // Integer division gives the largest whole number of batteries in series whose rounded
-            // voltage fits under the rounded max. For example, 3.2 V × 16 cells is 51.2 V, rounded
-            // to 51, and a max of 60 gives 60 / 51 = 1 battery.
-            var numberOfSerialBattery = batMaxVoltage / singleVoltage.Round(0).ToInt();
+            // Truncating the division gives the largest whole number of batteries in series whose
+            // voltage fits under the rounded max. For example, 3.2 V × 16 cells is 51.2 V, and a
+            // max of 60 gives 60 / 51.2, truncated to 1 battery.
+            var numberOfSerialBattery = (int)Math.Floor(batMaxVoltage / singleVoltage);
             var result = string.Empty;
 
             // The check uses the unrounded string voltage. In the example above, 1 × 51.2 V passes
