@@ -353,11 +353,15 @@ namespace BravoMex.PV.Main.Controller
         {
           var timestampAndKennlinie = ivCurves.FirstOrDefault(x => x.Key.Contains(key.Key)).Value;
           // If the cached curve set lacks the requested timestamp, it is reloaded for the date.
-          // Indexing below throws if the reloaded set still lacks it.
+          // The curve is skipped if the reloaded set still lacks the key or the timestamp.
           if (!timestampAndKennlinie.ContainsKey(timestamp) || ivCurves.Count == 0)
           {
             ivCurves = ResultsPresenterIvCurves.GetIvCurves(Date_Kennlinie, !isInOneMinuteResolution, systemModelString);
-            timestampAndKennlinie = ivCurves.FirstOrDefault(x => x.Key.Contains(key.Key)).Value;
+            timestampAndKennlinie = ivCurves?.FirstOrDefault(x => x.Key.Contains(key.Key)).Value;
+          }
+          if (timestampAndKennlinie == null || !timestampAndKennlinie.ContainsKey(timestamp))
+          {
+            continue;
           }
           var kennlinieString = timestampAndKennlinie[timestamp];
           kennlinie = JsonConvert.DeserializeObject<IvData>(kennlinieString);
