@@ -76,13 +76,12 @@ namespace BravoMex.PV.Main.EMailSending
         public static string HtmlToPlainText(string html)
         {
             // remove script and style contents
+            // Runs before the bare tag replacements below, so it matches openings with or without
+            // attributes, and [\s\S]*? lets a style block span lines.
+            html = Regex.Replace(html, @"<style[^>]*>[\s\S]*?</style>", string.Empty);
             html = html.Replace("<style>", string.Empty);
             html = html.Replace("</style>", "\n\n\n");
             html = html.Replace("</ style>", "\n\n\n");
-
-            // Bare style tags were already replaced above, so this only matches openings with
-            // attributes, and "." does not cross line breaks.
-            html = Regex.Replace(html, "<style[^>]*>.*</style>", string.Empty);
             // [\s\S]*? lets a script block span lines and stop at the first closing tag.
             html = Regex.Replace(html, @"<script[^>]*>[\s\S]*?</script>", string.Empty);
             html = Regex.Replace(html, @"<script.*?\/script>", string.Empty);
