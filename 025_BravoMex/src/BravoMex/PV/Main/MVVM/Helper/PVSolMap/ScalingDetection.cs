@@ -30,9 +30,8 @@ public static class ScalingDetection
 				{
 					return 1f;
 				}
-				// Only 192, 168, 144 and 120 dpi map to 2, 1.75, 1.5 and 1.25; every other value,
-				// including intermediate ones, gives 1.
-				float result = ((dpiX == 192) ? 2f : ((dpiX == 168) ? 1.75f : ((dpiX == 144) ? 1.5f : ((dpiX == 120) ? 1.25f : 1f))));
+				// The factor is the dpi over the 96 dpi of 100 %, e.g. 144 dpi gives 1.5 and 240 dpi 2.5.
+				float result = dpiX / 96f;
 				Console.WriteLine("handle" + monitor);
 				Console.WriteLine("scalingFactor" + result);
 				return result;
