@@ -46,7 +46,11 @@ namespace BravoMex.PV.Main.MVVM.Helper
 
         public object Invoke(Delegate method, object[] args)
         {
-            // Calls through one instance run one at a time, on whichever thread calls Invoke.
+            // Calls through one instance run one at a time, on the dispatcher thread when one exists.
+            var dispatcher = Application.Current?.Dispatcher;
+            if (dispatcher != null && !dispatcher.CheckAccess())
+                return dispatcher.Invoke<object>(() => Invoke(method, args));
+
             lock (_locker)
             {
                 return method.DynamicInvoke(args);
