@@ -24,7 +24,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.TextValidationRules
         /// </summary>
         protected string GetStringForNotEmptyError(BindingExpression bindingExpression)
         {
-            var template = LanguageManager.GetString("NotEmpty");
+            var template = LanguageManager.GetString("NotEmptyValidator");
             var displayName = GetPropertyName(bindingExpression);
 
             string message = BuildMessage(template, displayName);
@@ -34,7 +34,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.TextValidationRules
 
         protected string GetStringForInvalidFormatError(BindingExpression bindingExpression)
         {
-            var template = LanguageManager.GetString("MustBeAnInactiveString");
+            var template = LanguageManager.GetString("RegularExpressionValidator");
             var displayName = GetPropertyName(bindingExpression);
 
             string message = BuildMessage(template, displayName);
