@@ -23,7 +23,7 @@ public class Bavaria
 		catch (ApplicationException ex)
 		{
 			MessageBox.Show(Resources.RS_MapUnavailable + ex.Message);
-			return;
+			throw;
 		}
 		_wmsLayer.AddLayer(_mapLayerToShow);
 		// Uses the first SRID bounding box that the root layer reports.
