@@ -12,7 +12,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
     /// <seealso cref="BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider.MapProvider" />
     public class GoogleMapProvider : MapProvider
     {
-        private static readonly string QueryString = @"https://{switch:mt0,mt1,mt2,mt3}.google.com/vt/lyrs=m@214000000&amp;hl=en&amp;x={x}&amp;y={y}&amp;z={z}&amp;s={s}";
+        private static readonly string QueryString = @"https://{switch:mt0,mt1,mt2,mt3}.google.com/vt/lyrs=m@214000000&hl=en&x={x}&y={y}&z={z}&s={s}";
 
         public GoogleMapProvider()
             : base(MapProviderType.Google)
@@ -29,10 +29,10 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
             var retval = new CustomHttpTileSource(new GlobalSphericalMercator(0, 20), QueryString,
                 new[]
                 {
-                    "https://mt0.google.com/vt/lyrs=m@214000000&amp;hl=en&amp;x={x}&amp;y={y}&amp;z={z}&amp;s={s}",
-                    "https://mt1.google.com/vt/lyrs=m@214000000&amp;hl=en&amp;x={x}&amp;y={y}&amp;z={z}&amp;s={s}",
-                    "https://mt2.google.com/vt/lyrs=m@214000000&amp;hl=en&amp;x={x}&amp;y={y}&amp;z={z}&amp;s={s}",
-                    "https://mt3.google.com/vt/lyrs=m@214000000&amp;hl=en&amp;x={x}&amp;y={y}&amp;z={z}&amp;s={s}"
+                    "https://mt0.google.com/vt/lyrs=m@214000000&hl=en&x={x}&y={y}&z={z}&s={s}",
+                    "https://mt1.google.com/vt/lyrs=m@214000000&hl=en&x={x}&y={y}&z={z}&s={s}",
+                    "https://mt2.google.com/vt/lyrs=m@214000000&hl=en&x={x}&y={y}&z={z}&s={s}",
+                    "https://mt3.google.com/vt/lyrs=m@214000000&hl=en&x={x}&y={y}&z={z}&s={s}"
                 },
                 tileFetcher: TileFetcher);
             return retval;
