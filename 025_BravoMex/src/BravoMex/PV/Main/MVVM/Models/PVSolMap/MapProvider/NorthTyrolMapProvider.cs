@@ -42,7 +42,7 @@ internal class NorthTyrolMapProvider : MapProvider
         // Both tile sources are fetched while the constructor runs, so constructing the provider
         // makes blocking network calls and throws if the server or a matching layer is missing.
         TileSource = CreateTileSource(_httpServer, _urlYearOverview);
-        _tileSourceTwoYear = CreateTileSource(_httpServer, _compare2012);
+        _tileSourceTwoYear = CreateTileSource(_compare2012.Substring(0, _compare2012.LastIndexOf('/') + 1), _compare2012);
         // The second layer shows the comparison imagery.
         Layers = new ILayer[]
         {
