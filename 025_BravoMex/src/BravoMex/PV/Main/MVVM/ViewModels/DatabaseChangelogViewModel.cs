@@ -235,10 +235,19 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             ChangelogEntries = new WindowsData.ListCollectionView(entries);
 
             GroupList(_isGroupItems);
+            if (_filterText != null)
+            {
+                UpdateFilter(_filterText);
+            }
         }
 
         private void GroupList(bool isGroupItems)
         {
+            if (ChangelogEntries == null)
+            {
+                return;
+            }
+
             if (isGroupItems)
             {
                 // Skipped if already present, so repeated calls do not add a second grouping
@@ -277,8 +286,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 return item.CompanyName.ToLower().Contains(filterText);
             }
 
-            // Replaces the filter on the current view only; a list rebuilt for another date starts
-            // unfiltered.
+            // Replaces the filter on the current view; a list rebuilt for another date gets the
+            // current filter again.
+            if (ChangelogEntries == null)
+            {
+                return;
+            }
+
             ChangelogEntries.Filter = DbListChangelogFilter;
         }
 
