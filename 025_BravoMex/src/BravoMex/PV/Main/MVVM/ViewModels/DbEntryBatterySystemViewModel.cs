@@ -303,9 +303,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 Model.DbEntry.NumberOfBatteriesPerString = value;
                 Set(ref _numberOfBatteriesPerString, value);
 
-                // The count per string changes only the voltage. The string count changes only
-                // capacity and energy.
+                // The count per string changes the voltage and therefore the energy. The string
+                // count changes only capacity and energy.
                 InitBatteryVoltage();
+                InitBatteryCapacity();
             }
         }
 
