@@ -919,7 +919,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels {
             if (MPPT3_NrOf > 0)
                 NumberOfDifferentMppTracker++;
 
-            SetNumberOfDifferentMppTrackers(NumberOfDifferentMppTracker);
+            SetNumberOfDifferentMppTrackers(TotalNumberOfMppTracker);
             SetMppTracker7WithNumberOfNumberDifferentMppTracker(NumberOfDifferentMppTracker);
 
             // Loading ends before InitEtaCurves, so later edits again redistribute and write to
