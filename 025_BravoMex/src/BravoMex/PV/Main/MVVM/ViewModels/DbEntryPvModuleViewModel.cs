@@ -1126,6 +1126,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             }
 
 
+            // A selected optimizer that is not attached to the entry is loaded from the database.
+            if (Model.DbEntry.PowerOptimizer == null && Model.DbEntry.PowerOptimizerId != defaultId && Model.DbEntry.PowerOptimizerVersion != null)
+                Model.DbEntry.PowerOptimizer = _getDbEntriesService.GetDbEntry<ProductsPowerOptimizer>(Model.DbEntry.PowerOptimizerId.Value, Model.DbEntry.PowerOptimizerVersion.Value);
+
             // if a powerOptimizer has been selected but it isn't in the results, add it to the result
             if (Model.DbEntry.PowerOptimizer != null)
             {
