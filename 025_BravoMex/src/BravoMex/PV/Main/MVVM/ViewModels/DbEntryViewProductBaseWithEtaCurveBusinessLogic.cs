@@ -246,7 +246,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     // Cubing and dividing by E5² leaves the value unchanged where y equals E5, so
                     // the curve still meets the 5% point. Values below E5 are pushed lower, which
                     // makes the rise near zero load steeper.
-                    yi = yi * yi * yi / row1y / row1y;
+                    if (row1y != 0) yi = yi * yi * yi / row1y / row1y;
 
                     xys.Add((xi, yi));
                 }
