@@ -343,8 +343,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         private void SetMppTrackerNrOf()
         {
-            // The default branch covers three groups: group 2 is left as is and group 3 takes the
-            // remainder. Example: total 6 with MPPT1 3 and MPPT2 2 gives MPPT3 1.
+            // The default branch covers three groups: group 2 is lowered only as far as needed to
+            // leave group 3 one tracker, and group 3 takes the remainder. Example: total 6 with
+            // MPPT1 3 and MPPT2 2 gives MPPT3 1.
             if (IsLoading) { return; }
 
             var countOfMppTracker = TotalCountOfMppTrackers;
@@ -360,6 +361,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     Model.ViewModel.MPPT3_NrOf = 0;
                     break;
                 default:
+                    if (countOfMppTracker - Model.ViewModel.MPPT1_NrOf - Model.ViewModel.MPPT2_NrOf < 1)
+                    {
+                        Model.ViewModel.MPPT2_NrOf = countOfMppTracker - Model.ViewModel.MPPT1_NrOf - 1;
+                    }
                     Model.ViewModel.MPPT3_NrOf = countOfMppTracker - Model.ViewModel.MPPT1_NrOf - Model.ViewModel.MPPT2_NrOf;
                     break;
             }
@@ -379,6 +384,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // remainder.
             if (countOfDifferentMppTrackers == 2)
             {
+                Model.ViewModel.MPPT1_NrOf = countOfMppTracker - Model.ViewModel.MPPT2_NrOf;
                 Model.ViewModel.MPPT3_NrOf = 0;
                 return;
             }
