@@ -611,6 +611,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case propertyName_umppLowLight:
                 case propertyName_imppLowLight:
                     UpdateViews();
+                    Validate(nameof(RelativeModuleEfficiencyLowLight), RelativeModuleEfficiencyLowLight);
+                    Validate(propertyName_fillFactorLowLight, FillFactorLowLight);
                     break;
 
                 case propertyName_io:
