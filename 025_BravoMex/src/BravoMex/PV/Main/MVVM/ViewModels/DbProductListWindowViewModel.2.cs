@@ -174,13 +174,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                 // The header totals come from the count dictionary and not from selectedEntries,
                 // so they can count companies that are not listed in this category. Note that the
-                // label next to RS_Geeignet shows the selected sum and the one next to the second
-                // RS_Auswahl shows the suitable sum.
+                // label next to RS_Geeignet shows the suitable sum and the one next to the second
+                // RS_Auswahl shows the selected sum.
                 var selectionCategory = new CompanyTreeViewCategory
                 {
                     Id = AllSelectedCompaniesGuid,
                     Name =
-                        $"{Resources.RS_Auswahl} ({Resources.RS_Geeignet} {companyFiltered.Sum(x => x.Value.selected)} / {Resources.RS_Auswahl} {companyFiltered.Sum(x => x.Value.suitable)})",
+                        $"{Resources.RS_Auswahl} ({Resources.RS_Geeignet} {companyFiltered.Sum(x => x.Value.suitable)} / {Resources.RS_Auswahl} {companyFiltered.Sum(x => x.Value.selected)})",
                     Companies = selectedEntries
                 };
 
