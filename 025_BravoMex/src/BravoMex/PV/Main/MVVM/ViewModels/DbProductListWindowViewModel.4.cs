@@ -229,10 +229,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         private void UpdateColumnSettings()
         {
-            // Only columns whose IsEnabled has a value are persisted and shown. A column with null
-            // IsEnabled is dropped from both.
-            ProgramManagement.ProgramManagement.Ini.Db.VisibleColumnsPerProductType[ProductType] = Uahz2lvvfu.Where(x => x.IsEnabled.HasValue).Select(x => x.Name).ToList();
-            Columns = Uahz2lvvfu.Where(x => x.IsEnabled.HasValue).ToList();
+            // Only columns whose IsEnabled is true are persisted and shown. A column with null or
+            // false IsEnabled is dropped from both.
+            ProgramManagement.ProgramManagement.Ini.Db.VisibleColumnsPerProductType[ProductType] = Uahz2lvvfu.Where(x => x.IsEnabled == true).Select(x => x.Name).ToList();
+            Columns = Uahz2lvvfu.Where(x => x.IsEnabled == true).ToList();
         }
 
 
@@ -420,8 +420,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             List<ProductBaseWithAdditionalInfo> selectedProductsToAdd = selectedProducts.Where(x => x.IsSelected).ToList();
             foreach (ProductBaseWithAdditionalInfo selectedProduct in selectedProductsToAdd)
             {
-                // A product is identified by Id together with Version. Equals is called on
-                // x.Version, so a stored null Version throws.
+                // A product is identified by Id together with Version.
                 if (lastUsedProducts.All(x => !(x.Id.Equals(selectedProduct.Id) && x.Version.Equals(selectedProduct.Version))))
                 {
                     // Entries are appended, so the list keeps the order in which products were
