@@ -562,7 +562,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 Set(() => SelectedCompany, ref _selectedCompany, value);
                 // The id setter does the product refresh, so every company selection also rebuilds
                 // the filtered list.
-                SelectedCompanyId = value.Id;
+                SelectedCompanyId = value?.Id ?? Guid.Empty;
             }
         }
 
@@ -580,8 +580,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // rebuild the product data view, other changes just refilter.
                 bool selectedCompanyHasChanged = (value == AllCompaniesGuid && _selectedCompanyId != AllCompaniesGuid) || (value != AllCompaniesGuid && _selectedCompanyId == AllCompaniesGuid);
                 // Also counts a move to or from the all-selected-companies view, compared against
-                // the stored all-companies id.
-                selectedCompanyHasChanged |= (value == AllSelectedCompaniesGuid && _selectedCompanyId != AllCompaniesGuid) || (value != AllSelectedCompaniesGuid && _selectedCompanyId == AllCompaniesGuid);
+                // the stored all-selected-companies id.
+                selectedCompanyHasChanged |= (value == AllSelectedCompaniesGuid && _selectedCompanyId != AllSelectedCompaniesGuid) || (value != AllSelectedCompaniesGuid && _selectedCompanyId == AllSelectedCompaniesGuid);
                 // The store happens after the change test, because the test compares the new value
                 // with the previous one.
                 Set(() => SelectedCompanyId, ref _selectedCompanyId, value);
