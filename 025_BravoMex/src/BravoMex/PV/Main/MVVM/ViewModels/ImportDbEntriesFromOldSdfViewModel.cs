@@ -961,9 +961,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 }
 
                 // Round-trips through JSON to turn the loaded base Tariff into the concrete
-                // subtype that Import switches on. The type is chosen from the two flags. Both
-                // flags set gives a NetMeteringTariff, neither flag gives a ProductionTariff, and
-                // exactly one flag gives a DemandTariff.
+                // subtype that Import switches on. The type is chosen from the two flags. The net
+                // metering flag gives a NetMeteringTariff, neither flag gives a ProductionTariff, and
+                // the demand flag alone gives a DemandTariff.
                 string json = JsonConvert.SerializeObject(oldDbEntry);
 
                 if (!oldDbEntry.IsDemandTariff && !oldDbEntry.IsNetMetering)
@@ -978,7 +978,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
                     displayModels.Add(displayModel);
                 }
-                else if (oldDbEntry.IsDemandTariff && oldDbEntry.IsNetMetering)
+                else if (oldDbEntry.IsNetMetering)
                 {
                     NetMeteringTariff netMeteringTariff = JsonConvert.DeserializeObject<NetMeteringTariff>(json);
                     netMeteringTariff.DbEntryType = DbEntryType.NetMeteringTariff;
