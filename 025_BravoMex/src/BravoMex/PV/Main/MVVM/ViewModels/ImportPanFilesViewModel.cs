@@ -155,7 +155,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
 				// Falls back to the example company so the list is never null and has at least one
 				// element for First() below.
-				if ( possibleCompanies == null )
+				if ( possibleCompanies == null || possibleCompanies.Count == 0 )
 				{
 					possibleCompanies = new List<DbEntryMinimal>
 					{
