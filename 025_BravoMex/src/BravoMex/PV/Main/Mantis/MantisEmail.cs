@@ -29,9 +29,9 @@ namespace BravoMex.PV.Main.Mantis {
                 ""
             ).ConfigureAwait(false);
 
-            // A failed send surfaces as an exception rather than a return value.
+            // A failed send is logged, since no caller can observe the outcome of this method.
             if (!result) {
-                throw new Exception("Ein Fehler beim Senden der E-Mail ist aufgetreten.");
+                _logger.Error("Ein Fehler beim Senden der E-Mail ist aufgetreten.");
             }
         }
         private string GenerateBugAssignmentMessage(int bug_id) {
