@@ -81,8 +81,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         }
 
         /// <summary>
-        /// Empty strings skip their field, except the minute-resolution flag, which is always
-        /// assigned from ToBool whatever its content.
+        /// Empty strings skip their field.
         /// </summary>
         public void CopyVerlusteTo(MeteoModel meteo)
         {
@@ -90,7 +89,10 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             {
                 meteo.Data.LossesDueToSpectralMismatch.Value = VerlusteDurchSpektrumsAbweichung.ToDouble();
             }
-            meteo.Data.IsIrradianceInOneMinuteResolution = IsMinutenSimulation.ToBool();
+            if (IsMinutenSimulation != String.Empty)
+            {
+                meteo.Data.IsIrradianceInOneMinuteResolution = IsMinutenSimulation.ToBool();
+            }
             if (DiffusModel != String.Empty)
             {
                 // The stored number is cast straight to the enum, so the integer values of
