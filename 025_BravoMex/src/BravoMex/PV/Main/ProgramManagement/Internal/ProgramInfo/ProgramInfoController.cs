@@ -114,7 +114,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.ProgramInfo
             CopyRightInSplashVisible = Settings.Default.CopyRightInSplashVisible;
             CompanyLogoVisible = Settings.Default.CompanyLogoVisible;
             SplashStartY = Settings.Default.SplashStartY;
-            ProgrammId = Settings.Default.ProgrammID;
+            ProgrammId = ProgrammId ?? Settings.Default.ProgrammID;
             ProgrammServerUpdateName = Settings.Default.ProgrammServerUpdateName;
             // IsPremium reads ProgrammId, so this check must come after ProgrammId is assigned
             // above.
