@@ -399,7 +399,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
                     var polyStringVerschaltungObj = a.MPPListe[tracker].ModulfeldTeil?[0].PolyStringVerschaltung;
 
-                    result.Data.ListOfMppTrackers[tracker].Data.Strings.StringsInSeries = polyStringVerschaltungObj.StraengeInReihe;
+                    if (polyStringVerschaltungObj != null)
+                        result.Data.ListOfMppTrackers[tracker].Data.Strings.StringsInSeries = polyStringVerschaltungObj.StraengeInReihe;
 
                     int straengeCounter = 0;
                     while (result.Data.ListOfMppTrackers[tracker].Data.Strings.Count < polyStringVerschaltungObj?.Straenge.Length)
@@ -450,7 +451,11 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             // product. If lookups above returned null, the company cannot be read from it.
             if (result.WithPowerOptimizerProduct && result.Data.PowerOptimizerCompany == Infrastructure.Shared.DefaultGuids.DefaultPoGuid) //Solange das Backup Feature nicht implementeirt ist, fangen wir es hier ab
             {
-                result.Data.PowerOptimizerCompany = result.GetFirstPOInWR().ProductPowerOptimizer.CompanyId;
+                var firstProductPO = result.GetFirstPOInWR()?.ProductPowerOptimizer;
+                if (firstProductPO != null)
+                    result.Data.PowerOptimizerCompany = firstProductPO.CompanyId;
+                else
+                    ergebnis = false;
             }
 
             // Setting the parallel entry can throw when the parallel list does not fit the
@@ -523,16 +528,18 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                 #endregion
             }
 
-            // New trackers use the area of the first string of the first tracker.
+            // New trackers use the area of the first string of the first tracker, or the empty ID
+            // when the first tracker has no string data.
             while (result.Data.ListOfMppTrackers.Count < a.MPPListe.Length)
             {
+                var moduleAreaId = Guid.Empty;
                 if (a.MPPListe[0].ModulfeldTeil is not null && a.MPPListe[0].ModulfeldTeil[0].PolyStringVerschaltung is not null &&
                     a.MPPListe[0].ModulfeldTeil[0].PolyStringVerschaltung.Straenge is not null)
                 {
-                    var moduleAreaId = new Guid(a.MPPListe[0].ModulfeldTeil[0].PolyStringVerschaltung.Straenge[0].ModulfeldId);
-                    var mppTrackerConfiguration = new MPPTrackerConfiguration(1, (int)ConfigurationCodeColor.Grey, moduleAreaId, result.Data.InverterConfigurationGuid, result.WithPolyStringConnection);
-                    result.Data.ListOfMppTrackers.Add(mppTrackerConfiguration);
+                    moduleAreaId = new Guid(a.MPPListe[0].ModulfeldTeil[0].PolyStringVerschaltung.Straenge[0].ModulfeldId);
                 }
+                var mppTrackerConfiguration = new MPPTrackerConfiguration(1, (int)ConfigurationCodeColor.Grey, moduleAreaId, result.Data.InverterConfigurationGuid, result.WithPolyStringConnection);
+                result.Data.ListOfMppTrackers.Add(mppTrackerConfiguration);
             }
 
             while (result.Data.ListOfMppTrackers.Count > a.MPPListe.Length)
@@ -623,7 +630,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
 
             var polyStringVerschaltungObj = a.MPPListe[mppCounter].ModulfeldTeil?[0].PolyStringVerschaltung;
 
-            result.Data.ListOfMppTrackers[mppCounter].Data.Strings.StringsInSeries = polyStringVerschaltungObj.StraengeInReihe;
+            if (polyStringVerschaltungObj != null)
+                result.Data.ListOfMppTrackers[mppCounter].Data.Strings.StringsInSeries = polyStringVerschaltungObj.StraengeInReihe;
 
             int straengeCounter = 0;
             while (result.Data.ListOfMppTrackers[mppCounter].Data.Strings.Count < polyStringVerschaltungObj?.Straenge.Length)
