@@ -92,6 +92,13 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                 catch (Exception ex)
                 {
                     _logger.Error("Meteo file Parsing error", ex);
+                    // A file that cannot be read is replaced by the default meteo file, as a
+                    // missing one below; a failed import of a readable file keeps it.
+                    if (meteoLocation == null)
+                    {
+                        SerializationError.Instance.SetMeteoFehler(Path.GetFileName(xmlMeteo));
+                        xmlMeteo = ProgramManagement.ProgramManagement.Paths.MeteoDefaultPath;
+                    }
                 }
             }
             else
