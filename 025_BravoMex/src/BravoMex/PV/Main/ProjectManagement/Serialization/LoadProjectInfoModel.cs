@@ -89,10 +89,13 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             LoadWerteTyp.Load(projectInfo.Projektnummer, projektdaten.Projektnummer);
             LoadWerteTyp.Load(projectInfo.Projekttitel, projektdaten.Projekttitel);
 
-            // The customer address is only loaded when the site address is present.
+            // The site address and the customer address are each loaded only when present.
             if (projektdaten.AnlagenStandort.Anschrift?.Value != null)
             {
                 LoadWerteTyp.Load(projectInfo.AnlagenStandort, projektdaten.AnlagenStandort.Anschrift);
+            }
+            if (projektdaten.KundenAdresse.Anschrift?.Value != null)
+            {
                 LoadWerteTyp.Load(projectInfo.CustomerDetails.Data.KundenAdresse, projektdaten.KundenAdresse.Anschrift);
             }
 
