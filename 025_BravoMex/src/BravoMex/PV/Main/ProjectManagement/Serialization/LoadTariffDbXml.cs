@@ -31,9 +31,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                 bool isNetMetering = tariffE.IsNetMetering.GetValueOrDefault();
                 bool isDemandTariff = tariffE.IsDemandTariff.GetValueOrDefault();
 
-                // Null flags count as false. Net metering without the demand flag falls through to
-                // a production tariff, as do records with neither flag.
-                if (isNetMetering && isDemandTariff)
+                // Null flags count as false. Net metering gives a net-metering tariff whatever the
+                // demand flag; records with neither flag become production tariffs.
+                if (isNetMetering)
                 {
                     var netMeteringTariff = MapTariff<NetMeteringTariff>(tariffE, isNetMetering, isDemandTariff);
                     tarifs.Add(netMeteringTariff);
