@@ -56,8 +56,8 @@ internal class LoadAcGridModel
     }
 
     /// <summary>
-    /// Returns true when a section is missing, so callers treat such files as total loss mode and
-    /// skip per-cable data.
+    /// Returns true when the Kabel section is missing, so callers treat such files as total loss
+    /// mode and skip per-cable data.
     /// </summary>
     private static bool LoadInverterClippingGridLossOld(PVData projectXmlData, AcGridModel acGridModel)
     {
@@ -77,7 +77,7 @@ internal class LoadAcGridModel
         // Wechselrichter itself is dereferenced without a check; only Verschaltungsgrenzen may be
         // absent.
         var wrConnection = projectXmlData.Wechselrichter.Verschaltungsgrenzen;
-        if (wrConnection == null) return true;
+        if (wrConnection == null) return acGridModel.Data.IsGesamtverlust;
         if (wrConnection.CosPhi != null) 
             LoadWerteTyp.Load(acGridModel.Data.Verschiebefaktor, wrConnection.CosPhi);
 
