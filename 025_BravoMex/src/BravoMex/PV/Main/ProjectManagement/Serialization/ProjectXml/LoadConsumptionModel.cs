@@ -464,11 +464,14 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml
                 using (var uncompressedStream = new System.IO.Compression.GZipStream(compressedStream, System.IO.Compression.CompressionMode.Decompress))
                 {
                     // The buffer holds exactly one non-leap year of hourly doubles: 8760 hours × 8
-                    // bytes = 70080 bytes. A single Read call may return fewer bytes than
-                    // requested, and its return value is ignored, so any unread tail stays zero
-                    // and shows up as zero consumption in the profile.
+                    // bytes = 70080 bytes. Read is repeated until the buffer is full or the stream
+                    // ends, so only a stream that ends early leaves a zero tail in the profile.
                     byte[] uncompressedValues = new byte[8760 * 8];
-                    uncompressedStream.Read(uncompressedValues, 0, uncompressedValues.Length);
+                    int readTotal = 0, readCount;
+                    while (readTotal < uncompressedValues.Length && (readCount = uncompressedStream.Read(uncompressedValues, readTotal, uncompressedValues.Length - readTotal)) > 0)
+                    {
+                        readTotal += readCount;
+                    }
                     var loadprofileSingle = new double[8760];
                     // From http://stackoverflow.com/questions/5380310/c-sharp-binaryreader-to-double-array
                     Buffer.BlockCopy(uncompressedValues, 0, loadprofileSingle, 0, loadprofileSingle.Length * 8);
@@ -609,10 +612,14 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization.ProjectXml
                          System.IO.Compression.CompressionMode.Decompress))
                 {
                     // Same layout as the single-appliance profile: 8760 hourly doubles, 70080
-                    // bytes. Whatever one Read call does not deliver remains zero in the resulting
-                    // series.
+                    // bytes. Whatever the stream does not deliver before it ends remains zero in
+                    // the resulting series.
                     var uncompressedValues = new byte[8760 * 8];
-                    uncompressedStream.Read(uncompressedValues, 0, uncompressedValues.Length);
+                    int readTotal = 0, readCount;
+                    while (readTotal < uncompressedValues.Length && (readCount = uncompressedStream.Read(uncompressedValues, readTotal, uncompressedValues.Length - readTotal)) > 0)
+                    {
+                        readTotal += readCount;
+                    }
                     var loadprofileSingle = new double[8760];
                     // From http://stackoverflow.com/questions/5380310/c-sharp-binaryreader-to-double-array
                     Buffer.BlockCopy(uncompressedValues, 0, loadprofileSingle, 0, loadprofileSingle.Length * 8);
