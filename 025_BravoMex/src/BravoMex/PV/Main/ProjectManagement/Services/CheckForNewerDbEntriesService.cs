@@ -125,7 +125,7 @@ public class CheckForNewerDbEntriesService
             {
                 // Only entries for which a strictly higher version exists are reported. Entries
                 // that are already the latest, or have no version history, add nothing.
-                olderDatabaseEntries.Add((latestDbEntry, relevantDbEntry));
+                olderDatabaseEntries.Add((relevantDbEntry, latestDbEntry));
             }
         }
     }
