@@ -94,9 +94,11 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             if (ProjectModel.BatterySystemModel == null || !ProjectModel.SystemTypeInfo.HasBatterySystem)
                 return batteries;
 
-            // Only the first battery system is used. FirstOrDefault returns null on an empty list,
-            // and then dereferencing .BatterySystem throws NullReferenceException.
-            var battery = ProjectModel.BatterySystemModel.ListOfBatterySystems.FirstOrDefault().BatterySystem.Battery;
+            // Only the first battery system is used. An empty list yields no batteries.
+            var firstBatterySystem = ProjectModel.BatterySystemModel.ListOfBatterySystems.FirstOrDefault();
+            if (firstBatterySystem == null)
+                return batteries;
+            var battery = firstBatterySystem.BatterySystem.Battery;
             batteries.Add(battery);
 
             return batteries;
@@ -115,7 +117,10 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
             if (ProjectModel.BatterySystemModel == null || !ProjectModel.SystemTypeInfo.HasBatterySystem)
                 return data;
 
-            var batteryOnGrid = ProjectModel.BatterySystemModel.ListOfBatterySystems.FirstOrDefault().BatterySystem;
+            var firstBatterySystem = ProjectModel.BatterySystemModel.ListOfBatterySystems.FirstOrDefault();
+            if (firstBatterySystem == null)
+                return data;
+            var batteryOnGrid = firstBatterySystem.BatterySystem;
             data.Add(batteryOnGrid);
             return data;
         }
