@@ -185,7 +185,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         // The manufacturer is imported through the same path, so it is renamed too when
         // user-defined and unknown locally.
         ImportDbEntry(productsBase.Company, userName);
-        productsBase.CompanyId = productsBase.CompanyId;
+        productsBase.CompanyId = productsBase.Company.Id;
       }
 
       var modul = dbEntry as ProductsPVModule;
@@ -248,7 +248,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
       if (tariff != null)
       {
         ImportDbEntry(tariff.Company, userName);
-        tariff.CompanyId = tariff.CompanyId;
+        tariff.CompanyId = tariff.Company.Id;
       }
 
       // Net metering returns early so the demand and production tariff branches below are never
