@@ -42,6 +42,23 @@ namespace BravoMex.PV.Tests.Calculation
         }
 
         [Fact]
+        public void LifeCycles_OfAClosedLeadBatteryScaleFromTheSixtyPercentValue()
+        {
+            // A closed lead-acid battery with only the 60 % value given: 40 % allows about 1.7 times as many cycles.
+            var model = new PVBatterieCalculationModel
+            {
+                Type = BravoMex.Infrastructure.Shared.DefaultGuids.LeadAcidBattery,
+                Construction = BravoMex.Infrastructure.Shared.DefaultGuids.Geschlossen,
+                LifeCycles = new BatteryLifeCyclesCalculator().PrepareLifeCyclesForCalculation(-1, -1, 1000, -1, null, true, false),
+            };
+
+            var cycles = new BatteryLifeCyclesCalculator().Calculate(model).LifeCycles;
+
+            Assert.Equal(1000, cycles[2].Item2);
+            Assert.Equal(1723, cycles[1].Item2);
+        }
+
+        [Fact]
         public void BatterySavingTier_WindowTakesTheStepAtItsStartButNotTheStepAtItsEnd()
         {
             // A SOC of 0.1, below the tier's 0.3, built as the off-grid cluster builds its tiers: a window

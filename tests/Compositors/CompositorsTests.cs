@@ -383,6 +383,44 @@ namespace BravoMex.PV.Tests.Compositors
         }
 
         /// <summary>
+        /// An area whose horizon is already in the report data still holds its place in the
+        /// numbering, so the next area gets its own file and does not overwrite the first area's
+        /// picture.
+        /// </summary>
+        [Fact]
+        public void ReportData_HorizonOfNextAreaKeepsItsOwnNumber()
+        {
+            try
+            {
+                var project = BravoMex.PV.Tests.Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVAdvanced);
+                var second = new ModuleAreaModel(Guid.NewGuid(), "North roof");
+                project.PvGeneratorModel.Data.ModuleAreaList.Add(second);
+                foreach (var area in project.PvGeneratorModel.Data.ModuleAreaList)
+                {
+                    area.Data.ShadingModel.Data.IsHorizonShading = true;
+                    area.Data.ShadingModel.Data.HorizonPoints = new Dictionary<int, double> { { 90, 5 }, { 180, 10 }, { 270, 5 } };
+                }
+                var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.PresentationPresenter);
+                var presenter = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type);
+                var data = new QuareTix.PV.Main.Presentation.ReportDataObject(Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid().ToString("N")));
+                Directory.CreateDirectory(data.ReportDataPath);
+                var first = project.PvGeneratorModel.Data.ModuleAreaList[0];
+                data.Horizontbilder.Add(first.Data.Id, new QuareTix.PV.Main.Presentation.ReportImage(Path.Combine(data.ReportDataPath, "Image_Horizon_000.png"), "Horizon 1"));
+                type.GetField("_projectModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(presenter, project);
+                type.GetField("ReportData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(presenter, data);
+
+                type.GetMethod("CreateUserGuiChartsToBitmaps", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(presenter, new object[] { ReportContentItemId.AufbauAnlage_ModulFlaechen_Verschattung });
+
+                Assert.Equal("Image_Horizon_001.png", Path.GetFileName(data.Horizontbilder[second.Data.Id].FilePath));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The results' EnEV section ticked without the PV system's results (a German on-grid site
         /// offers it) reaches the report: its table is among the simulation results, which the
         /// presenter (PresentationPresenter.CollectReportContent) collected only for the PV

@@ -69,6 +69,23 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// The tariff list opened on the project's tariff of another country than the site's shows
+        /// that tariff's country and the tariff.
+        /// </summary>
+        [Fact]
+        public void TariffListOpensOnTheCountryOfTheProjectsTariff()
+        {
+            var austria = new Country { Id = Guid.NewGuid(), Name = "Austria", IsoCode = "AUT", IsoCode2 = "AT" };
+            WithProjectTariff(site => new ProductionTariff { Id = Guid.NewGuid(), Version = 1, Name = "Foreign feed-in", CountryId = austria.Id, Country = austria, IsAvailable = true }, (tariff, form) =>
+            {
+                new TariffListPresenter<ProductionTariff>(form, new DbListableItemPresenterConfiguration()).Initialize(tariff.Id, tariff.Version);
+
+                Assert.Equal(tariff.CountryId, form.ViewModel.SelectedCountryId);
+                Assert.Equal("Foreign feed-in", form.ViewModel.TariffsDataTable.Rows.Cast<DataRow>().Single()["Name"]);
+            });
+        }
+
+        /// <summary>
         /// Runs a test on the tariff list with a new project whose tariff (made for the site's
         /// country) is known only from the project, on a copy of the product database without tariffs.
         /// </summary>

@@ -45,6 +45,12 @@ namespace BravoMex.PV.Tests.Infrastructure
         }
 
         [Fact]
+        public void ParsesADotAsTheDecimalMarkUnderAGermanCulture()
+        {
+            Assert.Equal(1500.0, UnitConvert.ToSIvalue("1.5", "km", CultureInfo.GetCultureInfo("de-DE")), 9);
+        }
+
+        [Fact]
         public void UnknownUnitSymbolIsRejected()
         {
             Assert.Throws<ArgumentOutOfRangeException>(() => UnitConvert.ToSIvalue(1, "furlong"));

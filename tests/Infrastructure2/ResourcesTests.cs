@@ -36,6 +36,12 @@ namespace BravoMex.PV.Tests.Infrastructure2
             Assert.Equal("RS_Deutschland", CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("de-AT")));
             Assert.Null(CountryNamesResources.GetCountryNameByIsoCode("DEU", CultureInfo.GetCultureInfo("fr-FR")));
         }
+
+        [Fact]
+        public void CountryNameForAnUnknownIsoCodeAndACultureIsNull()
+        {
+            Assert.Null(CountryNamesResources.GetCountryNameByIsoCode("XYZ", CultureInfo.GetCultureInfo("de-DE")));
+        }
     }
 
     [Collection("Project")]

@@ -308,6 +308,35 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The check for newer database versions (CheckForNewerDbEntriesService.GetOlderDatabaseEntries)
+        /// pairs the project's entry first and the database's newer version second, as the update
+        /// dialog and SetNewDbEntry take them: a module one version behind the database gives that
+        /// pair.
+        /// </summary>
+        [Fact]
+        public void OlderModuleVersionIsPairedWithTheNewerDatabaseVersion()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var latest = model.PvGeneratorModel.GetDistinctPvModules().First();
+                var older = new ProductsPVModule { Id = latest.Id, Version = latest.Version - 1, DbUserId = latest.DbUserId };
+                var entries = new BravoMex.PV.Main.ProjectManagement.Serialization.DatabaseEntries();
+                entries.PVModules.Add(older);
+
+                var pairs = new BravoMex.PV.Main.ProjectManagement.Services.CheckForNewerDbEntriesService(ProgramManagement.Ini.Db.Users).GetOlderDatabaseEntries(entries, false, false);
+
+                var pair = Assert.Single(pairs);
+                Assert.Same(older, pair.oldDbEntry);
+                Assert.Equal(latest.Version, pair.newDbEntry.Version);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The results' chart editor (018 ucGrafikAusgabe) switched from 52 days from 1 June to
         /// weeks resets the start to 1 January (the picker shows it, the count stays 52): the line
         /// chart is handed the 52 weeks from 1 January, and Ctrl+Right moves it on one day to 2

@@ -57,6 +57,17 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The plain-text part of a mail leaves out the rules of the HTML body's style block.
+        /// </summary>
+        [Fact]
+        public void PlainTextOfAMailLeavesOutItsStyleBlock()
+        {
+            string text = BravoMex.PV.Main.EMailSending.EMailTools.HtmlToPlainText("<style>p { color: red; }</style><p>Your user ids</p>");
+
+            Assert.Equal("Your user ids\n\n", text);
+        }
+
+        /// <summary>
         /// An error report (MantisReporter) files the issue with the exception and tells the chat
         /// its id and the user's description.
         /// </summary>

@@ -254,5 +254,73 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Equal(areas.ModulfeldIdListe, wirings[index][0].ConnectedModulAreaIDs);
         }
+
+        /// <summary>
+        /// An area held by two wirings stays with the first: the later wiring is removed, and the
+        /// first keeps its inverter and its other areas.
+        /// </summary>
+        [Fact]
+        public void AreaInTwoWiringsStaysWithTheFirstWiring()
+        {
+            var areas = new ModuleAreaList();
+            areas.NewArea();
+            areas.NewArea();
+            var model = new AllInverterModel(areas[0].Data.Id);
+            var wirings = model.Data.Verschaltungen;
+            wirings.Clear();
+            AllInverterController.GenerateAnlagenWr(wirings, areas, new ProductsPVInverter { MPPT1_NrOf = 2 }, areas);
+            var first = wirings[0];
+            AllInverterController.New(wirings, areas, areas[1].Data.Id, new ProductsPVInverter { MPPT1_NrOf = 1 });
+
+            model.CorrectList(areas, new ProductsPVInverter { MPPT1_NrOf = 1 });
+
+            Assert.Same(first, Assert.Single(wirings));
+        }
+
+        /// <summary>
+        /// Electric cars read back from JSON replace the car a new model starts with.
+        /// </summary>
+        [Fact]
+        public void ElectricCarsReadBackFromJsonGetNoExtraCar()
+        {
+            var cars = new ElectricVehiclesModel();
+            cars.ListOfCars[0].Data.AnzahlFahrzeuge = 2;
+
+            var copy = Newtonsoft.Json.JsonConvert.DeserializeObject<ElectricVehiclesModel>(Newtonsoft.Json.JsonConvert.SerializeObject(cars));
+
+            Assert.Equal(2, Assert.Single(copy.ListOfCars).Data.AnzahlFahrzeuge);
+        }
+
+        /// <summary>
+        /// Payment positions read back from JSON replace the empty position a new sequence starts with.
+        /// </summary>
+        [Fact]
+        public void PaymentPositionsReadBackFromJsonGetNoExtraPosition()
+        {
+            var sequence = new PaymentSequenceModel();
+            sequence.Data.Positionen[0].Data.Betrag = 500;
+
+            var copy = Newtonsoft.Json.JsonConvert.DeserializeObject<PaymentSequenceModel>(Newtonsoft.Json.JsonConvert.SerializeObject(sequence));
+
+            Assert.Equal(500, Assert.Single(copy.Data.Positionen).Data.Betrag);
+        }
+
+        /// <summary>
+        /// Deleting one of three substrings wired in series leaves the other two on the strings
+        /// they were on, as two substrings still form a series.
+        /// </summary>
+        [Fact]
+        public void DeletedSubstringLeavesTheOthersOnTheirStrings()
+        {
+            var strings = new StringConfigurations { StringsInSeries = true };
+            strings.Add(new SingleConfiguration(1, 10, System.Guid.Empty, System.Guid.Empty, System.Guid.Empty, 0));
+            strings.Add(new SingleConfiguration(1, 10, System.Guid.Empty, System.Guid.Empty, System.Guid.Empty, 0));
+            strings.Add(new SingleConfiguration(1, 10, System.Guid.Empty, System.Guid.Empty, System.Guid.Empty, 1));
+
+            strings.DeleteString(strings[0]);
+
+            Assert.True(strings.StringsInSeries);
+            Assert.Equal(new[] { 0, 1 }, strings.Select(s => s.Data.StrangNr));
+        }
     }
 }

@@ -214,6 +214,41 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The same check with the inverter's second tracker left without strings: the unused
+        /// tracker has no string powers to compare, and the string on the first is still reported.
+        /// </summary>
+        [Fact]
+        public void OptimizerStringIsReportedBesideAnUnusedTracker()
+        {
+            var model = ProjectFileTests.NewProject();
+            var wr = model.AllInverterModel.UsedInverters[0];
+            var inverter = wr.Data.Inverter.Data.DbInverter;
+            var maker = inverter.CompanyId;
+            try
+            {
+                BravoMex.PV.Tools.InverterConfiguration.Validation.ZalbeRaRules.Init(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.ZalbeRaRulesFilePath);
+                inverter.CompanyId = BravoMex.Infrastructure.Shared.DefaultGuids.CompanyZalbeRa;
+                var area = model.PvGeneratorModel.Data.ModuleAreaList;
+                var tracker = wr.Data.ListOfMppTrackers[0];
+                var optimizers = new SingleConfiguration(1, 21, area[0].Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0);
+                optimizers.AddPowerOptimizer(ProjectController.GetDefaultDatabaseEntry<ProductsPowerOptimizer>());
+                tracker.Data.Strings.Clear();
+                tracker.Data.Strings.Add(optimizers);
+                wr.Data.ListOfMppTrackers[1].Data.Strings.Clear();
+                var testPoints = new Dictionary<Guid, PruefstellenResultsDTO> { { area[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 30 } } };
+
+                var errors = new OnGridUeberpruefung().CheckVerschaltung(model.AllInverterModel.Data.Verschaltungen, false, area, model, testPoints);
+
+                Assert.Contains(errors, e => e.ErrorText.Contains(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Maximale_Anzahl_Module_pro_Strang_von__0__überschritten));
+            }
+            finally
+            {
+                inverter.CompanyId = maker;
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The wiring check's phase balance (Schieflast.CalculateSchieflast) hands each inverter
         /// entry its connections per phase, which the circuit diagram writes beside the inverter
         /// (WrModel.GetPhasenText): the whole groups of three single-phase inverters go one to

@@ -568,6 +568,33 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The customer's address is read back from a project file that holds no site address for
+        /// the plant (LoadProjectInfoModel read it only together with the site address).
+        /// </summary>
+        [Fact]
+        public void CustomerAddressIsLoadedWithoutASiteAddress()
+        {
+            try
+            {
+                var model = NewProject();
+                model.ProjectInfoModel.Data.AnlagenStandort.Value = null;
+                model.ProjectInfoModel.Data.CustomerDetails.Data.KundenAdresse.Value = "Hauptstr. 1, Berlin";
+                FillAsThePagesDo(model);
+
+                Save.SaveProjectNoZip();
+
+                ProjectController.PMC = new ProjectModelController();
+                LoadStep("LoadDatabaseJson", ProgramManagement.Paths.DbJsonZipPath);
+                Record.Exception(() => LoadStep("LoadProjectXml", ProjectController.ProjectModel)); // stops at the thermal step (see ProjectFileTests)
+                Assert.Equal("Hauptstr. 1, Berlin", ProjectController.ProjectModel.ProjectInfoModel.Data.CustomerDetails.Data.KundenAdresse.Value);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// A new project started right after another (in the same second) gets a project temp folder
         /// of its own: the picture the first project's page copied into its temp folder is not the
         /// second one's picture (the report's cover and Save take it from there). The folders were

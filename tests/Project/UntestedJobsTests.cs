@@ -47,6 +47,18 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A battery of 16 cells at 3.2 V (51.2 V) fits a battery inverter of 40 to 102 V: one
+        /// battery in series, 51.2 V, lies in the range (two, 102.4 V, would not).
+        /// </summary>
+        [Fact]
+        public void BatteryFitsTheVoltageRangeWithOneBatteryInSeries()
+        {
+            var battery = new ProductsBattery { RatedVoltage = 3.2, NumberOfCellsSerie = 16 };
+
+            Assert.Equal(string.Empty, DatabaseProductConstraintsController.EnhancedBatteryConstraints(battery, 40, 102));
+        }
+
+        /// <summary>
         /// The diagram editor's line chart (DiagrammeditorController.CreateLineDiagramm, as 018's
         /// ucGrafikAusgabe calls it) takes the chosen curve's hourly values from the results file
         /// for the chosen hours, each at the start of its hour, and names the curve in the legend.

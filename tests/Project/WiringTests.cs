@@ -290,5 +290,46 @@ namespace BravoMex.PV.Tests.Project
             Assert.True((bool)args[8]);
             Assert.Equal(30, mpp.Data.Strings.NrOfModules);
         }
+
+        /// <summary>
+        /// The optimizer design's retry adding an area to a tracker (tryFindBestSetting) keeps to
+        /// the rule: 10 more modules on a tracker whose string holds 15 would make 25 in series,
+        /// above the rule's 20 a string, so the area is not added.
+        /// </summary>
+        [Fact]
+        public void OptimizerDesignRetryDoesNotAddAStringAboveTheRulesMaximum()
+        {
+            var method = typeof(AutomaticConfigurationZalbeRa).GetMethod("AddOptimizerStringAccordingToArea", BindingFlags.Static | BindingFlags.NonPublic);
+            var areas = new List<Area> { new Area { AreaId = Guid.NewGuid(), Modulanzahl = 15, NennleistungInKW = 0.4 }, new Area { AreaId = Guid.NewGuid(), Modulanzahl = 10, NennleistungInKW = 0.4 } };
+            var rule = new BravoMex.PV.Tools.InverterConfiguration.Validation.OptimizerRule { MinOptimizers = 1, MaxOptimizers = 25, MaxModules = 20, MaxPower = 100000 };
+            var optimizer = new ProductsPowerOptimizer { RatedDCOutputPower = 1000 };
+            var wrModel = new WrModel();
+            var first = new object[] { areas, 0, 0, 1000.0, rule, wrModel, true, optimizer, false, null, null, false, false, 1 };
+            var mpp = (MPPTrackerConfiguration)method.Invoke(null, first);
+            var retry = new object[] { areas, 1, 0, 1000.0, rule, wrModel, true, optimizer, false, mpp, null, true, false, 1 };
+
+            method.Invoke(null, retry);
+
+            Assert.False((bool)retry[8]);
+            Assert.Equal(15, mpp.Data.Strings.NrOfModules);
+        }
+
+        /// <summary>
+        /// The automatic design pairs the module counts the inverters take to the total; two equal
+        /// halves are a pair too: one inverter of 10 modules (and its multiple 20) gives 2 x 10 for
+        /// 20 modules.
+        /// </summary>
+        [Fact]
+        public void AutomaticDesignPairsTwoEqualHalves()
+        {
+            var plannerType = typeof(PvSystemBoundary).Assembly.GetType("PvSystemPlanning.AutomaticVsPlanner");
+            var planner = Activator.CreateInstance(plannerType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { new AutomaticVsDTO() }, null);
+            plannerType.GetField("totalModuleCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(planner, 20);
+            plannerType.GetField("distinctModuleCounts", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(planner, new List<int> { 0, 10, 20 });
+
+            plannerType.GetMethod("FindMatchingModuleCounts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(planner, null);
+
+            Assert.Contains(10, (List<int>)plannerType.GetField("matchingModuleCounts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(planner));
+        }
     }
 }

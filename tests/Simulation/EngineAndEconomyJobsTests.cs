@@ -36,6 +36,22 @@ namespace BravoMex.PV.Tests.Simulation
         }
 
         /// <summary>
+        /// An efficiency curve starting at the zero point (0 W in, 0 W out), as OND files give it:
+        /// that point has no efficiency, so the part loads below the first measured point take its
+        /// efficiency, 0.9 at 20 % of 5 kW.
+        /// </summary>
+        [Fact]
+        public void OndImportSkipsTheZeroPointOfTheEfficiencyCurve()
+        {
+            var inverter = new ProductsPVInverter();
+            var curve = new List<Tuple<double, double>> { Tuple.Create(0.0, 0.0), Tuple.Create(1000.0, 900.0), Tuple.Create(5000.0, 4800.0) };
+
+            inverter.MapOndFileToPvInverter(new OndFile { PNomConv = 5.0, PMaxOUT = 5.0, TCubicProfiles = new List<List<Tuple<double, double>>> { curve } });
+
+            Assert.Equal(new[] { 0.81, 0.9 }, new[] { inverter.E5, inverter.E10 });
+        }
+
+        /// <summary>
         /// A feed-in tariff pays the energy fed into the grid at its rate, for a system with
         /// consumption (surplus feed-in) and one without (full feed-in): 100 kWh a month at 0.08
         /// give 96 in the first year.
