@@ -153,7 +153,11 @@ namespace QuareTix.PV.Main.Consumption
                     // Each double takes 8 bytes, so count 12 needs 96 bytes and count 8760 needs
                     // 70080 bytes.
                     var data = new byte[count * 8];
-                    gs.Read(data, 0, data.Length);
+                    int readTotal = 0, readCount;
+                    while (readTotal < data.Length && (readCount = gs.Read(data, readTotal, data.Length - readTotal)) > 0)
+                    {
+                        readTotal += readCount;
+                    }
                     double[] result = new double[count];
                     // BlockCopy copies bytes, not elements, so the length is result.Length * 8.
                     // The bytes are taken in the machine's native byte order, which must match the

@@ -2103,11 +2103,14 @@ namespace QuareTix.PV.Main.Serialization
                             using (var zipped = new GZipStream(ms, CompressionMode.Decompress))
                             {
                                 // Values are stored as gzip-compressed raw doubles of 8 bytes
-                                // each; for example, 35040 values need 280320 bytes. A single Read
-                                // may return fewer bytes than requested, and missing values then
-                                // stay 0.
+                                // each; for example, 35040 values need 280320 bytes. Read is
+                                // repeated until the buffer is full or the stream ends.
                                 var buffer = new byte[((int)importedLastProfilModelData.NoOfValues * 8)];
-                                zipped.Read(buffer, 0, buffer.Length);
+                                int readTotal = 0, readCount;
+                                while (readTotal < buffer.Length && (readCount = zipped.Read(buffer, readTotal, buffer.Length - readTotal)) > 0)
+                                {
+                                    readTotal += readCount;
+                                }
                                 var values = new double[importedLastProfilModelData.NoOfValues];
                                 Buffer.BlockCopy(buffer, 0, values, 0, values.Length * 8);
                                 foreach (var k in values)
@@ -2207,7 +2210,11 @@ namespace QuareTix.PV.Main.Serialization
                         // Fixed at one value per hour of a 365-day year: 8760 doubles, or 70080
                         // bytes.
                         var buffer = new byte[(365 * 24) * 8];
-                        zipped.Read(buffer, 0, buffer.Length);
+                        int readTotal = 0, readCount;
+                        while (readTotal < buffer.Length && (readCount = zipped.Read(buffer, readTotal, buffer.Length - readTotal)) > 0)
+                        {
+                            readTotal += readCount;
+                        }
                         var values = new double[365 * 24];
                         Buffer.BlockCopy(buffer, 0, values, 0, values.Length * 8);
                         foreach (var k in values)
@@ -2399,7 +2406,11 @@ namespace QuareTix.PV.Main.Serialization
                 using (var zipped = new GZipStream(ms, CompressionMode.Decompress))
                 {
                     var buffer = new byte[(365 * 24) * 8];
-                    zipped.Read(buffer, 0, buffer.Length);
+                    int readTotal = 0, readCount;
+                    while (readTotal < buffer.Length && (readCount = zipped.Read(buffer, readTotal, buffer.Length - readTotal)) > 0)
+                    {
+                        readTotal += readCount;
+                    }
                     var values = new double[365 * 24];
                     Buffer.BlockCopy(buffer, 0, values, 0, values.Length * 8);
                     foreach (var k in values)
