@@ -670,9 +670,8 @@ namespace BravoMex.Common.UnitConversion
             string text = value.Trim();
             bool negative = false;
             string  decimalSeparator, groupSeparator;
-            // Only a CultureInfo provides separators here; any other IFormatProvider, such as a
-            // bare NumberFormatInfo, falls back to the current culture, which can differ from the
-            // culture that formatted the value.
+            // Any provider that is not a CultureInfo takes its separators from the number format
+            // it supplies, or from the current culture if it supplies none.
             if (provider is System.Globalization.CultureInfo)
             {
                 decimalSeparator = ((CultureInfo)provider).NumberFormat.NumberDecimalSeparator;
@@ -680,8 +679,8 @@ namespace BravoMex.Common.UnitConversion
             }
             else
             {
-                decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                groupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
+                decimalSeparator = NumberFormatInfo.GetInstance(provider).NumberDecimalSeparator;
+                groupSeparator = NumberFormatInfo.GetInstance(provider).NumberGroupSeparator;
             }
             // The sign is removed before the position is counted so that "-123" does not become
             // "-,123"; it is put back at the end.
