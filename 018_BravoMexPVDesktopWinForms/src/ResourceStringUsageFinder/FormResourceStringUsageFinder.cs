@@ -275,10 +275,9 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
                     throw new Exception("Can't find type " + className);
                 }
 
-                // Matching is by substring, so the first method whose full name contains the
-                // selected text is accepted; with overloads sharing a prefix this is the first in
-                // Cecil's order.
-                if (typeDefinition.Methods.FirstOrDefault(x => x.FullName.Contains(methodName)) == null)
+                // The selected text is matched exactly against the part after "::", the same text
+                // the method list is built from.
+                if (typeDefinition.Methods.FirstOrDefault(x => x.FullName.Remove(0, x.FullName.IndexOf("::") + 2) == methodName) == null)
                 {
                     throw new Exception("Can't find method " + methodName + " in type " + className);
                 }
@@ -402,9 +401,9 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
                 throw new Exception("Can't find type " + className);
             }
 
-            // Same substring lookup as in the method list handler, so the method analysed here is
+            // Same exact lookup as in the method list handler, so the method analysed here is
             // the one that passed validation there.
-            MethodDefinition methodDefinition = typeDefinition.Methods.FirstOrDefault(x => x.FullName.Contains(methodName));
+            MethodDefinition methodDefinition = typeDefinition.Methods.FirstOrDefault(x => x.FullName.Remove(0, x.FullName.IndexOf("::") + 2) == methodName);
             if (methodDefinition == null)
             {
                 throw new Exception("Can't find method " + methodName + " in type " + className);
