@@ -55,9 +55,9 @@ namespace BravoMex.PV.Models
                     foreach (JObject jItem in jToken)
                     {
                         if (upgrade)
-                            UpgradeSubEntry(jItem, tariffConceptConverter, tariffConceptTagName);
+                            tariffConceptConverter.Upgrade(jItem);
                         else
-                            DowngradeSubEntry(jItem, tariffConceptConverter, tariffConceptTagName);
+                            tariffConceptConverter.Downgrade(jItem);
                     }
                 }
             }
