@@ -50,7 +50,7 @@ namespace BravoMex.PV.Models.OldModels
 
         // Navigation properties
         [JsonIgnore]
-        [ForeignKey("id")]
+        [ForeignKey("CompanyID")]
         public virtual ICollection<Product> Products { get; set; }
 
         public Company()
