@@ -75,7 +75,7 @@ namespace QuareTix.PV.Main.Inverter
                 MaximaleZeichengroesse = wert.MaximumForThePainting,
                 SpanneDesAuslegungsbereiches = wert.DifferenzRelMaximumMinimum,
                 SpanneDesToleranzbereiches = wert.DifferenzAbsMaximumMinimum,
-                StartwertToleranz = (wert.AbsolutesMaximum - wert.Minimum),
+                StartwertToleranz = 0,
             };
 
             // The inverter limit goes in GrenzWerteListe and the generator power in WerteListe, so
