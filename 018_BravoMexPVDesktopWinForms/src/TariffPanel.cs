@@ -16,9 +16,9 @@ namespace BravoMex.PV.Desktop.WinForms
 
             int border = 1;
             Color color = Main.ProgramManagement.ProgramManagement.Gui.Colors.BorderColor;
-            // This draws a one-pixel solid border on all four sides of the area being repainted,
-            // in the themed border colour.
-            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid);
+            // This draws a one-pixel solid border on all four sides of the whole panel, in the
+            // themed border colour.
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid, color, border, ButtonBorderStyle.Solid);
         }
         #endregion
     }
