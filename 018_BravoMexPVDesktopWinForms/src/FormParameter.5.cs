@@ -67,10 +67,15 @@ namespace BravoMex.PV.Desktop.WinForms
                     return;
                 }
 
-                // The new name is written to the dialog's report model, to the project's report
-                // model and to the ini template, so all three copies show the same name.
+                // The new name is written to the dialog's report model, to the same config in the
+                // project's report model and to the ini template, so all three copies show the same
+                // name.
                 JtXpyfySQZ.SelectedDocumentConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
-                ProjectModel.ReportModel.SelectedDocumentConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
+                var projectConfig = ProjectModel.ReportModel.Data.DocumentConfigCollection.FirstOrDefault(c => c.Data.Id == JtXpyfySQZ.Data.SelectedDocumentConfigId);
+                if (projectConfig != null)
+                {
+                    projectConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
+                }
 
                 var sourceTemplate = ProgramManagement.Ini.Report.Templates[_getIdOfSelectedDocumentTemplate()];
 
