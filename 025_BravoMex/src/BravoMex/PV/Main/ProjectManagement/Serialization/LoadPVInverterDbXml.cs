@@ -52,8 +52,8 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
             product.DC_InputCount = model.DC_InputCount ?? 2;
             product.AC_PowerRating = model.AC_PowerRating * 1000 ?? 3000;
             product.MaxAC_Power = model.MaxAC_Power * 1000 ?? 3300;
-            // Always set to 750 regardless of the stored record.
-            product.VoltageAC = 750;
+            // The stored record holds no AC voltage, so the grid voltage of 230 V is set.
+            product.VoltageAC = 230;
             product.NumberOfPhases = model.NumberOfPhases ?? 1;
             product.WithTransformer = model.WithTransformer ?? false;
             product.ChangeOfEtaDependentOnVoltage = model.ChangeOfEtaDependentOnVoltage ?? 0.01;
