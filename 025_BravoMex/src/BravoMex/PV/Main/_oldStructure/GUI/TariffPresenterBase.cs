@@ -119,6 +119,7 @@ namespace BravoMex.PV.Main._oldStructure.GUI
             {
                 this.RuleFor(x => x.ID).NotEmpty();
                 this.RuleFor(x => x.Version).NotEmpty();
+                this.RuleFor(x => x.SaveAsVersion).NotEmpty();
                 _ = this.RuleFor(x => x.Name).NotEmpty().MinimumLength(3).Must(x => this.CheckNotAllowedFilenameCharacters(x)).WithName(Resources.RS_Muster_Name).WithMessage(Resources.RS_Error_InvalidFilename);
             }
             private bool CheckNotAllowedFilenameCharacters(string x)
@@ -165,8 +166,7 @@ namespace BravoMex.PV.Main._oldStructure.GUI
                 }
             }
 
-            // The version check in the validator runs before this assignment, so an empty
-            // SaveAsVersion passes validation and is still written.
+            // The validator also checks SaveAsVersion, so an empty version is not written here.
             this.ViewModel.Version = this.ViewModel.SaveAsVersion;
 
             if (this.ViewModel is ProductionTariffViewModel productionTariff)
