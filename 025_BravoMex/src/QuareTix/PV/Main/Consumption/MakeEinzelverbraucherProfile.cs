@@ -112,7 +112,8 @@ namespace QuareTix.PV.Main.Consumption
 					return data.StandbyLeistung;
 				// When use exceeds one hour per switch-on, the surplus hours are spread over the
 				// other hours as a mix of standby and full power.
-				return data.StandbyLeistung * (1 - benutzungenProJahr + 1) + data.Leistung * (benutzungenProJahr - 1);
+				double anteil = data.schaltetAlle > 1 ? (benutzungenProJahr - 1) / (data.schaltetAlle - 1) : benutzungenProJahr - 1;
+				return data.StandbyLeistung * (1 - anteil) + data.Leistung * anteil;
 			}
 			// In minute mode schaltetMinutenEin gives switch-ons per hour, so the full-power share
 			// of the hour is usage times that rate.
