@@ -50,6 +50,7 @@ namespace QuareTix.PV.Main.Consumption
 
 				if (objSource != null)
 					s = s + "\n\nObject Node: " + objSource.Name + "\n\nObject Inner XML: " + objSource.InnerXml + "\n";
+				AlsavexMessageBox.Show(s);
 			}
 			catch (Exception excepti)
 			{
