@@ -67,6 +67,8 @@ namespace QuareTix.PV.Main.Infrastructure
 
         private void TrackViewInner(string pageName)
         {
+            if (!ProgramManagement.Ini.UsageStatistics.IsActive) return;
+
             // The tracker is created lazily on first use, from a background thread.
             if (Tracker == null) InitializePiwikTracker();
 
@@ -90,8 +92,8 @@ namespace QuareTix.PV.Main.Infrastructure
                 }
                 else
                 {
-                    // When statistics are disabled, only this page view is sent, and no project
-                    // details or SQL row.
+                    // When statistics are disabled, TrackViewInner drops this page view, and no
+                    // project details or SQL row are sent.
                     Task.Run(() => { TrackViewInner("Projektunzusammenfassung"); });
                 }
             }
@@ -709,12 +711,13 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
                     : 0;
 
                 cmd.Parameters.Add("@BatteriesystemEnergiekWh", System.Data.SqlDbType.Real);
-                // The energy is computed even when there is no battery system. FirstOrDefault on
-                // an empty list then yields null before the HasBatterySystem check is reached.
+                // The energy is computed only when there is a battery system.
                 var batsystemCalculator = new BatterySystemCalculator();
-                var batterieEnergieKWh = (double)batsystemCalculator.CalculateBatteryEnergyInKwh(
-                    model.BatterySystemModel.ListOfBatterySystems
-                        .FirstOrDefault().BatterySystem);
+                var batterieEnergieKWh = model.SystemTypeInfo.HasBatterySystem
+                    ? (double)batsystemCalculator.CalculateBatteryEnergyInKwh(
+                        model.BatterySystemModel.ListOfBatterySystems
+                            .FirstOrDefault().BatterySystem)
+                    : 0;
                 cmd.Parameters["@BatteriesystemEnergiekWh"].Value =
                     (double)(model.SystemTypeInfo.HasBatterySystem
                         ? batterieEnergieKWh
