@@ -146,14 +146,16 @@ namespace QuareTix.PV.Main.Inverter
                 allWerteListeBezLine.AddRange(WerteListe);
                 allWerteListeBezLine.AddRange(GrenzWerteListe);
 
+                var anzeigeTexte = new Dictionary<WertMitLinie, string>();
                 foreach (var werteListeItem in allWerteListeBezLine)
                 {
                     var abstandZeichnung = ConvertToPix(werteListeItem.AbstandAufSkala);
                     var text = werteListeItem.Text;
-                    var stringBreite = StringPixelWidth(text);
                     // Labels outside the bar are renamed as upper or lower limit and pinned to the
                     // edge before their text block is stored.
                     var textZeichnung = ExplizitZeichenPosition(ref text, ref abstandZeichnung);
+                    var stringBreite = StringPixelWidth(text);
+                    anzeigeTexte[werteListeItem] = text;
 
                     var textBlock = new float[] {textZeichnung, textZeichnung + stringBreite};
                     werteListeItem.TextBlock = textBlock;
@@ -304,7 +306,7 @@ namespace QuareTix.PV.Main.Inverter
 
 
                     var posBalken = ConvertToPix(item.AbstandAufSkala);
-                    var zeichenBalken = item.Text;
+                    var zeichenBalken = anzeigeTexte[item];
                     var zeichenPosHorizBalken = item.IstHochgesetzt ? 0 : 10;
                     var stellungZeichenTextBlock = new PointF(item.TextBlock[0], zeichenPosHorizBalken);
                     // The marker line starts at y=23, just above the bars that begin at y=25.
@@ -356,7 +358,7 @@ namespace QuareTix.PV.Main.Inverter
                 foreach (var item in WerteListe)
                 {
                     var abstandZeichnung = ConvertToPix(item.AbstandAufSkala);
-                    var text = item.Text;
+                    var text = anzeigeTexte[item];
                     var stringBreite = StringPixelWidth(text);
                     var textFarbe = GetTextColor(item.AbstandAufSkala);
                     var brush = new SolidBrush(textFarbe);
