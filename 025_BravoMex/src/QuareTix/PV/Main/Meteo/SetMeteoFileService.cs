@@ -86,6 +86,11 @@ namespace QuareTix.PV.Main.Meteo
                     // The lookup receives the negated header longitude, and its result is negated
                     // again before storing, keeping eastern zones negative.
                     var timeZone = CalculateTimeZoneFromLatitudeAndLongitude(wbv.Header.Lat, -wbv.Header.Lon);
+                    if (timeZone >= 14 || timeZone <= -14)
+                    {
+                        // No lookup succeeded: use the nautical time zone (15 degrees per hour) of the longitude.
+                        timeZone = Math.Round(-wbv.Header.Lon / 15);
+                    }
                     data.TimeZone = -timeZone;
                 }
                 else
