@@ -210,7 +210,12 @@ namespace QuareTix.PV.Main.PvField
         return true;
       }
 
-      int azimuth = int.Parse(horizontalwinkelStr.Replace("°", string.Empty), CultureInfo.InvariantCulture);
+      int azimuth;
+      if (!int.TryParse(horizontalwinkelStr.Replace("°", string.Empty), NumberStyles.Integer, CultureInfo.InvariantCulture, out azimuth))
+      {
+        this.ErrorString = string.Format(Resources.RS_Horizon_Winkelgrenzen, 0, 359);
+        return false;
+      }
       if (!this.ValidiereAzimut(row, azimuth))
       {
         return false;
@@ -375,7 +380,7 @@ namespace QuareTix.PV.Main.PvField
             int ownerAzimut = MathHelper.AzimutToAusrichtung(azimut, this.meteo.IsNorthernHemisphere);
             if (ownerAzimut < 360)
             {
-              this.HorizonList.Add(ownerAzimut, hoehenwinkel);
+              this.HorizonList[ownerAzimut] = hoehenwinkel;
             }
           }
         }
