@@ -228,8 +228,9 @@ namespace BravoMex.PV.Tests.Project
                     context.Response.Close();
                 });
 
+                _ = label.Handle;
                 new RssFeedToHtml(url + "rss?version=1", "News", label).ConvertToHtml();
-                for (int i = 0; i < 200 && label.Value == null; i++) Thread.Sleep(50);
+                for (int i = 0; i < 200 && label.Value == null; i++) { Thread.Sleep(50); System.Windows.Forms.Application.DoEvents(); }
 
                 Assert.Contains("<strong><li>New modules</strong><br/>Ten more.<br/>See there.</li>", (string)label.Value);
             }
@@ -262,8 +263,9 @@ namespace BravoMex.PV.Tests.Project
                     context.Response.Close();
                 });
 
+                _ = label.Handle;
                 new RssFeedToHtml(url + "rss?version=1", "News", label).ConvertToHtml();
-                for (int i = 0; i < 200 && label.Value == null; i++) Thread.Sleep(50);
+                for (int i = 0; i < 200 && label.Value == null; i++) { Thread.Sleep(50); System.Windows.Forms.Application.DoEvents(); }
 
                 Assert.Contains("<ul><li>Old modules</strong>", (string)label.Value);
             }

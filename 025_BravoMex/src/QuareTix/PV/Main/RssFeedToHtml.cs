@@ -81,7 +81,7 @@ namespace QuareTix.PV.Main
                 line += "</li>";
 
                 line += "</ul>";
-                m_label.Value = line;
+                m_label.BeginInvoke((Action)(() => m_label.Value = line));
                 return;
             }
 
@@ -100,7 +100,7 @@ namespace QuareTix.PV.Main
                 line += "</strong>";
                 line += "<br/>";
 
-                line += i.Summary.Text.Replace("<p>", "<br/>");
+                line += i.Summary == null ? string.Empty : i.Summary.Text.Replace("<p>", "<br/>");
                 line += "</li>";
                 line += "</p>";
             }
@@ -109,7 +109,7 @@ namespace QuareTix.PV.Main
             line += "</ul>";
             line += "<body/>";
             line += "<html/>";
-            m_label.Value = line;
+            m_label.BeginInvoke((Action)(() => m_label.Value = line));
         }
 
         /// <summary>
