@@ -221,7 +221,17 @@ namespace QuareTix.PV.Main.Serialization
     {
       bool ok = true;
       // MCBox
-      this.clusterConfigurationModel.Data.SelectedMcBox = this.clusterConfigurationModel.Data.McBoxes.First(n => n.Data.Id == new Guid(this.offgridRead.ClustersData.MCBox.ID));
+      var mcBox = this.clusterConfigurationModel.Data.McBoxes.FirstOrDefault(n => n.Data.Id == new Guid(this.offgridRead.ClustersData.MCBox.ID));
+      if (mcBox == null)
+      {
+        Logger.Error("MC-Box entry not found! ID: " + this.offgridRead.ClustersData.MCBox.ID);
+        ok = false;
+      }
+      else
+      {
+        this.clusterConfigurationModel.Data.SelectedMcBox = mcBox;
+      }
+
       this.clusterConfigurationModel.Data.SollAutonomieZeit.Value = this.offgridRead.ClustersData.Autonomiezeit.ToFloat();
       this.clusterConfigurationModel.Data.Auslegungsfenster.Value = this.offgridRead.ClustersData.Auslegungsfenster.ToInt();
 
