@@ -543,7 +543,7 @@ using Plant = BravoMex.PV.Calculation.Services.Plant;
         {
           string qId = ErrorMeldung.UnvollstaendigesJahr.ToString();
           var errorWeatherNecessaryAlready = ResultsModel.Data.SimulationNotifications.FirstOrDefault(m => m.Id.Equals(qId));
-          if (errorWeatherNecessaryAlready != null)
+          if (errorWeatherNecessaryAlready == null)
           {
             var meldung = simMeldungenDict.Meldungen.FirstOrDefault(m => m.Id == qId);
             if (meldung != null)
