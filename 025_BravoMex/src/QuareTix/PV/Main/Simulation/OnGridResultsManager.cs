@@ -829,7 +829,7 @@ namespace QuareTix.PV.Main.Simulation
                 this.ResultsModel.Data.ResultsConsumption.ExcessEnergyBalance = SimulationResultsModel.CalculateUeberschussbilanz(this.ResultsModel.PVGeneratorenergieACOhneStandby, this.ResultsModel.Data.ResultsConsumption.FeedInClipping, verbrauch);
             }
 
-            this.ResultsModel.CalculatePVGridModulflaechen(this.ResultsModel, model, this.SimulateWithShadowsAndShadingAvailable, ProgramManagement.Ini.Results.MaxNumberOfModuleAreasForResults);
+            this.ResultsModel.CalculatePVGridModulflaechen(this.ResultsModel, model, this.SimulateWithShadowsAndShadingAvailable, ProgramManagement.Ini == null ? int.MaxValue : ProgramManagement.Ini.Results.MaxNumberOfModuleAreasForResults);
 
             new EnEvResultsCalculator().CalculateEnEVResults(model);
         }
