@@ -109,17 +109,17 @@ namespace QuareTix.PV.Main.Simulation
 
         var result = GetMinuteResolution(meteoModel, progressEvent);
 
+        if (progress != null)
+        {
+          progress.ProgrammaticClose = true;
+          progress.Close();
+        }
+
         // Success is signalled by the resource success string. Any other text is an error message
         // and is thrown.
         if (result != Resources.RS_Simulationsberechnungen_erfolgreich_beendet)
         {
           throw new Exception(result);
-        }
-
-        if (progress != null)
-        {
-          progress.ProgrammaticClose = true;
-          progress.Close();
         }
       }
       catch (FileNotFoundException ex)
@@ -693,6 +693,10 @@ namespace QuareTix.PV.Main.Simulation
         {
           results = new double[1];
           simulationManager = manager;
+          if (noShadowSim)
+          {
+            simulationWithoutShadowStillRunning = false;
+          }
           return;
         }
 
@@ -869,7 +873,7 @@ namespace QuareTix.PV.Main.Simulation
       {
         // The with-shadow run waits for the no-shadow run to clear the flag, because it reads
         // ModelStringWithoutShadow and noShadowEnergy that the no-shadow run writes.
-        while (simulationWithoutShadowStillRunning)
+        while (Volatile.Read(ref simulationWithoutShadowStillRunning) && !cancellationToken.IsCancellationRequested)
         {
           Thread.Sleep(100);
         }
