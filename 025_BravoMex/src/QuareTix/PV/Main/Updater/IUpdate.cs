@@ -7,12 +7,11 @@ namespace QuareTix.PV.Main.Updater
 {
     #region Enummeration und Delegate
     /// <summary>
-    /// UD_ABORT and UD_NewerVersion both have the value 5. A switch cannot tell them apart, and
-    /// converting 5 back to a name can give either one.
+    /// Result of an update check. Each member has its own value.
     /// </summary>
     public enum UpdateResult
     {
-        UD_ABORT = 5,
+        UD_ABORT = 7,
         UD_CANCEL = 1,
         UD_DATABASE_IS_UPTODATE = 0,
         UD_INSTALL = 2,
