@@ -55,14 +55,14 @@ namespace QuareTix.PV.Main.Visual3D
             var modulverschaltung =
                 ReadXml<Modulverschaltung_PVSol>(ProgramManagement.ProgramManagement.Paths
                     .Visu3DImportModulflaechen);
-            if (modulverschaltung != null && modulverschaltung.ReferenzModul.Length != 0)
+            if (modulverschaltung?.ReferenzModul != null && modulverschaltung.ReferenzModul.Length != 0)
             {
                 var pair = GetModuleAreasFromModulverschaltung(modulverschaltung);
                 inputToWiring.areaList = pair.Item1;
                 allInverterDataReadProperly &= pair.Item2;
             }
 
-            if (modulverschaltung != null && modulverschaltung.Verschaltung != null)
+            if (modulverschaltung != null && modulverschaltung.Verschaltung != null && inputToWiring.areaList != null)
             {
                 var pair = GetWrVerschaltungenFromModulverschaltung(modulverschaltung, inputToWiring.areaList);
                 var vsList = pair.Item1;
@@ -1062,7 +1062,8 @@ namespace QuareTix.PV.Main.Visual3D
                 foreach (string str in mppStrings)
                     mppTrackerConfiguration.Data.RelatedMpps.Add(str.ToInt() - 1);
                 wrTemp.Data.ListOfMppTrackers.Add(mppTrackerConfiguration);
-                if (mppTrackerConfiguration.Data.Strings[0].Data.ModuleAreaID != Guid.Empty)
+                if (mppTrackerConfiguration.Data.Strings.Count > 0 &&
+                    mppTrackerConfiguration.Data.Strings[0].Data.ModuleAreaID != Guid.Empty)
                     wrTemp.AddConnectedModulAreaID(mppTrackerConfiguration.Data.Strings[0].Data.ModuleAreaID);
                 mpptN++;
             }
