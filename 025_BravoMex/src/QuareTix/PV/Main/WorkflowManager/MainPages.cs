@@ -121,7 +121,7 @@ namespace QuareTix.PV.Main.WorkflowManager
         {
             var index = PageItemsReachable.Keys.ToList().IndexOf(pageName);
             // The first reachable page has no predecessor and gives an empty string.
-            return index == 0
+            return index <= 0
                 ? string.Empty
                 : PageItemsReachable.Keys.ElementAt(index - 1);
 
