@@ -24,9 +24,8 @@ namespace BravoMex.Infrastructure.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetMessageParam(string x)
         {
-            // The text is added without URL encoding, so an '&' or '=' in it breaks the form
-            // fields.
-            return "&message=" + x + "";
+            // The text is URL encoded, so an '&' or '=' in it stays within the message field.
+            return "&message=" + WebUtility.UrlEncode(x) + "";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,9 +43,9 @@ namespace BravoMex.Infrastructure.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SendMessageToChatClient(string message, string hookAddress)
         {
-            // The Uri is built from the token query string followed by hookAddress, so hookAddress
-            // must complete it into an absolute URI or the constructor throws.
-            var fullPath = new Uri(this.token + hookAddress);
+            // The Uri is built from the base address, hookAddress as a relative path, and the
+            // token query string.
+            var fullPath = new Uri(this.baseAddress, hookAddress + this.token);
             var paramBuilder = new StringBuilder();
             // The room param is always "Newest!", whatever hookAddress is.
             paramBuilder.Append(GetRoomParam("Newest!"));
@@ -96,7 +95,7 @@ namespace BravoMex.Infrastructure.Common
                 paramBuilder.Append(GetRoomParam("Newest!"));
                 paramBuilder.Append(GetMessageParam(sb.ToString()));
 
-                var fullPath = new Uri(this.token + hookAddress);
+                var fullPath = new Uri(this.baseAddress, hookAddress + this.token);
                 this.SendToHipChat(fullPath, paramBuilder.ToString());
             }
             catch (Exception e)
@@ -108,8 +107,8 @@ namespace BravoMex.Infrastructure.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendToHipChat(Uri fullPath, string jsonString)
         {
-            // Newlines are stripped and the text is encoded as ASCII, so non-ASCII characters such
-            // as umlauts become '?'.
+            // Raw newlines are stripped and the text is encoded as ASCII; the message value is
+            // already URL encoded.
             byte[] data = Encoding.ASCII.GetBytes("&" + jsonString.Replace("\n", "") + ""); //  String to post
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(fullPath);  //  WebRequest ins Protokoll mit Uri HipChat eintragen
 
@@ -125,8 +124,10 @@ namespace BravoMex.Infrastructure.Common
                 stream.Write(data, 0, data.Length); //  Bytes an HipChat senden
             }
 
-            // The response is never disposed, and HTTP error statuses throw a WebException.
-            httpWebRequest.GetResponse(); //  Antwort erhalten
+            // HTTP error statuses throw a WebException.
+            using (httpWebRequest.GetResponse()) //  Antwort erhalten
+            {
+            }
         }
     }
 }
