@@ -19,6 +19,7 @@ namespace BravoMex.Infrastructure.Common.Forms
         public AlsavexHourPicker()
         {
             InitializeComponent();
+            _lastValue = this.Value;
 
             this.KeyDown += AlsavexHourPicker_KeyDown;
             this.KeyUp += AlsavexHourPicker_KeyUp;
