@@ -160,7 +160,7 @@ namespace BravoMex.Infrastructure.Common.ImportPanFiles
         {
             Regex testRegex = new Regex(@"^\[\w", RegexOptions.Compiled);
             // The greedy first group takes everything up to the last '='. Spaces around the key
-            // are kept, and a key with spaces will not match a property name.
+            // are trimmed before it is compared with a property name.
             Regex dataRegex = new Regex(@"^(?<DataName>.*)=(?<DataValue>.*)", RegexOptions.Compiled);
 
             PropertyInfo[] propertys = typeof(PanFile).GetProperties();
@@ -192,7 +192,7 @@ namespace BravoMex.Infrastructure.Common.ImportPanFiles
                         {
                             // The key must equal the whole property name, ignoring case. Every
                             // matching property is a target, including FileName and the flags.
-                            if (match.Groups["DataName"].ToString().ToLower() == prop.Name.ToLower())
+                            if (match.Groups["DataName"].ToString().Trim().ToLower() == prop.Name.ToLower())
                             {
                                 if (prop.PropertyType == typeof(double))
                                 {
