@@ -49,10 +49,10 @@ namespace QuareTix.Common
             if (path == null) {
                 throw new ArgumentNullException("path");
             }
-            var memExpr = path.Body as MemberExpression;
+            var memExpr = (path.Body is UnaryExpression ? ((UnaryExpression)path.Body).Operand : path.Body) as MemberExpression;
             // Only a single step off the lambda parameter passes, so p => p.Name works but a
             // nested path like p => p.A.B is rejected. Value-type properties get boxed into a
-            // Convert node and are rejected too.
+            // Convert node, which is unwrapped first.
             if (memExpr == null ||
                 !memExpr.Member.DeclaringType.IsAssignableFrom(typeof(T)) ||
                 memExpr.Expression.NodeType != ExpressionType.Parameter) {
@@ -406,9 +406,9 @@ namespace QuareTix.Common
         {
             // This conversion uses the current culture, despite the method name.
             var timeToConvert2 = Convert.ToDateTime(timeToConvert);
-            // Hours and minutes are not zero-padded, so 09:05 comes out as "9:5". The unary plus
-            // has no effect on the result.
-            return timeToConvert2.Hour + ":" + +timeToConvert2.Minute;
+            // Hours are not zero-padded, so 09:05 comes out as "9:05". Minutes always have two
+            // digits.
+            return timeToConvert2.Hour + ":" + timeToConvert2.Minute.ToString("00", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
