@@ -114,10 +114,10 @@ namespace QuareTix.Common.Forms
                 case AlsavexMessageBoxButtons.OK:
                     OnOkButtonClick();
                     break;
-                // In OKCancel mode btn2 is labeled OK, yet this branch closes the dialog with
-                // Cancel.
+                // In OKCancel mode btn2 is labeled OK, so this branch closes the dialog with
+                // OK.
                 case AlsavexMessageBoxButtons.OKCancel:
-                    OnCancelButtonClick();
+                    OnOkButtonClick();
                     break;
             }
         }
