@@ -34,7 +34,7 @@ namespace BravoMex.PV.Tests.Desktop
                 // (the form's own constructor takes the Mono test host down; the controls the list uses are set in its place)
                 var form = FormatterServices.GetUninitializedObject(typeof(FormProjektvergleich));
                 var files = new ListBox();
-                var path = FormatterServices.GetUninitializedObject(typeof(QuareTix.Common.Forms.AlsavexTextBox)); // (setting its Text recurses under Mono)
+                var path = FormatterServices.GetUninitializedObject(typeof(QuareTix.Common.Forms.AlsavexTextBox));
                 typeof(QuareTix.Common.Forms.AlsavexTextBox).GetField("_textBox", Any).SetValue(path, new RichTextBox { Text = folder });
                 typeof(FormProjektvergleich).GetField("_path", Any).SetValue(form, path);
                 typeof(FormProjektvergleich).GetField("_lbx1", Any).SetValue(form, files);

@@ -23,6 +23,7 @@ namespace QuareTix.Common.Forms
         private bool isMouseOver;
         private bool isFocused;
         private int lastTextLength;
+        private bool isRemovingRtfFormatting;
         private RichTextBox _textBox;
         private Color _borderColorFocused;
         private Color _borderColorHover;
@@ -169,7 +170,7 @@ namespace QuareTix.Common.Forms
                 // A jump of more than one character in one change (paste, drop, cut of a range)
                 // rebuilds the text as plain text, so formatting carried in by RTF never stays.
                 // Single keystrokes keep the formatting path untouched.
-                if (Math.Abs(textLength - lastTextLength) > 1)
+                if (!isRemovingRtfFormatting && Math.Abs(textLength - lastTextLength) > 1)
                 {
                     RemoveRtfFormatting();
                 }
@@ -308,11 +309,18 @@ namespace QuareTix.Common.Forms
         private void RemoveRtfFormatting()
         {
             // Clear followed by assigning Text drops all character formatting. This raises
-            // TextChanged again, but the length then differs from lastTextLength by at most zero,
-            // so it does not recurse.
+            // TextChanged again, but isRemovingRtfFormatting is set meanwhile, so it does not recurse.
             string text = _textBox.Text;
-            _textBox.Clear();
-            _textBox.Text = text;
+            isRemovingRtfFormatting = true;
+            try
+            {
+                _textBox.Clear();
+                _textBox.Text = text;
+            }
+            finally
+            {
+                isRemovingRtfFormatting = false;
+            }
         }
 
         [DllImport("user32.dll")]
