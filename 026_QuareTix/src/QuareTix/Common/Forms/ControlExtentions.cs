@@ -1,5 +1,6 @@
 using QuareTix.Common.Logger;
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 namespace QuareTix.Common.Forms
@@ -15,14 +16,21 @@ namespace QuareTix.Common.Forms
 		/// </summary>
 		public static void WriteDataBindings(this Control control)
 		{
-			// Any exception stops the walk without notice, so later bindings may be left
-			// unwritten.
+			// A binding that fails to write is traced and skipped, so later bindings are
+			// still written.
 			try
 			{
 				foreach (object obj in control.DataBindings)
 				{
 					Binding binding = (Binding)obj;
-					binding.WriteValue();
+					try
+					{
+						binding.WriteValue();
+					}
+					catch (Exception ex)
+					{
+						Trace.TraceError("WriteDataBindings: " + binding.PropertyName + ": " + ex);
+					}
 				}
 				foreach (object obj2 in control.Controls)
 				{
@@ -30,8 +38,9 @@ namespace QuareTix.Common.Forms
 					control2.WriteDataBindings();
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Trace.TraceError("WriteDataBindings: " + ex);
 			}
 		}
 	}
