@@ -281,7 +281,7 @@ namespace QuareTix.Common.Helper
 
             // Fixed scale factor applied to every import through the property store; changing it
             // rescales all converted models.
-            setImportPropertyFloatFct(_scene, "AI_CONFIG_GLOBAL_SCALE_FACTOR_KEY", 66f);
+            setImportPropertyFloatFct(_scene, "GLOBAL_SCALE_FACTOR", 66f);
 
             // The 0 flags mean no post-processing during import; flags are applied in a separate
             // step so a failure can fall back to the copy.
