@@ -235,39 +235,38 @@ namespace QuareTix.Common.Helper
                 return IntPtr.Zero;
             }
             int size = Marshal.SizeOf(typeof(MapiFileDesc));
-            IntPtr ptrAttachments = Marshal.AllocHGlobal(_files.Count * size);
+            // Elements are either single paths or lists of paths; all paths are gathered in order.
+            List<string> paths = new List<string>();
+            foreach (object element in _files)
+            {
+                string single = element as string;
+                if (single != null)
+                {
+                    paths.Add(single);
+                }
+                else
+                {
+                    paths.AddRange((IEnumerable<string>)element);
+                }
+            }
+            if (paths.Count == 0)
+            {
+                return IntPtr.Zero;
+            }
+            IntPtr ptrAttachments = Marshal.AllocHGlobal(paths.Count * size);
             MapiFileDesc mapiFileDesc = new MapiFileDesc();
             // A position of -1 tells MAPI not to place the attachment inside the body text.
             mapiFileDesc.position = -1;
             long runningPtr = (long)ptrAttachments;
-            bool containsFileLists = false;
-            // An element that is not a string ends this pass. The elements are then read as lists
-            // of paths instead.
-            foreach (string item in _files.Cast<object>().Select((object t) => t as string))
+            foreach (string item in paths)
             {
-                if (item == null)
-                {
-                    containsFileLists = true;
-                    break;
-                }
                 mapiFileDesc.name = Path.GetFileName(item);
                 mapiFileDesc.path = item;
                 Marshal.StructureToPtr(mapiFileDesc, (IntPtr)runningPtr, false);
                 runningPtr += size;
             }
-            if (containsFileLists)
-            {
-                // Each list adds only its first path and fills one slot per element.
-                foreach (List<string> fileList in _files)
-                {
-                    mapiFileDesc.name = Path.GetFileName(fileList[0]);
-                    mapiFileDesc.path = fileList[0];
-                    Marshal.StructureToPtr(mapiFileDesc, (IntPtr)runningPtr, false);
-                    runningPtr += size;
-                }
-            }
-            // The count is the number of elements, which is how many slots Cleanup destroys.
-            fileCount = _files.Count;
+            // The count is the number of paths, which is how many slots Cleanup destroys.
+            fileCount = paths.Count;
             return ptrAttachments;
         }
 
