@@ -48,21 +48,33 @@ namespace QuareTix.Common.Helper
             object[] objArray = (object[])param;
             string fileName = (string)objArray[0];
             MINIDUMP_EXCEPTION_INFORMATION exceptionParam = (MINIDUMP_EXCEPTION_INFORMATION)objArray[1];
-            using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
+            try
             {
-                // The unmanaged copy of the exception record must stay allocated until
-                // MiniDumpWriteDump returns, so it is freed after the call.
-                if (stream.SafeFileHandle != null)
+                using (System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Create))
                 {
-                    IntPtr destination = Marshal.AllocHGlobal(Marshal.SizeOf(exceptionParam));
-                    Marshal.StructureToPtr(exceptionParam, destination, false);
-                    IntPtr currentProcess = NativeMethods.GetCurrentProcess();
-                    MiniDumpWriteDump(currentProcess, NativeMethods.GetCurrentProcessId(), stream.SafeFileHandle.DangerousGetHandle(), tagMINIDUMP_Type.MiniDumpWithFullMemory, (exceptionParam.ExceptionPointers != IntPtr.Zero) ? destination : IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
-                    // GetCurrentProcess returns a pseudo-handle, and closing that handle has no
-                    // effect.
-                    NativeMethods.CloseHandle(currentProcess);
-                    Marshal.FreeHGlobal(destination);
+                    // The unmanaged copy of the exception record must stay allocated until
+                    // MiniDumpWriteDump returns, so it is freed after the call.
+                    if (stream.SafeFileHandle != null)
+                    {
+                        IntPtr destination = Marshal.AllocHGlobal(Marshal.SizeOf(exceptionParam));
+                        Marshal.StructureToPtr(exceptionParam, destination, false);
+                        IntPtr currentProcess = NativeMethods.GetCurrentProcess();
+                        MiniDumpWriteDump(currentProcess, NativeMethods.GetCurrentProcessId(), stream.SafeFileHandle.DangerousGetHandle(), tagMINIDUMP_Type.MiniDumpWithFullMemory, (exceptionParam.ExceptionPointers != IntPtr.Zero) ? destination : IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
+                        // GetCurrentProcess returns a pseudo-handle, and closing that handle has no
+                        // effect.
+                        NativeMethods.CloseHandle(currentProcess);
+                        Marshal.FreeHGlobal(destination);
+                    }
                 }
+            }
+            catch (Exception exception)
+            {
+                var logger = QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<MiniDumper>();
+                if (logger == null)
+                {
+                    return;
+                }
+                logger.Error("CreateDumpFile", exception);
             }
         }
 
@@ -70,7 +82,7 @@ namespace QuareTix.Common.Helper
         /// The field layout must match the native MINIDUMP_EXCEPTION_INFORMATION. ClientPointers is
         /// marshalled as a 4-byte Win32 BOOL.
         /// </summary>
-        [StructLayout(LayoutKind.Sequential)]
+        [StructLayout(LayoutKind.Sequential, Pack = 4)]
         private struct MINIDUMP_EXCEPTION_INFORMATION
         {
             public int ThreadId;
