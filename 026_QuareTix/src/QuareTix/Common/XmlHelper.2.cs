@@ -23,7 +23,7 @@ namespace QuareTix.Common
             // Throws FormatException on text that is not valid Base64; only image decoding
             // failures below are caught.
             byte[] imageBytes = Convert.FromBase64String(base64String);
-            using (MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length))
+            MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length);
             {
                 ms.Write(imageBytes, 0, imageBytes.Length);
                 // An empty string decodes to zero bytes, so the method returns null without trying
@@ -34,7 +34,7 @@ namespace QuareTix.Common
                     try
                     {
                         // Image.FromStream needs its stream to stay open for the image's lifetime.
-                        // Here the stream is disposed on return.
+                        // Here the stream is left open so the returned image stays usable.
                         image = Image.FromStream(ms, true);
                     }
                     catch (Exception)
