@@ -214,9 +214,13 @@ namespace QuareTix.Common
                         using (var ms = new MemoryStream())
                         {
                             file.Extract(ms);
+                            ms.Seek(0, SeekOrigin.Begin);
                             // If several entries match, each one overwrites the picture, so the
                             // last match wins.
-                            pInfo.ProjektAbbildung = Image.FromStream(ms);
+                            using (var img = Image.FromStream(ms))
+                            {
+                                pInfo.ProjektAbbildung = new Bitmap(img);
+                            }
                         }
                     }
                 }
@@ -462,7 +466,7 @@ namespace QuareTix.Common
                     var doc = new XmlDocument();
                     doc.Load(ms);
 
-                    var projectInfoNodeList = doc.DocumentElement?.SelectSingleNode("//ie:Projektiermodul/ie:Projektierung/ie:GebäudeInformationen")?.ChildNodes;
+                    var projectInfoNodeList = doc.DocumentElement?.SelectSingleNode("//*[local-name()='Projektiermodul']/*[local-name()='Projektierung']/*[local-name()='GebäudeInformationen']")?.ChildNodes;
                     projectInfoNodeList?.Cast<XmlNode>().ToList().ForEach(xNode => xNode.InnerText = "");
 
                     // The old entry is removed before the new one is added so that the archive
