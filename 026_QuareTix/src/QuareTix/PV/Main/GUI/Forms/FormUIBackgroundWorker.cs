@@ -106,7 +106,7 @@ namespace QuareTix.PV.Main.GUI.Forms
             //#2 The progressbar animation: Move
             this.ultraProgressBar.Value = progress; //no Animation happens
             // For progress 50 the bar steps 50, then 49, then 50. At 0 this step is skipped.
-            if (this.ultraProgressBar.Value > 0) this.ultraProgressBar.Value = this.ultraProgressBar.Value - 1; //this produces and small animation. Because the set value is less then the currentvalue. And setting back to currentvalue produces the animation.
+            if (this.ultraProgressBar.Value > this.ultraProgressBar.Minimum) this.ultraProgressBar.Value = this.ultraProgressBar.Value - 1; //this produces and small animation. Because the set value is less then the currentvalue. And setting back to currentvalue produces the animation.
             // At 100 the bar ends at 99, then 100. At 0 it ends at 1 instead of 0.
             if (this.ultraProgressBar.Value < 100) this.ultraProgressBar.Value = this.ultraProgressBar.Value + 1; //second animation, because overshooting currentvalue
         }
