@@ -143,6 +143,7 @@ namespace QuareTix.PV.Main.GUI.Helper
         public TResult DoWork(Func<TResult> function, IWin32Window progressWindowOwner = null, int showWindowDelayInMs = 0)
         {      
             var isMainUiThread = ThreadHelper.IsMainUIThread;
+            Interlocked.Exchange(ref mThreadExceptionOccured, 0);
            
             // Create the worker thread.
             var workerThread = new Task<TResult>(() =>
@@ -255,7 +256,7 @@ namespace QuareTix.PV.Main.GUI.Helper
 
             // release locks           
             workerThread.Dispose();
-            if (isMainUiThread)
+            if (isMainUiThread && mDisposeForm)
             {
                 mWorkerThreadFormInitialized.Dispose();
             }           
