@@ -21,12 +21,29 @@ namespace BravoMex.PV.Calculation.Simulation
             this.temporaryLogDirectory = temporaryLogDirectory;
         }
 
+        private void DeleteOldIvLogFiles()
+        {
+            string logDirectory = this.temporaryLogDirectory + @"\LogValues\";
+            if (!Directory.Exists(logDirectory))
+            {
+                return;
+            }
+            foreach (var file in Directory.GetFiles(logDirectory))
+            {
+                if (file.Contains(BravoMex.PV.Calculation.Services.SimDict.IVDensityArray))
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
         /// <summary>
         /// Simulates IV curves for six irradiance levels at one module temperature; each curve is
         /// labelled with its irradiance.
         /// </summary>
         public List<IvData> SimulateIvDataForPVModuleForFixedTemperature(PvModuleModel moduleModel, double temperature)
         {
+            DeleteOldIvLogFiles();
             //Define IrradianceArray
             PVModuleIVCurvesFixedTemperaturePlantBuilder plantbuilder = new PVModuleIVCurvesFixedTemperaturePlantBuilder();
             plantbuilder.Einstrahlung = new double[] { 100, 200, 400, 600, 800, 1000 };
@@ -63,7 +80,7 @@ namespace BravoMex.PV.Calculation.Simulation
             var ivDatas = new List<IvData>();
 
             // Reads every log file under LogValues whose name contains the IV array key; files
-            // from earlier runs in the same directory are read too.
+            // from earlier runs are removed before the simulation starts.
             foreach (var file in Directory.GetFiles(this.temporaryLogDirectory + @"\LogValues\"))
             {
                 if (file.Contains(BravoMex.PV.Calculation.Services.SimDict.IVDensityArray))
@@ -103,6 +120,7 @@ namespace BravoMex.PV.Calculation.Simulation
         /// </summary>
         public List<IvData> SimulateIvDataForPVModuleForFixedIrradiance(PvModuleModel moduleModel, double irradiance)
         {
+            DeleteOldIvLogFiles();
             //Define TemperatureArray
             PVModuleIVCurvesFixedIrradiancePlantBuilder plantbuilder = new PVModuleIVCurvesFixedIrradiancePlantBuilder();
             plantbuilder.Irradiance = irradiance;
