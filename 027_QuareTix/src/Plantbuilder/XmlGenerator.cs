@@ -128,8 +128,8 @@ namespace Plantbuilder
             XmlNode newChild = xmlNode.CloneNode(deep: true);
             first.RemoveChild(xmlNode);
             XmlNode oldChild = GetFirstNode(first, "Umpp").CloneNode(deep: true);
-            // Every Impp element is removed before the copies are added.
-            foreach (XmlNode item in SelectNodes(first, "Impp"))
+            // Every Umpp element is removed before the copies are added.
+            foreach (XmlNode item in SelectNodes(first, "Umpp"))
             {
                 first.RemoveChild(item);
             }
