@@ -237,7 +237,7 @@ namespace QuareTix.PV.Plantbuilder
             bat.ZyklusFull.Value = bs.CycleFull;
             bat.ZyklusEqual.Value = bs.CycleEqualisation;
             // The durations are given in hours and converted to seconds here.
-            // AddBatterySystemAsCar passes them on without this conversion.
+            // AddBatterySystemAsCar applies the same conversion.
             bat.TLadeBoost.Value = bs.BoostDuration * 3600;
             bat.TLadeFull.Value = bs.DurationFull * 3600;
             bat.TLadeEqual.Value = bs.DurationEqualisation * 3600;
@@ -326,9 +326,9 @@ namespace QuareTix.PV.Plantbuilder
                 SOCEqualEnd = { Value = batterySystemModelData.BatterySystem.SocEqualEnd },
                 ZyklusFull = { Value = batterySystemModelData.BatterySystem.CycleFull },
                 ZyklusEqual = { Value = batterySystemModelData.BatterySystem.CycleEqualisation },
-                TLadeBoost = { Value = batterySystemModelData.BatterySystem.BoostDuration },
-                TLadeFull = { Value = batterySystemModelData.BatterySystem.DurationFull },
-                TLadeEqual = { Value = batterySystemModelData.BatterySystem.DurationEqualisation },
+                TLadeBoost = { Value = batterySystemModelData.BatterySystem.BoostDuration * 3600 },
+                TLadeFull = { Value = batterySystemModelData.BatterySystem.DurationFull * 3600 },
+                TLadeEqual = { Value = batterySystemModelData.BatterySystem.DurationEqualisation * 3600 },
                 AnzahlBatterienParallel = { Value = batterySystemModelData.BatterySystem.NumberOfBatteryStrings },
                 AnzahlZellenBatteriebankSeriell = { Value = batterySystemModelData.NumberOfBatteryCellsInSeries },
                 CanDischarge = { Value = cs.Data.CarAndStation.CanDischarge },
