@@ -221,14 +221,16 @@ namespace QuareTix.PV.Plantbuilder
 								i = i + sizeShadingRate;
 							}
 
-							// The first day seeds one list per record from record 0 of that day,
-							// not from record n.
+							// The first day seeds one list per record from the record of the
+							// same index on that day; a day cut short by 254 seeds the records
+							// past its end from its last record.
 							if (ret.Count == 0)
 							{
 								for (int t = 0; t < iLength; t++)
 								{
+									ShadingRate first = shadingRates[Math.Min(t, shadingRates.Count - 1)];
 									ret.Add(new List<ShadingRate>());
-									ret[t].Add(new ShadingRate(shadingRates[0].Time, shadingRates[0].Horizontal, shadingRates[0].Vertical));
+									ret[t].Add(new ShadingRate(first.Time, first.Horizontal, first.Vertical));
 								}
 							}
 							else
