@@ -113,9 +113,9 @@ namespace QuareTix.PV.Contracts
 
         void ICommand.Execute(object parameter)
         {
-            // A null parameter with a value-type T throws here, because no null guard exists as it
-            // does in CanExecute.
-            Execute((T)parameter);
+            // A null parameter is passed on as the default value of T, so a value-type T
+            // does not fail to unbox.
+            Execute(parameter == null ? default(T) : (T)parameter);
         }
 
         #region Public Properties
