@@ -367,10 +367,10 @@ namespace PVModelling.DiffuseModel
         }
 
         /// <summary>
-        /// Declared without override, so calls through an object reference use the default ToString
-        /// instead.
+        /// Overrides the default ToString, so calls through an object reference also return the JSON
+        /// serialization.
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             // Serializes the public fields and the MarkovNrOfStatics property. The private rnd and
             // the static RandomIndex are not included.
