@@ -29,6 +29,7 @@ namespace SolarPosition
 		public SunPositionCalculator(PVModelling.DiffuseModel.LocationInfo location)
 		{
 			_solarConstant = 1367.0;
+			_currentDayOfYear = double.NaN;
 			_location = location;
 			_timeParts = new TimeParts();
 			double latitude = System.Math.PI / 180.0 * _location.Latitude;
