@@ -95,6 +95,8 @@ namespace BravoMex.Simulation.Core
 
             // If t lies before the second sample, the first value is returned without averaging.
             if (x == 0) return variable[0];
+            if (T - t == 0)
+                return time[x] > t ? variable[x - 1] : variable[x];
 
             while (true)
             {
@@ -107,8 +109,8 @@ namespace BravoMex.Simulation.Core
                 }
                 else 
                 {
-                    result += variable[x - 1] * Math.Min(time[x] - timeInt, t + h - timeInt);
-                    timeInt += Math.Min(time[x] - timeInt, t + h - timeInt);
+                    result += variable[x - 1] * Math.Min(Math.Min(time[x] - timeInt, t + h - timeInt), T - timeInt);
+                    timeInt += Math.Min(Math.Min(time[x] - timeInt, t + h - timeInt), T - timeInt);
                 }
 
                 // Move to the next segment once its start time has been reached.
@@ -162,7 +164,7 @@ namespace BravoMex.Simulation.Core
                 }
                 else
                 {
-                    timeIntEnd = timeInt + Math.Min(simTime + stepsize - timeInt, time[x] - timeInt);
+                    timeIntEnd = timeInt + Math.Min(Math.Min(simTime + stepsize - timeInt, time[x] - timeInt), T - timeInt);
                     // This is the trapezoid rule, which is exact for a linear segment. Example:
                     // samples (0,0) and (10,10) with t=2 and h=4 give line values 2 and 6, an area
                     // of 16, and a mean of 4.
