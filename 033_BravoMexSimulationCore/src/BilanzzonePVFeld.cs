@@ -280,6 +280,7 @@ namespace BravoMex.Simulation.Core
                 EmismatchUserVerlust.NewValueAvailable &&
                 EmismatchVerlust.NewValueAvailable &&
                 EohmischGewinn.NewValueAvailable &&
+                EabregelungPdcStartVerlust.NewValueAvailable &&
                 EabregelungUVerlust.NewValueAvailable &&
                 EabregelungIVerlust.NewValueAvailable &&
                 EabregelungPVerlust.NewValueAvailable &&
