@@ -104,12 +104,11 @@ namespace BravoMex.Simulation.Core
 		}
 
 		/// <summary>
-		/// The DC coupling ports and EWROutput are left out on purpose. The first are optional, and
-		/// EWROutput is read unguarded.
+		/// The DC coupling ports are left out on purpose because they are optional.
 		/// </summary>
 		public bool AllPortsAvailable()
 		{
-			return EWRInput.NewValueAvailable && EetaAnpassungVerlust.NewValueAvailable &&
+			return EWRInput.NewValueAvailable && EWROutput.NewValueAvailable && EetaAnpassungVerlust.NewValueAvailable &&
 				   EkabelACVerlust.NewValueAvailable && AnzahlWR.NewValueAvailable;
 		}
 	}
