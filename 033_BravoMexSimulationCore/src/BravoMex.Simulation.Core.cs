@@ -190,58 +190,67 @@ namespace BravoMex.Simulation.Core
         {
             // Wrap before reading rather than after, so a list shortened between steps is
             // re-entered at zero instead of read past its end. With three values the output runs
-            // a, b, c, a, b, c. An empty list still fails here, because index zero is out of range
-            // even after the reset.
+            // a, b, c, a, b, c. An empty list leaves its output unwritten for the step.
             if (__DOUBLE01__index >= Double01Array.Value.Length)
                 __DOUBLE01__index = 0;
-            Double01Out.NewValue = Double01Array.Value[__DOUBLE01__index];
+            if (Double01Array.Value.Length > 0)
+                Double01Out.NewValue = Double01Array.Value[__DOUBLE01__index];
             // The index always points at the value for the next step. It may equal the list length
             // until the next call wraps it.
             __DOUBLE01__index += 1;
 
             if (__DOUBLE02__index >= Double02Array.Value.Length)
                 __DOUBLE02__index = 0;
-            Double02Out.NewValue = Double02Array.Value[__DOUBLE02__index];
+            if (Double02Array.Value.Length > 0)
+                Double02Out.NewValue = Double02Array.Value[__DOUBLE02__index];
             __DOUBLE02__index += 1;
 
             if (__DOUBLE03__index >= Double03Array.Value.Length)
                 __DOUBLE03__index = 0;
-            Double03Out.NewValue = Double03Array.Value[__DOUBLE03__index];
+            if (Double03Array.Value.Length > 0)
+                Double03Out.NewValue = Double03Array.Value[__DOUBLE03__index];
             __DOUBLE03__index += 1;
 
             if (__DOUBLE04__index >= Double04Array.Value.Length)
                 __DOUBLE04__index = 0;
-            Double04Out.NewValue = Double04Array.Value[__DOUBLE04__index];
+            if (Double04Array.Value.Length > 0)
+                Double04Out.NewValue = Double04Array.Value[__DOUBLE04__index];
             __DOUBLE04__index += 1;
 
             if (__DOUBLE05__index >= Double05Array.Value.Length)
                 __DOUBLE05__index = 0;
-            Double05Out.NewValue = Double05Array.Value[__DOUBLE05__index];
+            if (Double05Array.Value.Length > 0)
+                Double05Out.NewValue = Double05Array.Value[__DOUBLE05__index];
             __DOUBLE05__index += 1;
 
             if (__DOUBLE06__index >= Double06Array.Value.Length)
                 __DOUBLE06__index = 0;
-            Double06Out.NewValue = Double06Array.Value[__DOUBLE06__index];
+            if (Double06Array.Value.Length > 0)
+                Double06Out.NewValue = Double06Array.Value[__DOUBLE06__index];
             __DOUBLE06__index += 1;
 
             if (__DOUBLE07__index >= Double07Array.Value.Length)
                 __DOUBLE07__index = 0;
-            Double07Out.NewValue = Double07Array.Value[__DOUBLE07__index];
+            if (Double07Array.Value.Length > 0)
+                Double07Out.NewValue = Double07Array.Value[__DOUBLE07__index];
             __DOUBLE07__index += 1;
 
             if (__DOUBLE08__index >= Double08Array.Value.Length)
                 __DOUBLE08__index = 0;
-            Double08Out.NewValue = Double08Array.Value[__DOUBLE08__index];
+            if (Double08Array.Value.Length > 0)
+                Double08Out.NewValue = Double08Array.Value[__DOUBLE08__index];
             __DOUBLE08__index += 1;
 
             if (__DOUBLE09__index >= Double09Array.Value.Length)
                 __DOUBLE09__index = 0;
-            Double09Out.NewValue = Double09Array.Value[__DOUBLE09__index];
+            if (Double09Array.Value.Length > 0)
+                Double09Out.NewValue = Double09Array.Value[__DOUBLE09__index];
             __DOUBLE09__index += 1;
 
             if (__DOUBLE10__index >= Double10Array.Value.Length)
                 __DOUBLE10__index = 0;
-            Double10Out.NewValue = Double10Array.Value[__DOUBLE10__index];
+            if (Double10Array.Value.Length > 0)
+                Double10Out.NewValue = Double10Array.Value[__DOUBLE10__index];
             __DOUBLE10__index += 1;
 
             return SimulationStatus.Success;
