@@ -470,6 +470,7 @@ namespace BravoMex.Simulation.Core
                         {
                             // wenn PBatt wechselt, muss der Laderegler einmal mit PE = 0 durchrechnen (Notbetrieb)
                             PBatt = 0;
+                            PbattWechsel_Entl_zu_Lad = false;
                         }
                         // ansonsten ist nichts zu tun!
                         this.OutPBatt.NewValue = PBatt / EtaDcDc.Value;
