@@ -56,11 +56,11 @@ namespace BravoMex.Simulation.Core
                 demandOut.NewValue = this.demand[this.aktuellerIndex.Value];
                 return SimulationStatus.Success;
             }
-            // The step crosses more than one boundary, so the index is restored and a step equal
-            // to the current segment's length is requested.
+            // The step crosses more than one boundary, so the index is restored and a step reaching
+            // the end of the following segment is requested.
             if(this.aktuellerIndex.Value > bisIndex + 1)
             {
-                requestedStepSize = ZeitReihe[bisIndex + 1] - ZeitReihe[bisIndex];
+                requestedStepSize = ZeitReihe[bisIndex + 2] - timeNow;
                 this.aktuellerIndex.Value = altIndex;
                 return SimulationStatus.RequestTimeStepReduction;
             }
