@@ -101,7 +101,13 @@ namespace BravoMex.Simulation.Core
                     rb = 0d;
                 }
             }
-            double einstrahlungKlarheitsindex = einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne));
+            // With the sun at or below the horizon, or no extraterrestrial irradiance, the index is
+            // zero and all diffuse irradiance is treated as isotropic.
+            double einstrahlungKlarheitsindex = 0d;
+            if (einstrahlungExtraterristisch > 0d && Math.Sin(hoehenWinkelSonne) > 0d)
+            {
+                einstrahlungKlarheitsindex = einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne));
+            }
 
             double einstrahlungDiffusReflektiert, einstrahlungAnisotrop, einstrahlungDirektAnisotrop;
 
