@@ -32,8 +32,8 @@ namespace BravoMex.Simulation.Core
 			: base(name, info)
 		{
 			winkelKorrekturFaktor = new Parameter<double>(this, "winkelKorrekturFaktor", Contexts.Factor0To1);
-			einstrahlungIsotropIn = new AveragePort(this, "einstrahlungDirektIn", info, Contexts.Radiation, PortClassification.Input);
-			einstrahlungAnisotropIn = new AveragePort(this, "einstrahlungDiffusIn", info, Contexts.Radiation, PortClassification.Input);
+			einstrahlungIsotropIn = new AveragePort(this, "einstrahlungDiffusIn", info, Contexts.Radiation, PortClassification.Input);
+			einstrahlungAnisotropIn = new AveragePort(this, "einstrahlungDirektIn", info, Contexts.Radiation, PortClassification.Input);
 			cosEinfallsWinkelKollektorIn = new Port<double>(this, "cosEinfallsWinkelKollektor", info, Contexts.Angle, PortClassification.Input);
 			einstrahlungIsotropOut = new AveragePort(this, "einstrahlungIsotropOut", info, Contexts.Radiation, PortClassification.Output);
 			einstrahlungAnisotropOut = new AveragePort(this, "einstrahlungAnisotropOut", info, Contexts.Radiation, PortClassification.Output);
@@ -61,8 +61,8 @@ namespace BravoMex.Simulation.Core
 			}
 			double isotropNetto = isotrop * winkelKorrekturFaktor.Value;
 			double korrektur = 0.0;
-			// With a cosine of zero the correction stays 0, which avoids dividing by zero.
-			if (cosEinfallsWinkel != 0.0)
+			// With a cosine of zero or below the correction stays 0, which avoids dividing by zero.
+			if (cosEinfallsWinkel > 0.0)
 			{
 				// At normal incidence the correction is 1; at 50° it equals the parameter value,
 				// because b0 is fitted to that point.
