@@ -486,7 +486,7 @@ namespace BravoMex.Simulation.Core
                 {
                     var bilanzzonePVFeld = _allBilanzzonePVFeld[i];
                     var lastIndexOfSubstring = IndexOf(bilanzzonePVFeld.ID.Value, "_");
-                    if (bilanzzonePVFeld.ID.Value.Substring(0, lastIndexOfSubstring).Equals(bilanzzoneWR.ID.Value))
+                    if (lastIndexOfSubstring >= 0 && bilanzzonePVFeld.ID.Value.Substring(0, lastIndexOfSubstring).Equals(bilanzzoneWR.ID.Value))
                     {
                         bilanzzoneWR.IndicesOfBilanzZonePV.Add(i);
                     }
