@@ -12,9 +12,9 @@ namespace BravoMex.Simulation.Core
     public class FileController
     {
         /// <summary>
-        /// These two dictionaries are static and are filled by WriteUPlot and emptied only at the
-        /// end of PersistUPlot. If a run throws in between, the next call meets leftover keys and
-        /// Add throws on duplicates. Concurrent calls share the same state.
+        /// These two dictionaries are static and are filled by WriteUPlot, emptied at its start and
+        /// at the end of PersistUPlot. If a run throws in between, the next call first discards the
+        /// leftover keys. Concurrent calls share the same state.
         /// </summary>
         static Dictionary<string, string> plotFileContent = new Dictionary<string, string>();
         static Dictionary<string, Variable> plotFileVariables = new Dictionary<string, Variable>();
@@ -102,6 +102,8 @@ namespace BravoMex.Simulation.Core
 
         public static void WriteUPlot(List<List<string>> results)
         {
+            plotFileContent.Clear();
+            plotFileVariables.Clear();
             StringBuilder uPlot = new StringBuilder();
             List<Variable> allVariables = Variables.GetInput();
             List<string> zuAddierendeU = definesNamesToBeAddedUp();
@@ -218,7 +220,7 @@ namespace BravoMex.Simulation.Core
                             {
                                 // C and K both go through the Kelvin-to-Celsius conversion, so a
                                 // value stored in K is written in Celsius.
-                                uPlot.Append((BravoMex.Simulation.Shared.Units.CelsiusFromKelvin(double.Parse(result[i]))).ToString());
+                                uPlot.Append((BravoMex.Simulation.Shared.Units.CelsiusFromKelvin(double.Parse(result[i]))).ToString(System.Globalization.CultureInfo.InvariantCulture));
                             }
                             else if (theVariable.Units.Equals(UnitsNormalType.K))
                             {
