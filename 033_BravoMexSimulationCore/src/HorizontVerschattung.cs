@@ -108,9 +108,9 @@ namespace BravoMex.Simulation.Core
             {
                 // Last(predicate) picks the last horizon point whose angle is below the sun
                 // azimuth, so it relies on the list order of HorizontWinkel. If no point
-                // qualifies, Last throws InvalidOperationException. The larger of that point's
+                // qualifies, the horizon wraps round to the last point of the list. The larger of that point's
                 // horizon elevation and its tilt limit is compared with the sun height.
-                if (this.HorizontGrenzVerschattungList.Last<boxHorizontGrenzVerschattung>(isHorizontHoeherAlsSonne).maxHoheWink() > hoehenWinkelSonneIn.NewValue)
+                if ((this.HorizontGrenzVerschattungList.LastOrDefault<boxHorizontGrenzVerschattung>(isHorizontHoeherAlsSonne) ?? this.HorizontGrenzVerschattungList.Last()).maxHoheWink() > hoehenWinkelSonneIn.NewValue)
                 {
                     // Sun is behind the horizon or the surface edge: all direct (anisotropic)
                     // irradiation is dropped for this step.
