@@ -108,8 +108,9 @@ namespace BravoMex.Simulation.Core
             }
             // Azimuth in radians is truncated to whole degrees and used as a list index. This
             // assumes one horizon point per degree starting at 0; a negative azimuth or one at or
-            // above the point count throws.
+            // above the point count is wrapped around into range.
             int az = (int)(azimutSonneIn.NewValue * 180 / Math.PI);
+            az = ((az % Horizont.Count) + Horizont.Count) % Horizont.Count;
             // True when the horizon or the surface edge at that degree is higher than the sun.
             bool higherSun = this.Horizont[az].maxHeight() > hoehenWinkelSonneIn.NewValue;
             if (higherSun)
