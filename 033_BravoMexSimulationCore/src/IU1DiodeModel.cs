@@ -245,7 +245,7 @@ namespace BravoMex.Simulation.Core
         public static bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaI, double nrOfCells, double nrOfStrings,double rs, double rp, double m, double kassel)
         {
             double eGap = GetBandgapSiliciumInElectronVolts(298.15);
-            ModelParameter.EGap = eGap;
+            ModelParameter.EGap = eGap * ElementaryCharge;
             ModelParameter.M = m;
             ModelParameter.Kassel = kassel;
             double new4 = GetCellVoltage(uocSTC, nrOfCells, nrOfStrings);
