@@ -302,9 +302,8 @@ namespace BravoMex.Simulation.Core
             this.ModelParameter.RsSTC = eIs;
             this.ModelParameter.Kappa1 = num;
             this.ModelParameter.Kappa2 = num2;
-            // EGap is stored in electron volts here; ParameterBerechnenNeuesModell stores it in
-            // joules.
-            this.ModelParameter.EGap = bandgapSiliciumInJoule / 1.602176565E-19;
+            // EGap is stored in joules here, as ParameterBerechnenNeuesModell stores it.
+            this.ModelParameter.EGap = bandgapSiliciumInJoule;
             this.ModelParameter.M1 = m2;
             this.ModelParameter.M2 = m3;
             ModelParameter modelParameter2 = this.Neues2DModell(uocSTC, iscSTC, umppSTC, imppSTC, alphaUoc, alphaI, nrOfCellsPerString, nrOfStrings);
