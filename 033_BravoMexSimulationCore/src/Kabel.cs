@@ -74,9 +74,10 @@ namespace BravoMex.Simulation.Core
             // Example: Ua 48 V, current 10 A, Rs 0.05 Ohm gives Ub 48.5 V.
             vorherig_Ub = vorherig_Ua + vorherig_Ea * Rs.Value;
   
-            // Relative change against the previous Ub. An Ub of zero makes this NaN, and then the
-            // comparison fails and the iteration continues.
-            diff_Ub = Math.Abs((vorherig_Ub - vorherig_Ub_diff) / vorherig_Ub);
+            // Relative change against the previous Ub. An Ub of zero uses the absolute change instead.
+            diff_Ub = vorherig_Ub != 0.0
+              ? Math.Abs((vorherig_Ub - vorherig_Ub_diff) / vorherig_Ub)
+              : Math.Abs(vorherig_Ub - vorherig_Ub_diff);
 
             this.OutUb.NewValue =  vorherig_Ub;
 
