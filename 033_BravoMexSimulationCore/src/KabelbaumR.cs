@@ -49,7 +49,7 @@ namespace BravoMex.Simulation.Core
 
         /// <summary>
         /// For each line i the voltage is newU0 plus Rp of line i times its current, plus, for
-        /// every j, the sum of Rs over indices below min(i, j) times the current of line i. The
+        /// every j, the sum of Rs over indices below min(i, j) times the current of line j. The
         /// line currents are also summed into I.
         /// </summary>
         void calcIterateValues()
@@ -64,7 +64,7 @@ namespace BravoMex.Simulation.Core
                     {
                         newRs += Leitungen[k].Rs.Value;
                     }   
-                    oldI[i] += newRs * this.i[i];
+                    oldI[i] += newRs * this.i[j];
                 }
                 
             }
