@@ -324,7 +324,7 @@ namespace BravoMex.Simulation.Core
                     // Adds one point at the MPP input voltage with its current lowered by 0.5 %.
                     double vReduction = 0.995;
                     uWertePON.Add(uMaxMppInput);
-                    iWertePON.Add(Math.Min(powerMax / uMaxMppInput, loMaxCurrent) * vReduction);
+                    iWertePON.Add(Math.Min(powerMax / uMaxMppInput, loMaxCurrent) * eta * vReduction);
                 }
                 
                 IsoInterpolation optimizerOutput = new IsoInterpolation(iWertePON.ToArray(), uWertePON.ToArray());
