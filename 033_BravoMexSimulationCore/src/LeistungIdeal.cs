@@ -133,7 +133,7 @@ namespace BravoMex.Simulation.Core
             {
                 // Advance to the last sample whose interval ends at or after the step end, never
                 // past the final entry.
-                while(ZeitReihe[aktuellerIndex.Value] + zeitSchritt < endZeit && (aktuellerIndex.Value +1) < ZeitReihe.Value.Length)
+                while((aktuellerIndex.Value +1) < ZeitReihe.Value.Length && ZeitReihe[aktuellerIndex.Value + 1] < endZeit)
                 {
                     aktuellerIndex.Value++;
                 }
@@ -179,7 +179,12 @@ namespace BravoMex.Simulation.Core
             base.Initialise();
             // Needs at least two time stamps; the spacing is taken from the first pair only.
             zeitSchritt = ZeitReihe[1] - ZeitReihe[0];
-            aktuellerIndex.Value = (int)info.StartTime / 60;
+            int index = 0;
+            while((index + 1) < ZeitReihe.Value.Length && ZeitReihe[index + 1] <= info.StartTime)
+            {
+                index++;
+            }
+            aktuellerIndex.Value = index;
         }
     }
 }
