@@ -544,7 +544,7 @@ namespace BravoMex.Simulation.Core
                 {
                     foreach (IPvModul ModuleOderLO in strang)
                     {
-                        if (((PVModul)ModuleOderLO).RefModHasIvCurveOtherThan0)
+                        if (ModuleOderLO.RefModHasIvCurveOtherThan0)
                             return true;
                     }
                 }
