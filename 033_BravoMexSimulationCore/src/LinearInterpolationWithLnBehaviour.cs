@@ -38,7 +38,8 @@ namespace BravoMex.Simulation.Core
                     double y = m * Math.Log(x) + b;
                     // Cubing and dividing by y1 squared keeps f(x1) = y1, since y1^3/y1^2 = y1,
                     // while the curve grows flatter near zero.
-                    y = y * y * y / yFirstRegularPoint / yFirstRegularPoint; //Kurve 3.Grades
+                    if (yFirstRegularPoint != 0.0)
+                        y = y * y * y / yFirstRegularPoint / yFirstRegularPoint; //Kurve 3.Grades
                     newXWerte.Add(x);
                     newYWerte.Add(y);
                     // About ten sample points are taken; x1 itself is added once by the loop
