@@ -464,6 +464,19 @@ namespace BravoMex.Simulation.Core
         }
         
         
+        private StreamReader OpenReaderForPath(string path)
+        {
+            if(path == resultFilePath)
+            {
+                OpenResultReader();
+                
+                return resultReader;
+            }
+            
+            return new StreamReader(new BufferedStream(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)));
+        }
+        
+        
         /// <summary>
         /// Returns the desired component result as string[] for 2 cases: 1. Simulation result is saved in memory for <1 GB of RAM. 2. Simulation result is saved on disc due to probably >1 GB of RAM.
         /// Due to an increasing simulation time each case may took a few minutes.
@@ -564,6 +577,8 @@ namespace BravoMex.Simulation.Core
             }
             else
             {
+                resultFilePath = filePath;
+                
                 values = GetResultsColumnOfFile(componentName, resultName, out unitName).ToArray();
             }
             
@@ -732,7 +747,7 @@ namespace BravoMex.Simulation.Core
                 string[] columns = line.Split(separator);
                 
                 // The first line is the name row and only selects the column. If no header
-                // matches, the column stays 0.
+                // matches, the column stays 0, which is only accepted for "time".
                 if(columnID == -1)
                 {
                     columnID = 0;
@@ -745,6 +760,13 @@ namespace BravoMex.Simulation.Core
                             
                             break;
                         }
+                    }
+                    
+                    if(columnID == 0 && !resultName.Equals("time"))
+                    {
+                        CloseStreams();
+                        
+                        throw new SimulationFrameworkException("The component '" + componentName + "' does not have the result: " + resultName + ". Correct the name of the result to evaluate.");
                     }
                 }
                 else
@@ -847,9 +869,7 @@ namespace BravoMex.Simulation.Core
             
             int lineCount = 0;
             
-            OpenResultReader();
-            
-            StreamReader reader = resultReader;
+            StreamReader reader = OpenReaderForPath(path);
             
             reader.BaseStream.Position = 0L;
             
@@ -895,6 +915,11 @@ namespace BravoMex.Simulation.Core
                 }
             }
             
+            if(reader != resultReader)
+            {
+                reader.Dispose();
+            }
+            
             CloseStreams();
             
             return data;
@@ -922,9 +947,7 @@ namespace BravoMex.Simulation.Core
             
             int lineCount = 0;
             
-            OpenResultReader();
-            
-            StreamReader reader = resultReader;
+            StreamReader reader = OpenReaderForPath(path);
             
             reader.BaseStream.Position = 0L;
             
@@ -946,6 +969,11 @@ namespace BravoMex.Simulation.Core
                 {
                     break;
                 }
+            }
+            
+            if(reader != resultReader)
+            {
+                reader.Dispose();
             }
             
             CloseStreams();
