@@ -704,7 +704,6 @@ namespace BravoMex.Simulation.Core
 					break;
 				case 1:
 					{
-					Leistungsoptimierer_Skalierung = 1.0;
 						if (InPDCmaxACAbregelung.NewValueAvailable)
 						{
 							//zuweisen der berechneten Variablen Werte
@@ -712,9 +711,10 @@ namespace BravoMex.Simulation.Core
 							! (Math.Abs(InPDCmaxACAbregelung.NewValue - PDC) < 1e-6) //wenn sich die PDC-Max-Leistung geändert hat
 							)
 							{
-								// Unlike step 0 the arrays are not cloned, so optimizer scaling
-								// here changes the input curve's currents in place.
-								LinearInterpolation kennlinieTmp = new LinearInterpolation(InKennlinie.NewValue.xWerte,InKennlinie.NewValue.yWerte);
+								Leistungsoptimierer_Skalierung = 1.0;
+								// As in step 0 the arrays are cloned, so optimizer scaling here
+								// does not write into the input curve's currents.
+								LinearInterpolation kennlinieTmp = new LinearInterpolation((double[])InKennlinie.NewValue.xWerte.Clone(), (double[])InKennlinie.NewValue.yWerte.Clone());
 
 								if(Leistungsoptimierer.Value)
 								{
@@ -726,7 +726,7 @@ namespace BravoMex.Simulation.Core
 									{
 										// Scaling is relative to the unconstrained maximum, not to
 										// the step-0 PDC.
-										Leistungsoptimierer_Skalierung = InPDCmaxACAbregelung.NewValue / PDC_MPP;
+										Leistungsoptimierer_Skalierung = Math.Min(1.0, InPDCmaxACAbregelung.NewValue / PDC_MPP);
 									}
 									for (int i = 0; i < kennlinieTmp.yWerte.Length; i++)
 									{
