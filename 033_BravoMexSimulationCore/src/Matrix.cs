@@ -156,11 +156,11 @@ namespace BravoMex.Simulation.Core
                 int pRow = j;
                 for (int i = j + 1; i < rowsColumns; ++i)
                 {
-                    // The comparison uses the signed value, so large negative entries below the
-                    // diagonal are never chosen as the pivot.
-                    if (tempMatrix[i][j] > colMax)
+                    // The comparison uses the absolute value, so the entry of largest magnitude
+                    // below the diagonal is chosen as the pivot.
+                    if (Math.Abs(tempMatrix[i][j]) > colMax)
                     {
-                        colMax = tempMatrix[i][j];
+                        colMax = Math.Abs(tempMatrix[i][j]);
                         pRow = i;
                     }
                 }
