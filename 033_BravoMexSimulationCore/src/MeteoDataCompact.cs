@@ -64,10 +64,10 @@ namespace BravoMex.Simulation.Core
                 requestedStepSize = intervallGes;
                 return SimulationStatus.RequestTimeStepReduction;
             }
-            int intervallsekunden = (int)info.SimulationTime;
             const int secondsInYear = 365 * 24 * 60 * 60;
-            // Only one year is added for negative times, so the lookup stays in range only for
-            // times within one year before zero. Times of a year or more index past the array end.
+            int intervallsekunden = (int)(info.SimulationTime % secondsInYear);
+            // Times are wrapped into one year, and one year is added for negative remainders, so
+            // the lookup stays within the year.
             if (intervallsekunden < 0)
             {
                 intervallsekunden += secondsInYear;
