@@ -340,8 +340,8 @@ namespace BravoMex.Simulation.Core{
       if (k_d > irradiance)
         k_d = irradiance;
 
-      // An irradiance of 0 gives 0/0, which is NaN.
-      return k_d / irradiance;
+      // Without positive irradiance there is no diffuse part, so the fraction is 0.
+      return irradiance > 0 ? k_d / irradiance : 0;
     }
   }
 }
