@@ -133,8 +133,8 @@ namespace BravoMex.Simulation.Core
         {
             double Ih = input.IrradianceDiffuse + input.IrradianceDirect;
             // rh is 1 minus the squared diffuse fraction; zero total horizontal irradiance gives
-            // NaN.
-            double rh = 1 - input.IrradianceDiffuse / Ih * (input.IrradianceDiffuse / Ih);
+            // zero.
+            double rh = Ih > 0 ? 1 - input.IrradianceDiffuse / Ih * (input.IrradianceDiffuse / Ih) : 0;
             double sine = Math.Sin(input.ElevationSun);
             double cos_b = Math.Cos(input.ElevationModule);
             double cos_teta = input.CosineOfAngleOfIncident;
@@ -233,9 +233,9 @@ namespace BravoMex.Simulation.Core
             double Iic = input.IrradianceDiffuse * kc * Rb;
             double ii = Ib + Iic;
             double Ir = Ih * input.Albedo * (1 - cos_b) / 2.0;
-            // Zero total horizontal irradiance gives NaN here, which spreads into Id and the
-            // total.
-            double Mb = Math.Sqrt(input.IrradianceDirect / Ih);
+            // Zero total horizontal irradiance gives zero here, so Id and the total stay
+            // finite.
+            double Mb = Ih > 0 ? Math.Sqrt(input.IrradianceDirect / Ih) : 0;
             double ss = Math.Sin(input.ElevationModule / 2.0);
             double cs = 1 + Mb * ss * ss * ss;
             double Id = input.IrradianceDiffuse * (1 - kc) * (1 + cos_b) / 2.0 * cs;
