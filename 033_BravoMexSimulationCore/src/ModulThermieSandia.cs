@@ -32,9 +32,9 @@ namespace BravoMex.Simulation.Core
         {
             mountingCategory = GetMountingCategory(mountingType);
 
-            coefficientA = SandiaModel.GetA(moduleType, mountingType);
-            coefficientB = SandiaModel.GetB(moduleType, mountingType);
-            deltaT = SandiaModel.GetDeltaT(moduleType, mountingType);
+            coefficientA = SandiaModel.GetA(moduleType, mountingCategory);
+            coefficientB = SandiaModel.GetB(moduleType, mountingCategory);
+            deltaT = SandiaModel.GetDeltaT(moduleType, mountingCategory);
         }
 
         internal override double CalculateCellTemperature(double PabsDiode, double U_umgebung, double TCell_vorher, ref double TCell_nachher, double vWind)
