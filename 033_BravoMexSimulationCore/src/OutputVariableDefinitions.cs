@@ -82,7 +82,7 @@ namespace BravoMex.Simulation.Core
 					Kind = OutputVariableKind.StepSizeSeconds,
 					Key = (-1225785963 << 1).ToString(CultureInfo.InvariantCulture),
 					Name = "stepSizeSeconds",
-					Conversion = CelsiusConversion,
+					Conversion = IdentityConversion,
 					Precision = 1
 				},
 				new OutputVariableDefinition
@@ -90,7 +90,7 @@ namespace BravoMex.Simulation.Core
 					Kind = OutputVariableKind.TDewK,
 					Key = (0x34550921 ^ 0x3455158F).ToString(CultureInfo.InvariantCulture),
 					Name = "TDewK",
-					Conversion = DegreesConversion,
+					Conversion = IdentityConversion,
 					Precision = 1
 				},
 				new OutputVariableDefinition
