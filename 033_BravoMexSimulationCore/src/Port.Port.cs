@@ -197,7 +197,7 @@ namespace BravoMex.Simulation.Core
             if (interpolationSignal)
                 return "";
             else
-                return logValueHandler.LogUnknownType(loggedValue.ToString());
+                return logValueHandler.LogUnknownType(loggedValue == null ? "" : loggedValue.ToString());
         }
 
         /// <summary>
