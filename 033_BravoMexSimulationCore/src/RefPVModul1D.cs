@@ -219,10 +219,10 @@ namespace BravoMex.Simulation.Core
 		public double GetI(double u)
 		{
 			double num = 0.0;
-			for (int i = 0; i < 20; i++)
+			for (int i = 1; i < 20; i++)
 			{
-				// Voltage falls as the index rises, so the first sample below u is taken; at index
-				// 0 the i - 1 access leaves the array, and with no match the result is 0.
+				// Voltage falls as the index rises, so the first sample below u is taken; the scan
+				// starts at index 1 so the i - 1 access stays in the array, and with no match the result is 0.
 				if (u > _iuCurve[1, i])
 				{
 					num = _iuCurve[0, i] + (_iuCurve[0, i] - _iuCurve[0, i - 1]) / (_iuCurve[1, i] - _iuCurve[1, i - 1]) * (u - _iuCurve[1, i]);
@@ -235,11 +235,11 @@ namespace BravoMex.Simulation.Core
 		public double GetU(double i)
 		{
 			double num = 0.0;
-			// Scans from the highest current down; at index 0 the i - 1 access leaves the array,
+			// Scans from the highest current down to index 1 so the i - 1 access stays in the array,
 			// and at or below the lowest current the result is 0.
-			for (int num2 = 19; num2 >= 0; num2--)
+			for (int num2 = 19; num2 >= 1; num2--)
 			{
-				if (i > _iuCurve[0, num2])
+				if (i > _iuCurve[0, num2] || (num2 == 1 && i > _iuCurve[0, 0]))
 				{
 					num = _iuCurve[1, num2] + (_iuCurve[1, num2] - _iuCurve[1, num2 - 1]) / (_iuCurve[0, num2] - _iuCurve[0, num2 - 1]) * (i - _iuCurve[0, num2]);
 					break;
