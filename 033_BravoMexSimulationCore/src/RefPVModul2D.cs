@@ -150,7 +150,12 @@ namespace BravoMex.Simulation.Core
 					IvonUKennlinie = uIKennlinien[1];
 					if (withDiffuse)
 					{
+						double u0 = Modul.U0, i0 = Modul.I0, umpp = Modul.Umpp, impp = Modul.Impp;
 						LinearInterpolation[] array = Simulate(Modul.DiffuseIrradiation, Modul.mTmodul.Value);
+						Modul.U0 = u0;
+						Modul.I0 = i0;
+						Modul.Umpp = umpp;
+						Modul.Impp = impp;
 						UvonIKennlinieDiffus = array[0];
 						// If the diffuse curve collapses to one point while the direct curve does
 						// not, both direct curves are zeroed too, so the two stay consistent.
