@@ -82,8 +82,8 @@ namespace BravoMex.Simulation.Core
             C4 = new Parameter<double>(this, "Delta_Tc_n");
             C5 = new Parameter<double>(this, "beta_vmp0");
             C6 = new Parameter<double>(this, "mBetaVmp");
-            // C7 is registered under the same name as C4.
-            C7 = new Parameter<double>(this, "Delta_Tc_n");
+            // C7 is registered under its own name.
+            C7 = new Parameter<double>(this, "C7");
             IxSTC = new Parameter<double>(this, "Ix");
             IxxSTC = new Parameter<double>(this, "Ixx");
             AlphaIsc = new Parameter<double>(this, "Isc");
