@@ -147,16 +147,16 @@ namespace BravoMex.Simulation.Core
             if (idModuleType == 0)                                            //  mit Glasabdeckung oben
             {
 
-                if (idConstructionType == 0) deltaT = 3;     // geschlossene Einbausituation
+                if (idConstructionType == 0) deltaT = 1;     // geschlossene Einbausituation
 
-                if (idConstructionType == 1) deltaT = 1;     // offene Installation 
+                if (idConstructionType == 1) deltaT = 3;     // offene Installation 
             }
 
             if (idModuleType == 1)                                           //  mit Folien-Abdeckung oben
             {
-                if (idConstructionType == 0) deltaT = 3;                 // geschlossene Einbausituation
+                if (idConstructionType == 0) deltaT = 0;                 // geschlossene Einbausituation
 
-                if (idConstructionType == 1) deltaT = 0;                 // offene Installation 
+                if (idConstructionType == 1) deltaT = 3;                 // offene Installation 
             }
             return deltaT;
         }
@@ -205,7 +205,7 @@ namespace BravoMex.Simulation.Core
             var gammaSRAD = GetAngleRAD(gammaSDEG);
             // Air mass for a sun zenith angle in degrees; the second term keeps it finite near 90°
             // and is undefined at or above 96.08°.
-            var result = 1 / (Math.Cos(gammaSRAD) + 0.05057 * Math.Pow(96.08 - gammaSDEG, -1.634));
+            var result = 1 / (Math.Cos(gammaSRAD) + 0.5057 * Math.Pow(96.08 - gammaSDEG, -1.634));
             
             return result;
         }
