@@ -580,6 +580,7 @@ namespace BravoMex.Simulation.Core
             // Each snapshot index matches the position in parentList_repeat at this point. The
             // rewind at line 594 relies on that order.
             var oldConnectionValues = parentList_repeat.Select(stackToNewIteration => stackToNewIteration.Item.RememberState()).ToList();
+            var oldLoopTimes = parentList_repeat.Select(stackToNewIteration => stackToNewIteration.LoopTime).ToList();
 
             foreach (var i in parent.IterationPorts)
             {
@@ -664,6 +665,7 @@ namespace BravoMex.Simulation.Core
                     {
                         neuercompomentlist.Add(ctp);
                         ctp.Item.Reset(oldConnectionValues[tempI]);
+                        ctp.LoopTime = oldLoopTimes[tempI];
 
                         tempI++;
                     }
@@ -706,7 +708,7 @@ namespace BravoMex.Simulation.Core
                 }
                 else if (stepstatus == SimulationStatus.RequestTimeStepReduction)
                 {
-                    new SimulationException(parent.Name + " in iteration process cannot reduce step size further than " +
+                    throw new SimulationException(parent.Name + " in iteration process cannot reduce step size further than " +
                                             Global.MinStepSize + " h" + " @" + Global.Time + " with stepsize = " + Global.StepSize + " h");
                 }
                 else if (stepstatus == SimulationStatus.Failed)
