@@ -35,7 +35,7 @@ namespace BravoMex.Simulation.Core
         {
             set => this.value = (ICloneable)value.Clone();
 
-            get => (ICloneable)this.value.Clone();
+            get => (ICloneable)this.value?.Clone();
         }
 
 
@@ -142,7 +142,7 @@ namespace BravoMex.Simulation.Core
 
         protected internal override string Log()
         {
-            return value.ToString();
+            return string.Join(";", value.Select(v => Convert.ToString(v, CultureInfo.InvariantCulture)));
         }
 
         protected internal override string Log3600()
@@ -470,8 +470,8 @@ namespace BravoMex.Simulation.Core
                     else
                     {
                         var reS = st.Length;
-                        // An entry longer than the text built so far is never appended, because
-                        // only this branch appends.
+                        // An entry longer than the text built so far cannot match its end, so it
+                        // is always appended.
                         if (returnString.Length >= reS)
                         {
                             var cutString = returnString.ToString(returnString.Length - reS, reS);
@@ -480,6 +480,10 @@ namespace BravoMex.Simulation.Core
                             {
                                 returnString.Append(s + st);
                             }
+                        }
+                        else
+                        {
+                            returnString.Append(s + st);
                         }
                     }
                 }
