@@ -47,8 +47,12 @@ namespace BravoMex.Simulation.Core
         {
             base.Initialise();
             loop = 0;
-            // The lists are only appended to, so calling Initialise twice would register every
-            // connection twice.
+            // The lists are cleared first, so calling Initialise again registers every
+            // connection only once.
+            liste_alle_Anschluesse_EEE.Clear();
+            liste_alle_Anschluesse_Last.Clear();
+            liste_alle_Anschluesse_BatteireWechselrichter.Clear();
+            liste_alle_Anschluesse_Netz.Clear();
             foreach(SubComponent i in SubComponents)
             {
                 if(i.GetType() == typeof(AnschlussEEE))
