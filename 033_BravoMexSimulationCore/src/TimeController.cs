@@ -724,9 +724,8 @@ public class TimeController
     {
         DateTime currentDateTime = this.referenceTime.AddSeconds(time);
 
-        // Lowercase hh is the 12-hour clock, so the day and hour give the same text at 1 a.m. and
-        // 1 p.m.
-        string timeString = currentDateTime.ToString("ddhh");
+        // Uppercase HH is the 24-hour clock, so 1 a.m. and 1 p.m. give different text.
+        string timeString = currentDateTime.ToString("ddHH");
 
         return timeString;
     }
