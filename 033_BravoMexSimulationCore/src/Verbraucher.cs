@@ -45,8 +45,8 @@ namespace BravoMex.Simulation.Core
                 // Earlies times we do not have data. In this case we just use the first of the following year
                 zeit += 60 * 60 * 24 * 365;
             }
-            // Index is time divided by interval; a time past one year would run beyond the array.
-            int index = zeit / intervall;
+            // Index is time within the year divided by interval; a time past one year wraps to the next year.
+            int index = (zeit % (60 * 60 * 24 * 365)) / intervall;
             double leistung = verbrauch.Value[index];
             // Current follows from power and voltage, so a voltage of 0 yields an infinite
             // current.
