@@ -19,7 +19,7 @@ namespace BravoMex.Simulation.Core
 		public VerteilerNetzVerbraucher(string name, SimulationInfo info)
 			: base(name, info)
 		{
-			InI = new Port<double>(this, "InII", info, Contexts.Current, PortClassification.Input);
+			InI = new Port<double>(this, "InI", info, Contexts.Current, PortClassification.Input);
 			InIEigen = new Port<double>(this, "InIEigen", info, Contexts.Current, PortClassification.Input);
 			InIVer_soll = new Port<double>(this, "InIVer_soll", info, Contexts.Current, PortClassification.Input);
 			InU0 = new Port<double>(this, "InU0", info, Contexts.Voltage, PortClassification.Input);
