@@ -114,7 +114,7 @@ namespace BravoMex.PV.Calculation.Economy
         }
 
         /// <summary>
-        /// Unlike getAverageEnergyrate, this returns the sum of the twelve months, not their mean.
+        /// Like getAverageEnergyrate, this returns the mean of the twelve months.
         /// </summary>
         public double getAverageEnergyRateWithoutPVPerMonth()
         {
@@ -125,7 +125,7 @@ namespace BravoMex.PV.Calculation.Economy
                 {
                     num += EnergyRateWithoutPVPerMonth[i];
                 }
-                return num;
+                return num / 12.0;
             }
             return EnergyRateWithoutPV;
         }
