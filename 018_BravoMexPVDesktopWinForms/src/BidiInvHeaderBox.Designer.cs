@@ -46,7 +46,7 @@ namespace BravoMex.PV.Desktop.WinForms
         System.Drawing.Pen myPen = new System.Drawing.Pen(myBrush2);
 
         g.DrawRectangle(myPen, 0, 0, width - 1, height - 1);
-        g.FillRectangle(myBrush1, 1, 1, System.Convert.ToInt32((width - 2) / Dicke), height - 2);
+        g.FillRectangle(myBrush1, 1, 1, System.Convert.ToInt32((width - 2) / System.Math.Max(Dicke, 1.0)), height - 2);
         g.DrawString(string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(17756), Dicke), QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, myBrush3, new System.Drawing.PointF(35f, 1f));
       }
 
