@@ -980,7 +980,7 @@ namespace BravoMex.PV.GUI
                 if (yAchse.IsEmpty())
                 {
                     yAchse = this.diagram.UsedUnits[0];
-                    if (this.diagram.UsedUnits.Count > 1 && ser.SeriesInfo.UnitDisplay == this.diagram.UsedUnits[1])
+                    if (this.diagram.UsedUnits.Count > 1 && ser.SeriesInfo?.UnitDisplay == this.diagram.UsedUnits[1])
                     {
                         yAchse = this.diagram.UsedUnits[1];
                     }
@@ -1142,6 +1142,7 @@ namespace BravoMex.PV.GUI
                 // a stream needs that stream open, so the clipboard copy is made inside the using
                 // block.
                 this.SaveImage(memoryStream, ChartImageFormat.Bmp);
+                memoryStream.Position = 0;
 
                 Bitmap bmp = new Bitmap(memoryStream);
                 try
