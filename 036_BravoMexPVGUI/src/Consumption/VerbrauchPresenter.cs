@@ -106,10 +106,13 @@ namespace BravoMex.PV.GUI.Consumption
 
                 var ret = dlg.ShowDialog() == DialogResult.OK;
 
-                // The reverse mapping runs whatever button closed the dialog. Only the return
-                // value tells the caller whether the user confirmed.
+                // The reverse mapping runs only when the user confirmed and a data object was
+                // passed in; the view model stays available through GetConsumptionNetMeteringViewModel.
                 Mapper.CreateMap<ConsumptionNetMeteringViewModel, NetMeteringConsumptionModelData>();
-                data = Mapper.Map(_consumptionNetMeteringViewModel, data);
+                if (ret && data != null)
+                {
+                    Mapper.Map(_consumptionNetMeteringViewModel, data);
+                }
 
                 return ret;
             }
