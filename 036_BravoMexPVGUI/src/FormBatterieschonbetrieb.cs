@@ -161,14 +161,14 @@ namespace BravoMex.PV.GUI
                 // kept as it is.
                 if (Zeit > AlteZeit - 15 && Zeit < AlteZeit + 15)		//Wenn Zeit im Bereich 'alteZeit +-15min' liegt
                 {
-                    Zeit = AlteZeit - 15;							//Dann wird sie in den näheren Bereich gehoben
+                    Zeit = (AlteZeit - 15 + 1440) % 1440;							//Dann wird sie in den näheren Bereich gehoben
                 }
             }
             else if (AlteZeit > Zeit - 15 && AlteZeit < Zeit + 15)		//Wenn Zeit im Bereich 'alteZeit +-15min' liegt
             {
-                // If the start is late in the day, this value can reach 1440 or more. The result
-                // would then show 24 as the hour.
-                Zeit = AlteZeit + 15;							//Dann wird sie in den näheren Bereich gehoben
+                // If the start is late in the day, this value wraps past midnight to the start of
+                // the day.
+                Zeit = (AlteZeit + 15) % 1440;							//Dann wird sie in den näheren Bereich gehoben
             }
 
             int stunden = Zeit / 60;
@@ -223,10 +223,6 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private void BindingStackpanelRenderTechnology(ClusterModel models)
         {
-            NumericUpDownStufe1.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe1, "Value");
-            NumericUpDownStufe2.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe2, "Value");
-            NumericUpDownStufe3.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe3, "Value");
-
             NumericUpDownStufe1.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe1, "Value");
             NumericUpDownStufe2.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe2, "Value");
             NumericUpDownStufe3.DataBindings.Add("Value", models.Data.BatteryInverterOffGridModel.Data.SocStufe3, "Value");
