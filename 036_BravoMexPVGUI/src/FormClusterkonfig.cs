@@ -295,15 +295,14 @@ namespace BravoMex.PV.GUI
                     okButton.Enabled = _ucBatterieAuswahl.ConfigSelected;
                     // Whether OK is enabled follows the battery page's current state; a battery
                     // page that is kept keeps its selection.
-                    if (_ucBatterieAuswahl.ConfigSelected && (_ucBatteriewechselrichterAuswahl.SelectedInvConfig.Count !=
+                    if (!_ucBatterieAuswahl.ConfigSelected || (_ucBatteriewechselrichterAuswahl.SelectedInvConfig.Count !=
                           _ucBatterieAuswahl.InverterConfig.Count
                           || _ucBatteriewechselrichterAuswahl.SelectedInvConfig.First().WRType.Name !=
                           _ucBatterieAuswahl.SelectedConfig.First().WRType.Name))
                     {
-                        // The battery page is rebuilt only when a battery config was already
-                        // chosen and the inverter selection no longer matches it, either in count
-                        // or in the first entry's WRType name. If nothing was selected yet, the
-                        // existing page is reused as it is.
+                        // The battery page is rebuilt when no battery config was chosen yet, or
+                        // when the inverter selection no longer matches the chosen one, either in
+                        // count or in the first entry's WRType name.
                         _ucBatterieAuswahl = new UcBatterieAuswahl(new BatteryInvConfigurationController(), _ucBatteriewechselrichterAuswahl.SelectedInvConfig, Verschaltung);
                         okButton.Enabled = false;
                     }
