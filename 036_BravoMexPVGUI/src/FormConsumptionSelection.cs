@@ -719,7 +719,14 @@ namespace BravoMex.PV.GUI
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         private void ImportEinzelverbraucherEvent(object sender, EventArgs e)
         {
-            ImportEinzelverbraucher();
+            try
+            {
+                ImportEinzelverbraucher();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(string.Format(Resources.RS_DateiKorrupt, ofdImportDialog.FileName));
+            }
         }
 
         /// <summary>
@@ -727,8 +734,7 @@ namespace BravoMex.PV.GUI
         /// name, lines 1 to 4 are numbers, lines 6 to 12 are the seven semicolon-separated timer
         /// rows (each added to both timer lists), line 13 is a flag, line 14 holds one flag per day
         /// of the year, lines 15 to 21 are scalars, and lines 22 to 28 are seven rows of uses per
-        /// hour. A file with fewer lines throws IndexOutOfRange, and by then the new item has
-        /// already been appended.
+        /// hour. A file with fewer lines throws IndexOutOfRange before the new item is appended.
         /// </summary>
         private void ImportEinzelverbraucher()
         {
@@ -749,11 +755,8 @@ namespace BravoMex.PV.GUI
 
             r.Close();
 
-            // The new item is appended first and then fetched again as the last entry, so the
-            // assignments below act on the stored instance.
-            ViewModel.ItemsEinzelverbraucher.Add(new EinzelverbraucherViewModelItem());
-
-            var item = ViewModel.ItemsEinzelverbraucher[ViewModel.ItemsEinzelverbraucher.Count - 1];
+            // The new item is filled first and appended only after every field has been read.
+            var item = new EinzelverbraucherViewModelItem();
 
             item.BenutzungenProStunde.Clear();
             item.ZeitschaltuhrTyp1.Clear();
@@ -824,6 +827,8 @@ namespace BravoMex.PV.GUI
             item.BenutzungenProStunde.Add(values[27].Split(';').Where(x => x != "").Select(x => x.ToInt()).ToList());
             item.BenutzungenProStunde.Add(values[28].Split(';').Where(x => x != "").Select(x => x.ToInt()).ToList());
 
+            ViewModel.ItemsEinzelverbraucher.Add(item);
+
             ViewModel.OnGenerate.Execute(null);
         }
 
@@ -878,7 +883,7 @@ namespace BravoMex.PV.GUI
 
                     byte[] nameBytes = new byte[255];
 
-                    using (BinaryReader b = new BinaryReader(File.Open(ofdImportDialog.FileName, FileMode.Open)))
+                    using (BinaryReader b = new BinaryReader(File.Open(ofdImportDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     {
                         header = b.ReadBytes(header.Length);
 
