@@ -649,7 +649,7 @@ namespace BravoMex.PV.Desktop.WinForms
             for (int i = 0; i < ViewModel.HtNt.WochenTage.GetLength(0); i++)
                 {
                 //Prüft ob für einen Tag in der Wochenübersicht eine nicht existierende Tarifzeitdefinition ausgewählt wurde
-                if ("123456".IndexOf(ViewModel.HtNt.WochenTage[i]) > (TarrifDefNumericEditortest - 1))
+                if ("1234567".IndexOf(ViewModel.HtNt.WochenTage[i]) > (TarrifDefNumericEditortest - 1))
                     {
                     return string.Format(Resources.RS_Wochentag__X__ist_nicht_definiert, ViewModel.HtNt.WochenTage[i]);
                     }
@@ -992,7 +992,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private void RebindTimeDefinitions()
             {
             // Tabs are rebuilt from the editor value, with at most seven, as limited by the
-            // designer Maximum. The "123456" label string covers only six digits.
+            // designer Maximum. The "1234567" label string covers all seven digits.
             TabsComboControlts.TabPages.Clear();
 
             int countTarifzeitdefinition = (int)TarrifAktiv.Value;
@@ -1001,7 +1001,7 @@ namespace BravoMex.PV.Desktop.WinForms
             int count = ViewModel.HtNt.TarriffZoneDefList.Count;
             for (int i = 0; i < countTarifzeitdefinition; i++)
                 {
-                string nummer = "123456"[i].ToString();
+                string nummer = "1234567"[i].ToString();
                 TabsComboControlts.TabPages.Add(string.Format(Resources.rs_Tarifzeitdefinition_0, nummer));
                 }
 
@@ -1148,7 +1148,7 @@ namespace BravoMex.PV.Desktop.WinForms
             for (int i = 0; i < ViewModel.HtNt.WochenTage.GetLength(0); i++)
                 {
                 //Prüft ob für einen Tag in der Wochenübersicht eine nicht existierende Tarifzeitdefinition ausgewählt wurde
-                if ("123456".IndexOf(ViewModel.HtNt.WochenTage[i]) > (countTarifzeitdefinition - 1))
+                if ("1234567".IndexOf(ViewModel.HtNt.WochenTage[i]) > (countTarifzeitdefinition - 1))
                     {
                     ViewModel.HtNt.WochenTage[i] = "1";
                     weekdaysGrid.Rows[0].Cells[i].Value = "1";
@@ -1164,7 +1164,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 column.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
                 for (int i = 0; i < countTarifzeitdefinition; i++)
                     {
-                    string nummer = "123456"[i].ToString();
+                    string nummer = "1234567"[i].ToString();
                     column.Items.Add(nummer);
                     column.Width = 40;
                     }
