@@ -76,7 +76,7 @@ namespace BravoMex.PV.GUI
             ShowIcon = true;
             // Focus goes to the non-sending button, so pressing Enter or Space right away does not
             // send the report.
-            buttonDoNotSend.Focus();
+            ActiveControl = buttonDoNotSend;
             _mainPresenter = mainPresenter;
         }
         #endregion
