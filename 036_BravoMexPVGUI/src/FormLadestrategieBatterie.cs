@@ -62,6 +62,8 @@ namespace BravoMex.PV.GUI
             _batterie.DurationFull = clusterModel.Data.BatteryOffGridModel.Data.TLadeFull.Value;
             _batterie.DurationEqualisation = clusterModel.Data.BatteryOffGridModel.Data.TLadeEqual.Value;
 
+            _dontUpdate = true;
+
             ConfigureControls();
             SetBatterie(_batterie);
         }
