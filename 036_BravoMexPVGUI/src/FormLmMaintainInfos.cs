@@ -177,7 +177,7 @@ namespace BravoMex.PV.GUI
             this.tlpMain.ColumnCount = 2;
             this.tlpMain.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 26.74051f));
             this.tlpMain.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 73.25949f));
-            this.tlpMain.Controls.Add(this.pnlBody, 0, 0);
+            this.tlpMain.Controls.Add(this.pnlBody, 1, 0);
             this.tlpMain.Controls.Add(this.pnlImage, 0, 0);
             this.tlpMain.Controls.Add(this.panelok, 1, 1);
             this.tlpMain.Dock = DockStyle.Fill;
