@@ -1795,8 +1795,12 @@ namespace BravoMex.PV.GUI
                 if (result == DialogResult.Yes)
                 {
                     Cursor.Current = GardazoCursors.WaitCursor;
-                    Presenter.ProjectSave();
+                    bool saved = Presenter.ProjectSave();
                     Cursor.Current = Cursors.Default;
+                    if (!saved)
+                    {
+                        return;
+                    }
                 }
             }
             else
