@@ -105,7 +105,7 @@ namespace BravoMex.PV.Desktop.WinForms
             Color backColor = GuiConfig.Instance.BackGround;
             // The message is added as raw markup, so any tags in it are rendered rather than shown
             // as text.
-            string sHtml = "<body style='background-color: " + string.Format("{0}", backColor) + "; padding-left: 10px; padding- right: 10px; padding-top: 5px; padding-bottom: 15px;'><font face='Arial' size='2'>" + message;
+            string sHtml = "<body style='background-color: " + string.Format("rgb({0},{1},{2})", backColor.R, backColor.G, backColor.B) + "; padding-left: 10px; padding- right: 10px; padding-top: 5px; padding-bottom: 15px;'><font face='Arial' size='2'>" + message;
             _webBrowser.DocumentText = sHtml;
         }
 
