@@ -297,8 +297,13 @@ namespace BravoMex.PV.GUI
 				var wInverter = inverter.Data.Inverter;
 				var mppTracker = node.Tag as MPPTrackerConfiguration;
 				// The module area is taken from the tracker's first string only, so a tracker with
-				// no strings throws here, and one whose strings span several areas is checked
+				// no strings shows an empty page, and one whose strings span several areas is checked
 				// against the first area.
+				if (!mppTracker.Data.Strings.Any())
+				{
+					panelWr.Controls.Clear();
+					return;
+				}
 				var areaId = mppTracker.Data.Strings[0].Data.ModuleAreaID;
 				var area = _allAreas.Area(areaId);
 				var validationMppTracker = (ValidationMppTracker)_dicValidation[mppTracker];
