@@ -36,13 +36,13 @@ namespace BravoMex.PV.GUI.Forms
             this.panelMain.BackColor = System.Drawing.Color.Transparent;
             this.panelMain.ColumnCount = 1;
             this.panelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.panelMain.Controls.Add(this.panelBottomMenu, 0, 0);
+            this.panelMain.Controls.Add(this.panelBottomMenu, 0, 1);
             this.panelMain.Controls.Add(this.panelInnerMain, 0, 0);
             this.panelMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelMain.Location = new System.Drawing.Point(0, 0);
             this.panelMain.Margin = new System.Windows.Forms.Padding(2, 2, 2, 2);
             this.panelMain.Name = "panelMain";
-            this.panelMain.RowCount = 1;
+            this.panelMain.RowCount = 2;
             this.panelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.panelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
             this.panelMain.Size = new System.Drawing.Size(800, 450);
