@@ -173,13 +173,13 @@ namespace BravoMex.PV.GUI.Forms
             tableLayoutPanelMain.BackColor = Color.Transparent;
             tableLayoutPanelMain.ColumnCount = 1;
             tableLayoutPanelMain.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
-            tableLayoutPanelMain.Controls.Add(panelButtons, 0, 0);
+            tableLayoutPanelMain.Controls.Add(panelButtons, 0, 1);
             tableLayoutPanelMain.Controls.Add(tableLayoutPanelDates, 0, 0);
             tableLayoutPanelMain.Dock = DockStyle.Fill;
             tableLayoutPanelMain.Location = new Point(0, 0);
             tableLayoutPanelMain.Margin = new Padding(2);
             tableLayoutPanelMain.Name = "tableLayoutPanelMain";
-            tableLayoutPanelMain.RowCount = 1;
+            tableLayoutPanelMain.RowCount = 2;
             tableLayoutPanelMain.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             tableLayoutPanelMain.RowStyles.Add(new RowStyle(SizeType.Absolute, 36f));
             tableLayoutPanelMain.Size = new Size(343, 202);
