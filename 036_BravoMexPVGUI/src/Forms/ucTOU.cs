@@ -30,6 +30,7 @@ namespace BravoMex.PV.GUI.Forms
                     // Switching the definition index rebinds the grid to another array in the
                     // list; edits go into that array itself.
                     TarriffZoneDef = ViewModel.HtNt.TarriffZoneDefList[actTariffZoneDef];
+                    dGVTimeOfUse.Invalidate();
                 }
         }
         protected System.Windows.Forms.DataGridView dGVTimeOfUse;
@@ -142,7 +143,7 @@ namespace BravoMex.PV.GUI.Forms
 
         private void dGVTimeOfUse_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.ColumnIndex > -1 && e.RowIndex > -1)
+            if (e.ColumnIndex > -1 && e.RowIndex > -1 && TarriffZoneDef != null)
             {
                 // Cells are stored row-major, 24 per month: January 03:00 is index 3, March 05:00
                 // is index 2*24+5 = 53. Zones are 1-based, so zone 1 takes Colors[0]; a stored 0
