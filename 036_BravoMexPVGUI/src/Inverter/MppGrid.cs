@@ -66,7 +66,7 @@ namespace BravoMex.PV.GUI.Inverter
 			var strangNr = 0;
 			foreach (var stringConfiguration in stringConfigurations)
 			{
-				if (strangNr > stringConfiguration.Data.StrangNr)
+				if (strangNr < stringConfiguration.Data.StrangNr)
 				{
 					strangNr = stringConfiguration.Data.StrangNr;
 				}
@@ -417,8 +417,6 @@ namespace BravoMex.PV.GUI.Inverter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void NumberInSeriesVorschlagDropDown(object sender, EventArgs e)
 		{
-            this.inActivatingComboBox = true;
-
             var dataGridViewComboBoxEditingControl = (DataGridViewComboBoxEditingControl)sender;
 			if (dataGridViewComboBoxEditingControl.IsDisposed == true)
 				return;
@@ -432,6 +430,8 @@ namespace BravoMex.PV.GUI.Inverter
 				// "Strings" vorerst nicht editierbar
 				return;
 			}
+
+            this.inActivatingComboBox = true;
 
 			// The valid combinations depend on the row's module area, so the list is rebuilt each
 			// time the drop-down opens. It is set both on the editing control and on the cell, so
