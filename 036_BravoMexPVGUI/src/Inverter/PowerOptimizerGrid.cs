@@ -154,9 +154,10 @@ namespace BravoMex.PV.GUI.Inverter
             };
             if (comboBox != null && dataGridView.CurrentCell.ColumnIndex == powerOptimizerTableKonfig.PowerOptimizerHerstellerCol)
             {
-                // A new handler is attached each time the editor is shown. Because the grid reuses
-                // its combo box editor, earlier handlers stay attached, and the column check
-                // inside the handler is what keeps other cells unaffected.
+                // The grid reuses its combo box editor, so the handler is detached before it is
+                // attached again; it stays attached afterwards, and the column check inside the
+                // handler is what keeps other cells unaffected.
+                comboBox.SelectedIndexChanged -= new EventHandler(this.OnCompanySelectedIndexChanged);
                 comboBox.SelectedIndexChanged += new EventHandler(this.OnCompanySelectedIndexChanged);
             }
         }
