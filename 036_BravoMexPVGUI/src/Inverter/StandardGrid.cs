@@ -339,9 +339,8 @@ namespace BravoMex.PV.GUI.Inverter
         }
         else
         {
-          // This throws if no item matches the cell value, and the value found is overwritten by
-          // the loop below in any case.
-          val = list.FirstOrDefault(c => c.IdPlusVersion.Equals(cell.Value)).Name;
+          // The value found here is overwritten by the loop below in any case.
+          val = list.FirstOrDefault(c => c.IdPlusVersion.Equals(cell.Value))?.Name;
 
           // find longest string in Drop Down Menü
           foreach (DdItem item in list)
