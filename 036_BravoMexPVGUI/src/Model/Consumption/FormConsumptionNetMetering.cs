@@ -354,18 +354,20 @@ namespace BravoMex.PV.GUI.Model.Consumption
             // Setdata changes both radio buttons while _refreshing is set; without this guard that
             // programmatic change would call Getdata and Initialize again from inside Setdata.
             if (_refreshing) return;
-            ViewModel.IsYearlyValue = true;
-            // Getdata runs after IsYearlyValue has been switched, so the grid, still laid out for
-            // the old mode, is read into the list of the new mode. The grid is rebuilt only if
-            // every cell converts.
-            if (Getdata()) Initialize();
+            // Getdata runs before IsYearlyValue is switched, so the grid, still laid out for the
+            // old mode, is read into the list of the old mode. The grid is rebuilt only if every
+            // cell converts.
+            if (!Getdata()) return;
+            ViewModel.IsYearlyValue = radioButton_Jahreswert.Checked;
+            Initialize();
         }
 
         private void RadioButton_Monatswerte_CheckedChanged(object sender, EventArgs e)
         {
             if (_refreshing) return;
-            ViewModel.IsYearlyValue = false;
-            if (Getdata()) Initialize();
+            if (!Getdata()) return;
+            ViewModel.IsYearlyValue = !radioButton_Monatswerte.Checked;
+            Initialize();
         }
 
         private void OK_Button_Click(object sender, EventArgs e)
