@@ -320,7 +320,7 @@ namespace BravoMex.PV.GUI.Presenters
                     // Each case passes the same Data reference to both the ini defaults and the
                     // cable model.
                     ProgramManagement.Ini.DefaultSecurityDevices.SecurityDevices_AfterFeedMeterIn = this.Data;
-                    this.cableController.AllCablesModel.SecurityDevices_AfterFeedMeterIn = this.Data;
+                    this.cableController.AllCablesModel.DefaultSecurityDevices_AfterFeedMeterIn = this.Data;
                     break;
                 }
 
