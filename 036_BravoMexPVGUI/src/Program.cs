@@ -538,10 +538,10 @@ namespace BravoMex.PV.GUI
                         if (!string.IsNullOrEmpty(ProjectController.FileName))
                         {
                             // The project is saved under a copy name with "_crash.dat" in place of
-                            // ".dat", so the attachment does not overwrite the user's project
+                            // its extension, so the attachment does not overwrite the user's project
                             // file. FileName is reassigned to that copy, and the steps below refer
                             // to the copy.
-                            ProjectController.FileName = ProjectController.FileName.Replace(".dat", this._extraFileName);
+                            ProjectController.FileName = Path.Combine(Path.GetDirectoryName(ProjectController.FileName), Path.GetFileNameWithoutExtension(ProjectController.FileName) + this._extraFileName);
                             Save.SaveProjectAndZip(ProjectController.FileName);
                         }
                     }
@@ -561,9 +561,8 @@ namespace BravoMex.PV.GUI
                             Attachment attachment = new Attachment(ProjectController.FileName);
                             _mantisRestHelper.AddAttachment(id, attachment);
 
-                            // Only the crash copy is deleted after upload. If FileName never
-                            // contained ".dat", the replace left it unchanged, and that file is
-                            // kept.
+                            // Only the crash copy is deleted after upload. A file whose name
+                            // lacks the crash suffix is kept.
                             if (ProjectController.FileName.ToLower().Contains(this._extraFileName))
                             {
                                 File.Delete(ProjectController.FileName);
