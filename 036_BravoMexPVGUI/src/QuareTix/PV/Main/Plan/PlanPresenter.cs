@@ -141,7 +141,12 @@ namespace QuareTix.PV.Main.Plan
 
                     document.Save(pdfFileName);
                 }
-                catch (Exception e) { }
+                catch (Exception e)
+                {
+                    IAlsavexLogger logger = AlsavexLoggingConfiguration.GetLogger<PlanPresenter>();
+                    logger.Error("Fehler beim PDF-Export:", e);
+                    return;
+                }
             }
 
             try
