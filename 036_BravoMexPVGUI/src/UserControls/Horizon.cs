@@ -433,8 +433,8 @@ namespace BravoMex.PV.GUI.UserControls
 			// Both cells of the row are read as they stand, and the edited column is then swapped
 			// for the typed text, so the presenter always validates a full pair of azimuth and
 			// elevation.
-			var oldValue1 = this.dataGridView.Rows[row].Cells[0].Value.ToString();
-			var oldValue2 = this.dataGridView.Rows[row].Cells[1].Value.ToString();
+			var oldValue1 = Convert.ToString(this.dataGridView.Rows[row].Cells[0].Value);
+			var oldValue2 = Convert.ToString(this.dataGridView.Rows[row].Cells[1].Value);
 
 			var value = e.FormattedValue.ToString();
 			var cell = e.ColumnIndex == 0;
