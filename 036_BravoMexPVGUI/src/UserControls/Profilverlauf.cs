@@ -236,7 +236,7 @@ namespace BravoMex.PV.GUI.UserControls
 
             // Rows are split on newline only, so text copied as CRLF keeps a trailing carriage
             // return on each row before conversion.
-            string[] s = Clipboard.GetText().Split('\n');
+            string[] s = Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
             int ri = this.dataGridViewProfil.CurrentCell.RowIndex;
 
             // An empty clipboard splits into a single empty string; returning here skips the
