@@ -335,10 +335,10 @@ namespace BravoMex.PV.GUI.UserControls
 
         private void dataGrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            // Only cells without a value are custom painted, and only when the row's info text is
+            // Only info cells without a value are custom painted, and only when the row's info text is
             // empty: device types in the list get a blank, read-only info cell, all others get a
             // grey edit hint and stay editable.
-            if (e.Value == null || e.Value == DBNull.Value)
+            if (e.ColumnIndex == 1 && (e.Value == null || e.Value == DBNull.Value))
             {
                 if (!dataGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected)
                 {
