@@ -91,6 +91,19 @@ namespace BravoMex.PV.GUI.UserControls
             return res;
         }
 
+        private void RemoveBetriebszeiten(Control panel)
+        {
+            for (int i = panel.Controls.Count - 1; i >= 0; i--)
+            {
+                ucBetriebszeiten old = panel.Controls[i] as ucBetriebszeiten;
+                if (old != null)
+                {
+                    panel.Controls.RemoveAt(i);
+                    old.Dispose();
+                }
+            }
+        }
+
         #endregion
 
         #region public methods
@@ -126,9 +139,12 @@ namespace BravoMex.PV.GUI.UserControls
 
             
            
-            foreach (string i in Date.Days)
+            if (cboTag.Items.Count == 0)
             {
-                cboTag.Items.Add(i);
+                foreach (string i in Date.Days)
+                {
+                    cboTag.Items.Add(i);
+                }
             }
 
             cboTag.SelectedIndex = vmi.Tag;
@@ -152,6 +168,7 @@ namespace BravoMex.PV.GUI.UserControls
             // The three ucBetriebszeiten instances are not kept in fields. ReadValues finds them
             // again by type inside pnlJahresschaltuhr, pnl2 and pnl3, so each panel should hold
             // exactly one.
+            RemoveBetriebszeiten(pnlJahresschaltuhr);
             ucBetriebszeiten ctrijr =new ucBetriebszeiten();
             pnlJahresschaltuhr.Controls.Add(ctrijr);
             ctrijr.LoadBetriebszeiten(true, vmi.Jahresschaltuhr);
@@ -162,12 +179,14 @@ namespace BravoMex.PV.GUI.UserControls
             
 
 
+            RemoveBetriebszeiten(pnl2);
             ucBetriebszeiten ctrtjr = new ucBetriebszeiten();
             pnl2.Controls.Add(ctrtjr);
             ctrtjr.Top = rs5.Bottom;
             ctrtjr.LoadBetriebszeiten(false, vmi.ZeitschaltuhrTyp1);
             ctrtjr.SetDisabled(IsDisabled);
 
+            RemoveBetriebszeiten(pnl3);
             ucBetriebszeiten ctrlw = new ucBetriebszeiten();
             pnl3.Controls.Add(ctrlw);
             ctrlw.Top = rs9.Bottom;
@@ -637,7 +656,6 @@ namespace BravoMex.PV.GUI.UserControls
             // other types stop here.
             if (cboTyp.SelectedIndex != 0)
             {
-                e.Cancel = false;
                 return;
             }
             
@@ -665,8 +683,6 @@ namespace BravoMex.PV.GUI.UserControls
 
                 e.Cancel = true;
             }
-
-            e.Cancel = false;
         }
 
         private void dGVBenutzungenProStunde_CellValidated(object sender, DataGridViewCellEventArgs e)
