@@ -300,7 +300,7 @@ namespace BravoMex.PV.GUI.UserControls
         {
             foreach (var item in e)
             {
-                if (c.All(x => x.Id != item.Id && !(x.Version == item.Version)))
+                if (c.All(x => !(x.Id == item.Id && x.Version == item.Version)))
                 {
                     c.Add(DdItem.ConvertFromDbEntryMinimal(item));
                 }
@@ -333,7 +333,9 @@ namespace BravoMex.PV.GUI.UserControls
             pnlAdd.Add(new Panel() { Height = 10 });
             pnlAdd.AddRange(ErstelleWrPnl(wrVerschaltung));
 
+            List<Control> oldControls = upVerschaltung.ClientArea.Controls.Cast<Control>().ToList();
             upVerschaltung.ClientArea.Controls.Clear();
+            oldControls.ForEach(oldControl => oldControl.Dispose());
             upVerschaltung.ResumeLayout(true);
             int high = 0;
 
