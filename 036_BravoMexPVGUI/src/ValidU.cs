@@ -63,7 +63,7 @@ namespace BravoMex.PV.GUI
 
             // When the project limit is the value in effect, the label names the general system
             // voltage instead of the module.
-            if (systemVoltage == verschaltungsgrenzen.MaxSystemSpannung.Value)
+            if (limitVoltage != 0.0 && systemVoltage == limitVoltage)
             {
                 moduleText = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Systemspannung;
             }
