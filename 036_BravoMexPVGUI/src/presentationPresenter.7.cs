@@ -238,6 +238,7 @@ namespace BravoMex.PV.GUI
                         {
                             if (ReportData.DachplanBilder.ContainsKey(id))
                             {
+                                i++;
                                 continue;
                             }
                             // File names combine a prefix for each category (d, p, nD, h) with the
@@ -267,6 +268,7 @@ namespace BravoMex.PV.GUI
 
                                 if (ReportData.PhotoplanBilder.ContainsKey(id))
                                 {
+                                    i++;
                                     continue;
                                 }
                                 string bildpfad = System.IO.Path.Combine(ReportData.ReportDataPath, $"p{i}.png");
@@ -288,6 +290,7 @@ namespace BravoMex.PV.GUI
                     {
                         if (ReportData.ModuldegradationBilder.ContainsKey(id))
                         {
+                            i++;
                             continue;
                         }
 
@@ -330,6 +333,7 @@ namespace BravoMex.PV.GUI
                     {
                         if (ReportData.Horizontbilder.ContainsKey(id))
                         {
+                            i++;
                             continue;
                         }
                         Dictionary<int, double> horizontPoints = null;
@@ -377,6 +381,7 @@ namespace BravoMex.PV.GUI
                         {
                             if (ReportData.ModulFlaechenBilder3D.ContainsKey(id))
                             {
+                                i++;
                                 continue;
                             }
                             // Screenshots are matched to areas by their position in the list, so
