@@ -499,20 +499,26 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
 
                 iMainPresenter.SetCursorWaiting();
-                // 3D-Daten-einlesen
-                Visual3DXmlReader.Read3DAndImportToPVSOLAndThenCheck();
-                cables.MapInverterGuid(inverters);
-                // This runs after the import, so that it works on the newly imported module areas.
-                ProjectController.ProjectModel.PvGeneratorModel.CopyPvModuleLossesModel();
+                try
+                {
+                    // 3D-Daten-einlesen
+                    Visual3DXmlReader.Read3DAndImportToPVSOLAndThenCheck();
+                    cables.MapInverterGuid(inverters);
+                    // This runs after the import, so that it works on the newly imported module areas.
+                    ProjectController.ProjectModel.PvGeneratorModel.CopyPvModuleLossesModel();
 
-                // Rebuilds the tree and the overview from the imported data.
-                ControlsInitialisieren();
+                    // Rebuilds the tree and the overview from the imported data.
+                    ControlsInitialisieren();
 
-                //Update Statuspanel
-                UpdateStatusPanel();
-                ErrorController.Instance.CollectErrorsAndSend();
-                btn3Ddaten.Enabled = true;
-                iMainPresenter.SetCursorDefault();
+                    //Update Statuspanel
+                    UpdateStatusPanel();
+                    ErrorController.Instance.CollectErrorsAndSend();
+                }
+                finally
+                {
+                    btn3Ddaten.Enabled = true;
+                    iMainPresenter.SetCursorDefault();
+                }
             }
 		}
 
