@@ -145,6 +145,8 @@ namespace BravoMex.PV.GUI
             ShowProductNames();
 
             //Eingabefelder
+            var anzahlBatt = _Data.Data.Clusters[iCluster].Data.AnzahlBatt.Value;
+            var anzahlWR = _Data.Data.Clusters[iCluster].Data.AnzahlWR.Value;
             numAnzahlBatt.MaxValue = _Data.Data.Clusters[iCluster].Data.AnzahlBatt.MaxGui;
             numAnzahlBatt.MinValue = _Data.Data.Clusters[iCluster].Data.AnzahlBatt.MinGui;
             numAnzahlWR.MaxValue = _Data.Data.Clusters[iCluster].Data.AnzahlWR.MaxGui;
@@ -156,8 +158,8 @@ namespace BravoMex.PV.GUI
             try
             {
                 //Value
-                numAnzahlBatt.Value = _Data.Data.Clusters[iCluster].Data.AnzahlBatt.Value;
-                numAnzahlWR.Value = _Data.Data.Clusters[iCluster].Data.AnzahlWR.Value;
+                numAnzahlBatt.Value = anzahlBatt;
+                numAnzahlWR.Value = anzahlWR;
             }
             catch (Exception exc)
             {
