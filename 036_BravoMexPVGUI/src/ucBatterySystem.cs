@@ -200,7 +200,7 @@ namespace BravoMex.PV.GUI
             // the model is updated to match. A negative index leaves the combo with no selection.
             // Setting SelectedIndex raises comboBox1_SelectedIndexChanged, which redraws the
             // charts.
-            if(this.BatterySystemModel.Data.ConnectedWrOrMppIndex >= 0)
+            if(this.BatterySystemModel.Data.ConnectedWrOrMppIndex >= 0 && this.comboBoxNumberOfMPP.Items.Count > 0)
             {
                 if(this.BatterySystemModel.Data.ConnectedWrOrMppIndex > this.comboBoxNumberOfMPP.Items.Count - 1)
                 {
