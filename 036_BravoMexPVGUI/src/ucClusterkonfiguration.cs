@@ -20,7 +20,7 @@ namespace BravoMex.PV.GUI
         private EventHandler _automaticWiringFired;
         private readonly ClusterConfigurationModel _clusterModel;
         private readonly IClustersPresenter _clustersPresenter;
-        private readonly bool _internalDataChange;
+        private bool _internalDataChange;
         private IContainer components;
         private Panel panel1;
         private Button btnAuswaehlen;
@@ -312,12 +312,14 @@ namespace BravoMex.PV.GUI
         /// </summary>
         public void UpdateMultiClusterBoxCombo()
         {
+            bool previousInternalDataChange = this._internalDataChange;
+            this._internalDataChange = true;
             List<McBoxModelData> list = this.MakeSuitableBoxList();
             this.cbBoxSetup.DisplayMember = "Name";
             this.cbBoxSetup.DataSource = list;
             // A previously chosen box that no longer suits the grid or cluster count is replaced
             // by the first suitable one, and that choice is written back into the model.
-            if (list.Contains(this._clusterModel.Data.SelectedMcBox.Data))
+            if (list.Exists(b => b.Id == this._clusterModel.Data.SelectedMcBox.Data.Id))
             {
                 this.cbBoxSetup.SelectedIndex = list.FindIndex(delegate (McBoxModelData b) {
                     return b.Id == this._clusterModel.Data.SelectedMcBox.Data.Id;
@@ -326,8 +328,9 @@ namespace BravoMex.PV.GUI
             else
             {
                 this.cbBoxSetup.SelectedIndex = 0;
-                this._clusterModel.Data.SelectedMcBox.Data = list[0];
+                this._clusterModel.Data.SelectedMcBox = this._clusterModel.Data.McBoxes.Find(c => c.Data.Id == list[0].Id);
             }
+            this._internalDataChange = previousInternalDataChange;
         }
     }
 }
