@@ -380,7 +380,7 @@ namespace BravoMex.PV.GUI
             ultraTreeNodeColumn4.LayoutInfo.SpanX = 3;
             ultraTreeNodeColumn4.LayoutInfo.SpanY = 2;
             treeColumnSet2.Columns.Add(ultraTreeNodeColumn4);
-            treeColumnSet2.Key = "cluster";
+            treeColumnSet2.Key = "cluster not expanded";
             this.clusterTree.ColumnSettings.ColumnSets.Add(treeColumnSet1);
             this.clusterTree.ColumnSettings.ColumnSets.Add(treeColumnSet2);
             this.clusterTree.ColumnSettings.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsVista;
