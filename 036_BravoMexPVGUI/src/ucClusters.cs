@@ -235,8 +235,9 @@ namespace BravoMex.PV.GUI
             clusterTree.BeginUpdate();
 
             clusterTree.Nodes.Clear();
-            // Selection is switched off while the nodes are rebuilt. InitializeClustertree sets
-            // the selection again afterwards.
+            // Selection is switched off while the nodes are rebuilt and switched back on at the
+            // end. InitializeClustertree then selects the root.
+            var selectionType = clusterTree.Override.SelectionType;
             clusterTree.Override.SelectionType = SelectType.None;
             int i = 0;
             // The root takes key "0" and the clusters take "1".."n" in list order. Copy, delete
@@ -273,6 +274,7 @@ namespace BravoMex.PV.GUI
             GuiConfig.SizeUltraTree(clusterTree);
 
             clusterTree.ExpandAll();
+            clusterTree.Override.SelectionType = selectionType;
             clusterTree.EndUpdate();
 
             // After every rebuild the right panel shows the system configuration, because the root
