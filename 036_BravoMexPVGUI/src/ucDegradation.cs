@@ -123,6 +123,10 @@ namespace BravoMex.PV.GUI
             ChartPV chartPV = new ChartPV();
             // Each redraw discards the previous chart control and builds a new one from the
             // current model values.
+            while (panelChart.Controls.Count > 0)
+            {
+                panelChart.Controls[0].Dispose();
+            }
             panelChart.Controls.Clear();
             panelChart.Controls.Add(chartPV);
             chartPV.Dock = DockStyle.Fill;
