@@ -219,7 +219,7 @@ namespace BravoMex.PV.GUI
         {
             base.LoadPage();
             m_intCurrentIndex = 0;
-            m_intCurrentTabIndex = 0;
+            m_intCurrentTabIndex = tbcDays.SelectedIndex;
             SetTabTitels();
             FillControl();
             tsAvailability.BackColor = Color.White;
