@@ -370,6 +370,11 @@ namespace BravoMex.PV.GUI
             // can tell this close apart from the user closing it.
             _formProgress.ProgrammaticClose = true;
             _formProgress.Close();
+
+            if (e.Error != null)
+            {
+                MessageBox.Show(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KonnteDateiNichtSpeichern, _csvFileName));
+            }
         }
 
 
@@ -544,9 +549,17 @@ namespace BravoMex.PV.GUI
 
                 if (CreateReport(reportMode, out string tempFilePath))
                 {
-                    // File.Copy can throw, for example when the target file is open elsewhere, and
-                    // nothing here catches it.
-                    File.Copy(tempFilePath, saveFilePath, true);
+                    // File.Copy can throw, for example when the target file is open elsewhere; the
+                    // user is then told the file could not be saved.
+                    try
+                    {
+                        File.Copy(tempFilePath, saveFilePath, true);
+                    }
+                    catch (Exception)
+                    {
+                        MessageBox.Show(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KonnteDateiNichtSpeichern, saveFilePath));
+                        return;
+                    }
                     if (chkPresentationOpenFile.Checked)
                     {
                         Process.Start(saveFilePath);
