@@ -175,27 +175,9 @@ namespace BravoMex.PV.GUI
       numericEditorEnde2.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.SOC3, "Value"));
       numericEditorStart2.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.SOC4, "Value"));
 
-      numericEditorEnde.DataBindings.Add("Value", this.socSwitchModel.Data.SOC1, "Value");
-      numericEditorEnde.DataBindings.Add("Value", this.socSwitchModel.Data.SOC1, "Value");
-
-      numericEditorStart.DataBindings.Add("Value", this.socSwitchModel.Data.SOC2, "Value");
-      numericEditorStart.DataBindings.Add("Value", this.socSwitchModel.Data.SOC2, "Value");
-
-      numericEditorEnde2.DataBindings.Add("Value", this.socSwitchModel.Data.SOC3, "Value");
-      numericEditorEnde2.DataBindings.Add("Value", this.socSwitchModel.Data.SOC3, "Value");
-
-      numericEditorStart2.DataBindings.Add("Value", this.socSwitchModel.Data.SOC4, "Value");
-      numericEditorStart2.DataBindings.Add("Value", this.socSwitchModel.Data.SOC4, "Value");
-
       numericEditorStartVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StartLastschwelle, "Value"));
       numericEditorStopVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StoppLastschwelle, "Value"));
       checkBoxEinschalten.DataBindings.Add(new Binding("Checked", this.socSwitchModel.Data.LastStart, "Value"));
-
-      numericEditorStartVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StartLastschwelle, "Value"));
-      numericEditorStopVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StoppLastschwelle, "Value"));
-
-      numericEditorStartVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StartLastschwelle, "Value"));
-      numericEditorStopVerbraucherlast.DataBindings.Add(new Binding("Value", this.socSwitchModel.Data.StoppLastschwelle, "Value"));
     }
 
 
@@ -259,6 +241,7 @@ namespace BravoMex.PV.GUI
         //stopTime <= startTime ==> Stopp muss > Start sein
         return;
       }
+      for (int i = panelChart.Controls.Count - 1; i >= 0; i--) panelChart.Controls[i].Dispose();
       panelChart.Controls.Clear();
          
       // The old chart was removed above, so the panel only ever holds the current one. The chart
@@ -386,6 +369,7 @@ namespace BravoMex.PV.GUI
 
     private void minvalid(Infragistics.Win.UltraWinEditors.UltraNumericEditor c, Infragistics.Win.UltraWinEditors.UltraNumericEditor e, bool ifc)
     {
+      if (InInit) return;
       int t = Convert.ToInt32(c.Value);
       int t1 = Convert.ToInt32(e.Value);
 
