@@ -105,13 +105,13 @@ namespace BravoMex.PV.GUI
       // currently open.
       Info = ProjectController.ProjectModel.ProjectInfoModel;
 
-      SetOrResetDataBinding(lblProjekttitel, new Binding("Text", Info.Data.Projekttitel, "Value"));
-      SetOrResetDataBinding(lblBearbeiter, new Binding("Text", Info.Data.Bearbeiterin, "Value"));
-      SetOrResetDataBinding(lblProjektnummer, new Binding("Text", Info.Data.Projektnummer, "Value"));
+      lblProjekttitel.DataBindings.Clear();
+      lblBearbeiter.DataBindings.Clear();
+      lblProjektnummer.DataBindings.Clear();
       SetOrResetDataBinding(dteInbetriebnahme, new Binding("Value", Info.Data.InbetriebnahmeDatum, "Value"));
-      SetOrResetDataBinding(lblProjektbeschreibung, new Binding("Text", Info.Data.Projektbeschreibung, "Value"));
-      SetOrResetDataBinding(lblProjektabbildung, new Binding("Text", Info.Data.Projektabbildung, "Value"));
-      SetOrResetDataBinding(lblInbetriebnahme, new Binding("Text", Info.Data.InbetriebnahmeDatum, "Value"));
+      lblProjektbeschreibung.DataBindings.Clear();
+      lblProjektabbildung.DataBindings.Clear();
+      lblInbetriebnahme.DataBindings.Clear();
 
       SetOrResetDataBinding(txtProjekttitel, new Binding("Text", Info.Data.Projekttitel, "Value"));
       SetOrResetDataBinding(txtBearbeiter, new Binding("Text", Info.Data.Bearbeiterin, "Value"));
@@ -196,7 +196,7 @@ namespace BravoMex.PV.GUI
     }
 
     /// <summary>
-    ///   Gets the picture, scaled to a width of 1200 pixels if it is larger; a scaled picture is also saved in the temp directory.
+    ///   Gets the picture, scaled so that its larger side is 1200 pixels if it is larger; a scaled picture is also saved in the temp directory.
     /// </summary>
     public Image GetResizedPicture (string imageFile)
     {
@@ -212,12 +212,13 @@ namespace BravoMex.PV.GUI
 
         int maxDim = 1200;
 
-        // The scale factor comes from the width alone, and the height follows it to keep the
+        // The scale factor comes from the larger side, and the other side follows it to keep the
         // aspect ratio. For example, 2400 x 1800 gives a ratio of 0.5 and a result of 1200 x 900.
-        var ratio = maxDim / (double)image.Width;
+        var ratio = maxDim / (double)Math.Max(image.Width, image.Height);
 
+        int newWidth = (int)(image.Width * ratio);
         int newHeight = (int)(image.Height * ratio);
-        using(var newbit = new Bitmap(maxDim, newHeight))
+        using(var newbit = new Bitmap(newWidth, newHeight))
         {
           using(var graph = Graphics.FromImage(newbit))
           {
@@ -227,7 +228,7 @@ namespace BravoMex.PV.GUI
             graph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             graph.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 
-            graph.DrawImage(image, new Rectangle(0, 0, maxDim, newHeight));
+            graph.DrawImage(image, new Rectangle(0, 0, newWidth, newHeight));
           }
 
           // The scaled picture is always written to the same temp.jpg, so each scaled load
