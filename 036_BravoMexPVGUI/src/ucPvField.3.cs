@@ -443,13 +443,14 @@ namespace BravoMex.PV.GUI
         private void btnPhotoplanStart_Click(object sender, EventArgs e)
         {
             // When the tool is not installed, the user is offered the link, and the method then
-            // continues to the import below.
+            // returns without importing.
             if (!PhotoPlanModel.IsInstalled)
             {
                 if (MessageBox.Show(BravoMex.Infrastructure.Resources.Properties.Resources.RS_PhotPlanNichtInstalliert, BravoMex.Infrastructure.Resources.Properties.Resources.RS_ShortProgramName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Process.Start(BravoMex.Infrastructure.Resources.Properties.Resources.RS_LinkPhotoPlan);
                 }
+                return;
             }
 
             // Holding the autosave lock keeps autosave from running while the photo plan tool runs
