@@ -201,14 +201,14 @@ namespace BravoMex.PV.GUI
 			for (int i = 0; i < 12; i++)
 			{
 				double num = 0.0;
-				// Cells edited in the grid can hold null, which would make Value.ToString() throw.
+				// Cells edited in the grid can hold null, which Convert.ToString turns into an empty text.
 				// A text that fails to parse leaves num at 0, so that month is stored as 0. The
 				// grid shows percent and the model keeps a fraction: an entry of 12.345 is rounded
 				// to 12.35 and stored as 0.1235.
-				double.TryParse(this._dgvAlbedoGr.Rows[0].Cells[i].Value.ToString(), NumberStyles.Any, CultureInfo.CurrentCulture, out num);
+				double.TryParse(Convert.ToString(this._dgvAlbedoGr.Rows[0].Cells[i].Value), NumberStyles.Any, CultureInfo.CurrentCulture, out num);
 				pvModuleLossesModel.Data.AlbedoMonthlyValues[i] = num.Round(2) / 100.0;
 				double num2 = 0.0;
-				double.TryParse(this._dgvSoilingGr.Rows[0].Cells[i].Value.ToString(), NumberStyles.Any, CultureInfo.CurrentCulture, out num2);
+				double.TryParse(Convert.ToString(this._dgvSoilingGr.Rows[0].Cells[i].Value), NumberStyles.Any, CultureInfo.CurrentCulture, out num2);
 				pvModuleLossesModel.Data.SoilingMonthlyValues[i] = num2.Round(2) / 100.0;
 			}
 		}
