@@ -311,14 +311,14 @@ namespace BravoMex.PV.Desktop.WinForms
             var comparer = new SystemTypeEqualityComparer();
             var selectedSystemType = this.currentSystemType.Data.CurrentSystemType;
             // The project's type is kept if it is in the new list. Otherwise the previous index is
-            // restored, which may point to a different type in the filtered list.
+            // restored (limited to the last entry), which may point to a different type in the filtered list.
             if (this.systemTypes.Contains(selectedSystemType, comparer))
             {
                 this.cboProjectType.SelectedValue = selectedSystemType.Id;
             }
             else
             {
-                this.cboProjectType.SelectedIndex = sel;
+                this.cboProjectType.SelectedIndex = System.Math.Min(sel, this.systemTypes.Count - 1);
             }
 
             this.isSystemTypeListUpdating = false;
