@@ -204,11 +204,11 @@ public class ucZusatzgenerator : global::QuareTix.PV.Main.WorkflowManager.Page
                 WithHeader = true,
                 TitelGrafik = global::BravoMex.Infrastructure.Resources.Properties.Resources.RS_Dauerleistung + "  [kW]",
                 MinimaleZeichengroesse = 0.0,
-                MaximaleZeichengroesse = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2 / 1000.0,
+                MaximaleZeichengroesse = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2,
                 MinimalerWert = 0.0,
-                SpanneDerWerte = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2 / 1000.0,
+                SpanneDerWerte = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2,
                 StartwertToleranz = 0.0,
-                SpanneDesToleranzbereiches = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2 / 1000.0
+                SpanneDesToleranzbereiches = _backupGeneratorModel.Data.ProductsGenerator.AC_RatedPower * 1.2
             });
             global::WertMitLinie item = new global::WertMitLinie
             {
