@@ -14,7 +14,10 @@ namespace BravoMex.PV.WpfGUI.Behavior
             base.OnAttached();
             AssociatedObject.SelectionChanged += OnSelectionChanged;
             // Scrolls once on attach so a selection made before attaching is shown.
-            Rescroll(AssociatedObject);
+            if (AssociatedObject.SelectedItem != null)
+            {
+                Rescroll(AssociatedObject);
+            }
         }
 
         private void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
