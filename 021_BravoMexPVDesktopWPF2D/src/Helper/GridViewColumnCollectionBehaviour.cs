@@ -285,7 +285,8 @@ namespace BravoMex.PV.Desktop.WPF2D.Helper
 
                         result.DisplayMemberBinding = new Binding(displayMember)
                         {
-                            Converter = new DbProductMembersToStringFormatConverter()
+                            Converter = new DbProductMembersToStringFormatConverter(),
+                            StringFormat = format
                         };
                     }
                 }
