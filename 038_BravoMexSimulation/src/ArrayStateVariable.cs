@@ -59,7 +59,16 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override string Log()
         {
-            return mValue.ToString();
+            return JoinValues(mValue);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string JoinValues(T[] values)
+        {
+            string[] parts = new string[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                parts[i] = System.Convert.ToString(values[i], CultureInfo.InvariantCulture);
+            return string.Join(";", parts);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,7 +94,7 @@ namespace BravoMex.Simulation
         protected internal override string InitalValueAsString()
         {
             if (initialised)
-                return (string)System.Convert.ChangeType(mInitialValue, typeof(string), CultureInfo.InvariantCulture);
+                return JoinValues(mInitialValue);
             else if (contextType.InitialValue != "") //context default
                 return contextType.InitialValue;
             else //default to type default
