@@ -12,7 +12,7 @@ namespace BravoMex.Simulation
         {
             name = PublicClassNames.FlowContextName;
             unit = PublicClassNames.FlowSIContextUnit;
-            minValue = "100";
+            minValue = "0";
             maxValue = "100";
             initialValue = "0";
         }
