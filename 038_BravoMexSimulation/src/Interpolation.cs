@@ -27,9 +27,12 @@ namespace BravoMex.Simulation
             double upperTime = time + stepsize;
             // The cached index is past the window start, so the search restarts from the first
             // sample; otherwise it carries on from the cached index.
-            if (timeLine[lastIndex] > lowerTime)
+            if (timeLine[lastIndex] > lowerTime || ((lastIndex + 1) < timeLine.Length && timeLine[lastIndex + 1] < lowerTime))
             {
-                lastIndex = 0;
+                if (timeLine[lastIndex] > lowerTime)
+                {
+                    lastIndex = 0;
+                }
                 // The comparison on the left runs before the bounds check, so timeLine must have
                 // at least two entries here.
                 while (timeLine[lastIndex + 1] < lowerTime && (lastIndex + 1) < timeLine.Length)
@@ -113,6 +116,11 @@ namespace BravoMex.Simulation
                 return variable[0];
             }
 
+            if ((upperTime - lowerTime) == 0)
+            {
+                return time[lastIndex] <= lowerTime ? variable[lastIndex] : variable[lastIndex - 1];
+            }
+
             // Each pass adds one constant piece up to whichever comes first: the next timestamp,
             // the end of the step, or, past the last sample, the stop time.
             do
@@ -124,8 +132,8 @@ namespace BravoMex.Simulation
                 }
                 else
                 {
-                    integral += variable[lastIndex - 1] * System.Math.Min(time[lastIndex] - current, lowerTime + h - current);
-                    current += System.Math.Min(time[lastIndex] - current, lowerTime + h - current);
+                    integral += variable[lastIndex - 1] * System.Math.Min(System.Math.Min(time[lastIndex] - current, lowerTime + h - current), upperTime - current);
+                    current += System.Math.Min(System.Math.Min(time[lastIndex] - current, lowerTime + h - current), upperTime - current);
                 }
                 if (lastIndex < time.Length && current >= time[lastIndex])
                 {
@@ -134,8 +142,7 @@ namespace BravoMex.Simulation
 
             } while (current < lowerTime + h && current < upperTime);
 
-            // The divisor shrinks when the stop time cuts the step short. If upperTime equals
-            // lowerTime, the loop still runs once and the result is 0/0.
+            // The divisor shrinks when the stop time cuts the step short.
             return integral / System.Math.Min(h, upperTime - lowerTime);
         }
 
@@ -162,15 +169,15 @@ namespace BravoMex.Simulation
                 lastIndex++;
             }
 
+            if (lastIndex == 0)
+            {
+                return variable[0];
+            }
+
             // A zero-length window returns the value in force at simTime without averaging.
             if ((upperTime - lowerTime) == 0)
             {
                 return variable[lastIndex - 1];
-            }
-
-            if (lastIndex == 0)
-            {
-                return variable[0];
             }
 
             do
@@ -184,7 +191,7 @@ namespace BravoMex.Simulation
                 else
                 {
                     // This uses simTime + stepsize, which is the same as lowerTime + h.
-                    currentNext = current + System.Math.Min(simTime + stepsize - current, time[lastIndex] - current);
+                    currentNext = current + System.Math.Min(System.Math.Min(simTime + stepsize - current, time[lastIndex] - current), upperTime - current);
                     // This is trapezoid integration of the line between the two bracketing
                     // samples, which is exact for a linear segment.
                     integral += (currentNext - current) * (Linear(variable[lastIndex], variable[lastIndex - 1], time[lastIndex], time[lastIndex - 1], current) + Linear(variable[lastIndex], variable[lastIndex - 1], time[lastIndex], time[lastIndex - 1], currentNext)) / 2;
