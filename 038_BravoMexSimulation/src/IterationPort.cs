@@ -27,8 +27,8 @@ namespace BravoMex.Simulation
         public IterationPort(Component c, string n, SimulationInfo i, ContextType contextType, PortClassification classification)
             : base(c, n, i)
         {
-            // The ENV key is upper case when names are case sensitive and lower case otherwise.
-            string fullname = Name.ToUpper();
+            // The ENV key keeps the name's case when names are case sensitive and is lower case otherwise.
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -52,7 +52,7 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -67,7 +67,7 @@ namespace BravoMex.Simulation
         public IterationPort(SubComponent sc, string n, SimulationInfo i, ContextType contextType, PortClassification classification)
             : base(sc, n, i)
         {
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -89,7 +89,7 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower(); 
 
