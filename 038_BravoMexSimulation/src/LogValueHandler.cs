@@ -168,6 +168,9 @@ namespace BravoMex.Simulation
                 case LogValueType.Max:
                     logValue = RoundDoubleTypes(FindMax(_AggregationValues));
                     break;
+                case LogValueType.Min:
+                    logValue = RoundDoubleTypes(_AggregationValues.Min<double>());
+                    break;
                 // Normal produces an empty string here.
                 case LogValueType.Normal:
                     break;
@@ -194,7 +197,7 @@ namespace BravoMex.Simulation
             if (lastTimePoint > logTime)
             {
                 _LogTimes.Remove(lastTimePoint);
-                _AggregationValues.Remove(_AggregationValues[_AggregationValues.Count - 1]);
+                _AggregationValues.RemoveAt(_AggregationValues.Count - 1);
                 lastTimePoint = _LogTimes[_LogTimes.Count - 1];
             }
 
