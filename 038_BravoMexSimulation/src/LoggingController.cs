@@ -606,7 +606,7 @@ namespace BravoMex.Simulation
                 string[] data = line.Split(splitChar);
 
                 // The first line holds the names and picks the column. If the name is not found,
-                // column 0 (Time) is used instead of throwing an error.
+                // an error is thrown unless Time was asked for, which is column 0.
                 if (index == -1)
                 {
                     index = 0;
@@ -617,6 +617,11 @@ namespace BravoMex.Simulation
                             index = i;
                             break;
                         }                        
+                    }
+                    if (index == 0 && !resultName.Equals("Time"))
+                    {
+                        CloseResultStreams();
+                        throw new SimulationFrameworkException("The result " + componentName + "." + resultName + " does not exist.");
                     }
                 }
                 else if (unitName.Equals(""))
@@ -696,9 +701,11 @@ namespace BravoMex.Simulation
             EstablishFileReader();
 
             StreamReader sr = resultReader;
+            long savedPosition = sr.BaseStream.Position;
+            sr.BaseStream.Position = 0;
             char splitChar = Convert.ToChar(";");
             string line;
-            // The stream position is not reset here, unlike the other readers. nrOfLines includes
+            // The stream position is moved to the start and restored afterwards. nrOfLines includes
             // the header rows, and the path argument is ignored.
             while ((line = sr.ReadLine()) != "")
             {
@@ -728,6 +735,7 @@ namespace BravoMex.Simulation
                     break;
                 }
             }
+            sr.BaseStream.Position = savedPosition;
 
             CloseResultStreams();
 
@@ -748,6 +756,7 @@ namespace BravoMex.Simulation
             EstablishFileReader();
 
             StreamReader sr = resultReader;
+            long savedPosition = sr.BaseStream.Position;
             sr.BaseStream.Position = 0;
             string line;
             while ((line = sr.ReadLine()) != "")
@@ -762,6 +771,7 @@ namespace BravoMex.Simulation
                     break;
                 }
             }
+            sr.BaseStream.Position = savedPosition;
 
             CloseResultStreams();
 
