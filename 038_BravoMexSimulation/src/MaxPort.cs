@@ -25,8 +25,8 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MaxPort(Component c, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(c, n, i)
         {
-            // The ENV key is upper case when names are case sensitive and lower case otherwise.
-            string fullname = Name.ToUpper();
+            // The ENV key is the name as given when names are case sensitive and lower case otherwise.
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -46,7 +46,7 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -60,7 +60,7 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MaxPort(SubComponent sc, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(sc, n, i)
         {
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
@@ -79,7 +79,7 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = Name;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
                 fullname = Name.ToLower();
 
