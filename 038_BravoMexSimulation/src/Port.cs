@@ -250,6 +250,8 @@ namespace BravoMex.Simulation
         protected internal override Connection MakeConnection()
         {
             base.MakeConnection();
+            if (connection != null)
+                return connection;
             
             // The connection is named after this port's full name and takes its context.
             connection = new Connection<T>(FullName, info, contextType);
@@ -266,7 +268,7 @@ namespace BravoMex.Simulation
             if (isLinearInterpolation)
                 return "";
 
-            return lvh.LogUnknownType(oldValue.ToString());
+            return lvh.LogUnknownType(oldValue == null ? "" : oldValue.ToString());
         }
 
         /// <summary>
