@@ -628,7 +628,7 @@ namespace BravoMex.Simulation
 					if (statusOfSubloop == SimulationStatus.StopSimulation) { mStopSimulation = true; return false; }
 					if (statusOfSubloop == SimulationStatus.RequestTimeStepReduction)
 					{
-						new SimulationException("The 'RequestTimeStepReduction' mSimulationStatus by component " + firstComponentInWrongList.Name + " could not be handled, because the step size could not be set smaller that " + timeController.MinStepSize + " at time " + timeController.Time.ToString() + " stepSize " + timeController.StepSize.ToString() + ".");
+						throw new SimulationException("The 'RequestTimeStepReduction' mSimulationStatus by component " + firstComponentInWrongList.Name + " could not be handled, because the step size could not be set smaller that " + timeController.MinStepSize + " at time " + timeController.Time.ToString() + " stepSize " + timeController.StepSize.ToString() + ".");
 					}
 					if (statusOfSubloop == SimulationStatus.Success)
 					{
