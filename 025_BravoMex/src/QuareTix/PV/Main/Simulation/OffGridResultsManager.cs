@@ -355,7 +355,7 @@ using Plant = BravoMex.PV.Calculation.Services.Plant;
       ResultsModel.Data.ResultsOffGrid.BatteriesAhLosses.YearlyValueSI += gesamtbattkWh * 3600 * 1000;
 
       // $$ ModulflaechenReduzierung: 
-      ResultsModel.CalculatePVGridModulflaechen(ResultsModel, ProjectController.ProjectModel, SimulateWithShadowsAndShadingAvailable, ProgramManagement.ProgramManagement.Ini.Results.MaxNumberOfModuleAreasForResults);
+      ResultsModel.CalculatePVGridModulflaechen(ResultsModel, ProjectController.ProjectModel, SimulateWithShadowsAndShadingAvailable, ProgramManagement.ProgramManagement.Ini == null ? int.MaxValue : ProgramManagement.ProgramManagement.Ini.Results.MaxNumberOfModuleAreasForResults);
     }
 
     #endregion
