@@ -134,6 +134,44 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A pasted horizon line whose azimuth has a decimal part (HorizonPresenter.ReadHorizonFromClipboard)
+        /// is reported as outside the azimuth range, and the lines after it are still taken.
+        /// </summary>
+        [Fact]
+        public void PastedHorizonPointWithADecimalAzimuthIsReportedAndThePasteGoesOn()
+        {
+            var shading = new ShadingModel();
+            var presenter = new QuareTix.PV.Main.PvField.HorizonPresenter(shading.Data, new ClimateLocationModel { Data = { LatitudeInDegrees = 52 } });
+
+            string errors = presenter.ReadHorizonFromClipboard(0, "90.5\t10\n180\t12\n");
+
+            Assert.Equal(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Horizon_Winkelgrenzen, 0, 359) + "\n", errors);
+            Assert.Equal(12, presenter.HorizonList[180]);
+        }
+
+        /// <summary>
+        /// The back step of a page that the system type no longer reaches (MainPages, after the
+        /// type was changed on it) gives no page, as the first reachable page's does.
+        /// </summary>
+        [Fact]
+        public void PageTheSystemTypeNoLongerReachesHasNoPreviousPage()
+        {
+            try
+            {
+                ProjectFileTests.NewProject(SystemTypeId.OffGridPV);
+                var mainPages = typeof(StatusReporter).Assembly.GetType("QuareTix.PV.Main.WorkflowManager.MainPages");
+                mainPages.GetMethod("Init").Invoke(null, new object[] { null, null });
+                mainPages.GetMethod("UpdateReachability").Invoke(null, null);
+
+                Assert.Equal(string.Empty, mainPages.GetMethod("PreviousReachablePageName").Invoke(null, new object[] { nameof(BravoMex.PV.Main.MainPagesEnum.ucBatterySystem) }));
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The status panel's summary (StatusReporter) of an off-grid project lists its economy,
         /// the off-grid investment cost, under the economy page such a project reaches, and its
         /// clusters' total power in kW (the battery inverters' power, as the clusters page gives it).

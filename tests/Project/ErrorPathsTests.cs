@@ -121,6 +121,22 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// When neither lookup service gives a zone, such a climate file takes the zone of its
+        /// longitude (15 degrees an hour): Pune at 73.9 degrees east is 5 h east, stored negated.
+        /// </summary>
+        [Fact]
+        public void ClimateFileWithoutTimeZoneTakesTheZoneOfItsLongitudeWhenNoLookupGivesOne()
+        {
+            var wbv = new WbvFile { Header = { Name = "Pune", Lat = 18.5, Lon = -73.9, TZone = 99 } };
+            var location = new BravoMex.PV.Models.ClimateLocationModel();
+
+            MailAndReportsTests.Serve((path, body) => "{}",
+                () => new QuareTix.PV.Main.Meteo.SetMeteoFileService().SetClimateLocationFromWbvHeader(location, wbv, null));
+
+            Assert.Equal(-5, location.Data.TimeZone);
+        }
+
+        /// <summary>
         /// A year's consumption profile file with too few rows for the chosen interval
         /// (ConsumptionService.ImportCsvFile) gets the reader's count message and is not stored.
         /// </summary>
