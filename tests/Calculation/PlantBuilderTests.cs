@@ -117,5 +117,43 @@ namespace BravoMex.PV.Tests
             Assert.Equal(new[] { 0.2, 0.4 }, control.UntereSchwelle.Value.Take(2));
             Assert.Equal(new[] { 0.6, 0.8 }, control.ObereSchwelle.Value.Take(2));
         }
+
+        /// <summary>
+        /// The 3D shading file holds one block of records per time step, one record per module:
+        /// each module's series starts with its own record of the first block, and a first block
+        /// ended early by 254 starts the modules past its end with its last record.
+        /// </summary>
+        [Fact]
+        public void ShadingFileStartsEachModulesSeriesWithItsOwnRecord()
+        {
+            string Write(params byte[][] blocks)
+            {
+                var path = Path.Combine(Path.GetTempPath(), "BravoMex.PV.Tests.Shading." + System.Guid.NewGuid().ToString("N") + ".bin");
+                using (var writer = new BinaryWriter(File.Create(path)))
+                {
+                    writer.Write(2); // modules
+                    writer.Write(60); // minutes per step
+                    writer.Write(blocks.Length);
+                    foreach (var block in blocks)
+                    {
+                        writer.Write(block);
+                    }
+                }
+                return path;
+            }
+            var full = Write(new byte[] { 0, 10, 20, 0, 30, 40 }, new byte[] { 0, 10, 20, 0, 30, 40 });
+            var ended = Write(new byte[] { 0, 254, 0, 0, 0, 0 }, new byte[] { 0, 10, 20, 0, 30, 40 });
+            try
+            {
+                MainPlantBuilder.ResetShadowDictionaries();
+                Assert.Equal(new[] { new ShadingRate(0, 30, 40) }, MainPlantBuilder.GetDirectShadowValuesFrom3DBinary(full)[1]);
+                Assert.Equal(new[] { new ShadingRate(0, 100, 0), new ShadingRate(3600, 30, 40) }, MainPlantBuilder.GetDirectShadowValuesFrom3DBinary(ended)[1]);
+            }
+            finally
+            {
+                File.Delete(full);
+                File.Delete(ended);
+            }
+        }
     }
 }

@@ -226,6 +226,27 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The same dialog takes as many tariff time definitions as its count box allows, seven:
+        /// each has its tab, the last one numbered 7.
+        /// </summary>
+        [Fact]
+        public void DemandTariffTakesSevenTimeDefinitions()
+        {
+            using (var form = new FormDemandTariff(BravoMex.PV.Main.MVVM.Models.PageStatus.Edit))
+            {
+                form.ViewModel = new DbDemandTarifEditViewModel { HtNt = new HtNt() };
+                form.UcTOU.ViewModel = form.ViewModel; // as LoadViewModel gives it
+
+                Field<QuareTix.Common.Forms.AlsavexNumericEditor>(form, "TarrifAktiv").Value = 7;
+
+                var tabs = Field<TabControl>(form, "TabsComboControlts").TabPages;
+                Assert.Equal(7, tabs.Count);
+                Assert.Equal(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.rs_Tarifzeitdefinition_0, "7"), tabs[6].Text);
+                Assert.Equal(7, form.ViewModel.HtNt.TarriffZoneDefList.Count);
+            }
+        }
+
+        /// <summary>
         /// The load profile import (018's FormConsumptionImport, its import run by 025's
         /// ConsumptionService as the consumption presenter wires it, on a copy of the shipped
         /// database): a comment typed after the file was chosen is stored with the profile.
