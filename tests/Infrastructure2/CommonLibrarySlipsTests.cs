@@ -33,5 +33,20 @@ namespace BravoMex.PV.Tests.Infrastructure2
                 Assert.Contains(new[] { 49, 50, 51 }, y => bitmap.GetPixel(150, y).A > 0);
             }
         }
+
+        /// <summary>
+        /// The project page fills its text boxes (AlsavexTextBox) with the project's texts in one
+        /// go, as a paste does: the box rebuilds the new text as plain text once and keeps it.
+        /// </summary>
+        [Fact]
+        public void TextBoxKeepsATextSetInOneGo()
+        {
+            using (var box = new AlsavexTextBox())
+            {
+                box.Text = "Solar roof Berlin";
+
+                Assert.Equal("Solar roof Berlin", box.Text);
+            }
+        }
     }
 }
