@@ -674,6 +674,8 @@ namespace BravoMex.Simulation.Core
             }
             else
             {
+                resultFilePath = filePath;
+                
                 values = GetResultsColumnOfFileAsDoubles(componentName, resultName, out unitName).ToArray();
             }
             
