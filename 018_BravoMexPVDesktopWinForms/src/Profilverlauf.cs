@@ -235,7 +235,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				return;
 			}
 
-			string[] data = Clipboard.GetText().Split('\n');
+			string[] data = Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
 
 			int rowIndex = dataGridView.CurrentCell.RowIndex;
 
