@@ -624,12 +624,11 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            // Every type other than 0 stops here with Cancel cleared, so the annual-demand bounds
-            // below apply only to the continuous/interval type 0.
+            // Every type other than 0 stops here, so the annual-demand bounds below apply only to
+            // the continuous/interval type 0.
             if (cmbLoadProfil.SelectedIndex != 0)
             {
                 //skip code block
-                e.Cancel = false;
                 return;
             }
 
@@ -653,10 +652,6 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 e.Cancel = true;
             }
-
-            // Cancel is cleared unconditionally at the end, so for type 0 the two annual-demand
-            // checks above only show a message and do not keep the focus.
-            e.Cancel = false;
         }
 
         private void gridBenutzungenProStunde_CellValidated(object sender, DataGridViewCellEventArgs e)
