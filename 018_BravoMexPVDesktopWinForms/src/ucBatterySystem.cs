@@ -409,8 +409,8 @@ public partial class ucBatterySystem : QuareTix.PV.Main.WorkflowManager.Page
                 id1++;
             }
 
-            // A negative stored index leaves the combo box without a selection.
-            if (this.BatterySystemModelData.ConnectedWrOrMppIndex >= 0)
+            // A negative stored index, or an empty list, leaves the combo box without a selection.
+            if (this.BatterySystemModelData.ConnectedWrOrMppIndex >= 0 && this.comboBoxBatSystemConnection.Items.Count > 0)
             {
                 // A stored index past the end, for example after inverters were removed, falls
                 // back to the first entry.
