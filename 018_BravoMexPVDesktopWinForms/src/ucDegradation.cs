@@ -117,7 +117,8 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             var dataModule = new Moduldegradation(_area, Moduldegradation.Schrittweite.Jaehrlich);
             var chart = new ChartPV();
-            pnlChart.Controls.Clear();
+            while (pnlChart.Controls.Count > 0)
+                pnlChart.Controls[0].Dispose();
             pnlChart.Controls.Add(chart);
             chart.Dock = DockStyle.Fill;
             chart.ConfigureChart(QuareTix.PV.Main.PvField.ModuldegradationForChart.DataForChart(dataModule));
