@@ -89,6 +89,29 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The single consumer editor with an interval consumer (type 0) of 100 W: a yearly demand
+        /// of 2000 kWh, above the 876 kWh that 100 W reach in a year, is refused (the error was
+        /// shown, but the check let the value pass).
+        /// </summary>
+        [Fact]
+        public void SingleConsumerRefusesAYearlyDemandAboveItsPower()
+        {
+            var consumer = new EinzelverbraucherViewModelItem { Typ = 0, Leistung = 100, Jahresstrombedarf = 2000 };
+            using (var editor = new ucEinzelverbraucher())
+            using (var closer = new Timer { Interval = 200 })
+            {
+                editor.LoadEinzelverbraucher(consumer);
+                closer.Tick += (s, e) => CloseMessageBoxes();
+                closer.Start();
+                var args = new CancelEventArgs();
+
+                Call(editor, "ucEinzelverbraucher_Validating", editor, args);
+
+                Assert.True(args.Cancel);
+            }
+        }
+
+        /// <summary>
         /// The charging strategy of an off-grid cluster (018's FormLadestrategieBatterie): the
         /// cluster's limits are shown and written back on OK as they were (a boost end above the
         /// dialog's preset full charge end stayed at that preset).

@@ -128,6 +128,32 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The battery system page with a DC-coupled battery system in a project without inverters:
+        /// the list of inverters to connect it to stays empty, without a selection (the page chose
+        /// the first entry of the empty list and threw).
+        /// </summary>
+        [Fact]
+        public void BatteryPageOfADcCoupledSystemWithoutInverters()
+        {
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithBatteries);
+                model.AllInverterModel.Data.Verschaltungen.Clear();
+                model.BatterySystemModel.ListOfBatterySystems[0].BatterySystem = new ProductsBatterySystemOngrid { Coupling = BravoMex.PV.Models.Enums.BatSysCouplingType.DcIntermediate };
+                using (var page = new ucBatterySystem("Battery"))
+                {
+                    page.GetType().GetMethod("FillConnectInverterCombobox", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+
+                    Assert.Equal(-1, Field<ComboBox>(page, "comboBoxBatSystemConnection").SelectedIndex);
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
     }
 }
