@@ -23,10 +23,12 @@ namespace BravoMex.Simulation.Core
             double currentTime = time;
             double nextTime = time + stepsize;
             // If the cached index already lies past the current time, for example after time moved
-            // back, the search restarts at index 0.
-            if (timeLine[lastIndex] > currentTime)
+            // back, the search restarts at index 0; if it lies several samples before it, the search
+            // carries on from there.
+            if (timeLine[lastIndex] > currentTime || (lastIndex + 1 < timeLine.Length && timeLine[lastIndex + 1] < currentTime))
             {
-                lastIndex = 0;
+                if (timeLine[lastIndex] > currentTime)
+                    lastIndex = 0;
                 while (timeLine[lastIndex + 1] < currentTime && lastIndex + 1 < timeLine.Length) // bis CurrentTime
                 {
                     lastIndex++;
@@ -148,11 +150,11 @@ namespace BravoMex.Simulation.Core
             for (; x < time.Length - 1; x++)
                 if (time[x] > t)
                     break;
+            if (x == 0) return variable[0];
             // With no time left before the stop time there is nothing to average, so the sample
             // before t is returned.
             if (T - t == 0)
                 return variable[x - 1];
-            if (x == 0) return variable[0];
          
             while (true)
             {
