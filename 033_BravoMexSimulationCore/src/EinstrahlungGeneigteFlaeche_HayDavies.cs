@@ -162,8 +162,13 @@ namespace BravoMex.Simulation.Core
             }
             // Anisotropy index: horizontal direct irradiance relative to extraterrestrial
             // irradiance on the horizontal. It weights how much of the diffuse part is treated as
-            // circumsolar (with rb) rather than isotropic.
-            double einstrahlungKlarheitsindex = einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne));
+            // circumsolar (with rb) rather than isotropic. With the sun at or below the horizon, or
+            // no extraterrestrial irradiance, it is zero and all diffuse irradiance is isotropic.
+            double einstrahlungKlarheitsindex = 0d;
+            if (einstrahlungExtraterristisch > 0d && Math.Sin(hoehenWinkelSonne) > 0d)
+            {
+                einstrahlungKlarheitsindex = einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne));
+            }
             double einstrahlungDiffusReflektiert, einstrahlungAnisotrop, einstrahlungDirektAnisotrop, einstrahlungDiffusDirekt;
 
             // Albedo is taken for the month at the middle of the step. MonthOfYear returns 1 to
