@@ -150,12 +150,17 @@ namespace BravoMex.Simulation.Core
             {
                 // The diffuse curve is computed by temporarily swapping the diffuse irradiance
                 // into the same field, then restoring it; CalculateKennwerte writes into Modul, so
-                // Modul's characteristic values stay at the diffuse result afterwards.
+                // Modul's characteristic values are restored to the total result as well.
                 double savedIrradiance = Modul.Jtx3X4RxxU;
+                double u0 = Modul.U0, i0 = Modul.I0, umpp = Modul.Umpp, impp = Modul.Impp;
                 Modul.Jtx3X4RxxU = Modul.Qrm3UUcnv8;
                 CalculateKennwerte(Modul, false);
                 UvonIKennlinieDiffus = GetBezierKennlinie(Modul);
                 Modul.Jtx3X4RxxU = savedIrradiance;
+                Modul.U0 = u0;
+                Modul.I0 = i0;
+                Modul.Umpp = umpp;
+                Modul.Impp = impp;
                 // If the diffuse curve collapsed to a single point while the total curve did not,
                 // the total curve is also reset to a single zero point and the temperature loss is
                 // cleared.
