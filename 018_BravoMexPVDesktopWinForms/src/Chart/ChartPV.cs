@@ -913,7 +913,7 @@ namespace BravoMex.PV.Desktop.WinForms.Chart
                 if (yText.IsEmpty())
                 {
                     yText = aDiagramm.UsedUnits[0];
-                    if (aDiagramm.UsedUnits.Count > 1 && value.SeriesInfo.UnitDisplay == aDiagramm.UsedUnits[1])
+                    if (aDiagramm.UsedUnits.Count > 1 && value.SeriesInfo?.UnitDisplay == aDiagramm.UsedUnits[1])
                     {
                         yText = aDiagramm.UsedUnits[1];
                     }
@@ -1053,6 +1053,7 @@ namespace BravoMex.PV.Desktop.WinForms.Chart
                 // The image is taken from the chart as it is, at its current size and scaling, not
                 // through the export path.
                 SaveImage(m, ChartImageFormat.Bmp);
+                m.Position = 0;
                 Bitmap b = new Bitmap(m);
                 try
                 {
