@@ -482,6 +482,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 // The chart is rendered into the stream before the try, so a failure while
                 // rendering is not caught here.
                 chart1.SaveImage(ms, ChartImageFormat.Bmp);
+                ms.Position = 0;
                 try
                 {
                     // The bitmap reads from the stream, which must stay open until the clipboard
