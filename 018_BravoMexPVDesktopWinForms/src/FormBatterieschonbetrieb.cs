@@ -159,18 +159,17 @@ namespace BravoMex.PV.Desktop.WinForms
 			// A start time (superior) that falls within 15 minutes of its stop time is moved to 15
 			// minutes before the stop; a stop time that close is moved to 15 minutes after the
 			// start. With a stop of 600, a start of 590 rounds to 600 and becomes 585. The result
-			// is not wrapped, so a stop near 0 can give a negative start and a start near 1440 can
-			// give a stop past 24 hours.
+			// wraps around midnight, so a stop at 0 gives a start of 1425 (23:45).
 			if (superior)
 			{
 				if (minutes > otherMinutes - 15 && minutes < otherMinutes + 15)
 				{
-					minutes = otherMinutes - 15;
+					minutes = (otherMinutes - 15 + 1440) % 1440;
 				}
 			}
 			else if (otherMinutes > minutes - 15 && otherMinutes < minutes + 15)
 			{
-				minutes = otherMinutes + 15;
+				minutes = (otherMinutes + 15) % 1440;
 			}
 			// The result is hours and minutes as plain integers with no zero padding, so 585 gives
 			// hours 9 and minutes 45 for the masked editor to parse.
