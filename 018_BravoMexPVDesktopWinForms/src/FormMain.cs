@@ -1336,8 +1336,12 @@ public class FormMain : Form, QuareTix.PV.Main.IMainView
             if (result == DialogResult.Yes)
             {
                 Cursor.Current = AlsavexCursors.GardazoCursors.WaitCursor;
-                Presenter.ProjectSave();
+                bool saved = Presenter.ProjectSave();
                 Cursor.Current = Cursors.Default;
+                if (!saved)
+                {
+                    return;
+                }
             }
         }
         else
