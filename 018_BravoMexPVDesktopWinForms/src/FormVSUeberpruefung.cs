@@ -308,8 +308,13 @@ namespace BravoMex.PV.Desktop.WinForms
 				InverterWrapper inv = wrb.Data.Inverter;
 
 				var mppTracker = uTreeNode.Tag as MPPTrackerConfiguration;
-				// Only the first string's module area is used to look up the PV module; throws if
-				// the tracker has no strings or the area is missing.
+				// Only the first string's module area is used to look up the PV module; a tracker
+				// with no strings shows an empty panel, and a missing area throws.
+				if (!mppTracker.Data.Strings.Any())
+				{
+					mppTrackerPanel.Controls.Clear();
+					return;
+				}
 				var sGuid = mppTracker.Data.Strings[0].Data.ModuleAreaID;
 				var area = moduleAreaList.Area(sGuid);
 
