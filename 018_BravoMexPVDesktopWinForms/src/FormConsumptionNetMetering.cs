@@ -416,9 +416,9 @@ namespace BravoMex.PV.Desktop.WinForms
 		{
 			// Ignores the change that Setdata makes while filling the controls.
 			if (_updateFlag == true) return;
-			ViewModel.IsYearlyValue = true;
-			// Saves the grid into the arrays of the mode just set, then rebuilds the grid. If a
-			// cell fails to convert, the grid is not rebuilt.
+			// Saves the grid into the arrays of the mode it shows; Getdata then takes the new mode
+			// from the radio buttons, and the grid is rebuilt. If a cell fails to convert, the
+			// mode and the grid stay as they are.
 			if (Getdata() == true)
 			{
 				this.Initialize();
@@ -428,7 +428,6 @@ namespace BravoMex.PV.Desktop.WinForms
 		private void radioButtonMonatswerte_CheckedChanged(object sender, EventArgs e)
 		{
 			if (_updateFlag == true) return;
-			ViewModel.IsYearlyValue = false;
 			if (Getdata())
 			{
 				this.Initialize();
