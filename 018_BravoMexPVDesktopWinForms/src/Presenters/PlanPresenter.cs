@@ -947,6 +947,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 catch (Exception ex)
                 {
                     this.log.Error("problem with png->pdf conversion", ex);
+                    return;
                 }
             }
 
