@@ -71,8 +71,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             return werteTabelle;
         }
         /// <summary>
-        /// Opens the net-metering dialog and returns true only on OK, but the view model is copied
-        /// back into data on every close.
+        /// Opens the net-metering dialog and returns true only on OK. The caller's data is left as
+        /// it is; the edited values stay in the view model.
         /// </summary>
         public bool StartConsumptionNetmeteringDlg(NetMeteringConsumptionModelData data)
         {

@@ -75,17 +75,16 @@ namespace QuareTix.PV.Contracts
         }
 
         /// <summary>
-        /// The arrays are added by reference, so later edits to an array here also change the
-        /// source data's array.
+        /// The arrays are copied, so edits here leave the source data's arrays unchanged.
         /// </summary>
         public void Copy(NetMeteringConsumptionModelData data)
         {
             IsYearlyValue = data.IsYearlyValue;
             Name = data.Name;
             MonatsListe.Clear();
-            MonatsListe.AddRange(data.MonatsListe);
+            MonatsListe.AddRange(data.MonatsListe.ConvertAll(values => (double[])values.Clone()));
             YearlyValues.Clear();
-            YearlyValues.AddRange(data.YearlyValues);
+            YearlyValues.AddRange(data.YearlyValues.ConvertAll(values => (double[])values.Clone()));
             IsTageslastprofil = data.IsTageslastprofil;
             // The map is registered on every call before use, since Map would otherwise have no
             // configuration for this type pair.
