@@ -553,5 +553,76 @@ namespace BravoMex.PV.Tests.Desktop
                 ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// The net-metering dialog as the load-shedding page opens it for a bill
+        /// (VerbrauchPresenter.StartConsumptionNetmeteringDlg): 500 kWh typed for January, a switch
+        /// to the yearly value and Cancel leave the bill's January at 100 kWh. The dialog edited
+        /// the bill's own value rows, so the cancelled 500 kWh stayed in the bill.
+        /// </summary>
+        [Fact]
+        public void CancelledNetMeteringDialogLeavesTheBill()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithElectricityUsageAdvanced);
+                model.EconomyModel.Data.BilanzierungsModel.Data.Einspeisekonzept = Einspeisekonzept.NetMetering;
+                model.EconomyModel.Data.NetMeteringTariffModel.Data.HTNT = new HtNt { WochenTage = Enumerable.Repeat("1", 7).ToArray() };
+                var bill = new NetMeteringConsumptionModel().Data;
+                bill.MonatsListe.Add(Enumerable.Repeat(100000.0, 12).ToArray());
+                bill.YearlyValues.Add(new[] { 1200000.0 });
+                bool confirmed;
+                using (var closer = new Timer { Interval = 200 })
+                {
+                    closer.Tick += (s, e) =>
+                    {
+                        var form = Application.OpenForms.OfType<FormConsumptionNetMetering>().FirstOrDefault();
+                        if (form == null) return;
+                        closer.Stop();
+                        Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[0].Value = "500";
+                        Field<RadioButton>(form, "radioButtonJahreswert").PerformClick();
+                        Field<Button>(form, "buttonCancel").PerformClick();
+                    };
+                    closer.Start();
+                    confirmed = new BravoMex.PV.Desktop.WinForms.Presenters.VerbrauchPresenter().StartConsumptionNetmeteringDlg(bill);
+                }
+
+                Assert.False(confirmed);
+                Assert.Equal(100000, bill.MonatsListe[0][0]);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The net-metering dialog (018's FormConsumptionNetMetering) with two tariff periods in
+        /// yearly values, the second period's value emptied: switching to monthly values reports
+        /// the empty cell and keeps the monthly bill. The switch read the one-row yearly grid as
+        /// the twelve months, wrote the first period's 1200 kWh into its January and threw at the
+        /// second row.
+        /// </summary>
+        [Fact]
+        public void NetMeteringDialogKeepsTheMonthlyBillWhenAYearlyValueDoesNotConvert()
+        {
+            var viewModel = new ConsumptionNetMeteringViewModel { Tarifzeitennames = new List<string> { "T1", "T2" } };
+            viewModel.SetAnzahlTarifzeiten(2);
+            viewModel.MonatsListe[0][0] = 100000;
+            viewModel.YearlyValues[0][0] = 1200000;
+            using (var form = new FormConsumptionNetMetering { ViewModel = viewModel })
+            using (var closer = new Timer { Interval = 200 })
+            {
+                form.Initialize();
+                form.Show();
+                closer.Tick += (s, e) => CloseMessageBoxes();
+                closer.Start();
+                Field<DataGridView>(form, "dataGridView1").Rows[0].Cells[1].Value = "";
+
+                Field<RadioButton>(form, "radioButtonMonatswerte").PerformClick();
+
+                Assert.Equal(100000, viewModel.MonatsListe[0][0]);
+            }
+        }
     }
 }

@@ -254,6 +254,39 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The wiring check lists every tracker of an inverter, also a poly-string tracker that no
+        /// string is wired to: selecting it shows an empty tracker page (the page took the module
+        /// area of the tracker's first string, and the dialog threw).
+        /// </summary>
+        [Fact]
+        public void WiringCheckShowsAnEmptyPageForATrackerWithoutStrings()
+        {
+            Dictionary<string, PruefstellenResultsDTO> cache = null;
+            try
+            {
+                var model = Tests.Project.ProjectFileTests.NewProject();
+                cache = GiveTestPoints(model);
+                var tracker = model.AllInverterModel.UsedInverters[0].Data.ListOfMppTrackers[1];
+                tracker.Data.IsPolyString = true;
+                tracker.Data.Strings.Clear();
+
+                using (var form = new FormVSUeberpruefung(model.AllInverterModel.Data.Verschaltungen, Guid.Empty, model.PvGeneratorModel.Data.ModuleAreaList))
+                {
+                    form.Show();
+                    Field<Infragistics.Win.UltraWinTree.UltraTree>(form, "uWrTree").Nodes[0].Nodes[0].Nodes[1].Selected = true;
+                    Application.DoEvents();
+
+                    Assert.Empty(Field<Panel>(form, "mppTrackerPanel").Controls);
+                }
+            }
+            finally
+            {
+                cache?.Clear();
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The proposed wirings page holds fewer wirings than a page may show (three): the arrow key
         /// stops at the last of them, and OK takes it.
         /// </summary>
