@@ -339,13 +339,13 @@ namespace BravoMex.Simulation
                 // e.g. 3600 becomes 3599 and snaps to 1800.
                 _stepsize--;
                 int nextPossible = 0;
-                // Stops at 1 for any step above 1; a step of 1 or less after the subtraction would
-                // run past the list end.
-                while (_stepsize <= possibleStepSizes[nextPossible])
+                // Stops at 1 for any step above 1; a step of 1 or less after the subtraction runs
+                // past the list end and falls to the minimum step.
+                while (nextPossible < possibleStepSizes.Count && _stepsize <= possibleStepSizes[nextPossible])
                 {
                     nextPossible++;
                 }
-                _stepsize = possibleStepSizes[nextPossible];
+                _stepsize = nextPossible < possibleStepSizes.Count ? possibleStepSizes[nextPossible] : _minStepSize;
             }
 
             // Snapping may fall under the minimum step, so it is raised back to it.
