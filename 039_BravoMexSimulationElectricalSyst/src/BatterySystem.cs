@@ -453,6 +453,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                             if (batterySystemPv2Grid_Dc > 0)
                             {
                                 batterySystemGrid2Storage_Dc = batterySystemPv2Grid_Dc;
+                                batterySystemPv2Storage_Dc -= batterySystemGrid2Storage_Dc;
                                 batterySystemPv2Grid_Dc = 0;
                             }
                             batterySystemPv2Load_Dc = last;
