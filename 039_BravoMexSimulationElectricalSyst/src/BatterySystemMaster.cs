@@ -275,7 +275,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             var e_NetzZuLast = _children.Sum(a => a.E_NetzZuLast.Value);
             E_NetzZuLast.NewValue = e_NetzZuLast;
             E_BatterieZuLast.NewValue = _children.Sum(a => a.E_BatterieZuLast.Value);
-            E_BatterieZuNetz.NewValue = _children.Sum(a => a.E_BatterieZuNetz.Value);
+            var eBatterieZuNetz = _children.Sum(a => a.E_BatterieZuNetz.Value);
+            E_BatterieZuNetz.NewValue = eBatterieZuNetz;
             E_PVzuLast.NewValue = _children.Sum(a => a.E_PVzuLast.Value);
             // E_NetzZuPV is stored in a variable named ePvInNetz. Keep the two grid-related sums
             // separate when editing the I_grid formula.
@@ -293,7 +294,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             // The formula converts energy over the step into an average current at grid voltage: E
             // / U / StepSize. Flows into the grid reduce the sum, so the sign makes export
             // positive. For example, 3600 J exported, 1 s step and 230 V give about +15.65 A.
-            I_grid.NewValue = -1d * (-ePvInsNetz + e_NetzZuLast + eNetzZuBatterie + ePvInNetz) / U_grid.NewValue / info.StepSize;
+            I_grid.NewValue = -1d * (-ePvInsNetz - eBatterieZuNetz + e_NetzZuLast + eNetzZuBatterie + ePvInNetz) / U_grid.NewValue / info.StepSize;
             // This is average power drawn from the grid side over the step, in J/s, from the three
             // grid-sourced energies.
             var pLast = (e_NetzZuLast + eNetzZuBatterie + ePvInNetz) / info.StepSize;
