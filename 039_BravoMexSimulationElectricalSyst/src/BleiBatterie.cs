@@ -167,7 +167,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 			double Verlustleistung = 1;
 			// This is the remaining usable charge of the aged battery, scaled by allowed depth,
 			// form factor and cell count, and reported as the maximum power for the next step.
-			double CBatNext = (CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value) - CEntnommen.Value) * DODmax.Value / Verlustleistung * FormFaktorMax * AnzahlZellenParallel.Value * AnzahlZellenSeriell.Value;
+			double CBatNext = (CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value - ZyklenbelastungBeimTausch.Value) - CEntnommen.Value) * DODmax.Value / Verlustleistung * FormFaktorMax * AnzahlZellenParallel.Value * AnzahlZellenSeriell.Value;
 			OutPMaxNext.NewValue = CBatNext;
 			// A stationary battery whose SOC jumps by more than 1 % on steps longer than 60 s asks
 			// to repeat with a smaller step. This check does not apply in car mode.
@@ -176,7 +176,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 			}
 
 			SOCOutOldValue.Value = SOCOut.NewValue;
-			CBatOut.NewValue = CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value);
+			CBatOut.NewValue = CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value - ZyklenbelastungBeimTausch.Value);
 			PBatOut.NewValue = DQ * (AnzahlZellenParallel.Value * AnzahlZellenSeriell.Value);
 			OutU.NewValue = Uref * AnzahlZellenSeriell.Value;
 			return SimulationStatus.SimulationTimeStepFinished;
@@ -318,7 +318,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 			{
 				E_DEPEND_ON_TEMP *= (function_value + 1);
 				E_Diss = E_DEPEND_ON_TEMP * this.info.StepSize / 3600;
-				double[] va_isVoutZero = BerechneEntladespannungen(this.CEntnommen.Value, E_Diss, this.CBatNenn, E_DEPEND_ON_TEMP, this.tempFactor, this.tempDiffRef, this.li_C_t, this.Ri.Value, this.Zyklenbelastung.Value, bauart.Bauart);
+				double[] va_isVoutZero = BerechneEntladespannungen(this.CEntnommen.Value, E_Diss, this.CBatNenn, E_DEPEND_ON_TEMP, this.tempFactor, this.tempDiffRef, this.li_C_t, this.Ri.Value, this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value, bauart.Bauart);
 				VL = va_isVoutZero[1];
 				double AhStart = E_DEPEND_ON_TEMP * va_isVoutZero[0];
 
@@ -357,7 +357,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 			else
 			{
 				// DODmax würde überschritten - es muss der maximal zulässige Strom ermittelt werden
-				double C10_Akt = Math.Min(0.95, this.DODmax.Value) * (li_C_t.GetLinearY(PeukertZeit(this.tempFactor, this.tempDiffRef, E_DEPEND_ON_TEMP)) * KapazitaetsFaktor(this.Zyklenbelastung.Value)) - this.CEntnommen.Value;
+				double C10_Akt = Math.Min(0.95, this.DODmax.Value) * (li_C_t.GetLinearY(PeukertZeit(this.tempFactor, this.tempDiffRef, E_DEPEND_ON_TEMP)) * KapazitaetsFaktor(this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value)) - this.CEntnommen.Value;
 				if (C10_Akt <= 0)
 				{
 					//Kein Strom mehr entnehmbar
@@ -409,12 +409,12 @@ namespace BravoMex.Simulation.ElectricalSystems
 			}
 			// A stationary battery's capacity shrinks with wear. In car mode the rated capacity is
 			// used as is.
-			return 1 - CEntnommen.Value / (CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value));
+			return 1 - CEntnommen.Value / (CBatRated.Value * KapazitaetsFaktor(Zyklenbelastung.Value - ZyklenbelastungBeimTausch.Value));
 		}
 
 		private double BerechneSOC(double CPowerLoad_Ah, double CUsed)
 		{
-			double C10_AkAt = li_C_t.GetLinearY(PeukertZeit(this.tempFactor, this.tempDiffRef, CPowerLoad_Ah)) * KapazitaetsFaktor(Zyklenbelastung.Value);
+			double C10_AkAt = li_C_t.GetLinearY(PeukertZeit(this.tempFactor, this.tempDiffRef, CPowerLoad_Ah)) * KapazitaetsFaktor(Zyklenbelastung.Value - ZyklenbelastungBeimTausch.Value);
 			double SOC = 1 - CUsed / C10_AkAt;
 			return SOC;
 		}
