@@ -512,23 +512,23 @@ namespace BravoMex.Simulation.ElectricalSystems
 						{
 							// Reset right after being passed to strategy selection; the flag below
 							// is then set again on the discharge path in the same step.
-							this.ladestrategie.Value = (Int32)Ladestrategien.GetLadestrategieOffgrid((ModusLaderegelung)this.ladestrategie.Value, SOC.Value, InSOC.OldValue, this.SwitchedToEntladen.Value, this.LadestrategieParameter, info.SimulationTime);
+							bool warEntladen = this.SwitchedToEntladen.Value;
+							this.ladestrategie.Value = (Int32)Ladestrategien.GetLadestrategieOffgrid((ModusLaderegelung)this.ladestrategie.Value, SOC.Value, InSOC.OldValue, warEntladen, this.LadestrategieParameter, info.SimulationTime);
 							this.SwitchedToEntladen.Value = false;
 
 							// Runs only while no protection stage is active; any stage (1–3) skips
 							// strategy selection and forces zero inverter current for this step.
 							if (this.iClusterSoll >= 0 && (Ladestrategien.IsPflegeLadung((ModusLaderegelung)this.OutLoadStrategy.OldValue) == false && this.GeneratorVorhanden.Value || !this.GeneratorVorhanden.Value))
 							{
-								if (this.SwitchedToEntladen.Value == false)
+								if (warEntladen == false)
 								{
 									if (this.ladestrategie.Value == (Int32)ModusLaderegelung.Unterbrochenes_Laden_mit_FullUndEqual || this.ladestrategie.Value == (Int32)ModusLaderegelung.UnterbrechendesLadenFull)
 										this.LadestrategieParameter.Sv_SocBeiSpannungsLadeEnde = this.SOC.Value;
 
 									if (this.ladestrategie.Value == (Int32)ModusLaderegelung.Unterbrochenes_Laden_mit_Boost)
 										this.LadestrategieParameter.Sv_SummeLadeZeit = 0;
-
-									this.SwitchedToEntladen.Value = true;
 								}
+								this.SwitchedToEntladen.Value = true;
 
 								resSoc = this.SetSpeicherSchonen(out eff1, u);
 
