@@ -317,7 +317,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                         // A voltage of 0 or below gives no PV current, which avoids dividing by
                         // zero.
                         double IPV = (UDC > 0 ? PBattrueDC / UDC : 0);
-                        double Iout = IDC * InAnzahlWR.NewValue + IPV;
+                        double Iout = IDC + IPV / InAnzahlWR.NewValue;
 
                         // The output current is capped at the first y value of the input curve.
                         if (Iout > InKennlinie.NewValue.yWerte[0])
