@@ -282,9 +282,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             result.Is2STC = is2;
             result.M1 = m1;
             result.M2 = m2;
-            // Stored in joules here, while CalcutateStandardParameters stores EGap in
-            // electronvolts.
-            result.EGap = bandgap;
+            // Stored in electronvolts, as CalcutateStandardParameters stores EGap.
+            result.EGap = bandgap / charge;
             result.Kappa1 = kappa1;
             result.Kappa2 = kappa2;
             return result;
