@@ -473,6 +473,7 @@ namespace BravoMex.Simulation.ElectricalSystems {
                     loop = 0;
                     if(setzeLoopAufMinus1) {
                         result = SimulationStatus.Failed;
+                        setzeLoopAufMinus1 = false;
                     } else {
                         result = SimulationStatus.Completed;
                     }
