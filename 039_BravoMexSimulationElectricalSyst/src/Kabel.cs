@@ -86,9 +86,9 @@ namespace BravoMex.Simulation.ElectricalSystems
                         // E.g. Ua 230 V, Ib 5 A, Rs 0.2 ohm gives Ub 231 V.
                         this._ub = this._ua + this._ia * this.Rs.Value;
 
-                        // Relative to the new Ub; Ub of zero makes this NaN or infinity, and
-                        // convergence then fails.
-                        this._Udiff = Math.Abs((this._ub - this._ub_alt) / this._ub);
+                        // Relative to the new Ub; with Ub of zero the absolute change is used
+                        // instead.
+                        this._Udiff = this._ub != 0 ? Math.Abs((this._ub - this._ub_alt) / this._ub) : Math.Abs(this._ub - this._ub_alt);
 
                         this.OutUb.NewValue = this._ub;
                         this._iba = this._ia;
