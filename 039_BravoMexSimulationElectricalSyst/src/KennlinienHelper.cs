@@ -202,8 +202,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             {
                 Double ix = uVonIKennlinie.xWerte[i];
                 Double iy = uVonIKennlinie.yWerte[i];
-                // The MPP is searched only among points inside iMaxIn and uMaxIn. uMppOpt comes
-                // from this search alone, and the limit-crossing checks below raise only pMppOpt.
+                // The MPP is searched only among points inside iMaxIn and uMaxIn. The
+                // limit-crossing checks below may raise pMppOpt and move uMppOpt with it.
                 if (ix <= iMaxIn && iy <= uMaxIn)
                 {
                     Double pMpp = uVonIKennlinie.xWerte[i] * uVonIKennlinie.yWerte[i];
@@ -237,6 +237,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                 if (pMpp > pMppOpt)
                 {
                     pMppOpt = pMpp;
+                    uMppOpt = uMaxIn;
                 }
             }
             if (bIMaxBegrenzt)
@@ -246,6 +247,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                 if (pMpp2 > pMppOpt)
                 {
                     pMppOpt = pMpp2;
+                    uMppOpt = uMppOpt2;
                 }
             }
 
