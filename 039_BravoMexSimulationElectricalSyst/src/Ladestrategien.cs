@@ -362,8 +362,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                 case ModusLaderegelung.Boost:
                     SOCEnd = ladestrategieParameter.SOCBoostEnd;
                     // The phase duration is converted from seconds to hours. With t0 = 0 the
-                    // denominator below becomes exp(0) - 1 = 0; this method does not guard against
-                    // it.
+                    // denominator below would become exp(0) - 1 = 0, so the current is then 0.
                     t0 = TBoost / 3600;
                     break;
                 case ModusLaderegelung.Full:
@@ -378,7 +377,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                     break;
             }
             // Die max Ladestrom für die Boost,Full,Equal
-            double I = (SOCEnd - soc) * cBatt * log2 / (Ei * (System.Math.Exp(-log2 / Ei * t0) - 1));
+            double I = t0 > 0 ? (SOCEnd - soc) * cBatt * log2 / (Ei * (System.Math.Exp(-log2 / Ei * t0) - 1)) : 0; // Division durch Null verhindern.
             double I0 = 0;
             // With I0 = 0 the exponential factor is 1, so Iend always equals I.
             double Iend = I * System.Math.Exp(-I0 * log2 / Ei);
