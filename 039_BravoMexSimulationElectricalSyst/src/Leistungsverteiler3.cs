@@ -45,15 +45,15 @@ namespace BravoMex.Simulation.ElectricalSystems {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ComputeSupply() {
             // u cancels out, so each output is i times its share of the ratings. Example: 10 A
-            // with ratings 2, 1, 1 gives 5, 2.5 and 2.5 A. A u of 0 or a pSumme of 0 makes the
+            // with ratings 2, 1, 1 gives 5, 2.5 and 2.5 A. A pSumme of 0 makes the
             // divisions non-finite.
             this.pGesamt = this.u * this.i;
             this.PO1 = this.pGesamt * this.Pnenn1.Value / this.pSumme;
             this.PO2 = this.pGesamt * this.Pnenn2.Value / this.pSumme;
             this.PO3 = this.pGesamt * this.Pnenn3.Value / this.pSumme;
-            this.iO1 = this.PO1 / this.u;
-            this.iO2 = this.PO2 / this.u;
-            this.iO3 = this.PO3 / this.u;
+            this.iO1 = this.i * this.Pnenn1.Value / this.pSumme;
+            this.iO2 = this.i * this.Pnenn2.Value / this.pSumme;
+            this.iO3 = this.i * this.Pnenn3.Value / this.pSumme;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
