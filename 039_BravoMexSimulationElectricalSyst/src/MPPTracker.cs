@@ -384,8 +384,8 @@ namespace BravoMex.Simulation.ElectricalSystems {
                             // Pass 1 recomputes only when the AC side asks for a power different
                             // from PDC. Otherwise the pass-0 point is kept.
                             if (!(Math.Abs(InPDCmaxACAbregelung.NewValue - PDC) < 1E-06)) {
-                                // This curve wraps the input arrays without copying them.
-                                LinearInterpolation kennlinieUDC = new LinearInterpolation(InKennlinie.NewValue.xWerte, InKennlinie.NewValue.yWerte);
+                                // This curve wraps copies of the input arrays.
+                                LinearInterpolation kennlinieUDC = new LinearInterpolation((double[])InKennlinie.NewValue.xWerte.Clone(), (double[])InKennlinie.NewValue.yWerte.Clone());
                                 if (Leistungsoptimierer.Value) {
                                     PAbegrenzung = (double.IsNaN(InPDCmaxACAbregelung.NewValue) ? 1.0 : (InPDCmaxACAbregelung.NewValue / Pmpp));
                                     for (int j = 0; j < kennlinieUDC.yWerte.Length; j++) {
