@@ -234,11 +234,11 @@ namespace BravoMex.Simulation.ElectricalSystems
 						// irradiance before soiling.
 						refModul.Modul.G_Modulebene *= 1 - refModul.Modul.Verschmutzung(month);
 						refModul.Modul.beta_diff *= 1 - refModul.Modul.Verschmutzung(month);
-						// Overwritten on each module, so only the last reference module decides
-						// whether any irradiance is considered available.
-						IsAnyModulIrradianceAvailable = refModul.Modul.G_Modulebene > 0;
+						// Set once any reference module has irradiance; each module is only
+						// simulated when it has irradiance itself.
+						IsAnyModulIrradianceAvailable |= refModul.Modul.G_Modulebene > 0;
 
-                        if (IsAnyModulIrradianceAvailable)
+                        if (refModul.Modul.G_Modulebene > 0)
                         {
 
                             //Modellierung des Shadings
@@ -534,7 +534,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 					this.E.NewValue = n * info.StepSize;
 					
 					this.P.NewValue = n;
-					this.EIdeal.NewValue = cz * info.StepSize;
+					this.EIdeal.NewValue = cz;
 
 					this.loop = 0;
 					state = SimulationStatus.Wait;
