@@ -359,7 +359,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                     : anzahlVerschattet * strangDiodenVerlustProBypassdiode;
             // When every diode is bypassed, the loss is total (0.99) unless an optimizer handles
             // the module.
-            if (anzahlVerschattet == anzahlDioden)
+            if (anzahlVerschattet == (istHalbzellenModul ? 2 * anzahlDioden : anzahlDioden))
             {
                 //alle verschattet
                 return HasPowerOptimizer || hasExternalPO
@@ -502,9 +502,13 @@ namespace BravoMex.Simulation.ElectricalSystems
                 return letzteAbschattung;
             }
 
-            // The search resumes at the previous hit, so it assumes time only moves forward within
-            // a year. A time earlier than the sample at the start index falls into the j - 1
+            // The search resumes at the previous hit and restarts at the first sample when time moves
+            // back before it. A time earlier than the sample at the start index falls into the j - 1
             // branch, and at j = 0 that reads index -1.
+            if (suchStartIndex > 0 && time < ZeitReihe.Value[suchStartIndex - 1])
+            {
+                suchStartIndex = 0;
+            }
             for (var j = suchStartIndex; j < anzahlZeitpunkte; j++)
             {
                 if (ZeitReihe.Value[j] == time)
@@ -706,6 +710,11 @@ namespace BravoMex.Simulation.ElectricalSystems
                                                                 diffuseVerschattung);
             }
 
+            if (refModul.Modul.HasPowerOptimizer.Value)
+            {
+                UvonIKennlinieVerdecktDurchLeistungsoptimierer = ergebnis;
+            }
+
             // The sub-curve optimizer mode is not applied here, only the whole-curve optimizer.
             if (refModul.Modul.HasPowerOptimizer.Value &&
                 !refModul.Modul.PowerOptimizerMode.Value.Contains(Definitions.LID_Value_Subkennlinie))
@@ -792,7 +801,9 @@ namespace BravoMex.Simulation.ElectricalSystems
             {
                 var strom = UvonIKennlinieDirektkomponente.xWerte[i];
                 var spannungDirekt = UvonIKennlinieDirektkomponente.yWerte[i] * anteilStringDurchAbgeregeltenAbgriffeUe;
-                var spannungDiffus = kennlinieDiffus.GetY(strom) * anteilStringDurchNichtAbgeregeltenAbgriffeU0;
+                var spannungDiffus = kennlinieDiffus != null
+                    ? kennlinieDiffus.GetY(strom) * anteilStringDurchNichtAbgeregeltenAbgriffeU0
+                    : 0;
                 // Above the diffuse curve's current range, the shaded section is bypassed and adds
                 // the diode drop instead of its own voltage.
                 var spannung =
@@ -855,8 +866,9 @@ namespace BravoMex.Simulation.ElectricalSystems
                                                                                 double abschattungDiffus,
                                                                                 double diffuseVerschattung)
         {
-            var anteilUnverschattet =
-                (AnzahlDiode - anzahlVerschattet) / (1d * AnzahlDiode);
+            var anteilUnverschattet = istHalbzellenModul
+                ? (2d * AnzahlDiode - anzahlVerschattet) / (2d * AnzahlDiode)
+                : (AnzahlDiode - anzahlVerschattet) / (1d * AnzahlDiode);
             var anteilVerschattet = 1 - anteilUnverschattet;
             var stromFaktor = 0d;
             // stromFaktor shrinks the current range of the shaded part in proportion to the gap
@@ -866,7 +878,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             {
                 stromFaktor =
                     1 - (UvonIKennlinieDirektkomponente.xWerte[UvonIKennlinieDirektkomponente.xWerte.Length - 1] -
-                         kennlinieDiffus.xWerte[kennlinieDiffus.xWerte.Length - 1]) /
+                         (kennlinieDiffus != null ? kennlinieDiffus.xWerte[kennlinieDiffus.xWerte.Length - 1] : 0)) /
                     UvonIKennlinieDirektkomponente.xWerte[UvonIKennlinieDirektkomponente.xWerte.Length - 1] *
                     abschattungInStrangrichtung;
             }
@@ -884,7 +896,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                     ((spannungVerschattet > 0
                         ? spannungVerschattet
                         : -verlustProBypassdiode * anzahlVerschattet) + spannungUnverschattet) *
-                    (1.0 - mismatchVerlust);
+                    (1.0 - (refModul.Modul.HasPowerOptimizer.Value ? 0 : mismatchVerlust));
                 strom *= 1 - diffuseVerschattung;
 
                 if (berechnePmpp)
