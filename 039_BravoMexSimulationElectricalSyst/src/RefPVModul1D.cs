@@ -277,7 +277,7 @@ public class RefPVModul1D : SubComponent, BravoMex.Simulation.ElectricalSystems.
 	public double GetI(double u)
 	{
 		double result = 0.0;
-		for (int i = 0; i < 10; i++)
+		for (int i = 1; i < 10; i++)
 		{
 			// Voltages fall as the index rises, so the first point whose voltage is below u bounds
 			// the segment used. If no point qualifies, the result stays 0.0.
@@ -296,11 +296,11 @@ public class RefPVModul1D : SubComponent, BravoMex.Simulation.ElectricalSystems.
 		double result = 0.0;
 		// The scan runs from the highest current downward, so it picks the first point whose
 		// current is below i. If none qualifies, the result stays 0.0.
-		for (int num = 9; num >= 0; num--)
+		for (int num = 8; num >= 0; num--)
 		{
 			if (i > curvePoints[0, num])
 			{
-				result = curvePoints[1, num] + (curvePoints[1, num] - curvePoints[1, num - 1]) / (curvePoints[0, num] - curvePoints[0, num - 1]) * (i - curvePoints[0, num]);
+				result = curvePoints[1, num] + (curvePoints[1, num + 1] - curvePoints[1, num]) / (curvePoints[0, num + 1] - curvePoints[0, num]) * (i - curvePoints[0, num]);
 				break;
 			}
 		}
