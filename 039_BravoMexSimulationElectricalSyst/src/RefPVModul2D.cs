@@ -225,8 +225,16 @@ namespace BravoMex.Simulation.ElectricalSystems
                     this.IvonUKennlinie = characteristics[1];
                     if (withDiffuse)
                     {
+                        double u0 = this.Modul.U0;
+                        double i0 = this.Modul.I0;
+                        double umpp = this.Modul.Umpp;
+                        double impp = this.Modul.Impp;
                         var characteristicsDiffus = this.CalculateCharacteristics(this.Modul.DiffuseIrradiance, this.Modul.mTmodul.Value);
                         this.UvonIKennlinieDiffus = characteristicsDiffus[0];
+                        this.Modul.U0 = u0;
+                        this.Modul.I0 = i0;
+                        this.Modul.Umpp = umpp;
+                        this.Modul.Impp = impp;
                     }
                 }
                 else
@@ -255,6 +263,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                 double[] u = new double[1];
                 double[] i = new double[1];
                 this.UvonIKennlinie = new LinearInterpolation(u, i);
+                this.IvonUKennlinie = new LinearInterpolation(i, u);
                 if (withDiffuse)
                 {
                     this.UvonIKennlinieDiffus = this.UvonIKennlinie;
