@@ -210,7 +210,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             // The first segment (quadratic, or cubic for the listed cell types when xc > 0) runs
             // from short circuit (0, I0) to the MPP; with add = 2 / NumberOfCurvePoints it fills
             // about half of the arrays, e.g. 100 points give add = 0.02 and 50 samples.
-            for (var t = 0.0; t < 1; t += add)
+            for (var t = 0.0; t < 1 - add / 4; t += add)
             {
                 if (perovskite && xc > 0)
                 {
@@ -233,10 +233,14 @@ namespace BravoMex.Simulation.ElectricalSystems
                 count++;
             }
 
+            xres[count] = x2;
+            yres[count] = y2;
+            count++;
+
             // The second segment starts at t = add so the MPP, already the endpoint of the first
-            // segment, is not sampled twice; it ends at open circuit (U0, 0). Floating-point steps
-            // of add may end the loop just before t = 1, so the last slot can stay zero.
-            for (var t = add; t <= 1; t += add)
+            // segment, is not sampled twice; it ends at open circuit (U0, 0). The bounds lie a
+            // quarter step off the grid, so floating-point drift cannot add or drop a pass.
+            for (var t = add; t <= 1 + add / 4; t += add)
             {
                 xres[count] = (1 - t) * (1 - t) * x2 + 2 * t * (1 - t) * cx1 + t * t * cx2;
                 yres[count] = (1 - t) * (1 - t) * y2 + 2 * t * (1 - t) * cy1 + t * t * cy2;
