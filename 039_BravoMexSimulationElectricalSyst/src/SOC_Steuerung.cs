@@ -13,6 +13,7 @@ namespace BravoMex.Simulation.ElectricalSystems
         double[] Zeiten;
         double[] SOCs;
         SimulationInfo SimInfo;
+        bool Ladeanforderung;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SOC_Steuerung(double Zeit1, double Zeit2, double obererSOCT12, double untererSOCT12, double obererSOCT21, double untererSOCT21, SimulationInfo SimInfo)
@@ -32,7 +33,7 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Check(double SOC)
         {
-            bool ret = false;
+            bool ret = Ladeanforderung;
             // Seconds are ignored, so the time has minute resolution.
             int Time = SimInfo.HourOfDay(SimInfo.SimulationTime) * 3600 + SimInfo.MinuteOfHour(SimInfo.SimulationTime) * 60;
             // Both bounds are exclusive, so exactly Zeit1 or Zeit2 falls into the outside-window
@@ -67,6 +68,7 @@ namespace BravoMex.Simulation.ElectricalSystems
                     ret = false;
                 }
             }
+            Ladeanforderung = ret;
             return ret;
         }
     }
