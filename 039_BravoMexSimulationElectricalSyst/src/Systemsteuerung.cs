@@ -50,6 +50,11 @@ namespace BravoMex.Simulation.ElectricalSystems
             // loop is reset so each new simulation starts at pass 0.
             loop = 0;
 
+            AEEE.Clear();
+            ALast.Clear();
+            ABatteriewechselrichter.Clear();
+            ANetz.Clear();
+
             foreach (var c in SubComponents)
             {
                 // GetType() matches the exact type only, so subclasses of these connection types
