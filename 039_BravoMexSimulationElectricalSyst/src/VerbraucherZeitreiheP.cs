@@ -172,10 +172,9 @@ namespace BravoMex.Simulation.ElectricalSystems
             base.Initialise();
             // Assumes equal spacing and at least two entries in ZeitReihe.
             intervallInSec = ZeitReihe[1] - ZeitReihe[0];
-            // The cast applies to StartTime before the division, so this integer-divides the whole
-            // seconds by 60 and assumes one-minute entries. Example: a StartTime of 3600 gives
-            // index 60.
-            aktuellerIndex.Value = (int)info.StartTime / 60;
+            // Index of the entry containing StartTime, measured from the first time stamp and
+            // limited to the bounds of ZeitReihe.
+            aktuellerIndex.Value = System.Math.Max(0, System.Math.Min(ZeitReihe.Value.Length - 1, (int)((info.StartTime - ZeitReihe[0]) / intervallInSec)));
         }
 
     }
