@@ -107,7 +107,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 		protected override void Initialise()
 		{
 			base.Initialise();
-			subComponents = new List<Leitung>();
+			this.subComponents = new List<Leitung>();
 			SubComponent[] subComponents = base.SubComponents;
 			foreach (SubComponent subComponent in subComponents)
 			{
