@@ -199,8 +199,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             bool allesUnverschattet = false;
             if (isBifacial)
             {
-                // Shading is only set for bifacial runs; otherwise the field counts as unshaded
-                // without a check.
+                // The flag tells whether the plant has any shading at all (the modules get it as
+                // isThereEverShadow); without shading the field counts as unshaded without a check.
                 SetAbschattung(info);
                 allesUnverschattet = KennlinienHelper.AlleUnverschattet(info, Module);
             }
@@ -482,11 +482,11 @@ namespace BravoMex.Simulation.ElectricalSystems
                         }
                         nmalIntp.Add(y);
                         numIntp.Add(yWert);
-                        // The maximum power point is searched on the string voltage x before the
-                        // cable drop, while the stored curve uses the reduced voltage yWert.
-                        if (MAXPMPP < x*y)
+                        // The maximum power point is searched on the reduced voltage yWert, as
+                        // used by the stored curve.
+                        if (MAXPMPP < yWert*y)
                         {
-                            UMPP = x;
+                            UMPP = yWert;
                             IKPoint = y;
                             MAXPMPP = UMPP*IKPoint;
                         }
