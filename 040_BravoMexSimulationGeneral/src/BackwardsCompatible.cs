@@ -152,8 +152,8 @@ namespace BravoMex.Simulation.General
         {
             var totalH = input.IrradianceDiffuse + input.IrradianceDirect;
             // nebul = 1 - (diffuse/total)^2. Example: diffuse 200 and total 800 give 0.9375. A
-            // total of 0 gives NaN.
-            var nebul = 1.0 - input.IrradianceDiffuse / totalH * (input.IrradianceDiffuse / totalH);
+            // total of 0 gives 0.
+            var nebul = totalH > 0 ? 1.0 - input.IrradianceDiffuse / totalH * (input.IrradianceDiffuse / totalH) : 0.0;
             var sinElevationSun = Math.Sin(input.ElevationSun);
             var cosSlantModuleElevation = Math.Cos(input.ElevationModule);
             var cosSlantModuleAngleIncident = input.CosineOfAngleOfIncident;
@@ -268,8 +268,8 @@ namespace BravoMex.Simulation.General
         var sum1 = trdir + trdif1;
         var tdir = totalH * inputs.Albedo * (1.0 - cosSlantModuleElevation) / 2;
         var sinModuleElevation = Math.Sin(inputs.ElevationModule / 2);
-        // The square root of the direct share of the total. A total of 0 gives NaN.
-        var sqr = Math.Sqrt(inputs.IrradianceDirect / totalH);
+        // The square root of the direct share of the total. A total of 0 gives 0.
+        var sqr = totalH > 0 ? Math.Sqrt(inputs.IrradianceDirect / totalH) : 0.0;
         var barc = 1.0 + sqr * sinModuleElevation * sinModuleElevation * sinModuleElevation;
         // The isotropic diffuse part is reduced by the circumsolar share and raised by the horizon
         // term barc.
