@@ -55,10 +55,11 @@ namespace BravoMex.Simulation.General {
         return status;
       }     
       // More than one change point falls inside the step, so the step is discarded and the index
-      // reset, asking for a step as long as the current entry's interval.
+      // reset, asking for a step that ends at the next change point after the step begin.
       if (aktuellerIndex.Value > (newIndex + 1)) {
         //demand changes more often than every second -> choose smaller timestep
-        requestedStepSize = this.ZeitReihe[newIndex + 1] - this.ZeitReihe[newIndex];
+        double nextChange = this.ZeitReihe[newIndex + 1] > simulationIntervalBegin ? this.ZeitReihe[newIndex + 1] : this.ZeitReihe[newIndex + 2];
+        requestedStepSize = nextChange - simulationIntervalBegin;
         
         this.aktuellerIndex.Value = oldIndex;
         return SimulationStatus.DISCARD_STEP_WITH_ADJUSTED_NEXT_STEP_SIZE;
