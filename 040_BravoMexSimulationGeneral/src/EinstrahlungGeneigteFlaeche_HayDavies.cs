@@ -194,10 +194,9 @@ namespace BravoMex.Simulation.General
                 }
 
                 // Ratio of direct horizontal to extraterrestrial irradiance on the horizontal,
-                // used to split diffuse into a circumsolar part and an isotropic part. It has no
-                // guard, so a zero or negative sin(elevation) with direct irradiance present gives
-                // an infinite or negative value.
-                double clearSkyIndex = einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne));
+                // used to split diffuse into a circumsolar part and an isotropic part. With the
+                // sun at or below the horizon (sin(elevation) <= 0) the index is taken as 0.
+                double clearSkyIndex = Math.Sin(hoehenWinkelSonne) > 0 ? einstrahlungDirektHorizontal / (einstrahlungExtraterristisch * Math.Sin(hoehenWinkelSonne)) : 0;
 
                 double directE;
                 double diffuseE;
