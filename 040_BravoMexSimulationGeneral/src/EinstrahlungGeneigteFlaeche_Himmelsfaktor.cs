@@ -95,14 +95,14 @@ namespace BravoMex.Simulation.General
                     koeffRb = 0;
                 }
 
-            // With the sun at the horizon this divides by zero; it is not guarded, unlike Rb.
-            double anisotropieIndex = einstrahlungDirekt / (einstrahlungExtra * Math.Sin(hoehenWinkelSonne)); //Anteil der Direkteinstrahlung an der extraterrestrischen Einstrahlung
+            // With the sun at the horizon or no extraterrestrial radiation the index is 0, like Rb.
+            double anisotropieIndex = (einstrahlungExtra * Math.Sin(hoehenWinkelSonne)) != 0 ? einstrahlungDirekt / (einstrahlungExtra * Math.Sin(hoehenWinkelSonne)) : 0; //Anteil der Direkteinstrahlung an der extraterrestrischen Einstrahlung
 
             // The table is indexed by month from 1 to 12, so it must hold at least 12 entries.
             double faktorAlbedo = albedo.Value[info.MonthOfYear(info.SimulationTime + info.StepSize / 2) - 1];
             // The term scales with the square root of the direct share of the total; for a
-            // vertical surface the cosine term is 0, so the factor is 1.
-            double faktorHimmel = 1 + Math.Pow(Math.Cos(aufstellwinkelKol), 3) * Math.Sqrt(einstrahlungDirekt / (einstrahlungDiff + einstrahlungDirekt));
+            // horizontal surface the sine term is 0, so the factor is 1.
+            double faktorHimmel = 1 + Math.Pow(Math.Sin(aufstellwinkelKol / 2), 3) * Math.Sqrt(einstrahlungDirekt / (einstrahlungDiff + einstrahlungDirekt));
 
             #region ISOTROP
             double isotropDiffus = einstrahlungDiff * ((1 - anisotropieIndex) * (1 + Math.Cos(aufstellwinkelKol)) / 2) * faktorHimmel;
