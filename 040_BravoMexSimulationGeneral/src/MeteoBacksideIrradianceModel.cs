@@ -218,7 +218,7 @@ namespace BravoMex.Simulation.General
             // Smallest angle at which the sky is visible past the next row. Rear sky irradiance
             // uses the angular gap betaN - sigmaLambdaMin over π.
             double sigmaLambdaMin = Math.Atan((bM * sinBetaN) / (deltaM + bM * cosBetaN));
-            double xr2 = Math.Cos(Math.PI / 2 - (betaN + sigmaLambdaMin) / 2);
+            double xr2 = Math.Cos(Math.PI / 2 - (betaN - sigmaLambdaMin) / 2);
             double groundShadingDependingOnAlbedo2 = xr2 != 0 ? Math.Max(0, 1 - i.B0 * (1 / xr2 - 1)) : 0;
             double fwf = i.IrradianceIsotropic * ((betaN - sigmaLambdaMin) / (Math.PI)) * groundShadingDependingOnAlbedo2 * (1 - groundShading);
 
