@@ -235,10 +235,10 @@ namespace BravoMex.Simulation.General
             // Negative time simulation possible -> revert back to one simulation year
             if (currentIndex < 0) { currentIndex += (1 * 365 * 24 * 60 * 60); }
             // Whole samples elapsed. At 3600 s per sample, time 7200 gives index 2. When Length
-            // does not divide the year evenly, the last seconds of the year can map to index
-            // Length.
-            var air = currentIndex / _minStepSizeTemperature;
-            var sunIndex = currentIndex / _minStepSizeIrradiance;
+            // does not divide the year evenly, the last seconds of the year are held at the last
+            // sample.
+            var air = System.Math.Min(currentIndex / _minStepSizeTemperature, Temperature.Value.Length - 1);
+            var sunIndex = System.Math.Min(currentIndex / _minStepSizeIrradiance, Irradiance.Value.Length - 1);
 
             // Temperature (Imported from meteo station data)
             var temperature = Temperature.Value[air];
