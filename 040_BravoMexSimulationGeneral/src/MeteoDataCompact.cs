@@ -65,7 +65,7 @@ namespace BravoMex.Simulation.General
             }
 
             //step simulation
-            int newTimePointTemperature = (int)this.info.SimulationTime;
+            int newTimePointTemperature = (int)this.info.SimulationTime % 31536000;
 
             if(newTimePointTemperature < 0)
             {
