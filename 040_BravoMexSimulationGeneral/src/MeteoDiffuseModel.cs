@@ -9,7 +9,7 @@ namespace BravoMex.Simulation.General
     {
         private DiffuseModelType _diffuseModel;
 
-        private DiffuseModel _model;
+        private IDiffuseModel _model;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MeteoDiffuseModel(string model)
