@@ -37,7 +37,7 @@ namespace BravoMex.Simulation.General.MeteoModels
             if (diffuseIrr > irradiance) diffuseIrr = irradiance;
 
             // Gibt DHI / E_global zurück
-            return diffuseIrr / irradiance;
+            return irradiance != 0.0 ? diffuseIrr / irradiance : 0.0;
         }
     }
 }
