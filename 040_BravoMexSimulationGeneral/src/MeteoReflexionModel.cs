@@ -20,6 +20,14 @@ namespace BravoMex.Simulation.General
             switch (_model)
             {
                 case ReflexionModelType.Off:
+                    output = new MeteoReflectionModelOutput()
+                    {
+                        IrradianceAnisotropicTiltedAfterReflection = input.IrradianceAnisotropic,
+                        IrradianceIsotropicTiltedAfterReflection = input.IrradianceIsotropic,
+                        IrradianceGlobalTiltedAfterReflection = input.IrradianceIsotropic + input.IrradianceAnisotropic
+                    };
+                    break;
+                default:
                     output = GetReflectionAfterDehne(input);
                     break;
             }
