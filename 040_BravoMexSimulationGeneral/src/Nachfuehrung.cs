@@ -171,9 +171,17 @@ namespace BravoMex.Simulation.General
                     newAzimuth = (Math.PI / 2);
                     newAzimuth = newAzimuth + (Math.PI / 2);
                     sunAzimuth = sunAzimuth + (Math.PI / 2);
+                    if (sunAzimuth > 2 * Math.PI)
+                    {
+                        sunAzimuth = sunAzimuth - 2 * Math.PI;
+                    }
                     double[] buf2 = UniaxialFixedAzimuth(Deg(sunAzimuth - Math.PI), Deg(sunElevation), Deg(newAzimuth - Math.PI), Deg(newInclination));
                     buf2[2] = buf2[2] - 90;
                     sunAzimuth = sunAzimuth - (Math.PI / 2);
+                    if (sunAzimuth < 0)
+                    {
+                        sunAzimuth = sunAzimuth + 2 * Math.PI;
+                    }
                     this.RotationAngleGeneratorDeg.Value = buf2[0];
                     newInclination = Rad(buf2[1]);
                     newAzimuth = Rad(buf2[2]);
