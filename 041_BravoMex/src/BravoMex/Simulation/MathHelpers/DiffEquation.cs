@@ -47,7 +47,7 @@ namespace BravoMex.Simulation.MathHelpers
             do
             {
                 wertb = diff(x + werta * h);
-                if (werta * wertb < 0)
+                if (werta * wertb <= 0)
                     h = h / 2;
             }
             while (werta * wertb <= 0 && h > eps);
@@ -154,8 +154,11 @@ namespace BravoMex.Simulation.MathHelpers
             double error = fOnlyOne - fImplicitHalfH;
 
 
-            // When error is 0, the division gives an infinite h_soll.
-            h_soll = 0.9 * h_ist / 2 * Math.Abs(e_soll / error);//adapt stepwidth
+            // When error is 0, the step width is kept.
+            if (error != 0)
+                h_soll = 0.9 * h_ist / 2 * Math.Abs(e_soll / error);//adapt stepwidth
+            else
+                h_soll = h_ist;
 
             y = fImplicitHalfH;
             if (Math.Abs(error) > Math.Abs(e_soll)) return false; //Fehler nicht in Toleranzbereich
