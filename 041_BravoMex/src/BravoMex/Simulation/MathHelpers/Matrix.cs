@@ -172,7 +172,7 @@ namespace BravoMex.Simulation.MathHelpers
 
             toggle = 1;
 
-            for (int j = 0; j < n - 1; ++j)
+            for (int j = 0; j < n; ++j)
             {
                 double colMax = Math.Abs(result[j][j]);
                 int pRow = j;
@@ -198,7 +198,7 @@ namespace BravoMex.Simulation.MathHelpers
                     toggle = -toggle;
                 }
                 // A pivot this small is treated as singular and null is returned. The last pivot,
-                // result[n-1][n-1], is never checked here.
+                // result[n-1][n-1], is checked here as well.
                 if (Math.Abs(result[j][j]) < 1.0E-20)
                     return null;
 
