@@ -58,9 +58,9 @@ namespace BravoMex.Simulation.MathHelpers
             double t = x_ / ZeitEinheit;
             i = nextI(t, i);
             int j = this.i;
-            // Always ends at the last index, so the result is the distance to the final x, scaled
-            // back by ZeitEinheit.
-            while (j != YWerte.Length - 1)
+            // Ends at the first index whose value differs from the current one by more than tol, or at
+            // the last index; the result is the distance to that x, scaled back by ZeitEinheit.
+            while (j != YWerte.Length - 1 && System.Math.Abs(YWerte[j] - YWerte[this.i]) <= tol)
             {
                 j++;
             }
