@@ -88,14 +88,14 @@ namespace SplineTables
 
                 //Endbedingungen
                 this.GetSegment(i).StartSlope = (2 * sr + s2) / 3;
-                if (this.GetSegment(i).StartSlope > 2 * sr) this.GetSegment(i).StartSlope = 2 * sr;
-                if (this.GetSegment(i).StartSlope < 0.5 * sr) this.GetSegment(i).StartSlope = 0.5 * sr;
+                if (this.GetSegment(i).StartSlope > Math.Max(2 * sr, 0.5 * sr)) this.GetSegment(i).StartSlope = Math.Max(2 * sr, 0.5 * sr);
+                if (this.GetSegment(i).StartSlope < Math.Min(2 * sr, 0.5 * sr)) this.GetSegment(i).StartSlope = Math.Min(2 * sr, 0.5 * sr);
 
                 this.GetSegment(i).EndSlope = (2 * sr + sl) / 3;
-                if (this.GetSegment(i).EndSlope > 2 * sr)
-                    this.GetSegment(i).EndSlope = 2 * sr;
-                if (this.GetSegment(i).EndSlope < 0.5 * sr)
-                    this.GetSegment(i).EndSlope = 0.5 * sr;
+                if (this.GetSegment(i).EndSlope > Math.Max(2 * sr, 0.5 * sr))
+                    this.GetSegment(i).EndSlope = Math.Max(2 * sr, 0.5 * sr);
+                if (this.GetSegment(i).EndSlope < Math.Min(2 * sr, 0.5 * sr))
+                    this.GetSegment(i).EndSlope = Math.Min(2 * sr, 0.5 * sr);
                 this.GetSegment(i).IntervalX = xValues[i + 1] * timeUnits - xValues[i] * timeUnits;
                 this.GetSegment(i).IntervalY = yValues[i + 1] - yValues[i];
                 this.GetSegment(i).LinearTerm = this.GetSegment(i).StartSlope;
