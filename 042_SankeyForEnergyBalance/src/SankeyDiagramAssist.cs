@@ -571,9 +571,8 @@ namespace SankeyForEnergyBalance
                 double pervaluesMax = pervalues.Max();
                 double pervaluesMin = pervalues.Min();
 
-                // If every percentage is equal, the denominator is 0. The factor then becomes
-                // Infinity, or NaN when max equals min, and the cast to int is unspecified.
-                double scalingFactor = (max - min) / (pervaluesMax - pervaluesMin); // gibt faktor vor, um Zahliste an gegebene Berechnungen anzupassen
+                // If every percentage is equal, the factor is 0, so every row gets the same height.
+                double scalingFactor = pervaluesMax > pervaluesMin ? (max - min) / (pervaluesMax - pervaluesMin) : 0; // gibt faktor vor, um Zahliste an gegebene Berechnungen anzupassen
 
                 double intSum = 0; // leichte Optimierung, statt sum(scl) kalkulieren wir für O(n) diese wert mit
                 foreach (var per in pervalues)
@@ -590,7 +589,7 @@ namespace SankeyForEnergyBalance
                 // This spreads the free height in proportion to the values. For 300 px free and
                 // raw heights 0, 20 and 40 (sum 60), scl is 5 and the heights become 0, 100 and
                 // 200.
-                double scl = heightInt / intSum;
+                double scl = intSum > 0 ? heightInt / intSum : 0;
 
                 for (int i = 0; i < ints.Count; i++)
                 {
