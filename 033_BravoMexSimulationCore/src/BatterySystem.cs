@@ -311,6 +311,7 @@ namespace BravoMex.Simulation.Core
 							if (pvToGrid > 0d)
 							{
 								gridToBattery = pvToGrid;
+								pvToBattery -= gridToBattery;
 								pvToGrid = 0d;
 							}
 							pvToLoad = last;
