@@ -443,6 +443,7 @@ namespace BravoMex.Simulation.Core
                     double UbattOld = InUbatt.OldValue;
                     if (Battschonbetrieb.Value == (int)Batterieschonbetrieb.KeinSchonbetreib)
                     {
+                        var warEntladen = SwitchedToEntladen.Value;
                         ladestrategie.Value = (int)Ladestrategien.GetLadestrategieOffgrid((ModusLaderegelung)ladestrategie.Value, SOC.Value, InSOC.OldValue, SwitchedToEntladen.Value, strategyParameters, info.SimulationTime);
                         SwitchedToEntladen.Value = false;
                         // A setpoint of zero or more takes the discharge path. The exception is
@@ -450,7 +451,7 @@ namespace BravoMex.Simulation.Core
                         // charging; then the charging path is used.
                         if (clusterCurrentSetpoint >= 0 && ((!Ladestrategien.IsPflegeLadung((ModusLaderegelung)OutLoadStrategy.OldValue) && GeneratorVorhanden.Value) || !GeneratorVorhanden.Value))
                         {
-                            if (!SwitchedToEntladen.Value)
+                            if (!warEntladen)
                             {
                                 // For DOD and LIGHTCHARGE, the SOC at the start of discharge is
                                 // recorded for the strategy logic.
@@ -462,8 +463,8 @@ namespace BravoMex.Simulation.Core
                                 {
                                     strategyParameters.Sv_SummeLadeZeit = 0;
                                 }
-                                SwitchedToEntladen.Value = true;
                             }
+                            SwitchedToEntladen.Value = true;
                             isStopSimulation = UpdateBatterySavingMode(out pEssWritable, dischargingPower);
                             if (Battschonbetrieb.Value == (int)Batterieschonbetrieb.KeinSchonbetreib && clusterCurrentSetpoint != 0)
                             {
