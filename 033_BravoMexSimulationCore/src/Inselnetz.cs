@@ -479,11 +479,11 @@ namespace BravoMex.Simulation.Core
           EPvZuBatt.NewValue = P_pv_ZuBatterie * info.StepSize;
           EGenZuBatt.NewValue = P_Generator_ZuBatterie * info.StepSize;
 
-          // Resets to phase 0 for the next step. break_signal is never cleared, so once set, every
-          // later completion ends with StopSimulation.
+          // Resets to phase 0 for the next step.
           this.loop = 0;
           if (break_signal) {
             retVal = SimulationStatus.StopSimulation;
+            break_signal = false;
           } else {
             retVal = SimulationStatus.Success;
           }
