@@ -238,8 +238,8 @@ namespace BravoMex.Simulation.Core
                 }
                 // Initial current of an exponential decay that brings the SoC to socEnd within
                 // tEnd hours. The denominator is negative, so the current is negative for socEnd >
-                // soc. tEnd 0 divides by zero.
-                double C0 = (socEnd - soc) * cBatt * ln2 / (tau * (Math.Exp(-ln2 / tau * tEnd) - 1));
+                // soc. A charge time of zero gives no charge current and avoids dividing by zero.
+                double C0 = tEnd > 0 ? (socEnd - soc) * cBatt * ln2 / (tau * (Math.Exp(-ln2 / tau * tEnd) - 1)) : 0;
                 double tStart = 0;
                 return C0 * Math.Exp(-tStart * ln2 / tau);
             }
