@@ -463,7 +463,7 @@ namespace BravoMex.Simulation.Core
                 ? Math.Ceiling(shadedDiodes / 2.0) * defaultStep
                 : shadedDiodes * defaultStep;
 
-            if (shadedDiodes == DiodeNr)
+            if (shadedDiodes == (HalfCell ? 2 * DiodeNr : DiodeNr))
             {
                 // ist das Modul komplett verschattet, gibt es keinen Strom. Daher wird es als Fehler ausgewiesen
                 return hasExternalPO || HasPowerOptimizer ? 0 : 0.99;
@@ -634,8 +634,12 @@ namespace BravoMex.Simulation.Core
                 return DefaultShadowValues;
             }
 
-            // The search starts at the last found index and only moves forward, so times must not
-            // decrease within the year for a correct lookup.
+            // The search starts at the last found index and starts over at the first entry when the
+            // time lies before the entry found last, e.g. after the year wraps.
+            if (lastZeitIndex > 0 && time < ZeitReihe.Value[lastZeitIndex - 1])
+            {
+                lastZeitIndex = 0;
+            }
             for (var j = lastZeitIndex; j < zeitReiheLength; j++)
             {
                 if (ZeitReihe.Value[j] == time)
@@ -913,12 +917,16 @@ namespace BravoMex.Simulation.Core
                     shadowDiffus, verlust, verlustDioden);
             }
 
-            // geänderte Kennlinie durch den Leistungsoptimierer schicken
-            if (refModul.Modul.HasPowerOptimizer.Value && !refModul.Modul.PowerOptimizerMode.Value.Contains("NoVoltageLimit"))
+            if (refModul.Modul.HasPowerOptimizer.Value)
             {
                 // The pre-optimizer curve is kept because GetDiodeLosses searches it for the
                 // operating current.
                 UvonIKennlinieVerdecktDurchLeistungsoptimierer = newKennlinie; // nicht vergessen wegzupacken
+            }
+
+            // geänderte Kennlinie durch den Leistungsoptimierer schicken
+            if (refModul.Modul.HasPowerOptimizer.Value && !refModul.Modul.PowerOptimizerMode.Value.Contains("NoVoltageLimit"))
+            {
                 var kennlinie = refModul.Modul.CalculatePowerOptimizer(newKennlinie);
                 if (recalculatePmpp)
                 {
@@ -1211,8 +1219,10 @@ namespace BravoMex.Simulation.Core
             double anteilBeschatteteDiffuseEinstrahlung)
         {
             // shadedPart is the unshaded diode fraction, nonWorkingPart the shaded one; they
-            // always add up to 1.
-            var shadedPart = (diodenNr - nrOfShadedStrings) / (1.0 * diodenNr);
+            // always add up to 1. Half-cell modules count 2 * diodenNr units.
+            var shadedPart = HalfCell
+                ? (2 * diodenNr - nrOfShadedStrings) / (2.0 * diodenNr)
+                : (diodenNr - nrOfShadedStrings) / (1.0 * diodenNr);
             var currentModifier = 0.0;
             if (constantTempShadedKennlinie.xWerte[constantTempShadedKennlinie.xWerte.Length - 1] != 0.0)
             {
@@ -1226,7 +1236,7 @@ namespace BravoMex.Simulation.Core
                                   * validEinstrahlung;
             }
 
-            var nonWorkingPart = (1 - (diodenNr - nrOfShadedStrings) / (1.0 * diodenNr));
+            var nonWorkingPart = 1 - shadedPart;
             var newUx = new List<double>();
             var newUy = new List<double>();
             for (var i = 0; i < constantTempShadedKennlinie.xWerte.Length; i++)
@@ -1238,7 +1248,7 @@ namespace BravoMex.Simulation.Core
                 var newLime = currentModifier != 0
                     ? constantTempShadedKennlinie.GetY(x / currentModifier) * nonWorkingPart
                     : 0;
-                var y = ((newLime > 0 ? newLime : -singleMinimalUnitStep * nrOfShadedStrings) + shadedYvalue) * (1 - verlustHerstellerDateBlatt);
+                var y = ((newLime > 0 ? newLime : -singleMinimalUnitStep * nrOfShadedStrings) + shadedYvalue) * (1 - (refModul.Modul.HasPowerOptimizer.Value ? 0 : verlustHerstellerDateBlatt));
                 x *= 1 - anteilBeschatteteDiffuseEinstrahlung;
                 if (recalculatePmpp)
                 {
