@@ -234,6 +234,7 @@ namespace BravoMex.Simulation.Core
                 if (power > powerMax)
                 {
                     powerMax = power;
+                    uMaxMppInput = uMaxIn;
                 }
 
             }
@@ -244,6 +245,7 @@ namespace BravoMex.Simulation.Core
                 if (power > powerMax)
                 {
                     powerMax = power;
+                    uMaxMppInput = voltageMax;
                 }
             }
             // Efficiency depends on the relative load. For example, 150 W with pDcNenn 300 looks
