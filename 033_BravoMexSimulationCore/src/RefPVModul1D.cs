@@ -235,13 +235,13 @@ namespace BravoMex.Simulation.Core
 		public double GetU(double i)
 		{
 			double num = 0.0;
-			// Scans from the highest current down to index 1 so the i - 1 access stays in the array,
-			// and at or below the lowest current the result is 0.
-			for (int num2 = 19; num2 >= 1; num2--)
+			// Scans from the second highest current down, so the first sample below i and the one
+			// above it bound the segment; at or below the lowest current the result is 0.
+			for (int num2 = 18; num2 >= 0; num2--)
 			{
-				if (i > _iuCurve[0, num2] || (num2 == 1 && i > _iuCurve[0, 0]))
+				if (i > _iuCurve[0, num2])
 				{
-					num = _iuCurve[1, num2] + (_iuCurve[1, num2] - _iuCurve[1, num2 - 1]) / (_iuCurve[0, num2] - _iuCurve[0, num2 - 1]) * (i - _iuCurve[0, num2]);
+					num = _iuCurve[1, num2] + (_iuCurve[1, num2 + 1] - _iuCurve[1, num2]) / (_iuCurve[0, num2 + 1] - _iuCurve[0, num2]) * (i - _iuCurve[0, num2]);
 					break;
 				}
 			}
