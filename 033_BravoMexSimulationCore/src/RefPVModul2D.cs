@@ -190,6 +190,7 @@ namespace BravoMex.Simulation.Core
 				Modul.Impp = 0.0;
 				Modul.TemperatureReduction = 0.0;
 				UvonIKennlinie = new LinearInterpolation(new double[1], new double[1]);
+				IvonUKennlinie = new LinearInterpolation(new double[1], new double[1]);
 				if (withDiffuse)
 				{
 					UvonIKennlinieDiffus = UvonIKennlinie;
