@@ -224,9 +224,9 @@ namespace BravoMex.Simulation.Core
             // Each segment gets half of the configured points. Example: 40 points gives a step of
             // 0.05, so about 20 points per segment, and the arrays hold 41 entries.
             double step = 1.0 / (double)modul.NumberOfPointsPerIUCurveReal * 2.0;
-            // Because the step is a floating-point value, the number of loop passes can differ by
-            // one from the nominal count; the arrays have one spare slot.
-            for (double t = 0.0; t < 1.0; t += step)
+            // The bounds lie a quarter step off the grid, so floating-point drift cannot add or drop
+            // a pass; the MPP closes the first segment, so the arrays are filled to their last slot.
+            for (double t = 0.0; t < 1.0 - step / 4.0; t += step)
             {
                 if (useCubic && cubicControlU > 0.0)
                 {
@@ -242,8 +242,12 @@ namespace BravoMex.Simulation.Core
                 index++;
             }
 
+            uValues[index] = mppU;
+            iValues[index] = mppI;
+            index++;
+
             // Starts at one step past the MPP so that the MPP is not stored twice.
-            for (double t = step; t <= 1.0; t += step)
+            for (double t = step; t <= 1.0 + step / 4.0; t += step)
             {
                 uValues[index] = (1.0 - t) * (1.0 - t) * mppU + 2.0 * t * (1.0 - t) * secondControlU + t * t * endU;
                 iValues[index] = (1.0 - t) * (1.0 - t) * mppI + 2.0 * t * (1.0 - t) * secondControlI + t * t * endI;
