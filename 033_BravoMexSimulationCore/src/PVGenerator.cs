@@ -165,10 +165,9 @@ namespace BravoMex.Simulation.Core
                             // module temperature is based on the irradiance before soiling.
                             refMod.Modul.einstrahlung *= (1 - refMod.Modul.Verschmutzung(month));
                             refMod.Modul.einstrahlungDiffus *= (1.0 - refMod.Modul.Verschmutzung(month));
-                            // exists_G_OK is overwritten on every pass. After the loop it reflects
-                            // only the last reference module.
-                            exists_G_OK = refMod.Modul.einstrahlung > 0;
-                            if (exists_G_OK)
+                            // exists_G_OK is set once any reference module has irradiance.
+                            exists_G_OK |= refMod.Modul.einstrahlung > 0;
+                            if (refMod.Modul.einstrahlung > 0)
                             {
                                 // Shading is only checked when irradiance is positive. Modules
                                 // without irradiance skip Simulate.
