@@ -35,8 +35,8 @@ namespace BravoMex.Simulation.Core
 
         /// <summary>
         /// Example: U = 12 V and Iin = 2 A give 24 W. Ratings of 100, 200 and 100 give 6, 12 and 6
-        /// W, or 0.5, 1 and 0.5 A, which add back up to Iin. A zero total rating or zero voltage
-        /// yields infinite or NaN currents.
+        /// W, or 0.5, 1 and 0.5 A, which add back up to Iin. A zero total rating yields infinite
+        /// or NaN currents.
         /// </summary>
         void calcOutputCurrents()
         {
@@ -44,9 +44,9 @@ namespace BravoMex.Simulation.Core
             Pout1 = Pin * Pnenn1.Value / Pgesnenn;
             Pout2 = Pin * Pnenn2.Value / Pgesnenn;
             Pout3 = Pin * Pnenn3.Value / Pgesnenn;
-            Iout1 = Pout1 / U;
-            Iout2 = Pout2 / U;
-            Iout3 = Pout3 / U;
+            Iout1 = Iin * Pnenn1.Value / Pgesnenn;
+            Iout2 = Iin * Pnenn2.Value / Pgesnenn;
+            Iout3 = Iin * Pnenn3.Value / Pgesnenn;
         }
 
         public override SimulationStatus SimulateTimeStep(ref double? requestedStepSize, ref double? requestedNextStepSize)
