@@ -155,11 +155,12 @@ namespace BravoMex.Simulation.Core
                 }
             }
             // If the step covers more than two samples, or the first step exceeds the series
-            // spacing, the index is restored and the step shortened to one sample interval.
+            // spacing, the index is restored and the step shortened to end at the next time stamp
+            // after its start.
             if((aktuellerIndex.Value > (startIndex + 1)) || info.SimulationTime == info.StartTime && info.StepSize > zeitSchritt)
             {
                 aktuellerIndex.Value = startIndex;
-                requestedStepSize = ZeitReihe[startIndex + 1] - ZeitReihe[startIndex];
+                requestedStepSize = (ZeitReihe[startIndex + 1] > startZeit ? ZeitReihe[startIndex + 1] : ZeitReihe[startIndex + 2]) - startZeit;
                 return SimulationStatus.RequestTimeStepReduction;
             }
 
