@@ -114,10 +114,10 @@ namespace BravoMex.Simulation.Core
             // Albedo for the month at the middle of the step. The index runs 0 to 11 after
             // subtracting 1 from the month.
             double albedoWert = albedo.Value[info.MonthOfYear(info.SimulationTime + info.StepSize / 2d) - 1];
-            // Klucher modulating factor: f = 1 + sqrt(direct / global) * cos³(tilt). It is 1 under
-            // fully diffuse sky and grows with the direct share. Example: direct 600, global 800,
-            // tilt 0 gives f = 1 + 0.866 = 1.866.
-            double f = 1 + Math.Sqrt(einstrahlungDirektHorizontal / (einstrahlungDiffusHorizontal + einstrahlungDirektHorizontal)) * Math.Pow(Math.Cos(aufstellwinkelKollektor), 3);
+            // Horizon brightening factor: f = 1 + sqrt(direct / global) * sin³(tilt / 2). It is 1
+            // under fully diffuse sky and for a horizontal collector. Example: direct 600, global
+            // 800, tilt 60° gives f = 1 + 0.866 * 0.125 = 1.108.
+            double f = 1 + Math.Sqrt(einstrahlungDirektHorizontal / (einstrahlungDiffusHorizontal + einstrahlungDirektHorizontal)) * Math.Pow(Math.Sin(aufstellwinkelKollektor / 2), 3);
 
             // Isotropic sky diffuse: the (1 - index) share, times the sky view factor, raised by
             // f.
