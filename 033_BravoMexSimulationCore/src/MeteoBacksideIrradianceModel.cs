@@ -253,7 +253,7 @@ namespace BravoMex.Simulation.Core
             irradianceFromModule = 0;
 
             targetAngle = Math.Atan(widthOfMountingStructureVertical * moduleTiltSine / (distanceTotalBacksideRowVertical + widthOfMountingStructureVertical * moduleTiltCosine));
-            targetCosine = Math.Cos(Math.PI / 2.0 - (input.ElevationModule + targetAngle) / 2);
+            targetCosine = Math.Cos(Math.PI / 2.0 - (input.ElevationModule - targetAngle) / 2);
             factor = targetCosine != 0 ? (Math.Max(0, 1.0 - input.B0 * (1.0 / targetCosine - 1))) : 0;
             // Sky seen by the rear is the tilt minus the angle blocked by the next row, over pi,
             // clamped at zero.
