@@ -269,11 +269,11 @@ namespace BravoMex.Simulation.Core
             }
 
             // currentIndexes
-            int temperatureIndex = simulationTime / temperatureIntervalLength;
+            int temperatureIndex = Math.Min(simulationTime / temperatureIntervalLength, Temperature.Value.Length - 1);
             // Each series is indexed on its own interval length, so series of different resolution
-            // stay aligned in time. A time at or beyond 31536000 s gives an index past the end of
-            // the array.
-            int irradianceIndex = simulationTime / irradianceIntervalLength;
+            // stay aligned in time. When the length does not divide the year, the last seconds of
+            // the year read the last value.
+            int irradianceIndex = Math.Min(simulationTime / irradianceIntervalLength, Irradiance.Value.Length - 1);
 
             // currentValues
             double temperature = Temperature.Value[temperatureIndex];
