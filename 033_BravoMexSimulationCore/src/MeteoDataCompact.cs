@@ -72,8 +72,8 @@ namespace BravoMex.Simulation.Core
             {
                 intervallsekunden += secondsInYear;
             }
-            int aktuellerTemperaturindex = intervallsekunden / intervallStromMin;
-            int aktuellerEinstrahlungindex = intervallsekunden / intervallStrahlungMin;
+            int aktuellerTemperaturindex = Math.Min(intervallsekunden / intervallStromMin, temperatur.Value.Length - 1);
+            int aktuellerEinstrahlungindex = Math.Min(intervallsekunden / intervallStrahlungMin, einstrahlung.Value.Length - 1);
             var t = temperatur.Value[aktuellerTemperaturindex];
             var st = einstrahlung.Value[aktuellerEinstrahlungindex];
             einstrahlungOut.NewValue = st;
