@@ -68,9 +68,8 @@ namespace BravoMex.Simulation.Core
             do
             {
                 k1 = diff(x + k0 * h);
-                // Only a strictly negative product halves h; when k1 is exactly zero the loop
-                // repeats with the same h until h is no longer above 1.
-                if (k0 * k1 < 0.0)
+                // A negative or zero product halves h.
+                if (k0 * k1 <= 0.0)
                     h = h / 2.0;
             }
             while ((k0 * k1 <= 0.0) && (h > h_soll));
@@ -206,9 +205,11 @@ namespace BravoMex.Simulation.Core
             y_ist11 = inc_euler_implizit(y_ist1, h_ist / 2.0);
 
             e_ist = y_ist11 - y_ist;
-            // There is no zero check here, so an exact zero error gives a division by zero and an
-            // infinite or NaN h_soll.
-            h_soll = 0.9 * h_ist / 2.0 * Math.Abs(e_soll / e_ist);
+            // When the error is exactly zero the step size is kept unchanged.
+            if (e_ist != 0.0)
+                h_soll = 0.9 * h_ist / 2.0 * Math.Abs(e_soll / e_ist);
+            else
+                h_soll = h_ist;
             y = y_ist;
             // The comparison uses signed values, so any negative error counts as accepted
             // regardless of its size.
