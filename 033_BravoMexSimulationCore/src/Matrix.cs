@@ -150,7 +150,7 @@ namespace BravoMex.Simulation.Core
                 perm[i] = i;
             toggle = 1;
 
-            for (int j = 0; j < rowsColumns - 1; ++j) // each column except for lower right corner
+            for (int j = 0; j < rowsColumns; ++j) // each column
             {
                 double colMax = Math.Abs(tempMatrix[j][j]); // largest value in curr column
                 int pRow = j;
