@@ -46,7 +46,8 @@ namespace BravoMex.Simulation.Core
                 zeit += 60 * 60 * 24 * 365;
             }
             // Index is time within the year divided by interval; a time past one year wraps to the next year.
-            int index = (zeit % (60 * 60 * 24 * 365)) / intervall;
+            // When the series length does not divide the year, the last seconds read the last value.
+            int index = System.Math.Min((zeit % (60 * 60 * 24 * 365)) / intervall, verbrauch.Value.Length - 1);
             double leistung = verbrauch.Value[index];
             // Current follows from power and voltage, so a voltage of 0 yields an infinite
             // current.
