@@ -75,5 +75,57 @@ namespace BravoMex.PV.Tests.Simulation
             Assert.True(northEast > Math.Sin(8 * Math.PI / 180)); // turned toward the sun, not left flat
             Assert.Equal(northEast, Track("EWnw", 2, 0, 270, 8, 300)[1], 6);
         }
+
+        private static void Run(string start, string stop, string step, string components)
+        {
+            var document = new XmlDocument();
+            document.LoadXml($"<Simulation><SimulationInformation><StartTime>{start}</StartTime><StopTime>{stop}</StopTime><LogInterval>{step}</LogInterval><MinStepSize>{step}</MinStepSize><MaxStepSize>{step}</MaxStepSize>" +
+                "<LoggingInfo><logThis logAllFields=\"false\" logAllTimes=\"false\" logToDisc=\"false\"/></LoggingInfo></SimulationInformation><ComponentNode>" + components + "</ComponentNode></Simulation>");
+            var manager = new BravoMex.Simulation.Core.SimulationFrameworkManager();
+            manager.LoadSystem(document);
+            manager.StartSimulation(true);
+        }
+
+        /// <summary>
+        /// The sky-factor model gives a horizontal surface just the horizontal irradiance: 200 W/m² diffuse and
+        /// 600 W/m² direct with the sun at 30° make 800 W/m². The horizon brightening took cos³ of the tilt, 1 for
+        /// a flat surface, and raised the sky's part to 821 W/m² in all.
+        /// </summary>
+        [Fact]
+        public void SkyFactorModelGivesAHorizontalSurfaceTheHorizontalIrradiance()
+        {
+            string C(string n, string v) => $"<Component name=\"{n}\" class=\"KonstanteVorgabe\" namespace=\"BravoMex.Simulation.Core\"><Parameter name=\"Wert\">{v}</Parameter></Component>";
+            string Link(string from, string to) => $"<Connection><Port componentRef=\"{from}\" name=\"Out_Vorgabe\"/><Port componentRef=\"Tilted\" name=\"{to}\"/></Connection>";
+            Run("0", "3600", "3600", C("Tilt", "0") + C("South", "3.1415927") + C("SunHeight", "0.5235988") + C("SunAzimuth", "3.1415927") +
+                C("Extraterrestrial", "1367") + C("Diffuse", "200") + C("Direct", "600") +
+                "<Component name=\"Tilted\" class=\"EinstrahlungGeneigteFlaeche_Himmelsfaktor\" namespace=\"BravoMex.Simulation.Core\"><Parameter name=\"albedo\">0.2;0.2;0.2;0.2;0.2;0.2;0.2;0.2;0.2;0.2;0.2;0.2</Parameter></Component>" +
+                "<Component name=\"SkyFactorHorizontal\" class=\"EnergyMeter\" namespace=\"BravoMex.PV.Tests\"/>" +
+                Link("Tilt", "aufstellwinkelKollektorIn") + Link("South", "azimutKollektorIn") + Link("SunHeight", "hoehenWinkelSonneIn") + Link("SunAzimuth", "azimutSonneIn") +
+                Link("Extraterrestrial", "einstrahlungExtrateristischIn") + Link("Diffuse", "einstrahlungDiffusHorizontalIn") + Link("Direct", "einstrahlungDirektHorizontalIn") +
+                "<Connection><Port componentRef=\"Tilted\" name=\"einstrahlungBruttoOut\"/><Port componentRef=\"SkyFactorHorizontal\" name=\"In\"/></Connection>");
+
+            Assert.Equal(800, EnergyMeter.Totals["SkyFactorHorizontal"], 6);
+        }
+
+        /// <summary>
+        /// A leap year's 8784 hourly values spread over 365 days take 3590 s each, which leaves the year's last
+        /// 1440 s past the last interval: the meteo block and the compact meteo data read the last value there,
+        /// 7 °C. The index ran one past the data.
+        /// </summary>
+        [Fact]
+        public void LeapYearHourlySeriesReadTheirLastValueAtTheEndOfTheYear()
+        {
+            string series = string.Join(";", Enumerable.Repeat("0", 8783)) + ";7";
+            Run("31534560", "31536000", "1440",
+                $"<Component name=\"Block\" class=\"MeteoBlock\" namespace=\"BravoMex.Simulation.Core\"><Parameter name=\"Temperature\">{series}</Parameter><Parameter name=\"Irradiance\">{series}</Parameter>" +
+                "<Parameter name=\"Latitude\">0.87</Parameter><Parameter name=\"Longitude\">-0.17</Parameter><Parameter name=\"Timezone\">-1</Parameter><Parameter name=\"Height\">100</Parameter></Component>" +
+                $"<Component name=\"Compact\" class=\"MeteoDataCompact\" namespace=\"BravoMex.Simulation.Core\"><Parameter name=\"temperatur\">{series}</Parameter><Parameter name=\"einstrahlung\">{series}</Parameter></Component>" +
+                "<Component name=\"LeapYearBlock\" class=\"EnergyMeter\" namespace=\"BravoMex.PV.Tests\"/><Component name=\"LeapYearCompact\" class=\"EnergyMeter\" namespace=\"BravoMex.PV.Tests\"/>" +
+                "<Connection><Port componentRef=\"Block\" name=\"Temperature\"/><Port componentRef=\"LeapYearBlock\" name=\"In\"/></Connection>" +
+                "<Connection><Port componentRef=\"Compact\" name=\"temperaturOut\"/><Port componentRef=\"LeapYearCompact\" name=\"In\"/></Connection>");
+
+            Assert.Equal(7, EnergyMeter.Totals["LeapYearBlock"], 6);
+            Assert.Equal(7, EnergyMeter.Totals["LeapYearCompact"], 6);
+        }
     }
 }
