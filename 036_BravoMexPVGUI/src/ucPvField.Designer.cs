@@ -210,7 +210,7 @@ namespace BravoMex.PV.GUI
             treeContextMenu.Items.AddRange(new ToolStripItem[] { newMenuItem, copyMenuItem, deleteMenuItem, menuSeparator, applyToAllMenuItem, copySettingsMenuItem, pasteSettingsMenuItem });
             treeContextMenu.Name = StringResources.KX0HrYNeb(8228);
             treeContextMenu.Size = new Size(220, 142);
-            treeContextMenu.Opening += P762RE7cPg;
+            treeContextMenu.Opening += OnTreeContextMenuOpening;
             // 
             // newMenuItem
             // 
@@ -218,7 +218,7 @@ namespace BravoMex.PV.GUI
             newMenuItem.Name = StringResources.KX0HrYNeb(25970);
             newMenuItem.Size = new Size(219, 22);
             newMenuItem.Text = StringResources.KX0HrYNeb(21446);
-            newMenuItem.Click += eNbY3E4Zgh;
+            newMenuItem.Click += OnNewClick;
             // 
             // copyMenuItem
             // 
@@ -226,7 +226,7 @@ namespace BravoMex.PV.GUI
             copyMenuItem.Name = StringResources.KX0HrYNeb(8852);
             copyMenuItem.Size = new Size(219, 22);
             copyMenuItem.Text = StringResources.KX0HrYNeb(71718);
-            copyMenuItem.Click += yhcYsQ6Vjj;
+            copyMenuItem.Click += OnCopyClick;
             // 
             // deleteMenuItem
             // 
@@ -234,7 +234,7 @@ namespace BravoMex.PV.GUI
             deleteMenuItem.Name = StringResources.KX0HrYNeb(88388);
             deleteMenuItem.Size = new Size(219, 22);
             deleteMenuItem.Text = StringResources.KX0HrYNeb(8980);
-            deleteMenuItem.Click += MNOYHWHBty;
+            deleteMenuItem.Click += OnDeleteClick;
             // 
             // menuSeparator
             // 
@@ -247,7 +247,7 @@ namespace BravoMex.PV.GUI
             applyToAllMenuItem.Name = StringResources.KX0HrYNeb(88440);
             applyToAllMenuItem.Size = new Size(219, 22);
             applyToAllMenuItem.Text = StringResources.KX0HrYNeb(77758);
-            applyToAllMenuItem.Click += I4V2eJsXxq;
+            applyToAllMenuItem.Click += OnApplyToAllClick;
             // 
             // copySettingsMenuItem
             // 
@@ -255,7 +255,7 @@ namespace BravoMex.PV.GUI
             copySettingsMenuItem.Name = StringResources.KX0HrYNeb(88522);
             copySettingsMenuItem.Size = new Size(219, 22);
             copySettingsMenuItem.Text = StringResources.KX0HrYNeb(77872);
-            copySettingsMenuItem.Click += FUYY4yX8SM;
+            copySettingsMenuItem.Click += OnCopySettingsClick;
             // 
             // pasteSettingsMenuItem
             // 
@@ -263,7 +263,7 @@ namespace BravoMex.PV.GUI
             pasteSettingsMenuItem.Name = StringResources.KX0HrYNeb(88600);
             pasteSettingsMenuItem.Size = new Size(219, 22);
             pasteSettingsMenuItem.Text = StringResources.KX0HrYNeb(77980);
-            pasteSettingsMenuItem.Click += blCYDAPGDI;
+            pasteSettingsMenuItem.Click += OnPasteSettingsClick;
             // 
             // orientationButton
             // 
@@ -275,7 +275,7 @@ namespace BravoMex.PV.GUI
             orientationButton.TabIndex = 5;
             toolTip.SetToolTip(orientationButton, StringResources.KX0HrYNeb(88798));
             orientationButton.UseVisualStyleBackColor = true;
-            orientationButton.Click += L1h2QrShSR;
+            orientationButton.Click += OnOrientationButtonClick;
             // 
             // mainTableLayout
             // 
@@ -417,9 +417,9 @@ namespace BravoMex.PV.GUI
             fieldsTree.TabIndex = 1;
             fieldsTree.TabStop = false;
             fieldsTree.ViewStyle = (Infragistics.Win.UltraWinTree.ViewStyle)4;
-            fieldsTree.AfterSelect += cucYVljoLs;
-            fieldsTree.BeforeCellExitEditMode += CmvYz71Q7k;
-            fieldsTree.CellValueChanged += kvl29jRpWV;
+            fieldsTree.AfterSelect += OnFieldsTreeAfterSelect;
+            fieldsTree.BeforeCellExitEditMode += OnFieldsTreeBeforeCellExitEditMode;
+            fieldsTree.CellValueChanged += OnFieldsTreeCellValueChanged;
             // 
             // toolbarPanel
             // 
@@ -454,7 +454,7 @@ namespace BravoMex.PV.GUI
             newButton.Size = new Size(23, 20);
             newButton.Text = StringResources.KX0HrYNeb(22412);
             newButton.ToolTipText = StringResources.KX0HrYNeb(21446);
-            newButton.Click += eNbY3E4Zgh;
+            newButton.Click += OnNewClick;
             // 
             // copyButton
             // 
@@ -465,7 +465,7 @@ namespace BravoMex.PV.GUI
             copyButton.Size = new Size(23, 20);
             copyButton.Text = StringResources.KX0HrYNeb(66182);
             copyButton.ToolTipText = StringResources.KX0HrYNeb(71718);
-            copyButton.Click += yhcYsQ6Vjj;
+            copyButton.Click += OnCopyClick;
             // 
             // deleteButton
             // 
@@ -476,7 +476,7 @@ namespace BravoMex.PV.GUI
             deleteButton.Size = new Size(23, 20);
             deleteButton.Text = StringResources.KX0HrYNeb(66266);
             deleteButton.ToolTipText = StringResources.KX0HrYNeb(8980);
-            deleteButton.Click += MNOYHWHBty;
+            deleteButton.Click += OnDeleteClick;
             // 
             // toolStripSeparator
             // 
@@ -492,7 +492,7 @@ namespace BravoMex.PV.GUI
             applyToAllButton.Size = new Size(23, 20);
             applyToAllButton.Text = StringResources.KX0HrYNeb(66182);
             applyToAllButton.ToolTipText = StringResources.KX0HrYNeb(77758);
-            applyToAllButton.Click += I4V2eJsXxq;
+            applyToAllButton.Click += OnApplyToAllClick;
             // 
             // copySettingsButton
             // 
@@ -503,7 +503,7 @@ namespace BravoMex.PV.GUI
             copySettingsButton.Size = new Size(23, 20);
             copySettingsButton.Text = StringResources.KX0HrYNeb(63100);
             copySettingsButton.ToolTipText = StringResources.KX0HrYNeb(77872);
-            copySettingsButton.Click += FUYY4yX8SM;
+            copySettingsButton.Click += OnCopySettingsClick;
             // 
             // pasteSettingsButton
             // 
@@ -514,7 +514,7 @@ namespace BravoMex.PV.GUI
             pasteSettingsButton.Size = new Size(23, 20);
             pasteSettingsButton.Text = StringResources.KX0HrYNeb(22448);
             pasteSettingsButton.ToolTipText = StringResources.KX0HrYNeb(77980);
-            pasteSettingsButton.Click += blCYDAPGDI;
+            pasteSettingsButton.Click += OnPasteSettingsClick;
             // 
             // fieldPanel
             // 
@@ -524,7 +524,7 @@ namespace BravoMex.PV.GUI
             fieldPanel.Name = StringResources.KX0HrYNeb(53146);
             fieldPanel.Size = new Size(692, 1039);
             fieldPanel.TabIndex = 0;
-            fieldPanel.Layout += Qbm2t9J2Ni;
+            fieldPanel.Layout += OnFieldPanelLayout;
             // 
             // fieldTableLayout
             // 
@@ -583,7 +583,7 @@ namespace BravoMex.PV.GUI
             secondOptionEditButton.Text = StringResources.KX0HrYNeb(8828);
             secondOptionEditButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             secondOptionEditButton.UseVisualStyleBackColor = true;
-            secondOptionEditButton.Click += BQN2qOIxms;
+            secondOptionEditButton.Click += OnSecondOptionEditClick;
             // 
             // separatorLine
             // 
@@ -621,7 +621,7 @@ namespace BravoMex.PV.GUI
             firstOptionCheckBox.TabIndex = 2;
             firstOptionCheckBox.Text = StringResources.KX0HrYNeb(89134);
             firstOptionCheckBox.UseVisualStyleBackColor = true;
-            firstOptionCheckBox.CheckedChanged += Bts2IZ1PC5;
+            firstOptionCheckBox.CheckedChanged += OnFirstOptionCheckedChanged;
             // 
             // firstOptionButtonsPanel
             // 
@@ -644,7 +644,7 @@ namespace BravoMex.PV.GUI
             firstOptionTurnButton.Text = StringResources.KX0HrYNeb(89256);
             firstOptionTurnButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             firstOptionTurnButton.UseVisualStyleBackColor = true;
-            firstOptionTurnButton.Click += QVK2XMLkCn;
+            firstOptionTurnButton.Click += OnFirstOptionTurnClick;
             // 
             // firstOptionEditButton
             // 
@@ -658,7 +658,7 @@ namespace BravoMex.PV.GUI
             firstOptionEditButton.Text = StringResources.KX0HrYNeb(8828);
             firstOptionEditButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             firstOptionEditButton.UseVisualStyleBackColor = true;
-            firstOptionEditButton.Click += m4h2SPQIVD;
+            firstOptionEditButton.Click += OnFirstOptionEditClick;
             // 
             // firstOptionPictureBox
             // 
@@ -686,7 +686,7 @@ namespace BravoMex.PV.GUI
             secondOptionCheckBox.TabIndex = 5;
             secondOptionCheckBox.Text = StringResources.KX0HrYNeb(89384);
             secondOptionCheckBox.UseVisualStyleBackColor = true;
-            secondOptionCheckBox.CheckedChanged += yhY20ud199;
+            secondOptionCheckBox.CheckedChanged += OnSecondOptionCheckedChanged;
             // 
             // secondOptionPictureBox
             // 
@@ -700,7 +700,7 @@ namespace BravoMex.PV.GUI
             secondOptionPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             secondOptionPictureBox.TabIndex = 1;
             secondOptionPictureBox.TabStop = false;
-            secondOptionPictureBox.Click += BQN2qOIxms;
+            secondOptionPictureBox.Click += OnSecondOptionEditClick;
             // 
             // summaryPanel
             // 
@@ -953,7 +953,7 @@ namespace BravoMex.PV.GUI
             inputFactorEditor.Name = StringResources.KX0HrYNeb(90308);
             inputFactorEditor.Size = new Size(66, 20);
             inputFactorEditor.TabIndex = 9;
-            inputFactorEditor.ValueChanged += h1l2C3RAOb;
+            inputFactorEditor.ValueChanged += OnInputFactorValueChanged;
             // 
             // inputValueEditor
             // 
@@ -965,7 +965,7 @@ namespace BravoMex.PV.GUI
             inputValueEditor.Size = new Size(80, 20);
             inputValueEditor.TabIndex = 8;
             inputValueEditor.TextAlign = HorizontalAlignment.Right;
-            inputValueEditor.ValueChanged += J3uYpa71Nq;
+            inputValueEditor.ValueChanged += OnInputValueChanged;
             // 
             // inputLinkLabel
             // 
@@ -978,7 +978,7 @@ namespace BravoMex.PV.GUI
             inputLinkLabel.TabIndex = 10;
             inputLinkLabel.TabStop = true;
             inputLinkLabel.Text = StringResources.KX0HrYNeb(90442);
-            inputLinkLabel.LinkClicked += YsX2L2WWVa;
+            inputLinkLabel.LinkClicked += OnInputLinkClicked;
             // 
             // detailsLinkLabel
             // 
@@ -993,7 +993,7 @@ namespace BravoMex.PV.GUI
             detailsLinkLabel.TabIndex = 50;
             detailsLinkLabel.TabStop = true;
             detailsLinkLabel.Text = StringResources.KX0HrYNeb(64654);
-            detailsLinkLabel.LinkClicked += Pbw28TZjpf;
+            detailsLinkLabel.LinkClicked += OnDetailsLinkClicked;
             // 
             // mountingPanel
             // 
@@ -1074,7 +1074,7 @@ namespace BravoMex.PV.GUI
             mountingComboBox.Name = StringResources.KX0HrYNeb(91012);
             mountingComboBox.Size = new Size(200, 21);
             mountingComboBox.TabIndex = 0;
-            mountingComboBox.SelectedIndexChanged += OMn2ZOn3bV;
+            mountingComboBox.SelectedIndexChanged += OnMountingComboBoxSelectedIndexChanged;
             // 
             // mountingValueEditor
             // 
@@ -1084,7 +1084,7 @@ namespace BravoMex.PV.GUI
             mountingValueEditor.Name = StringResources.KX0HrYNeb(91044);
             mountingValueEditor.Size = new Size(80, 20);
             mountingValueEditor.TabIndex = 6;
-            mountingValueEditor.ValueChanged += Gc72bUrOCT;
+            mountingValueEditor.ValueChanged += OnMountingValueChanged;
             // 
             // mountingValueLabel
             // 
@@ -1109,7 +1109,7 @@ namespace BravoMex.PV.GUI
             mountingCheckBox.TabStop = false;
             mountingCheckBox.Text = StringResources.KX0HrYNeb(91190);
             mountingCheckBox.UseVisualStyleBackColor = true;
-            mountingCheckBox.CheckedChanged += XTx2cfJIvD;
+            mountingCheckBox.CheckedChanged += OnMountingCheckedChanged;
             // 
             // mountingPictureBox
             // 
@@ -1128,7 +1128,7 @@ namespace BravoMex.PV.GUI
             anglePreviewPanel.Name = StringResources.KX0HrYNeb(64596);
             anglePreviewPanel.Size = new Size(76, 78);
             anglePreviewPanel.TabIndex = 5;
-            anglePreviewPanel.Paint += U5KYue8WJc;
+            anglePreviewPanel.Paint += OnAnglePreviewPaint;
             // 
             // secondAngleLabel
             // 
@@ -1159,7 +1159,7 @@ namespace BravoMex.PV.GUI
             secondAngleEditor.Name = StringResources.KX0HrYNeb(91336);
             secondAngleEditor.Size = new Size(80, 20);
             secondAngleEditor.TabIndex = 4;
-            secondAngleEditor.ValueChanged += YGp26Ya1Vq;
+            secondAngleEditor.ValueChanged += OnSecondAngleValueChanged;
             // 
             // firstAngleEditor
             // 
@@ -1168,7 +1168,7 @@ namespace BravoMex.PV.GUI
             firstAngleEditor.Name = StringResources.KX0HrYNeb(91368);
             firstAngleEditor.Size = new Size(80, 20);
             firstAngleEditor.TabIndex = 3;
-            firstAngleEditor.ValueChanged += HP8YaJb3HE;
+            firstAngleEditor.ValueChanged += OnFirstAngleValueChanged;
             // 
             // mountingValueUnitLabel
             // 
@@ -1286,7 +1286,7 @@ namespace BravoMex.PV.GUI
             alternativeOptionSet.Name = StringResources.KX0HrYNeb(91968);
             alternativeOptionSet.Size = new Size(169, 45);
             alternativeOptionSet.TabIndex = 1;
-            alternativeOptionSet.ValueChanged += yiO21mlOWi;
+            alternativeOptionSet.ValueChanged += OnAlternativeOptionValueChanged;
             // 
             // alternativeUnitLabel
             // 
@@ -1306,7 +1306,7 @@ namespace BravoMex.PV.GUI
             alternativeValueEditor.Name = StringResources.KX0HrYNeb(92036);
             alternativeValueEditor.Size = new Size(80, 16);
             alternativeValueEditor.TabIndex = 2;
-            alternativeValueEditor.ValueChanged += YV2YOgU0sZ;
+            alternativeValueEditor.ValueChanged += OnAlternativeValueChanged;
             // 
             // hostPanel
             // 

@@ -30,11 +30,11 @@ namespace BravoMex.PV.GUI
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            // aoi2wfEX82 is disposed only on explicit disposal, not from a finalizer, before the
+            // components is disposed only on explicit disposal, not from a finalizer, before the
             // base class releases its own resources.
-            if( disposing && (aoi2wfEX82 != null) )
+            if( disposing && (components != null) )
             {
-                aoi2wfEX82.Dispose();
+                components.Dispose();
             }
             base.Dispose( disposing );
         }
@@ -46,68 +46,68 @@ namespace BravoMex.PV.GUI
         {
             // Tab stops follow the same conditions as row visibility, so tabbing skips rows that
             // are collapsed.
-            QXCyVdbq2P.TabStop = C().Data.HasPhotoplan;
-            ptIy3CSccG.TabStop = C().IsRoof;
+            btnPhotoPlan.TabStop = C().Data.HasPhotoplan;
+            pnlRoof.TabStop = C().IsRoof;
 
-            ((Control)KCTyRDFmp5).TabStop = (!ba3yMecL69.Checked);
-            ((Control)tqVywk0tek).TabStop = (!ba3yMecL69.Checked);
-            // All of these inputs leave the tab order while ba3yMecL69 is checked.
-            Sv1ycDawhy.TabStop = (!ba3yMecL69.Checked);
-            rhqy7iLQBn.TabStop = (!ba3yMecL69.Checked);
-            ((Control)soU2DuSNmL).TabStop = (!ba3yMecL69.Checked);
-            ((Control)T5T24HJCOp).TabStop = (!ba3yMecL69.Checked);
-            AFkypV30FT.TabStop = (!ba3yMecL69.Checked);
-            ((Control)rEuysXjBXC).TabStop = (!ba3yMecL69.Checked);
-            Crx2hjCfpS.TabStop = (!ba3yMecL69.Checked);
+            ((Control)NudIndexModulanzahlAlleFlaechen).TabStop = (!cbGraphischeBelegung.Checked);
+            ((Control)NudMaxGeneratorleistung).TabStop = (!cbGraphischeBelegung.Checked);
+            // All of these inputs leave the tab order while cbGraphischeBelegung is checked.
+            cboModule.TabStop = (!cbGraphischeBelegung.Checked);
+            cbPvMeasureKind.TabStop = (!cbGraphischeBelegung.Checked);
+            ((Control)NudPvTrackingRotationLimitOne).TabStop = (!cbGraphischeBelegung.Checked);
+            ((Control)NudPvTrackingRotationLimitTwo).TabStop = (!cbGraphischeBelegung.Checked);
+            btnTracking.TabStop = (!cbGraphischeBelegung.Checked);
+            ((Control)NudPvTrackingGroundUtilization).TabStop = (!cbGraphischeBelegung.Checked);
+            cbEinbausituation.TabStop = (!cbGraphischeBelegung.Checked);
             // einzelne Zeilen im TableLayoutPanel vergrößern und verkleinern
-            int row = rH72G3PeH1.GetRow(n4CyglfRsO);
+            int row = tlpMain.GetRow(pbPhotoPlan);
             // A height of 0 hides a row without removing it, so the row indices used by the later
             // GetRow lookups stay valid.
-            rH72G3PeH1.RowStyles[row].Height = C().Data.HasPhotoplan ? 80 : 0;
+            tlpMain.RowStyles[row].Height = C().Data.HasPhotoplan ? 80 : 0;
 
-            int row1 = rH72G3PeH1.GetRow(ptIy3CSccG);
-            rH72G3PeH1.RowStyles[row1].Height = C().IsRoof ? 90 : 0; 
+            int row1 = tlpMain.GetRow(pnlRoof);
+            tlpMain.RowStyles[row1].Height = C().IsRoof ? 90 : 0; 
 
-            ptIy3CSccG.Visible = C().IsRoof;
+            pnlRoof.Visible = C().IsRoof;
 
             // The row right after the photo plan row is a 10-pixel spacer, shown only when both
             // the photo plan row and the roof row are visible.
-            rH72G3PeH1.RowStyles[row + 1].Height = C().Data.HasPhotoplan && C().IsRoof ? 10 : 0;
-            row1 = rH72G3PeH1.GetRow(B1oyG2ZUKu);
-            rH72G3PeH1.RowStyles[row1].Height = C().IsRoof ? 130 : 0;
+            tlpMain.RowStyles[row + 1].Height = C().Data.HasPhotoplan && C().IsRoof ? 10 : 0;
+            row1 = tlpMain.GetRow(pnlRoofData);
+            tlpMain.RowStyles[row1].Height = C().IsRoof ? 130 : 0;
 
-            row1 = rH72G3PeH1.GetRow(OvqyNMZuXa);
-            rH72G3PeH1.RowStyles[row1].Height = C().IsRoof ? 0 : 260;
+            row1 = tlpMain.GetRow(pnlFieldData);
+            tlpMain.RowStyles[row1].Height = C().IsRoof ? 0 : 260;
 
-            int row2 = rH72G3PeH1.GetRow(w1hy2DMRfs);
-            rH72G3PeH1.RowStyles[row2].Height = C().IsRoof ? 0 : 80;
+            int row2 = tlpMain.GetRow(tlpMountingSituation);
+            tlpMain.RowStyles[row2].Height = C().IsRoof ? 0 : 80;
 
             bool bifacial = C().Data.BifacialityModel.HasBifaciality;
-            awj2EvgQKb.Visible = C().Data.PvModuleModel.Data.BifacialityFactor > 0;
+            mBifacialControl.Visible = C().Data.PvModuleModel.Data.BifacialityFactor > 0;
 
-            lL3yz4pUWv.Visible = true;          
-            row1 = rH72G3PeH1.GetRow(lL3yz4pUWv);
-            rH72G3PeH1.RowStyles[row1].Height = bifacial ? 230 : 90;
+            pnlBifacial.Visible = true;          
+            row1 = tlpMain.GetRow(pnlBifacial);
+            tlpMain.RowStyles[row1].Height = bifacial ? 230 : 90;
 
-            Rl4yIi6RJ8.Visible = C().IsAufgestaendert;
-            xaByCLSpEm.Visible = C().IsAufgestaendert;
-            S6NyXF8rgF.Visible = C().IsAufgestaendert;
-            pTKyZcqgul.Visible = C().IsAufgestaendert;
-            cY9yyv00c9.Visible= C().IsRoof;
+            lblMountingStructure.Visible = C().IsAufgestaendert;
+            ctlMountingStructure.Visible = C().IsAufgestaendert;
+            lblWinkelDerAufstaenderung.Visible = C().IsAufgestaendert;
+            lblReflexionsanteil.Visible = C().IsAufgestaendert;
+            pnlRoofMountingSituation.Visible= C().IsRoof;
 
-            Crx2hjCfpS.Location = new Point(((Control)KCTyRDFmp5).Location.X, Ui62TJakG2.Location.Y - 4);
+            cbEinbausituation.Location = new Point(((Control)NudIndexModulanzahlAlleFlaechen).Location.X, lblEinbausituation.Location.Y - 4);
 
             // SuspendLayout pairs with the ResumeLayout at the end, so the height changes are laid
             // out once rather than per assignment.
-            Txr2aKBbhE.SuspendLayout();
+            pnlFieldProperties.SuspendLayout();
 
-            // Only rows up to the one holding lL3yz4pUWv count towards the height; every row below
+            // Only rows up to the one holding pnlBifacial count towards the height; every row below
             // it is first collapsed to 0.
-            int highestRow = rH72G3PeH1.GetRow(lL3yz4pUWv);
+            int highestRow = tlpMain.GetRow(pnlBifacial);
             // sonst ausgeblendete unteren Controls ausblenden
-            for (int i = highestRow + 1; i < rH72G3PeH1.RowCount; i++ )
+            for (int i = highestRow + 1; i < tlpMain.RowCount; i++ )
             {
-                rH72G3PeH1.RowStyles[i].Height = 0;
+                tlpMain.RowStyles[i].Height = 0;
             }
 
             // verbindliche Gesamthöhe bestimmen
@@ -115,20 +115,20 @@ namespace BravoMex.PV.GUI
             // For example, row heights 80+10+90+130+0+0+230 give a panel height of 540.
             for(int i = 0; i <= highestRow; i++)
             {
-                panelHeight += (int)rH72G3PeH1.RowStyles[i].Height;
+                panelHeight += (int)tlpMain.RowStyles[i].Height;
             }
             // Size des TableLayoutpanels setzen. Ist wichtig, da TableLayoutPanel weder top noch bottom Anchor unterstützt
-            rH72G3PeH1.BackColor = Color.White;
-            rH72G3PeH1.Height = panelHeight;
+            tlpMain.BackColor = Color.White;
+            tlpMain.Height = panelHeight;
 
             // Größe des darin liegenden Panels setzen. Erneut wichtig, da Top/Bottom Anchor unterstützung fehlt.
-            Txr2aKBbhE.Height = panelHeight + 10;
+            pnlFieldProperties.Height = panelHeight + 10;
 
-            // The extra 120 pixels make room for awj2EvgQKb, which is visible only when the
+            // The extra 120 pixels make room for mBifacialControl, which is visible only when the
             // module's bifaciality factor is above zero.
-            Txr2aKBbhE.Height += awj2EvgQKb.Visible ? 120 : 0;
+            pnlFieldProperties.Height += mBifacialControl.Visible ? 120 : 0;
 
-            Txr2aKBbhE.ResumeLayout();
+            pnlFieldProperties.ResumeLayout();
         }
 
         /// <summary>
@@ -141,14 +141,14 @@ namespace BravoMex.PV.GUI
                 iMainPresenter.SetCursorWaiting();
 
                 // The azimuth is rounded to whole degrees before simulation, so 179.6 becomes 180.
-                double azimuth = Math.Round(((NumericUpDown)T5T24HJCOp).Value.ToDouble(), 0);
+                double azimuth = Math.Round(((NumericUpDown)NudPvTrackingRotationLimitTwo).Value.ToDouble(), 0);
 
                 var simulation = new SimulationFrameworkController();
                 // In the fixed case the result is clamped at 0 before it is written to the tilt
                 // control.
                 double neigung = simulation.SimulateBestInclinationFixedAzimuth(C().Data.Id, azimuth);
 
-                ((NumericUpDown)soU2DuSNmL).Value = (decimal)Math.Max(neigung, 0);
+                ((NumericUpDown)NudPvTrackingRotationLimitOne).Value = (decimal)Math.Max(neigung, 0);
                 
                 iMainPresenter.SetCursorDefault();
 
@@ -163,7 +163,7 @@ namespace BravoMex.PV.GUI
                 var simulation = new SimulationFrameworkController();
                 double neigung = simulation.SimulateBestInclination1AxisTracking(C().Data.Id);
 
-                ((NumericUpDown)soU2DuSNmL).Value = (decimal)neigung;
+                ((NumericUpDown)NudPvTrackingRotationLimitOne).Value = (decimal)neigung;
                 
                 iMainPresenter.SetCursorDefault();
 
@@ -177,7 +177,7 @@ namespace BravoMex.PV.GUI
                 var simulation = new SimulationFrameworkController();
                 double neigung = simulation.SimulateBestInclination1AxisTracking(C().Data.Id);
 
-                ((NumericUpDown)soU2DuSNmL).Value = (decimal)neigung;
+                ((NumericUpDown)NudPvTrackingRotationLimitOne).Value = (decimal)neigung;
                
                 iMainPresenter.SetCursorDefault();
 
@@ -191,10 +191,10 @@ namespace BravoMex.PV.GUI
 
         private void btnNewCopy_Click(object sender, EventArgs e)
         {
-            E742mbg2eS.CopyModuleArea(C());
+            _presenter.CopyModuleArea(C());
 
-            PLyyKMuSn3.Text = ModulAreaList().GeneratorleistungText;
-            Q4kyrwaGNo.Text = ModulAreaList().GeneratorflaecheText;
+            lblMaximaleGeneratorleistung.Text = ModulAreaList().GeneratorleistungText;
+            lblVerhaeltnisZumVerbrauchGesamt.Text = ModulAreaList().GeneratorflaecheText;
 
             UpdateStatusPanel();
 
@@ -202,33 +202,33 @@ namespace BravoMex.PV.GUI
 
         private void btnNewDel_Click(object sender, EventArgs e)
         {
-            // GLM2KO4Gna blocks re-entry while a deletion runs, and it is reset only after the
+            // mIsDeleting blocks re-entry while a deletion runs, and it is reset only after the
             // delete button state is updated.
-            if (GLM2KO4Gna)
+            if (mIsDeleting)
             {
                 return;
             }
-            GLM2KO4Gna = true;
+            mIsDeleting = true;
 
-            E742mbg2eS.DeleteModuleArea(C().Data.Id);
-            PLyyKMuSn3.Text = ModulAreaList().GeneratorleistungText;
-            Q4kyrwaGNo.Text = ModulAreaList().GeneratorflaecheText;
+            _presenter.DeleteModuleArea(C().Data.Id);
+            lblMaximaleGeneratorleistung.Text = ModulAreaList().GeneratorleistungText;
+            lblVerhaeltnisZumVerbrauchGesamt.Text = ModulAreaList().GeneratorflaecheText;
 
             // This reads SelectedNodes[0], so it relies on a node being selected.
-            SetDeleteButtonStatus( ModulAreaList().Count, B612HYjv1F.SelectedNodes[0].Level == 0);
-            GLM2KO4Gna = false;
+            SetDeleteButtonStatus( ModulAreaList().Count, TvwModulFl.SelectedNodes[0].Level == 0);
+            mIsDeleting = false;
 
             UpdateStatusPanel();
         }
 
         private void NudAufstaenderhoeheGeschlossen_ValueChanged(object sender, System.EventArgs e)
         {
-            // While oX92ggAHTM is set, the handler returns without writing to the model.
-            if (oX92ggAHTM)
+            // While _isInitSohw is set, the handler returns without writing to the model.
+            if (_isInitSohw)
             {
                 return;
             }
-            ((ValueForGui<int>)((Control)soU2DuSNmL).Tag).Value = ((NumericUpDown)soU2DuSNmL).Value.ToInt();
+            ((ValueForGui<int>)((Control)NudPvTrackingRotationLimitOne).Tag).Value = ((NumericUpDown)NudPvTrackingRotationLimitOne).Value.ToInt();
             SetInformationText(C());
             ErrorController.Instance.CollectErrorsAndSend();
 
@@ -237,14 +237,14 @@ namespace BravoMex.PV.GUI
 
         private void PanCompass_Paint(object sender, PaintEventArgs e)
         {
-            Compass.DrawCompass(MathHelpMeth.DegToRad(((NumericUpDown)T5T24HJCOp).Value.ToDouble()).ToFloat(), (Panel)sender, e, (IAlsavexColors)ProgramManagement.Gui.Colors);
+            Compass.DrawCompass(MathHelpMeth.DegToRad(((NumericUpDown)NudPvTrackingRotationLimitTwo).Value.ToDouble()).ToFloat(), (Panel)sender, e, (IAlsavexColors)ProgramManagement.Gui.Colors);
         }
 
         private void BTNNeuesFeld_Click(object sender, EventArgs e)
         {
-            E742mbg2eS.NewModuleArea();
-            PLyyKMuSn3.Text = ModulAreaList().GeneratorleistungText;
-            Q4kyrwaGNo.Text = ModulAreaList().GeneratorflaecheText;
+            _presenter.NewModuleArea();
+            lblMaximaleGeneratorleistung.Text = ModulAreaList().GeneratorleistungText;
+            lblVerhaeltnisZumVerbrauchGesamt.Text = ModulAreaList().GeneratorflaecheText;
 
             UpdateStatusPanel();
         }
@@ -254,13 +254,13 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private void AblegenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // There is nothing to paste until BO1ToolStripMenuItem_Click has filled OGW2AOQiom.
-            if (OGW2AOQiom == null)
+            // There is nothing to paste until BO1ToolStripMenuItem_Click has filled _currentModuleArea.
+            if (_currentModuleArea == null)
             {
                 return;
             }
 
-            UltraTreeNode node = B612HYjv1F.SelectedNodes[0];
+            UltraTreeNode node = TvwModulFl.SelectedNodes[0];
 
             if (node.Level == 0)
             {
@@ -272,12 +272,12 @@ namespace BravoMex.PV.GUI
             if (node.Index == 0)
             {
                 // Es wurden Verschattungswerte kopiert.
-                if (l3d2Pych35 == 0)
+                if (_tabIndex == 0)
                 {
                     // Shading is pasted only onto the node at index 0, and only if the copy came
                     // from index 0; losses go to any other index only if they were copied from
                     // index 1.
-                    C().CopyVerschattung(OGW2AOQiom);
+                    C().CopyVerschattung(_currentModuleArea);
 
                     UpdateShadingInformation((node.Tag as ModuleAreaModel).Data.ShadingModel);
                 }
@@ -286,9 +286,9 @@ namespace BravoMex.PV.GUI
             else
             {
                 // Es wurden Verluste kopiert.
-                if (l3d2Pych35 == 1)
+                if (_tabIndex == 1)
                 {
-                    C().CopyDegradation(OGW2AOQiom);
+                    C().CopyDegradation(_currentModuleArea);
 
                     UpdateDegradationInformation((node.Tag as ModuleAreaModel));
                 }
@@ -298,15 +298,15 @@ namespace BravoMex.PV.GUI
 
         private void BO1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (B612HYjv1F.SelectedNodes[0].Level != 0)
+            if (TvwModulFl.SelectedNodes[0].Level != 0)
             {
-                // When copying from the root node, the copied kind in l3d2Pych35 keeps its
+                // When copying from the root node, the copied kind in _tabIndex keeps its
                 // previous value and only the values are refreshed.
-                l3d2Pych35 = B612HYjv1F.SelectedNodes[0].Index;
+                _tabIndex = TvwModulFl.SelectedNodes[0].Index;
             }
 
-            OGW2AOQiom = new ModuleAreaModel(new Guid(), "");
-            OGW2AOQiom.CopyVerluste(C());
+            _currentModuleArea = new ModuleAreaModel(new Guid(), "");
+            _currentModuleArea.CopyVerluste(C());
 
             SetPasteButtonStatus(true);
         }
@@ -316,17 +316,17 @@ namespace BravoMex.PV.GUI
             // Returning on an unchanged value breaks the loop with
             // nudMaximaleGeneratorleistung_ValueChanged, where each handler sets the other's
             // control.
-            if (oX92ggAHTM || C().Data.ModulanzahlDirekteEingabe.Value == ((NumericUpDown)KCTyRDFmp5).Value.ToInt())
+            if (_isInitSohw || C().Data.ModulanzahlDirekteEingabe.Value == ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Value.ToInt())
             {
                 return;
             }
 
-            C().Data.ModulanzahlDirekteEingabe.Value = ((NumericUpDown)KCTyRDFmp5).Value.ToInt();
+            C().Data.ModulanzahlDirekteEingabe.Value = ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Value.ToInt();
 
             // For example, 20 modules × 0.4 kW gives 8.00 kW, rounded to two decimals.
             var sumOfPower = (C().Data.ModulanzahlDirekteEingabe.Value * C().Data.PvModuleModel.NennleistungInKw()).Round(2);
 
-            ((NumericUpDown)tqVywk0tek).Value = (decimal)sumOfPower;
+            ((NumericUpDown)NudMaxGeneratorleistung).Value = (decimal)sumOfPower;
             SetInformationText();
 
             UpdateStatusPanel();
@@ -334,7 +334,7 @@ namespace BravoMex.PV.GUI
 
         private void NudVerschattung_ValueChanged(object sender, EventArgs e)
         {
-            C().Data.ShadingModel.Data.ShadingInPercent.Value = ((NumericUpDown)IhJy5Elt8O).Value.ToDouble();
+            C().Data.ShadingModel.Data.ShadingInPercent.Value = ((NumericUpDown)NudModuleAreaMaxModulanzahl).Value.ToDouble();
         }
 
         private void trvTree_AfterSelect(object sender, SelectEventArgs e)
@@ -351,7 +351,7 @@ namespace BravoMex.PV.GUI
                 return;
             }
 
-            UltraTreeNode node = B612HYjv1F.SelectedNodes[0];
+            UltraTreeNode node = TvwModulFl.SelectedNodes[0];
 
             FeldAsstimmungArt selected = FeldAsstimmungArt.Keine;
             if (node.Level != 0)
@@ -368,17 +368,17 @@ namespace BravoMex.PV.GUI
 
         private void trvTree_BeforeCellExitEditMode(object sender, Infragistics.Win.UltraWinTree.BeforeCellExitEditModeEventArgs e)
         {
-            if (jCv2JU5gQp == null)
+            if (_vorEditText == null)
             {
                 return;
             }
 
             // RenameModulArea may shorten the name, so a result that differs from the input means
             // it was truncated.
-            string newName = E742mbg2eS.RenameModulArea(C(), jCv2JU5gQp.ToString());
+            string newName = _presenter.RenameModulArea(C(), _vorEditText.ToString());
 
             // falls der mitgegebene Wert abweicht, wurde ein zu langer Name eingegeben, der gekürzt werden mußte.
-            if (newName != jCv2JU5gQp.ToString())
+            if (newName != _vorEditText.ToString())
             {
                 // Kurze Info geben, falls der Wert gekürzt wurde.
                 MessageBox.Show(BravoMex.Infrastructure.Resources.Properties.Resources.RS_ModulflaechenNameZuLang);
@@ -391,7 +391,7 @@ namespace BravoMex.PV.GUI
 
             // Clearing the pending value means a later exit from edit mode without a change
             // renames nothing.
-            jCv2JU5gQp = null;
+            _vorEditText = null;
 
             UpdateStatusPanel();
         }
@@ -399,17 +399,17 @@ namespace BravoMex.PV.GUI
         private void trvTree_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
             // This holds the pending edited value, which is consumed in BeforeCellExitEditMode.
-            jCv2JU5gQp = e.CurrentValue;
+            _vorEditText = e.CurrentValue;
         }
 
         private void numMaximaleGeneratorleistung_ValueChanged(object sender, EventArgs e)
         {
-            if (oX92ggAHTM)
+            if (_isInitSohw)
             {
                 return;
             }
 
-            (((Control)T5T24HJCOp).Tag as ValueForGui<int>).Value = ((NumericUpDown)T5T24HJCOp).Value.ToInt();
+            (((Control)NudPvTrackingRotationLimitTwo).Tag as ValueForGui<int>).Value = ((NumericUpDown)NudPvTrackingRotationLimitTwo).Value.ToInt();
 
             // The inclination is refreshed from the azimuth only for fixed mounting.
             if (C().Data.PvTrackingModel.HasKeineNachfuehrung)
@@ -424,15 +424,15 @@ namespace BravoMex.PV.GUI
         {
             // The button stays disabled during the roof run to block a second start; the finally
             // block re-enables it even if StartRoof throws.
-            ptIy3CSccG.Enabled = false;
+            pnlRoof.Enabled = false;
             try
             {
-                E742mbg2eS.StartRoof(C());
+                _presenter.StartRoof(C());
                 SetInformationText(C());
             }
             finally
             {
-                ptIy3CSccG.Enabled = true;
+                pnlRoof.Enabled = true;
                 UpdateControls();
                 UpdateStatusPanel();
 
@@ -479,12 +479,12 @@ namespace BravoMex.PV.GUI
 
         private void selectRoofType(object sender, EventArgs e)
         {
-            if (oX92ggAHTM)
+            if (_isInitSohw)
             {
                 return;
             }
 
-            C().Data.EinbausituationDirekteEingabe.Value = Crx2hjCfpS.SelectedIndex;
+            C().Data.EinbausituationDirekteEingabe.Value = cbEinbausituation.SelectedIndex;
 
             SetInformationText(C());
 
@@ -498,20 +498,20 @@ namespace BravoMex.PV.GUI
         {
             new StatisticsTracker().TrackView("InfoGeneratorleistungVerbrauch");
 
-            E742mbg2eS.ModulAnzahlAusVerbrauchForm(C());
+            _presenter.ModulAnzahlAusVerbrauchForm(C());
         }
 
         private void optVerschattungAusprichten_CheckedChanged(object sender, EventArgs e)
         {
             // Horizon shading requires both a choice other than the first option and the horizon
             // feature.
-            C().Data.ShadingModel.Data.IsHorizonShading = h13yWlA1kA.CheckedIndex != 0 && ProgramManagement.Features.WithHorizon;
+            C().Data.ShadingModel.Data.IsHorizonShading = UoHorizontLinieOderProzentwert.CheckedIndex != 0 && ProgramManagement.Features.WithHorizon;
 
             bool hasHorizon = C().Data.ShadingModel.Data.IsHorizonShading;
 
-            ((Control)IhJy5Elt8O).Visible = !hasHorizon;
-            DX9yof4inD.Visible = !hasHorizon;
-            N4xyQGmk2a.Visible = hasHorizon;
+            ((Control)NudModuleAreaMaxModulanzahl).Visible = !hasHorizon;
+            lblShading.Visible = !hasHorizon;
+            pnlHorizon.Visible = hasHorizon;
         }
 
         private void linkHorizontVerwalten_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -529,10 +529,10 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private void cMnuField_Opening(object sender, CancelEventArgs e)
         {
-            UltraTreeNode node = B612HYjv1F.SelectedNodes[0];
+            UltraTreeNode node = TvwModulFl.SelectedNodes[0];
             // The paste item is found by its position 6 in the menu, so reordering the menu items
             // changes which item is enabled.
-            ToolStripItem item = BWcy6O27QB.Items[6];
+            ToolStripItem item = contextMenuTree.Items[6];
 
             // Root-Element -> nichts tun
             if (node.Level == 0)
@@ -544,13 +544,13 @@ namespace BravoMex.PV.GUI
             {
                 // Paste is enabled only on the node whose index matches the kind of values that
                 // were copied.
-                item.Enabled = node.Index == l3d2Pych35;
+                item.Enabled = node.Index == _tabIndex;
             }
         }
 
         private void chkPhotpvoltaikflaeche_CheckedChanged(object sender, EventArgs e)
         {
-            C().Data.HasPhotoplan = VZcyEGYv8h.Checked;
+            C().Data.HasPhotoplan = cmbPhotoplan.Checked;
 
             UpdateShadingInformation();
 
@@ -569,14 +569,14 @@ namespace BravoMex.PV.GUI
 
             if (C().IsRoof)
             {
-                E742mbg2eS.ImportPhotoplanToRoof(C());
+                _presenter.ImportPhotoplanToRoof(C());
 
                 LoadRoof();
             }
             else
             {
-                ((NumericUpDown)KCTyRDFmp5).Value = (decimal)ff.Data.NumberOfModules;
-                ((NumericUpDown)soU2DuSNmL).Value = (decimal)ff.Data.ModulesTilt;
+                ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Value = (decimal)ff.Data.NumberOfModules;
+                ((NumericUpDown)NudPvTrackingRotationLimitOne).Value = (decimal)ff.Data.ModulesTilt;
             }
 
             ErrorController.Instance.CollectErrorsAndSend();
@@ -584,7 +584,7 @@ namespace BravoMex.PV.GUI
 
         private void chkModulflaecheTracker_CheckedChanged(object sender, EventArgs e)
         {
-            C().Data.PvSystemDesignType = ba3yMecL69.Checked ? PvSystemDesignType.SimpleSystem : PvSystemDesignType.FullSystem;
+            C().Data.PvSystemDesignType = cbGraphischeBelegung.Checked ? PvSystemDesignType.SimpleSystem : PvSystemDesignType.FullSystem;
 
             // A simple system is forced to no tracking before the views are reloaded.
             if (C().Data.PvSystemDesignType == PvSystemDesignType.SimpleSystem)
@@ -594,22 +594,22 @@ namespace BravoMex.PV.GUI
 
             LoadRoof();
             LoadArea(C());
-            E742mbg2eS.ActivateWarning(C());
+            _presenter.ActivateWarning(C());
         }
 
         private void nudMaximaleGeneratorleistung_ValueChanged(object sender, EventArgs e)
         {
             // The equality check ends the cycle with nudEinbaufaktor_ValueChanged.
-            if (C().Data.GewuenschteGeneratorleistung.Value == ((NumericUpDown)tqVywk0tek).Value.ToDouble())
+            if (C().Data.GewuenschteGeneratorleistung.Value == ((NumericUpDown)NudMaxGeneratorleistung).Value.ToDouble())
             {
                 return;
             }
-            C().Data.GewuenschteGeneratorleistung.Value = (double)((NumericUpDown)tqVywk0tek).Value;
+            C().Data.GewuenschteGeneratorleistung.Value = (double)((NumericUpDown)NudMaxGeneratorleistung).Value;
 
             // For example, 8.1 kW / 0.4 kW = 20.25 rounds to 20; the count written to the control
             // is never below 1.
             int modulCount = ((double)(C().Data.GewuenschteGeneratorleistung.Value / C().Data.PvModuleModel.NennleistungInKw())).Round(0).ToInt();
-            ((NumericUpDown)KCTyRDFmp5).Value = Math.Max(modulCount,1);
+            ((NumericUpDown)NudIndexModulanzahlAlleFlaechen).Value = Math.Max(modulCount,1);
 
             SetInformationText();
 
@@ -618,12 +618,12 @@ namespace BravoMex.PV.GUI
 
         private void cbxTypNachfuehrung_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (oX92ggAHTM)
+            if (_isInitSohw)
             {
                 return;
             }
 
-            C().Data.PvTrackingModel.Data.KindOfTracking.Value = rhqy7iLQBn.SelectedIndex;
+            C().Data.PvTrackingModel.Data.KindOfTracking.Value = cbPvMeasureKind.SelectedIndex;
 
             // Limits are applied before the defaults, and the defaults depend on the hemisphere of
             // the climate location.
@@ -637,12 +637,12 @@ namespace BravoMex.PV.GUI
 
         private void chkBacktracking_CheckedChanged(object sender, EventArgs e)
         {
-            C().Data.PvTrackingModel.Data.Backtracking.Value = EtGyl1avyH.Checked;
+            C().Data.PvTrackingModel.Data.Backtracking.Value = cbPvTrackingHasBacktracking.Checked;
         }
 
         private void NudGrundstuecksbelegung_ValueChanged(object sender, EventArgs e)
         {
-            C().Data.PvTrackingModel.Data.GroundUtilization.Value = ((NumericUpDown)rEuysXjBXC).Value.ToDouble();
+            C().Data.PvTrackingModel.Data.GroundUtilization.Value = ((NumericUpDown)NudPvTrackingGroundUtilization).Value.ToDouble();
         }    
          
         private void btnNewModul_Click(object sender, EventArgs e)
@@ -663,7 +663,7 @@ namespace BravoMex.PV.GUI
         {
             // The scroll range follows the inner panel height that UpdateControls sets, so the
             // collapsed rows add no scroll space.
-            AutoScrollMinSize = new Size(AutoScrollMinSize.Width, Txr2aKBbhE.Height);
+            AutoScrollMinSize = new Size(AutoScrollMinSize.Width, pnlFieldProperties.Height);
         }
 
         #endregion Events
