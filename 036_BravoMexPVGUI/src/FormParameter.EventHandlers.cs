@@ -21,39 +21,39 @@ namespace BravoMex.PV.GUI
         private void InitializeInverterLimitControls()
         {
             VerschaltungsGrenzen verschaltungsgrenzen = QuareTix.PV.Main.ProjectController.ProjectModel.AllInverterModel.Verschaltungsgrenzen;
-            orcUEGVB7X.Enabled = fRFUrMxWde.Checked;
+            numericMaxSystemVoltage.Enabled = checkBoxMaxSystemVoltage.Checked;
             // The up-down limits come from the project's inverter limits, so the editor cannot
             // take a value outside the model's range.
-            orcUEGVB7X.Minimum = Convert.ToDecimal(verschaltungsgrenzen.MaxSystemSpannung.Min);
-            orcUEGVB7X.Maximum = Convert.ToDecimal(verschaltungsgrenzen.MaxSystemSpannung.Max);
-            NkgUgdoWp6.Text = verschaltungsgrenzen.MaxSystemSpannung.UnitText;
-            Po0UPn2jCo.Text = verschaltungsgrenzen.Schieflast.UnitText;
-            mTmUKW1ZW9.Enabled = rDJUADtAYL.Checked;
+            numericMaxSystemVoltage.Minimum = Convert.ToDecimal(verschaltungsgrenzen.MaxSystemSpannung.Min);
+            numericMaxSystemVoltage.Maximum = Convert.ToDecimal(verschaltungsgrenzen.MaxSystemSpannung.Max);
+            labelMaxSystemVoltageUnit.Text = verschaltungsgrenzen.MaxSystemSpannung.UnitText;
+            labelUnbalancedLoadUnit.Text = verschaltungsgrenzen.Schieflast.UnitText;
+            numericUnbalancedLoad.Enabled = checkBoxUnbalancedLoad.Checked;
             // The minimum is rounded before the decimal cast, while the maximum is converted
             // directly.
-            mTmUKW1ZW9.Minimum = (decimal)verschaltungsgrenzen.Schieflast.Min.RoundToDouble();
-            mTmUKW1ZW9.Maximum = Convert.ToDecimal(verschaltungsgrenzen.Schieflast.Max);
-            xirtjEZXbE = new BalkenVierZahlen();
-            phvtBlt712 = new BalkenZweiZahlen();
-            O0ptMwAwcu = new BalkenZweiZahlen();
-            PqXtwZ99D4 = new BalkenZweiZahlen();
-            O0ptMwAwcu.From = verschaltungsgrenzen.RelMaxMppUFaktor.MinGui;
-            O0ptMwAwcu.To = verschaltungsgrenzen.AbsMaxMppUFaktor.MaxGui;
-            phvtBlt712.From = verschaltungsgrenzen.RelMinMppUFaktor.MinGui;
-            phvtBlt712.To = verschaltungsgrenzen.AbsMinMppUFaktor.MaxGui;
-            xirtjEZXbE.From = verschaltungsgrenzen.AbsMinDimFaktor.MinGui;
-            xirtjEZXbE.To = verschaltungsgrenzen.AbsMaxDimFaktor.MaxGui;
-            PqXtwZ99D4.From = verschaltungsgrenzen.RelMaxIwr.MinGui;
-            PqXtwZ99D4.To = verschaltungsgrenzen.AbsMaxIwr.MaxGui;
+            numericUnbalancedLoad.Minimum = (decimal)verschaltungsgrenzen.Schieflast.Min.RoundToDouble();
+            numericUnbalancedLoad.Maximum = Convert.ToDecimal(verschaltungsgrenzen.Schieflast.Max);
+            sizingFactorRange = new BalkenVierZahlen();
+            limitMinMppVoltage = new BalkenZweiZahlen();
+            limitMaxMppVoltage = new BalkenZweiZahlen();
+            limitMaxInverterCurrent = new BalkenZweiZahlen();
+            limitMaxMppVoltage.From = verschaltungsgrenzen.RelMaxMppUFaktor.MinGui;
+            limitMaxMppVoltage.To = verschaltungsgrenzen.AbsMaxMppUFaktor.MaxGui;
+            limitMinMppVoltage.From = verschaltungsgrenzen.RelMinMppUFaktor.MinGui;
+            limitMinMppVoltage.To = verschaltungsgrenzen.AbsMinMppUFaktor.MaxGui;
+            sizingFactorRange.From = verschaltungsgrenzen.AbsMinDimFaktor.MinGui;
+            sizingFactorRange.To = verschaltungsgrenzen.AbsMaxDimFaktor.MaxGui;
+            limitMaxInverterCurrent.From = verschaltungsgrenzen.RelMaxIwr.MinGui;
+            limitMaxInverterCurrent.To = verschaltungsgrenzen.AbsMaxIwr.MaxGui;
             // Layout cell positions are column, row. The first bar spans two columns and fills its
             // cell. The other bars sit in column 4 on every second row.
-            QsxURwNPZo.Controls.Add(xirtjEZXbE, 3, 2);
-            QsxURwNPZo.SetColumnSpan(xirtjEZXbE, 2);
-            xirtjEZXbE.Dock = System.Windows.Forms.DockStyle.Fill;
-            QsxURwNPZo.Controls.Add(phvtBlt712, 4, 5);
-            QsxURwNPZo.Controls.Add(O0ptMwAwcu, 4, 7);
-            QsxURwNPZo.Controls.Add(PqXtwZ99D4, 4, 9);
-            TMptnVX3Yc = new PanelZweiWerte
+            tlpPvAreaRatio.Controls.Add(sizingFactorRange, 3, 2);
+            tlpPvAreaRatio.SetColumnSpan(sizingFactorRange, 2);
+            sizingFactorRange.Dock = System.Windows.Forms.DockStyle.Fill;
+            tlpPvAreaRatio.Controls.Add(limitMinMppVoltage, 4, 5);
+            tlpPvAreaRatio.Controls.Add(limitMaxMppVoltage, 4, 7);
+            tlpPvAreaRatio.Controls.Add(limitMaxInverterCurrent, 4, 9);
+            panelMinMppTemperature = new PanelZweiWerte
             {
                 Text1 = verschaltungsgrenzen.GMinMppU.Caption,
                 Min1 = verschaltungsgrenzen.GMinMppU.MinGui,
@@ -66,24 +66,24 @@ namespace BravoMex.PV.GUI
             };
             // The second and third panels are copies of the first, so all three share its
             // captions, ranges and units. Only the values set later differ between them.
-            GWytkLZhXE = TMptnVX3Yc.Copy();
-            zeZtfnPlWM = TMptnVX3Yc.Copy();
-            QsxURwNPZo.Controls.Add(TMptnVX3Yc, 1, 16);
-            QsxURwNPZo.SetColumnSpan(TMptnVX3Yc, 4);
-            QsxURwNPZo.Controls.Add(GWytkLZhXE, 1, 18);
-            QsxURwNPZo.SetColumnSpan(GWytkLZhXE, 4);
-            QsxURwNPZo.Controls.Add(zeZtfnPlWM, 1, 20);
-            QsxURwNPZo.SetColumnSpan(zeZtfnPlWM, 4);
-            BNvUWsGA0C.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.GreenFillColor;
-            T7OUtXD9Gq.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.YellowFillColor;
-            uSWUbKuD0J.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.RedFillColor;
-            FkYUcHtrAq.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.StripedTableAndBackgroundStatusPanel;
+            panelMaxMppTemperature = panelMinMppTemperature.Copy();
+            panelOpenCircuitTemperature = panelMinMppTemperature.Copy();
+            tlpPvAreaRatio.Controls.Add(panelMinMppTemperature, 1, 16);
+            tlpPvAreaRatio.SetColumnSpan(panelMinMppTemperature, 4);
+            tlpPvAreaRatio.Controls.Add(panelMaxMppTemperature, 1, 18);
+            tlpPvAreaRatio.SetColumnSpan(panelMaxMppTemperature, 4);
+            tlpPvAreaRatio.Controls.Add(panelOpenCircuitTemperature, 1, 20);
+            tlpPvAreaRatio.SetColumnSpan(panelOpenCircuitTemperature, 4);
+            lblData.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.GreenFillColor;
+            lblReferenceData.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.YellowFillColor;
+            lblMax_Min.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.RedFillColor;
+            lblRelStat.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.StripedTableAndBackgroundStatusPanel;
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMaxSystemVoltageCheckedChanged(object sender, System.EventArgs e)
         {
-            orcUEGVB7X.Enabled = fRFUrMxWde.Checked;
+            numericMaxSystemVoltage.Enabled = checkBoxMaxSystemVoltage.Checked;
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -91,12 +91,12 @@ namespace BravoMex.PV.GUI
         {
             // Re-entry guard: while the flag is set, changes to the check box do not recompute the
             // temperatures or touch the editors' enabled state.
-            if (y3vtG4xRkF)
+            if (isLoadingSizingLimits)
             {
                 return;
             }
 
-            if (WEDUBX3QU1.Checked)
+            if (checkBoxUsaNecTemperatures.Checked)
             {
                 // A fresh limits model with NecTemperatures switched on is used only to derive the
                 // three temperatures, so the project's own limits are left as they are.
@@ -113,33 +113,33 @@ namespace BravoMex.PV.GUI
                 // skips this block and only re-enables the second editors.
                 try
                 {
-                    TMptnVX3Yc.Value2 = necTemperatures.TMin;
-                    GWytkLZhXE.Value2 = necTemperatures.TMax;
-                    zeZtfnPlWM.Value2 = necTemperatures.TLeerlauf;
+                    panelMinMppTemperature.Value2 = necTemperatures.TMin;
+                    panelMaxMppTemperature.Value2 = necTemperatures.TMax;
+                    panelOpenCircuitTemperature.Value2 = necTemperatures.TLeerlauf;
                 }
                 catch (Exception)
                 {
                     // Fallback order matches the panels: first panel 70, second 15, third -10.
-                    TMptnVX3Yc.Value2 = 70.0;
-                    GWytkLZhXE.Value2 = 15.0;
-                    zeZtfnPlWM.Value2 = -10.0;
-                    WEDUBX3QU1.Checked = false;
+                    panelMinMppTemperature.Value2 = 70.0;
+                    panelMaxMppTemperature.Value2 = 15.0;
+                    panelOpenCircuitTemperature.Value2 = -10.0;
+                    checkBoxUsaNecTemperatures.Checked = false;
                 }
             }
 
             // With NEC temperatures on, the second editor of all three panels is read-only. With
             // them off, all three are editable. The chained assignment gives all three the same
             // value.
-            PanelZweiWerte panelZweiWerte = TMptnVX3Yc;
+            PanelZweiWerte panelZweiWerte = panelMinMppTemperature;
             bool secondEditIsEnabled;
-            GWytkLZhXE.SecondEditIsEnabled = (secondEditIsEnabled = zeZtfnPlWM.SecondEditIsEnabled = !WEDUBX3QU1.Checked);
+            panelMaxMppTemperature.SecondEditIsEnabled = (secondEditIsEnabled = panelOpenCircuitTemperature.SecondEditIsEnabled = !checkBoxUsaNecTemperatures.Checked);
             panelZweiWerte.SecondEditIsEnabled = secondEditIsEnabled;
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnUnbalancedLoadCheckedChanged(object sender, System.EventArgs e)
         {
-            mTmUKW1ZW9.Enabled = rDJUADtAYL.Checked;
+            numericUnbalancedLoad.Enabled = checkBoxUnbalancedLoad.Checked;
         }
 
         /// <summary>
@@ -149,29 +149,29 @@ namespace BravoMex.PV.GUI
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFormClosedDisposeLimitControls(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            TMptnVX3Yc.Dispose();
-            GWytkLZhXE.Dispose();
-            xirtjEZXbE.Dispose();
-            O0ptMwAwcu.Dispose();
-            PqXtwZ99D4.Dispose();
-            phvtBlt712.Dispose();
-            zeZtfnPlWM.Dispose();
+            panelMinMppTemperature.Dispose();
+            panelMaxMppTemperature.Dispose();
+            sizingFactorRange.Dispose();
+            limitMaxMppVoltage.Dispose();
+            limitMaxInverterCurrent.Dispose();
+            limitMinMppVoltage.Dispose();
+            panelOpenCircuitTemperature.Dispose();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeReportPresetAndLanguageLists()
         {
             Dictionary<ReportPresetType, string> dictionary = ReportModelController.PresetDataSourceForCombobox();
-            zbJWrN3jVq.DataSource = new BindingSource(dictionary, null);
-            zbJWrN3jVq.DisplayMember = nameof(KeyValuePair<object, object>.Value);
-            zbJWrN3jVq.ValueMember = nameof(KeyValuePair<object, object>.Key);
+            comboBoxReportPreset.DataSource = new BindingSource(dictionary, null);
+            comboBoxReportPreset.DisplayMember = nameof(KeyValuePair<object, object>.Value);
+            comboBoxReportPreset.ValueMember = nameof(KeyValuePair<object, object>.Key);
             // Selecting index 0 assumes the preset dictionary is not empty. With no entries this
             // assignment would fail.
-            zbJWrN3jVq.SelectedIndex = 0;
-            lobWfqciX5.Items.Clear();
-            foreach (Infragistics.Win.ValueListItem valueListItem in Dxwtrkeh1c.PossibleLanguages.ValueListItems)
+            comboBoxReportPreset.SelectedIndex = 0;
+            comboBoxReportLanguage.Items.Clear();
+            foreach (Infragistics.Win.ValueListItem valueListItem in _presentationLanguage.PossibleLanguages.ValueListItems)
             {
-                lobWfqciX5.Items.Add(valueListItem);
+                comboBoxReportLanguage.Items.Add(valueListItem);
             }
         }
 
@@ -183,14 +183,14 @@ namespace BravoMex.PV.GUI
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FillReportTree(List<ReportConfigItemModel> items)
         {
-            F59WPHDLle.Nodes.Clear();
-            AddReportConfigNodes(F59WPHDLle.Nodes, items);
-            foreach (TreeNode treeNode in F59WPHDLle.Nodes)
+            treeViewContents.Nodes.Clear();
+            AddReportConfigNodes(treeViewContents.Nodes, items);
+            foreach (TreeNode treeNode in treeViewContents.Nodes)
             {
                 UpdateNodeColors(treeNode, treeNode.Checked);
             }
-            ExpandUncheckedNodes(F59WPHDLle.Nodes);
-            F59WPHDLle.Nodes[0].EnsureVisible();
+            ExpandUncheckedNodes(treeViewContents.Nodes);
+            treeViewContents.Nodes[0].EnsureVisible();
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace BravoMex.PV.GUI
                 // An item is shown only if it is visible for this edition. It must also be
                 // possible in the current project, unless the filter check box is cleared, in
                 // which case impossible items are listed as well.
-                if (reportConfigItemController.IsConfigItemVisibleInOptions(BravoMex.PV.Main.ProgramManagement.ProgramManagement.AppInfo.IsPremium) && (reportConfigItemController.IsConfigItemPossiblePartOfReport(QuareTix.PV.Main.ProjectController.ProjectModel, BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.PhotoplanDir) || !YK5WEw5wwI.Checked))
+                if (reportConfigItemController.IsConfigItemVisibleInOptions(BravoMex.PV.Main.ProgramManagement.ProgramManagement.AppInfo.IsPremium) && (reportConfigItemController.IsConfigItemPossiblePartOfReport(QuareTix.PV.Main.ProjectController.ProjectModel, BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.PhotoplanDir) || !checkBoxHideUnsuitableContents.Checked))
                 {
                     string guiText = reportConfigItemModel.GuiText;
                     TreeNode treeNode = new TreeNode
@@ -246,11 +246,11 @@ namespace BravoMex.PV.GUI
                             treeNode.ToolTipText = restrictionText;
                         }
                         treeNode.Text = treeNode.Text.Replace(guiText, "[" + guiText + "]");
-                        treeNode.ForeColor = zKktTtylhe;
+                        treeNode.ForeColor = restrictedNodeColor;
                     }
                     else
                     {
-                        treeNode.ForeColor = (treeNode.Checked ? tcRtvJjOrr : OcZtdm9JA6);
+                        treeNode.ForeColor = (treeNode.Checked ? checkedNodeColor : uncheckedNodeColor);
                     }
                     nodes.Add(treeNode);
                     // Children are added under the node whether or not the parent is possible.
@@ -288,7 +288,7 @@ namespace BravoMex.PV.GUI
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetChildNodesChecked(TreeNode node, bool isChecked)
         {
-            node.ForeColor = (isChecked ? tcRtvJjOrr : OcZtdm9JA6);
+            node.ForeColor = (isChecked ? checkedNodeColor : uncheckedNodeColor);
             for (int i = 0; i < node.Nodes.Count; i++)
             {
                 node.Nodes[i].Checked = isChecked;
@@ -306,14 +306,14 @@ namespace BravoMex.PV.GUI
             Color foreColor = node.ForeColor;
             if (parentChecked && node.Checked)
             {
-                if (foreColor == OcZtdm9JA6)
+                if (foreColor == uncheckedNodeColor)
                 {
-                    node.ForeColor = tcRtvJjOrr;
+                    node.ForeColor = checkedNodeColor;
                 }
             }
-            else if (foreColor == tcRtvJjOrr)
+            else if (foreColor == checkedNodeColor)
             {
-                node.ForeColor = OcZtdm9JA6;
+                node.ForeColor = uncheckedNodeColor;
             }
             for (int i = 0; i < node.Nodes.Count; i++)
             {
@@ -330,9 +330,9 @@ namespace BravoMex.PV.GUI
         private bool NoReportItemSelected()
         {
             bool flag = false;
-            for (int i = 0; i < F59WPHDLle.Nodes.Count; i++)
+            for (int i = 0; i < treeViewContents.Nodes.Count; i++)
             {
-                flag = (flag || F59WPHDLle.Nodes[i].Checked);
+                flag = (flag || treeViewContents.Nodes[i].Checked);
             }
             if (!flag)
             {
@@ -347,11 +347,11 @@ namespace BravoMex.PV.GUI
         {
             // The message only warns. The option is still passed on even when the project has no
             // module areas.
-            if (LEiW9uYutp.Checked && QuareTix.PV.Main.ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Count == 0)
+            if (checkBoxModuleAreasIndividually.Checked && QuareTix.PV.Main.ProjectController.ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Count == 0)
             {
                 MessageBox.Show(BravoMex.Infrastructure.Resources.Properties.Resources.Rs_KeineFlaechenVorhanden);
             }
-            HLIQPPcmQT(LEiW9uYutp.Checked);
+            SwitchSimulationParameterMode(checkBoxModuleAreasIndividually.Checked);
         }
 
         /// <summary>
@@ -424,15 +424,15 @@ namespace BravoMex.PV.GUI
             {
                 return;
             }
-            TreeNode selectedNode = olrWoLShcq.SelectedNode;
+            TreeNode selectedNode = treeViewNavigation.SelectedNode;
             if (selectedNode.Level == 0)
             {
                 return;
             }
             bool visible = selectedNode.Level == 1;
             bool visible2 = selectedNode.Level == 2;
-            A6xiEwpqNX.Visible = visible;
-            NcNW6UjNY2.Visible = visible2;
+            tabControlOptions.Visible = visible;
+            tabControl_ModuleFields_single.Visible = visible2;
             if (visible)
             {
                 int parentIndex = selectedNode.Parent.Index;
@@ -440,12 +440,12 @@ namespace BravoMex.PV.GUI
                 // A first-level node is mapped to a tab index through its parent and its own
                 // position. A second-level node's index is used directly as the tab index.
                 int optionTabIdx = BravoMex.PV.Main._oldStructure.OptionsGroup.Inst.GetOptionTabIdx(parentIndex, childIndex);
-                A6xiEwpqNX.Tabs[optionTabIdx].Selected = true;
+                tabControlOptions.Tabs[optionTabIdx].Selected = true;
             }
             if (visible2)
             {
                 int index = selectedNode.Index;
-                NcNW6UjNY2.Tabs[index].Selected = true;
+                tabControl_ModuleFields_single.Tabs[index].Selected = true;
             }
         }
 
@@ -454,7 +454,7 @@ namespace BravoMex.PV.GUI
         {
             // The tab's visible index must have an entry in the tracking dictionary, or the lookup
             // throws.
-            new StatisticsTracker().TrackView("/Options/" + BravoMex.PV.Main._oldStructure.OptionsGroup.IndexToTrackStringDictionary[A6xiEwpqNX.SelectedTab.VisibleIndex]);
+            new StatisticsTracker().TrackView("/Options/" + BravoMex.PV.Main._oldStructure.OptionsGroup.IndexToTrackStringDictionary[tabControlOptions.SelectedTab.VisibleIndex]);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -478,12 +478,12 @@ namespace BravoMex.PV.GUI
             {
                 return;
             }
-            ReportPresetType selectedPreset = (ReportPresetType)zbJWrN3jVq.SelectedValue;
+            ReportPresetType selectedPreset = (ReportPresetType)comboBoxReportPreset.SelectedValue;
             ReportPresetType selectedPreset2 = QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel.Data.SelectedPreset;
             // The new preset is stored first. The previous preset is then passed along, and the
             // tree is filled from the newly selected one.
             QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel.Data.SelectedPreset = selectedPreset;
-            poAQcBKRKK(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel, selectedPreset2);
+            GetReportOptionData(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel, selectedPreset2);
             FillReportTree(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel.Data.ReportPresets[selectedPreset]);
         }
 
@@ -494,23 +494,23 @@ namespace BravoMex.PV.GUI
             {
                 return;
             }
-            ReportPresetType preset = (ReportPresetType)zbJWrN3jVq.SelectedValue;
-            poAQcBKRKK(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel, preset);
+            ReportPresetType preset = (ReportPresetType)comboBoxReportPreset.SelectedValue;
+            GetReportOptionData(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel, preset);
             FillReportTree(QuareTix.PV.Main.ProjectController.ProjectModel.ReportModel.Data.ReportPresets[preset]);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnExpandAllClicked(object sender, System.EventArgs e)
         {
-            F59WPHDLle.ExpandAll();
-            F59WPHDLle.Nodes[0].EnsureVisible();
+            treeViewContents.ExpandAll();
+            treeViewContents.Nodes[0].EnsureVisible();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnCollapseAllClicked(object sender, System.EventArgs e)
         {
-            F59WPHDLle.CollapseAll();
-            F59WPHDLle.Nodes[0].EnsureVisible();
+            treeViewContents.CollapseAll();
+            treeViewContents.Nodes[0].EnsureVisible();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -530,7 +530,7 @@ namespace BravoMex.PV.GUI
             GT4WFAeHOc.Enabled = isOnline;
             CIooXU4QbC.Visible = !isOnline;
             MvyWzZPqG8.Visible = !isOnline;
-            if (isOnline && cwcWNAMpPX.Rows.Count == 0)
+            if (isOnline && dataGridViewUserIds.Rows.Count == 0)
             {
                 IDbUsers users = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Ini.Db.Users;
                 FillDbUserGrid(users);
@@ -551,36 +551,36 @@ namespace BravoMex.PV.GUI
         {
             // The flag suppresses selection-change handling while rows are being replaced. Button
             // states are recomputed once at the end.
-            Pn2tYZEmXB = true;
-            cwcWNAMpPX.Rows.Clear();
+            DgvDbUserIdsSelectionChangedSuspend = true;
+            dataGridViewUserIds.Rows.Clear();
             foreach (DbUserIdEntry item in users)
             {
-                cwcWNAMpPX.Rows.Add(N7bQ1rZJCg(item));
+                dataGridViewUserIds.Rows.Add(BuildUserDgvRow(item));
             }
-            Pn2tYZEmXB = false;
-            SxVoQd0gr9.Visible = (cwcWNAMpPX.RowCount > 1);
+            DgvDbUserIdsSelectionChangedSuspend = false;
+            SxVoQd0gr9.Visible = (dataGridViewUserIds.RowCount > 1);
             UpdateDbUserButtons();
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateDbUserButtons()
         {
-            int count = cwcWNAMpPX.SelectedRows.Count;
+            int count = dataGridViewUserIds.SelectedRows.Count;
             // Reordering needs more than one row. Up is disabled on the first row and Down on the
             // last. The third button also needs more than one row.
-            bool enabled = cwcWNAMpPX.RowCount > 1;
+            bool enabled = dataGridViewUserIds.RowCount > 1;
             JYCWVdj68h.Enabled = (count == 1);
             yroWuVL3vj.Enabled = (count == 1);
-            Dw6WsmqsYG.Enabled = (count == 1);
-            FbbWHkl0gr.Enabled = (count == 1);
-            Dw6WsmqsYG.Visible = enabled;
-            FbbWHkl0gr.Visible = enabled;
+            buttonMoveUserIdUp.Enabled = (count == 1);
+            buttonMoveUserIdDown.Enabled = (count == 1);
+            buttonMoveUserIdUp.Visible = enabled;
+            buttonMoveUserIdDown.Visible = enabled;
             if (count == 1)
             {
                 yroWuVL3vj.Enabled = enabled;
-                int index = cwcWNAMpPX.SelectedRows[0].Index;
-                Dw6WsmqsYG.Enabled = (index != 0);
-                FbbWHkl0gr.Enabled = (index != cwcWNAMpPX.RowCount - 1);
+                int index = dataGridViewUserIds.SelectedRows[0].Index;
+                buttonMoveUserIdUp.Enabled = (index != 0);
+                buttonMoveUserIdDown.Enabled = (index != dataGridViewUserIds.RowCount - 1);
             }
         }
 
@@ -588,7 +588,7 @@ namespace BravoMex.PV.GUI
         private void ApplyDatabaseMode()
         {
             // Offline is shown the same way as external online. Any other value throws.
-            switch (AqltAHhSaO)
+            switch (databaseMode)
             {
                 case DatabaseMode.Offline:
                 case DatabaseMode.OnlineExternal:
@@ -598,23 +598,23 @@ namespace BravoMex.PV.GUI
                     SetDatabaseModeRadioButtons(isExternal: false);
                     break;
                 default:
-                    throw new ArgumentOutOfRangeException("databaseMode", AqltAHhSaO, null);
+                    throw new ArgumentOutOfRangeException("databaseMode", databaseMode, null);
             }
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetDatabaseModeRadioButtons(bool isExternal)
         {
-            kJeoK0NhMm.Checked = isExternal;
-            JlQoPTQers.Checked = !kJeoK0NhMm.Checked;
+            radioButtonExternalDatabase.Checked = isExternal;
+            radioButtonInternalDatabase.Checked = !radioButtonExternalDatabase.Checked;
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveDbUserUpClicked(object sender, System.EventArgs e)
         {
-            if (cwcWNAMpPX.SelectedRows.Count == 1)
+            if (dataGridViewUserIds.SelectedRows.Count == 1)
             {
-                DataGridViewRow row = cwcWNAMpPX.SelectedRows[0];
+                DataGridViewRow row = dataGridViewUserIds.SelectedRows[0];
                 MoveDbUserRow(row, -1);
             }
         }
@@ -622,9 +622,9 @@ namespace BravoMex.PV.GUI
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnMoveDbUserDownClicked(object sender, System.EventArgs e)
         {
-            if (cwcWNAMpPX.SelectedRows.Count == 1)
+            if (dataGridViewUserIds.SelectedRows.Count == 1)
             {
-                DataGridViewRow row = cwcWNAMpPX.SelectedRows[0];
+                DataGridViewRow row = dataGridViewUserIds.SelectedRows[0];
                 MoveDbUserRow(row, 1);
             }
         }
@@ -639,18 +639,18 @@ namespace BravoMex.PV.GUI
         private void MoveDbUserRow(DataGridViewRow row, int offset)
         {
             int index = row.Index;
-            Pn2tYZEmXB = true;
-            cwcWNAMpPX.Rows.RemoveAt(index);
-            cwcWNAMpPX.Rows.Insert(index + offset, row);
-            cwcWNAMpPX.ClearSelection();
-            Pn2tYZEmXB = false;
+            DgvDbUserIdsSelectionChangedSuspend = true;
+            dataGridViewUserIds.Rows.RemoveAt(index);
+            dataGridViewUserIds.Rows.Insert(index + offset, row);
+            dataGridViewUserIds.ClearSelection();
+            DgvDbUserIdsSelectionChangedSuspend = false;
             row.Selected = true;
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnDbUserSelectionChanged(object sender, System.EventArgs e)
         {
-            if (STBtETp57w || b4dtm1qMkm || Pn2tYZEmXB)
+            if (STBtETp57w || b4dtm1qMkm || DgvDbUserIdsSelectionChangedSuspend)
             {
                 return;
             }
@@ -660,7 +660,7 @@ namespace BravoMex.PV.GUI
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnShowContextMenuClicked(object sender, System.EventArgs e)
         {
-            CT6oCmaHgE.Show(System.Windows.Forms.Cursor.Position);
+            contextMenuDbUserId.Show(System.Windows.Forms.Cursor.Position);
         }
     }
 }

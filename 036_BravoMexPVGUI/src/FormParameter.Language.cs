@@ -9,7 +9,7 @@ namespace BravoMex.PV.GUI
 		/// <summary>
 		/// Compares the item's value as text; a null DataValue throws here.
 		/// </summary>
-		private bool IsSelectedLanguageItem(ValueListItem c) => c.DataValue.ToString() == Dxwtrkeh1c.SelectedLanguage;
+		private bool IsSelectedLanguageItem(ValueListItem c) => c.DataValue.ToString() == _presentationLanguage.SelectedLanguage;
 	}
 
 
