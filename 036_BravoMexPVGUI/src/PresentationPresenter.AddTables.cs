@@ -28,7 +28,7 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private ResultsTable AddTableElectricVehicles()
         {
-            ElectricVehiclesModel evModel = this.jJsrjlSE9l.ElectricVehiclesModel;
+            ElectricVehiclesModel evModel = this._projectModel.ElectricVehiclesModel;
             ResultsTable table = QuickTable(2);
 
             // Group numbers shown to the reader start at 1, while the index itself starts at 0.
@@ -76,9 +76,9 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private ResultsTable AddTableBatterySystem()
         {
-            BatterySystemModel batModel = this.jJsrjlSE9l.BatterySystemModel;
-            ProductsBatterySystemOngrid batSystem = this.jJsrjlSE9l.BatterySystemModel.Data.BatterySystem;
-            BatterySystemModel bsModel = this.jJsrjlSE9l.BatterySystemModel;
+            BatterySystemModel batModel = this._projectModel.BatterySystemModel;
+            ProductsBatterySystemOngrid batSystem = this._projectModel.BatterySystemModel.Data.BatterySystem;
+            BatterySystemModel bsModel = this._projectModel.BatterySystemModel;
             ResultsTable table = QuickTable(3);
             table.AddHeaderRow(new string[] { Properties.Resources.RS_Batteriesystem });
 
@@ -87,7 +87,7 @@ namespace BravoMex.PV.GUI
             table.AddRow(Properties.Resources.RS_Anzahl, batModel.Data.AnzahlBatterieSysteme.ToString());
 
             table.AddRow(Properties.Resources.RS_Batteriewechselrichter, "");
-            table.AddRow("\t" + Properties.Resources.RS_ArtDerKopplung, this.jJsrjlSE9l.BatterySystemModel.BatCouplingText);
+            table.AddRow("\t" + Properties.Resources.RS_ArtDerKopplung, this._projectModel.BatterySystemModel.BatCouplingText);
             // NominalPower is divided by 1000 to show kW. For example, 5000 becomes 5 kW.
             table.AddRow("\t" + Properties.Resources.RS_Nennleistung, (batSystem.NominalPower / 1000.0).ToString(), " kW");
 
@@ -118,7 +118,7 @@ namespace BravoMex.PV.GUI
             table.Columns.Add("C", typeof(string));
 
 
-            AcGridModel acGr = this.jJsrjlSE9l.AcGridModel;
+            AcGridModel acGr = this._projectModel.AcGridModel;
             table.AddHeaderRow(new string[] { Properties.Resources.RS_AC_Netz });
 
             table.AddRow(acGr.Data.AnzahlPhasen.Caption, acGr.Data.AnzahlPhasen.Value.ToString(), acGr.Data.AnzahlPhasen.UnitText);
@@ -156,9 +156,9 @@ namespace BravoMex.PV.GUI
         {
             ResultsTable table = new ResultsTable();
 
-            ModuleAreaList allAreas = this.jJsrjlSE9l.PvGeneratorModel.Data.ModuleAreaList;
+            ModuleAreaList allAreas = this._projectModel.PvGeneratorModel.Data.ModuleAreaList;
 
-            WRVerschaltungen alleVerschalt = this.jJsrjlSE9l.AllInverterModel.Data.Verschaltungen;
+            WRVerschaltungen alleVerschalt = this._projectModel.AllInverterModel.Data.Verschaltungen;
 
             int i = 0;
             foreach (WRVerschaltung verschalt in alleVerschalt)
@@ -190,7 +190,7 @@ namespace BravoMex.PV.GUI
                     wrTable.AddRow("\t" + Properties.Resources.RS_Anzahl, $"x {inverter.Data.Quantity}");
                     // The sizing factor is checked against the areas of this interconnection only,
                     // not against the whole generator.
-                    wrTable.AddRow("\t" + Properties.Resources.RS_Dimensionierungsfaktor, ValidationFactory.GetValidationWr(inverter, verschaltArea, this.jJsrjlSE9l).DimensionsierungsfaktorRound(this.jJsrjlSE9l).ToString()+"%");
+                    wrTable.AddRow("\t" + Properties.Resources.RS_Dimensionierungsfaktor, ValidationFactory.GetValidationWr(inverter, verschaltArea, this._projectModel).DimensionsierungsfaktorRound(this._projectModel).ToString()+"%");
                     // Wechselrichter Verschaltung
                     for (int k = 0; k < inverter.MppText.Count; k++)
                     {
@@ -228,7 +228,7 @@ namespace BravoMex.PV.GUI
             using (ChartPV chart = new ChartPV())
             {
                 int i = 0;
-                foreach (ModuleAreaModel modulArea in this.jJsrjlSE9l.PvGeneratorModel.Data.ModuleAreaList)
+                foreach (ModuleAreaModel modulArea in this._projectModel.PvGeneratorModel.Data.ModuleAreaList)
                 {
                     Guid id = modulArea.Data.Id;
 
@@ -296,7 +296,7 @@ namespace BravoMex.PV.GUI
 
                         // The considered period is cast to int because it gives the number of
                         // yearly steps in the degradation chart.
-                        int betrachungszeitraum = (int)this.jJsrjlSE9l.EconomyModel.Data.Betrachtungszeitraum;
+                        int betrachungszeitraum = (int)this._projectModel.EconomyModel.Data.Betrachtungszeitraum;
                         Moduldegradation modDeg = new Moduldegradation(modulArea, Moduldegradation.Schrittweite.Jahr);
                         // A failure is only logged. No entry is recorded for this area, so a later
                         // call tries to create the image again.
@@ -315,7 +315,7 @@ namespace BravoMex.PV.GUI
                         }
                         catch (Exception ex)
                         {
-                            EW6rJeQ8mI.Error($"Fehler beim Ermitteln der Moduldegradationen im Berichtsmodul {i}"+ex);
+                            _logger.Error($"Fehler beim Ermitteln der Moduldegradationen im Berichtsmodul {i}"+ex);
                         }
                     }
                     bool exportHorizontPicture = false;
@@ -340,17 +340,17 @@ namespace BravoMex.PV.GUI
                         // Without 3D, the horizon is taken from each area's own shading data. With
                         // 3D, one generator-wide horizon is used for every area. If neither
                         // horizon shading is active, no image is created.
-                        if (!this.jJsrjlSE9l.SystemTypeInfo.Has3D && modulArea.Data.ShadingModel.Data.IsHorizonShading)
+                        if (!this._projectModel.SystemTypeInfo.Has3D && modulArea.Data.ShadingModel.Data.IsHorizonShading)
                         {
                             horizontPoints = modulArea.Data.ShadingModel.Data.HorizonPoints;
                         }
-                        if (this.jJsrjlSE9l.SystemTypeInfo.Has3D && this.jJsrjlSE9l.PvGeneratorModel.Data.HorizonShading3D.Data.IsHorizonShading)
+                        if (this._projectModel.SystemTypeInfo.Has3D && this._projectModel.PvGeneratorModel.Data.HorizonShading3D.Data.IsHorizonShading)
                         {
-                            horizontPoints = this.jJsrjlSE9l.PvGeneratorModel.Data.HorizonShading3D.Data.HorizonPoints;
+                            horizontPoints = this._projectModel.PvGeneratorModel.Data.HorizonShading3D.Data.HorizonPoints;
                         }
                         if (horizontPoints != null)
                         {
-                            ClimateLocationModel climateLocModel = this.jJsrjlSE9l.MeteoModel.Data.ClimateLocationModel;
+                            ClimateLocationModel climateLocModel = this._projectModel.MeteoModel.Data.ClimateLocationModel;
                             QuareTix.PV.Main.PvField.HorizonPresenter horizon = new QuareTix.PV.Main.PvField.HorizonPresenter(horizontPoints, climateLocModel)
                             {
                                 UsedFont =  new Font("Arial", 14, GraphicsUnit.Point)
@@ -371,13 +371,13 @@ namespace BravoMex.PV.GUI
                             }
                             catch (Exception ex)
                             {
-                                EW6rJeQ8mI.Error($"Fehler beim Ermitteln des Horizonts im Berichtsmodul {i}"+ex);
+                                _logger.Error($"Fehler beim Ermitteln des Horizonts im Berichtsmodul {i}"+ex);
                             }
                         }
                     }
                     if (questionCategory == ReportConfigItemId.Visual3dScreenshot)
                     {
-                        if (this.jJsrjlSE9l.Visual3DModel.Data.ScreenshotsPerModuleArea != null)
+                        if (this._projectModel.Visual3DModel.Data.ScreenshotsPerModuleArea != null)
                         {
                             if (ReportData.ModulFlaechenBilder3D.ContainsKey(id))
                             {
@@ -388,7 +388,7 @@ namespace BravoMex.PV.GUI
                             // their order must follow the order of ModuleAreaList. Unlike the
                             // other images, no file is written here: the existing screenshot path
                             // is recorded as it is.
-                            string bildpfad = this.jJsrjlSE9l.Visual3DModel.Data.ScreenshotsPerModuleArea[i];
+                            string bildpfad = this._projectModel.Visual3DModel.Data.ScreenshotsPerModuleArea[i];
                             string bildname = FirstCharacter(i);
                             ReportImage rptImage = new ReportImage(bildpfad, bildname);
                             ReportData.ModulFlaechenBilder3D.Add(id, rptImage);
@@ -405,7 +405,7 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private Dictionary<ChartId, ReportImage> ErstelleAlleDiagrammebilderHorizontalErstellen(String reportDataPath)
         {
-            List<ChartDTO> diagramme = this.zIVrALvfvb.CreateDiagramms(true);
+            List<ChartDTO> diagramme = this._resultsPresenter.CreateDiagramms(true);
             return AddDictionary(diagramme, reportDataPath, "D");
         }
         /// <summary>
@@ -414,7 +414,7 @@ namespace BravoMex.PV.GUI
         /// </summary>
         private Dictionary<ChartId, ReportImage> ErstelleAlleDiagrammeVertikalErstellen(String reportDataPath)
         {
-            List<ChartDTO> diagramme = this.zIVrALvfvb.CreateDiagramms(false);
+            List<ChartDTO> diagramme = this._resultsPresenter.CreateDiagramms(false);
             return AddDictionary(diagramme, reportDataPath, "DV");
         }
         #endregion

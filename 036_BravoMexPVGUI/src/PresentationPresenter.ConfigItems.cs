@@ -63,7 +63,7 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateDataOfConfigItem(ReportConfigItemModel configItem, bool isGetChildsNeeded = true)
         {
-            if (!new ReportConfigItemController(configItem).IsConfigItemPartOfReport(jJsrjlSE9l,
+            if (!new ReportConfigItemController(configItem).IsConfigItemPartOfReport(_projectModel,
                 ProgramManagement.Paths.PhotoplanDir))
                 return;
 
@@ -84,7 +84,7 @@ namespace BravoMex.PV.GUI
                         {
                             var circuitDiagramController = new CircuitDiagramController();
                             circuitDiagramController.CreateCircuitDiagram(
-                                jJsrjlSE9l,
+                                _projectModel,
                                 new PageProperties(PaperFormat.A4) { IsLandscape = true },
                                 FitOption.FitPage,
                                 ColorOption.Standard, false, PlanLegendPosition.BelowFirstStrang, Color.Black, false, 4);
@@ -96,8 +96,8 @@ namespace BravoMex.PV.GUI
                         }
                         catch (Exception exception)
                         {
-                            EW6rJeQ8mI.Error("ConvertCircuitDiagramToPng()", exception);
-                            jJsrjlSE9l.ReportModel.ReportCreationErrors.Add(ReportModel.ReportErrors.OverviewCircuitDiagram);
+                            _logger.Error("ConvertCircuitDiagramToPng()", exception);
+                            _projectModel.ReportModel.ReportCreationErrors.Add(ReportModel.ReportErrors.OverviewCircuitDiagram);
                         }
 
                         #endregion
@@ -111,7 +111,7 @@ namespace BravoMex.PV.GUI
                     }
                 case ReportConfigItemId.OverviewEconomy:
                     {
-                        ReportData.EconomyData = zIVrALvfvb.MappingOfEconomy();
+                        ReportData.EconomyData = _resultsPresenter.MappingOfEconomy();
 
                         ReportData.OverviewEconomy = OverviewEconomy(ReportData.EconomyData);
                         break;
@@ -193,7 +193,7 @@ namespace BravoMex.PV.GUI
                     }
                 case ReportConfigItemId.Simulation:
                     {
-                        ReportData.SimulationsErgebnisse = zIVrALvfvb.CreateGridSimulation();
+                        ReportData.SimulationsErgebnisse = _resultsPresenter.CreateGridSimulation();
                         break;
                     }
                 case ReportConfigItemId.SimulationCharts:
@@ -203,25 +203,25 @@ namespace BravoMex.PV.GUI
                     }
                 case ReportConfigItemId.EnergyFlowChart:
                     {
-                        var image = zIVrALvfvb.CreateEnergieflussGrafik();
+                        var image = _resultsPresenter.CreateEnergieflussGrafik();
                         image?.Save(ReportData.EnergieflussGrafik.FilePath);
                         image?.Dispose();
                         break;
                     }
                 case ReportConfigItemId.EnEVMonthlyTable:
                     {
-                        ReportData.EnevErgebnisse = zIVrALvfvb.CreateEnEVMonatswerteTable();
+                        ReportData.EnevErgebnisse = _resultsPresenter.CreateEnEVMonatswerteTable();
                         break;
                     }
                 case ReportConfigItemId.BalanceTable:
                     {
-                        ReportData.EnergieBilanz = zIVrALvfvb.CreateGridEnergieBilanz();
+                        ReportData.EnergieBilanz = _resultsPresenter.CreateGridEnergieBilanz();
                         break;
                     }
                 case ReportConfigItemId.EconomyResults:
                     {
                         ReportData.EconomyBilder = GetAllEconomyImages(ReportData.ReportDataPath);
-                        ReportData.EconomyErgebnisse = zIVrALvfvb.MainEconomyTable();
+                        ReportData.EconomyErgebnisse = _resultsPresenter.MainEconomyTable();
 
                         var energieKontoTabelleTables = ReportData.EconomyErgebnisse.Tables.FirstOrDefault(table => table.UniqueKey == ResultsPresenter.ENERGIEKONTO_COMPOSITE_RESULT_ID);
 
@@ -295,7 +295,7 @@ namespace BravoMex.PV.GUI
                             var config = ProgramManagement.Ini.Schaltplan;
 
                             circuitDiagramController.CreateCircuitDiagram(
-                                jJsrjlSE9l,
+                                _projectModel,
                                 new PageProperties(PaperFormat.A3) { IsLandscape = config.PageProperties.IsLandscape },
                                 config.FitOption,
                                 config.Data.ColorOption, config.Data.MitZeichungsRahmen, config.PlanLegendPosition, config.Data.LegendColor,forReport: true);
@@ -316,8 +316,8 @@ namespace BravoMex.PV.GUI
                         }
                         catch (Exception exception)
                         {
-                            EW6rJeQ8mI.Error("CircuitDiagram: ConvertCircuitDiagramToPng()", exception);
-                            jJsrjlSE9l.ReportModel.ReportCreationErrors.Add(ReportModel.ReportErrors.CircuitDiagram);
+                            _logger.Error("CircuitDiagram: ConvertCircuitDiagramToPng()", exception);
+                            _projectModel.ReportModel.ReportCreationErrors.Add(ReportModel.ReportErrors.CircuitDiagram);
                         }
 
                         #endregion
@@ -342,8 +342,8 @@ namespace BravoMex.PV.GUI
                             ProgramManagement.Ini.Schaltplan.Data.MitSchwarzWeissMassPl;
 
                         var anzMassPl = planPresenter.Bemassungsplaene.Count;
-                        var newPlanWidth = Math.Max(1200, (btErgJTkeW - (anzMassPl - 1) * 50));
-                        var newHeight = (int)((newPlanWidth / (btErgJTkeW * 1.0)) * wYqrmNExUC);
+                        var newPlanWidth = Math.Max(1200, (_anlagenWidth - (anzMassPl - 1) * 50));
+                        var newHeight = (int)((newPlanWidth / (_anlagenWidth * 1.0)) * _anlagenHeight);
                         var planNr = 1;
                         foreach (var massPl in planPresenter.Bemassungsplaene)
                         {
@@ -386,8 +386,8 @@ namespace BravoMex.PV.GUI
                         //Analog zu SchaltplanOverview
 
                         var anzStrPl = planPresenter.Strangplaene.Count;
-                        var newPlanWidth = Math.Max(1200, (btErgJTkeW - (anzStrPl - 1) * 50));
-                        var newHeight = (int)((newPlanWidth / (btErgJTkeW * 1.0)) * wYqrmNExUC);
+                        var newPlanWidth = Math.Max(1200, (_anlagenWidth - (anzStrPl - 1) * 50));
+                        var newHeight = (int)((newPlanWidth / (_anlagenWidth * 1.0)) * _anlagenHeight);
 
                         var planNr = 1;
                         foreach (var strPl in planPresenter.Strangplaene)
@@ -417,7 +417,7 @@ namespace BravoMex.PV.GUI
                         #region CablePlan
 
                         var screenshotsCablePlanReport =
-                            jJsrjlSE9l.Visual3DModel.Data.ScreenshotsProjectReport.ScreenShotsForTitle(
+                            _projectModel.Visual3DModel.Data.ScreenshotsProjectReport.ScreenShotsForTitle(
                                 ResultsPresenter.CABLE_PLAN_REPORT);
 
                         if (screenshotsCablePlanReport == null)
@@ -455,7 +455,7 @@ namespace BravoMex.PV.GUI
                 case ReportConfigItemId.ScreenshotAppendix:
                     {
                         var screenshotNumber = 0;
-                        foreach (var entry in jJsrjlSE9l.Visual3DModel.Data.ScreenshotsProjectReport)
+                        foreach (var entry in _projectModel.Visual3DModel.Data.ScreenshotsProjectReport)
                         {
                             if (entry.Title.Equals(ResultsPresenter.CABLE_PLAN_REPORT))
                                 continue;
@@ -537,7 +537,7 @@ namespace BravoMex.PV.GUI
             var datasheetsPvModuleTable = DatasheetTable(0);
 
             //DatenBlätter PV_MODULE
-            foreach (var module in jJsrjlSE9l.PvGeneratorModel.GetDistinctPvModules())
+            foreach (var module in _projectModel.PvGeneratorModel.GetDistinctPvModules())
             {
                 datasheetsPvModuleTable.Tables.Add(NewDatasheetTablePVModule(module));
             }

@@ -18,7 +18,7 @@ namespace BravoMex.PV.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ResultsTable CreatePvModuleTable(ProductsPVModule module)
 		{
-			ResultsTable resultsTable = XeLPzhb4Jb(3);
+			ResultsTable resultsTable = CreateEmptyResultsTable(3);
 			((DataTable)resultsTable).TableName = string.Format("{0} {1} {2}", Resources.RS_PVModul, ((DbEntryMinimal)module).Name, ((DbEntryMinimal)module).Version);
 			resultsTable.AddRow(Resources.RS_Hersteller, ((DbEntryMinimal)((ProductsBase)module).Company).Name);
 			AddFieldRow(resultsTable, "RS_PVModul_Verfuegbar", Convert.ToBoolean(((ProductsBase)module).IsAvailable).ToYesNoString());
@@ -141,17 +141,17 @@ namespace BravoMex.PV.GUI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private ResultsTable CreateInverterTables()
 		{
-			ResultsTable resultsTable = XeLPzhb4Jb(0);
+			ResultsTable resultsTable = CreateEmptyResultsTable(0);
 			// SameInverters groups inverters by GUID and index. Only the first model of each group
 			// is rendered, which gives one table per distinct inverter.
-			IEnumerator<IGrouping<(Guid GUID, int Index), WrModel>> enumerator = jJsrjlSE9l.AllInverterModel.SameInverters.GetEnumerator();
+			IEnumerator<IGrouping<(Guid GUID, int Index), WrModel>> enumerator = _projectModel.AllInverterModel.SameInverters.GetEnumerator();
 			try
 			{
 				// With no inverters the container table is returned with no child tables.
 				while (enumerator.MoveNext())
 				{
 					InverterWrapper inverter = enumerator.Current.ElementAt(0).Data.Inverter;
-					resultsTable.Tables.Add(NTRPBiWN9e(inverter));
+					resultsTable.Tables.Add(GenerateInverterTable(inverter));
 				}
 			}
 			finally

@@ -19,12 +19,12 @@ namespace BravoMex.PV.GUI
         {
             // The outer table is only a container; each distinct car adds its own 3-column
             // sub-table.
-            ResultsTable resultsTable = XeLPzhb4Jb(0);
+            ResultsTable resultsTable = CreateEmptyResultsTable(0);
 
             var cars = GetCarsAndStationInOrderDistinct();
             foreach (var car in cars)
             {
-                ResultsTable carTable = XeLPzhb4Jb(3);
+                ResultsTable carTable = CreateEmptyResultsTable(3);
                 resultsTable.Tables.Add(carTable);
                 carTable.TableName = string.Format("{0} {1} ({2}) {3}", 
                     BravoMex.Infrastructure.Resources.Properties.Resources.RS_ElektroAuto,
@@ -64,7 +64,7 @@ namespace BravoMex.PV.GUI
             // Several cars can share one car/station product; the Key check keeps the first one
             // found and the list order. The check runs over the list built so far for each entry,
             // so the cost grows with the square of the count.
-            foreach (var item in jJsrjlSE9l.ElectricVehiclesModel.ListOfCars) // same cars only get used oncee
+            foreach (var item in _projectModel.ElectricVehiclesModel.ListOfCars) // same cars only get used oncee
             {
                 var newCar = item.Data.CarAndStation;
                 if (cars.All(c => c.Key != newCar.Key))
@@ -78,7 +78,7 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ResultsTable BuildBatteryInverterPage(ProductsBatteryInverterOffgrid batteryInverter)
         {
-            ResultsTable table = XeLPzhb4Jb(3);
+            ResultsTable table = CreateEmptyResultsTable(3);
             table.TableName = string.Format("{0} {1} ({2})", BravoMex.Infrastructure.Resources.Properties.Resources.RS_Batteriewechselrichter, batteryInverter.Name,batteryInverter.Version);
 
             table.AddRow(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Hersteller, batteryInverter.Company.Name, "");
@@ -107,15 +107,15 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ResultsTable BuildGeneratorPage()
         {
-            ResultsTable table = XeLPzhb4Jb(3);
+            ResultsTable table = CreateEmptyResultsTable(3);
             // Without a backup generator, an empty 3-column table with no name is returned rather
             // than null.
-            if (jJsrjlSE9l.SystemTypeInfo.HasBackUpGenerator)
+            if (_projectModel.SystemTypeInfo.HasBackUpGenerator)
             {
-                ProductsGenerator generator = jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator;
+                ProductsGenerator generator = _projectModel.BackupGeneratorModel.Data.ProductsGenerator;
                 table.TableName = string.Format("{0} {1} ({2})", BravoMex.Infrastructure.Resources.Properties.Resources.RS_Zusatzgenerator, generator.Name, generator.Version);
 
-                table.AddRow(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Hersteller, jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator.Company.Name, "");
+                table.AddRow(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Hersteller, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Company.Name, "");
                 table.AddRow(BravoMex.Infrastructure.Resources.Properties.Resources.RS_Lieferbar, generator.IsAvailable.ToYesNoString(), "");
                 table.AddEmptyRow();
 
@@ -130,7 +130,7 @@ namespace BravoMex.PV.GUI
                 // Label row, followed by one row per load level with its fuel consumption in
                 // liters. For example, key 50 gives "50 % " plus the load text.
                 table.AddRow(BravoMex.Infrastructure.Resources.Properties.Resources.RS_VerbrauchBei + ":", "", "");
-                foreach (var keyValuePair in jJsrjlSE9l.BackupGeneratorModel.GetGeneratorFuelConsumptions())
+                foreach (var keyValuePair in _projectModel.BackupGeneratorModel.GetGeneratorFuelConsumptions())
                 {
                     table.AddRow(string.Format("{0} % {1}",keyValuePair.Key, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Auslastung), keyValuePair.Value,BravoMex.Infrastructure.Resources.Properties.Resources.RS_Liter);
                 }
@@ -220,20 +220,20 @@ namespace BravoMex.PV.GUI
         private ResultsTable BuildModuleAreasPage()
         {
 
-            ResultsTable resultsTable = XeLPzhb4Jb(0);
+            ResultsTable resultsTable = CreateEmptyResultsTable(0);
 
             // Sets up the nested skeleton: one table per module area, holding one placeholder
             // sub-table per ModuleAreasSubTable value, so later builders can fill slots by enum
             // index.
-            foreach (var moduleArea in XGbrRX6mqW())
+            foreach (var moduleArea in GetModuleAreaList())
             {
-                ResultsTable moduleAreaTable = XeLPzhb4Jb(0);
+                ResultsTable moduleAreaTable = CreateEmptyResultsTable(0);
                 resultsTable.Tables.Add(moduleAreaTable);
 
                 //für jede Fläche erstelle alle zugehörigen Teiltabellen
                 foreach (var subTableOfModuleArea in Enum.GetValues(typeof(ModuleAreasSubTable)))
                 {
-                    ResultsTable moduleAreaSubTable = XeLPzhb4Jb(0);
+                    ResultsTable moduleAreaSubTable = CreateEmptyResultsTable(0);
                     moduleAreaTable.Tables.Add(moduleAreaSubTable);
                 }
 
@@ -245,7 +245,7 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string BuildTableCaptionModuleArea(int index)
         {
-            var generatorParts = jJsrjlSE9l.PvGeneratorModel.Data.ModuleAreaList;
+            var generatorParts = _projectModel.PvGeneratorModel.Data.ModuleAreaList;
             // The caption number starts at 1: index 0 gives "1.) ". The index must be a valid
             // position in ModuleAreaList.
             return "" + (index + 1)+ ".) " + BravoMex.Infrastructure.Resources.Properties.Resources.RS_Modulflaeche + " "+generatorParts[index].Data.Name;
@@ -256,13 +256,13 @@ namespace BravoMex.PV.GUI
         {
 
             int index = 0;
-            foreach (var moduleAreaModel in XGbrRX6mqW())
+            foreach (var moduleAreaModel in GetModuleAreaList())
             {
                 //Teiltabelle 0/7 Standort-Auslegungs
-                ResultsTable table = XeLPzhb4Jb(3);
+                ResultsTable table = CreateEmptyResultsTable(3);
                 // Each area gets one slot per ModuleAreasSubTable value from BuildModuleAreasPage,
                 // so the page must be built first or this index fails. The position index must
-                // stay in step with the enumeration order of XGbrRX6mqW().
+                // stay in step with the enumeration order of GetModuleAreaList().
                 resultsTable.Tables[index].Tables[(int)ModuleAreasSubTable.Beschreibung] = table;
 
                 string captionDescription = BravoMex.Infrastructure.Resources.Properties.Resources.RS_PVGenerator + ": " + BuildTableCaptionModuleArea(index);
@@ -304,7 +304,7 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildModulAreaDegradation(ResultsTable resultsTable, int index)
         {
-            var generatorParts = XGbrRX6mqW();
+            var generatorParts = GetModuleAreaList();
             var part = generatorParts[index];
 
             var rt = (ResultsTable)resultsTable.Tables[index].Tables[(int)ModuleAreasSubTable.Degradationsrechnung];
@@ -315,7 +315,7 @@ namespace BravoMex.PV.GUI
                 return;
             }
 
-            ResultsTable table = XeLPzhb4Jb(3);
+            ResultsTable table = CreateEmptyResultsTable(3);
             resultsTable.Tables[index].Tables[(int)ModuleAreasSubTable.Degradationsrechnung] = table;
 
             String captionDescription = BravoMex.Infrastructure.Resources.Properties.Resources.rs_Moduldegradation + ": " + BuildTableCaptionModuleArea(index);
@@ -331,7 +331,7 @@ namespace BravoMex.PV.GUI
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildModulAreaDegradations(ResultsTable resultsTable)
         {
-            for (int index = 0; index < XGbrRX6mqW().Count; index++)
+            for (int index = 0; index < GetModuleAreaList().Count; index++)
             {
                 BuildModulAreaDegradation(resultsTable, index);
             }
@@ -348,20 +348,20 @@ namespace BravoMex.PV.GUI
                 return;
             }
 
-            ResultsTable table = XeLPzhb4Jb(3);
+            ResultsTable table = CreateEmptyResultsTable(3);
             resultsTable.Tables[index].Tables[(int)ModuleAreasSubTable.Verschattung] = table;
 
             String captionDescription = BravoMex.Infrastructure.Resources.Properties.Resources.RS_Verschattung + ": " + BuildTableCaptionModuleArea(index);
             table.AddHeaderRow(new object[] { captionDescription });
 
-            var shadingInPercent = XGbrRX6mqW()[index].Data.ShadingModel.Data.ShadingInPercent;
+            var shadingInPercent = GetModuleAreaList()[index].Data.ShadingModel.Data.ShadingInPercent;
             table.AddRow(shadingInPercent.Caption, shadingInPercent.Value.ToString(), shadingInPercent.UnitText);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildModulAreaShadings(ResultsTable resultsTable)
         {
-            for (int index = 0; index < XGbrRX6mqW().Count; index++)
+            for (int index = 0; index < GetModuleAreaList().Count; index++)
             {
                 BuildModulAreaShading(resultsTable, index);
             }

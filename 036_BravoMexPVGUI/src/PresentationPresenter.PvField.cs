@@ -52,7 +52,7 @@ namespace BravoMex.PV.GUI
             }
             catch (Exception ex)
             {
-                EW6rJeQ8mI.Error($"Error in {nameof(CreateChart)}()", ex);
+                _logger.Error($"Error in {nameof(CreateChart)}()", ex);
             }
         }
 

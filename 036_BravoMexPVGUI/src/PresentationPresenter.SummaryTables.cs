@@ -19,7 +19,7 @@ namespace BravoMex.PV.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ResultTable CreateYieldTable()
         {
-            ResultTable resultTable = XeLPzhb4Jb(3);
+            ResultTable resultTable = CreateEmptyResultsTable(3);
             resultTable.AddHeaderRow(new object[]
             {
                 Resources.RS_DerErtrag
@@ -74,21 +74,21 @@ namespace BravoMex.PV.GUI
             // The specific yield is the annual energy per installed kWp. Its unit cell combines
             // the energy unit, a separator and kWp, so a change of the energy unit carries through
             // to the label.
-            var aVal = ResultsModel.SpezJahresErtrag(jJsrjlSE9l);
+            var aVal = ResultsModel.SpezJahresErtrag(_projectModel);
             resultTable.AddRow(Resources.RS_SpezJahresertrag, aVal.ValueInCurrentUnit(2, false), aVal.Unit + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(11178) + Resources.RS_kWp);
-            AddRowToTable(resultTable, Resources.RS_Anlagennutzungsgrad, ResultsModel.PR(jJsrjlSE9l), 1);
+            AddRowToTable(resultTable, Resources.RS_Anlagennutzungsgrad, ResultsModel.PR(_projectModel), 1);
             if (Has3D())
             {
                 // The shading loss is only shown when shading loss calculation is enabled in the
                 // program settings and the 3D simulation was not skipped. Otherwise the row still
                 // appears with a "not calculated" text, so the 3D table layout stays the same.
-                if (ProgramManagement.Ini.Results.CalculateYieldLossDueToShading && !jJsrjlSE9l.Visual3DModel.Data.IsSimulationSkipped)
+                if (ProgramManagement.Ini.Results.CalculateYieldLossDueToShading && !_projectModel.Visual3DModel.Data.IsSimulationSkipped)
                     resultTable.AddRow(Resources.RS_ErtragsminderungDurchAbschattung, ResultsModel.ErtragsminderungDurchAbschattung.ValueInCurrentUnit(1, false), ResultsModel.ErtragsminderungDurchAbschattung.UnitPerYear);
                 else
                     resultTable.AddRow(Resources.RS_ErtragsminderungDurchAbschattung, Resources.RS_NichtBerechnet, "");
             }
 
-            var ergMinDurchAbshcatt = ResultsModel.Emissionseinsparung(jJsrjlSE9l).Round(0);
+            var ergMinDurchAbshcatt = ResultsModel.Emissionseinsparung(_projectModel).Round(0);
             // CO2 savings are rounded to whole units before the test, so a value that rounds to 0
             // is hidden. Off-grid systems never show this row, because they feed nothing into the
             // grid.
@@ -102,23 +102,23 @@ namespace BravoMex.PV.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ResultTable CreateSystemOverviewTable()
         {
-            ResultTable resultsTable = XeLPzhb4Jb(3);
+            ResultTable resultsTable = CreateEmptyResultsTable(3);
             resultsTable.AddHeaderRow(new object[]
             {
-                ProjectTypeList.GetSystemNameWith3DFromSystemType(jJsrjlSE9l.SystemTypeInfo.Data.CurrentSystemType.Id)
+                ProjectTypeList.GetSystemNameWith3DFromSystemType(_projectModel.SystemTypeInfo.Data.CurrentSystemType.Id)
             });
             resultsTable.AddRow(MeteoModel.GetMeteoValueForGui.Caption, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1472) + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1480), "");
             resultsTable.AddRow(Resources.RS_PVGeneratorleistung, GetModuleAreaList().Generatorleistung.Round(2).ToString(), Resources.RS_kWp);
             resultsTable.AddRow(Resources.RS_Generatorflaeche, GetModuleAreaList().Generatorflaeche.ToUserValueWithDecimalPlaces(1, QuareTix.Common.UnitConversion.Quantity.Flaeche), QuareTix.Common.UnitConversion.Quantity.Flaeche.GetUnitSymbol());
             resultsTable.AddRow(Resources.RS_AnzahlPVModule, GetModuleAreaList().ModulAnzahl + "", string.Empty);
-            resultsTable.AddRow(Resources.RS_AnzahlWechselrichter, jJsrjlSE9l.AllInverterModel.AnzahlWR+"", string.Empty);
+            resultsTable.AddRow(Resources.RS_AnzahlWechselrichter, _projectModel.AllInverterModel.AnzahlWR+"", string.Empty);
 
             // Off-grid systems also list battery inverter and battery counts, taken from the
             // cluster configuration.
             if (IsOffGrid())
             {
-                resultsTable.AddRow(Resources.RS_AnzahlBatterieWR, jJsrjlSE9l.ClusterConfigurationModel.AnzahlBatterieWr + "", string.Empty);
-                var anzBatt = jJsrjlSE9l.ClusterConfigurationModel.AnzahlBatterien;
+                resultsTable.AddRow(Resources.RS_AnzahlBatterieWR, _projectModel.ClusterConfigurationModel.AnzahlBatterieWr + "", string.Empty);
+                var anzBatt = _projectModel.ClusterConfigurationModel.AnzahlBatterien;
                 resultsTable.AddRow(Resources.RS_AnzahlBatterien, anzBatt + "", string.Empty);
             }
 
@@ -126,7 +126,7 @@ namespace BravoMex.PV.GUI
             if (HasBatterySystem())
             {
                 // Anzahl Batterieeinheiten
-                var batterieEinheitenAnz = jJsrjlSE9l.BatterySystemModel.Data.AnzahlBatterieSysteme;
+                var batterieEinheitenAnz = _projectModel.BatterySystemModel.Data.AnzahlBatterieSysteme;
                 resultsTable.AddRow(Resources.RS_AnzahlBatterieSysteme, batterieEinheitenAnz + "", string.Empty);
             }
             if (HasElectricCar())
@@ -134,7 +134,7 @@ namespace BravoMex.PV.GUI
                 var anzahlFahrzeuge = 0;
                 // The vehicle count is summed over all car entries, because one entry can stand
                 // for several identical vehicles.
-                foreach (var ElectricCar in jJsrjlSE9l.ElectricVehiclesModel.ListOfCars)
+                foreach (var ElectricCar in _projectModel.ElectricVehiclesModel.ListOfCars)
                 {
                     anzahlFahrzeuge += ElectricCar.Data.AnzahlFahrzeuge;
                 }
@@ -146,7 +146,7 @@ namespace BravoMex.PV.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ResultTable CreateEconomyTable(EconomyWrapper enr)
         {
-            ResultTable table = XeLPzhb4Jb(3);
+            ResultTable table = CreateEmptyResultsTable(3);
             table.AddHeaderRow(new object[]
             {
                 Resources.RS_IhrGewinn
@@ -158,7 +158,7 @@ namespace BravoMex.PV.GUI
             // no equity and the return row is left out. Below that the caption depends on whether
             // there is any borrowed capital at all: equity return when some is borrowed, total
             // capital return when none is.
-            if (jJsrjlSE9l.EconomyModel.GetFremdkapitalAnteil(GetModuleAreaList().Generatorleistung) < 1d)
+            if (_projectModel.EconomyModel.GetFremdkapitalAnteil(GetModuleAreaList().Generatorleistung) < 1d)
             {
                 var caption = enr.HatFremdkapital ? Resources.RS_Eigenkapitalrendite : Resources.RS_Gesamtkapitalrendite;
                 var val = enr.Eigenkapitalrendite;
@@ -179,55 +179,55 @@ namespace BravoMex.PV.GUI
         private SimulationResultsModel ResultsModel
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return jJsrjlSE9l.ResultModel.SimulationResultsModel; }
+            get { return _projectModel.ResultModel.SimulationResultsModel; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ModuleAreaList GetModuleAreaList()
         {
-            return jJsrjlSE9l.PvGeneratorModel.Data.ModuleAreaList;
+            return _projectModel.PvGeneratorModel.Data.ModuleAreaList;
         }
         
         private MeteoModel MeteoModel
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return jJsrjlSE9l.MeteoModel; }
+            get { return _projectModel.MeteoModel; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ConsumptionModel GetConsumptionModel()
         {
-            return jJsrjlSE9l.ConsumptionModel;
+            return _projectModel.ConsumptionModel;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool HasBatterySystem()
         {
-            return jJsrjlSE9l.SystemTypeInfo.HasBatterySystem;
+            return _projectModel.SystemTypeInfo.HasBatterySystem;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool HasElectricCar()
         {
-            return jJsrjlSE9l.SystemHasElectricCar;
+            return _projectModel.SystemHasElectricCar;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool IsOffGrid()
         {
-            return jJsrjlSE9l.SystemTypeInfo.HasOffGrid;
+            return _projectModel.SystemTypeInfo.HasOffGrid;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool HasConsumption()
         {
-            return jJsrjlSE9l.SystemTypeInfo.HasConsumption;
+            return _projectModel.SystemTypeInfo.HasConsumption;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private bool Has3D()
         {
-            return jJsrjlSE9l.SystemTypeInfo.Has3D;
+            return _projectModel.SystemTypeInfo.Has3D;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -235,10 +235,10 @@ namespace BravoMex.PV.GUI
         {
             // Column count 0 makes a container whose sub-tables are added through Tables rather
             // than through its own rows. Sub-tables appear in the order they are added.
-            ResultTable overAllResultsTable = XeLPzhb4Jb(0);
+            ResultTable overAllResultsTable = CreateEmptyResultsTable(0);
 
             // Anlagendaten
-            var systemgTable = XeLPzhb4Jb(2);
+            var systemgTable = CreateEmptyResultsTable(2);
             overAllResultsTable.Tables.Add(systemgTable);
 
             systemgTable.AddHeaderRow(new[]
@@ -246,14 +246,14 @@ namespace BravoMex.PV.GUI
                 Resources.RS_Anlagendaten
             });
             
-            var name = ProjectTypeList.GetSystemNameWith3DFromSystemType(jJsrjlSE9l.SystemTypeInfo.Data.CurrentSystemType.Id);
+            var name = ProjectTypeList.GetSystemNameWith3DFromSystemType(_projectModel.SystemTypeInfo.Data.CurrentSystemType.Id);
             systemgTable.AddRow(Resources.RS_Anlagenart, name);
             
-            systemgTable.AddRow(jJsrjlSE9l.ProjectInfoModel.Data.InbetriebnahmeDatum.ShortCaption, 
-                jJsrjlSE9l.ProjectInfoModel.Data.InbetriebnahmeDatum.Value.ToShortDateString());
+            systemgTable.AddRow(_projectModel.ProjectInfoModel.Data.InbetriebnahmeDatum.ShortCaption, 
+                _projectModel.ProjectInfoModel.Data.InbetriebnahmeDatum.Value.ToShortDateString());
 
             // Klimadaten            
-            systemgTable = XeLPzhb4Jb(2);
+            systemgTable = CreateEmptyResultsTable(2);
             overAllResultsTable.Tables.Add(systemgTable);
             systemgTable.AddHeaderRow(new[]
             {
@@ -266,9 +266,9 @@ namespace BravoMex.PV.GUI
             systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60010) + Resources.RS_EinstrahlungGeneigt, MeteoModel.GetTranspositionModelString());
 
             // Verbrauch
-            if (jJsrjlSE9l.SystemTypeInfo.HasConsumption)
+            if (_projectModel.SystemTypeInfo.HasConsumption)
             {
-                systemgTable = XeLPzhb4Jb(3);
+                systemgTable = CreateEmptyResultsTable(3);
                 overAllResultsTable.Tables.Add(systemgTable);
                 systemgTable.AddHeaderRow(new[]
                 {
@@ -278,14 +278,14 @@ namespace BravoMex.PV.GUI
                 // per-item breakdown appears between the two.
                 systemgTable.AddRow(Resources.RS_Gesamtverbrauch, GetConsumptionModel().Verbrauch.JahreswertkWh + "", vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
 
-                foreach (var consumptionGroup in jJsrjlSE9l.ConsumptionModel.Data.ConsumptionGroups)
+                foreach (var consumptionGroup in _projectModel.ConsumptionModel.Data.ConsumptionGroups)
                 {
                     var leadingText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992);
                     // The group name is only printed as its own row when there are two or more
                     // groups. In that case the items get the deeper indent prefix so they sit
                     // under their group. A single group lists its items directly at the first
                     // indent level.
-                    if (jJsrjlSE9l.ConsumptionModel.Data.ConsumptionGroups.Count > 1)
+                    if (_projectModel.ConsumptionModel.Data.ConsumptionGroups.Count > 1)
                     {
                         systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60024) + consumptionGroup.Name , @"");
                         leadingText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032);
@@ -325,13 +325,13 @@ namespace BravoMex.PV.GUI
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ResultTable CreateOffGridSystemTable()
         {
-            ClusterConfigurationModel configModel = jJsrjlSE9l.ClusterConfigurationModel;
+            ClusterConfigurationModel configModel = _projectModel.ClusterConfigurationModel;
             // A container for the generator table followed by the battery-inverter and battery
             // table.
-            ResultTable overAllResultsTable = XeLPzhb4Jb(0);
+            ResultTable overAllResultsTable = CreateEmptyResultsTable(0);
             
             // Zusatzerzeuger falls vorhanden
-            var offGridEInfoTable = XeLPzhb4Jb(3);
+            var offGridEInfoTable = CreateEmptyResultsTable(3);
             overAllResultsTable.Tables.Add(offGridEInfoTable);
             offGridEInfoTable.AddHeaderRow(new[]
             {
@@ -339,15 +339,15 @@ namespace BravoMex.PV.GUI
             });
             // Off-grid systems are assumed to have a generator product set. Name, version and
             // company are read without a null check.
-            offGridEInfoTable.AddRow(Resources.RS_Modell ?? "", String.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60048), jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator.Name, jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator.Version));
-            offGridEInfoTable.AddRow(Resources.RS_Hersteller ?? "", jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator.Company.Name);
+            offGridEInfoTable.AddRow(Resources.RS_Modell ?? "", String.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60048), _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Name, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Version));
+            offGridEInfoTable.AddRow(Resources.RS_Hersteller ?? "", _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Company.Name);
             // The rated power is stored in W and divided by 1000 for display. For example, 5000 W
             // is shown as 5.
-            offGridEInfoTable.AddRow(Resources.RS_Dauerleistung, jJsrjlSE9l.BackupGeneratorModel.Data.ProductsGenerator.AC_RatedPower / 1000d, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
+            offGridEInfoTable.AddRow(Resources.RS_Dauerleistung, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.AC_RatedPower / 1000d, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
 
             
             // Einteilung Anlagenkonfig
-            var systemgTable = XeLPzhb4Jb(3);
+            var systemgTable = CreateEmptyResultsTable(3);
             overAllResultsTable.Tables.Add(systemgTable);
 
             systemgTable.AddHeaderRow(new[] { Resources.RS_Batteriewechselrichter + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742) + Resources.RS_und + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742) + Resources.RS_Batterie});
@@ -358,7 +358,7 @@ namespace BravoMex.PV.GUI
             // Convert.ToString of the return value gives the invariant form for null, so a missing
             // result yields an empty cell, not an exception. The value is whatever
             // IstAutonomiezeit computes from the total battery energy, shown in days.
-            var autoTage = Convert.ToString(jJsrjlSE9l.ConsumptionModel.IstAutonomiezeit(configModel.GesamtBatterieenergieKwh));
+            var autoTage = Convert.ToString(_projectModel.ConsumptionModel.IstAutonomiezeit(configModel.GesamtBatterieenergieKwh));
             systemgTable.AddRow(Resources.RS_Autonomiezeit, autoTage, Resources.RS_Tage);
 
             // Infos zu Cluster
