@@ -558,7 +558,7 @@ namespace BravoMex.PV.GUI
                 dataGridViewUserIds.Rows.Add(BuildUserDgvRow(item));
             }
             DgvDbUserIdsSelectionChangedSuspend = false;
-            SxVoQd0gr9.Visible = (dataGridViewUserIds.RowCount > 1);
+            labelActiveUserIDs.Visible = (dataGridViewUserIds.RowCount > 1);
             UpdateDbUserButtons();
         }
 
@@ -571,16 +571,16 @@ namespace BravoMex.PV.GUI
             bool enabled = dataGridViewUserIds.RowCount > 1;
             JYCWVdj68h.Enabled = (count == 1);
             yroWuVL3vj.Enabled = (count == 1);
-            buttonMoveUserIdUp.Enabled = (count == 1);
-            buttonMoveUserIdDown.Enabled = (count == 1);
-            buttonMoveUserIdUp.Visible = enabled;
-            buttonMoveUserIdDown.Visible = enabled;
+            btnMoveUserIdUp.Enabled = (count == 1);
+            btnMoveUserIdDown.Enabled = (count == 1);
+            btnMoveUserIdUp.Visible = enabled;
+            btnMoveUserIdDown.Visible = enabled;
             if (count == 1)
             {
                 yroWuVL3vj.Enabled = enabled;
                 int index = dataGridViewUserIds.SelectedRows[0].Index;
-                buttonMoveUserIdUp.Enabled = (index != 0);
-                buttonMoveUserIdDown.Enabled = (index != dataGridViewUserIds.RowCount - 1);
+                btnMoveUserIdUp.Enabled = (index != 0);
+                btnMoveUserIdDown.Enabled = (index != dataGridViewUserIds.RowCount - 1);
             }
         }
 
