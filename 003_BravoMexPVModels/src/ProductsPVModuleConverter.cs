@@ -83,7 +83,7 @@ namespace BravoMex.PV.Models
 		/// </summary>
 		private string GetPowerOptimizerPropertyName(int version)
 		{
-			return AbZ1XlwRKTOciC15cBA.R7MvYLwOlcas5WHhZRv.mbmw0sm9Xi(975644035 ^ 975643863);
+			return RuntimeSupport.ModelsHiddenStrings.Get(975644035 ^ 975643863);
 		}
 
 		/// <summary>
@@ -92,7 +92,7 @@ namespace BravoMex.PV.Models
 		/// </summary>
 		private string GetCompanyPropertyName(int version)
 		{
-			return AbZ1XlwRKTOciC15cBA.R7MvYLwOlcas5WHhZRv.mbmw0sm9Xi(236347056 ^ 236346918);
+			return RuntimeSupport.ModelsHiddenStrings.Get(236347056 ^ 236346918);
 		}
 	}
 }

@@ -104,7 +104,7 @@ namespace BravoMex.PV.Models
             HeatingProfileTHeatingThreshold = 273.15 + 12;
             // The value comes from a call whose argument is an XOR of two integer literals; it is
             // assigned as is and no other member of this class reads it.
-            HeatingProfileTypeOfHeating = AbZ1XlwRKTOciC15cBA.R7MvYLwOlcas5WHhZRv.mbmw0sm9Xi(603990049 ^ 603989143);
+            HeatingProfileTypeOfHeating = RuntimeSupport.ModelsHiddenStrings.Get(603990049 ^ 603989143);
             HeatingProfileAreaEffective = 125;
             // 259.15 K is 273.15 - 14, so the nominal outdoor design temperature is -14 °C.
             HeatingProfileTAmbNominal = 259.15;

@@ -18,13 +18,13 @@ namespace QuareTix.Common.Forms
 		public SplashForm( string bitmapPath, Color fontColor, int startY, string copyrightInfo,
 			string nameVersionRelease )
 		{
-			font = new Font( VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A( -676997047 ^ -676996731 ), 9 );
+			font = new Font( RuntimeSupport.CommonHiddenStrings.Get( -676997047 ^ -676996731 ), 9 );
 
 			bmSplash = new Bitmap( bitmapPath );
 			// UpdateLayeredWindow with ULW_ALPHA blends per pixel, and only a 32bpp ARGB bitmap
 			// carries an alpha channel, so other formats are rejected here.
 			if( bmSplash.PixelFormat != PixelFormat.Format32bppArgb )
-				throw new ApplicationException( VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A( -464377773 + 347136980 ^ -117227851 ) );
+				throw new ApplicationException( RuntimeSupport.CommonHiddenStrings.Get( -464377773 + 347136980 ^ -117227851 ) );
 
 			FormBorderStyle = FormBorderStyle.None;
 			StartPosition = FormStartPosition.CenterScreen;

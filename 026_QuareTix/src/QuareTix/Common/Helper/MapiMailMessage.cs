@@ -300,85 +300,85 @@ namespace QuareTix.Common.Helper
             switch (errorCode)
             {
                 case 1:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8196);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8196);
                     break;
                 case 2:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8226);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8226);
                     break;
                 case 3:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8256);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8256);
                     break;
                 case 4:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8288);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8288);
                     break;
                 case 5:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8322);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8322);
                     break;
                 case 6:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8376);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8376);
                     break;
                 case 8:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8422);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8422);
                     break;
                 case 9:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8472);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8472);
                     break;
                 case 10:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8516);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8516);
                     break;
                 case 11:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8570);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8570);
                     break;
                 case 12:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8626);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8626);
                     break;
                 case 13:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8688);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8688);
                     break;
                 case 14:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8752);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8752);
                     break;
                 case 15:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8802);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8802);
                     break;
                 case 16:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8854);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8854);
                     break;
                 case 17:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8892);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8892);
                     break;
                 case 18:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8938);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8938);
                     break;
                 case 19:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(8982);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(8982);
                     break;
                 case 20:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9028);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9028);
                     break;
                 case 21:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9080);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9080);
                     break;
                 case 22:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9134);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9134);
                     break;
                 case 23:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9178);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9178);
                     break;
                 case 24:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9224);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9224);
                     break;
                 case 25:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9278);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9278);
                     break;
                 case 26:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9330);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9330);
                     break;
                 case 999:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9372);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9372);
                     break;
                 case 998:
-                    error = VcVODuEHiTfNF7pkHCU.cvpONdErpMt4yiQx3B1.KqhXtxAj3A(9408);
+                    error = RuntimeSupport.CommonHiddenStrings.Get(9408);
                     break;
             }
             return error;

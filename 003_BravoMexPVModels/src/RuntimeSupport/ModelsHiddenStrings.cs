@@ -1,12 +1,12 @@
-namespace AbZ1XlwRKTOciC15cBA
+namespace RuntimeSupport
 {
     /// <summary>
     /// Stand-in for a hidden-string store of the program, which is not here: it decodes nothing
     /// and gives the number it is asked for as text.
     /// </summary>
-    internal static class R7MvYLwOlcas5WHhZRv
+    internal static class ModelsHiddenStrings
     {
-        internal static string mbmw0sm9Xi(int id)
+        internal static string Get(int id)
         {
             return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
