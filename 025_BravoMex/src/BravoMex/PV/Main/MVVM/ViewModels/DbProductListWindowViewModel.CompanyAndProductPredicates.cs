@@ -19,17 +19,17 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         #region Private functions
         private bool IsPreferredCompany(DbEntryMinimalWithFavorite a)
         {
-            return a.Id.Equals(kZXz7LFjJ3());
+            return a.Id.Equals(GetZalbeRaId());
         }
 
         private bool IsPreferredCompanyInList(DbEntryMinimalWithFavorite a)
         {
-            return a.Id.Equals(kZXz7LFjJ3());
+            return a.Id.Equals(GetZalbeRaId());
         }
 
         private bool IsPreferredCompanyInFilter(DbEntryMinimalWithFavorite a)
         {
-            return a.Id.Equals(kZXz7LFjJ3());
+            return a.Id.Equals(GetZalbeRaId());
         }
 
         private bool IsSelectedProduct(ProductBaseWithAdditionalInfo a)
@@ -76,7 +76,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             });
             // Favorites are matched by Id alone, unlike the selection check, so every version of a
             // favorited product shows as favorite.
-            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[this.cZtzWxIHm3].Products.Any(y => y.Key.Equals(a.Id));
+            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[this.ModelProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
         }
@@ -96,7 +96,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     return y.Version.Equals(a.Version);
                 return false;
             });
-            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Any(y => y.Key.Equals(a.Id));
+            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
         }
@@ -114,7 +114,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     return y.Version.Equals(a.Version);
                 return false;
             });
-            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Any(y => y.Key.Equals(a.Id));
+            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
         }
@@ -128,7 +128,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Generators keep no list of previous selections here, so they are never flagged as
             // selected.
             a.IsInSelection = false;
-            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Any(y => y.Key.Equals(a.Id));
+            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
         }
@@ -142,7 +142,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             // Off-grid battery inverters are never flagged as selected either.
             a.IsInSelection = false;
             // The favorites lookup here is keyed by ProductType, while the other product methods
-            // use cZtzWxIHm3.
+            // use ModelProductType.
             a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
@@ -150,21 +150,21 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private ProductBaseWithAdditionalInfo ApplyProductFavorite(ProductBaseWithAdditionalInfo a)
         {
-            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Any(y => y.Key.Equals(a.Id));
+            a.IsFavorite = ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Any(y => y.Key.Equals(a.Id));
 
             return a;
         }
 
         private bool IsStoredCompany(DbEntryMinimalWithFavorite a)
         {
-            return a.Id.Equals(kI2zvjd8mN);
+            return a.Id.Equals(_storedCompanyId);
         }
 
         private bool IsCurrentProduct<T>(ProductBaseWithAdditionalInfoViewModel<T> a) where T : ProductsBase, new()
         {
             // Both Id and Version must match, so another version of the same product is not the
             // current one.
-            return a.Id == FUXKLLbVcQZ.Id && a.Version == FUXKLLbVcQZ.Version;
+            return a.Id == _selectedProduct.Id && a.Version == _selectedProduct.Version;
         }
 
         #endregion

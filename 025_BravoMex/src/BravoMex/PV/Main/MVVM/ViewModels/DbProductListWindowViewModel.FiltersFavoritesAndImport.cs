@@ -26,7 +26,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         private void OpenPanFile()
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog { InitialDirectory = bLgKLf1Y3eB, Filter = FileDialogFilter.PanFile, Multiselect = true, Title = Resources.RS_PanDateienAuswaehlen };
+            OpenFileDialog openFileDialog = new OpenFileDialog { InitialDirectory = _importFileDialogDirectory, Filter = FileDialogFilter.PanFile, Multiselect = true, Title = Resources.RS_PanDateienAuswaehlen };
             if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -34,7 +34,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             
             string[] paths = openFileDialog.FileNames;
 
-            ImportPanFilesModel importPanFilesModel = new ImportPanFilesModel(paths, xjAzR53ybi);
+            ImportPanFilesModel importPanFilesModel = new ImportPanFilesModel(paths, UserEntries);
             IView importPanFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportPanFilesModel>(PublicViewId.ImportPanFilesWindow, importPanFilesModel, Window.Handle));
             importPanFilesDialog.ShowDialog();
             // Reloads after the import dialog closes so that imported products appear. It also
@@ -48,7 +48,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         private void OpenOndFile()
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog { InitialDirectory = bLgKLf1Y3eB, Filter = FileDialogFilter.OndFile, Multiselect = true, Title = Resources.RS_OndDateienAuswaehlen };
+            OpenFileDialog openFileDialog = new OpenFileDialog { InitialDirectory = _importFileDialogDirectory, Filter = FileDialogFilter.OndFile, Multiselect = true, Title = Resources.RS_OndDateienAuswaehlen };
             if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -56,7 +56,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             
             string[] paths = openFileDialog.FileNames;
             
-            ImportOndFilesModel importOndFilesModel = new ImportOndFilesModel(paths, xjAzR53ybi);
+            ImportOndFilesModel importOndFilesModel = new ImportOndFilesModel(paths, UserEntries);
             IView importOndFilesDialog = MessengerInstance.SendAndGetResponse((GetViewFromViewProviderMessage)new GetViewFromViewProviderMessage<ImportOndFilesModel>(PublicViewId.ImportOndFilesWindow, importOndFilesModel, Window.Handle));
             importOndFilesDialog.ShowDialog();
             ReloadData();
@@ -110,7 +110,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             string[] filter = string.IsNullOrEmpty(modificationText) ? new string[] { } : modificationText.Split('*', ' ');
             
 
-            return rJVze8qGOd
+            return _unfilteredCompanies
                 .Where(x => !showOnlyFavoriteCompanies || x.IsFavorite)
                 .Where(x => string.IsNullOrEmpty(modificationText)
                             || filter.All(mt => -1 < x.Name.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase))
@@ -133,8 +133,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             string[] filter = string.IsNullOrEmpty(modificationText) ? new string[] { } : modificationText.Split('*', ' ');
 
 
-            List<ProductBaseWithAdditionalInfo> products = wAHzYwdtQv
-                .Where(x => !q45z9q80f8 || x.IsUserDefined())
+            List<ProductBaseWithAdditionalInfo> products = _unfilteredProducts
+                .Where(x => !_showOnlyUserCreatedProducts || x.IsUserDefined())
                 .Where(x => string.IsNullOrEmpty(modificationText)
                             || filter.All(mt => -1 < x.ProductName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
                                                 || -1 < x.ChipName.IndexOf(mt, StringComparison.InvariantCultureIgnoreCase)
@@ -231,8 +231,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             // Only columns whose IsEnabled is true are persisted and shown. A column with null or
             // false IsEnabled is dropped from both.
-            ProgramManagement.ProgramManagement.Ini.Db.VisibleColumnsPerProductType[ProductType] = Uahz2lvvfu.Where(x => x.IsEnabled == true).Select(x => x.Name).ToList();
-            Columns = Uahz2lvvfu.Where(x => x.IsEnabled == true).ToList();
+            ProgramManagement.ProgramManagement.Ini.Db.VisibleColumnsPerProductType[ProductType] = _columnSelectionList.Where(x => x.IsEnabled == true).Select(x => x.Name).ToList();
+            Columns = _columnSelectionList.Where(x => x.IsEnabled == true).ToList();
         }
 
 
@@ -295,14 +295,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         private void UpdateIsFavorite(bool isChecked)
         {
             // Save the initial settings, in case the user does not wish to save the changes.
-            if (bbVzIGKLvU[ProductType] == null)
+            if (IniContentsOnLoading[ProductType] == null)
             {
-                bbVzIGKLvU[ProductType] = JsonConvert.SerializeObject(ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType]);
+                IniContentsOnLoading[ProductType] = JsonConvert.SerializeObject(ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType]);
             }
             
             // Company favorites are indexed by ProductType, while product favorites below use
-            // cZtzWxIHm3. These can be different keys.
-            ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType].Companies = rJVze8qGOd.Where(x => x.IsFavorite).Select(x => x.Id).ToList();
+            // ModelProductType. These can be different keys.
+            ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ProductType].Companies = _unfilteredCompanies.Where(x => x.IsFavorite).Select(x => x.Id).ToList();
 
 
             List<ProductBaseWithAdditionalInfo> products = null;
@@ -310,7 +310,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 // If reading the grid models fails, the company favorites are still written, but
                 // product favorites stay unchanged.
-                products = kueztgGUtq.GetModels(wUoKL0ykEBp);
+                products = ProductMapper.GetModels(_productViewModels);
             }
             catch (Exception)
             {
@@ -319,7 +319,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
 
             // Update the favorite products, where the user marked the saved product favorites and unmarked the default ones.
-            if (yHPzULbnJH)
+            if (_showAllProductVersions)
             {
                 List<ProductBaseWithAdditionalInfo> ondFilesToChange = new List<ProductBaseWithAdditionalInfo>();
                 // The nested loop pairs every product with every other one, so it is quadratic.
@@ -354,9 +354,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // ContainsKey guards the Add, because Dictionary.Add throws on a duplicate key. A
                 // product that is already a favorite keeps its original company. The product's own
                 // company is stored: under "all companies" SelectedCompanyId is a marker id.
-                if (!ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.ContainsKey(productToSelect))
+                if (!ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.ContainsKey(productToSelect))
                 {
-                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Add(productToSelect, products.First(x => x.Id == productToSelect).CompanyId);
+                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Add(productToSelect, products.First(x => x.Id == productToSelect).CompanyId);
                 }
             }
 
@@ -364,13 +364,13 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             foreach (Guid productToDeselect in ondFilesToDeselect)
             {
-                if (ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.ContainsKey(productToDeselect))
+                if (ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.ContainsKey(productToDeselect))
                 {
-                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[cZtzWxIHm3].Products.Remove(productToDeselect);
+                    ProgramManagement.ProgramManagement.Ini.Db.FavoritesPerProductType[ModelProductType].Products.Remove(productToDeselect);
                 }
             }
 
-            if (yHPzULbnJH)
+            if (_showAllProductVersions)
             {
                 ReloadData();
             }
@@ -392,7 +392,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             // Only Inverter, Battery and PowerOptimizer have last-selected lists. For other types,
             // only the company is selected.
-            switch (cZtzWxIHm3)
+            switch (ModelProductType)
             {
                 case ProductType.Inverter:
                     TransferLastSelectedProducts(ProgramManagement.ProgramManagement.Ini.Verschaltung.Wechselrichter.LastSelectedInverters);
@@ -405,7 +405,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     break;
             }
 
-            DbEntryMinimalWithFavorite lastSelectedCompany = BwfzTiOEbA.FirstOrDefault(IsCurrentCompany);
+            DbEntryMinimalWithFavorite lastSelectedCompany = ListedCompanies.FirstOrDefault(IsCurrentCompany);
             SelectedCompany = lastSelectedCompany;
         }
 
@@ -416,7 +416,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// <param name="lastUsedProducts">The last selected products queue.</param>
         private void TransferLastSelectedProducts(List<LastSelectedProduct> lastUsedProducts)
         {
-            List<ProductBaseWithAdditionalInfo> selectedProducts = kueztgGUtq.GetModels(wUoKL0ykEBp);
+            List<ProductBaseWithAdditionalInfo> selectedProducts = ProductMapper.GetModels(_productViewModels);
             List<ProductBaseWithAdditionalInfo> selectedProductsToAdd = selectedProducts.Where(x => x.IsSelected).ToList();
             foreach (ProductBaseWithAdditionalInfo selectedProduct in selectedProductsToAdd)
             {

@@ -37,7 +37,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 case ProductType.Batteries:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsBattery>(
-                        PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                        UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     // AddRange does not check for duplicates, so a company that is returned by
                     // both calls appears twice.
@@ -46,7 +46,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case ProductType.BatterySystemsGridConnected:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsBatterySystemOngrid>(
-                            PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                            UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
                         GetCompanies<ProductsBatterySystemOngrid>(companies)); //Needed for references
@@ -54,7 +54,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case ProductType.BatteryInverterStandAlone:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsBatteryInverterOffgrid>(
-                            PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                            UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
                         GetCompanies<ProductsBatteryInverterOffgrid>(companies)); //Needed for references
@@ -62,33 +62,33 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 case ProductType.ElectricVehicles:
                     companies = Controller.Database.Controller
                         .GetCompaniesInLatestVersionMinimal<ProductsCarAndStation>(
-                            PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                            UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                             DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
                         GetCompanies<ProductsCarAndStation>(companies)); //Needed for references
                     break;
                 case ProductType.Generators:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsGenerator>(
-                        PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                        UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(
                         GetCompanies<ProductsGenerator>(companies)); //Needed for references
                     break;
                 case ProductType.Inverter:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVInverter>(
-                        PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                        UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(GetCompanies<ProductsPVInverter>(companies));
                     break;
                 case ProductType.PowerOptimizer:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPowerOptimizer>(
-                        PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                        UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(GetCompanies<ProductsPowerOptimizer>(companies));
                     break;
                 case ProductType.PvModules:
                     companies = Controller.Database.Controller.GetCompaniesInLatestVersionMinimal<ProductsPVModule>(
-                        PXOzu8JRom, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
+                        UserIds, zalbeRaGuid, filterMode, DatabaseAccessFlags.OrderFlags.None,
                         DatabaseAccessFlags.MiscFlags.None);
                     companies.AddRange(GetCompanies<ProductsPVModule>(companies));
                     break;
@@ -122,12 +122,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
             // Each company is converted to DbEntryMinimalWithFavorite and takes its stored favourite
             // mark before the tree is built.
-            rJVze8qGOd = companies.Select(GetDbEntryMinimalWithFavorite).Select(ApplyCompanyFavorite).Select(x =>
+            _unfilteredCompanies = companies.Select(GetDbEntryMinimalWithFavorite).Select(ApplyCompanyFavorite).Select(x =>
             {
                 return x;
             }).ToList();
 
-            Companies = GetModifiedCompanies(bgIzjRFTGr, YBbzp9CSlH);
+            Companies = GetModifiedCompanies(_companyFilterText, _showOnlyFavoriteCompanies);
 
             // Must run after Companies is assigned, because the "all companies" category takes
             // that collection as it is.
@@ -148,12 +148,12 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 // favourites. The filter on the count dictionary below follows the same rule, with
                 // companies that have no suitable products left out.
                 var _companiesFiltered = Model.RestrictToZalbeRa
-                    ? QkrKLKq2O82.Where(x => x.Id == DefaultGuids.CompanyZalbeRa).ToList()
-                    : QkrKLKq2O82.Where(x => x.IsFavorite).ToList();
+                    ? LastSelectedProductCompanies.Where(x => x.Id == DefaultGuids.CompanyZalbeRa).ToList()
+                    : LastSelectedProductCompanies.Where(x => x.IsFavorite).ToList();
 
                 var companyFiltered = Model.RestrictToZalbeRa
-                    ? EJbKLDl8AYl.Where(x => x.Key == DefaultGuids.CompanyZalbeRa).ToList()
-                    : EJbKLDl8AYl.Where(x => x.Value.suitable > 0).ToList();
+                    ? LastSelectedProductCounts.Where(x => x.Key == DefaultGuids.CompanyZalbeRa).ToList()
+                    : LastSelectedProductCounts.Where(x => x.Value.suitable > 0).ToList();
 
                 foreach (var company in _companiesFiltered)
                 {
@@ -167,7 +167,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                         Id = company.Id,
                         IsFavorite = company.IsFavorite,
                         Name =
-                            $"{company.Name} ({EJbKLDl8AYl[company.Id].suitable} {EJbKLDl8AYl[company.Id].selected})",
+                            $"{company.Name} ({LastSelectedProductCounts[company.Id].suitable} {LastSelectedProductCounts[company.Id].selected})",
                         Version = company.Version
                     });
                 }
@@ -206,7 +206,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         {
             var products = new List<ProductBaseWithAdditionalInfo>();
 
-            var availabilityFilter = l29zktugif
+            var availabilityFilter = _showNotAvailableProductsAsWell
                 ? DatabaseAccessFlags.ExcludeFlags.None
                 : DatabaseAccessFlags.ExcludeFlags.UnavailableEntries;
 
@@ -276,38 +276,38 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
                 //Just give the selected product back. It will be filtered if the product is not in the system
-                wAHzYwdtQv = products.Select(ApplyInverterInfo).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyInverterInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.Batteries &&
                      (AccessMode == DbProductListAccessMode.BatterySelectionMultipleProducts ||
                       AccessMode == DbProductListAccessMode.SelectSingleProduct))
             {
-                wAHzYwdtQv = products.Select(ApplyBatteryInfo).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyBatteryInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.PowerOptimizer &&
                      AccessMode == DbProductListAccessMode.PowerOptimizerSelectionMultipleProducts)
             {
-                wAHzYwdtQv = products.Select(ApplyPowerOptimizerInfo).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyPowerOptimizerInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.Generators &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
-                wAHzYwdtQv = products.Select(ApplyGeneratorInfo).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyGeneratorInfo).ToList(); //Can lead to null in Products
             }
             else if (ProductType == ProductType.BatteryInverterStandAlone &&
                      AccessMode == DbProductListAccessMode.SelectSingleProduct)
             {
-                wAHzYwdtQv = products.Select(ApplyOffgridBatteryInverterInfo).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyOffgridBatteryInverterInfo).ToList(); //Can lead to null in Products
             }
             else
             {
-                wAHzYwdtQv = products.Select(ApplyProductFavorite).ToList(); //Can lead to null in Products
+                _unfilteredProducts = products.Select(ApplyProductFavorite).ToList(); //Can lead to null in Products
             }
             
 
             // UpdateProducts works on the list built above, which may contain null entries from
             // FilterSelectedProduct.
-            Products = GetModifiedProducts(pT7zHtuxTT);
+            Products = GetModifiedProducts(_productsFilterText);
         }
     }
 }

@@ -17,88 +17,88 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     {
         #region Backing fields
 
-        private List<ProductBaseWithAdditionalInfo> e58zAOPpWH;
-        private ProductBaseWithAdditionalInfo FUXKLLbVcQZ;
+        private List<ProductBaseWithAdditionalInfo> _products;
+        private ProductBaseWithAdditionalInfo _selectedProduct;
         /// <summary>True while a new SelectedProduct is handed on to the grid's view model.</summary>
-        private bool lGrKLqISvh7 = true;
-        private object wUoKL0ykEBp;
-        private object CUXKL4VK3Vf;
-        private string PFTz3CKk44;
-        private Guid w0kzrBZSYF;
-        private int hmkzzsvshL;
-        private bool YncKLcqFGP7;
-        private ModuleAreaList hxmzFWSun9;
-        private List<ColumnDescriptor> jRUzER4K02;
-        private List<ColumnDescriptor> Uahz2lvvfu;
-        private string bgIzjRFTGr;
-        private string pT7zHtuxTT;
-        private bool YBbzp9CSlH;
-        private bool q45z9q80f8;
-        private bool l29zktugif;
-        private bool yHPzULbnJH;
-        private string U4wKLochBTv;
-        private bool i7eKLmLI20v;
-        private bool TafKLO4RZMW;
-        private bool gGQKLN8pabk;
-        private bool VDUKLJ4MLGZ;
-        private bool MhCKL8iVatW;
-        private bool N5TKLnaXEUx;
-        private bool fs6KLdg4iMA;
-        private bool h81KLXt3xp9;
-        private bool ANCKLSwx0pY;
-        private bool OJUKLG9kJYx;
-        private bool J3DKLyqGnjv;
-        private bool NGMKLxl61IM;
-        private bool MYWKLb4M94E;
-        private bool tI2KLVsYVDa;
-        private string TxRKLll3maq;
+        private bool _passSelectedProductToGrid = true;
+        private object _productViewModels;
+        private object _selectedProductViewModel;
+        private string _selectedProductAndCompanyName;
+        private Guid _selectedProductId;
+        private int _selectedProductVersion;
+        private bool _selectedProductIsUserDefined;
+        private ModuleAreaList _moduleAreas;
+        private List<ColumnDescriptor> _columns;
+        private List<ColumnDescriptor> _columnSelectionList;
+        private string _companyFilterText;
+        private string _productsFilterText;
+        private bool _showOnlyFavoriteCompanies;
+        private bool _showOnlyUserCreatedProducts;
+        private bool _showNotAvailableProductsAsWell;
+        private bool _showAllProductVersions;
+        private string _onlineStatusText;
+        private bool _isNotOnline;
+        private bool _isToolBarButtonNewVisible;
+        private bool _isToolBarButtonInfoVisible;
+        private bool _isToolBarButtonEditVisible;
+        private bool _isToolBarButtonCopyVisible;
+        private bool _isToolBarButtonDeleteVisible;
+        private bool _isToolBarButtonSelectAllVisible;
+        private bool _isToolBarButtonDeselectAllVisible;
+        private bool _isToolBarButtonSelectAllEnabled;
+        private bool _isToolBarButtonDeselectAllEnabled;
+        private bool _isToolBarButtonImportPanVisible;
+        private bool _isToolBarButtonImportOndVisible;
+        private bool _isUpdatingTreeView;
+        private bool _isFavoriteCheckboxEnabled;
+        private string _treeViewSelectString;
 
         /// <summary>All companies of the product type, before the company filter.</summary>
-        private List<DbEntryMinimalWithFavorite> rJVze8qGOd = new List<DbEntryMinimalWithFavorite>();
+        private List<DbEntryMinimalWithFavorite> _unfilteredCompanies = new List<DbEntryMinimalWithFavorite>();
 
         /// <summary>All products of the selected company, before the product filter.</summary>
-        private List<ProductBaseWithAdditionalInfo> wAHzYwdtQv = new List<ProductBaseWithAdditionalInfo>();
+        private List<ProductBaseWithAdditionalInfo> _unfilteredProducts = new List<ProductBaseWithAdditionalInfo>();
 
         /// <summary>The company stored as the last one chosen.</summary>
-        private Guid kI2zvjd8mN;
+        private Guid _storedCompanyId;
 
         /// <summary>Start folder of the .pan/.ond file dialogs; none set, so the dialog's own.</summary>
-        private string bLgKLf1Y3eB;
+        private string _importFileDialogDirectory;
 
         /// <summary>Columns shown on first start per product type, besides IsAvailable.</summary>
-        private readonly Dictionary<ProductType, List<string>> jHPzBN8Tkt =
+        private readonly Dictionary<ProductType, List<string>> _defaultColumnsPerProductType =
             Enum.GetValues(typeof(ProductType)).Cast<ProductType>().ToDictionary(type => type, type => new List<string>());
 
         /// <summary>Property names never offered as columns.</summary>
-        private readonly List<string> FZkziX0UuK = new List<string>();
+        private readonly List<string> _excludedColumnPropertyNames = new List<string>();
 
         #endregion
 
         #region Other names of the plain members
 
-        private List<string> PXOzu8JRom => _userIds;
+        private List<string> UserIds => _userIds;
         private List<string> mFilenames => _userIds;
-        private IEnumerable<DbUserIdEntry> xjAzR53ybi => _users;
+        private IEnumerable<DbUserIdEntry> UserEntries => _users;
         private OpenDbEntryViewService mOpenDbEntryViewService => _openDbEntryViewService;
         private CreateAndDeleteDbEntryService mCreateAndDeleteDbEntryService => _createAndDeleteDbEntryService;
         private GetDbEntriesService mGetDbEntriesService => _getDbEntriesService;
         private GetDbEntriesService Database => _getDbEntriesService;
-        private ProductBaseWithAdditionalInfoMapper kueztgGUtq => _productMapper;
+        private ProductBaseWithAdditionalInfoMapper ProductMapper => _productMapper;
         private ProductBaseWithAdditionalInfoMapper _allProducts => _productMapper;
         private ProductBaseWithAdditionalInfo mSelectedProduct => SelectedProduct;
         private Guid mSelectedCompanyId => SelectedCompanyId;
-        private ProductType cZtzWxIHm3 => Model.SelectedProductType;
-        private Dictionary<ProductType, string> bbVzIGKLvU => _iniContentsOnLoading;
+        private ProductType ModelProductType => Model.SelectedProductType;
+        private Dictionary<ProductType, string> IniContentsOnLoading => _iniContentsOnLoading;
         private List<DbEntryMinimalWithFavorite> mCompanies => _selectedCompanies;
-        private List<DbEntryMinimalWithFavorite> CompanyInListFilter => rJVze8qGOd;
-        private List<DbEntryMinimalWithFavorite> BwfzTiOEbA => Companies;
-        private List<DbEntryMinimalWithFavorite> QkrKLKq2O82 => ProductCompanies;
-        private Dictionary<Guid, (int suitable, int selected)> EJbKLDl8AYl => ProductTotalCountInCompanies;
-        private List<ProductBaseWithAdditionalInfo> _productsWithAdditionalInfo => wAHzYwdtQv;
+        private List<DbEntryMinimalWithFavorite> CompanyInListFilter => _unfilteredCompanies;
+        private List<DbEntryMinimalWithFavorite> ListedCompanies => Companies;
+        private List<DbEntryMinimalWithFavorite> LastSelectedProductCompanies => ProductCompanies;
+        private Dictionary<Guid, (int suitable, int selected)> LastSelectedProductCounts => ProductTotalCountInCompanies;
+        private List<ProductBaseWithAdditionalInfo> _productsWithAdditionalInfo => _unfilteredProducts;
         private List<ProductBaseWithAdditionalInfo> Mapper => Products;
         private object _productViewModelsTemp => ProductViewModels;
 
-        private Guid kZXz7LFjJ3() => _zalbeRaId;
+        private Guid GetZalbeRaId() => _zalbeRaId;
 
         #endregion
 
@@ -148,7 +148,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         private List<ProductBaseWithAdditionalInfo> UpdateProductCollectionView(object productViewModels)
         {
-            return kueztgGUtq.GetModels(productViewModels);
+            return ProductMapper.GetModels(productViewModels);
         }
 
         /// <summary>Tells the grid to bring the selected product into view again.</summary>

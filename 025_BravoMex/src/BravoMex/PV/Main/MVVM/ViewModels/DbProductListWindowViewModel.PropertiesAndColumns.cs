@@ -18,16 +18,16 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
     {
         public object ProductViewModels
         {
-            get => wUoKL0ykEBp;
-            set => Set(ref wUoKL0ykEBp, value);
+            get => _productViewModels;
+            set => Set(ref _productViewModels, value);
         }
 
         public List<ProductBaseWithAdditionalInfo> Products
         {
-            get => e58zAOPpWH;
+            get => _products;
             set
             {
-                Set(ref e58zAOPpWH, value);
+                Set(ref _products, value);
                 // Assigning the list also rebuilds the grid row view models, so changes made
                 // inside the existing list instance do not reach the grid.
                 ProductViewModels = ConvertToViewModels(value);
@@ -40,23 +40,23 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         public ProductBaseWithAdditionalInfo SelectedProduct
         {
-            get => FUXKLLbVcQZ;
+            get => _selectedProduct;
             set
             {
-                Set(ref FUXKLLbVcQZ, value);
+                Set(ref _selectedProduct, value);
                 // Id and version are only copied for a non-null product; clearing the selection
                 // keeps the last id and version shown.
-                if (FUXKLLbVcQZ != null)
+                if (_selectedProduct != null)
                 {
-                    SelectedProductId = FUXKLLbVcQZ.Id;
-                    SelectedProductVersion = FUXKLLbVcQZ.Version;
+                    SelectedProductId = _selectedProduct.Id;
+                    SelectedProductVersion = _selectedProduct.Version;
                     RaisePropertyChanged(nameof(SelectedProductIdAndVersion));
                 }
 
                 // This runs on every assignment, including null and the same value again, so
                 // toolbar state is refreshed even when nothing changed.
                 RefreshProductAndCompanyName();
-                if (lGrKLqISvh7)
+                if (_passSelectedProductToGrid)
                 {
                     this.SelectedProductViewModel = RefreshProductViewModel();
                 }
@@ -69,137 +69,137 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
         /// </summary>
         public object SelectedProductViewModel
         {
-            get => CUXKL4VK3Vf;
+            get => _selectedProductViewModel;
             set
             {
                 // The flag is cleared while the grid pushes a value, so the SelectedProduct setter
                 // below does not write SelectedProductViewModel back and re-enter this setter. It
                 // is set true again only at the end, so an exception from GetModel leaves it false
                 // and stops later model-to-grid syncs.
-                lGrKLqISvh7 = false;
-                Set(ref  CUXKL4VK3Vf, value);
+                _passSelectedProductToGrid = false;
+                Set(ref  _selectedProductViewModel, value);
                 if (value != null)
                 {
                     // A null from the grid is ignored, so the previous SelectedProduct stays
                     // selected instead of being cleared.
-                    SelectedProduct = kueztgGUtq.GetModel(value);
+                    SelectedProduct = ProductMapper.GetModel(value);
                 }
 
-                lGrKLqISvh7 = true;
+                _passSelectedProductToGrid = true;
             }
         }
 
         public string SelectedProductAndCompanyName
         {
-            get => PFTz3CKk44;
-            set => Set(ref PFTz3CKk44, value);
+            get => _selectedProductAndCompanyName;
+            set => Set(ref _selectedProductAndCompanyName, value);
         }
 
         public string SelectedProductIdAndVersion =>  $"Id: {SelectedProductId} {Environment.NewLine}Version: {SelectedProductVersion}";
 
         public Guid SelectedProductId
         {
-            get => w0kzrBZSYF;
-            set => Set(ref w0kzrBZSYF, value);
+            get => _selectedProductId;
+            set => Set(ref _selectedProductId, value);
         }
 
         public int SelectedProductVersion
         {
-            get => hmkzzsvshL;
-            set => Set(ref hmkzzsvshL, value);
+            get => _selectedProductVersion;
+            set => Set(ref _selectedProductVersion, value);
         }
 
         public bool SelectedProductIsUserDefined
         {
-            get => YncKLcqFGP7;
-            set => Set(ref YncKLcqFGP7, value);
+            get => _selectedProductIsUserDefined;
+            set => Set(ref _selectedProductIsUserDefined, value);
         }
 
         public ModuleAreaList ModuleAreas
         {
-            get => hxmzFWSun9;
-            private set => Set(ref hxmzFWSun9, value);
+            get => _moduleAreas;
+            private set => Set(ref _moduleAreas, value);
         }
 
         public List<ColumnDescriptor> Columns
         {
-            get => jRUzER4K02;
-            set => Set(ref jRUzER4K02, value);
+            get => _columns;
+            set => Set(ref _columns, value);
         }
 
         public List<ColumnDescriptor> ColumnSelectionList
         {
-            get => Uahz2lvvfu;
+            get => _columnSelectionList;
             set
             {
-                Set(ref Uahz2lvvfu, value);
+                Set(ref _columnSelectionList, value);
                 // Columns always holds the visible subset of the selection list. Entries with
                 // Visible false stay in ColumnSelectionList so the user can switch them on again.
-                Columns = Uahz2lvvfu.Where(c => c.Visible).ToList();
+                Columns = _columnSelectionList.Where(c => c.Visible).ToList();
             }
         }
 
         public string CompanyFilterText
         {
-            get => bgIzjRFTGr;
+            get => _companyFilterText;
 
             set
             {
-                Set(ref bgIzjRFTGr, value);
+                Set(ref _companyFilterText, value);
                 // Both the text filter and the favourite toggle rebuild Companies from the current
                 // value of both, so each setter must run the same pair of calls in the same order.
-                Companies = GetModifiedCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
+                Companies = GetModifiedCompanies(_companyFilterText, ShowOnlyFavoriteCompanies);
                 HandleCompanyFilterChanged();
             }
         }
 
         public string ProductsFilterText
         {
-            get => pT7zHtuxTT;
+            get => _productsFilterText;
 
             set
             {
-                Set(ref pT7zHtuxTT, value);
-                Products = GetModifiedProducts(pT7zHtuxTT);
+                Set(ref _productsFilterText, value);
+                Products = GetModifiedProducts(_productsFilterText);
             }
         }
 
         public bool ShowOnlyFavoriteCompanies        
         {
-            get => YBbzp9CSlH;
+            get => _showOnlyFavoriteCompanies;
             set
             {
-                Set(ref YBbzp9CSlH, value);
-                Companies = GetModifiedCompanies(bgIzjRFTGr, ShowOnlyFavoriteCompanies);
+                Set(ref _showOnlyFavoriteCompanies, value);
+                Companies = GetModifiedCompanies(_companyFilterText, ShowOnlyFavoriteCompanies);
                 HandleCompanyFilterChanged();
             }
         }
 
         public bool ShowOnlyUserCreatedProducts
         {
-            get => q45z9q80f8;
+            get => _showOnlyUserCreatedProducts;
             set
             {
-                Set(ref q45z9q80f8, value);
-                Products = GetModifiedProducts(pT7zHtuxTT);
+                Set(ref _showOnlyUserCreatedProducts, value);
+                Products = GetModifiedProducts(_productsFilterText);
             }
         }
         public bool ShowNotAvailableProductsAsWell
         {
-            get => l29zktugif;
+            get => _showNotAvailableProductsAsWell;
             set
             {
-                Set(ref l29zktugif, value);
+                Set(ref _showNotAvailableProductsAsWell, value);
                 UpdateFavoriteCheckboxEnabled();
                 AllSelectedCompanyIdEqualsSelectedCompanyId();
             }
         }
         public bool ShowAllProductVersions
         {
-            get => yHPzULbnJH;
+            get => _showAllProductVersions;
             set
             {
-                Set(ref yHPzULbnJH, value);
+                Set(ref _showAllProductVersions, value);
                 AllSelectedCompanyIdEqualsSelectedCompanyId();
             }
         }
@@ -209,91 +209,91 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
 
         public string OnlineStatusText
         {
-            get => U4wKLochBTv;
-            set => Set(ref U4wKLochBTv, value);
+            get => _onlineStatusText;
+            set => Set(ref _onlineStatusText, value);
         }
         public bool IsNotOnline
         {
-            get => i7eKLmLI20v;
-            set => Set(ref i7eKLmLI20v, value);
+            get => _isNotOnline;
+            set => Set(ref _isNotOnline, value);
         }
         public bool IsToolBarButtonNewVisible
         {
-            get => TafKLO4RZMW;
-            set => Set(ref TafKLO4RZMW, value);
+            get => _isToolBarButtonNewVisible;
+            set => Set(ref _isToolBarButtonNewVisible, value);
         }
         public bool IsToolBarButtonInfoVisible
         {
-            get => gGQKLN8pabk;
-            set => Set(ref gGQKLN8pabk, value);
+            get => _isToolBarButtonInfoVisible;
+            set => Set(ref _isToolBarButtonInfoVisible, value);
         }
         public bool IsToolBarButtonEditVisible
         {
-            get => VDUKLJ4MLGZ;
-            set => Set(ref VDUKLJ4MLGZ, value);
+            get => _isToolBarButtonEditVisible;
+            set => Set(ref _isToolBarButtonEditVisible, value);
         }
         public bool IsToolBarButtonCopyVisible
         {
-            get => MhCKL8iVatW;
-            set => Set(ref MhCKL8iVatW, value);
+            get => _isToolBarButtonCopyVisible;
+            set => Set(ref _isToolBarButtonCopyVisible, value);
         }
         public bool IsToolBarButtonDeleteVisible
         {
-            get => N5TKLnaXEUx;
-            set => Set(ref N5TKLnaXEUx, value);
+            get => _isToolBarButtonDeleteVisible;
+            set => Set(ref _isToolBarButtonDeleteVisible, value);
         }
 
         public bool IsToolBarButtonSelectAllVisible
         {
-            get => fs6KLdg4iMA;
-            set => Set(ref fs6KLdg4iMA, value);
+            get => _isToolBarButtonSelectAllVisible;
+            set => Set(ref _isToolBarButtonSelectAllVisible, value);
         }
 
         public bool IsToolBarButtonDeselectAllVisible
         {
-            get => h81KLXt3xp9;
-            set => Set(ref h81KLXt3xp9, value);
+            get => _isToolBarButtonDeselectAllVisible;
+            set => Set(ref _isToolBarButtonDeselectAllVisible, value);
         }
         public bool IsToolBarButtonSelectAllEnabled
         {
-            get => ANCKLSwx0pY;
-            set => Set(ref ANCKLSwx0pY, value);
+            get => _isToolBarButtonSelectAllEnabled;
+            set => Set(ref _isToolBarButtonSelectAllEnabled, value);
         }
 
         public bool IsToolBarButtonDeselectAllEnabled
         {
-            get => OJUKLG9kJYx;
-            set => Set(ref OJUKLG9kJYx, value);
+            get => _isToolBarButtonDeselectAllEnabled;
+            set => Set(ref _isToolBarButtonDeselectAllEnabled, value);
         }
 
         public bool IsToolBarButtonImportPanVisible
         {
-            get => J3DKLyqGnjv;
-            set => Set(ref J3DKLyqGnjv, value);
+            get => _isToolBarButtonImportPanVisible;
+            set => Set(ref _isToolBarButtonImportPanVisible, value);
         }
 
         public bool IsToolBarButtonImportOndVisible
         {
-            get => NGMKLxl61IM;
-            set => Set(ref NGMKLxl61IM, value);
+            get => _isToolBarButtonImportOndVisible;
+            set => Set(ref _isToolBarButtonImportOndVisible, value);
         }
 
         public bool IsUpdatingTreeView
         {
-            get => MYWKLb4M94E;
-            set => MYWKLb4M94E = value;
+            get => _isUpdatingTreeView;
+            set => _isUpdatingTreeView = value;
         }
 
         public bool IsFavoriteCheckboxEnabled
         {
-            get => tI2KLVsYVDa;
-            set => Set(ref tI2KLVsYVDa, value);
+            get => _isFavoriteCheckboxEnabled;
+            set => Set(ref _isFavoriteCheckboxEnabled, value);
         }
 
         public string TreeViewSelectString
         {
-            get => TxRKLll3maq;
-            set => Set(ref TxRKLll3maq, value);
+            get => _treeViewSelectString;
+            set => Set(ref _treeViewSelectString, value);
         }
 
         private void UpdateToolBarButtonEnabled()
@@ -344,7 +344,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
             {
                 // first start, add standard columns
                 visibleColumnNames.Add("IsAvailable");
-                visibleColumnNames.AddRange(jHPzBN8Tkt[ProductType]);
+                visibleColumnNames.AddRange(_defaultColumnsPerProductType[ProductType]);
             }
 
             var columnSelectionList = new List<ColumnDescriptor>();
@@ -473,7 +473,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     // which of two same-named properties survives.
                     if (
                         !columnSelectionList.Any(c => c.HeaderText == displayName)
-                        && !FZkziX0UuK.Any(s => s == propertyDescription.Name)
+                        && !_excludedColumnPropertyNames.Any(s => s == propertyDescription.Name)
                     )
                     {
                         // Guid properties start hidden, and a non-empty visibleColumnNames can
