@@ -20,7 +20,7 @@ namespace QuareTix.PV.Main.Consumption
             if (viewModel != null)
                 return;
 
-            var generatedConsumption = MAbVrmVrRn.NewGeneratedConsumption();
+            var generatedConsumption = Context.NewGeneratedConsumption();
             {
                 generatedConsumption.ID = data.Id;
                 generatedConsumption.Name = data.Name;
@@ -79,8 +79,8 @@ namespace QuareTix.PV.Main.Consumption
 
             // The entity is only added to the context here; nothing is persisted until the save
             // call that follows.
-            MAbVrmVrRn.AddToGeneratedConsumptions(generatedConsumption);
-            MAbVrmVrRn.SaveChangesWithErrorMessage();
+            Context.AddToGeneratedConsumptions(generatedConsumption);
+            Context.SaveChangesWithErrorMessage();
         }
     }
 }

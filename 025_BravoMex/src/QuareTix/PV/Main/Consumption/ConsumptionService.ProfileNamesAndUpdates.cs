@@ -22,100 +22,100 @@ namespace QuareTix.PV.Main.Consumption
 
             // The lookup table is built once, on the first call, and then reused for the lifetime
             // of this service instance.
-            if (SVoVHSG4RG == null)
+            if (ProfileNamesDictionary == null)
             {
                 // Dictionary.Add throws on a duplicate key, so every DefaultGuids value listed
                 // below must be distinct. Two constants sharing a Guid would make the first call
                 // fail with an exception.
-                SVoVHSG4RG = new Dictionary<Guid, string>();
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_GO);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G1);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G2);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G3);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G4);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G5);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileG6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G6);
+                ProfileNamesDictionary = new Dictionary<Guid, string>();
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_GO);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G1);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G2);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G3);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G4);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G5);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileG6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_G6);
 
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileH0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_H0);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileL0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L0);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileL1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L1);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileL2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L2);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileWaermepumpe, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Wärmepumpe);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfile2pHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2Personenhaushalt);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfile1pHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_1Personenhaushalt);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfile2p1kHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2PersonenMitEinemKind);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfile2p2kHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2PersonenMit2Kindern);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfile5000kWhHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Lastprofil5000Haushalt);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileMitKonstanterLast, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LastprofilMitKonstanterLast);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileJahreszeitWieStandardLastprofil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Jahreszeitwie_Standardlastprofil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpHoherNachtanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_hoherNachtanteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpHoherSommeranteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitHohemSommeranteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpHoherVormittagsanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitHohemVormittagsanteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpNiedrigerNachtanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemNachtanteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpNiedrigerSommeranteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemSommeranteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileLpNiedrigerVormittagsanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemVormittagsanteil);
-                this.SVoVHSG4RG.Add(DefaultGuids.LastProfileTageszeitWieStandardLastprofil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Tageszeitwie_Standardlastprofil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileH0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_H0);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileL0, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L0);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileL1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L1);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileL2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_L2);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileWaermepumpe, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Wärmepumpe);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfile2pHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2Personenhaushalt);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfile1pHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_1Personenhaushalt);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfile2p1kHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2PersonenMitEinemKind);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfile2p2kHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_2PersonenMit2Kindern);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfile5000kWhHaushalt, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Lastprofil5000Haushalt);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileMitKonstanterLast, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LastprofilMitKonstanterLast);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileJahreszeitWieStandardLastprofil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Jahreszeitwie_Standardlastprofil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpHoherNachtanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_hoherNachtanteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpHoherSommeranteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitHohemSommeranteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpHoherVormittagsanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitHohemVormittagsanteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpNiedrigerNachtanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemNachtanteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpNiedrigerSommeranteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemSommeranteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileLpNiedrigerVormittagsanteil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_LP_mitNiedrigemVormittagsanteil);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LastProfileTageszeitWieStandardLastprofil, BravoMex.Infrastructure.Resources.Properties.Resources.RS_Tageszeitwie_Standardlastprofil);
 
-                this.SVoVHSG4RG.Add(DefaultGuids.LW_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Luft_Wasser);
-                this.SVoVHSG4RG.Add(DefaultGuids.LW_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Luft_Wasser);
-                this.SVoVHSG4RG.Add(DefaultGuids.LW_WP_Heizstab_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Luft_Wasser_mitHeizstab);
-                this.SVoVHSG4RG.Add(DefaultGuids.SW_Sonde_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Sole_Wasser_Erdwärmesonde);
-                this.SVoVHSG4RG.Add(DefaultGuids.SW_Sonde_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Sole_Wasser_Erdwärmesonde);
-                this.SVoVHSG4RG.Add(DefaultGuids.SW_Kollektor_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Sole_Wasser_Erdwärmekollektor);
-                this.SVoVHSG4RG.Add(DefaultGuids.SW_Kollektor_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Sole_Wasser_Erdwärmekollektor);
-                this.SVoVHSG4RG.Add(DefaultGuids.WW_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Wasser_Wasser);
-                this.SVoVHSG4RG.Add(DefaultGuids.WW_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMmitHeizungUndTrinkwarmwasser_Wasser_Wasser);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LW_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Luft_Wasser);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LW_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Luft_Wasser);
+                this.ProfileNamesDictionary.Add(DefaultGuids.LW_WP_Heizstab_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Luft_Wasser_mitHeizstab);
+                this.ProfileNamesDictionary.Add(DefaultGuids.SW_Sonde_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Sole_Wasser_Erdwärmesonde);
+                this.ProfileNamesDictionary.Add(DefaultGuids.SW_Sonde_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Sole_Wasser_Erdwärmesonde);
+                this.ProfileNamesDictionary.Add(DefaultGuids.SW_Kollektor_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Sole_Wasser_Erdwärmekollektor);
+                this.ProfileNamesDictionary.Add(DefaultGuids.SW_Kollektor_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_HeizungUndTrinkwarmwasser_Sole_Wasser_Erdwärmekollektor);
+                this.ProfileNamesDictionary.Add(DefaultGuids.WW_WP_Heizung, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMitHeizung_Wasser_Wasser);
+                this.ProfileNamesDictionary.Add(DefaultGuids.WW_WP_Heizung_TWW, BravoMex.Infrastructure.Resources.Properties.Resources.RS_WärmepumpenanlageMmitHeizungUndTrinkwarmwasser_Wasser_Wasser);
 
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_1);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_10);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_11);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_12);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_13);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_14);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_15);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_2);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_3);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_4);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_5);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_6);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_7);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_8);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_9);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_1);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_10);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_11);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_12);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_13);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_14);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_15);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_2);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_3);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_4);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_5);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_6);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_7);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_8);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_9);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_1);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_10);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_11);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_12);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_13);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_14);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_15);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_2);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_3);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_4);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_5);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_6);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_7);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_8);
-                this.SVoVHSG4RG.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_9);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_1);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_10);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_11);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_12);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_13);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_14);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_15);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_2);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_3);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_4);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_5);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_6);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_7);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_8);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Einfamilienhaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Einfamilienhaus_Klimazone_9);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_1);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_10);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_11);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_12);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_13);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_14);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_15);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_2);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_3);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_4);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_5);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_6);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_7);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_8);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Mehrfamilienhaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Mehrfamilienhaus_Klimazone_9);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_1, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_1);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_10, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_10);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_11, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_11);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_12, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_12);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_13, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_13);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_14, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_14);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_15, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_15);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_2, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_2);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_3, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_3);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_4, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_4);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_5, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_5);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_6, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_6);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_7, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_7);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_8, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_8);
+                this.ProfileNamesDictionary.Add(DefaultGuids.VDI_Niedrigenergiehaus_Klimazone_9, BravoMex.Infrastructure.Resources.Properties.Resources.RS_VDI_Niedrigenergiehaus_Klimazone_9);
             }
 
             // Ids that are not in the table, such as user-created profiles, keep the name the
             // caller passed in.
-            if (SVoVHSG4RG.TryGetValue(id, out result))
+            if (ProfileNamesDictionary.TryGetValue(id, out result))
             {
                 return result;
             }
@@ -181,7 +181,7 @@ namespace QuareTix.PV.Main.Consumption
 
             // The entity is created through the context, then filled, added and saved in that
             // order. Saving before AddToEinzelverbraucher would leave the row out of the insert.
-            var entity = MAbVrmVrRn.NewEinzelverbraucher();
+            var entity = Context.NewEinzelverbraucher();
             entity.ID = data.Id;
             entity.Name = data.Name;
             entity.IsUserDefined = data.IsUserDefined;
@@ -209,8 +209,8 @@ namespace QuareTix.PV.Main.Consumption
             entity.ZeitschaltuhrTyp3 = ConvertToByte(SaveGetValuesFromListBool(data.ZeitschaltuhrTyp3));
             entity.Jahresschaltuhr = ConvertToByte(SaveGetValuesFromListBool(data.Jahresschaltuhr));
 
-            MAbVrmVrRn.AddToEinzelverbraucher(entity);
-            MAbVrmVrRn.SaveChangesWithErrorMessage();
+            Context.AddToEinzelverbraucher(entity);
+            Context.SaveChangesWithErrorMessage();
         }
 
 
@@ -256,13 +256,13 @@ namespace QuareTix.PV.Main.Consumption
         {
             // FirstOrDefault returns null when no row matches, and the next line then dereferences
             // the result.
-            var dbEntry = MAbVrmVrRn.GeneratedConsumptions.FirstOrDefault(e => e.ID.Equals(data.Id));
+            var dbEntry = Context.GeneratedConsumptions.FirstOrDefault(e => e.ID.Equals(data.Id));
             if (dbEntry.Gruppe == "0")
                 dbEntry.UpdatedAt = DateTime.Now;
             // Setting the state to Modified makes Entity Framework write every mapped column, not
             // just the ones that changed.
-            MAbVrmVrRn.Entry(dbEntry).State = EntityState.Modified;
-            MAbVrmVrRn.SaveChangesWithErrorMessage();
+            Context.Entry(dbEntry).State = EntityState.Modified;
+            Context.SaveChangesWithErrorMessage();
         }
 
 
@@ -272,15 +272,15 @@ namespace QuareTix.PV.Main.Consumption
         /// </summary>
         public void SetColombia(ConsumptionViewModelItem data)
         {
-            var dbEntry = MAbVrmVrRn.ImportedConsumptions.FirstOrDefault(e => e.ID.Equals(data.Id));
+            var dbEntry = Context.ImportedConsumptions.FirstOrDefault(e => e.ID.Equals(data.Id));
             // Comparing with == true works for both bool and bool?. A null value is treated like
             // false and left unchanged.
             if (dbEntry.IsUserDefined == true)
             {
                 dbEntry.IsUserDefined = false;
             }
-            MAbVrmVrRn.Entry(dbEntry).State = EntityState.Modified;
-            MAbVrmVrRn.SaveChangesWithErrorMessage();
+            Context.Entry(dbEntry).State = EntityState.Modified;
+            Context.SaveChangesWithErrorMessage();
         }
     }
 }

@@ -20,11 +20,11 @@ namespace QuareTix.PV.Main.Consumption
         // The parts of this class name the context and the translation tables differently; each
         // pair below is one value.
         private ConsumptionDbContext _context => _ctx;
-        private ConsumptionDbContext MAbVrmVrRn => _ctx;
+        private ConsumptionDbContext Context => _ctx;
         private Dictionary<Guid, string> componentNames;
-        private Dictionary<Guid, string> SVoVHSG4RG { get => componentNames; set => componentNames = value; }
+        private Dictionary<Guid, string> ProfileNamesDictionary { get => componentNames; set => componentNames = value; }
         private Dictionary<Guid, string> componentDescriptionNames;
-        private Dictionary<Guid, string> nSZVjIfWhi { get => componentDescriptionNames; set => componentDescriptionNames = value; }
+        private Dictionary<Guid, string> ProfileDescriptionsDictionary { get => componentDescriptionNames; set => componentDescriptionNames = value; }
         private Dictionary<Guid, string> generatedProfilesNames;
         private Dictionary<Guid, string> GeneratedProfilesResourcesDictionary { get => generatedProfilesNames; set => generatedProfilesNames = value; }
         private Dictionary<Guid, string> singleConsumerNames { get => dictDefaultNames; set => dictDefaultNames = value; }
