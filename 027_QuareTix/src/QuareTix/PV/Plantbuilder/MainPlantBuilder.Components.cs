@@ -40,7 +40,7 @@ namespace QuareTix.PV.Plantbuilder
         {
             var pvGen = new PVGenerator(SimDict.PVGenerator, null);
 
-            OTe8E4A37m.AddPort(pvGen.InTumgebung);
+            _temperatureConnection.AddPort(pvGen.InTumgebung);
             Plant.ComponentInterfaces.Add(pvGen);
 
             return pvGen;
@@ -343,7 +343,7 @@ namespace QuareTix.PV.Plantbuilder
             // module is simulated unshaded.
             if (shadings is not null && shadings.Count > 0)
             {
-                (var zeit, var shnd, var shnv) = hY48LqdKN1(shadings);
+                (var zeit, var shnd, var shnv) = SplitShadings(shadings);
                 module.ZeitReihe.Value = zeit;
                 module.AbschattungsgradHorizontal.Value = shnd;
                 module.AbschattungsgradVertikal.Value = shnv;
@@ -357,7 +357,7 @@ namespace QuareTix.PV.Plantbuilder
         /// <summary>
         /// Splits the shading samples into their times and their horizontal and vertical degrees.
         /// </summary>
-        private static (int[] zeit, sbyte[] shnd, sbyte[] shnv) hY48LqdKN1(List<ShadingRate> shadings)
+        private static (int[] zeit, sbyte[] shnd, sbyte[] shnv) SplitShadings(List<ShadingRate> shadings)
         {
             return (shadings.Select(x => x.Time).ToArray(), shadings.Select(x => x.Horizontal).ToArray(), shadings.Select(x => x.Vertical).ToArray());
         }

@@ -320,13 +320,13 @@ namespace QuareTix.PV.Plantbuilder
 
             // Keeps the meteo output connections in fields so that later module and tracking
             // blocks can attach as more ports on them instead of creating new connections.
-            OTe8E4A37m = Plant.AddConnection(Meteo, Meteo.TemperatureOut);
-            NxD8lXdvPe = Plant.AddConnection(Meteo, Meteo.IrradianceGlobalOut);
-            RvL86Shox6 = Plant.AddConnection(Meteo, Meteo.ElevationSunOut);
-            een8w2LXyY = Plant.AddConnection(Meteo, Meteo.AzimuthSunOut);
-            EWo8iBH6Ve = Plant.AddConnection(Meteo, Meteo.IrradianceClearSkyOut);
-            Lg18BNP6wO = Plant.AddConnection(Meteo, Meteo.IrradianceDiffuseOut);
-            k6T8U8vSFW = Plant.AddConnection(Meteo, Meteo.IrradianceDirectOut);
+            _temperatureConnection = Plant.AddConnection(Meteo, Meteo.TemperatureOut);
+            _irradianceGlobalConnection = Plant.AddConnection(Meteo, Meteo.IrradianceGlobalOut);
+            _sunElevationConnection = Plant.AddConnection(Meteo, Meteo.ElevationSunOut);
+            _sunAzimuthConnection = Plant.AddConnection(Meteo, Meteo.AzimuthSunOut);
+            _irradianceClearSkyConnection = Plant.AddConnection(Meteo, Meteo.IrradianceClearSkyOut);
+            _irradianceDiffuseConnection = Plant.AddConnection(Meteo, Meteo.IrradianceDiffuseOut);
+            _irradianceDirectConnection = Plant.AddConnection(Meteo, Meteo.IrradianceDirectOut);
 
             return true;
         }
@@ -342,13 +342,13 @@ namespace QuareTix.PV.Plantbuilder
 
             // Tracking and module both read the same sun position and irradiance outputs from the
             // single meteo block.
-            RvL86Shox6.AddPort(nachführung.SunElevationIn);
-            een8w2LXyY.AddPort(nachführung.SunAzimuthIn);
-            RvL86Shox6.AddPort(module.ElevationSunIn);
-            een8w2LXyY.AddPort(module.AzimuthSunIn);
-            Lg18BNP6wO.AddPort(module.IrradianceDiffuseIn);
-            k6T8U8vSFW.AddPort(module.IrradianceDirectIn);
-            EWo8iBH6Ve.AddPort(module.IrradianceClearSkyIn);
+            _sunElevationConnection.AddPort(nachführung.SunElevationIn);
+            _sunAzimuthConnection.AddPort(nachführung.SunAzimuthIn);
+            _sunElevationConnection.AddPort(module.ElevationSunIn);
+            _sunAzimuthConnection.AddPort(module.AzimuthSunIn);
+            _irradianceDiffuseConnection.AddPort(module.IrradianceDiffuseIn);
+            _irradianceDirectConnection.AddPort(module.IrradianceDirectIn);
+            _irradianceClearSkyConnection.AddPort(module.IrradianceClearSkyIn);
 
             // Without an energy balance, only the tracking and module blocks are wired and the
             // balance ports are skipped.
@@ -368,23 +368,23 @@ namespace QuareTix.PV.Plantbuilder
             Plant.AddConnection(module.IrradianceGlobalTiltedShadowedOut, data.EBilanzMeteo.VerschattungEinstrahlungIn);
 
             // rückseiten einstrahlung
-            OSq8KPBQla = Plant.AddConnection(module.IrradianceRearTotal, data.EBilanzMeteo.BacksideIrradianceIn);
+            _irradianceRearConnection = Plant.AddConnection(module.IrradianceRearTotal, data.EBilanzMeteo.BacksideIrradianceIn);
 
             //einstrahlung reflexion des moduls
-            iey8n816xZ = Plant.AddConnection(module.IrradianceGlobalTiltedAfterReflexionOut, data.EBilanzMeteo.ReflexionEinstrahlungIn);
+            _irradianceAfterReflexionConnection = Plant.AddConnection(module.IrradianceGlobalTiltedAfterReflexionOut, data.EBilanzMeteo.ReflexionEinstrahlungIn);
 
             // einstrahlung meteo block
             
-            NxD8lXdvPe.AddPort(data.EBilanzMeteo.MeteoEinstrahlungIn);
+            _irradianceGlobalConnection.AddPort(data.EBilanzMeteo.MeteoEinstrahlungIn);
             // The spectral-loss connection is created once and then shared by every later module
             // surface.
-            if (lvp8veuYy7 == null)
+            if (_irradianceAfterSpectralLossesConnection == null)
             {
-                lvp8veuYy7 = Plant.AddConnection(Meteo.IrradianceAfterSpectralLossesOut, data.EBilanzMeteo.HorizontalEinstrahlungIn);
+                _irradianceAfterSpectralLossesConnection = Plant.AddConnection(Meteo.IrradianceAfterSpectralLossesOut, data.EBilanzMeteo.HorizontalEinstrahlungIn);
             }
             else
             {
-                lvp8veuYy7.AddPort(data.EBilanzMeteo.HorizontalEinstrahlungIn);
+                _irradianceAfterSpectralLossesConnection.AddPort(data.EBilanzMeteo.HorizontalEinstrahlungIn);
             }
 
             return module;
@@ -458,25 +458,25 @@ namespace QuareTix.PV.Plantbuilder
             var pvRefModul = AddPVRefModul(pvGen, data2);
             
             //G - Einstrahlung
-            if (iey8n816xZ == null)
+            if (_irradianceAfterReflexionConnection == null)
             {
-                iey8n816xZ = Plant.AddConnection(module.IrradianceGlobalTiltedAfterReflexionOut, pvRefModul.G );
+                _irradianceAfterReflexionConnection = Plant.AddConnection(module.IrradianceGlobalTiltedAfterReflexionOut, pvRefModul.G );
 
             }
             else
             {
-                iey8n816xZ.AddPort(pvRefModul.G);
+                _irradianceAfterReflexionConnection.AddPort(pvRefModul.G);
             }
 
             // Rückseiteneinstrahlung
 
-            if (OSq8KPBQla == null)
+            if (_irradianceRearConnection == null)
             {
-                OSq8KPBQla = Plant.AddConnection(module.IrradianceRearTotal, pvRefModul.IrradianceBackside);
+                _irradianceRearConnection = Plant.AddConnection(module.IrradianceRearTotal, pvRefModul.IrradianceBackside);
             }
             else
             {
-                OSq8KPBQla.AddPort(pvRefModul.IrradianceBackside);
+                _irradianceRearConnection.AddPort(pvRefModul.IrradianceBackside);
             }
 
 
@@ -517,7 +517,7 @@ namespace QuareTix.PV.Plantbuilder
             tempKon.wert.Value = temperaturC;
             // Replaces the stored temperature connection, so later ports attach to this constant
             // source instead of the meteo block.
-            OTe8E4A37m = Plant.AddConnection(tempKon, tempKon.wertOut);
+            _temperatureConnection = Plant.AddConnection(tempKon, tempKon.wertOut);
             Plant.ComponentInterfaces.Add(tempKon);
 
             return tempKon;
@@ -528,7 +528,7 @@ namespace QuareTix.PV.Plantbuilder
             var tempKon = new ArrayVorgabe(SimDict.KonstanteT, null);
             // Each temperature sample is converted from Celsius to SI units individually.
             tempKon.Werte.Value = temperature.Select(x => x.ToSIValue(Unit.Celsius)).ToArray();
-            OTe8E4A37m = Plant.AddConnection(tempKon, tempKon.wertOut);
+            _temperatureConnection = Plant.AddConnection(tempKon, tempKon.wertOut);
             Plant.ComponentInterfaces.Add(tempKon);
 
             return tempKon;

@@ -205,9 +205,9 @@ namespace QuareTix.PV.Plantbuilder
                 Plant.AddConnection(heatPump.OutEHeat, storageTank.InEHeatPumpDelivery);
                 Plant.AddConnection(heatPump.OutEElec, storageTank.InEHeatPumpElectricityUsage);
                 Plant.AddConnection(heatPump.OutCop, storageTank.InCopHeatPump);
-                // The heat pump's ambient-temperature input joins OTe8E4A37m, the same connection
+                // The heat pump's ambient-temperature input joins _temperatureConnection, the same connection
                 // used by the heating profile generator further down.
-                OTe8E4A37m.AddPort(heatPump.InTAmbient);
+                _temperatureConnection.AddPort(heatPump.InTAmbient);
             }
 
             // Current from the distributor times grid voltage gives a power. For example, 10 A at
@@ -227,7 +227,7 @@ namespace QuareTix.PV.Plantbuilder
             // For example, 2300 at 230 V gives 10 A.
             Plant.AddConnection(storageTank.OutElectricalPowerOutput, divisionPlantAccess.Dividend);
             connectionNetzwerk.AddPort(divisionPlantAccess.Divisor);
-            OTe8E4A37m.AddPort(heatingProfileGenerator.InTAmbient);
+            _temperatureConnection.AddPort(heatingProfileGenerator.InTAmbient);
 
             // In the thermal variant the limiter path is fed the storage tank's electrical output
             // divided by grid voltage, not verteilerNetzverbraucher.OutI0 directly. The tank

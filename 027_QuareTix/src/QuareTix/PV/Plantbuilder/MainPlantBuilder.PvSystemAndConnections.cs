@@ -411,7 +411,7 @@ namespace QuareTix.PV.Plantbuilder
 
         private void AddHoehenWinkelSonnePort(Wechselrichter wechselrichter)
         {
-            RvL86Shox6.AddPort(wechselrichter.hoehenWinkelSonneIn);
+            _sunElevationConnection.AddPort(wechselrichter.hoehenWinkelSonneIn);
         }
     }
 }

@@ -54,8 +54,8 @@ namespace QuareTix.PV.Plantbuilder
 
         // Outputs of the meteo block and the module surfaces, kept so later blocks add their ports
         // to the same connections.
-        private Connection OTe8E4A37m, NxD8lXdvPe, RvL86Shox6, een8w2LXyY, EWo8iBH6Ve, Lg18BNP6wO, k6T8U8vSFW;
-        private Connection OSq8KPBQla, iey8n816xZ, lvp8veuYy7;
+        private Connection _temperatureConnection, _irradianceGlobalConnection, _sunElevationConnection, _sunAzimuthConnection, _irradianceClearSkyConnection, _irradianceDiffuseConnection, _irradianceDirectConnection;
+        private Connection _irradianceRearConnection, _irradianceAfterReflexionConnection, _irradianceAfterSpectralLossesConnection;
 
         protected Plant Plant;
 
