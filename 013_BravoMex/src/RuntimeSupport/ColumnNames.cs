@@ -1,4 +1,4 @@
-namespace rAabxgldm2G3arWQuFh
+namespace RuntimeSupport
 {
     /// <summary>
     /// The code's hidden column-name lookup (names stored by number) for the tariff, battery and
@@ -7,7 +7,7 @@ namespace rAabxgldm2G3arWQuFh
     /// </summary>
     internal static class ColumnNames
     {
-        internal static string dg9lzEC4qY(int id)
+        internal static string Get(int id)
         {
             return id.ToString();
         }
