@@ -9,7 +9,7 @@ using DatabaseVersionMapping;
 using DbEntryReaders;
 using GeneratorReaders;
 using Inverters.Loading;
-using nCVhHhlSWgD452PBhfq;
+using BatterySystems.Loading;
 using PowerOptimizerReaders;
 using ProductDataMapping;
 using ProductReaders;
