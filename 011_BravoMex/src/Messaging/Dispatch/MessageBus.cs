@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Messaging.Subscriptions;
-using VTp5owipoWJYxujM2ji;
+using BravoMex.Infrastructure.Ipc;
 
 namespace Messaging.Dispatch
 {

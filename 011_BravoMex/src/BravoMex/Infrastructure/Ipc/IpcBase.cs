@@ -5,7 +5,6 @@ using System.IO.Pipes;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using VTp5owipoWJYxujM2ji;
 using Messaging.Dispatch;
 using PendingRequests;
 using BravoMex.Infrastructure.Ipc.Interfaces;

@@ -2,7 +2,7 @@ using System;
 using BravoMex.Infrastructure.Ipc.Interfaces;
 using Messaging.Dispatch;
 
-namespace VTp5owipoWJYxujM2ji {
+namespace BravoMex.Infrastructure.Ipc {
 	/// <summary>
 	/// Logging hub. Each Write call raises the matching event, and with no subscribers it does
 	/// nothing.
