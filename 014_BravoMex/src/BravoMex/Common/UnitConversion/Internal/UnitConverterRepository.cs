@@ -40,7 +40,7 @@ namespace BravoMex.Common.UnitConversion.Internal
         /// <param name="databasePath">The path to the database.</param>
         public UnitConverterRepository(string databasePath)
         {
-            this.dataAccess = new O04gxnDDQobluWvlQY.XmlDataAccess();
+            this.dataAccess = new XmlDataAccess();
             this.dataAccess.Init(databasePath);
             // Units and quantities are loaded first. Systems and assigned units are then given
             // this repository.

@@ -5,7 +5,7 @@ using System.Xml;
 using BravoMex.Common.UnitConversion;
 using BravoMex.Common.UnitConversion.Internal;
 
-namespace O04gxnDDQobluWvlQY
+namespace BravoMex.Common.UnitConversion.Internal
 {
     /// <summary>
     /// Reads and writes the unit catalogue in a single XML file. Every load and every save reopens
