@@ -86,6 +86,6 @@ namespace BravoMex.PV.Calculation.Economy
         /// <summary>
         /// Joins value, the decoded separator and unit; a null Unit concatenates as empty.
         /// </summary>
-        public string WertAndUnit => Wert + StringLookup.StringDecoder.DeOHyn7s5P(-1022675913 ^ -1022673229) + Unit;
+        public string WertAndUnit => Wert + StringLookup.StringDecoder.Get(-1022675913 ^ -1022673229) + Unit;
     }
 }

@@ -6,7 +6,7 @@ namespace StringLookup
     /// </summary>
     internal static class StringDecoder
     {
-        internal static string DeOHyn7s5P(int id)
+        internal static string Get(int id)
         {
             return id.ToString();
         }

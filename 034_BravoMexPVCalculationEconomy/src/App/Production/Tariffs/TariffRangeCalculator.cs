@@ -94,7 +94,7 @@ namespace App.Production.Tariffs
             }
             if (this.GetCalculator().IsDebugging)
             {
-                Console.WriteLine(StringLookup.StringDecoder.DeOHyn7s5P(1111048947 ^ 1111050465) + result.ToString());
+                Console.WriteLine(StringLookup.StringDecoder.Get(1111048947 ^ 1111050465) + result.ToString());
             }
             return result;
         }
@@ -106,7 +106,7 @@ namespace App.Production.Tariffs
         /// </summary>
         public double GetApplicableQuantity(TariffVm tariff)
         {
-            if (tariff.ZoningUnit == StringLookup.StringDecoder.DeOHyn7s5P(-1526212259 ^ -1526212327))
+            if (tariff.ZoningUnit == StringLookup.StringDecoder.Get(-1526212259 ^ -1526212327))
             {
                 double result = this.GetCalculator().PowerGeneratedYearly;
                 if (tariff.TariffConcept == ProductionTariffConcept.FeedIn)
@@ -146,16 +146,16 @@ namespace App.Production.Tariffs
                 result += contribution;
                 if (this.GetCalculator().IsDebugging)
                 {
-                    Console.WriteLine(StringLookup.StringDecoder.DeOHyn7s5P(-289541978 ^ -289539454) + segment.ToString() + StringLookup.StringDecoder.DeOHyn7s5P(~967523106 ^ -967520529) + share.ToString() + StringLookup.StringDecoder.DeOHyn7s5P(-484366481 ^ -484365007) + contribution.ToString());
+                    Console.WriteLine(StringLookup.StringDecoder.Get(-289541978 ^ -289539454) + segment.ToString() + StringLookup.StringDecoder.Get(~967523106 ^ -967520529) + share.ToString() + StringLookup.StringDecoder.Get(-484366481 ^ -484365007) + contribution.ToString());
                 }
             }
             if (this.GetCalculator().IsDebugging)
             {
-                Console.WriteLine(StringLookup.StringDecoder.DeOHyn7s5P(-398366520 ^ -398368038) + result.ToString());
+                Console.WriteLine(StringLookup.StringDecoder.Get(-398366520 ^ -398368038) + result.ToString());
                 for (int j = 0; j < this.GetCalculator().Project.ResultModel.SimulationResultsModel.SpezJahresErtrag(this.GetCalculator().Project).MonthlyValuesSI.Count(); j++)
                 {
                     // Dividing by 3,600,000 turns joules into kWh.
-                    Console.WriteLine(StringLookup.StringDecoder.DeOHyn7s5P(672697438 ^ 672697186) + j.ToString() + StringLookup.StringDecoder.DeOHyn7s5P(18376501 ^ 18374665) + (this.GetCalculator().EnergyYieldMonthlyInKWhproKWp[j] / 3600000.0).ToString());
+                    Console.WriteLine(StringLookup.StringDecoder.Get(672697438 ^ 672697186) + j.ToString() + StringLookup.StringDecoder.Get(18376501 ^ 18374665) + (this.GetCalculator().EnergyYieldMonthlyInKWhproKWp[j] / 3600000.0).ToString());
                 }
             }
             return result;
@@ -192,7 +192,7 @@ namespace App.Production.Tariffs
                 sum += weighted;
                 if (this.GetCalculator().IsDebugging)
                 {
-                    Console.WriteLine(StringLookup.StringDecoder.DeOHyn7s5P(-484366481 ^ -484364981) + width.ToString() + StringLookup.StringDecoder.DeOHyn7s5P(740650640 ^ 740648098) + factor.ToString() + StringLookup.StringDecoder.DeOHyn7s5P(-1885861384 ^ -1885863002) + weighted.ToString());
+                    Console.WriteLine(StringLookup.StringDecoder.Get(-484366481 ^ -484364981) + width.ToString() + StringLookup.StringDecoder.Get(740650640 ^ 740648098) + factor.ToString() + StringLookup.StringDecoder.Get(-1885861384 ^ -1885863002) + weighted.ToString());
                 }
             }
             sum = ((list.Count <= 0) ? 0.0 : (sum / (double)list.Count));
