@@ -7,7 +7,7 @@ namespace BravoMex.PV.Desktop.WinForms
     public partial class FormParameter
     {
         /// <summary>
-        /// The report outline node under the name FormParameter.4.cs uses; the behaviour is that of
+        /// The report outline node under the name FormParameter.LimitsAndReport.cs uses; the behaviour is that of
         /// <see cref="ReportContentTreeNode"/>, whose members the calls forward to.
         /// </summary>
         private class ReportDragNode : ReportContentTreeNode
