@@ -217,7 +217,7 @@ namespace BravoMex.PV.Desktop.WinForms
             splitContainer2.Panel1.Controls.Add(alsavexGroupBox7);
             splitContainer2.Panel2.Controls.Add(panelAngaben);
 
-            // Handlers written in ucPvField.3.cs for these controls.
+            // Handlers written in ucPvField.EventHandlers.cs for these controls.
             TvwModulFl.AfterSelect += TreeView1_AfterSelect;
             TvwModulFl.BeforeCellExitEditMode += tvTree_BeforeCellExitEdit;
             TvwModulFl.CellValueChanged += tvTree_CellValueChanged;

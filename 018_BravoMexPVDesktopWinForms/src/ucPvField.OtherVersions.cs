@@ -1,4 +1,4 @@
-// The controls and fields that the page's other-version partials (ucPvField.2.cs, ucPvField.3.cs)
+// The controls and fields that the page's other-version partials (ucPvField.LoadAndDraw.cs, ucPvField.EventHandlers.cs)
 // use and that no designer in any part declares (ucPvField.Designer.cs sets up the controls of
 // another control; ucPvField.InitializeComponent.cs those declared in ucPvField.cs). They are
 // created here so that the partials' code runs; they are not laid out on the page.
