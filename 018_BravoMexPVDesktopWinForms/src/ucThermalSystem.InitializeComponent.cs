@@ -321,12 +321,12 @@ namespace BravoMex.PV.Desktop.WinForms
 
         /// <summary>
         /// Wires the handlers after the tree has been built (so the first selection made in
-        /// InitializeTree is not seen): selecting a section shows its group (ucThermalSystem.2.cs).
+        /// InitializeTree is not seen): selecting a section shows its group (ucThermalSystem.LoadAndChangeEvents.cs).
         /// </summary>
         private void InitializeControllers()
         {
             treeController.AfterSelect += tvThermalSystem_AfterSelect;
-            // The edits of the sections (ucThermalSystem.2.cs): wired after InitializeData has filled
+            // The edits of the sections (ucThermalSystem.LoadAndChangeEvents.cs): wired after InitializeData has filled
             // the lists, and quiet while LoadValues fills the controls (inAdjust).
             cmbBoilerClass.SelectedIndexChanged += cmbSystemKonfigAnzeige_SelectedIndexChanged;
             numStorageVolume.ValueChanged += numVolumeGui_ValueChanged_1;

@@ -1,5 +1,5 @@
-// The controls and fields that the page's other-version partials (ucThermalSystem.2.cs and
-// BravoMex.PV.Desktop.WinForms.CS.ucThermalSystem.cs) use and that no designer in any part declares
+// The controls and fields that the page's other-version partials (ucThermalSystem.LoadAndChangeEvents.cs and
+// ucThermalSystem.HeatingAndHeatPump.cs) use and that no designer in any part declares
 // (neither ucThermalSystem.InitializeComponent.cs nor ucThermalSystem.Designer.cs). They are created
 // here so that their code runs; they are not laid out on the page.
 using System.Windows.Forms;
@@ -9,7 +9,7 @@ namespace BravoMex.PV.Desktop.WinForms
 {
     public partial class ucThermalSystem
     {
-        // ucThermalSystem.2.cs
+        // ucThermalSystem.LoadAndChangeEvents.cs
         private bool inAdjust;
         private bool blockEvent;
         private Panel pnlSpeicher = new Panel();
@@ -25,7 +25,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private RadioButton rbtnMonovalent = new RadioButton();
         private RadioButton rbtnBivalent = new RadioButton();
 
-        // BravoMex.PV.Desktop.WinForms.CS.ucThermalSystem.cs
+        // ucThermalSystem.HeatingAndHeatPump.cs
         private bool _lock;
         private bool _form_closing;
         private int _dayOfYear;
