@@ -1,70 +1,86 @@
-using System;
 using System.Windows.Forms;
-using QuareTix.Common.Forms;
-using BravoMex.PV.Models;
-using BravoMex.PV.Main.ProjectManagement.Services;
 
 namespace BravoMex.PV.Desktop.WinForms
 {
-
-	public partial class TeilWR : UserControl
+	partial class TeilWR
 	{
-		private readonly IntPtr _childViewOwnerHandle;
+		/// <summary> 
+		/// Erforderliche Designervariable.
+		/// </summary>
+		private System.ComponentModel.IContainer components;
 
-		public EventHandler ClickEvent
+		/// <summary> 
+		/// Verwendete Ressourcen bereinigen.
+		/// </summary>
+		/// <param name="disposing">true, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls false.</param>
+		protected override void Dispose(bool disposing)
 		{
-			set
+			if (disposing && (components != null))
 			{
-				Click += value;
-				this.label1.Click += value;
-				this.ptbxInfo.Click += value;
+				components.Dispose();
 			}
+			base.Dispose(disposing);
 		}
 
-		public EventHandler DoubleClickEvent
+		#region Vom Komponenten-Designer generierter Code
+		/// <summary> 
+		/// Erforderliche Methode für die Designerunterstützung.
+		/// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+		/// </summary>
+		private void InitializeComponent()
 		{
-			set
-			{
-				DoubleClick += value;
-				this.label1.DoubleClick += value;
-				this.ptbxInfo.DoubleClick += value;
-			}
+			this.components = new System.ComponentModel.Container();
+			this.label1 = new System.Windows.Forms.Label();
+			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+			this.ptbxInfo = new System.Windows.Forms.PictureBox();
+			((System.ComponentModel.ISupportInitialize)(this.ptbxInfo)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// label1
+			// 
+			this.label1.AutoSize = true;
+			this.label1.Location = new System.Drawing.Point(24, 12);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(30, 13);
+			this.label1.TabIndex = 7;
+			this.label1.Text = "WR 1";
+			// 
+			// toolTip1
+			// 
+			this.toolTip1.AutomaticDelay = 300;
+			this.toolTip1.AutoPopDelay = 20000;
+			this.toolTip1.InitialDelay = 300;
+			this.toolTip1.ReshowDelay = 0;
+			// 
+			// ptbxInfo
+			// 
+			this.ptbxInfo.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.ptbxInfo.Image = Images.meldungen_info;
+			this.ptbxInfo.Location = new System.Drawing.Point(0, 10);
+			this.ptbxInfo.Name = "ptbxInfo";
+			this.ptbxInfo.Size = new System.Drawing.Size(26, 18);
+			this.ptbxInfo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+			this.ptbxInfo.TabIndex = 9;
+			this.ptbxInfo.TabStop = false;
+			// 
+			// TeilWR
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add(this.ptbxInfo);
+			this.Controls.Add(this.label1);
+			this.Location = new System.Drawing.Point(10, 0);
+			this.Name = "TeilWR";
+			this.Size = new System.Drawing.Size(204, 38);
+			((System.ComponentModel.ISupportInitialize)(this.ptbxInfo)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
 		}
+		#endregion
 
-		private WrModel _WrModel;
-		public WrModel WrModel
-		{
-			get
-			{
-				return _WrModel;
-			}
-			set
-			{
-				_WrModel = value;
-			}
-		}
-
-
-		public TeilWR(IntPtr childViewOwnerHandle)
-		{
-			_childViewOwnerHandle = childViewOwnerHandle;
-			InitializeComponent();
-
-			GuiConfig.Instance.ConfigureControls(this);
-		}
-
-		public void Load()
-		{
-			string text = WrModel.Data.Inverter.Data.DbInverter.Name;
-
-			this.ptbxInfo.MouseClick += (b, c) =>
-			{
-				var svc = new OpenDbEntryViewService();
-				svc.OpenDbEntryViewReadOnly<ProductsPVInverter>(this.WrModel.Data.Inverter.Data.DbInverter, _childViewOwnerHandle);
-			};
-
-			this.label1.Text = text;
-			this.toolTip1.SetToolTip(this.label1, text);
-		}
+		private Label label1;
+		private ToolTip toolTip1;
+		private PictureBox ptbxInfo;
 	}
 }
