@@ -346,7 +346,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private System.Guid _getIdOfSelectedDocumentTemplate() => SelectedPresentationId;
         private TableLayoutPanelCellPosition databaseCellPosition { get => _cellPosition; set => _cellPosition = value; }
 
-        // Controls and values that the writing part (FillAndWrite) and the reading parts (PVSOL.FormParameter, LimitsAndReport, Views) name
+        // Controls and values that the writing part (FillAndWrite) and the reading parts (InitAndUpdateView, LimitsAndReport, Views) name
         // differently: one control each, so that what the dialog shows is what OK saves.
         private TextBox tbx_Kontaktperson => textBoxContactPerson;
         private TextBox tbxUnternehmen => textBoxCompany;
