@@ -140,7 +140,7 @@ absoluteEditor.MaxValue = value;
 
 public BalkenZweiZahlen()
 {
-j3AmrhgkCleVTGdEwA.TKW1L3mlUyvXmg29jA.I3JePeejUhv();
+RuntimeSupport.ConstructorInitializer.Run();
 InitializeComponent();
 QuareTix.Common.Forms.GuiConfig.Instance.ConfigureControls((Control)this);
 PaintBalken();

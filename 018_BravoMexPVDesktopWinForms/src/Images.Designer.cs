@@ -10,7 +10,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         internal Images()
         {
-            j3AmrhgkCleVTGdEwA.TKW1L3mlUyvXmg29jA.I3JePeejUhv();
+            RuntimeSupport.ConstructorInitializer.Run();
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]

@@ -73,7 +73,7 @@ namespace BravoMex.PV.Desktop.WinForms
         public ucSimulationsparameter(PvModuleLossesModel verluste)
         {
             // This call runs before InitializeComponent and must stay first in the constructor.
-            j3AmrhgkCleVTGdEwA.TKW1L3mlUyvXmg29jA.I3JePeejUhv();
+            RuntimeSupport.ConstructorInitializer.Run();
             InitializeComponent();
             GuiConfig.Instance.ConfigureControls(this);
             // The model is kept so the parameterless WriteSimulationsparameter writes back to the
