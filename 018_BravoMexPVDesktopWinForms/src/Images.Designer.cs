@@ -44,7 +44,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1975994733 ^ -1975929007), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1975994733 ^ -1975929007), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -53,7 +53,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1408972433 ^ -1881929033 ^ -600949270), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1408972433 ^ -1881929033 ^ -600949270), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -62,7 +62,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1408972433 ^ -1881929033 ^ -600949290), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1408972433 ^ -1881929033 ^ -600949290), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -71,7 +71,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-712698281 ^ -712764337), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-712698281 ^ -712764337), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -80,7 +80,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1473519591 ^ 1473584605), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1473519591 ^ 1473584605), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -89,7 +89,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1026658889 ^ -361678341 ^ -683562516), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1026658889 ^ -361678341 ^ -683562516), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -98,7 +98,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1082035678 - -1762821881) ^ 680721339), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1082035678 - -1762821881) ^ 680721339), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -107,7 +107,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(225539615)) ^ -225473753), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(225539615)) ^ -225473753), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -116,7 +116,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1082035678 - -1762821881) ^ 680721395), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1082035678 - -1762821881) ^ 680721395), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -125,7 +125,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-1038574621 ^ 1038509844), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(~-1038574621 ^ 1038509844), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -134,7 +134,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-2061623281 - 1185556232) ^ 1047722529), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-2061623281 - 1185556232) ^ 1047722529), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -143,7 +143,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1719550806 + 1967858912) ^ 248373978), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1719550806 + 1967858912) ^ 248373978), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -152,7 +152,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(395642432 >> 2 ^ 98845202), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(395642432 >> 2 ^ 98845202), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -161,7 +161,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-225565882 ^ -225500932), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-225565882 ^ -225500932), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -170,7 +170,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(220468269 ^ 220534753), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(220468269 ^ 220534753), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -179,7 +179,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-62473106 ^ -62406760), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-62473106 ^ -62406760), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -188,7 +188,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1252692319 - 607551609) ^ -1860179406), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1252692319 - 607551609) ^ -1860179406), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -197,7 +197,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(959667804 ^ 959601266), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(959667804 ^ 959601266), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -206,7 +206,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(64179681 ^ 64113071), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(64179681 ^ 64113071), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -215,7 +215,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(568596445 ^ 568660863), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(568596445 ^ 568660863), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -224,7 +224,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1480337011 ^ 1480401569), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1480337011 ^ 1480401569), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -233,7 +233,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1408972433 ^ -1881929033 ^ -600950580), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1408972433 ^ -1881929033 ^ -600950580), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -242,7 +242,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(785117332 ^ 785052778), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(785117332 ^ 785052778), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -251,7 +251,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1793374358 ^ -1793441156), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1793374358 ^ -1793441156), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -260,7 +260,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1408972433 ^ -1881929033 ^ -600950426), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1408972433 ^ -1881929033 ^ -600950426), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -269,7 +269,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1796540691 ^ -1796476017), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1796540691 ^ -1796476017), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -278,7 +278,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1395755970 ^ -1395691086), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1395755970 ^ -1395691086), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -287,7 +287,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1169300207 ^ 1853371096 ^ -734735767), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1169300207 ^ 1853371096 ^ -734735767), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -296,7 +296,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-2032933463 - 1756486756) ^ 505613563), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-2032933463 - 1756486756) ^ 505613563), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -305,7 +305,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(965731973 ^ -1767489696 ^ -1356276705), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(965731973 ^ -1767489696 ^ -1356276705), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -314,7 +314,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1831806690 ^ -1831739556), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1831806690 ^ -1831739556), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -323,7 +323,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(220468269 ^ 220533423), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(220468269 ^ 220533423), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -332,7 +332,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1187606825 - -14042283) ^ 1201582922), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(1187606825 - -14042283) ^ 1201582922), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -341,7 +341,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1793374358 ^ -1793441322), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1793374358 ^ -1793441322), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -350,7 +350,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(225539615)) ^ -225472739), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(225539615)) ^ -225472739), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -359,7 +359,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1140321740 ^ -1140255484), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1140321740 ^ -1140255484), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -368,7 +368,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(296031604 << 2 ^ 1184191126), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(296031604 << 2 ^ 1184191126), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -377,7 +377,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(1903328478)) ^ -1903393722), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(1903328478)) ^ -1903393722), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -386,7 +386,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1082195443 ^ -1082260109), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1082195443 ^ -1082260109), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -395,7 +395,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1082195443 ^ -1082260093), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1082195443 ^ -1082260093), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -404,7 +404,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1082195443 ^ -1082260059), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1082195443 ^ -1082260059), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -413,7 +413,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1413496007 ^ 1413561215), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1413496007 ^ 1413561215), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -422,7 +422,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1750711392 ^ 1750645678), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1750711392 ^ 1750645678), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -431,7 +431,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1750711392 ^ 1750645660), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1750711392 ^ 1750645660), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -440,7 +440,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(225539615)) ^ -225476155), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(225539615)) ^ -225476155), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -449,7 +449,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1643014241 << 6 ^ 2073759870), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1643014241 << 6 ^ 2073759870), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -458,7 +458,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(198399529 ^ 198336103), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(198399529 ^ 198336103), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -467,7 +467,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2001364105 ^ 2001431777), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(2001364105 ^ 2001431777), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -476,7 +476,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(1928631434)) ^ -1928698894), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(1928631434)) ^ -1928698894), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -485,7 +485,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1257637047 ^ 1257704487), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1257637047 ^ 1257704487), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -494,7 +494,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~588514470 ^ -588581905), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(~588514470 ^ -588581905), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -503,7 +503,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-61940561 ^ -61877135), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-61940561 ^ -61877135), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -512,7 +512,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1474616245 ^ 1474679481), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1474616245 ^ 1474679481), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -521,7 +521,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-2133579381 ^ -2133516099), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-2133579381 ^ -2133516099), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -530,7 +530,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1519767990 ^ -1519704300), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1519767990 ^ -1519704300), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -539,7 +539,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-61940561 ^ -61931625), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-61940561 ^ -61931625), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -548,7 +548,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2001364105 ^ 2001431811), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(2001364105 ^ 2001431811), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -557,7 +557,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1975994733 ^ -1975927029), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1975994733 ^ -1975927029), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -566,7 +566,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1643014241 << 6 ^ 2073760236), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1643014241 << 6 ^ 2073760236), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -575,7 +575,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~669719519 ^ -669651554), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(~669719519 ^ -669651554), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -584,7 +584,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1785563011 + 1066991855) ^ -718638938), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1785563011 + 1066991855) ^ -718638938), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -593,7 +593,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1395755970 ^ -1395687964), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1395755970 ^ -1395687964), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -602,7 +602,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1023278512 ^ -1023210562), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1023278512 ^ -1023210562), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -611,7 +611,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-808432319 + -894623141) ^ -1703123356), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-808432319 + -894623141) ^ -1703123356), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -620,7 +620,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1719550806 + 1967858912) ^ 248376210), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1719550806 + 1967858912) ^ 248376210), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -629,7 +629,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(4899064 ^ 4967088), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(4899064 ^ 4967088), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -638,7 +638,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1893411750 ^ 1893343688), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1893411750 ^ 1893343688), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -647,7 +647,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-132991846 ^ -132923880), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-132991846 ^ -132923880), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -656,7 +656,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(591688021 ^ 591756235), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(591688021 ^ 591756235), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -665,7 +665,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1796540691 ^ -1796473793), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1796540691 ^ -1796473793), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -674,7 +674,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1395755970 ^ -1395687732), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1395755970 ^ -1395687732), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -683,7 +683,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~588514470 ^ -588582491), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(~588514470 ^ -588582491), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -692,7 +692,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~5962238 ^ -6025963), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(~5962238 ^ -6025963), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -701,7 +701,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-72492242 ^ -72560622), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-72492242 ^ -72560622), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -710,7 +710,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1785563011 + 1066991855) ^ -718638580), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1785563011 + 1066991855) ^ -718638580), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -719,7 +719,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(959667804 ^ 959600094), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(959667804 ^ 959600094), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -728,7 +728,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(8429603 >> 4 ^ 590242), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(8429603 >> 4 ^ 590242), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -737,7 +737,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1395755970 ^ -1395687550), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1395755970 ^ -1395687550), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -746,7 +746,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-963302478 ^ -963370888), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-963302478 ^ -963370888), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -755,7 +755,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1185853347 ^ -267229018 ^ 1229075215), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1185853347 ^ -267229018 ^ 1229075215), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -764,7 +764,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1082035678 - -1762821881) ^ 680719633), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1082035678 - -1762821881) ^ 680719633), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -773,7 +773,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1750711392 ^ 1750642806), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1750711392 ^ 1750642806), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -782,7 +782,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-212295186 << 3 ^ -1698430120), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-212295186 << 3 ^ -1698430120), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -791,7 +791,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1458173639 - -447358304) ^ 1905594477), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(1458173639 - -447358304) ^ 1905594477), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -800,7 +800,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1480337011 ^ 1480403481), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1480337011 ^ 1480403481), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -809,7 +809,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(582973769 ^ 582907369), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(582973769 ^ 582907369), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -818,7 +818,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1330722804 ^ 1330658116), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1330722804 ^ 1330658116), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -827,7 +827,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-935059480 + -473102983) ^ -1408226903), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-935059480 + -473102983) ^ -1408226903), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -836,7 +836,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1325125997 + 1836743531) ^ -1133035480), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(1325125997 + 1836743531) ^ -1133035480), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -845,7 +845,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-2029510388 + -991443145) ^ 1273947461), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-2029510388 + -991443145) ^ 1273947461), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -854,7 +854,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(395642432 >> 2 ^ 98847876), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(395642432 >> 2 ^ 98847876), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -863,7 +863,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1480337011 ^ 1480403793), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1480337011 ^ 1480403793), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -872,7 +872,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1408972433 ^ -1881929033 ^ -600952558), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1408972433 ^ -1881929033 ^ -600952558), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -881,7 +881,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2111146647 << 5 ^ -1162846304), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(2111146647 << 5 ^ -1162846304), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -890,7 +890,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1744574624 ^ 1665632807 ^ 79339485), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1744574624 ^ 1665632807 ^ 79339485), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -899,7 +899,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(785117332 ^ 785055202), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(785117332 ^ 785055202), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -908,7 +908,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-808432319 + -894623141) ^ -1703124448), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-808432319 + -894623141) ^ -1703124448), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -917,7 +917,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1252692319 - 607551609) ^ -1860181046), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-1252692319 - 607551609) ^ -1860181046), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -926,7 +926,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1059408003 ^ -1059341959), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-1059408003 ^ -1059341959), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -935,7 +935,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1793352596 ^ 1793420734), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1793352596 ^ 1793420734), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
@@ -944,7 +944,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1473519591 ^ 1473581531), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(1473519591 ^ 1473581531), resourceCulture);
                 return ((System.Drawing.Icon)(obj));
             }
         }
@@ -953,7 +953,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(991333682)) ^ -991396706), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(unchecked(-(991333682)) ^ -991396706), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -962,7 +962,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             get
             {
-                object obj = ResourceManager.GetObject(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-2125059482 ^ -2124995578), resourceCulture);
+                object obj = ResourceManager.GetObject(RuntimeSupport.DesktopHiddenStrings.Get(-2125059482 ^ -2124995578), resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -236,7 +236,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 			}
 			catch (Exception pEx)
 			{
-				QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-225565882 ^ -225686000), pEx);
+				QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(RuntimeSupport.DesktopHiddenStrings.Get(-225565882 ^ -225686000), pEx);
 				return;
 			}
 
@@ -274,7 +274,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 				}
 				catch (Exception ex)
 				{
-					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~-712145523 ^ 711989204), ex);
+					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(RuntimeSupport.DesktopHiddenStrings.Get(~-712145523 ^ 711989204), ex);
 				}
 			else
 				try
@@ -283,7 +283,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 				}
 				catch (Exception ex)
 				{
-					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-469016978 >> 1 ^ -234372379), ex);
+					QuareTix.Common.Logger.AlsavexLoggingConfiguration.GetLogger<StandardGrid>().Error(RuntimeSupport.DesktopHiddenStrings.Get(-469016978 >> 1 ^ -234372379), ex);
 				}
 		}
 
@@ -365,7 +365,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 			// The hand cursor marks clickable cells: image cells that hold a value, link cells,
 			// and one column matched by name.
 			bool isImageCell = lArgs.Column.CellTemplate is DataGridViewImageCell && !lArgs.Value.IsEmpty();
-			if (lArgs.Column.CellTemplate is DataGridViewLinkCell || lArgs.Column.Name == SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(582973769 ^ 582816857))
+			if (lArgs.Column.CellTemplate is DataGridViewLinkCell || lArgs.Column.Name == RuntimeSupport.DesktopHiddenStrings.Get(582973769 ^ 582816857))
 				isImageCell = true;
 			lArgs.Grid.Cursor = isImageCell ? Cursors.Hand : Cursors.Default;
 		}
@@ -579,7 +579,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 			// must hold at least one entry.
 			ConfigureCell(aRow.Cells[0], anImage, areas[0].Data.Id, 1);
 			aRow.Cells[0].ToolTipText = Resources.RS_Anlage_prüfen;
-			ConfigureCellAlign(aRow.Cells[1], Resources.RS_Verschaltung.ToUpper() + SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1325125997 + 1836743531) ^ -1133110754) + areas.Bezeichnung, 0);
+			ConfigureCellAlign(aRow.Cells[1], Resources.RS_Verschaltung.ToUpper() + RuntimeSupport.DesktopHiddenStrings.Get(unchecked(1325125997 + 1836743531) ^ -1133110754) + areas.Bezeichnung, 0);
 			Height = 22 * 2;
 
 		}
