@@ -302,7 +302,7 @@ namespace BravoMex.PV.Desktop.WinForms
         private BalkenZweiZahlen balkenPU;
         private BalkenZweiZahlen balkenB2B;
         private BalkenZweiZahlen balkenAC;
-        private ComboBox YSuvpVLNXP;
+        private ComboBox cmbBoxLossMM;
         private CheckBox cbAutoSave;
         private Label lblRelStat;
         private ReportModel _reportModelTemp;
@@ -316,12 +316,12 @@ namespace BravoMex.PV.Desktop.WinForms
         private string logoPath;
 
         // Members the partials use under other names: forwarding aliases to the members that hold the value.
-        private ReportModel JtXpyfySQZ => _reportModelTemp;
-        private ucReportDocumentConfigSelection fQCasw339e => cmdSelectedReportType;
-        private IAlsavexLogger lVYBPsJf31 => _logger;
-        private UltraTabControl S8bpZRWgSY => optionsTabControl;
-        private UltraTabControl qWVvwC8GNa => ultraTabControl1;
-        private DataGridView tPuvbCjQMZ => dataGridView1;
+        private ReportModel workingReportModel => _reportModelTemp;
+        private ucReportDocumentConfigSelection documentConfigSelection => cmdSelectedReportType;
+        private IAlsavexLogger dialogLogger => _logger;
+        private UltraTabControl optionPageTabs => optionsTabControl;
+        private UltraTabControl optionSubPageTabs => ultraTabControl1;
+        private DataGridView userIdGrid => dataGridView1;
         // One user-ID grid (the one with the ID and name columns) and one option tree serve every part.
         private DataGridView dataGridView_UserIDs => dataGridView1;
         private DataGridView dataGridViewBenutzerIds => dataGridView1;
@@ -330,16 +330,16 @@ namespace BravoMex.PV.Desktop.WinForms
         private TreeView tv_Menu => optionsTreeView;
         private TreeView tvOptionen => optionsTreeView;
         // The two database access choices: automatic (online when reachable) and offline.
-        private RadioButton miHaovNH9u => radioButtonAutomatisch;
-        private RadioButton bCwa3TKVEp => radioButtonOfflineDauerhaft;
-        private TreeView LC4aJR0FX2 => tvwSettings;
-        private TreeView LXUvAgkigv => optionsTreeView;
-        private ContextMenuStrip qvMaRnB0as => contextMenuStrip1;
+        private RadioButton radioDatabaseAutomatic => radioButtonAutomatisch;
+        private RadioButton radioDatabaseOffline => radioButtonOfflineDauerhaft;
+        private TreeView reportContentTree => tvwSettings;
+        private TreeView optionsTree => optionsTreeView;
+        private ContextMenuStrip databaseIdContextMenu => contextMenuStrip1;
         private PresentationLanguage _options => _presentationLanguage;
         private PresentationLanguage reportLanguageSelector => _presentationLanguage;
-        private PresentationLanguage c0vB24WUYT => _presentationLanguage;
+        private PresentationLanguage languageChoice => _presentationLanguage;
         private ucReportDocumentConfigSelection reportConfigurationController => cmdSelectedReportType;
-        private DatabaseMode gOLBUM7gSf => _dbMode;
+        private DatabaseMode currentDatabaseMode => _dbMode;
         private DatabaseMode selectedDatabaseMode => _dbMode;
         private DatabaseMode databaseMode { get => _dbMode; set => _dbMode = value; }
         private DatabaseMode _requestedDbMode { get => _dbMode; set => _dbMode = value; }
@@ -434,24 +434,24 @@ namespace BravoMex.PV.Desktop.WinForms
         private CheckBox chkIEC61730 => checkBoxNecTemperatures;
 
         // Members used by the partials and declared nowhere.
-        private bool d9Ep7CbIvT;
+        private bool _isRearrangingUserIdRows;
         private bool zvqBN7Tdy6;
         private bool q0SBMjJ75A;
         private bool _calcInTimer;
         private bool _clearTVWSettings;
-        private CheckBox uW7vRMNDt7;
-        private CheckBox v4Qv4eYx62;
-        private CheckBox RAiaSknh6k;
-        private CheckBox Ex9aTZqPcI;
-        private ComboBox sAQvaH95Ro;
-        private Control qS6voS2wMY;
-        private Control kYmvnbS20M;
-        private Control E3waluTyJn;
-        private Control OcTvfjBWlN;
-        private Control xtvvPiwH3n;
-        private Control nUuaghqXd1;
-        private Control EVLvUWHdK5;
-        private Control mY7vQqmmrq;
+        private CheckBox checkBoxShowModuleAreaTabs;
+        private CheckBox cbx_UserData1;
+        private CheckBox checkBoxClearedByTempSetting;
+        private CheckBox checkBoxSetByTempSetting;
+        private ComboBox comboBox_Temp_Setting;
+        private Control panel_Temp_Setting;
+        private Control panelLossMM;
+        private Control offlineDatabaseControl1;
+        private Control offlineDatabaseControl2;
+        private Control onlineDatabaseControl1;
+        private Control onlineDatabaseControl2;
+        private Control onlineDatabaseControl3;
+        private Control panel_UserData1;
 
         #endregion
 
@@ -1466,38 +1466,38 @@ namespace BravoMex.PV.Desktop.WinForms
             this.balkenB2B.Name = "balkenB2B";
             this.balkenAC = new BalkenZweiZahlen();
             this.balkenAC.Name = "balkenAC";
-            this.YSuvpVLNXP = new ComboBox();
-            this.YSuvpVLNXP.Name = "YSuvpVLNXP";
+            this.cmbBoxLossMM = new ComboBox();
+            this.cmbBoxLossMM.Name = "YSuvpVLNXP";
             this.cbAutoSave = new CheckBox();
             this.cbAutoSave.Name = "cbAutoSave";
             this.lblRelStat = new Label();
             this.lblRelStat.Name = "lblRelStat";
-            this.uW7vRMNDt7 = new CheckBox();
-            this.uW7vRMNDt7.Name = "uW7vRMNDt7";
-            this.v4Qv4eYx62 = new CheckBox();
-            this.v4Qv4eYx62.Name = "v4Qv4eYx62";
-            this.RAiaSknh6k = new CheckBox();
-            this.RAiaSknh6k.Name = "RAiaSknh6k";
-            this.Ex9aTZqPcI = new CheckBox();
-            this.Ex9aTZqPcI.Name = "Ex9aTZqPcI";
-            this.sAQvaH95Ro = new ComboBox();
-            this.sAQvaH95Ro.Name = "sAQvaH95Ro";
-            this.qS6voS2wMY = new Panel();
-            this.qS6voS2wMY.Name = "qS6voS2wMY";
-            this.kYmvnbS20M = new Panel();
-            this.kYmvnbS20M.Name = "kYmvnbS20M";
-            this.E3waluTyJn = new Panel();
-            this.E3waluTyJn.Name = "E3waluTyJn";
-            this.OcTvfjBWlN = new Panel();
-            this.OcTvfjBWlN.Name = "OcTvfjBWlN";
-            this.xtvvPiwH3n = new Panel();
-            this.xtvvPiwH3n.Name = "xtvvPiwH3n";
-            this.nUuaghqXd1 = new Panel();
-            this.nUuaghqXd1.Name = "nUuaghqXd1";
-            this.EVLvUWHdK5 = new Panel();
-            this.EVLvUWHdK5.Name = "EVLvUWHdK5";
-            this.mY7vQqmmrq = new Panel();
-            this.mY7vQqmmrq.Name = "mY7vQqmmrq";
+            this.checkBoxShowModuleAreaTabs = new CheckBox();
+            this.checkBoxShowModuleAreaTabs.Name = "uW7vRMNDt7";
+            this.cbx_UserData1 = new CheckBox();
+            this.cbx_UserData1.Name = "v4Qv4eYx62";
+            this.checkBoxClearedByTempSetting = new CheckBox();
+            this.checkBoxClearedByTempSetting.Name = "RAiaSknh6k";
+            this.checkBoxSetByTempSetting = new CheckBox();
+            this.checkBoxSetByTempSetting.Name = "Ex9aTZqPcI";
+            this.comboBox_Temp_Setting = new ComboBox();
+            this.comboBox_Temp_Setting.Name = "sAQvaH95Ro";
+            this.panel_Temp_Setting = new Panel();
+            this.panel_Temp_Setting.Name = "qS6voS2wMY";
+            this.panelLossMM = new Panel();
+            this.panelLossMM.Name = "kYmvnbS20M";
+            this.offlineDatabaseControl1 = new Panel();
+            this.offlineDatabaseControl1.Name = "E3waluTyJn";
+            this.offlineDatabaseControl2 = new Panel();
+            this.offlineDatabaseControl2.Name = "OcTvfjBWlN";
+            this.onlineDatabaseControl1 = new Panel();
+            this.onlineDatabaseControl1.Name = "xtvvPiwH3n";
+            this.onlineDatabaseControl2 = new Panel();
+            this.onlineDatabaseControl2.Name = "nUuaghqXd1";
+            this.onlineDatabaseControl3 = new Panel();
+            this.onlineDatabaseControl3.Name = "EVLvUWHdK5";
+            this.panel_UserData1 = new Panel();
+            this.panel_UserData1.Name = "mY7vQqmmrq";
             // alsavexTextBox1 to 9 (declared in FormParameter.cs) are not made: no part uses them.
             this.numUpDownUnbalanceSys = new AlsavexNumericEditor();
             this.numUpDownUnbalanceSys.Name = "numUpDownUnbalanceSys";
@@ -1966,7 +1966,7 @@ namespace BravoMex.PV.Desktop.WinForms
             flow_ultraTabPageControl2.Controls.Add(this.balkenPU);
             flow_ultraTabPageControl2.Controls.Add(this.balkenB2B);
             flow_ultraTabPageControl2.Controls.Add(this.balkenAC);
-            flow_ultraTabPageControl5.Controls.Add(this.YSuvpVLNXP);
+            flow_ultraTabPageControl5.Controls.Add(this.cmbBoxLossMM);
             flow_ultraTabPageControl5.Controls.Add(this.cbAutoSave);
             flow_ultraTabPageControl5.Controls.Add(this.lblRelStat);
             // The losses table that InitLossesView reads: the spectral mismatch row (collapsed without the

@@ -32,7 +32,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // Compares the item's value as a string with the selected language code; DataValue
             // must not be null.
-            return b.DataValue.ToString() == c0vB24WUYT.SelectedLanguage;
+            return b.DataValue.ToString() == languageChoice.SelectedLanguage;
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 }
 
                 state.entries.Add(entry);
-                state.form.lVYBPsJf31.Error("Benutzer-ID wurde auf Datenbankserver gefunden, aber nicht auf dem eigenen Rechner: " + entry.Id);
+                state.form.dialogLogger.Error("Benutzer-ID wurde auf Datenbankserver gefunden, aber nicht auf dem eigenen Rechner: " + entry.Id);
             }
         }
     }

@@ -53,7 +53,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            string textBeforeChange = JtXpyfySQZ.SelectedDocumentConfig.GuiText;
+            string textBeforeChange = workingReportModel.SelectedDocumentConfig.GuiText;
             ReportTemplateEditNameWindowModel reportTemplateEditNameWindowModel = new ReportTemplateEditNameWindowModel(ReportTemplateEditNameWindowModel.ReportTemplateNameEditMode.Edit) { Name = textBeforeChange };
             var responseGetView = MessengerService.ApplicationMessenger.SendAndGetResponse(new GetViewFromViewProviderMessage<ReportTemplateEditNameWindowModel>(PublicViewId.ReportTemplateEditNameWindow, reportTemplateEditNameWindowModel, Handle));
             var dialogResult = responseGetView.ShowDialog();
@@ -70,8 +70,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 // The new name is written to the dialog's report model, to the same config in the
                 // project's report model and to the ini template, so all three copies show the same
                 // name.
-                JtXpyfySQZ.SelectedDocumentConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
-                var projectConfig = ProjectModel.ReportModel.Data.DocumentConfigCollection.FirstOrDefault(c => c.Data.Id == JtXpyfySQZ.Data.SelectedDocumentConfigId);
+                workingReportModel.SelectedDocumentConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
+                var projectConfig = ProjectModel.ReportModel.Data.DocumentConfigCollection.FirstOrDefault(c => c.Data.Id == workingReportModel.Data.SelectedDocumentConfigId);
                 if (projectConfig != null)
                 {
                     projectConfig.Data.Name = reportTemplateEditNameWindowModel.Name;
@@ -86,7 +86,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 // The tree is rebuilt from the report model so the renamed entry shows its new
                 // text.
-                fQCasw339e.Init(JtXpyfySQZ);
+                documentConfigSelection.Init(workingReportModel);
             }
         }
 
@@ -153,13 +153,13 @@ namespace BravoMex.PV.Desktop.WinForms
                             // stay valid.
                             ProgramManagement.Ini.Report.Templates[id].AssignFrom(newProjectConfigModel);
                             // Add or replace config in project data
-                            if (JtXpyfySQZ.Data.DocumentConfigCollection.Contains(id))
+                            if (workingReportModel.Data.DocumentConfigCollection.Contains(id))
                             {
-                                newProjectConfigModel.DeepCopyTo(JtXpyfySQZ.Data.DocumentConfigCollection[id]);
+                                newProjectConfigModel.DeepCopyTo(workingReportModel.Data.DocumentConfigCollection[id]);
                             }
                             else
                             {
-                                JtXpyfySQZ.Data.DocumentConfigCollection.Add(newProjectConfigModel);
+                                workingReportModel.Data.DocumentConfigCollection.Add(newProjectConfigModel);
                             }
 
                             var projectReport = ProjectModel.ReportModel;
@@ -181,13 +181,13 @@ namespace BravoMex.PV.Desktop.WinForms
                         {
                             ProgramManagement.Ini.Report.Templates.Add(newIniConfig);
                             // Add or replace before config in project data and select
-                            if (JtXpyfySQZ.Data.DocumentConfigCollection.Contains(id))
+                            if (workingReportModel.Data.DocumentConfigCollection.Contains(id))
                             {
-                                newProjectConfigModel.DeepCopyTo(JtXpyfySQZ.Data.DocumentConfigCollection[id]);
+                                newProjectConfigModel.DeepCopyTo(workingReportModel.Data.DocumentConfigCollection[id]);
                             }
                             else
                             {
-                                JtXpyfySQZ.Data.DocumentConfigCollection.Add(newProjectConfigModel);
+                                workingReportModel.Data.DocumentConfigCollection.Add(newProjectConfigModel);
                             }
 
                             var projectReport = ProjectModel.ReportModel;
@@ -206,15 +206,15 @@ namespace BravoMex.PV.Desktop.WinForms
 
                         // The imported template becomes the selected one before the tree is
                         // rebuilt, so the import is shown selected.
-                        JtXpyfySQZ.Data.SelectedDocumentConfigId = id;
-                        fQCasw339e.Init(JtXpyfySQZ);
+                        workingReportModel.Data.SelectedDocumentConfigId = id;
+                        documentConfigSelection.Init(workingReportModel);
                     }
                 }
                 catch (Exception ex)
                 {
                     // Any failure from parsing to adding, including the checks above, ends here
                     // with a log entry and a message naming the file.
-                    lVYBPsJf31.Error("Error when importing the Report Template", ex);
+                    dialogLogger.Error("Error when importing the Report Template", ex);
                     AlsavexMessageBox.Show(string.Format(Resources.RS_DieDatei_KonnteNichtGeladenWerden, (object)openFileDialog.FileName), Resources.RS_Fehler);
                 }
             }
@@ -229,7 +229,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            _exportDocConfig(JtXpyfySQZ.SelectedDocumentConfig, savePath);
+            _exportDocConfig(workingReportModel.SelectedDocumentConfig, savePath);
         }
 
         private void _onBtnExportThisDocumentConfigInProject_Click(object sender, EventArgs e)
@@ -240,7 +240,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
             if (iniTemplate == null)
             {
-                lVYBPsJf31.Warn($"Can export report document config, because there is no selected report document config in project");
+                dialogLogger.Warn($"Can export report document config, because there is no selected report document config in project");
                 return;
             }
 
@@ -263,7 +263,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // The suggested file name is built from the label and the selected template's display
             // text.
-            string name = Resources.RS_Dokumentvorlage + ": " + JtXpyfySQZ.SelectedDocumentConfig.GuiText;
+            string name = Resources.RS_Dokumentvorlage + ": " + workingReportModel.SelectedDocumentConfig.GuiText;
             var sfd = FileDialogFactory.GetSaveFileDialog(FileDialogFilter.JsonFile, name);
 
             // Cancelling the dialog returns null, which the callers treat as "do nothing".
@@ -280,7 +280,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // A null or empty path is logged and nothing is written.
             if (string.IsNullOrEmpty(savePath))
             {
-                lVYBPsJf31.Error("Can't export docConfig Json, because given destination is null/empty");
+                dialogLogger.Error("Can't export docConfig Json, because given destination is null/empty");
                 return;
             }
 
@@ -294,7 +294,7 @@ namespace BravoMex.PV.Desktop.WinForms
             }
             catch (Exception ex)
             {
-                lVYBPsJf31.Error("Error when writing the exported file for Report Template", ex);
+                dialogLogger.Error("Error when writing the exported file for Report Template", ex);
 
                 AlsavexMessageBox.Show(this, string.Format(Resources.RS_KonnteDateiNichtSpeichern, (object)savePath), Resources.RS_Fehler);
             }
@@ -308,9 +308,9 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             bool mindEinEintragAusgewählt = false;
 
-            for (int i = 0; i < LC4aJR0FX2.Nodes.Count; i++)
+            for (int i = 0; i < reportContentTree.Nodes.Count; i++)
             {
-                mindEinEintragAusgewählt = mindEinEintragAusgewählt || LC4aJR0FX2.Nodes[i].Checked;
+                mindEinEintragAusgewählt = mindEinEintragAusgewählt || reportContentTree.Nodes[i].Checked;
             }
 
             if (!mindEinEintragAusgewählt)
@@ -328,13 +328,13 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void cb_changedYourData_hint_MitWithMarketplaceDatabase(object sender, EventArgs e)
         {
-            if (uW7vRMNDt7.Checked
+            if (checkBoxShowModuleAreaTabs.Checked
                 && ProjectModel.PvGeneratorModel.Data.ModuleAreaList.Count == 0)
             {
                 MessageBox.Show(Resources.Rs_KeineFlaechenVorhanden);
             }
 
-            tabModuleArea_Visible(uW7vRMNDt7.Checked);
+            tabModuleArea_Visible(checkBoxShowModuleAreaTabs.Checked);
         }
 
         private void linkLabelDatenschutzerklaerung_LinkClicked(object sender, Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs e)
@@ -361,20 +361,20 @@ namespace BravoMex.PV.Desktop.WinForms
         private void cmbBoxLossMM_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The extra control is shown only for the third entry of the combo box.
-            bool visible = YSuvpVLNXP.SelectedIndex == 2;
-            kYmvnbS20M.Visible = visible;
+            bool visible = cmbBoxLossMM.SelectedIndex == 2;
+            panelLossMM.Visible = visible;
         }
 
         private void comboBox_Temp_Setting_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool visible = sAQvaH95Ro.SelectedIndex == 2;
-            qS6voS2wMY.Visible = visible;
+            bool visible = comboBox_Temp_Setting.SelectedIndex == 2;
+            panel_Temp_Setting.Visible = visible;
 
             // Choosing the second entry also sets the two check boxes to fixed values.
-            if (sAQvaH95Ro.SelectedIndex == 1)
+            if (comboBox_Temp_Setting.SelectedIndex == 1)
             {
-                RAiaSknh6k.Checked = false;
-                Ex9aTZqPcI.Checked = true;
+                checkBoxClearedByTempSetting.Checked = false;
+                checkBoxSetByTempSetting.Checked = true;
             }
         }
 
@@ -392,7 +392,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 return;
             }
 
-            TreeNode actualNode = LXUvAgkigv.SelectedNode;
+            TreeNode actualNode = optionsTree.SelectedNode;
 
             // Nodes at level 0 are group headers and do not switch any page.
             if (actualNode.Level == 0)
@@ -403,8 +403,8 @@ namespace BravoMex.PV.Desktop.WinForms
             bool checkLevelIfChilds = actualNode.Level == 1;
             bool checkLevelIfGrandChild = actualNode.Level == 2;
 
-            S8bpZRWgSY.Visible = checkLevelIfChilds;
-            qWVvwC8GNa.Visible = checkLevelIfGrandChild;
+            optionPageTabs.Visible = checkLevelIfChilds;
+            optionSubPageTabs.Visible = checkLevelIfGrandChild;
 
             if (checkLevelIfChilds)
             {
@@ -413,7 +413,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 // A level 1 node is mapped through its parent index and its own index to a tab of
                 // the first tab control.
                 int optionTabIdx = OptionsGroup.Inst.GetOptionTabIdx(index, index_1);
-                S8bpZRWgSY.Tabs[optionTabIdx].Selected = true;
+                optionPageTabs.Tabs[optionTabIdx].Selected = true;
             }
 
             if (checkLevelIfGrandChild)
@@ -421,7 +421,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 int index_2 = actualNode.Index;
                 // A level 2 node selects the tab of the second tab control at the node's own
                 // index.
-                qWVvwC8GNa.Tabs[index_2].Selected = true;
+                optionSubPageTabs.Tabs[index_2].Selected = true;
             }
         }
 
@@ -429,7 +429,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             StatisticsTracker tracker = new StatisticsTracker();
             // The tracked view name is looked up by the visible index of the selected tab.
-            tracker.TrackView($"FormParameterView/{OptionsGroup.IndexToTrackStringDictionary[S8bpZRWgSY.SelectedTab.VisibleIndex]}");
+            tracker.TrackView($"FormParameterView/{OptionsGroup.IndexToTrackStringDictionary[optionPageTabs.SelectedTab.VisibleIndex]}");
         }
 
         private void linkLabelPrivacyPolicy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -439,7 +439,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void cbx_UserData1_CheckedChanged(object sender, EventArgs e)
         {
-            mY7vQqmmrq.Enabled = v4Qv4eYx62.Checked;
+            panel_UserData1.Enabled = cbx_UserData1.Checked;
         }
 
         private void ucpToolHost_OnDatabaseModeChanged(object sender, bool databaseSuccessfulOnline)
@@ -454,15 +454,15 @@ namespace BravoMex.PV.Desktop.WinForms
             // otherwise.
             databaseSuccessfulOnline = databaseSuccessfulOnline && Status.IsAccessingOnlineDatabase;
 
-            xtvvPiwH3n.Enabled = databaseSuccessfulOnline;
-            nUuaghqXd1.Enabled = databaseSuccessfulOnline;
-            EVLvUWHdK5.Enabled = databaseSuccessfulOnline;
-            E3waluTyJn.Visible = !databaseSuccessfulOnline;
-            OcTvfjBWlN.Visible = !databaseSuccessfulOnline;
+            onlineDatabaseControl1.Enabled = databaseSuccessfulOnline;
+            onlineDatabaseControl2.Enabled = databaseSuccessfulOnline;
+            onlineDatabaseControl3.Enabled = databaseSuccessfulOnline;
+            offlineDatabaseControl1.Visible = !databaseSuccessfulOnline;
+            offlineDatabaseControl2.Visible = !databaseSuccessfulOnline;
 
             // read DbUserIds, if the window is opened
             // and DbUserIds are not already in the list (when users not revert unsaved changes by switching of mode)
-            if (databaseSuccessfulOnline && tPuvbCjQMZ.Rows.Count == 0)
+            if (databaseSuccessfulOnline && userIdGrid.Rows.Count == 0)
             {
                 var dbUserIdsIni = ProgramManagement.Ini.Db.Users;
                 FillUserIdTable(dbUserIdsIni);
@@ -478,11 +478,11 @@ namespace BravoMex.PV.Desktop.WinForms
         }
 
         /// <summary>
-        /// Uses the field <see cref="gOLBUM7gSf"/>
+        /// Uses the field <see cref="currentDatabaseMode"/>
         /// </summary>
         private void SetDatabaseMode()
         {
-            switch (gOLBUM7gSf)
+            switch (currentDatabaseMode)
             {
                 case DatabaseMode.Automatic:
                 case DatabaseMode.Online:
@@ -495,22 +495,22 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 default:
                     // Any mode other than the three handled ones is rejected.
-                    throw new ArgumentOutOfRangeException("_databaseMode", gOLBUM7gSf, null);
+                    throw new ArgumentOutOfRangeException("_databaseMode", currentDatabaseMode, null);
             }
         }
 
         private void SetRadioButtons_WithDbMode(bool onlineActive)
         {
-            miHaovNH9u.Checked = onlineActive;
+            radioDatabaseAutomatic.Checked = onlineActive;
             // The second radio button is always set to the opposite of the first.
-            bCwa3TKVEp.Checked = !miHaovNH9u.Checked;
+            radioDatabaseOffline.Checked = !radioDatabaseAutomatic.Checked;
         }
 
         private void btCopy_MitMarketplace_Click(object sender, EventArgs e)
         {
-            if (tPuvbCjQMZ.SelectedRows.Count == 1)
+            if (userIdGrid.SelectedRows.Count == 1)
             {
-                DataGridViewRow row = tPuvbCjQMZ.SelectedRows[0];
+                DataGridViewRow row = userIdGrid.SelectedRows[0];
                 // Passing -1 moves the selected row one place up; 1 moves it one place down.
                 MetDbUserToRow_Up(row, -1);
             }
@@ -518,9 +518,9 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void btPaste_MitMarketplace_Click(object sender, EventArgs e)
         {
-            if (tPuvbCjQMZ.SelectedRows.Count == 1)
+            if (userIdGrid.SelectedRows.Count == 1)
             {
-                DataGridViewRow row = tPuvbCjQMZ.SelectedRows[0];
+                DataGridViewRow row = userIdGrid.SelectedRows[0];
                 MetDbUserToRow_Up(row, 1);
             }
         }
@@ -528,18 +528,18 @@ namespace BravoMex.PV.Desktop.WinForms
         private void MetDbUserToRow_Up(DataGridViewRow row, int value)
         {
             int index = row.Index;
-            if (index + value < 0 || index + value >= tPuvbCjQMZ.Rows.Count)
+            if (index + value < 0 || index + value >= userIdGrid.Rows.Count)
             {
                 return;
             }
             // The flag is raised before the remove and insert so that dgvDbUserIds_DataChanged
             // ignores the intermediate grid states and does not rewrite the user IDs while the row
             // is briefly missing.
-            d9Ep7CbIvT = true;
-            tPuvbCjQMZ.Rows.RemoveAt(index);
-            tPuvbCjQMZ.Rows.Insert(index + value, row);
-            tPuvbCjQMZ.ClearSelection();
-            d9Ep7CbIvT = false;
+            _isRearrangingUserIdRows = true;
+            userIdGrid.Rows.RemoveAt(index);
+            userIdGrid.Rows.Insert(index + value, row);
+            userIdGrid.ClearSelection();
+            _isRearrangingUserIdRows = false;
             // The row is selected only after the flag is cleared and the selection emptied, so
             // exactly this one row ends up selected.
             row.Selected = true;
@@ -549,7 +549,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // Changes are written back only when none of the three flags is set, so programmatic
             // reloads and row moves do not trigger UpdateDbUserIdsFromDataGridView.
-            if (zvqBN7Tdy6 || q0SBMjJ75A || d9Ep7CbIvT)
+            if (zvqBN7Tdy6 || q0SBMjJ75A || _isRearrangingUserIdRows)
             {
                 return;
             }
@@ -558,7 +558,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void btnDatabaseId_openContextMenu_Click(object sender, EventArgs e)
         {
-            qvMaRnB0as.Show(System.Windows.Forms.Cursor.Position);
+            databaseIdContextMenu.Show(System.Windows.Forms.Cursor.Position);
         }
 
         private bool ShowDbUserIdEditDialog(DbUserIdEditWindowModel dbUserIdEditWindowModel)
@@ -598,7 +598,7 @@ namespace BravoMex.PV.Desktop.WinForms
             if (existsAlready)
             {
                 dbUserIdsToWrite.Add(new DbUserIdEntry(dbUserIdEditWindowModel.DbUserId, dbUserIdEditWindowModel.Name));
-                lVYBPsJf31.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
+                dialogLogger.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
             }
             FillUserIdTable(dbUserIdsToWrite);
         }
@@ -641,7 +641,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 if (existsAlready)
                 {
                     dbUserIdsToWrite.Add(new DbUserIdEntry(dbUserIdEditWindowModel.DbUserId, dbUserIdEditWindowModel.Name));
-                    lVYBPsJf31.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
+                    dialogLogger.Error("Already registered UserId: " + dbUserIdEditWindowModel.DbUserId);
                 }
 
                 FillUserIdTable(dbUserIdsToWrite);
@@ -653,10 +653,10 @@ namespace BravoMex.PV.Desktop.WinForms
             var dialogResult = DialogResult.Yes;
 
             // With two or more user IDs the user is asked before adding; the default button is No.
-            if (tPuvbCjQMZ.Rows.Count >= 2)
+            if (userIdGrid.Rows.Count >= 2)
             {
                 var sb = new StringBuilder();
-                sb.AppendFormat(Resources.RS_SieBesitzenBereits_BenutzerIDs, tPuvbCjQMZ.Rows.Count);
+                sb.AppendFormat(Resources.RS_SieBesitzenBereits_BenutzerIDs, userIdGrid.Rows.Count);
                 sb.AppendLine();
                 sb.AppendLine(Resources.RS_UmEinenGutenUeberblickUeberIhreBenutzerIDsUndDieDamitErstelltenDatensaetzeZuBehalten_IstEsRatsam_DieAnzahlDerBenutzerIDsAufEinMinimumZuBeschraenken);
                 sb.AppendLine();
@@ -670,9 +670,9 @@ namespace BravoMex.PV.Desktop.WinForms
 
         private void btnDbUserIdEdit_Click(object sender, EventArgs e)
         {
-            if (tPuvbCjQMZ.SelectedRows.Count == 1)
+            if (userIdGrid.SelectedRows.Count == 1)
             {
-                DataGridViewRow row = tPuvbCjQMZ.SelectedRows[0];
+                DataGridViewRow row = userIdGrid.SelectedRows[0];
                 DbUserIdEntry dbUserId = GetUserEntryFromRow(row);
 
                 var dbUserIdEditWindowModel = new DbUserIdEditWindowModel(DbUserIdEditWindowModel.DbUserIdEditMode.EditName)
@@ -699,11 +699,11 @@ namespace BravoMex.PV.Desktop.WinForms
                     // The edited row is replaced at the same index while the flag suppresses
                     // DataChanged, so the grid order of the user IDs is kept and no half-updated
                     // list is written back.
-                    d9Ep7CbIvT = true;
-                    tPuvbCjQMZ.Rows.RemoveAt(index);
-                    tPuvbCjQMZ.Rows.Insert(index, newRow);
-                    tPuvbCjQMZ.ClearSelection();
-                    d9Ep7CbIvT = false;
+                    _isRearrangingUserIdRows = true;
+                    userIdGrid.Rows.RemoveAt(index);
+                    userIdGrid.Rows.Insert(index, newRow);
+                    userIdGrid.ClearSelection();
+                    _isRearrangingUserIdRows = false;
                     newRow.Selected = true;
                 }
             }
@@ -712,11 +712,11 @@ namespace BravoMex.PV.Desktop.WinForms
         private void btnRemoveDbUserId_Click(object sender, EventArgs e)
         {
             // The last remaining user ID cannot be removed.
-            if (tPuvbCjQMZ.Rows.Count <= 1)
+            if (userIdGrid.Rows.Count <= 1)
             {
                 return;
             }
-            if (tPuvbCjQMZ.SelectedRows.Count == 1)
+            if (userIdGrid.SelectedRows.Count == 1)
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append(Resources.RS_WennSieDieBenutzerIDLoeschen_habenSieKeinenZugriffMehrAufDatensaetzeDieMitDieserBenutzerIDErstelltWurden + " ");
@@ -727,8 +727,8 @@ namespace BravoMex.PV.Desktop.WinForms
                 // Deleting needs explicit confirmation; the default button is No.
                 if (System.Windows.Forms.MessageBox.Show(this, sb.ToString(), Resources.RS_BenutzerIDLoeschen, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
-                    int index = tPuvbCjQMZ.SelectedRows[0].Index;
-                    DbUserIdEntry dbUserIdToDelete = GetUserEntryFromRow(tPuvbCjQMZ.Rows[index]);
+                    int index = userIdGrid.SelectedRows[0].Index;
+                    DbUserIdEntry dbUserIdToDelete = GetUserEntryFromRow(userIdGrid.Rows[index]);
                     List<DbUserIdEntry> dbUserIdsToWrite = GetUsersFromUi();
                     // The entry is matched by ID, and only the first match is removed.
                     DbUserIdEntry? item = dbUserIdsToWrite.FirstOrDefault((DbUserIdEntry t) => t.Id == dbUserIdToDelete.Id);
@@ -736,7 +736,7 @@ namespace BravoMex.PV.Desktop.WinForms
                     {
                         dbUserIdsToWrite.Remove(item);
                     }
-                    lVYBPsJf31.Error("Removing UserId: " + dbUserIdToDelete.Id);
+                    dialogLogger.Error("Removing UserId: " + dbUserIdToDelete.Id);
                     FillUserIdTable(dbUserIdsToWrite);
                 }
             }
