@@ -24,7 +24,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private ResultsTable CreateDataTablePvMoudle()
         {
             ResultsTable dataTable = CreateDataTableHeader(0);
-            foreach (var pvModule in KXyeAJDZYhm.PvGeneratorModel.GetDistinctPvModules())
+            foreach (var pvModule in projectModel.PvGeneratorModel.GetDistinctPvModules())
             {
                 dataTable.Tables.Add(CreateDataTablePvMoudle(pvModule));
             }
@@ -74,7 +74,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 // below dereferences Company.
                 if (powerOptimizer?.Company == null)
                 {
-                    powerOptimizer = fKmeAKd3Y7r.GetDbEntry<ProductsPowerOptimizer>(
+                    powerOptimizer = getDbEntriesService.GetDbEntry<ProductsPowerOptimizer>(
                         pvModuleViewModel.PowerOptimizerId.Value,
                         pvModuleViewModel.PowerOptimizerVersion.Value
                     );
@@ -220,7 +220,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
             var resultsTable = CreateDataTableHeader(0);
             // Modules are first reduced to one per distinct optimizer with the comparer, so two
             // module types sharing an optimizer yield a single table for it.
-            var moduleWithPowerOptimizers = KXyeAJDZYhm.PvGeneratorModel.GetDistinctPvModules()
+            var moduleWithPowerOptimizers = projectModel.PvGeneratorModel.GetDistinctPvModules()
                 .Where(_ => _.PowerOptimizerId.HasValue && _.PowerOptimizerVersion.HasValue)
                 .Distinct(new ProductsPvModuleContainSamePowerOptimizerComparer()).ToList();
             var powerOptimizers = new List<ProductsPowerOptimizer>();
@@ -230,14 +230,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 // Company triggers the lookup, because the table for it reads Company.Name.
                 var powerOptimizer = pvModule.PowerOptimizer;
                 if (powerOptimizer?.Company == null)
-                    powerOptimizer = fKmeAKd3Y7r.GetDbEntry<ProductsPowerOptimizer>(pvModule.PowerOptimizerId.Value, pvModule.PowerOptimizerVersion.Value);
+                    powerOptimizer = getDbEntriesService.GetDbEntry<ProductsPowerOptimizer>(pvModule.PowerOptimizerId.Value, pvModule.PowerOptimizerVersion.Value);
                 powerOptimizers.Add(powerOptimizer);
             }
 
             // Optimizers from inverters come first and those built into modules are appended; the
             // two lists are not merged for duplicates, so an optimizer found in both places gets
             // two tables.
-            var powerOptimizerAll = KXyeAJDZYhm.AllInverterModel.GetDistinctProductsPowerOptimizers();
+            var powerOptimizerAll = projectModel.AllInverterModel.GetDistinctProductsPowerOptimizers();
             powerOptimizerAll.AddRange(powerOptimizers);
             foreach (var powerOptimizer in powerOptimizerAll)
             {

@@ -28,9 +28,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         /// </summary>
         private ResultsTable CreateBatterySystemTable()
         {
-            var batterySystemDTO = KXyeAJDZYhm.BatterySystemModel;
+            var batterySystemDTO = projectModel.BatterySystemModel;
             var batterySystemTable = CreateEmptyResultsTable(2);
-            foreach (var bdto in KXyeAJDZYhm.BatterySystemModel.ListOfBatterySystems)
+            foreach (var bdto in projectModel.BatterySystemModel.ListOfBatterySystems)
             {
                 var bs = bdto.BatterySystem;
                 var singleBattryTable = CreateEmptyResultsTable(3);
@@ -71,7 +71,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
         private ResultsTable CreateAcGridTable()
         {
-            var acGridModel = KXyeAJDZYhm.AcGridModel;
+            var acGridModel = projectModel.AcGridModel;
             var acGridTable = CreateEmptyResultsTable(3);
             acGridTable.AddHeaderRow(Resources.RS_AC_Netz);
             acGridTable.AddRow(acGridModel.Data.AnzahlPhasen.Caption, acGridModel.Data.AnzahlPhasen.Value,
@@ -118,10 +118,10 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         private ResultsTable TablePageHeader(int numberOfColumns) => CreateEmptyResultsTable(numberOfColumns);
         private ModuleAreaList GetModuleAreas() => PVModuleAreaList;
         private string GetModuleAreaNumber(int index) => (index + 1).ToString();
-        private BravoMex.PV.Models.ProjectModel KXyeAJDZYhm => _projectModel;
-        private IAlsavexLogger M6eeAtqOW9C => _logger;
-        private ResultsPresenter WyeeAciikKN => _resultsPresenter;
-        private BravoMex.PV.Main.ProjectManagement.Services.GetDbEntriesService fKmeAKd3Y7r => _getGeneralDbEntriesService;
+        private BravoMex.PV.Models.ProjectModel projectModel => _projectModel;
+        private IAlsavexLogger presenterLogger => _logger;
+        private ResultsPresenter chartResultsPresenter => _resultsPresenter;
+        private BravoMex.PV.Main.ProjectManagement.Services.GetDbEntriesService getDbEntriesService => _getGeneralDbEntriesService;
 
         /// <summary>
         /// The outer table only holds one subtable per connection. Connection and inverter numbers
@@ -131,9 +131,9 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
         {
             var tableWithSubTables = new ResultsTable();
 
-            var modulAreas = KXyeAJDZYhm.PvGeneratorModel.Data.ModuleAreaList;
+            var modulAreas = projectModel.PvGeneratorModel.Data.ModuleAreaList;
 
-            var verschaltungen = KXyeAJDZYhm.AllInverterModel.Data.Verschaltungen;
+            var verschaltungen = projectModel.AllInverterModel.Data.Verschaltungen;
 
             var anzahlVerschaltung = 0;
             foreach (var verschaltung in verschaltungen)
@@ -176,8 +176,8 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         string.Format("{0}", inverter.Data.Quantity));
 
                     verschaltungTable.AddRow("\t" + Resources.RS_Dimensionierungsfaktor,
-                        ValidationFactory.GetValidationWr(inverter, areaListOfVerschaltung, KXyeAJDZYhm)
-                            .DimensionsierungsfaktorRound(KXyeAJDZYhm) + " %");
+                        ValidationFactory.GetValidationWr(inverter, areaListOfVerschaltung, projectModel)
+                            .DimensionsierungsfaktorRound(projectModel) + " %");
                     
                     //Mpps
                     for (int i = 0; i < inverter.MppText.Count; i++)
@@ -228,7 +228,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 // The counter gives both the file name and the caption number. For example,
                 // counter 4 gives "Image_Rooftop_004.png" captioned with number 5.
                 var counter = 0;
-                foreach (var area in KXyeAJDZYhm.PvGeneratorModel.Data.ModuleAreaList)
+                foreach (var area in projectModel.PvGeneratorModel.Data.ModuleAreaList)
                 {
                     var id = area.Data.Id;
                     if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_BildDachplan ||
@@ -309,7 +309,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
 
                         // The cast to int drops any fractional part of the period.
-                        var year = (int) KXyeAJDZYhm.EconomyModel.Data.Betrachtungszeitraum;
+                        var year = (int) projectModel.EconomyModel.Data.Betrachtungszeitraum;
                         var moduldegradation = new Moduldegradation(area, Moduldegradation.Schrittweite.Monatlich);
                         // A failure is logged and the loop moves on, so one bad chart does not
                         // stop the other areas or image types. In that case no entry is added for
@@ -329,7 +329,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         }
                         catch (Exception ex)
                         {
-                            M6eeAtqOW9C.Error("Moduldegradation Chart " + counter + ": " + ex);
+                            presenterLogger.Error("Moduldegradation Chart " + counter + ": " + ex);
                         }
                     }
 
@@ -361,7 +361,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                         // Without 3D each area carries its own horizon, and with 3D the generator
                         // carries one shared horizon. If the selected source has horizon shading
                         // switched off, horizonList stays null and no chart is made.
-                        if (!KXyeAJDZYhm.SystemTypeInfo.Has3D)
+                        if (!projectModel.SystemTypeInfo.Has3D)
                         {
                             if (area.Data.ShadingModel.Data
                                 .IsHorizonShading)
@@ -370,21 +370,21 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             }
                         }
 
-                        if (KXyeAJDZYhm.SystemTypeInfo.Has3D)
+                        if (projectModel.SystemTypeInfo.Has3D)
                         {
-                            if (KXyeAJDZYhm.PvGeneratorModel.Data.HorizonShading3D.Data
+                            if (projectModel.PvGeneratorModel.Data.HorizonShading3D.Data
                                 .IsHorizonShading)
                             {
-                                horizonList = KXyeAJDZYhm.PvGeneratorModel.Data.HorizonShading3D.Data
+                                horizonList = projectModel.PvGeneratorModel.Data.HorizonShading3D.Data
                                     .HorizonPoints;
                             }
                         }
 
                         if (horizonList != null)
                         {
-                            var climateLocationDto = KXyeAJDZYhm.MeteoModel.Data.ClimateLocationModel;
+                            var climateLocationDto = projectModel.MeteoModel.Data.ClimateLocationModel;
                             var horizonPresenter =
-                                new HorizonPresenter(KXyeAJDZYhm.PvGeneratorModel
+                                new HorizonPresenter(projectModel.PvGeneratorModel
                                         .Data.HorizonShading3D.Data, climateLocationDto)
                                 {
                                     UsedFont = new Font("Segoe UI", 14.0f, GraphicsUnit.Point)
@@ -406,14 +406,14 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             }
                             catch (Exception ex)
                             {
-                                M6eeAtqOW9C.Error("Horizon Chart " + counter + ": " + ex);
+                                presenterLogger.Error("Horizon Chart " + counter + ": " + ex);
                             }
                         }
                     }
 
                     if (reportContentItemId == ReportContentItemId.AufbauAnlage_ModulFlaechen_Bild3D)
                     {
-                        if (KXyeAJDZYhm.Visual3DModel.Data.ScreenshotsPerModuleArea != null)
+                        if (projectModel.Visual3DModel.Data.ScreenshotsPerModuleArea != null)
                         {
                             if (ReportData.ModulFlaechenBilder3D.ContainsKey(id))
                             {
@@ -426,7 +426,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             // Screenshots are looked up by the running counter, not by area id, so
                             // this list must hold one entry per module area in the same order as
                             // ModuleAreaList.
-                            string filePath = KXyeAJDZYhm.Visual3DModel.Data.ScreenshotsPerModuleArea[counter];
+                            string filePath = projectModel.Visual3DModel.Data.ScreenshotsPerModuleArea[counter];
                             string title = Resources.RS_3DSzene + " " + (counter + 1);
 
                             var reportImage = new ReportImage(filePath, title);
@@ -441,13 +441,13 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
 
         private Dictionary<ChartId, ReportImage> CreateGuiChartsToBitmaps(string reportBasePath)
         {
-            var chartDtos = WyeeAciikKN.CreateDiagramms(true);
+            var chartDtos = chartResultsPresenter.CreateDiagramms(true);
             return UpdateImageFilePaths(chartDtos, reportBasePath, @"Image_Diagramm");
         }
 
         private Dictionary<ChartId, ReportImage> CreateFurtherGuiChartsToBitmaps(string reportBasePath)
         {
-            var chartDtos = WyeeAciikKN.CreateDiagramms(false);
+            var chartDtos = chartResultsPresenter.CreateDiagramms(false);
             return UpdateImageFilePaths(chartDtos, reportBasePath, @"Image_Diagramm_B");
         }
 
@@ -508,7 +508,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                 {
                     // Errors are logged and not rethrown, so the file may be missing while its
                     // ReportImage is still returned by the caller.
-                    M6eeAtqOW9C.Error($"Can not create Image \"{filePath}\" from ChartDTO {chartDTO.Id}.", ex);
+                    presenterLogger.Error($"Can not create Image \"{filePath}\" from ChartDTO {chartDTO.Id}.", ex);
                 }
             }
         }
