@@ -42,7 +42,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// separator line
         /// </summary>
-        private System.Windows.Forms.Panel panel123456;
+        private System.Windows.Forms.Panel panelSeparatorLine;
 
         /// <summary>
         /// project image
@@ -132,7 +132,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel around the module area table
         /// </summary>
-        private System.Windows.Forms.Panel panel234567;
+        private System.Windows.Forms.Panel panelDegradationHead;
 
         /// <summary>
         /// table of the overview
@@ -147,7 +147,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the module data
         /// </summary>
-        private System.Windows.Forms.Panel panel234568;
+        private System.Windows.Forms.Panel panelAreaHeader;
 
         /// <summary>
         /// information icon of the pv module
@@ -172,7 +172,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the number of modules
         /// </summary>
-        private System.Windows.Forms.Panel panel234569;
+        private System.Windows.Forms.Panel panelModuleCountAndPower;
 
         /// <summary>
         /// number of modules
@@ -192,7 +192,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the orientation
         /// </summary>
-        private System.Windows.Forms.Panel panel234570;
+        private System.Windows.Forms.Panel panelModulausrichtung;
 
         /// <summary>
         /// orientation
@@ -212,7 +212,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the tilt
         /// </summary>
-        private System.Windows.Forms.Panel panel234571;
+        private System.Windows.Forms.Panel panelModulneigung;
 
         /// <summary>
         /// tilt
@@ -227,7 +227,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the mounting
         /// </summary>
-        private System.Windows.Forms.Panel panel234572;
+        private System.Windows.Forms.Panel panelEinbausituation;
 
         /// <summary>
         /// mounting
@@ -237,7 +237,7 @@ namespace BravoMex.PV.Desktop.WinForms
         /// <summary>
         /// panel with the compass
         /// </summary>
-        private System.Windows.Forms.Panel panel234573;
+        private System.Windows.Forms.Panel panelCompass;
 
         /// <summary>
         /// compass
@@ -356,30 +356,30 @@ namespace BravoMex.PV.Desktop.WinForms
             toolStripButtonDegadationPaste = new System.Windows.Forms.ToolStripButton();
             treeViewFlaechSelect = new Infragistics.Win.UltraWinTree.UltraTree();
             panel2 = new System.Windows.Forms.Panel();
-            panel234567 = new System.Windows.Forms.Panel();
+            panelDegradationHead = new System.Windows.Forms.Panel();
             tlpDegradationHead = new System.Windows.Forms.TableLayoutPanel();
             txtModulfeldparam = new System.Windows.Forms.Label();
             caption_Modulfeldauswahl = new System.Windows.Forms.Label();
-            panel234568 = new System.Windows.Forms.Panel();
+            panelAreaHeader = new System.Windows.Forms.Panel();
             pictureBoxHeader = new System.Windows.Forms.PictureBox();
             txtFlaeche = new System.Windows.Forms.Label();
             valTxtModul = new Infragistics.Win.Misc.UltraLabel();
             valTxtHersteller = new Infragistics.Win.Misc.UltraLabel();
             caption_Modulanzahl = new System.Windows.Forms.Label();
-            panel234569 = new System.Windows.Forms.Panel();
+            panelModuleCountAndPower = new System.Windows.Forms.Panel();
             label_AnzahlModule = new System.Windows.Forms.Label();
             label_GenLeistung = new System.Windows.Forms.Label();
             caption_Modulausrichtung = new System.Windows.Forms.Label();
-            panel234570 = new System.Windows.Forms.Panel();
+            panelModulausrichtung = new System.Windows.Forms.Panel();
             txtModulausrichtung = new System.Windows.Forms.Label();
             txtModulausrichtung2 = new System.Windows.Forms.Label();
             caption_Neigungswinkel = new System.Windows.Forms.Label();
-            panel234571 = new System.Windows.Forms.Panel();
+            panelModulneigung = new System.Windows.Forms.Panel();
             txtModulneigung = new System.Windows.Forms.Label();
             caption_Einbausituation = new System.Windows.Forms.Label();
-            panel234572 = new System.Windows.Forms.Panel();
+            panelEinbausituation = new System.Windows.Forms.Panel();
             txtEinbausituation = new System.Windows.Forms.Label();
-            panel234573 = new System.Windows.Forms.Panel();
+            panelCompass = new System.Windows.Forms.Panel();
             xxsysPanelCompass = new System.Windows.Forms.Panel();
             linkLbl_Modulfeldparameter = new System.Windows.Forms.LinkLabel();
             panelScreenshot = new System.Windows.Forms.Panel();
@@ -399,7 +399,7 @@ namespace BravoMex.PV.Desktop.WinForms
             lbl_PVGenLeistung = new Infragistics.Win.Misc.UltraLabel();
             lbl_Modulanzahl = new Infragistics.Win.Misc.UltraLabel();
             lbl_BelegtesFL = new Infragistics.Win.Misc.UltraLabel();
-            panel123456 = new System.Windows.Forms.Panel();
+            panelSeparatorLine = new System.Windows.Forms.Panel();
             lbl_Anlagenplanung = new Infragistics.Win.Misc.UltraLabel();
             picProjectImage = new QuareTix.Common.Forms.AlsavexPictureBox();
             panelForWRVerschaltungInfoLabel = new Infragistics.Win.Misc.UltraPanel();
@@ -415,15 +415,15 @@ namespace BravoMex.PV.Desktop.WinForms
             toolStrip.SuspendLayout();
             ( (System.ComponentModel.ISupportInitialize)( treeViewFlaechSelect ) ).BeginInit();
             panel2.SuspendLayout();
-            panel234567.SuspendLayout();
+            panelDegradationHead.SuspendLayout();
             tlpDegradationHead.SuspendLayout();
-            panel234568.SuspendLayout();
+            panelAreaHeader.SuspendLayout();
             ( (System.ComponentModel.ISupportInitialize)( pictureBoxHeader ) ).BeginInit();
-            panel234569.SuspendLayout();
-            panel234570.SuspendLayout();
-            panel234571.SuspendLayout();
-            panel234572.SuspendLayout();
-            panel234573.SuspendLayout();
+            panelModuleCountAndPower.SuspendLayout();
+            panelModulausrichtung.SuspendLayout();
+            panelModulneigung.SuspendLayout();
+            panelEinbausituation.SuspendLayout();
+            panelCompass.SuspendLayout();
             panelScreenshot.SuspendLayout();
             ( (System.ComponentModel.ISupportInitialize)( picDegradationModules ) ).BeginInit();
             panel1.SuspendLayout();
@@ -594,21 +594,21 @@ namespace BravoMex.PV.Desktop.WinForms
             // 
             // panel2
             // 
-            panel2.Controls.Add( panel234567 );
+            panel2.Controls.Add( panelDegradationHead );
             panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             panel2.Location = new System.Drawing.Point( 0, 0 );
             panel2.Name = "ue6kVrj4JjP6bcQAy2";
             panel2.Size = new System.Drawing.Size( 806, 709 );
             panel2.TabIndex = 21;
             // 
-            // panel234567
+            // panelDegradationHead
             // 
-            panel234567.Controls.Add( tlpDegradationHead );
-            panel234567.Dock = System.Windows.Forms.DockStyle.Fill;
-            panel234567.Location = new System.Drawing.Point( 0, 0 );
-            panel234567.Name = "SczkQBXKat67feKoRV";
-            panel234567.Size = new System.Drawing.Size( 806, 709 );
-            panel234567.TabIndex = 1;
+            panelDegradationHead.Controls.Add( tlpDegradationHead );
+            panelDegradationHead.Dock = System.Windows.Forms.DockStyle.Fill;
+            panelDegradationHead.Location = new System.Drawing.Point( 0, 0 );
+            panelDegradationHead.Name = "SczkQBXKat67feKoRV";
+            panelDegradationHead.Size = new System.Drawing.Size( 806, 709 );
+            panelDegradationHead.TabIndex = 1;
             // 
             // tlpDegradationHead
             // 
@@ -622,16 +622,16 @@ namespace BravoMex.PV.Desktop.WinForms
             tlpDegradationHead.ColumnStyles.Add( new System.Windows.Forms.ColumnStyle( System.Windows.Forms.SizeType.Absolute, 157F ) );
             tlpDegradationHead.Controls.Add( txtModulfeldparam, 2, 6 );
             tlpDegradationHead.Controls.Add( caption_Modulfeldauswahl, 1, 1 );
-            tlpDegradationHead.Controls.Add( panel234568, 2, 1 );
+            tlpDegradationHead.Controls.Add( panelAreaHeader, 2, 1 );
             tlpDegradationHead.Controls.Add( caption_Modulanzahl, 1, 2 );
-            tlpDegradationHead.Controls.Add( panel234569, 2, 2 );
+            tlpDegradationHead.Controls.Add( panelModuleCountAndPower, 2, 2 );
             tlpDegradationHead.Controls.Add( caption_Modulausrichtung, 1, 3 );
-            tlpDegradationHead.Controls.Add( panel234570, 2, 3 );
+            tlpDegradationHead.Controls.Add( panelModulausrichtung, 2, 3 );
             tlpDegradationHead.Controls.Add( caption_Neigungswinkel, 1, 4 );
-            tlpDegradationHead.Controls.Add( panel234571, 2, 4 );
+            tlpDegradationHead.Controls.Add( panelModulneigung, 2, 4 );
             tlpDegradationHead.Controls.Add( caption_Einbausituation, 1, 5 );
-            tlpDegradationHead.Controls.Add( panel234572, 2, 5 );
-            tlpDegradationHead.Controls.Add( panel234573, 4, 3 );
+            tlpDegradationHead.Controls.Add( panelEinbausituation, 2, 5 );
+            tlpDegradationHead.Controls.Add( panelCompass, 4, 3 );
             tlpDegradationHead.Controls.Add( linkLbl_Modulfeldparameter, 4, 5 );
             tlpDegradationHead.Controls.Add( panelScreenshot, 2, 9 );
             tlpDegradationHead.Controls.Add( caption_Diffusabschattung, 1, 6 );
@@ -677,20 +677,20 @@ namespace BravoMex.PV.Desktop.WinForms
             caption_Modulfeldauswahl.TabIndex = 0;
             caption_Modulfeldauswahl.Text = "PVSOL® 3D";
             // 
-            // panel234568
+            // panelAreaHeader
             // 
-            panel234568.BackColor = System.Drawing.Color.White;
-            tlpDegradationHead.SetColumnSpan( panel234568, 4 );
-            panel234568.Controls.Add( pictureBoxHeader );
-            panel234568.Controls.Add( txtFlaeche );
-            panel234568.Controls.Add( valTxtModul );
-            panel234568.Controls.Add( valTxtHersteller );
-            panel234568.Dock = System.Windows.Forms.DockStyle.Fill;
-            panel234568.Location = new System.Drawing.Point( 153, 13 );
-            panel234568.Margin = new System.Windows.Forms.Padding( 0, 3, 3, 3 );
-            panel234568.Name = "bW1g1h48whyPsDEIIN";
-            panel234568.Size = new System.Drawing.Size( 492, 59 );
-            panel234568.TabIndex = 1;
+            panelAreaHeader.BackColor = System.Drawing.Color.White;
+            tlpDegradationHead.SetColumnSpan( panelAreaHeader, 4 );
+            panelAreaHeader.Controls.Add( pictureBoxHeader );
+            panelAreaHeader.Controls.Add( txtFlaeche );
+            panelAreaHeader.Controls.Add( valTxtModul );
+            panelAreaHeader.Controls.Add( valTxtHersteller );
+            panelAreaHeader.Dock = System.Windows.Forms.DockStyle.Fill;
+            panelAreaHeader.Location = new System.Drawing.Point( 153, 13 );
+            panelAreaHeader.Margin = new System.Windows.Forms.Padding( 0, 3, 3, 3 );
+            panelAreaHeader.Name = "bW1g1h48whyPsDEIIN";
+            panelAreaHeader.Size = new System.Drawing.Size( 492, 59 );
+            panelAreaHeader.TabIndex = 1;
             // 
             // pictureBoxHeader
             // 
@@ -759,14 +759,14 @@ namespace BravoMex.PV.Desktop.WinForms
             caption_Modulanzahl.TabIndex = 5;
             caption_Modulanzahl.Text = "Modulanzahl";
             // 
-            // panel234569
+            // panelModuleCountAndPower
             // 
-            panel234569.Controls.Add( label_AnzahlModule );
-            panel234569.Controls.Add( label_GenLeistung );
-            panel234569.Location = new System.Drawing.Point( 156, 78 );
-            panel234569.Name = "bGYy9EzXmtwTu";
-            panel234569.Size = new System.Drawing.Size( 194, 34 );
-            panel234569.TabIndex = 6;
+            panelModuleCountAndPower.Controls.Add( label_AnzahlModule );
+            panelModuleCountAndPower.Controls.Add( label_GenLeistung );
+            panelModuleCountAndPower.Location = new System.Drawing.Point( 156, 78 );
+            panelModuleCountAndPower.Name = "bGYy9EzXmtwTu";
+            panelModuleCountAndPower.Size = new System.Drawing.Size( 194, 34 );
+            panelModuleCountAndPower.TabIndex = 6;
             // 
             // label_AnzahlModule
             // 
@@ -805,14 +805,14 @@ namespace BravoMex.PV.Desktop.WinForms
             caption_Modulausrichtung.TabIndex = 8;
             caption_Modulausrichtung.Text = "Anzahl PV-Modulflächen";
             // 
-            // panel234570
+            // panelModulausrichtung
             // 
-            panel234570.Controls.Add( txtModulausrichtung );
-            panel234570.Controls.Add( txtModulausrichtung2 );
-            panel234570.Location = new System.Drawing.Point( 156, 120 );
-            panel234570.Name = "iLvjhih5zXqJnIlPVL";
-            panel234570.Size = new System.Drawing.Size( 194, 34 );
-            panel234570.TabIndex = 9;
+            panelModulausrichtung.Controls.Add( txtModulausrichtung );
+            panelModulausrichtung.Controls.Add( txtModulausrichtung2 );
+            panelModulausrichtung.Location = new System.Drawing.Point( 156, 120 );
+            panelModulausrichtung.Name = "iLvjhih5zXqJnIlPVL";
+            panelModulausrichtung.Size = new System.Drawing.Size( 194, 34 );
+            panelModulausrichtung.TabIndex = 9;
             // 
             // txtModulausrichtung
             // 
@@ -850,13 +850,13 @@ namespace BravoMex.PV.Desktop.WinForms
             caption_Neigungswinkel.TabIndex = 10;
             caption_Neigungswinkel.Text = "Anzahl Wechselrichter";
             // 
-            // panel234571
+            // panelModulneigung
             // 
-            panel234571.Controls.Add( txtModulneigung );
-            panel234571.Location = new System.Drawing.Point( 156, 162 );
-            panel234571.Name = "K2GVRi7zA3t6rsiNhE";
-            panel234571.Size = new System.Drawing.Size( 194, 34 );
-            panel234571.TabIndex = 11;
+            panelModulneigung.Controls.Add( txtModulneigung );
+            panelModulneigung.Location = new System.Drawing.Point( 156, 162 );
+            panelModulneigung.Name = "K2GVRi7zA3t6rsiNhE";
+            panelModulneigung.Size = new System.Drawing.Size( 194, 34 );
+            panelModulneigung.TabIndex = 11;
             // 
             // txtModulneigung
             // 
@@ -882,13 +882,13 @@ namespace BravoMex.PV.Desktop.WinForms
             caption_Einbausituation.TabIndex = 12;
             caption_Einbausituation.Text = "Kabelverluste";
             // 
-            // panel234572
+            // panelEinbausituation
             // 
-            panel234572.Controls.Add( txtEinbausituation );
-            panel234572.Location = new System.Drawing.Point( 156, 204 );
-            panel234572.Name = "PjyvIrvPuRrxCpASbd";
-            panel234572.Size = new System.Drawing.Size( 194, 34 );
-            panel234572.TabIndex = 13;
+            panelEinbausituation.Controls.Add( txtEinbausituation );
+            panelEinbausituation.Location = new System.Drawing.Point( 156, 204 );
+            panelEinbausituation.Name = "PjyvIrvPuRrxCpASbd";
+            panelEinbausituation.Size = new System.Drawing.Size( 194, 34 );
+            panelEinbausituation.TabIndex = 13;
             // 
             // txtEinbausituation
             // 
@@ -902,17 +902,17 @@ namespace BravoMex.PV.Desktop.WinForms
             txtEinbausituation.TabIndex = 1;
             txtEinbausituation.Text = "Azimutwinkel:";
             // 
-            // panel234573
+            // panelCompass
             // 
-            tlpDegradationHead.SetColumnSpan( panel234573, 2 );
-            panel234573.Controls.Add( xxsysPanelCompass );
-            panel234573.Dock = System.Windows.Forms.DockStyle.Fill;
-            panel234573.Location = new System.Drawing.Point( 363, 117 );
-            panel234573.Margin = new System.Windows.Forms.Padding( 0 );
-            panel234573.Name = "Y0lIbv0VZIUBv";
-            tlpDegradationHead.SetRowSpan( panel234573, 2 );
-            panel234573.Size = new System.Drawing.Size( 285, 84 );
-            panel234573.TabIndex = 14;
+            tlpDegradationHead.SetColumnSpan( panelCompass, 2 );
+            panelCompass.Controls.Add( xxsysPanelCompass );
+            panelCompass.Dock = System.Windows.Forms.DockStyle.Fill;
+            panelCompass.Location = new System.Drawing.Point( 363, 117 );
+            panelCompass.Margin = new System.Windows.Forms.Padding( 0 );
+            panelCompass.Name = "Y0lIbv0VZIUBv";
+            tlpDegradationHead.SetRowSpan( panelCompass, 2 );
+            panelCompass.Size = new System.Drawing.Size( 285, 84 );
+            panelCompass.TabIndex = 14;
             // 
             // xxsysPanelCompass
             // 
@@ -1013,7 +1013,7 @@ namespace BravoMex.PV.Desktop.WinForms
             tableLayoutPanel3.Controls.Add( lbl_PVGenLeistung, 1, 8 );
             tableLayoutPanel3.Controls.Add( lbl_Modulanzahl, 1, 6 );
             tableLayoutPanel3.Controls.Add( lbl_BelegtesFL, 1, 5 );
-            tableLayoutPanel3.Controls.Add( panel123456, 1, 2 );
+            tableLayoutPanel3.Controls.Add( panelSeparatorLine, 1, 2 );
             tableLayoutPanel3.Controls.Add( lbl_Anlagenplanung, 1, 1 );
             tableLayoutPanel3.Controls.Add( picProjectImage, 1, 4 );
             tableLayoutPanel3.Controls.Add( panelForWRVerschaltungInfoLabel, 1, 10 );
@@ -1185,16 +1185,16 @@ namespace BravoMex.PV.Desktop.WinForms
             lbl_BelegtesFL.TabIndex = 23;
             lbl_BelegtesFL.Text = "lbl_BelegtesFL";
             // 
-            // panel123456
+            // panelSeparatorLine
             // 
-            panel123456.BackColor = System.Drawing.SystemColors.ActiveBorder;
-            tableLayoutPanel3.SetColumnSpan( panel123456, 2 );
-            panel123456.Dock = System.Windows.Forms.DockStyle.Top;
-            panel123456.Location = new System.Drawing.Point( 23, 50 );
-            panel123456.Margin = new System.Windows.Forms.Padding( 3, 0, 20, 0 );
-            panel123456.Name = "DpF8rIiJSmBMd7aKjQ";
-            panel123456.Size = new System.Drawing.Size( 683, 1 );
-            panel123456.TabIndex = 21;
+            panelSeparatorLine.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            tableLayoutPanel3.SetColumnSpan( panelSeparatorLine, 2 );
+            panelSeparatorLine.Dock = System.Windows.Forms.DockStyle.Top;
+            panelSeparatorLine.Location = new System.Drawing.Point( 23, 50 );
+            panelSeparatorLine.Margin = new System.Windows.Forms.Padding( 3, 0, 20, 0 );
+            panelSeparatorLine.Name = "DpF8rIiJSmBMd7aKjQ";
+            panelSeparatorLine.Size = new System.Drawing.Size( 683, 1 );
+            panelSeparatorLine.TabIndex = 21;
             // 
             // lbl_Anlagenplanung
             // 
@@ -1291,21 +1291,21 @@ namespace BravoMex.PV.Desktop.WinForms
             toolStrip.PerformLayout();
             ( (System.ComponentModel.ISupportInitialize)( treeViewFlaechSelect ) ).EndInit();
             panel2.ResumeLayout( false );
-            panel234567.ResumeLayout( false );
+            panelDegradationHead.ResumeLayout( false );
             tlpDegradationHead.ResumeLayout( false );
             tlpDegradationHead.PerformLayout();
-            panel234568.ResumeLayout( false );
-            panel234568.PerformLayout();
+            panelAreaHeader.ResumeLayout( false );
+            panelAreaHeader.PerformLayout();
             ( (System.ComponentModel.ISupportInitialize)( pictureBoxHeader ) ).EndInit();
-            panel234569.ResumeLayout( false );
-            panel234569.PerformLayout();
-            panel234570.ResumeLayout( false );
-            panel234570.PerformLayout();
-            panel234571.ResumeLayout( false );
-            panel234571.PerformLayout();
-            panel234572.ResumeLayout( false );
-            panel234572.PerformLayout();
-            panel234573.ResumeLayout( false );
+            panelModuleCountAndPower.ResumeLayout( false );
+            panelModuleCountAndPower.PerformLayout();
+            panelModulausrichtung.ResumeLayout( false );
+            panelModulausrichtung.PerformLayout();
+            panelModulneigung.ResumeLayout( false );
+            panelModulneigung.PerformLayout();
+            panelEinbausituation.ResumeLayout( false );
+            panelEinbausituation.PerformLayout();
+            panelCompass.ResumeLayout( false );
             panelScreenshot.ResumeLayout( false );
             ( (System.ComponentModel.ISupportInitialize)( picDegradationModules ) ).EndInit();
             panel1.ResumeLayout( false );

@@ -117,7 +117,7 @@ namespace BravoMex.PV.Desktop.WinForms
             // from an earlier load.
             Visual3DXmlReader = new Visual3DXmlReader();
 
-            panel123456.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BottomPanelsBordersToolBars;
+            panelSeparatorLine.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BottomPanelsBordersToolBars;
             alsavexSplitContainer1.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BottomPanelsBordersToolBars;
 
             alsavexSplitContainer1.Panel1.BackColor = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.BackGround;
