@@ -29,13 +29,13 @@ namespace BravoMex.PV.Desktop.WinForms
 
       if (Bidicluster.BattType != null)
       {
-        _lbl_anz_batt_str.Text = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61670), Bidicluster.Battnumber_Serie.ToString(), Bidicluster.Battnumber_Parallel.ToString(), (Bidicluster.Battnumber_Serie * Bidicluster.Battnumber_Parallel).ToString());
+        _lbl_anz_batt_str.Text = string.Format(RuntimeSupport.MainHiddenStrings.Get(61670), Bidicluster.Battnumber_Serie.ToString(), Bidicluster.Battnumber_Parallel.ToString(), (Bidicluster.Battnumber_Serie * Bidicluster.Battnumber_Parallel).ToString());
         _lbl_batt_str.Text = Bidicluster.BattType.Name;
       }
       else
         _tableLayoutPanel__Batt.Visible = false;
 
-      _lbl_Folgestrings.Text = Bidicluster.Haeufigkeit.ToString() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61708);
+      _lbl_Folgestrings.Text = Bidicluster.Haeufigkeit.ToString() + RuntimeSupport.MainHiddenStrings.Get(61708);
     }
 
     public System.Collections.Generic.Dictionary<System.Guid, System.Drawing.Color> ModulFeldFarbe { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return _moduleFieldColors; } [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { _moduleFieldColors = value; } }
@@ -98,7 +98,7 @@ namespace BravoMex.PV.Desktop.WinForms
       _TBL_MAIN.Controls.Add(_pb_mal_wr, 1, 0);
       _TBL_MAIN.Controls.Add(_btn_info_wr, 2, 0);
       _TBL_MAIN.Location = new System.Drawing.Point(6, 10);
-      _TBL_MAIN.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61718);
+      _TBL_MAIN.Name = RuntimeSupport.MainHiddenStrings.Get(61718);
       _TBL_MAIN.RowCount = 1;
       _TBL_MAIN.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100f));
       _TBL_MAIN.Size = new System.Drawing.Size(285, 27);
@@ -107,24 +107,24 @@ namespace BravoMex.PV.Desktop.WinForms
       _lbl_anz_wr_am_str.Anchor = System.Windows.Forms.AnchorStyles.Right;
       _lbl_anz_wr_am_str.AutoSize = true;
       _lbl_anz_wr_am_str.Location = new System.Drawing.Point(32, 7);
-      _lbl_anz_wr_am_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61732);
+      _lbl_anz_wr_am_str.Name = RuntimeSupport.MainHiddenStrings.Get(61732);
       _lbl_anz_wr_am_str.Size = new System.Drawing.Size(13, 13);
       _lbl_anz_wr_am_str.TabIndex = 0;
-      _lbl_anz_wr_am_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61760);
+      _lbl_anz_wr_am_str.Text = RuntimeSupport.MainHiddenStrings.Get(61760);
 
       _lbl_choosed_wr_typ_str.Anchor = System.Windows.Forms.AnchorStyles.Left;
       _lbl_choosed_wr_typ_str.AutoSize = true;
       _lbl_choosed_wr_typ_str.Location = new System.Drawing.Point(161, 7);
       _lbl_choosed_wr_typ_str.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
-      _lbl_choosed_wr_typ_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61766);
+      _lbl_choosed_wr_typ_str.Name = RuntimeSupport.MainHiddenStrings.Get(61766);
       _lbl_choosed_wr_typ_str.Size = new System.Drawing.Size(65, 13);
       _lbl_choosed_wr_typ_str.TabIndex = 1;
-      _lbl_choosed_wr_typ_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61790);
+      _lbl_choosed_wr_typ_str.Text = RuntimeSupport.MainHiddenStrings.Get(61790);
 
       _pb_mal_wr.Anchor = System.Windows.Forms.AnchorStyles.None;
       _pb_mal_wr.Image = Images.mal;
       _pb_mal_wr.Location = new System.Drawing.Point(85, 5);
-      _pb_mal_wr.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61816);
+      _pb_mal_wr.Name = RuntimeSupport.MainHiddenStrings.Get(61816);
       _pb_mal_wr.Size = new System.Drawing.Size(18, 16);
       _pb_mal_wr.TabIndex = 37;
       _pb_mal_wr.TabStop = false;
@@ -134,18 +134,18 @@ namespace BravoMex.PV.Desktop.WinForms
       _btn_info_wr.Image = Images.meldungen_info;
       _btn_info_wr.Location = new System.Drawing.Point(144, 4);
       _btn_info_wr.Margin = new System.Windows.Forms.Padding(3, 3, 0, 3);
-      _btn_info_wr.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61824);
+      _btn_info_wr.Name = RuntimeSupport.MainHiddenStrings.Get(61824);
       _btn_info_wr.Size = new System.Drawing.Size(17, 18);
       _btn_info_wr.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
       _btn_info_wr.TabIndex = 36;
       _btn_info_wr.TabStop = false;
-      _btn_info_wr.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40936);
+      _btn_info_wr.Tag = RuntimeSupport.MainHiddenStrings.Get(40936);
       _btn_info_wr.Click += new System.EventHandler(d__btn_info_wr_Click);
 
       _grInverter.Controls.Add(_tableLayoutPanel__Batt);
       _grInverter.Controls.Add(_TBL_MAIN);
       _grInverter.Location = new System.Drawing.Point(23, 0);
-      _grInverter.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(51060);
+      _grInverter.Name = RuntimeSupport.MainHiddenStrings.Get(51060);
       _grInverter.Size = new System.Drawing.Size(673, 45);
       _grInverter.TabIndex = 1;
       _grInverter.TabStop = false;
@@ -160,7 +160,7 @@ namespace BravoMex.PV.Desktop.WinForms
       _tableLayoutPanel__Batt.Controls.Add(_btn_info_batt, 2, 0);
       _tableLayoutPanel__Batt.Controls.Add(_lbl_batt_str, 3, 0);
       _tableLayoutPanel__Batt.Location = new System.Drawing.Point(311, 10);
-      _tableLayoutPanel__Batt.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61848);
+      _tableLayoutPanel__Batt.Name = RuntimeSupport.MainHiddenStrings.Get(61848);
       _tableLayoutPanel__Batt.RowCount = 1;
       _tableLayoutPanel__Batt.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100f));
       _tableLayoutPanel__Batt.Size = new System.Drawing.Size(356, 27);
@@ -169,7 +169,7 @@ namespace BravoMex.PV.Desktop.WinForms
       _pb_mal_batt.Anchor = System.Windows.Forms.AnchorStyles.None;
       _pb_mal_batt.Image = Images.mal;
       _pb_mal_batt.Location = new System.Drawing.Point(109, 5);
-      _pb_mal_batt.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61874);
+      _pb_mal_batt.Name = RuntimeSupport.MainHiddenStrings.Get(61874);
       _pb_mal_batt.Size = new System.Drawing.Size(18, 16);
       _pb_mal_batt.TabIndex = 38;
       _pb_mal_batt.TabStop = false;
@@ -177,17 +177,17 @@ namespace BravoMex.PV.Desktop.WinForms
       _lbl_anz_batt_str.Anchor = System.Windows.Forms.AnchorStyles.Right;
       _lbl_anz_batt_str.AutoSize = true;
       _lbl_anz_batt_str.Location = new System.Drawing.Point(39, 7);
-      _lbl_anz_batt_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61882);
+      _lbl_anz_batt_str.Name = RuntimeSupport.MainHiddenStrings.Get(61882);
       _lbl_anz_batt_str.Size = new System.Drawing.Size(38, 13);
       _lbl_anz_batt_str.TabIndex = 2;
-      _lbl_anz_batt_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61912);
+      _lbl_anz_batt_str.Text = RuntimeSupport.MainHiddenStrings.Get(61912);
 
       _btn_info_batt.Anchor = System.Windows.Forms.AnchorStyles.Right;
       _btn_info_batt.Cursor = System.Windows.Forms.Cursors.Hand;
       _btn_info_batt.Image = Images.meldungen_info;
       _btn_info_batt.Location = new System.Drawing.Point(160, 4);
       _btn_info_batt.Margin = new System.Windows.Forms.Padding(0);
-      _btn_info_batt.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61928);
+      _btn_info_batt.Name = RuntimeSupport.MainHiddenStrings.Get(61928);
       _btn_info_batt.Size = new System.Drawing.Size(16, 18);
       _btn_info_batt.TabIndex = 39;
       _btn_info_batt.TabStop = false;
@@ -196,23 +196,23 @@ namespace BravoMex.PV.Desktop.WinForms
       _lbl_batt_str.Anchor = System.Windows.Forms.AnchorStyles.Left;
       _lbl_batt_str.AutoSize = true;
       _lbl_batt_str.Location = new System.Drawing.Point(179, 7);
-      _lbl_batt_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61960);
+      _lbl_batt_str.Name = RuntimeSupport.MainHiddenStrings.Get(61960);
       _lbl_batt_str.Size = new System.Drawing.Size(58, 13);
       _lbl_batt_str.TabIndex = 3;
-      _lbl_batt_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(61986);
+      _lbl_batt_str.Text = RuntimeSupport.MainHiddenStrings.Get(61986);
 
       _lbl_Folgestrings.AutoSize = true;
       _lbl_Folgestrings.Location = new System.Drawing.Point(702, 26);
-      _lbl_Folgestrings.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62014);
+      _lbl_Folgestrings.Name = RuntimeSupport.MainHiddenStrings.Get(62014);
       _lbl_Folgestrings.Size = new System.Drawing.Size(21, 13);
       _lbl_Folgestrings.TabIndex = 2;
-      _lbl_Folgestrings.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62044);
+      _lbl_Folgestrings.Text = RuntimeSupport.MainHiddenStrings.Get(62044);
 
       AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
       AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       Controls.Add(_lbl_Folgestrings);
       Controls.Add(_grInverter);
-      Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62054);
+      Name = RuntimeSupport.MainHiddenStrings.Get(62054);
       Size = new System.Drawing.Size(789, 54);
       _TBL_MAIN.ResumeLayout(false);
       _TBL_MAIN.PerformLayout();

@@ -47,7 +47,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
         g.DrawRectangle(myPen, 0, 0, width - 1, height - 1);
         g.FillRectangle(myBrush1, 1, 1, System.Convert.ToInt32((width - 2) / System.Math.Max(Dicke, 1.0)), height - 2);
-        g.DrawString(string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(17756), Dicke), QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, myBrush3, new System.Drawing.PointF(35f, 1f));
+        g.DrawString(string.Format(RuntimeSupport.MainHiddenStrings.Get(17756), Dicke), QuareTix.Common.Forms.GuiConfig.Instance.SmallFont, myBrush3, new System.Drawing.PointF(35f, 1f));
       }
 
       _chart_BreiteWR.Image = myBitmap;
@@ -79,7 +79,7 @@ namespace BravoMex.PV.Desktop.WinForms
       _gr_inverter.Dock = System.Windows.Forms.DockStyle.Left;
       _gr_inverter.ForeColor = System.Drawing.SystemColors.ControlText;
       _gr_inverter.Location = new System.Drawing.Point(4, 0);
-      _gr_inverter.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62098);
+      _gr_inverter.Name = RuntimeSupport.MainHiddenStrings.Get(62098);
       _gr_inverter.Size = new System.Drawing.Size(469, 20);
       _gr_inverter.TabIndex = 4;
       _gr_inverter.TabStop = false;
@@ -87,7 +87,7 @@ namespace BravoMex.PV.Desktop.WinForms
       _chart_BreiteWR.DefaultImage = null;
       _chart_BreiteWR.Image = null;
       _chart_BreiteWR.Location = new System.Drawing.Point(199, 4);
-      _chart_BreiteWR.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62134);
+      _chart_BreiteWR.Name = RuntimeSupport.MainHiddenStrings.Get(62134);
       _chart_BreiteWR.Size = new System.Drawing.Size(100, 13);
       _chart_BreiteWR.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
       _chart_BreiteWR.TabIndex = 10;
@@ -95,21 +95,21 @@ namespace BravoMex.PV.Desktop.WinForms
 
       _lbl_string_anzahl_str.AutoSize = true;
       _lbl_string_anzahl_str.Location = new System.Drawing.Point(370, 4);
-      _lbl_string_anzahl_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62188);
+      _lbl_string_anzahl_str.Name = RuntimeSupport.MainHiddenStrings.Get(62188);
       _lbl_string_anzahl_str.Size = new System.Drawing.Size(19, 13);
       _lbl_string_anzahl_str.TabIndex = 9;
-      _lbl_string_anzahl_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40222);
+      _lbl_string_anzahl_str.Text = RuntimeSupport.MainHiddenStrings.Get(40222);
 
       _lbl_modul_anzahl_str.AutoSize = true;
       _lbl_modul_anzahl_str.Location = new System.Drawing.Point(12, 4);
-      _lbl_modul_anzahl_str.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62224);
+      _lbl_modul_anzahl_str.Name = RuntimeSupport.MainHiddenStrings.Get(62224);
       _lbl_modul_anzahl_str.Size = new System.Drawing.Size(19, 13);
       _lbl_modul_anzahl_str.TabIndex = 0;
-      _lbl_modul_anzahl_str.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40222);
+      _lbl_modul_anzahl_str.Text = RuntimeSupport.MainHiddenStrings.Get(40222);
 
       _pnl_left.Dock = System.Windows.Forms.DockStyle.Left;
       _pnl_left.Location = new System.Drawing.Point(0, 0);
-      _pnl_left.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(318);
+      _pnl_left.Name = RuntimeSupport.MainHiddenStrings.Get(318);
       _pnl_left.Size = new System.Drawing.Size(4, 20);
       _pnl_left.TabIndex = 5;
 
@@ -117,7 +117,7 @@ namespace BravoMex.PV.Desktop.WinForms
       AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       Controls.Add(_gr_inverter);
       Controls.Add(_pnl_left);
-      Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62248);
+      Name = RuntimeSupport.MainHiddenStrings.Get(62248);
       Size = new System.Drawing.Size(609, 20);
       _gr_inverter.ResumeLayout(false);
       _gr_inverter.PerformLayout();

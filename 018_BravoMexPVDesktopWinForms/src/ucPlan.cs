@@ -33,7 +33,7 @@ namespace BravoMex.PV.Desktop.WinForms
         {
             // This call runs before InitializeComponent, so anything it prepares is in place
             // before any control is created.
-            cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.XCqZfXcz9vtya();
+            RuntimeSupport.StartupHook.Run();
             InitializeComponent();
             // The content control is built here in code rather than in InitializeComponent, so it
             // must be added and docked after the layout panel exists.
@@ -60,19 +60,19 @@ namespace BravoMex.PV.Desktop.WinForms
                 case PlanType.Bemassungsplan:
                     // Each plan type maps to its own Tag value; any type not listed falls to the
                     // default, the same value InitializeComponent sets at start.
-                    base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83866);
+                    base.Tag = RuntimeSupport.MainHiddenStrings.Get(83866);
                     break;
                 case PlanType.Strangplan:
-                    base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83878);
+                    base.Tag = RuntimeSupport.MainHiddenStrings.Get(83878);
                     break;
                 case PlanType.Rolldach:
-                    base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83890);
+                    base.Tag = RuntimeSupport.MainHiddenStrings.Get(83890);
                     break;
                 case PlanType.Aufstaenderung:
-                    base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83902);
+                    base.Tag = RuntimeSupport.MainHiddenStrings.Get(83902);
                     break;
                 default:
-                    base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83914);
+                    base.Tag = RuntimeSupport.MainHiddenStrings.Get(83914);
                     break;
             }
         }
@@ -117,20 +117,20 @@ namespace BravoMex.PV.Desktop.WinForms
             {
             kopierenToolStripMenuItem
             });
-            cmsText.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83926);
+            cmsText.Name = RuntimeSupport.MainHiddenStrings.Get(83926);
             cmsText.Size = new Size(164, 26);
-            kopierenToolStripMenuItem.Image = (Image)componentResourceManager.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83978));
-            kopierenToolStripMenuItem.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8852);
+            kopierenToolStripMenuItem.Image = (Image)componentResourceManager.GetObject(RuntimeSupport.MainHiddenStrings.Get(83978));
+            kopierenToolStripMenuItem.Name = RuntimeSupport.MainHiddenStrings.Get(8852);
             kopierenToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.C;
             kopierenToolStripMenuItem.Size = new Size(163, 22);
-            kopierenToolStripMenuItem.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8906);
+            kopierenToolStripMenuItem.Text = RuntimeSupport.MainHiddenStrings.Get(8906);
             tableLayoutPanel1.ColumnCount = 1;
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20f));
             tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20f));
             tableLayoutPanel1.Dock = DockStyle.Fill;
             tableLayoutPanel1.Location = new Point(0, 0);
-            tableLayoutPanel1.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(84044);
+            tableLayoutPanel1.Name = RuntimeSupport.MainHiddenStrings.Get(84044);
             tableLayoutPanel1.RowCount = 2;
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 34f));
             tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
@@ -144,9 +144,9 @@ namespace BravoMex.PV.Desktop.WinForms
             base.AutoScrollMinSize = new Size(740, 420);
             base.Controls.Add(tableLayoutPanel1);
             base.Margin = new Padding(4);
-            base.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(84062);
+            base.Name = RuntimeSupport.MainHiddenStrings.Get(84062);
             base.Size = new Size(755, 439);
-            base.Tag = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83914);
+            base.Tag = RuntimeSupport.MainHiddenStrings.Get(83914);
             cmsText.ResumeLayout(performLayout: false);
             ResumeLayout(performLayout: false);
         }

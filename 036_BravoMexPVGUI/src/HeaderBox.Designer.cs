@@ -98,13 +98,13 @@ public class HeaderBox : UserControl
 	{
 		set
 		{
-			unbalancedLoadLabel.Text = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62670), value.Round(2));
+			unbalancedLoadLabel.Text = string.Format(RuntimeSupport.MainHiddenStrings.Get(62670), value.Round(2));
 		}
 	}
 
 	public HeaderBox(BravoMex.PV.Models.AutomaticPvSystem aKonfiguration, int isInTolerance)
 	{
-		cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.XCqZfXcz9vtya();
+		RuntimeSupport.StartupHook.Run();
 		InitializeComponent();
 		GuiConfig.Instance.ConfigureControls(this);
 		qualityPictureBox.BorderStyle = QuareTix.Common.Forms.AlsavexPictureBox.BorderStyles.FixedSingle;
@@ -142,7 +142,7 @@ public class HeaderBox : UserControl
 			Pen pen = new Pen(brush2);
 			graphics.DrawRectangle(pen, 4, 0, qualityPictureBox.Width - 5, qualityPictureBox.Height - 1);
 			graphics.FillRectangle(brush, 5, 1, Convert.ToInt32(c * (double)(qualityPictureBox.Width - 6)), qualityPictureBox.Height - 2);
-			graphics.DrawString(string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(17756), c), GuiConfig.Instance.SmallFont, brush3, new PointF(35f, 1f));
+			graphics.DrawString(string.Format(RuntimeSupport.MainHiddenStrings.Get(17756), c), GuiConfig.Instance.SmallFont, brush3, new PointF(35f, 1f));
 		}
 		qualityPictureBox.Image = image;
 	}
@@ -176,14 +176,14 @@ public class HeaderBox : UserControl
 		groupBox.Dock = System.Windows.Forms.DockStyle.Left;
 		groupBox.ForeColor = System.Drawing.SystemColors.ControlText;
 		groupBox.Location = new System.Drawing.Point(0, 0);
-		groupBox.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62688);
+		groupBox.Name = RuntimeSupport.MainHiddenStrings.Get(62688);
 		groupBox.Size = new System.Drawing.Size(436, 20);
 		groupBox.TabIndex = 3;
 		groupBox.TabStop = false;
 		infoPictureBox.Cursor = System.Windows.Forms.Cursors.Hand;
 		infoPictureBox.Image = Images.meldungen_info;
 		infoPictureBox.Location = new System.Drawing.Point(158, -3);
-		infoPictureBox.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62720);
+		infoPictureBox.Name = RuntimeSupport.MainHiddenStrings.Get(62720);
 		infoPictureBox.Size = new System.Drawing.Size(26, 26);
 		infoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
 		infoPictureBox.TabIndex = 22;
@@ -191,23 +191,23 @@ public class HeaderBox : UserControl
 		qualityPictureBox.DefaultImage = null;
 		qualityPictureBox.Image = null;
 		qualityPictureBox.Location = new System.Drawing.Point(180, 4);
-		qualityPictureBox.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62746);
+		qualityPictureBox.Name = RuntimeSupport.MainHiddenStrings.Get(62746);
 		qualityPictureBox.Size = new System.Drawing.Size(100, 13);
 		qualityPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 		qualityPictureBox.TabIndex = 10;
 		qualityPictureBox.TabStop = false;
 		unbalancedLoadLabel.AutoSize = true;
 		unbalancedLoadLabel.Location = new System.Drawing.Point(330, 4);
-		unbalancedLoadLabel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62766);
+		unbalancedLoadLabel.Name = RuntimeSupport.MainHiddenStrings.Get(62766);
 		unbalancedLoadLabel.Size = new System.Drawing.Size(19, 13);
 		unbalancedLoadLabel.TabIndex = 9;
-		unbalancedLoadLabel.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40222);
+		unbalancedLoadLabel.Text = RuntimeSupport.MainHiddenStrings.Get(40222);
 		countLabel.AutoSize = true;
 		countLabel.Location = new System.Drawing.Point(6, 4);
-		countLabel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62796);
+		countLabel.Name = RuntimeSupport.MainHiddenStrings.Get(62796);
 		countLabel.Size = new System.Drawing.Size(19, 13);
 		countLabel.TabIndex = 0;
-		countLabel.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40222);
+		countLabel.Text = RuntimeSupport.MainHiddenStrings.Get(40222);
 		toolTip.AutomaticDelay = 300;
 		toolTip.AutoPopDelay = 20000;
 		toolTip.InitialDelay = 300;
@@ -215,7 +215,7 @@ public class HeaderBox : UserControl
 		AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		base.Controls.Add(groupBox);
-		base.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(62818);
+		base.Name = RuntimeSupport.MainHiddenStrings.Get(62818);
 		base.Size = new System.Drawing.Size(609, 20);
 		groupBox.ResumeLayout(false);
 		groupBox.PerformLayout();

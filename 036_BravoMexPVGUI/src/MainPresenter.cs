@@ -69,7 +69,7 @@ public class MainPresenter : IMainPresenter
     [MethodImpl(MethodImplOptions.NoInlining)]
     public MainPresenter(IMainView v)
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.XCqZfXcz9vtya();
+        RuntimeSupport.StartupHook.Run();
         _logger = AlsavexLoggingConfiguration.GetLogger<MainPresenter>();
         cursorHelper = new CursorHelper();
         _messenger = BravoMex.Infrastructure.Messenger.MessengerService.ApplicationMessenger;
@@ -141,7 +141,7 @@ public class MainPresenter : IMainPresenter
             }
             catch (Exception exception)
             {
-                _logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56636), exception);
+                _logger.Error(RuntimeSupport.MainHiddenStrings.Get(56636), exception);
                 AlsavexMessageBox.Show(string.Format(Resources.RS_DieDatei_KonnteNichtGeladenWerden, openFileDialog.FileName), BravoMex.Infrastructure.Resources.Properties.Resources.RS_Fehler);
                 // On a parse error Completed is never called.
                 return;
@@ -168,7 +168,7 @@ public class MainPresenter : IMainPresenter
             }
             catch (Exception exception)
             {
-                _logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56688), exception);
+                _logger.Error(RuntimeSupport.MainHiddenStrings.Get(56688), exception);
                 AlsavexMessageBox.Show(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KonnteDateiNichtSpeichern, saveFileDialog.FileName), BravoMex.Infrastructure.Resources.Properties.Resources.RS_Fehler);
             }
         }
@@ -382,7 +382,7 @@ public class MainPresenter : IMainPresenter
         formInfo.SetPresenter(new InfoPresenter(2, formInfo));
         formInfo.ShowDialog();
         formInfo.Dispose();
-        new StatisticsTracker().TrackView(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56744));
+        new StatisticsTracker().TrackView(RuntimeSupport.MainHiddenStrings.Get(56744));
     }
 
     /// <summary>
@@ -484,7 +484,7 @@ public class MainPresenter : IMainPresenter
             // nothing is written.
             if (beforeSaveCallback != null && !beforeSaveCallback())
             {
-                AlsavexLoggingConfiguration.GetLogger<MainPresenter>().Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56788));
+                AlsavexLoggingConfiguration.GetLogger<MainPresenter>().Error(RuntimeSupport.MainHiddenStrings.Get(56788));
                 AlsavexMessageBox.Show(string.Format(BravoMex.Infrastructure.Resources.Properties.Resources.RS_KonnteDateiNichtSpeichern, path), BravoMex.Infrastructure.Resources.Properties.Resources.RS_Fehler, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
@@ -507,7 +507,7 @@ public class MainPresenter : IMainPresenter
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SaveXmlForDevelopers()
     {
-        string text = SerializationManager.ShowSaveFileDialog(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56910));
+        string text = SerializationManager.ShowSaveFileDialog(RuntimeSupport.MainHiddenStrings.Get(56910));
         // Cancelling the dialog yields string.Empty and writes nothing.
         if (!(text == string.Empty))
         {
@@ -556,19 +556,19 @@ public class MainPresenter : IMainPresenter
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void GoToProjectPage()
     {
-        _WorkflowController.GoToPage(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24576));
+        _WorkflowController.GoToPage(RuntimeSupport.MainHiddenStrings.Get(24576));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void GoToResultsPage()
     {
-        _WorkflowController.GoToPage(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24854));
+        _WorkflowController.GoToPage(RuntimeSupport.MainHiddenStrings.Get(24854));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void GoToPresentationPage()
     {
-        _WorkflowController.GoToPage(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24876));
+        _WorkflowController.GoToPage(RuntimeSupport.MainHiddenStrings.Get(24876));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -583,10 +583,10 @@ public class MainPresenter : IMainPresenter
         // The page type is resolved by name from a fixed prefix plus pageName and must have a
         // public constructor taking the caption string. An unknown name makes GetType return null,
         // and the call then throws.
-        Page page = (Page)Type.GetType(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(56964) + pageName).GetConstructor(new Type[1] { typeof(string) }).Invoke(new object[1] { pageCaption });
+        Page page = (Page)Type.GetType(RuntimeSupport.MainHiddenStrings.Get(56964) + pageName).GetConstructor(new Type[1] { typeof(string) }).Invoke(new object[1] { pageCaption });
         // Only this one page gets the workflow controller. The "as" cast skips the call if the
         // created type is not ucSystem.
-        if (pageName == vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57016))
+        if (pageName == RuntimeSupport.MainHiddenStrings.Get(57016))
         {
             (page as ucSystem)?.RegisterWorkflowController(_WorkflowController);
         }
@@ -727,7 +727,7 @@ public class MainPresenter : IMainPresenter
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal void GoToPage(string ucproject)
     {
-        _WorkflowController.GoToPage(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(24576));
+        _WorkflowController.GoToPage(RuntimeSupport.MainHiddenStrings.Get(24576));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -752,7 +752,7 @@ public class MainPresenter : IMainPresenter
         {
             // The copy path is derived from the log path by a string replacement. If the pattern
             // is not found, text equals the log path itself.
-            string text = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.LogFilePath.Replace(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57036), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57048));
+            string text = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.LogFilePath.Replace(RuntimeSupport.MainHiddenStrings.Get(57036), RuntimeSupport.MainHiddenStrings.Get(57048));
             if (File.Exists(text))
             {
                 // A stale copy is removed first, because File.Copy without overwrite throws when
@@ -764,7 +764,7 @@ public class MainPresenter : IMainPresenter
         }
         catch (Exception exception)
         {
-            _logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57060), exception);
+            _logger.Error(RuntimeSupport.MainHiddenStrings.Get(57060), exception);
             // Last fallback is opening the log folder. Errors there are only logged.
             ShowLogFolder();
         }
@@ -779,7 +779,7 @@ public class MainPresenter : IMainPresenter
         }
         catch (Exception exception)
         {
-            _logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57106), exception);
+            _logger.Error(RuntimeSupport.MainHiddenStrings.Get(57106), exception);
         }
     }
 
@@ -811,7 +811,7 @@ public class MainPresenter : IMainPresenter
             {
                 // The ID is stored with the Windows user name of the current session.
                 users.Add(new DbUserIdEntry(dbUserId, Environment.UserName));
-                _logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(57162) + dbUserId);
+                _logger.Error(RuntimeSupport.MainHiddenStrings.Get(57162) + dbUserId);
                 // A failed save switches database access to forced offline, so the next call
                 // returns at the first check.
                 if (!users.Save())

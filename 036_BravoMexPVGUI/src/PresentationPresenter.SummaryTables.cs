@@ -33,8 +33,8 @@ namespace BravoMex.PV.GUI
                 ResultsOffGrid offGridResults = ResultsModel.Data.ResultsOffGrid;
                 AddRowToTable(resultTable, Resources.RS_MaximalePVEnergie ?? "", offGridResults.PVEnergyAC, 0);
                 AddRowToTable(resultTable, Resources.RS_NutzbarePVEnergie ?? "", offGridResults.PVEnergyControlled, 0);
-                AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_DeckungDesVerbrauchs, offGridResults.PVEnergyToLoad, 0);
-                AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Batterieladung, offGridResults.PVEnergyToBattery, 0);
+                AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_DeckungDesVerbrauchs, offGridResults.PVEnergyToLoad, 0);
+                AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Batterieladung, offGridResults.PVEnergyToBattery, 0);
                 AddRowToTable(resultTable, Resources.RS_SolareDeckungsrate, ResultsModel.Data.ResultsConsumption.SolarCoverageRatio, 1);
             }
             else
@@ -44,18 +44,18 @@ namespace BravoMex.PV.GUI
                 // a consumption profile exists. Without one, all energy counts as feed-in.
                 if (HasConsumption())
                 {
-                    AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Direkter_Eigenverbrauch, ResultsModel.Data.ResultsConsumption.DirectOwnConsumption, 0);
+                    AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Direkter_Eigenverbrauch, ResultsModel.Data.ResultsConsumption.DirectOwnConsumption, 0);
                     if (HasBatterySystem())
                     {
-                        AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Batterieladung, ResultsModel.Data.ResultsBattery.BatteryPVCharge, 0);
+                        AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Batterieladung, ResultsModel.Data.ResultsBattery.BatteryPVCharge, 0);
                     }
                     if (HasElectricCar())
                     {
-                        AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Autoladung, ResultsModel.Data.ResultsElectricCar.OverallResults.BatteryPVCharge, 0);
+                        AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Autoladung, ResultsModel.Data.ResultsElectricCar.OverallResults.BatteryPVCharge, 0);
                     }
                 }
-                AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Netzeinspeisung, ResultsModel.Data.ResultsConsumption.GridFeedIn, 0);
-                AddRowToTable(resultTable, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_AbregelungAmEinspeisepunkt, ResultsModel.Data.ResultsConsumption.FeedInClipping, 0);
+                AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Netzeinspeisung, ResultsModel.Data.ResultsConsumption.GridFeedIn, 0);
+                AddRowToTable(resultTable, RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_AbregelungAmEinspeisepunkt, ResultsModel.Data.ResultsConsumption.FeedInClipping, 0);
                 AddRowToTable(resultTable, Resources.RSEigenverbrauchsanteil, ResultsModel.Data.ResultsConsumption.OwnConsumptionRatio, 1);
                 // With a battery the coverage ratio is labelled as the self-sufficiency degree,
                 // without one as the solar coverage rate. Both rows show the same
@@ -75,7 +75,7 @@ namespace BravoMex.PV.GUI
             // the energy unit, a separator and kWp, so a change of the energy unit carries through
             // to the label.
             var aVal = ResultsModel.SpezJahresErtrag(_projectModel);
-            resultTable.AddRow(Resources.RS_SpezJahresertrag, aVal.ValueInCurrentUnit(2, false), aVal.Unit + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(11178) + Resources.RS_kWp);
+            resultTable.AddRow(Resources.RS_SpezJahresertrag, aVal.ValueInCurrentUnit(2, false), aVal.Unit + RuntimeSupport.MainHiddenStrings.Get(11178) + Resources.RS_kWp);
             AddRowToTable(resultTable, Resources.RS_Anlagennutzungsgrad, ResultsModel.PR(_projectModel), 1);
             if (Has3D())
             {
@@ -93,7 +93,7 @@ namespace BravoMex.PV.GUI
             // is hidden. Off-grid systems never show this row, because they feed nothing into the
             // grid.
             if (ergMinDurchAbshcatt > 0 && !IsOffGrid())
-                resultTable.AddRow(Resources.RS_VermiedeneCO2Emissionen, ergMinDurchAbshcatt.ToString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60002)), Resources.ReportWriter_ErgebnisseFuerUebersicht_kg_Jahr);
+                resultTable.AddRow(Resources.RS_VermiedeneCO2Emissionen, ergMinDurchAbshcatt.ToString(RuntimeSupport.MainHiddenStrings.Get(60002)), Resources.ReportWriter_ErgebnisseFuerUebersicht_kg_Jahr);
 
 
             return resultTable;
@@ -107,7 +107,7 @@ namespace BravoMex.PV.GUI
             {
                 ProjectTypeList.GetSystemNameWith3DFromSystemType(_projectModel.SystemTypeInfo.Data.CurrentSystemType.Id)
             });
-            resultsTable.AddRow(MeteoModel.GetMeteoValueForGui.Caption, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1472) + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1480), "");
+            resultsTable.AddRow(MeteoModel.GetMeteoValueForGui.Caption, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + RuntimeSupport.MainHiddenStrings.Get(1472) + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + RuntimeSupport.MainHiddenStrings.Get(1480), "");
             resultsTable.AddRow(Resources.RS_PVGeneratorleistung, GetModuleAreaList().Generatorleistung.Round(2).ToString(), Resources.RS_kWp);
             resultsTable.AddRow(Resources.RS_Generatorflaeche, GetModuleAreaList().Generatorflaeche.ToUserValueWithDecimalPlaces(1, QuareTix.Common.UnitConversion.Quantity.Flaeche), QuareTix.Common.UnitConversion.Quantity.Flaeche.GetUnitSymbol());
             resultsTable.AddRow(Resources.RS_AnzahlPVModule, GetModuleAreaList().ModulAnzahl + "", string.Empty);
@@ -259,11 +259,11 @@ namespace BravoMex.PV.GUI
             {
                 Resources.RS_Klimadaten
             });
-            systemgTable.AddRow(Resources.RS_Standort, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1472) + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(1480));
+            systemgTable.AddRow(Resources.RS_Standort, MeteoModel.Data.ClimateLocationModel.GetCityAndCountryString() + RuntimeSupport.MainHiddenStrings.Get(1472) + MeteoModel.Data.ClimateLocationModel.Data.DataPeriod + RuntimeSupport.MainHiddenStrings.Get(1480));
             systemgTable.AddRow(Resources.RS_AuflösungDerDaten, MeteoModel.GetTimeresolutionString());
-            systemgTable.AddRow(Resources.RS_VerwendeteSimulationsModelle + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(6350), "");
-            systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60010) + Resources.RS_DiffusstrahlungHor, MeteoModel.GetDiffuseModelString());
-            systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60010) + Resources.RS_EinstrahlungGeneigt, MeteoModel.GetTranspositionModelString());
+            systemgTable.AddRow(Resources.RS_VerwendeteSimulationsModelle + RuntimeSupport.MainHiddenStrings.Get(6350), "");
+            systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60010) + Resources.RS_DiffusstrahlungHor, MeteoModel.GetDiffuseModelString());
+            systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60010) + Resources.RS_EinstrahlungGeneigt, MeteoModel.GetTranspositionModelString());
 
             // Verbrauch
             if (_projectModel.SystemTypeInfo.HasConsumption)
@@ -276,48 +276,48 @@ namespace BravoMex.PV.GUI
                 });
                 // The total comes first and the peak load comes after all the groups, so the
                 // per-item breakdown appears between the two.
-                systemgTable.AddRow(Resources.RS_Gesamtverbrauch, GetConsumptionModel().Verbrauch.JahreswertkWh + "", vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                systemgTable.AddRow(Resources.RS_Gesamtverbrauch, GetConsumptionModel().Verbrauch.JahreswertkWh + "", RuntimeSupport.MainHiddenStrings.Get(8048));
 
                 foreach (var consumptionGroup in _projectModel.ConsumptionModel.Data.ConsumptionGroups)
                 {
-                    var leadingText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992);
+                    var leadingText = RuntimeSupport.MainHiddenStrings.Get(59992);
                     // The group name is only printed as its own row when there are two or more
                     // groups. In that case the items get the deeper indent prefix so they sit
                     // under their group. A single group lists its items directly at the first
                     // indent level.
                     if (_projectModel.ConsumptionModel.Data.ConsumptionGroups.Count > 1)
                     {
-                        systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60024) + consumptionGroup.Name , @"");
-                        leadingText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032);
+                        systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60024) + consumptionGroup.Name , @"");
+                        leadingText = RuntimeSupport.MainHiddenStrings.Get(60032);
                     }
                     // The six load sources are listed in this fixed order, and each one adds one
                     // row per entry. An empty collection adds no rows.
                     foreach (var iVerbrauch in consumptionGroup.Data.ImportedLastprofil)
                         systemgTable.AddRow(leadingText + iVerbrauch.Name,
-                            iVerbrauch.Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            iVerbrauch.Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
 
                     foreach (var iVerbrauch in consumptionGroup.Data.Lastprofil)
                         systemgTable.AddRow(leadingText + iVerbrauch.Name,
-                            iVerbrauch.Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            iVerbrauch.Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
 
                     foreach (var iVerbrauch in consumptionGroup.Data.Einzelverbraucher)
                         systemgTable.AddRow(leadingText + (iVerbrauch).Name,
-                            (iVerbrauch).Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            (iVerbrauch).Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
 
                     foreach (var iVerbrauch in consumptionGroup.Data.NetMeteringVerbrauch)
                         systemgTable.AddRow(leadingText + iVerbrauch.Name,
-                            iVerbrauch.Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            iVerbrauch.Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
 
                     foreach (var iVerbrauch in consumptionGroup.Data.LastprofilNeu)
                         systemgTable.AddRow(leadingText + iVerbrauch.Name,
-                            iVerbrauch.Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            iVerbrauch.Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
 
                     foreach (var iVerbrauch in consumptionGroup.Data.EinzelverbraucherNeu)
                         systemgTable.AddRow(leadingText + iVerbrauch.Name,
-                            iVerbrauch.Values.JahreswertkWh.ToInvString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+                            iVerbrauch.Values.JahreswertkWh.ToInvString(), RuntimeSupport.MainHiddenStrings.Get(8048));
                 }
 
-                systemgTable.AddRow(Resources.RS_Spitzenlast, GetConsumptionModel().VerbrauchsleistungMaxkW + "", vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
+                systemgTable.AddRow(Resources.RS_Spitzenlast, GetConsumptionModel().VerbrauchsleistungMaxkW + "", RuntimeSupport.MainHiddenStrings.Get(59588));
             }
             return overAllResultsTable;
         }
@@ -339,22 +339,22 @@ namespace BravoMex.PV.GUI
             });
             // Off-grid systems are assumed to have a generator product set. Name, version and
             // company are read without a null check.
-            offGridEInfoTable.AddRow(Resources.RS_Modell ?? "", String.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60048), _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Name, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Version));
+            offGridEInfoTable.AddRow(Resources.RS_Modell ?? "", String.Format(RuntimeSupport.MainHiddenStrings.Get(60048), _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Name, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Version));
             offGridEInfoTable.AddRow(Resources.RS_Hersteller ?? "", _projectModel.BackupGeneratorModel.Data.ProductsGenerator.Company.Name);
             // The rated power is stored in W and divided by 1000 for display. For example, 5000 W
             // is shown as 5.
-            offGridEInfoTable.AddRow(Resources.RS_Dauerleistung, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.AC_RatedPower / 1000d, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
+            offGridEInfoTable.AddRow(Resources.RS_Dauerleistung, _projectModel.BackupGeneratorModel.Data.ProductsGenerator.AC_RatedPower / 1000d, RuntimeSupport.MainHiddenStrings.Get(59588));
 
             
             // Einteilung Anlagenkonfig
             var systemgTable = CreateEmptyResultsTable(3);
             overAllResultsTable.Tables.Add(systemgTable);
 
-            systemgTable.AddHeaderRow(new[] { Resources.RS_Batteriewechselrichter + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742) + Resources.RS_und + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742) + Resources.RS_Batterie});
+            systemgTable.AddHeaderRow(new[] { Resources.RS_Batteriewechselrichter + RuntimeSupport.MainHiddenStrings.Get(742) + Resources.RS_und + RuntimeSupport.MainHiddenStrings.Get(742) + Resources.RS_Batterie});
 
             // Allg. Infos zu BatterieInverter und Battery
-            systemgTable.AddRow(Resources.RS_Gesamtleistung, configModel.GesamtLeistung.Round(1).ToString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
-            systemgTable.AddRow(Resources.RS_Gesamtbatterieenergie, configModel.GesamtBatterieenergieKwh.Round(1).ToString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8048));
+            systemgTable.AddRow(Resources.RS_Gesamtleistung, configModel.GesamtLeistung.Round(1).ToString(), RuntimeSupport.MainHiddenStrings.Get(59588));
+            systemgTable.AddRow(Resources.RS_Gesamtbatterieenergie, configModel.GesamtBatterieenergieKwh.Round(1).ToString(), RuntimeSupport.MainHiddenStrings.Get(8048));
             // Convert.ToString of the return value gives the invariant form for null, so a missing
             // result yields an empty cell, not an exception. The value is whatever
             // IstAutonomiezeit computes from the total battery energy, shown in days.
@@ -367,27 +367,27 @@ namespace BravoMex.PV.GUI
                 systemgTable.AddRow(iCluster.Data.ClusterName, @"");
                 // The cluster power is asked for with the factor 0.5. That factor is passed on to
                 // GetClusterleistung unchanged.
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Leistung, iCluster.GetClusterleistung(0.5).ToString(), vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59588));
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Batteriewechselrichter, "");
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Modell,
-                    string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60048),
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Leistung, iCluster.GetClusterleistung(0.5).ToString(), RuntimeSupport.MainHiddenStrings.Get(59588));
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Batteriewechselrichter, "");
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Modell,
+                    string.Format(RuntimeSupport.MainHiddenStrings.Get(60048),
                         iCluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Name,
                         iCluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Version));
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Hersteller,
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Hersteller,
                     iCluster.Data.BatteryInverterOffGridModel.Data.BatteryInverterOffgrid.Company.Name);
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Anzahl, iCluster.Data.AnzahlWR.Value.ToString());
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Anzahl, iCluster.Data.AnzahlWR.Value.ToString());
                 var batModel = iCluster.Data.BatteryOffGridModel.Data.Battery;
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Batterie, "");
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Modell,
-                    string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60048), batModel.Name, batModel.Version));
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Hersteller, batModel.Company.Name);
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Batterie, "");
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Modell,
+                    string.Format(RuntimeSupport.MainHiddenStrings.Get(60048), batModel.Name, batModel.Version));
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Hersteller, batModel.Company.Name);
                 // One cell holds the battery count, the batteries per series and the number of
                 // strings, filled in through a single format string.
-                string anzBatt = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60072), iCluster.Data.AnzahlBatt.Value, iCluster.Data.AnzahlBattReihe,
+                string anzBatt = string.Format(RuntimeSupport.MainHiddenStrings.Get(60072), iCluster.Data.AnzahlBatt.Value, iCluster.Data.AnzahlBattReihe,
                     iCluster.AnzahlBattStraenge);
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(60032) + Resources.RS_Anzahl, anzBatt);
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(60032) + Resources.RS_Anzahl, anzBatt);
                 var battTyp = batModel.GetTypeString();
-                systemgTable.AddRow(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(59992) + Resources.RS_Batterietyp, battTyp);
+                systemgTable.AddRow(RuntimeSupport.MainHiddenStrings.Get(59992) + Resources.RS_Batterietyp, battTyp);
             }
 
             return overAllResultsTable;

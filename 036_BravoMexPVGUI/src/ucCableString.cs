@@ -75,7 +75,7 @@ namespace BravoMex.PV.GUI
 
             topGroupBoxHeader = 
                 pmR.Properties.Resources.RS_Schaltzeichen_plural +
-                vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742) +
+                RuntimeSupport.MainHiddenStrings.Get(742) +
                 pmR.Properties.Resources.RS_Strangleitung;
 
             // ucCableProperties

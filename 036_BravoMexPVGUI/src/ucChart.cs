@@ -88,7 +88,7 @@ namespace BravoMex.PV.GUI
                 g.DrawLine(blackpen, AtLeft + 5, AtBottom + 3, AtLeft + 5, AtTop + 3);
                 g.DrawString(
                     Infrastructure.Resources.Properties.Resources.RS_SOC +
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104686),
+                    RuntimeSupport.MainHiddenStrings.Get(104686),
                     GuiConfig.Instance.SmallFont,
                     solidblack,
                     0f, 0f);
@@ -101,49 +101,49 @@ namespace BravoMex.PV.GUI
                 //Skala
                 g.DrawLine(blackpen, AtLeft, y_PanelUnten - Hoehe_Panel / 2, AtLeft + 5, y_PanelUnten - Hoehe_Panel / 2);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(40246), 
+                    RuntimeSupport.MainHiddenStrings.Get(40246), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, AtLeft - 13, y_PanelUnten - Hoehe_Panel / 2);
 
                 g.DrawLine(blackpen, AtLeft, y_PanelUnten - Hoehe_Panel, AtLeft + 5, y_PanelUnten - Hoehe_Panel);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104698), 
+                    RuntimeSupport.MainHiddenStrings.Get(104698), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, AtLeft - 18, y_PanelUnten - Hoehe_Panel);
 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 1 / 6, AtBottom, x_PanelLinks + Breite_Panel * 1 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104708), 
+                    RuntimeSupport.MainHiddenStrings.Get(104708), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 1 / 6 - 9, AtBottom);
                 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 2 / 6, AtBottom, x_PanelLinks + Breite_Panel * 2 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104720), 
+                    RuntimeSupport.MainHiddenStrings.Get(104720), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 2 / 6 - 9, AtBottom);
 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 3 / 6, AtBottom, x_PanelLinks + Breite_Panel * 3 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104732), 
+                    RuntimeSupport.MainHiddenStrings.Get(104732), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 3 / 6 - 14, AtBottom);
 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 4 / 6, AtBottom, x_PanelLinks + Breite_Panel * 4 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104746), 
+                    RuntimeSupport.MainHiddenStrings.Get(104746), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 4 / 6 - 14, AtBottom);
 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 5 / 6, AtBottom, x_PanelLinks + Breite_Panel * 5 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104760), 
+                    RuntimeSupport.MainHiddenStrings.Get(104760), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 5 / 6 - 14, AtBottom);
 
                 g.DrawLine(blackpen, x_PanelLinks + Breite_Panel * 6 / 6, AtBottom, x_PanelLinks + Breite_Panel * 6 / 6, AtBottom - 5);
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104774), 
+                    RuntimeSupport.MainHiddenStrings.Get(104774), 
                     GuiConfig.Instance.SmallFont,
                     solidblack, x_PanelLinks + Breite_Panel * 6 / 6 - 14, AtBottom);
 
@@ -169,26 +169,26 @@ namespace BravoMex.PV.GUI
 
                 //Text im Chart einfügen
                 SizeF textsize = g.MeasureString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104788), 
+                    RuntimeSupport.MainHiddenStrings.Get(104788), 
                     GuiConfig.Instance.AlsavexFont);
 
                 // Half of the measured text size is subtracted so each label is centred on its
                 // band; the same size is used for all three labels.
                 float textsizeX = textsize.Width / 2, textsizeY = textsize.Height / 2;
                 g.DrawString(
-                    vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104788), 
+                    RuntimeSupport.MainHiddenStrings.Get(104788), 
                     GuiConfig.Instance.AlsavexFont,
                     solidblack,
                     x_1 + uNETime_1_2 / 2 - textsizeX,
                     y_PanelUnten - uNELimit1_Zoom - uNEoLimit1_Zoom - textsizeY);
 
-                g.DrawString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104796), 
+                g.DrawString(RuntimeSupport.MainHiddenStrings.Get(104796), 
                     GuiConfig.Instance.AlsavexFont,
                     solidblack,
                     x_2b + uNETimet1_Zoom / 2 - textsizeX,
                     y_PanelUnten - uNELimit2_Zoom - uNEoLimit2_Zoom - textsizeY);
 
-                g.DrawString(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(104796), 
+                g.DrawString(RuntimeSupport.MainHiddenStrings.Get(104796), 
                     GuiConfig.Instance.AlsavexFont,
                     solidblack,
                     x_2 + uNETimet2_Zoom / 2 - textsizeX,

@@ -41,7 +41,7 @@ using BravoMex.PV.Tools;
 using BravoMex.PV.WpfGUI;
 using BravoMex.PV.WpfGUI.SimulationWpf;
 
-using StringResources = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il;
+using StringResources = RuntimeSupport.MainHiddenStrings;
 
 namespace BravoMex.PV.GUI
 {
@@ -208,72 +208,72 @@ namespace BravoMex.PV.GUI
             // treeContextMenu
             // 
             treeContextMenu.Items.AddRange(new ToolStripItem[] { newMenuItem, copyMenuItem, deleteMenuItem, menuSeparator, applyToAllMenuItem, copySettingsMenuItem, pasteSettingsMenuItem });
-            treeContextMenu.Name = StringResources.KX0HrYNeb(8228);
+            treeContextMenu.Name = StringResources.Get(8228);
             treeContextMenu.Size = new Size(220, 142);
             treeContextMenu.Opening += OnTreeContextMenuOpening;
             // 
             // newMenuItem
             // 
             newMenuItem.Image = Images.neu;
-            newMenuItem.Name = StringResources.KX0HrYNeb(25970);
+            newMenuItem.Name = StringResources.Get(25970);
             newMenuItem.Size = new Size(219, 22);
-            newMenuItem.Text = StringResources.KX0HrYNeb(21446);
+            newMenuItem.Text = StringResources.Get(21446);
             newMenuItem.Click += OnNewClick;
             // 
             // copyMenuItem
             // 
             copyMenuItem.Image = Images.kopieren;
-            copyMenuItem.Name = StringResources.KX0HrYNeb(8852);
+            copyMenuItem.Name = StringResources.Get(8852);
             copyMenuItem.Size = new Size(219, 22);
-            copyMenuItem.Text = StringResources.KX0HrYNeb(71718);
+            copyMenuItem.Text = StringResources.Get(71718);
             copyMenuItem.Click += OnCopyClick;
             // 
             // deleteMenuItem
             // 
             deleteMenuItem.Image = Images.loeschen;
-            deleteMenuItem.Name = StringResources.KX0HrYNeb(88388);
+            deleteMenuItem.Name = StringResources.Get(88388);
             deleteMenuItem.Size = new Size(219, 22);
-            deleteMenuItem.Text = StringResources.KX0HrYNeb(8980);
+            deleteMenuItem.Text = StringResources.Get(8980);
             deleteMenuItem.Click += OnDeleteClick;
             // 
             // menuSeparator
             // 
-            menuSeparator.Name = StringResources.KX0HrYNeb(10726);
+            menuSeparator.Name = StringResources.Get(10726);
             menuSeparator.Size = new Size(216, 6);
             // 
             // applyToAllMenuItem
             // 
             applyToAllMenuItem.Image = Images.ModulFuerAlleUebernehmen;
-            applyToAllMenuItem.Name = StringResources.KX0HrYNeb(88440);
+            applyToAllMenuItem.Name = StringResources.Get(88440);
             applyToAllMenuItem.Size = new Size(219, 22);
-            applyToAllMenuItem.Text = StringResources.KX0HrYNeb(77758);
+            applyToAllMenuItem.Text = StringResources.Get(77758);
             applyToAllMenuItem.Click += OnApplyToAllClick;
             // 
             // copySettingsMenuItem
             // 
             copySettingsMenuItem.Image = Images.kopieren;
-            copySettingsMenuItem.Name = StringResources.KX0HrYNeb(88522);
+            copySettingsMenuItem.Name = StringResources.Get(88522);
             copySettingsMenuItem.Size = new Size(219, 22);
-            copySettingsMenuItem.Text = StringResources.KX0HrYNeb(77872);
+            copySettingsMenuItem.Text = StringResources.Get(77872);
             copySettingsMenuItem.Click += OnCopySettingsClick;
             // 
             // pasteSettingsMenuItem
             // 
             pasteSettingsMenuItem.Image = Images.einfuegen;
-            pasteSettingsMenuItem.Name = StringResources.KX0HrYNeb(88600);
+            pasteSettingsMenuItem.Name = StringResources.Get(88600);
             pasteSettingsMenuItem.Size = new Size(219, 22);
-            pasteSettingsMenuItem.Text = StringResources.KX0HrYNeb(77980);
+            pasteSettingsMenuItem.Text = StringResources.Get(77980);
             pasteSettingsMenuItem.Click += OnPasteSettingsClick;
             // 
             // orientationButton
             // 
-            orientationButton.Image = (Image)resources.GetObject(StringResources.KX0HrYNeb(88678));
+            orientationButton.Image = (Image)resources.GetObject(StringResources.Get(88678));
             orientationButton.ImeMode = ImeMode.NoControl;
             orientationButton.Location = new Point(251, 30);
-            orientationButton.Name = StringResources.KX0HrYNeb(88744);
+            orientationButton.Name = StringResources.Get(88744);
             orientationButton.Size = new Size(23, 23);
             orientationButton.TabIndex = 5;
-            toolTip.SetToolTip(orientationButton, StringResources.KX0HrYNeb(88798));
+            toolTip.SetToolTip(orientationButton, StringResources.Get(88798));
             orientationButton.UseVisualStyleBackColor = true;
             orientationButton.Click += OnOrientationButtonClick;
             // 
@@ -287,10 +287,10 @@ namespace BravoMex.PV.GUI
             mainTableLayout.Controls.Add(fieldsGroupBox, 1, 2);
             mainTableLayout.Controls.Add(totalsPanel, 2, 3);
             mainTableLayout.Dock = DockStyle.Fill;
-            mainTableLayout.Font = new Font(StringResources.KX0HrYNeb(930), 8.25F);
+            mainTableLayout.Font = new Font(StringResources.Get(930), 8.25F);
             mainTableLayout.Location = new Point(0, 0);
             mainTableLayout.MinimumSize = new Size(900, 500);
-            mainTableLayout.Name = StringResources.KX0HrYNeb(4172);
+            mainTableLayout.Name = StringResources.Get(4172);
             mainTableLayout.RowCount = 5;
             mainTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 34F));
             mainTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
@@ -305,9 +305,9 @@ namespace BravoMex.PV.GUI
             mainTableLayout.SetColumnSpan(fieldsGroupBox, 2);
             fieldsGroupBox.Controls.Add(splitContainer);
             fieldsGroupBox.Dock = DockStyle.Fill;
-            fieldsGroupBox.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            fieldsGroupBox.Font = new Font(StringResources.Get(930), 8F);
             fieldsGroupBox.Location = new Point(13, 47);
-            fieldsGroupBox.Name = StringResources.KX0HrYNeb(88848);
+            fieldsGroupBox.Name = StringResources.Get(88848);
             fieldsGroupBox.Size = new Size(899, 1055);
             fieldsGroupBox.TabIndex = 1;
             fieldsGroupBox.TabStop = false;
@@ -318,7 +318,7 @@ namespace BravoMex.PV.GUI
             splitContainer.BackColor = SystemColors.Control;
             splitContainer.Location = new Point(3, 10);
             splitContainer.Margin = new Padding(3, 10, 3, 3);
-            splitContainer.Name = StringResources.KX0HrYNeb(88882);
+            splitContainer.Name = StringResources.Get(88882);
             splitContainer.Panel1.BackColor = Color.White;
             splitContainer.Panel1.Controls.Add(fieldsTree);
             splitContainer.Panel1.Controls.Add(toolbarPanel);
@@ -354,7 +354,7 @@ namespace BravoMex.PV.GUI
             checkColumn.AllowSorting = DefaultableBoolean.False;
             checkCellAppearance.BorderColor = Color.Transparent;
             checkColumn.CellAppearance = checkCellAppearance;
-            checkColumn.Key = StringResources.KX0HrYNeb(71826);
+            checkColumn.Key = StringResources.Get(71826);
             checkColumn.LayoutInfo.PreferredCellSize = new Size(30, 0);
             checkColumn.LayoutInfo.SpanX = 2;
             checkColumn.LayoutInfo.SpanY = 2;
@@ -366,20 +366,20 @@ namespace BravoMex.PV.GUI
             nameColumn.CanShowExpansionIndicator = DefaultableBoolean.False;
             nameCellAppearance.BorderColor = Color.DarkGray;
             nameColumn.CellAppearance = nameCellAppearance;
-            nameColumn.Key = StringResources.KX0HrYNeb(71806);
+            nameColumn.Key = StringResources.Get(71806);
             nameColumn.LayoutInfo.PreferredCellSize = new Size(100, 0);
             nameColumn.LayoutInfo.SpanX = 2;
             nameColumn.LayoutInfo.SpanY = 2;
             mainColumnSet.Columns.Add(checkColumn);
             mainColumnSet.Columns.Add(nameColumn);
-            mainColumnSet.Key = StringResources.KX0HrYNeb(71846);
+            mainColumnSet.Key = StringResources.Get(71846);
             secondActiveCellAppearance.BorderColor = Color.Transparent;
             secondColumnSet.ActiveCellAppearance = secondActiveCellAppearance;
             secondNameCellAppearance.BorderColor = Color.Transparent;
             secondNameColumn.CellAppearance = secondNameCellAppearance;
-            secondNameColumn.Key = StringResources.KX0HrYNeb(71806);
+            secondNameColumn.Key = StringResources.Get(71806);
             secondColumnSet.Columns.Add(secondNameColumn);
-            secondColumnSet.Key = StringResources.KX0HrYNeb(76942);
+            secondColumnSet.Key = StringResources.Get(76942);
             fieldsTree.ColumnSettings.ColumnSets.Add(mainColumnSet);
             fieldsTree.ColumnSettings.ColumnSets.Add(secondColumnSet);
             fieldsTree.ColumnSettings.HeaderStyle = HeaderStyle.WindowsVista;
@@ -399,12 +399,12 @@ namespace BravoMex.PV.GUI
             fieldsTree.ImageTransparentColor = Color.Transparent;
             fieldsTree.IncludeCollapsedDescendantsOnRangeSelection = DefaultableBoolean.False;
             fieldsTree.Location = new Point(0, 32);
-            fieldsTree.Name = StringResources.KX0HrYNeb(88916);
+            fieldsTree.Name = StringResources.Get(88916);
             fieldsTree.NodeConnectorColor = SystemColors.ControlDark;
             fieldsTree.NodeConnectorStyle = NodeConnectorStyle.Dotted;
             firstNode.AllowCellEdit = AllowCellEdit.Disabled;
-            firstNode.Text = StringResources.KX0HrYNeb(77024);
-            secondNode.Text = StringResources.KX0HrYNeb(77074);
+            firstNode.Text = StringResources.Get(77024);
+            secondNode.Text = StringResources.Get(77074);
             fieldsTree.Nodes.AddRange(new UltraTreeNode[] { firstNode, secondNode });
             activeNodeAppearance.ForeColor = Color.Black;
             treeOverride.ActiveNodeAppearance = activeNodeAppearance;
@@ -427,7 +427,7 @@ namespace BravoMex.PV.GUI
             toolbarPanel.Controls.Add(treeToolStrip);
             toolbarPanel.Dock = DockStyle.Top;
             toolbarPanel.Location = new Point(0, 0);
-            toolbarPanel.Name = StringResources.KX0HrYNeb(318);
+            toolbarPanel.Name = StringResources.Get(318);
             toolbarPanel.Size = new Size(194, 32);
             toolbarPanel.TabIndex = 2;
             // 
@@ -438,22 +438,22 @@ namespace BravoMex.PV.GUI
             treeToolStrip.Items.AddRange(new ToolStripItem[] { newButton, copyButton, deleteButton, toolStripSeparator, applyToAllButton, copySettingsButton, pasteSettingsButton });
             treeToolStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             treeToolStrip.Location = new Point(0, 0);
-            treeToolStrip.Name = StringResources.KX0HrYNeb(63040);
+            treeToolStrip.Name = StringResources.Get(63040);
             treeToolStrip.RenderMode = ToolStripRenderMode.System;
             treeToolStrip.Size = new Size(194, 23);
             treeToolStrip.TabIndex = 0;
             treeToolStrip.TabStop = true;
-            treeToolStrip.Text = StringResources.KX0HrYNeb(63040);
+            treeToolStrip.Text = StringResources.Get(63040);
             // 
             // newButton
             // 
             newButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             newButton.Image = Images.neu;
             newButton.ImageTransparentColor = Color.Magenta;
-            newButton.Name = StringResources.KX0HrYNeb(88950);
+            newButton.Name = StringResources.Get(88950);
             newButton.Size = new Size(23, 20);
-            newButton.Text = StringResources.KX0HrYNeb(22412);
-            newButton.ToolTipText = StringResources.KX0HrYNeb(21446);
+            newButton.Text = StringResources.Get(22412);
+            newButton.ToolTipText = StringResources.Get(21446);
             newButton.Click += OnNewClick;
             // 
             // copyButton
@@ -461,10 +461,10 @@ namespace BravoMex.PV.GUI
             copyButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             copyButton.Image = Images.kopieren;
             copyButton.ImageTransparentColor = Color.Magenta;
-            copyButton.Name = StringResources.KX0HrYNeb(88966);
+            copyButton.Name = StringResources.Get(88966);
             copyButton.Size = new Size(23, 20);
-            copyButton.Text = StringResources.KX0HrYNeb(66182);
-            copyButton.ToolTipText = StringResources.KX0HrYNeb(71718);
+            copyButton.Text = StringResources.Get(66182);
+            copyButton.ToolTipText = StringResources.Get(71718);
             copyButton.Click += OnCopyClick;
             // 
             // deleteButton
@@ -472,15 +472,15 @@ namespace BravoMex.PV.GUI
             deleteButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             deleteButton.Image = Images.loeschen;
             deleteButton.ImageTransparentColor = Color.Magenta;
-            deleteButton.Name = StringResources.KX0HrYNeb(71974);
+            deleteButton.Name = StringResources.Get(71974);
             deleteButton.Size = new Size(23, 20);
-            deleteButton.Text = StringResources.KX0HrYNeb(66266);
-            deleteButton.ToolTipText = StringResources.KX0HrYNeb(8980);
+            deleteButton.Text = StringResources.Get(66266);
+            deleteButton.ToolTipText = StringResources.Get(8980);
             deleteButton.Click += OnDeleteClick;
             // 
             // toolStripSeparator
             // 
-            toolStripSeparator.Name = StringResources.KX0HrYNeb(10654);
+            toolStripSeparator.Name = StringResources.Get(10654);
             toolStripSeparator.Size = new Size(6, 23);
             // 
             // applyToAllButton
@@ -488,10 +488,10 @@ namespace BravoMex.PV.GUI
             applyToAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             applyToAllButton.Image = Images.ModulFuerAlleUebernehmen;
             applyToAllButton.ImageTransparentColor = Color.Magenta;
-            applyToAllButton.Name = StringResources.KX0HrYNeb(88992);
+            applyToAllButton.Name = StringResources.Get(88992);
             applyToAllButton.Size = new Size(23, 20);
-            applyToAllButton.Text = StringResources.KX0HrYNeb(66182);
-            applyToAllButton.ToolTipText = StringResources.KX0HrYNeb(77758);
+            applyToAllButton.Text = StringResources.Get(66182);
+            applyToAllButton.ToolTipText = StringResources.Get(77758);
             applyToAllButton.Click += OnApplyToAllClick;
             // 
             // copySettingsButton
@@ -499,10 +499,10 @@ namespace BravoMex.PV.GUI
             copySettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             copySettingsButton.Image = Images.kopieren;
             copySettingsButton.ImageTransparentColor = Color.Magenta;
-            copySettingsButton.Name = StringResources.KX0HrYNeb(63064);
+            copySettingsButton.Name = StringResources.Get(63064);
             copySettingsButton.Size = new Size(23, 20);
-            copySettingsButton.Text = StringResources.KX0HrYNeb(63100);
-            copySettingsButton.ToolTipText = StringResources.KX0HrYNeb(77872);
+            copySettingsButton.Text = StringResources.Get(63100);
+            copySettingsButton.ToolTipText = StringResources.Get(77872);
             copySettingsButton.Click += OnCopySettingsClick;
             // 
             // pasteSettingsButton
@@ -510,10 +510,10 @@ namespace BravoMex.PV.GUI
             pasteSettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             pasteSettingsButton.Image = Images.einfuegen;
             pasteSettingsButton.ImageTransparentColor = Color.Magenta;
-            pasteSettingsButton.Name = StringResources.KX0HrYNeb(63190);
+            pasteSettingsButton.Name = StringResources.Get(63190);
             pasteSettingsButton.Size = new Size(23, 20);
-            pasteSettingsButton.Text = StringResources.KX0HrYNeb(22448);
-            pasteSettingsButton.ToolTipText = StringResources.KX0HrYNeb(77980);
+            pasteSettingsButton.Text = StringResources.Get(22448);
+            pasteSettingsButton.ToolTipText = StringResources.Get(77980);
             pasteSettingsButton.Click += OnPasteSettingsClick;
             // 
             // fieldPanel
@@ -521,7 +521,7 @@ namespace BravoMex.PV.GUI
             fieldPanel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             fieldPanel.Controls.Add(fieldTableLayout);
             fieldPanel.Location = new Point(0, 0);
-            fieldPanel.Name = StringResources.KX0HrYNeb(53146);
+            fieldPanel.Name = StringResources.Get(53146);
             fieldPanel.Size = new Size(692, 1039);
             fieldPanel.TabIndex = 0;
             fieldPanel.Layout += OnFieldPanelLayout;
@@ -549,7 +549,7 @@ namespace BravoMex.PV.GUI
             fieldTableLayout.Controls.Add(bottomPanel, 0, 15);
             fieldTableLayout.Location = new Point(0, 0);
             fieldTableLayout.MinimumSize = new Size(600, 0);
-            fieldTableLayout.Name = StringResources.KX0HrYNeb(89034);
+            fieldTableLayout.Name = StringResources.Get(89034);
             fieldTableLayout.RowCount = 17;
             fieldTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
             fieldTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 140F));
@@ -576,11 +576,11 @@ namespace BravoMex.PV.GUI
             secondOptionEditButton.Image = Images.bearbeiten;
             secondOptionEditButton.ImeMode = ImeMode.NoControl;
             secondOptionEditButton.Location = new Point(13, 313);
-            secondOptionEditButton.Name = StringResources.KX0HrYNeb(89068);
+            secondOptionEditButton.Name = StringResources.Get(89068);
             secondOptionEditButton.Size = new Size(100, 25);
             secondOptionEditButton.TabIndex = 6;
             secondOptionEditButton.TabStop = false;
-            secondOptionEditButton.Text = StringResources.KX0HrYNeb(8828);
+            secondOptionEditButton.Text = StringResources.Get(8828);
             secondOptionEditButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             secondOptionEditButton.UseVisualStyleBackColor = true;
             secondOptionEditButton.Click += OnSecondOptionEditClick;
@@ -592,7 +592,7 @@ namespace BravoMex.PV.GUI
             separatorLine.Dock = DockStyle.Fill;
             separatorLine.Location = new Point(13, 834);
             separatorLine.Margin = new Padding(3, 0, 20, 0);
-            separatorLine.Name = StringResources.KX0HrYNeb(89084);
+            separatorLine.Name = StringResources.Get(89084);
             separatorLine.Size = new Size(659, 1);
             separatorLine.TabIndex = 47;
             // 
@@ -603,7 +603,7 @@ namespace BravoMex.PV.GUI
             headerPanel.Dock = DockStyle.Fill;
             headerPanel.Location = new Point(10, 10);
             headerPanel.Margin = new Padding(0);
-            headerPanel.Name = StringResources.KX0HrYNeb(63542);
+            headerPanel.Name = StringResources.Get(63542);
             headerPanel.Size = new Size(682, 140);
             headerPanel.TabIndex = 1;
             headerPanel.TabStop = true;
@@ -613,13 +613,13 @@ namespace BravoMex.PV.GUI
             firstOptionCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             firstOptionCheckBox.AutoSize = true;
             fieldTableLayout.SetColumnSpan(firstOptionCheckBox, 2);
-            firstOptionCheckBox.Font = new Font(StringResources.KX0HrYNeb(930), 8.25F);
+            firstOptionCheckBox.Font = new Font(StringResources.Get(930), 8.25F);
             firstOptionCheckBox.ImeMode = ImeMode.NoControl;
             firstOptionCheckBox.Location = new Point(13, 153);
-            firstOptionCheckBox.Name = StringResources.KX0HrYNeb(89102);
+            firstOptionCheckBox.Name = StringResources.Get(89102);
             firstOptionCheckBox.Size = new Size(243, 24);
             firstOptionCheckBox.TabIndex = 2;
-            firstOptionCheckBox.Text = StringResources.KX0HrYNeb(89134);
+            firstOptionCheckBox.Text = StringResources.Get(89134);
             firstOptionCheckBox.UseVisualStyleBackColor = true;
             firstOptionCheckBox.CheckedChanged += OnFirstOptionCheckedChanged;
             // 
@@ -629,7 +629,7 @@ namespace BravoMex.PV.GUI
             firstOptionButtonsPanel.Controls.Add(firstOptionEditButton);
             firstOptionButtonsPanel.Dock = DockStyle.Fill;
             firstOptionButtonsPanel.Location = new Point(13, 183);
-            firstOptionButtonsPanel.Name = StringResources.KX0HrYNeb(13890);
+            firstOptionButtonsPanel.Name = StringResources.Get(13890);
             firstOptionButtonsPanel.Size = new Size(134, 84);
             firstOptionButtonsPanel.TabIndex = 3;
             // 
@@ -638,10 +638,10 @@ namespace BravoMex.PV.GUI
             firstOptionTurnButton.Image = Images.arrow_turn_right;
             firstOptionTurnButton.ImeMode = ImeMode.NoControl;
             firstOptionTurnButton.Location = new Point(0, 34);
-            firstOptionTurnButton.Name = StringResources.KX0HrYNeb(89222);
+            firstOptionTurnButton.Name = StringResources.Get(89222);
             firstOptionTurnButton.Size = new Size(100, 25);
             firstOptionTurnButton.TabIndex = 12;
-            firstOptionTurnButton.Text = StringResources.KX0HrYNeb(89256);
+            firstOptionTurnButton.Text = StringResources.Get(89256);
             firstOptionTurnButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             firstOptionTurnButton.UseVisualStyleBackColor = true;
             firstOptionTurnButton.Click += OnFirstOptionTurnClick;
@@ -651,11 +651,11 @@ namespace BravoMex.PV.GUI
             firstOptionEditButton.Image = Images.bearbeiten;
             firstOptionEditButton.ImeMode = ImeMode.NoControl;
             firstOptionEditButton.Location = new Point(0, 3);
-            firstOptionEditButton.Name = StringResources.KX0HrYNeb(89280);
+            firstOptionEditButton.Name = StringResources.Get(89280);
             firstOptionEditButton.Size = new Size(100, 25);
             firstOptionEditButton.TabIndex = 4;
             firstOptionEditButton.TabStop = false;
-            firstOptionEditButton.Text = StringResources.KX0HrYNeb(8828);
+            firstOptionEditButton.Text = StringResources.Get(8828);
             firstOptionEditButton.TextImageRelation = TextImageRelation.ImageBeforeText;
             firstOptionEditButton.UseVisualStyleBackColor = true;
             firstOptionEditButton.Click += OnFirstOptionEditClick;
@@ -667,7 +667,7 @@ namespace BravoMex.PV.GUI
             firstOptionPictureBox.Image = null;
             firstOptionPictureBox.ImeMode = ImeMode.NoControl;
             firstOptionPictureBox.Location = new Point(153, 183);
-            firstOptionPictureBox.Name = StringResources.KX0HrYNeb(89314);
+            firstOptionPictureBox.Name = StringResources.Get(89314);
             firstOptionPictureBox.Size = new Size(145, 84);
             firstOptionPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             firstOptionPictureBox.TabIndex = 1;
@@ -678,13 +678,13 @@ namespace BravoMex.PV.GUI
             secondOptionCheckBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             secondOptionCheckBox.AutoSize = true;
             fieldTableLayout.SetColumnSpan(secondOptionCheckBox, 2);
-            secondOptionCheckBox.Font = new Font(StringResources.KX0HrYNeb(930), 8.25F);
+            secondOptionCheckBox.Font = new Font(StringResources.Get(930), 8.25F);
             secondOptionCheckBox.ImeMode = ImeMode.NoControl;
             secondOptionCheckBox.Location = new Point(13, 283);
-            secondOptionCheckBox.Name = StringResources.KX0HrYNeb(89342);
+            secondOptionCheckBox.Name = StringResources.Get(89342);
             secondOptionCheckBox.Size = new Size(118, 24);
             secondOptionCheckBox.TabIndex = 5;
-            secondOptionCheckBox.Text = StringResources.KX0HrYNeb(89384);
+            secondOptionCheckBox.Text = StringResources.Get(89384);
             secondOptionCheckBox.UseVisualStyleBackColor = true;
             secondOptionCheckBox.CheckedChanged += OnSecondOptionCheckedChanged;
             // 
@@ -695,7 +695,7 @@ namespace BravoMex.PV.GUI
             secondOptionPictureBox.Image = null;
             secondOptionPictureBox.ImeMode = ImeMode.NoControl;
             secondOptionPictureBox.Location = new Point(153, 313);
-            secondOptionPictureBox.Name = StringResources.KX0HrYNeb(89424);
+            secondOptionPictureBox.Name = StringResources.Get(89424);
             secondOptionPictureBox.Size = new Size(150, 84);
             secondOptionPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
             secondOptionPictureBox.TabIndex = 1;
@@ -722,7 +722,7 @@ namespace BravoMex.PV.GUI
             summaryPanel.Dock = DockStyle.Top;
             summaryPanel.Location = new Point(13, 835);
             summaryPanel.Margin = new Padding(3, 0, 3, 0);
-            summaryPanel.Name = StringResources.KX0HrYNeb(89442);
+            summaryPanel.Name = StringResources.Get(89442);
             summaryPanel.Size = new Size(676, 144);
             summaryPanel.TabIndex = 21;
             // 
@@ -733,10 +733,10 @@ namespace BravoMex.PV.GUI
             summaryValue6Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue6Label.ImeMode = ImeMode.NoControl;
             summaryValue6Label.Location = new Point(140, 113);
-            summaryValue6Label.Name = StringResources.KX0HrYNeb(89476);
+            summaryValue6Label.Name = StringResources.Get(89476);
             summaryValue6Label.Size = new Size(104, 13);
             summaryValue6Label.TabIndex = 15;
-            summaryValue6Label.Text = StringResources.KX0HrYNeb(89520);
+            summaryValue6Label.Text = StringResources.Get(89520);
             // 
             // summaryValue5Label
             // 
@@ -745,10 +745,10 @@ namespace BravoMex.PV.GUI
             summaryValue5Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue5Label.ImeMode = ImeMode.NoControl;
             summaryValue5Label.Location = new Point(483, 52);
-            summaryValue5Label.Name = StringResources.KX0HrYNeb(89562);
+            summaryValue5Label.Name = StringResources.Get(89562);
             summaryValue5Label.Size = new Size(137, 13);
             summaryValue5Label.TabIndex = 0;
-            summaryValue5Label.Text = StringResources.KX0HrYNeb(89620);
+            summaryValue5Label.Text = StringResources.Get(89620);
             // 
             // summaryCaption5Label
             // 
@@ -756,10 +756,10 @@ namespace BravoMex.PV.GUI
             summaryCaption5Label.AutoSize = true;
             summaryCaption5Label.ImeMode = ImeMode.NoControl;
             summaryCaption5Label.Location = new Point(344, 52);
-            summaryCaption5Label.Name = StringResources.KX0HrYNeb(89672);
+            summaryCaption5Label.Name = StringResources.Get(89672);
             summaryCaption5Label.Size = new Size(113, 13);
             summaryCaption5Label.TabIndex = 12;
-            summaryCaption5Label.Text = StringResources.KX0HrYNeb(89722);
+            summaryCaption5Label.Text = StringResources.Get(89722);
             summaryCaption5Label.Visible = false;
             // 
             // summaryCaption4Label
@@ -768,10 +768,10 @@ namespace BravoMex.PV.GUI
             summaryCaption4Label.AutoSize = true;
             summaryCaption4Label.ImeMode = ImeMode.NoControl;
             summaryCaption4Label.Location = new Point(344, 22);
-            summaryCaption4Label.Name = StringResources.KX0HrYNeb(89766);
+            summaryCaption4Label.Name = StringResources.Get(89766);
             summaryCaption4Label.Size = new Size(116, 13);
             summaryCaption4Label.TabIndex = 10;
-            summaryCaption4Label.Text = StringResources.KX0HrYNeb(89812);
+            summaryCaption4Label.Text = StringResources.Get(89812);
             // 
             // summaryValue4Label
             // 
@@ -780,10 +780,10 @@ namespace BravoMex.PV.GUI
             summaryValue4Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue4Label.ImeMode = ImeMode.NoControl;
             summaryValue4Label.Location = new Point(483, 22);
-            summaryValue4Label.Name = StringResources.KX0HrYNeb(89858);
+            summaryValue4Label.Name = StringResources.Get(89858);
             summaryValue4Label.Size = new Size(135, 13);
             summaryValue4Label.TabIndex = 0;
-            summaryValue4Label.Text = StringResources.KX0HrYNeb(89912);
+            summaryValue4Label.Text = StringResources.Get(89912);
             // 
             // summaryCaption6Label
             // 
@@ -792,10 +792,10 @@ namespace BravoMex.PV.GUI
             summaryCaption6Label.ImeMode = ImeMode.NoControl;
             summaryCaption6Label.Location = new Point(-3, 113);
             summaryCaption6Label.Margin = new Padding(3);
-            summaryCaption6Label.Name = StringResources.KX0HrYNeb(9680);
+            summaryCaption6Label.Name = StringResources.Get(9680);
             summaryCaption6Label.Size = new Size(80, 13);
             summaryCaption6Label.TabIndex = 14;
-            summaryCaption6Label.Text = StringResources.KX0HrYNeb(64434);
+            summaryCaption6Label.Text = StringResources.Get(64434);
             // 
             // summaryValue3Label
             // 
@@ -804,10 +804,10 @@ namespace BravoMex.PV.GUI
             summaryValue3Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue3Label.ImeMode = ImeMode.NoControl;
             summaryValue3Label.Location = new Point(140, 82);
-            summaryValue3Label.Name = StringResources.KX0HrYNeb(89962);
+            summaryValue3Label.Name = StringResources.Get(89962);
             summaryValue3Label.Size = new Size(27, 13);
             summaryValue3Label.TabIndex = 13;
-            summaryValue3Label.Text = StringResources.KX0HrYNeb(90002);
+            summaryValue3Label.Text = StringResources.Get(90002);
             // 
             // summaryCaption3Label
             // 
@@ -816,10 +816,10 @@ namespace BravoMex.PV.GUI
             summaryCaption3Label.ImeMode = ImeMode.NoControl;
             summaryCaption3Label.Location = new Point(-3, 82);
             summaryCaption3Label.Margin = new Padding(3);
-            summaryCaption3Label.Name = StringResources.KX0HrYNeb(9638);
+            summaryCaption3Label.Name = StringResources.Get(9638);
             summaryCaption3Label.Size = new Size(102, 13);
             summaryCaption3Label.TabIndex = 12;
-            summaryCaption3Label.Text = StringResources.KX0HrYNeb(64272);
+            summaryCaption3Label.Text = StringResources.Get(64272);
             // 
             // summaryUnit2Label
             // 
@@ -828,10 +828,10 @@ namespace BravoMex.PV.GUI
             summaryUnit2Label.ForeColor = SystemColors.ControlDarkDark;
             summaryUnit2Label.ImeMode = ImeMode.NoControl;
             summaryUnit2Label.Location = new Point(180, 52);
-            summaryUnit2Label.Name = StringResources.KX0HrYNeb(90014);
+            summaryUnit2Label.Name = StringResources.Get(90014);
             summaryUnit2Label.Size = new Size(61, 13);
             summaryUnit2Label.TabIndex = 11;
-            summaryUnit2Label.Text = StringResources.KX0HrYNeb(90042);
+            summaryUnit2Label.Text = StringResources.Get(90042);
             // 
             // summaryValue2Label
             // 
@@ -840,10 +840,10 @@ namespace BravoMex.PV.GUI
             summaryValue2Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue2Label.ImeMode = ImeMode.NoControl;
             summaryValue2Label.Location = new Point(140, 52);
-            summaryValue2Label.Name = StringResources.KX0HrYNeb(90068);
+            summaryValue2Label.Name = StringResources.Get(90068);
             summaryValue2Label.Size = new Size(33, 13);
             summaryValue2Label.TabIndex = 10;
-            summaryValue2Label.Text = StringResources.KX0HrYNeb(90116);
+            summaryValue2Label.Text = StringResources.Get(90116);
             // 
             // summaryCaption2Label
             // 
@@ -852,10 +852,10 @@ namespace BravoMex.PV.GUI
             summaryCaption2Label.ImeMode = ImeMode.NoControl;
             summaryCaption2Label.Location = new Point(-3, 52);
             summaryCaption2Label.Margin = new Padding(3);
-            summaryCaption2Label.Name = StringResources.KX0HrYNeb(9556);
+            summaryCaption2Label.Name = StringResources.Get(9556);
             summaryCaption2Label.Size = new Size(136, 13);
             summaryCaption2Label.TabIndex = 9;
-            summaryCaption2Label.Text = StringResources.KX0HrYNeb(64030);
+            summaryCaption2Label.Text = StringResources.Get(64030);
             // 
             // summaryCaption1Label
             // 
@@ -864,10 +864,10 @@ namespace BravoMex.PV.GUI
             summaryCaption1Label.ImeMode = ImeMode.NoControl;
             summaryCaption1Label.Location = new Point(-3, 22);
             summaryCaption1Label.Margin = new Padding(3);
-            summaryCaption1Label.Name = StringResources.KX0HrYNeb(374);
+            summaryCaption1Label.Name = StringResources.Get(374);
             summaryCaption1Label.Size = new Size(66, 13);
             summaryCaption1Label.TabIndex = 6;
-            summaryCaption1Label.Text = StringResources.KX0HrYNeb(51978);
+            summaryCaption1Label.Text = StringResources.Get(51978);
             // 
             // summaryValue1Label
             // 
@@ -876,23 +876,23 @@ namespace BravoMex.PV.GUI
             summaryValue1Label.ForeColor = SystemColors.ControlDarkDark;
             summaryValue1Label.ImeMode = ImeMode.NoControl;
             summaryValue1Label.Location = new Point(140, 22);
-            summaryValue1Label.Name = StringResources.KX0HrYNeb(90130);
+            summaryValue1Label.Name = StringResources.Get(90130);
             summaryValue1Label.Size = new Size(19, 13);
             summaryValue1Label.TabIndex = 0;
-            summaryValue1Label.Text = StringResources.KX0HrYNeb(63920);
+            summaryValue1Label.Text = StringResources.Get(63920);
             // 
             // summaryUnit1Label
             // 
             summaryUnit1Label.Anchor = AnchorStyles.Left;
             summaryUnit1Label.AutoSize = true;
-            summaryUnit1Label.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            summaryUnit1Label.Font = new Font(StringResources.Get(930), 8F);
             summaryUnit1Label.ForeColor = SystemColors.ControlDarkDark;
             summaryUnit1Label.ImeMode = ImeMode.NoControl;
             summaryUnit1Label.Location = new Point(180, 22);
-            summaryUnit1Label.Name = StringResources.KX0HrYNeb(90168);
+            summaryUnit1Label.Name = StringResources.Get(90168);
             summaryUnit1Label.Size = new Size(49, 13);
             summaryUnit1Label.TabIndex = 2;
-            summaryUnit1Label.Text = StringResources.KX0HrYNeb(90198);
+            summaryUnit1Label.Text = StringResources.Get(90198);
             // 
             // inputPanel
             // 
@@ -905,7 +905,7 @@ namespace BravoMex.PV.GUI
             inputPanel.Controls.Add(inputLinkLabel);
             inputPanel.Dock = DockStyle.Top;
             inputPanel.Location = new Point(13, 413);
-            inputPanel.Name = StringResources.KX0HrYNeb(90216);
+            inputPanel.Name = StringResources.Get(90216);
             inputPanel.Size = new Size(676, 74);
             inputPanel.TabIndex = 7;
             // 
@@ -916,10 +916,10 @@ namespace BravoMex.PV.GUI
             inputCaption2Label.ImeMode = ImeMode.NoControl;
             inputCaption2Label.Location = new Point(-3, 47);
             inputCaption2Label.Margin = new Padding(3);
-            inputCaption2Label.Name = StringResources.KX0HrYNeb(64396);
+            inputCaption2Label.Name = StringResources.Get(64396);
             inputCaption2Label.Size = new Size(80, 13);
             inputCaption2Label.TabIndex = 12;
-            inputCaption2Label.Text = StringResources.KX0HrYNeb(64434);
+            inputCaption2Label.Text = StringResources.Get(64434);
             // 
             // inputUnitLabel
             // 
@@ -927,10 +927,10 @@ namespace BravoMex.PV.GUI
             inputUnitLabel.AutoSize = true;
             inputUnitLabel.ImeMode = ImeMode.NoControl;
             inputUnitLabel.Location = new Point(313, 17);
-            inputUnitLabel.Name = StringResources.KX0HrYNeb(90258);
+            inputUnitLabel.Name = StringResources.Get(90258);
             inputUnitLabel.Size = new Size(28, 13);
             inputUnitLabel.TabIndex = 8;
-            inputUnitLabel.Text = StringResources.KX0HrYNeb(48294);
+            inputUnitLabel.Text = StringResources.Get(48294);
             // 
             // inputCaption1Label
             // 
@@ -939,10 +939,10 @@ namespace BravoMex.PV.GUI
             inputCaption1Label.ImeMode = ImeMode.NoControl;
             inputCaption1Label.Location = new Point(-3, 17);
             inputCaption1Label.Margin = new Padding(3);
-            inputCaption1Label.Name = StringResources.KX0HrYNeb(90272);
+            inputCaption1Label.Name = StringResources.Get(90272);
             inputCaption1Label.Size = new Size(66, 13);
             inputCaption1Label.TabIndex = 5;
-            inputCaption1Label.Text = StringResources.KX0HrYNeb(51978);
+            inputCaption1Label.Text = StringResources.Get(51978);
             // 
             // inputFactorEditor
             // 
@@ -950,7 +950,7 @@ namespace BravoMex.PV.GUI
             inputFactorEditor.BorderStyle = BorderStyle.FixedSingle;
             inputFactorEditor.DecimalPlaces = 2;
             inputFactorEditor.Location = new Point(241, 15);
-            inputFactorEditor.Name = StringResources.KX0HrYNeb(90308);
+            inputFactorEditor.Name = StringResources.Get(90308);
             inputFactorEditor.Size = new Size(66, 20);
             inputFactorEditor.TabIndex = 9;
             inputFactorEditor.ValueChanged += OnInputFactorValueChanged;
@@ -961,7 +961,7 @@ namespace BravoMex.PV.GUI
             inputValueEditor.BorderStyle = BorderStyle.FixedSingle;
             inputValueEditor.Location = new Point(140, 15);
             inputValueEditor.Margin = new Padding(0);
-            inputValueEditor.Name = StringResources.KX0HrYNeb(90352);
+            inputValueEditor.Name = StringResources.Get(90352);
             inputValueEditor.Size = new Size(80, 20);
             inputValueEditor.TabIndex = 8;
             inputValueEditor.TextAlign = HorizontalAlignment.Right;
@@ -973,11 +973,11 @@ namespace BravoMex.PV.GUI
             inputLinkLabel.AutoSize = true;
             inputLinkLabel.ImeMode = ImeMode.NoControl;
             inputLinkLabel.Location = new Point(395, 17);
-            inputLinkLabel.Name = StringResources.KX0HrYNeb(90384);
+            inputLinkLabel.Name = StringResources.Get(90384);
             inputLinkLabel.Size = new Size(195, 13);
             inputLinkLabel.TabIndex = 10;
             inputLinkLabel.TabStop = true;
-            inputLinkLabel.Text = StringResources.KX0HrYNeb(90442);
+            inputLinkLabel.Text = StringResources.Get(90442);
             inputLinkLabel.LinkClicked += OnInputLinkClicked;
             // 
             // detailsLinkLabel
@@ -988,11 +988,11 @@ namespace BravoMex.PV.GUI
             detailsLinkLabel.ImeMode = ImeMode.NoControl;
             detailsLinkLabel.Location = new Point(10, 782);
             detailsLinkLabel.Margin = new Padding(0, 0, 3, 0);
-            detailsLinkLabel.Name = StringResources.KX0HrYNeb(64622);
+            detailsLinkLabel.Name = StringResources.Get(64622);
             detailsLinkLabel.Size = new Size(98, 13);
             detailsLinkLabel.TabIndex = 50;
             detailsLinkLabel.TabStop = true;
-            detailsLinkLabel.Text = StringResources.KX0HrYNeb(64654);
+            detailsLinkLabel.Text = StringResources.Get(64654);
             detailsLinkLabel.LinkClicked += OnDetailsLinkClicked;
             // 
             // mountingPanel
@@ -1001,7 +1001,7 @@ namespace BravoMex.PV.GUI
             mountingPanel.Controls.Add(mountingGroupBox);
             mountingPanel.Dock = DockStyle.Fill;
             mountingPanel.Location = new Point(3, 517);
-            mountingPanel.Name = StringResources.KX0HrYNeb(90518);
+            mountingPanel.Name = StringResources.Get(90518);
             mountingPanel.Size = new Size(676, 254);
             mountingPanel.TabIndex = 48;
             // 
@@ -1026,11 +1026,11 @@ namespace BravoMex.PV.GUI
             mountingGroupBox.Controls.Add(firstAngleLabel);
             mountingGroupBox.Dock = DockStyle.Fill;
             mountingGroupBox.Location = new Point(0, 0);
-            mountingGroupBox.Name = StringResources.KX0HrYNeb(90548);
+            mountingGroupBox.Name = StringResources.Get(90548);
             mountingGroupBox.Size = new Size(676, 254);
             mountingGroupBox.TabIndex = 48;
             mountingGroupBox.TabStop = false;
-            mountingGroupBox.Text = StringResources.KX0HrYNeb(90580);
+            mountingGroupBox.Text = StringResources.Get(90580);
             // 
             // mountingHintLabel
             // 
@@ -1038,17 +1038,17 @@ namespace BravoMex.PV.GUI
             mountingHintLabel.ForeColor = SystemColors.ControlDarkDark;
             mountingHintLabel.Location = new Point(405, 216);
             mountingHintLabel.MaximumSize = new Size(200, 0);
-            mountingHintLabel.Name = StringResources.KX0HrYNeb(90606);
+            mountingHintLabel.Name = StringResources.Get(90606);
             mountingHintLabel.Size = new Size(158, 13);
             mountingHintLabel.TabIndex = 26;
-            mountingHintLabel.Text = StringResources.KX0HrYNeb(90662);
+            mountingHintLabel.Text = StringResources.Get(90662);
             // 
             // firstAngleMarkerPanel
             // 
             firstAngleMarkerPanel.BackColor = Color.OrangeRed;
             firstAngleMarkerPanel.Location = new Point(144, 31);
             firstAngleMarkerPanel.Margin = new Padding(0);
-            firstAngleMarkerPanel.Name = StringResources.KX0HrYNeb(90730);
+            firstAngleMarkerPanel.Name = StringResources.Get(90730);
             firstAngleMarkerPanel.Size = new Size(3, 20);
             firstAngleMarkerPanel.TabIndex = 25;
             // 
@@ -1057,7 +1057,7 @@ namespace BravoMex.PV.GUI
             secondAngleMarkerPanel.BackColor = Color.DodgerBlue;
             secondAngleMarkerPanel.Location = new Point(144, 61);
             secondAngleMarkerPanel.Margin = new Padding(0);
-            secondAngleMarkerPanel.Name = StringResources.KX0HrYNeb(90776);
+            secondAngleMarkerPanel.Name = StringResources.Get(90776);
             secondAngleMarkerPanel.Size = new Size(3, 20);
             secondAngleMarkerPanel.TabIndex = 25;
             // 
@@ -1065,13 +1065,13 @@ namespace BravoMex.PV.GUI
             // 
             mountingComboBox.FormattingEnabled = true;
             mountingComboBox.Items.AddRange(new object[] {
-                StringResources.KX0HrYNeb(90824),
-                StringResources.KX0HrYNeb(90856),
-                StringResources.KX0HrYNeb(90894),
-                StringResources.KX0HrYNeb(90932),
-                StringResources.KX0HrYNeb(90992)});
+                StringResources.Get(90824),
+                StringResources.Get(90856),
+                StringResources.Get(90894),
+                StringResources.Get(90932),
+                StringResources.Get(90992)});
             mountingComboBox.Location = new Point(150, 0);
-            mountingComboBox.Name = StringResources.KX0HrYNeb(91012);
+            mountingComboBox.Name = StringResources.Get(91012);
             mountingComboBox.Size = new Size(200, 21);
             mountingComboBox.TabIndex = 0;
             mountingComboBox.SelectedIndexChanged += OnMountingComboBoxSelectedIndexChanged;
@@ -1081,7 +1081,7 @@ namespace BravoMex.PV.GUI
             mountingValueEditor.BorderStyle = BorderStyle.FixedSingle;
             mountingValueEditor.DecimalPlaces = 1;
             mountingValueEditor.Location = new Point(150, 123);
-            mountingValueEditor.Name = StringResources.KX0HrYNeb(91044);
+            mountingValueEditor.Name = StringResources.Get(91044);
             mountingValueEditor.Size = new Size(80, 20);
             mountingValueEditor.TabIndex = 6;
             mountingValueEditor.ValueChanged += OnMountingValueChanged;
@@ -1092,22 +1092,22 @@ namespace BravoMex.PV.GUI
             mountingValueLabel.ImeMode = ImeMode.NoControl;
             mountingValueLabel.Location = new Point(6, 127);
             mountingValueLabel.Margin = new Padding(3);
-            mountingValueLabel.Name = StringResources.KX0HrYNeb(91098);
+            mountingValueLabel.Name = StringResources.Get(91098);
             mountingValueLabel.Size = new Size(117, 13);
             mountingValueLabel.TabIndex = 22;
-            mountingValueLabel.Text = StringResources.KX0HrYNeb(91112);
+            mountingValueLabel.Text = StringResources.Get(91112);
             // 
             // mountingCheckBox
             // 
             mountingCheckBox.AutoSize = true;
-            mountingCheckBox.Font = new Font(StringResources.KX0HrYNeb(930), 8.25F);
+            mountingCheckBox.Font = new Font(StringResources.Get(930), 8.25F);
             mountingCheckBox.ImeMode = ImeMode.NoControl;
             mountingCheckBox.Location = new Point(8, 95);
-            mountingCheckBox.Name = StringResources.KX0HrYNeb(91158);
+            mountingCheckBox.Name = StringResources.Get(91158);
             mountingCheckBox.Size = new Size(86, 17);
             mountingCheckBox.TabIndex = 21;
             mountingCheckBox.TabStop = false;
-            mountingCheckBox.Text = StringResources.KX0HrYNeb(91190);
+            mountingCheckBox.Text = StringResources.Get(91190);
             mountingCheckBox.UseVisualStyleBackColor = true;
             mountingCheckBox.CheckedChanged += OnMountingCheckedChanged;
             // 
@@ -1116,7 +1116,7 @@ namespace BravoMex.PV.GUI
             mountingPictureBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
             mountingPictureBox.ImeMode = ImeMode.NoControl;
             mountingPictureBox.Location = new Point(408, 19);
-            mountingPictureBox.Name = StringResources.KX0HrYNeb(91218);
+            mountingPictureBox.Name = StringResources.Get(91218);
             mountingPictureBox.Size = new Size(192, 194);
             mountingPictureBox.TabIndex = 24;
             mountingPictureBox.TabStop = false;
@@ -1125,7 +1125,7 @@ namespace BravoMex.PV.GUI
             // 
             anglePreviewPanel.Location = new Point(296, 35);
             anglePreviewPanel.Margin = new Padding(2, 0, 2, 2);
-            anglePreviewPanel.Name = StringResources.KX0HrYNeb(64596);
+            anglePreviewPanel.Name = StringResources.Get(64596);
             anglePreviewPanel.Size = new Size(76, 78);
             anglePreviewPanel.TabIndex = 5;
             anglePreviewPanel.Paint += OnAnglePreviewPaint;
@@ -1136,10 +1136,10 @@ namespace BravoMex.PV.GUI
             secondAngleLabel.ImeMode = ImeMode.NoControl;
             secondAngleLabel.Location = new Point(6, 65);
             secondAngleLabel.Margin = new Padding(3);
-            secondAngleLabel.Name = StringResources.KX0HrYNeb(91264);
+            secondAngleLabel.Name = StringResources.Get(91264);
             secondAngleLabel.Size = new Size(136, 13);
             secondAngleLabel.TabIndex = 8;
-            secondAngleLabel.Text = StringResources.KX0HrYNeb(64030);
+            secondAngleLabel.Text = StringResources.Get(64030);
             // 
             // firstAngleUnitLabel
             // 
@@ -1147,16 +1147,16 @@ namespace BravoMex.PV.GUI
             firstAngleUnitLabel.AutoSize = true;
             firstAngleUnitLabel.ImeMode = ImeMode.NoControl;
             firstAngleUnitLabel.Location = new Point(233, 35);
-            firstAngleUnitLabel.Name = StringResources.KX0HrYNeb(91300);
+            firstAngleUnitLabel.Name = StringResources.Get(91300);
             firstAngleUnitLabel.Size = new Size(12, 13);
             firstAngleUnitLabel.TabIndex = 2;
-            firstAngleUnitLabel.Text = StringResources.KX0HrYNeb(60522);
+            firstAngleUnitLabel.Text = StringResources.Get(60522);
             // 
             // secondAngleEditor
             // 
             secondAngleEditor.BorderStyle = BorderStyle.FixedSingle;
             secondAngleEditor.Location = new Point(150, 61);
-            secondAngleEditor.Name = StringResources.KX0HrYNeb(91336);
+            secondAngleEditor.Name = StringResources.Get(91336);
             secondAngleEditor.Size = new Size(80, 20);
             secondAngleEditor.TabIndex = 4;
             secondAngleEditor.ValueChanged += OnSecondAngleValueChanged;
@@ -1165,7 +1165,7 @@ namespace BravoMex.PV.GUI
             // 
             firstAngleEditor.BorderStyle = BorderStyle.FixedSingle;
             firstAngleEditor.Location = new Point(150, 31);
-            firstAngleEditor.Name = StringResources.KX0HrYNeb(91368);
+            firstAngleEditor.Name = StringResources.Get(91368);
             firstAngleEditor.Size = new Size(80, 20);
             firstAngleEditor.TabIndex = 3;
             firstAngleEditor.ValueChanged += OnFirstAngleValueChanged;
@@ -1176,10 +1176,10 @@ namespace BravoMex.PV.GUI
             mountingValueUnitLabel.ForeColor = SystemColors.ControlDarkDark;
             mountingValueUnitLabel.ImeMode = ImeMode.NoControl;
             mountingValueUnitLabel.Location = new Point(303, 123);
-            mountingValueUnitLabel.Name = StringResources.KX0HrYNeb(91392);
+            mountingValueUnitLabel.Name = StringResources.Get(91392);
             mountingValueUnitLabel.Size = new Size(61, 13);
             mountingValueUnitLabel.TabIndex = 1;
-            mountingValueUnitLabel.Text = StringResources.KX0HrYNeb(90042);
+            mountingValueUnitLabel.Text = StringResources.Get(90042);
             // 
             // secondAngleUnitLabel
             // 
@@ -1187,10 +1187,10 @@ namespace BravoMex.PV.GUI
             secondAngleUnitLabel.AutoSize = true;
             secondAngleUnitLabel.ImeMode = ImeMode.NoControl;
             secondAngleUnitLabel.Location = new Point(232, 63);
-            secondAngleUnitLabel.Name = StringResources.KX0HrYNeb(91420);
+            secondAngleUnitLabel.Name = StringResources.Get(91420);
             secondAngleUnitLabel.Size = new Size(12, 13);
             secondAngleUnitLabel.TabIndex = 3;
-            secondAngleUnitLabel.Text = StringResources.KX0HrYNeb(60522);
+            secondAngleUnitLabel.Text = StringResources.Get(60522);
             // 
             // firstAngleLabel
             // 
@@ -1198,17 +1198,17 @@ namespace BravoMex.PV.GUI
             firstAngleLabel.ImeMode = ImeMode.NoControl;
             firstAngleLabel.Location = new Point(7, 35);
             firstAngleLabel.Margin = new Padding(3);
-            firstAngleLabel.Name = StringResources.KX0HrYNeb(91464);
+            firstAngleLabel.Name = StringResources.Get(91464);
             firstAngleLabel.Size = new Size(102, 13);
             firstAngleLabel.TabIndex = 10;
-            firstAngleLabel.Text = StringResources.KX0HrYNeb(64272);
+            firstAngleLabel.Text = StringResources.Get(64272);
             // 
             // bottomPanel
             // 
             fieldTableLayout.SetColumnSpan(bottomPanel, 3);
             bottomPanel.Dock = DockStyle.Fill;
             bottomPanel.Location = new Point(3, 992);
-            bottomPanel.Name = StringResources.KX0HrYNeb(91492);
+            bottomPanel.Name = StringResources.Get(91492);
             bottomPanel.Size = new Size(676, 154);
             bottomPanel.TabIndex = 51;
             // 
@@ -1217,7 +1217,7 @@ namespace BravoMex.PV.GUI
             alternativePanel.Controls.Add(alternativeTableLayout);
             alternativePanel.Dock = DockStyle.Fill;
             alternativePanel.Location = new Point(0, 0);
-            alternativePanel.Name = StringResources.KX0HrYNeb(91540);
+            alternativePanel.Name = StringResources.Get(91540);
             alternativePanel.Size = new Size(695, 1039);
             alternativePanel.TabIndex = 2;
             alternativePanel.Visible = false;
@@ -1233,7 +1233,7 @@ namespace BravoMex.PV.GUI
             alternativeTableLayout.Controls.Add(alternativeHeaderPanel, 1, 1);
             alternativeTableLayout.Dock = DockStyle.Fill;
             alternativeTableLayout.Location = new Point(0, 0);
-            alternativeTableLayout.Name = StringResources.KX0HrYNeb(91572);
+            alternativeTableLayout.Name = StringResources.Get(91572);
             alternativeTableLayout.RowCount = 3;
             alternativeTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
             alternativeTableLayout.RowStyles.Add(new RowStyle(SizeType.Absolute, 60F));
@@ -1245,7 +1245,7 @@ namespace BravoMex.PV.GUI
             // 
             alternativeContentPanel.Dock = DockStyle.Fill;
             alternativeContentPanel.Location = new Point(13, 73);
-            alternativeContentPanel.Name = StringResources.KX0HrYNeb(91622);
+            alternativeContentPanel.Name = StringResources.Get(91622);
             alternativeContentPanel.Size = new Size(669, 963);
             alternativeContentPanel.TabIndex = 1;
             // 
@@ -1257,7 +1257,7 @@ namespace BravoMex.PV.GUI
             alternativeHeaderPanel.Controls.Add(alternativeValueEditor);
             alternativeHeaderPanel.Dock = DockStyle.Fill;
             alternativeHeaderPanel.Location = new Point(13, 13);
-            alternativeHeaderPanel.Name = StringResources.KX0HrYNeb(91676);
+            alternativeHeaderPanel.Name = StringResources.Get(91676);
             alternativeHeaderPanel.Size = new Size(669, 54);
             alternativeHeaderPanel.TabIndex = 0;
             // 
@@ -1267,23 +1267,23 @@ namespace BravoMex.PV.GUI
             alternativeCaptionLabel.AutoSize = true;
             alternativeCaptionLabel.ImeMode = ImeMode.NoControl;
             alternativeCaptionLabel.Location = new Point(5, 6);
-            alternativeCaptionLabel.Name = StringResources.KX0HrYNeb(91736);
+            alternativeCaptionLabel.Name = StringResources.Get(91736);
             alternativeCaptionLabel.Size = new Size(131, 13);
             alternativeCaptionLabel.TabIndex = 0;
-            alternativeCaptionLabel.Text = StringResources.KX0HrYNeb(91788);
+            alternativeCaptionLabel.Text = StringResources.Get(91788);
             // 
             // alternativeOptionSet
             // 
             alternativeOptionSet.Anchor = AnchorStyles.Left;
             alternativeOptionSet.BorderStyle = UIElementBorderStyle.None;
-            firstOptionItem.DataValue = StringResources.KX0HrYNeb(91840);
-            firstOptionItem.DisplayText = StringResources.KX0HrYNeb(91868);
-            secondOptionItem.DataValue = StringResources.KX0HrYNeb(91906);
-            secondOptionItem.DisplayText = StringResources.KX0HrYNeb(91938);
+            firstOptionItem.DataValue = StringResources.Get(91840);
+            firstOptionItem.DisplayText = StringResources.Get(91868);
+            secondOptionItem.DataValue = StringResources.Get(91906);
+            secondOptionItem.DisplayText = StringResources.Get(91938);
             alternativeOptionSet.Items.AddRange(new ValueListItem[] { firstOptionItem, secondOptionItem });
             alternativeOptionSet.ItemSpacingVertical = 5;
             alternativeOptionSet.Location = new Point(185, 4);
-            alternativeOptionSet.Name = StringResources.KX0HrYNeb(91968);
+            alternativeOptionSet.Name = StringResources.Get(91968);
             alternativeOptionSet.Size = new Size(169, 45);
             alternativeOptionSet.TabIndex = 1;
             alternativeOptionSet.ValueChanged += OnAlternativeOptionValueChanged;
@@ -1293,17 +1293,17 @@ namespace BravoMex.PV.GUI
             alternativeUnitLabel.AutoSize = true;
             alternativeUnitLabel.ImeMode = ImeMode.NoControl;
             alternativeUnitLabel.Location = new Point(446, 7);
-            alternativeUnitLabel.Name = StringResources.KX0HrYNeb(92008);
+            alternativeUnitLabel.Name = StringResources.Get(92008);
             alternativeUnitLabel.Size = new Size(18, 13);
             alternativeUnitLabel.TabIndex = 32;
-            alternativeUnitLabel.Text = StringResources.KX0HrYNeb(7056);
+            alternativeUnitLabel.Text = StringResources.Get(7056);
             // 
             // alternativeValueEditor
             // 
             alternativeValueEditor.Anchor = AnchorStyles.Left;
             alternativeValueEditor.BorderStyle = BorderStyle.None;
             alternativeValueEditor.Location = new Point(360, 2);
-            alternativeValueEditor.Name = StringResources.KX0HrYNeb(92036);
+            alternativeValueEditor.Name = StringResources.Get(92036);
             alternativeValueEditor.Size = new Size(80, 16);
             alternativeValueEditor.TabIndex = 2;
             alternativeValueEditor.ValueChanged += OnAlternativeValueChanged;
@@ -1312,7 +1312,7 @@ namespace BravoMex.PV.GUI
             // 
             hostPanel.Dock = DockStyle.Fill;
             hostPanel.Location = new Point(0, 0);
-            hostPanel.Name = StringResources.KX0HrYNeb(92092);
+            hostPanel.Name = StringResources.Get(92092);
             hostPanel.Size = new Size(695, 1039);
             hostPanel.TabIndex = 3;
             hostPanel.Visible = false;
@@ -1327,60 +1327,60 @@ namespace BravoMex.PV.GUI
             totalsPanel.ForeColor = Color.Black;
             totalsPanel.Location = new Point(195, 1108);
             totalsPanel.Margin = new Padding(3, 3, 0, 3);
-            totalsPanel.Name = StringResources.KX0HrYNeb(92122);
+            totalsPanel.Name = StringResources.Get(92122);
             totalsPanel.Size = new Size(720, 26);
             totalsPanel.TabIndex = 17;
             // 
             // totalValue2Label
             // 
             totalValue2Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            totalValue2Label.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            totalValue2Label.Font = new Font(StringResources.Get(930), 8F);
             totalValue2Label.ImeMode = ImeMode.NoControl;
             totalValue2Label.Location = new Point(644, 10);
             totalValue2Label.Margin = new Padding(3, 0, 0, 0);
-            totalValue2Label.Name = StringResources.KX0HrYNeb(92164);
+            totalValue2Label.Name = StringResources.Get(92164);
             totalValue2Label.Size = new Size(76, 13);
             totalValue2Label.TabIndex = 18;
-            totalValue2Label.Text = StringResources.KX0HrYNeb(90198);
+            totalValue2Label.Text = StringResources.Get(90198);
             totalValue2Label.TextAlign = ContentAlignment.MiddleRight;
             // 
             // totalCaption2Label
             // 
             totalCaption2Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            totalCaption2Label.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            totalCaption2Label.Font = new Font(StringResources.Get(930), 8F);
             totalCaption2Label.ImeMode = ImeMode.NoControl;
             totalCaption2Label.Location = new Point(393, 10);
-            totalCaption2Label.Name = StringResources.KX0HrYNeb(92194);
+            totalCaption2Label.Name = StringResources.Get(92194);
             totalCaption2Label.RightToLeft = RightToLeft.No;
             totalCaption2Label.Size = new Size(254, 13);
             totalCaption2Label.TabIndex = 17;
-            totalCaption2Label.Text = StringResources.KX0HrYNeb(92216);
+            totalCaption2Label.Text = StringResources.Get(92216);
             totalCaption2Label.TextAlign = ContentAlignment.MiddleRight;
             // 
             // totalValue1Label
             // 
             totalValue1Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            totalValue1Label.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            totalValue1Label.Font = new Font(StringResources.Get(930), 8F);
             totalValue1Label.ImeMode = ImeMode.NoControl;
             totalValue1Label.Location = new Point(644, -3);
             totalValue1Label.Margin = new Padding(3, 0, 0, 0);
-            totalValue1Label.Name = StringResources.KX0HrYNeb(92256);
+            totalValue1Label.Name = StringResources.Get(92256);
             totalValue1Label.Size = new Size(76, 13);
             totalValue1Label.TabIndex = 16;
-            totalValue1Label.Text = StringResources.KX0HrYNeb(90198);
+            totalValue1Label.Text = StringResources.Get(90198);
             totalValue1Label.TextAlign = ContentAlignment.MiddleRight;
             // 
             // totalCaption1Label
             // 
             totalCaption1Label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            totalCaption1Label.Font = new Font(StringResources.KX0HrYNeb(930), 8F);
+            totalCaption1Label.Font = new Font(StringResources.Get(930), 8F);
             totalCaption1Label.ImeMode = ImeMode.NoControl;
             totalCaption1Label.Location = new Point(393, -3);
-            totalCaption1Label.Name = StringResources.KX0HrYNeb(92286);
+            totalCaption1Label.Name = StringResources.Get(92286);
             totalCaption1Label.RightToLeft = RightToLeft.No;
             totalCaption1Label.Size = new Size(254, 13);
             totalCaption1Label.TabIndex = 15;
-            totalCaption1Label.Text = StringResources.KX0HrYNeb(65336);
+            totalCaption1Label.Text = StringResources.Get(65336);
             totalCaption1Label.TextAlign = ContentAlignment.MiddleRight;
             // 
             // ultraToolTipManager
@@ -1399,9 +1399,9 @@ namespace BravoMex.PV.GUI
             BackColor = SystemColors.HighlightText;
             Controls.Add(mainTableLayout);
             Margin = new Padding(4);
-            Name = StringResources.KX0HrYNeb(92306);
+            Name = StringResources.Get(92306);
             Size = new Size(925, 1147);
-            Tag = StringResources.KX0HrYNeb(87916);
+            Tag = StringResources.Get(87916);
             treeContextMenu.ResumeLayout(false);
             mainTableLayout.ResumeLayout(false);
             fieldsGroupBox.ResumeLayout(false);

@@ -55,7 +55,7 @@ namespace BravoMex.PV.Desktop.WinForms
 				break;
 			}
 			default:
-				throw new NotSupportedException(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137854));
+				throw new NotSupportedException(RuntimeSupport.MainHiddenStrings.Get(137854));
 			}
 			// The height sums every docked child, including the splitter, then adds the button row
 			// and 100 px of margin. The width follows only the control just added, plus 50.
@@ -156,7 +156,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			tableLayoutPanel.Controls.Add(panelContent, 0, 0);
 			tableLayoutPanel.Dock = DockStyle.Fill;
 			tableLayoutPanel.Location = new Point(0, 0);
-			tableLayoutPanel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137922);
+			tableLayoutPanel.Name = RuntimeSupport.MainHiddenStrings.Get(137922);
 			tableLayoutPanel.RowCount = 2;
 			tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
 			tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 46f));
@@ -168,7 +168,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			panelButtons.Dock = DockStyle.Bottom;
 			panelButtons.Location = new Point(0, 430);
 			panelButtons.Margin = new Padding(0);
-			panelButtons.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4210);
+			panelButtons.Name = RuntimeSupport.MainHiddenStrings.Get(4210);
 			panelButtons.Size = new Size(680, 43);
 			panelButtons.TabIndex = 2;
 			buttonHelp.Anchor = AnchorStyles.Right;
@@ -177,7 +177,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			buttonHelp.ImeMode = ImeMode.NoControl;
 			buttonHelp.Location = new Point(471, 10);
 			buttonHelp.Margin = new Padding(4);
-			buttonHelp.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4236);
+			buttonHelp.Name = RuntimeSupport.MainHiddenStrings.Get(4236);
 			buttonHelp.Size = new Size(31, 25);
 			buttonHelp.TabIndex = 0;
 			buttonHelp.TextImageRelation = TextImageRelation.ImageAboveText;
@@ -190,10 +190,10 @@ namespace BravoMex.PV.Desktop.WinForms
 			buttonCancel.ImeMode = ImeMode.NoControl;
 			buttonCancel.Location = new Point(596, 10);
 			buttonCancel.Margin = new Padding(4);
-			buttonCancel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4500);
+			buttonCancel.Name = RuntimeSupport.MainHiddenStrings.Get(4500);
 			buttonCancel.Size = new Size(80, 25);
 			buttonCancel.TabIndex = 2;
-			buttonCancel.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4374);
+			buttonCancel.Text = RuntimeSupport.MainHiddenStrings.Get(4374);
 			buttonCancel.UseVisualStyleBackColor = true;
 			buttonOk.Anchor = AnchorStyles.Right;
 			buttonOk.DialogResult = DialogResult.OK;
@@ -201,14 +201,14 @@ namespace BravoMex.PV.Desktop.WinForms
 			buttonOk.ImeMode = ImeMode.NoControl;
 			buttonOk.Location = new Point(510, 10);
 			buttonOk.Margin = new Padding(4);
-			buttonOk.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4528);
+			buttonOk.Name = RuntimeSupport.MainHiddenStrings.Get(4528);
 			buttonOk.Size = new Size(78, 25);
 			buttonOk.TabIndex = 1;
-			buttonOk.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4410);
+			buttonOk.Text = RuntimeSupport.MainHiddenStrings.Get(4410);
 			buttonOk.UseVisualStyleBackColor = true;
 			panelContent.Dock = DockStyle.Fill;
 			panelContent.Location = new Point(3, 3);
-			panelContent.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8998);
+			panelContent.Name = RuntimeSupport.MainHiddenStrings.Get(8998);
 			panelContent.Size = new Size(674, 421);
 			panelContent.TabIndex = 3;
 			AutoScaleDimensions = new SizeF(6f, 13f);
@@ -216,10 +216,10 @@ namespace BravoMex.PV.Desktop.WinForms
 			BackColor = SystemColors.HighlightText;
 			ClientSize = new Size(680, 473);
 			Controls.Add(tableLayoutPanel);
-			Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137970);
+			Name = RuntimeSupport.MainHiddenStrings.Get(137970);
 			ShowIcon = false;
 			StartPosition = FormStartPosition.CenterScreen;
-			Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(137970);
+			Text = RuntimeSupport.MainHiddenStrings.Get(137970);
 			tableLayoutPanel.ResumeLayout(false);
 			panelButtons.ResumeLayout(false);
 			ResumeLayout(false);

@@ -60,7 +60,7 @@ namespace BravoMex.PV.GUI.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public FormMap(string path, string adresse, Location location, int zoom, int mapProvider)
         {
-            cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.XCqZfXcz9vtya();
+            RuntimeSupport.StartupHook.Run();
             bingMapsKey = "BING_MAPS_KEY_PLACEHOLDER";
             logger = AlsavexLoggingConfiguration.GetLogger<FormMap>();
             imagePath = path;
@@ -93,12 +93,12 @@ namespace BravoMex.PV.GUI.Forms
             comboBoxMapProvider.Items.Clear();
             // Item order must match the cases in SetSelectedMap, because the selected index is
             // passed straight through.
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134538));
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134548));
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134570));
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134602));
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134628));
-            comboBoxMapProvider.Items.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134664));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134538));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134548));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134570));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134602));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134628));
+            comboBoxMapProvider.Items.Add(RuntimeSupport.MainHiddenStrings.Get(134664));
             // Setting SelectedIndex raises SelectedIndexChanged, which applies the provider. The
             // value must be -1 or 0..5, or the combo box throws.
             comboBoxMapProvider.SelectedIndex = mapProvider;
@@ -153,7 +153,7 @@ namespace BravoMex.PV.GUI.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ReportEmptyTile()
         {
-            Console.WriteLine(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134694));
+            Console.WriteLine(RuntimeSupport.MainHiddenStrings.Get(134694));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -310,9 +310,9 @@ namespace BravoMex.PV.GUI.Forms
                 double resolution = TileSystem.GroundResolution(gMapControl.Position.Lat, (int)gMapControl.Zoom);
                 double height = Math.Round(gMapControl.Bounds.Height * resolution);
                 double width = Math.Round(gMapControl.Bounds.Width * resolution);
-                string heightText = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134720),
+                string heightText = string.Format(RuntimeSupport.MainHiddenStrings.Get(134720),
                     BravoMex.Infrastructure.Resources.Properties.Resources.RS_Hoehe, height);
-                string widthText = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134720),
+                string widthText = string.Format(RuntimeSupport.MainHiddenStrings.Get(134720),
                     BravoMex.Infrastructure.Resources.Properties.Resources.RS_Breite, width);
                 labelHeight.Text = heightText;
                 labelWidth.Text = widthText;
@@ -324,15 +324,15 @@ namespace BravoMex.PV.GUI.Forms
                 labelWidth.ForeColor = widthTooLarge ? BravoMex.PV.Main.ProgramManagement.ProgramManagement.Gui.Colors.RedFont : Color.Black;
                 buttonOk.Enabled = !(heightTooLarge | widthTooLarge);
 
-                labelCoordinates.Text = string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134740), Math.Round(gMapControl.Position.Lat, 4), Math.Round(gMapControl.Position.Lng, 4));
-                labelZoom.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134780) + gMapControl.Zoom.ToString(CultureInfo.InvariantCulture);
+                labelCoordinates.Text = string.Format(RuntimeSupport.MainHiddenStrings.Get(134740), Math.Round(gMapControl.Position.Lat, 4), Math.Round(gMapControl.Position.Lng, 4));
+                labelZoom.Text = RuntimeSupport.MainHiddenStrings.Get(134780) + gMapControl.Zoom.ToString(CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
                 // Errors are logged with provider and zoom instead of thrown, because this runs
                 // from resize and map events.
-                logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134794) + MapProvider.ToString() +
-                                  vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134880) + gMapControl.Zoom.ToString(),
+                logger.Error(RuntimeSupport.MainHiddenStrings.Get(134794) + MapProvider.ToString() +
+                                  RuntimeSupport.MainHiddenStrings.Get(134880) + gMapControl.Zoom.ToString(),
                     ex);
             }
         }
@@ -392,16 +392,16 @@ namespace BravoMex.PV.GUI.Forms
                 try
                 {
                     WebClient client = new ProxyfiedWebclient();
-                    client.Headers.Add(HttpRequestHeader.Cookie, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134900));
-                    client.Headers.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134914),
-                        vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(134938));
-                    client.Headers.Add(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135082),
-                        vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135098));
+                    client.Headers.Add(HttpRequestHeader.Cookie, RuntimeSupport.MainHiddenStrings.Get(134900));
+                    client.Headers.Add(RuntimeSupport.MainHiddenStrings.Get(134914),
+                        RuntimeSupport.MainHiddenStrings.Get(134938));
+                    client.Headers.Add(RuntimeSupport.MainHiddenStrings.Get(135082),
+                        RuntimeSupport.MainHiddenStrings.Get(135098));
 
                     // Escaped so spaces, commas and non-ASCII characters in an address stay one
                     // query value.
                     string query = Uri.EscapeDataString(textBoxAddress.Text);
-                    string url = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135302) + query;
+                    string url = RuntimeSupport.MainHiddenStrings.Get(135302) + query;
                     // The response body must deserialize into a PointLatLng. Any download or parse
                     // failure is only logged, and the map stays where it was.
                     PointLatLng position = JsonConvert.DeserializeObject<PointLatLng>(client.DownloadString(url));
@@ -409,7 +409,7 @@ namespace BravoMex.PV.GUI.Forms
                 }
                 catch (Exception ex)
                 {
-                    logger.Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135408), ex);
+                    logger.Error(RuntimeSupport.MainHiddenStrings.Get(135408), ex);
                 }
             }
         }
@@ -417,7 +417,7 @@ namespace BravoMex.PV.GUI.Forms
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetPositionText()
         {
-            return string.Format(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135420), gMapControl.Position.Lat, gMapControl.Position.Lng);
+            return string.Format(RuntimeSupport.MainHiddenStrings.Get(135420), gMapControl.Position.Lat, gMapControl.Position.Lng);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -663,10 +663,10 @@ namespace BravoMex.PV.GUI.Forms
             buttonOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonOk.ImeMode = ImeMode.NoControl;
             buttonOk.Location = new Point(728, 9);
-            buttonOk.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135438);
+            buttonOk.Name = RuntimeSupport.MainHiddenStrings.Get(135438);
             buttonOk.Size = new Size(80, 25);
             buttonOk.TabIndex = 32;
-            buttonOk.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4410);
+            buttonOk.Text = RuntimeSupport.MainHiddenStrings.Get(4410);
             buttonOk.UseVisualStyleBackColor = true;
             buttonOk.Click += buttonOk_Click;
             // 
@@ -675,10 +675,10 @@ namespace BravoMex.PV.GUI.Forms
             buttonCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonCancel.ImeMode = ImeMode.NoControl;
             buttonCancel.Location = new Point(814, 9);
-            buttonCancel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4500);
+            buttonCancel.Name = RuntimeSupport.MainHiddenStrings.Get(4500);
             buttonCancel.Size = new Size(80, 25);
             buttonCancel.TabIndex = 34;
-            buttonCancel.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4374);
+            buttonCancel.Text = RuntimeSupport.MainHiddenStrings.Get(4374);
             buttonCancel.UseVisualStyleBackColor = true;
             buttonCancel.Click += buttonCancel_Click;
             // 
@@ -697,7 +697,7 @@ namespace BravoMex.PV.GUI.Forms
             gMapControl.MinZoom = 2;
             gMapControl.MouseWheelZoomEnabled = true;
             gMapControl.MouseWheelZoomType = GMap.NET.MouseWheelZoomType.MousePositionAndCenter;
-            gMapControl.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135458);
+            gMapControl.Name = RuntimeSupport.MainHiddenStrings.Get(135458);
             gMapControl.NegativeMode = false;
             gMapControl.PolygonsEnabled = true;
             gMapControl.RetryLoadTile = 0;
@@ -721,7 +721,7 @@ namespace BravoMex.PV.GUI.Forms
             panelBottom.Controls.Add(buttonOk);
             panelBottom.Dock = DockStyle.Bottom;
             panelBottom.Location = new Point(0, 624);
-            panelBottom.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4210);
+            panelBottom.Name = RuntimeSupport.MainHiddenStrings.Get(4210);
             panelBottom.Size = new Size(904, 40);
             panelBottom.TabIndex = 35;
             // 
@@ -729,46 +729,46 @@ namespace BravoMex.PV.GUI.Forms
             // 
             labelLoading.AutoSize = true;
             labelLoading.Location = new Point(534, 15);
-            labelLoading.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135470);
+            labelLoading.Name = RuntimeSupport.MainHiddenStrings.Get(135470);
             labelLoading.Size = new Size(60, 13);
             labelLoading.TabIndex = 35;
-            labelLoading.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135498);
+            labelLoading.Text = RuntimeSupport.MainHiddenStrings.Get(135498);
             // 
             // labelZoom
             // 
             labelZoom.AutoSize = true;
             labelZoom.Location = new Point(408, 15);
-            labelZoom.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(129070);
+            labelZoom.Name = RuntimeSupport.MainHiddenStrings.Get(129070);
             labelZoom.Size = new Size(49, 13);
             labelZoom.TabIndex = 35;
-            labelZoom.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135522);
+            labelZoom.Text = RuntimeSupport.MainHiddenStrings.Get(135522);
             // 
             // labelCoordinates
             // 
             labelCoordinates.AutoSize = true;
             labelCoordinates.Location = new Point(213, 15);
-            labelCoordinates.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135540);
+            labelCoordinates.Name = RuntimeSupport.MainHiddenStrings.Get(135540);
             labelCoordinates.Size = new Size(79, 13);
             labelCoordinates.TabIndex = 35;
-            labelCoordinates.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135576);
+            labelCoordinates.Text = RuntimeSupport.MainHiddenStrings.Get(135576);
             // 
             // labelWidth
             // 
             labelWidth.AutoSize = true;
             labelWidth.Location = new Point(114, 15);
-            labelWidth.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135608);
+            labelWidth.Name = RuntimeSupport.MainHiddenStrings.Get(135608);
             labelWidth.Size = new Size(49, 13);
             labelWidth.TabIndex = 35;
-            labelWidth.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135634);
+            labelWidth.Text = RuntimeSupport.MainHiddenStrings.Get(135634);
             // 
             // labelHeight
             // 
             labelHeight.AutoSize = true;
             labelHeight.Location = new Point(12, 15);
-            labelHeight.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135656);
+            labelHeight.Name = RuntimeSupport.MainHiddenStrings.Get(135656);
             labelHeight.Size = new Size(46, 13);
             labelHeight.TabIndex = 35;
-            labelHeight.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135678);
+            labelHeight.Text = RuntimeSupport.MainHiddenStrings.Get(135678);
             // 
             // toolStrip
             // 
@@ -776,23 +776,23 @@ namespace BravoMex.PV.GUI.Forms
             toolStrip.Items.AddRange(new ToolStripItem[] { labelAddress, textBoxAddress, buttonSearch, labelSpacer1, separator, labelSpacer2, buttonRotateLeft, buttonNorth, buttonRotateRight, buttonZoomIn, buttonZoomOut });
             toolStrip.LayoutStyle = ToolStripLayoutStyle.Flow;
             toolStrip.Location = new Point(10, 10);
-            toolStrip.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22016);
+            toolStrip.Name = RuntimeSupport.MainHiddenStrings.Get(22016);
             toolStrip.Padding = new Padding(0, 2, 0, 0);
             toolStrip.Size = new Size(505, 25);
             toolStrip.TabIndex = 41;
-            toolStrip.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22016);
+            toolStrip.Text = RuntimeSupport.MainHiddenStrings.Get(22016);
             // 
             // labelAddress
             // 
-            labelAddress.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22522);
+            labelAddress.Name = RuntimeSupport.MainHiddenStrings.Get(22522);
             labelAddress.Size = new Size(48, 15);
-            labelAddress.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(33824);
+            labelAddress.Text = RuntimeSupport.MainHiddenStrings.Get(33824);
             // 
             // textBoxAddress
             // 
             textBoxAddress.BorderStyle = BorderStyle.FixedSingle;
-            textBoxAddress.Font = new Font(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135696), 9F);
-            textBoxAddress.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135716);
+            textBoxAddress.Font = new Font(RuntimeSupport.MainHiddenStrings.Get(135696), 9F);
+            textBoxAddress.Name = RuntimeSupport.MainHiddenStrings.Get(135716);
             textBoxAddress.Size = new Size(260, 23);
             textBoxAddress.KeyPress += textBoxAddress_KeyPress;
             // 
@@ -801,38 +801,38 @@ namespace BravoMex.PV.GUI.Forms
             buttonSearch.DisplayStyle = ToolStripItemDisplayStyle.Image;
             buttonSearch.Image = Images.suche;
             buttonSearch.ImageTransparentColor = Color.Magenta;
-            buttonSearch.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(66182);
+            buttonSearch.Name = RuntimeSupport.MainHiddenStrings.Get(66182);
             buttonSearch.Size = new Size(23, 20);
-            buttonSearch.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(66182);
-            buttonSearch.ToolTipText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135742);
+            buttonSearch.Text = RuntimeSupport.MainHiddenStrings.Get(66182);
+            buttonSearch.ToolTipText = RuntimeSupport.MainHiddenStrings.Get(135742);
             buttonSearch.Click += buttonSearch_Click;
             // 
             // labelSpacer1
             // 
-            labelSpacer1.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135758);
+            labelSpacer1.Name = RuntimeSupport.MainHiddenStrings.Get(135758);
             labelSpacer1.Size = new Size(10, 15);
-            labelSpacer1.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742);
+            labelSpacer1.Text = RuntimeSupport.MainHiddenStrings.Get(742);
             // 
             // separator
             // 
-            separator.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(10654);
+            separator.Name = RuntimeSupport.MainHiddenStrings.Get(10654);
             separator.Size = new Size(6, 23);
             // 
             // labelSpacer2
             // 
-            labelSpacer2.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22618);
+            labelSpacer2.Name = RuntimeSupport.MainHiddenStrings.Get(22618);
             labelSpacer2.Size = new Size(10, 15);
-            labelSpacer2.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(742);
+            labelSpacer2.Text = RuntimeSupport.MainHiddenStrings.Get(742);
             // 
             // buttonRotateLeft
             // 
             buttonRotateLeft.DisplayStyle = ToolStripItemDisplayStyle.Image;
             buttonRotateLeft.Image = Images.arrow_turn_left;
             buttonRotateLeft.ImageTransparentColor = Color.Magenta;
-            buttonRotateLeft.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135792);
+            buttonRotateLeft.Name = RuntimeSupport.MainHiddenStrings.Get(135792);
             buttonRotateLeft.Size = new Size(23, 20);
-            buttonRotateLeft.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22412);
-            buttonRotateLeft.ToolTipText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135810);
+            buttonRotateLeft.Text = RuntimeSupport.MainHiddenStrings.Get(22412);
+            buttonRotateLeft.ToolTipText = RuntimeSupport.MainHiddenStrings.Get(135810);
             buttonRotateLeft.MouseDown += buttonRotateLeft_MouseDown;
             buttonRotateLeft.MouseLeave += buttonRotateLeft_MouseLeave;
             buttonRotateLeft.MouseUp += buttonRotateLeft_MouseUp;
@@ -840,11 +840,11 @@ namespace BravoMex.PV.GUI.Forms
             // buttonNorth
             // 
             buttonNorth.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            buttonNorth.Image = (Image)resources.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135838));
+            buttonNorth.Image = (Image)resources.GetObject(RuntimeSupport.MainHiddenStrings.Get(135838));
             buttonNorth.ImageTransparentColor = Color.Magenta;
-            buttonNorth.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135872);
+            buttonNorth.Name = RuntimeSupport.MainHiddenStrings.Get(135872);
             buttonNorth.Size = new Size(23, 20);
-            buttonNorth.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135894);
+            buttonNorth.Text = RuntimeSupport.MainHiddenStrings.Get(135894);
             buttonNorth.Click += buttonNorth_Click;
             // 
             // buttonRotateRight
@@ -852,10 +852,10 @@ namespace BravoMex.PV.GUI.Forms
             buttonRotateRight.DisplayStyle = ToolStripItemDisplayStyle.Image;
             buttonRotateRight.Image = Images.arrow_turn_right;
             buttonRotateRight.ImageTransparentColor = Color.Magenta;
-            buttonRotateRight.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135906);
+            buttonRotateRight.Name = RuntimeSupport.MainHiddenStrings.Get(135906);
             buttonRotateRight.Size = new Size(23, 20);
-            buttonRotateRight.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(66266);
-            buttonRotateRight.ToolTipText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135926);
+            buttonRotateRight.Text = RuntimeSupport.MainHiddenStrings.Get(66266);
+            buttonRotateRight.ToolTipText = RuntimeSupport.MainHiddenStrings.Get(135926);
             buttonRotateRight.MouseDown += buttonRotateRight_MouseDown;
             buttonRotateRight.MouseLeave += buttonRotateRight_MouseLeave;
             buttonRotateRight.MouseUp += buttonRotateRight_MouseUp;
@@ -863,23 +863,23 @@ namespace BravoMex.PV.GUI.Forms
             // buttonZoomIn
             // 
             buttonZoomIn.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            buttonZoomIn.Image = (Image)resources.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135956));
+            buttonZoomIn.Image = (Image)resources.GetObject(RuntimeSupport.MainHiddenStrings.Get(135956));
             buttonZoomIn.ImageTransparentColor = Color.Magenta;
-            buttonZoomIn.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(135990);
+            buttonZoomIn.Name = RuntimeSupport.MainHiddenStrings.Get(135990);
             buttonZoomIn.Size = new Size(23, 20);
-            buttonZoomIn.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(22448);
-            buttonZoomIn.ToolTipText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136012);
+            buttonZoomIn.Text = RuntimeSupport.MainHiddenStrings.Get(22448);
+            buttonZoomIn.ToolTipText = RuntimeSupport.MainHiddenStrings.Get(136012);
             buttonZoomIn.Click += buttonZoomIn_Click;
             // 
             // buttonZoomOut
             // 
             buttonZoomOut.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            buttonZoomOut.Image = (Image)resources.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136036));
+            buttonZoomOut.Image = (Image)resources.GetObject(RuntimeSupport.MainHiddenStrings.Get(136036));
             buttonZoomOut.ImageTransparentColor = Color.Magenta;
-            buttonZoomOut.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136072);
+            buttonZoomOut.Name = RuntimeSupport.MainHiddenStrings.Get(136072);
             buttonZoomOut.Size = new Size(23, 20);
-            buttonZoomOut.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136096);
-            buttonZoomOut.ToolTipText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136132);
+            buttonZoomOut.Text = RuntimeSupport.MainHiddenStrings.Get(136096);
+            buttonZoomOut.ToolTipText = RuntimeSupport.MainHiddenStrings.Get(136132);
             buttonZoomOut.Click += buttonZoomOut_Click;
             // 
             // panelMap
@@ -889,7 +889,7 @@ namespace BravoMex.PV.GUI.Forms
             panelMap.Controls.Add(gMapControl);
             panelMap.Dock = DockStyle.Fill;
             panelMap.Location = new Point(0, 0);
-            panelMap.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136158);
+            panelMap.Name = RuntimeSupport.MainHiddenStrings.Get(136158);
             panelMap.Size = new Size(904, 624);
             panelMap.TabIndex = 37;
             // 
@@ -898,7 +898,7 @@ namespace BravoMex.PV.GUI.Forms
             comboBoxMapProvider.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             comboBoxMapProvider.FormattingEnabled = true;
             comboBoxMapProvider.Location = new Point(756, 14);
-            comboBoxMapProvider.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136180);
+            comboBoxMapProvider.Name = RuntimeSupport.MainHiddenStrings.Get(136180);
             comboBoxMapProvider.Size = new Size(136, 21);
             comboBoxMapProvider.TabIndex = 38;
             comboBoxMapProvider.SelectedIndexChanged += comboBoxMapProvider_SelectedIndexChanged;
@@ -912,7 +912,7 @@ namespace BravoMex.PV.GUI.Forms
             Controls.Add(panelMap);
             Controls.Add(panelBottom);
             MinimumSize = new Size(750, 650);
-            Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(136206);
+            Name = RuntimeSupport.MainHiddenStrings.Get(136206);
             ShowIcon = false;
             ShowInTaskbar = false;
             Resize += FormMap_Resize;

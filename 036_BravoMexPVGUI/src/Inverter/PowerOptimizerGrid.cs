@@ -61,8 +61,8 @@ namespace BravoMex.PV.GUI.Inverter
                 Width = 20
             };
             Columns.Add(dataGridViewColumn3);
-            (dataGridViewColumn3 as DataGridViewCheckBoxColumn).FalseValue = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4082);
-            (dataGridViewColumn3 as DataGridViewCheckBoxColumn).TrueValue = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(4114);
+            (dataGridViewColumn3 as DataGridViewCheckBoxColumn).FalseValue = RuntimeSupport.MainHiddenStrings.Get(4082);
+            (dataGridViewColumn3 as DataGridViewCheckBoxColumn).TrueValue = RuntimeSupport.MainHiddenStrings.Get(4114);
             DataGridViewColumn c = NewColumn(true, 70, false);
             c.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             this.Columns.Add(c);
@@ -106,8 +106,8 @@ namespace BravoMex.PV.GUI.Inverter
                 // order.
                 var optimizerColumn = NewColumn(150, 200, container.POCompanyList);
                 DataGridViewComboBoxCell cellTemplate = optimizerColumn.CellTemplate as DataGridViewComboBoxCell;
-                cellTemplate.DisplayMember = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(6128);
-                cellTemplate.ValueMember = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(11250);
+                cellTemplate.DisplayMember = RuntimeSupport.MainHiddenStrings.Get(6128);
+                cellTemplate.ValueMember = RuntimeSupport.MainHiddenStrings.Get(11250);
                 optimizerColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 this.Columns.Add(optimizerColumn);
             }

@@ -15,7 +15,7 @@ namespace BravoMex.PV.GUI.UserControls
 	using QuareTix.PV.Main.PvField;
 	using Infragistics.Win.UltraDataGridView;
 	using BravoMex.Infrastructure.Resources.Properties;
-	using vJiGl01UUJfXfNWas3;
+	using RuntimeSupport;
 
 	/// <summary>
 	/// Control for horizon editing.
@@ -157,7 +157,7 @@ namespace BravoMex.PV.GUI.UserControls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ButtonImport_Click(object o, EventArgs e)
 		{
-			var inputFileDialog = FileDialogFactory.GetOpenFileDialog(Resources.RS_Horizont + vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119276));
+			var inputFileDialog = FileDialogFactory.GetOpenFileDialog(Resources.RS_Horizont + RuntimeSupport.MainHiddenStrings.Get(119276));
 			if (inputFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				try
@@ -257,7 +257,7 @@ namespace BravoMex.PV.GUI.UserControls
             }
 			catch (Exception ex)
 			{
-				AlsavexLoggingConfiguration.GetLogger<Horizon>().Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(748), ex);
+				AlsavexLoggingConfiguration.GetLogger<Horizon>().Error(RuntimeSupport.MainHiddenStrings.Get(748), ex);
 			}
 
 			dataGridView.ClearSelection();
@@ -398,7 +398,7 @@ namespace BravoMex.PV.GUI.UserControls
             }
 			catch (Exception ex)
 			{
-				AlsavexLoggingConfiguration.GetLogger<Horizon>().Error(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(748), ex);
+				AlsavexLoggingConfiguration.GetLogger<Horizon>().Error(RuntimeSupport.MainHiddenStrings.Get(748), ex);
 			}
 		}
 
@@ -485,7 +485,7 @@ namespace BravoMex.PV.GUI.UserControls
 			// after it whether the import works or fails.
 			foreach (var path in (string[])e.Data.GetData(DataFormats.FileDrop))
 			{
-				if ((Path.GetExtension(path) ?? string.Empty).Equals(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119308)))
+				if ((Path.GetExtension(path) ?? string.Empty).Equals(RuntimeSupport.MainHiddenStrings.Get(119308)))
 				{
 					try
 					{
@@ -517,7 +517,7 @@ namespace BravoMex.PV.GUI.UserControls
 			{
 				foreach (var path in (string[])e.Data.GetData(DataFormats.FileDrop))
 				{
-					if ((Path.GetExtension(path) ?? string.Empty).Equals(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119308)))
+					if ((Path.GetExtension(path) ?? string.Empty).Equals(RuntimeSupport.MainHiddenStrings.Get(119308)))
 					{
 						e.Effect = DragDropEffects.Copy;
 						break;
@@ -583,7 +583,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.pictureHorizon.Image = null;
 			this.pictureHorizon.Location = new System.Drawing.Point(0, 0);
 			this.pictureHorizon.Margin = new System.Windows.Forms.Padding(6, 6, 2, 2);
-			this.pictureHorizon.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119320);
+			this.pictureHorizon.Name = RuntimeSupport.MainHiddenStrings.Get(119320);
 			this.pictureHorizon.Size = new System.Drawing.Size(283, 211);
 			this.pictureHorizon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.pictureHorizon.TabIndex = 0;
@@ -593,36 +593,36 @@ namespace BravoMex.PV.GUI.UserControls
 
 			// contextMenuImage
 			this.contextMenuImage.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.copyToClipToolStripMenuItem });
-			this.contextMenuImage.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83926);
+			this.contextMenuImage.Name = RuntimeSupport.MainHiddenStrings.Get(83926);
 			this.contextMenuImage.Size = new System.Drawing.Size(164, 26);
 			this.contextMenuImage.Click += new System.EventHandler(this.CopyToClipToolStripMenuItem_Click);
 
 			// copyToClipToolStripMenuItem
 			this.copyToClipToolStripMenuItem.Image = Images.kopieren;
-			this.copyToClipToolStripMenuItem.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119354);
+			this.copyToClipToolStripMenuItem.Name = RuntimeSupport.MainHiddenStrings.Get(119354);
 			this.copyToClipToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Control;
 			this.copyToClipToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
-			this.copyToClipToolStripMenuItem.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8906);
+			this.copyToClipToolStripMenuItem.Text = RuntimeSupport.MainHiddenStrings.Get(8906);
 
 			// contextMenuDataGrid
 			this.contextMenuDataGrid.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.calcInputToClipboardToolStripMenuItem, this.cutToClipboardToolStripMenuItem });
-			this.contextMenuDataGrid.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(83926);
+			this.contextMenuDataGrid.Name = RuntimeSupport.MainHiddenStrings.Get(83926);
 			this.contextMenuDataGrid.Size = new System.Drawing.Size(164, 48);
 
 			// calcInputToClipboardToolStripMenuItem
 			this.calcInputToClipboardToolStripMenuItem.Image = Images.kopieren;
-			this.calcInputToClipboardToolStripMenuItem.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8852);
+			this.calcInputToClipboardToolStripMenuItem.Name = RuntimeSupport.MainHiddenStrings.Get(8852);
 			this.calcInputToClipboardToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Control;
 			this.calcInputToClipboardToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
-			this.calcInputToClipboardToolStripMenuItem.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(8906);
+			this.calcInputToClipboardToolStripMenuItem.Text = RuntimeSupport.MainHiddenStrings.Get(8906);
 			this.calcInputToClipboardToolStripMenuItem.Click += new System.EventHandler(this.CalcInputToClipboardToolStripMenuItem_Click);
 
 			// cutToClipboardToolStripMenuItem
 			this.cutToClipboardToolStripMenuItem.Image = Images.einfuegen;
-			this.cutToClipboardToolStripMenuItem.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119388);
+			this.cutToClipboardToolStripMenuItem.Name = RuntimeSupport.MainHiddenStrings.Get(119388);
 			this.cutToClipboardToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.V | System.Windows.Forms.Keys.Control;
 			this.cutToClipboardToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
-			this.cutToClipboardToolStripMenuItem.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119442);
+			this.cutToClipboardToolStripMenuItem.Text = RuntimeSupport.MainHiddenStrings.Get(119442);
 			this.cutToClipboardToolStripMenuItem.Click += new System.EventHandler(this.CutToClipboardToolStripMenuItem_Click);
 
 			// dataGridView
@@ -636,7 +636,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.dataGridView.ContextMenuStrip = this.contextMenuDataGrid;
 			this.dataGridView.Location = new System.Drawing.Point(3, 58);
 			this.dataGridView.Margin = new System.Windows.Forms.Padding(3, 16, 3, 3);
-			this.dataGridView.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119462);
+			this.dataGridView.Name = RuntimeSupport.MainHiddenStrings.Get(119462);
 			this.dataGridView.RowHeadersVisible = false;
 			this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
 			this.dataGridView.Size = new System.Drawing.Size(194, 140);
@@ -646,12 +646,12 @@ namespace BravoMex.PV.GUI.UserControls
 
 			// ucDataGridViewCellText1
 			this.ucDataGridViewCellText1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-			this.ucDataGridViewCellText1.DefaultNewRowValue = resources.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119486));
+			this.ucDataGridViewCellText1.DefaultNewRowValue = resources.GetObject(RuntimeSupport.MainHiddenStrings.Get(119486));
 			this.ucDataGridViewCellText1.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Default;
-			this.ucDataGridViewCellText1.HeaderText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119540);
+			this.ucDataGridViewCellText1.HeaderText = RuntimeSupport.MainHiddenStrings.Get(119540);
 			this.ucDataGridViewCellText1.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-			this.ucDataGridViewCellText1.MaskInput = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119576);
-			this.ucDataGridViewCellText1.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119588);
+			this.ucDataGridViewCellText1.MaskInput = RuntimeSupport.MainHiddenStrings.Get(119576);
+			this.ucDataGridViewCellText1.Name = RuntimeSupport.MainHiddenStrings.Get(119588);
 			this.ucDataGridViewCellText1.PadChar = '\0';
 			this.ucDataGridViewCellText1.PromptChar = ' ';
 			this.ucDataGridViewCellText1.Resizable = System.Windows.Forms.DataGridViewTriState.True;
@@ -660,12 +660,12 @@ namespace BravoMex.PV.GUI.UserControls
 
 			// ucDataGridViewCellText
 			this.ucDataGridViewCellText.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-			this.ucDataGridViewCellText.DefaultNewRowValue = resources.GetObject(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119604));
+			this.ucDataGridViewCellText.DefaultNewRowValue = resources.GetObject(RuntimeSupport.MainHiddenStrings.Get(119604));
 			this.ucDataGridViewCellText.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.Default;
-			this.ucDataGridViewCellText.HeaderText = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119656);
+			this.ucDataGridViewCellText.HeaderText = RuntimeSupport.MainHiddenStrings.Get(119656);
 			this.ucDataGridViewCellText.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-			this.ucDataGridViewCellText.MaskInput = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119682);
-			this.ucDataGridViewCellText.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119700);
+			this.ucDataGridViewCellText.MaskInput = RuntimeSupport.MainHiddenStrings.Get(119682);
+			this.ucDataGridViewCellText.Name = RuntimeSupport.MainHiddenStrings.Get(119700);
 			this.ucDataGridViewCellText.PadChar = '\0';
 			this.ucDataGridViewCellText.PromptChar = ' ';
 			this.ucDataGridViewCellText.Resizable = System.Windows.Forms.DataGridViewTriState.True;
@@ -682,7 +682,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.tableLayoutPanel.Controls.Add(this.panelButtons, 0, 1);
 			this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
-			this.tableLayoutPanel.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119714);
+			this.tableLayoutPanel.Name = RuntimeSupport.MainHiddenStrings.Get(119714);
 			this.tableLayoutPanel.RowCount = 4;
 			this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 10F));
 			this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 32F));
@@ -698,7 +698,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.panelPicture.Controls.Add(this.pictureHorizon);
 			this.panelPicture.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.panelPicture.Location = new System.Drawing.Point(203, 3);
-			this.panelPicture.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119754);
+			this.panelPicture.Name = RuntimeSupport.MainHiddenStrings.Get(119754);
 			this.tableLayoutPanel.SetRowSpan(this.panelPicture, 4);
 			this.panelPicture.Size = new System.Drawing.Size(283, 211);
 			this.panelPicture.TabIndex = 2;
@@ -708,7 +708,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.panelButtons.Controls.Add(this.buttonImport);
 			this.panelButtons.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.panelButtons.Location = new System.Drawing.Point(3, 13);
-			this.panelButtons.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(318);
+			this.panelButtons.Name = RuntimeSupport.MainHiddenStrings.Get(318);
 			this.panelButtons.Size = new System.Drawing.Size(194, 26);
 			this.panelButtons.TabIndex = 0;
 
@@ -717,7 +717,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.buttonOmit.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonOmit.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			this.buttonOmit.Location = new System.Drawing.Point(96, 0);
-			this.buttonOmit.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119792);
+			this.buttonOmit.Name = RuntimeSupport.MainHiddenStrings.Get(119792);
 			this.buttonOmit.Size = new System.Drawing.Size(30, 25);
 			this.buttonOmit.TabIndex = 2;
 			this.buttonOmit.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
@@ -728,10 +728,10 @@ namespace BravoMex.PV.GUI.UserControls
 			this.buttonImport.Image = Images.verschattung;
 			this.buttonImport.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonImport.Location = new System.Drawing.Point(0, 0);
-			this.buttonImport.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119820);
+			this.buttonImport.Name = RuntimeSupport.MainHiddenStrings.Get(119820);
 			this.buttonImport.Size = new System.Drawing.Size(90, 25);
 			this.buttonImport.TabIndex = 0;
-			this.buttonImport.Text = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119848);
+			this.buttonImport.Text = RuntimeSupport.MainHiddenStrings.Get(119848);
 			this.buttonImport.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.buttonImport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.buttonImport.UseVisualStyleBackColor = true;
@@ -741,7 +741,7 @@ namespace BravoMex.PV.GUI.UserControls
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.tableLayoutPanel);
-			this.Name = vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(119874);
+			this.Name = RuntimeSupport.MainHiddenStrings.Get(119874);
 			this.Size = new System.Drawing.Size(489, 217);
 			((System.ComponentModel.ISupportInitialize)this.pictureHorizon).EndInit();
 			this.contextMenuImage.ResumeLayout(false);

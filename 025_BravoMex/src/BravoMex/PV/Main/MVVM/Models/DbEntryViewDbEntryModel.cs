@@ -16,7 +16,7 @@ namespace BravoMex.PV.Main.MVVM.Models;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public DbEntryViewDbEntryModel(T dbEntry, int saveAsVersion, DbEntryMinimalValidator<T> validator, PageStatus pageStatus, IDbUsers dbUsers)
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
+        RuntimeSupport.StartupHook.Run();
         // Works on a clone so edits do not touch the caller's entry until it is handed back.
         this.dbEntry = dbEntry.Clone();
         this.validator = validator;

@@ -16,6 +16,6 @@ namespace BravoMex.PV.Main.MVVM.Models;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ExampleUserControlModel()
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
+        RuntimeSupport.StartupHook.Run();
     }
 }

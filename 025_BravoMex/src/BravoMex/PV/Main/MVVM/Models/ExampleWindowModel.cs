@@ -26,6 +26,6 @@ namespace BravoMex.PV.Main.MVVM.Models;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ExampleWindowModel()
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
+        RuntimeSupport.StartupHook.Run();
     }
 }

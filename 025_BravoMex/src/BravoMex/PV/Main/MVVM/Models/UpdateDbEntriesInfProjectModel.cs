@@ -18,7 +18,7 @@ namespace BravoMex.PV.Main.MVVM.Models;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public UpdateDbEntriesInfProjectModel(IEnumerable<DbUserIdEntry> userIds, List<DbEntryMinimal> oldDbEntries, List<DbEntryMinimal> newDbEntries, bool is3dSystem)
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
+        RuntimeSupport.StartupHook.Run();
         this.userIds = userIds;
         this.oldDbEntries = oldDbEntries;
         this.newDbEntries = newDbEntries;

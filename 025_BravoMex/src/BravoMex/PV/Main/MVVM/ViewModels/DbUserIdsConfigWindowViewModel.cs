@@ -35,7 +35,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
     [MethodImpl(MethodImplOptions.NoInlining)]
     public DbUserIdsConfigWindowViewModel() : base(PublicViewId.DbUserIdsConfigWindow)
     {
-        cH8IXcwQY4Peh2qpAn.xrUtBVoaXtCT6B0w6a.kWBaqWczfIfWA();
+        RuntimeSupport.StartupHook.Run();
         selectOptionModel = new DbUserIdConfigSelectOptionModel();
         createNewIdModel = new DbUserIdConfigEditIdModel(DbUserIdConfigEditIdViewMode.CreateNew);
         enterExistingIdModel = new DbUserIdConfigEditIdModel(DbUserIdConfigEditIdViewMode.EnterExisting);
@@ -101,11 +101,11 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
                     MessengerInstance.Send(new ModelMessage<DbUserIdConfigIdListModel>(idListModel), WindowContextToken);
                     break;
                 default:
-                    throw new ArgumentOutOfRangeException(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74688), value, null);
+                    throw new ArgumentOutOfRangeException(RuntimeSupport.MainHiddenStrings.Get(74688), value, null);
             }
 
             // Sent without broadcast, so only the property change notice is raised.
-            Set(ref currentChildControlType, value, false, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74702));
+            Set(ref currentChildControlType, value, false, RuntimeSupport.MainHiddenStrings.Get(74702));
         }
     }
     public bool ForwardNavigationAllowed
@@ -113,14 +113,14 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
         [MethodImpl(MethodImplOptions.NoInlining)]
         get { return forwardNavigationAllowed; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        set { Set(ref forwardNavigationAllowed, value, false, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74752)); }
+        set { Set(ref forwardNavigationAllowed, value, false, RuntimeSupport.MainHiddenStrings.Get(74752)); }
     }
     public bool BackwardNavigationAllowed
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         get { return backwardNavigationAllowed; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        set { Set(ref backwardNavigationAllowed, value, false, vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74804)); }
+        set { Set(ref backwardNavigationAllowed, value, false, RuntimeSupport.MainHiddenStrings.Get(74804)); }
     }
     /// <summary>
     /// Pushes the current page before leaving it, then disables Forward until the new page reports
@@ -193,7 +193,7 @@ namespace BravoMex.PV.Main.MVVM.ViewModels;
                 CloseWindow();
                 break;
             default:
-                throw new ArgumentOutOfRangeException(vJiGl01UUJfXfNWas3.DyyVDbaRvM1YfIq9il.KX0HrYNeb(74702), CurrentChildControlType, null);
+                throw new ArgumentOutOfRangeException(RuntimeSupport.MainHiddenStrings.Get(74702), CurrentChildControlType, null);
         }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
