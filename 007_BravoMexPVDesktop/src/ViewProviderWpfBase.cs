@@ -129,7 +129,7 @@ namespace BravoMex.PV.Desktop
             var privateWindowId = _windowTokenGuids[window];
 
             //Provide with implementation of IViewInterop
-            var wpfView = new TalneNor(window, privateWindowId);
+            var wpfView = new WpfView(window, privateWindowId);
             if (message.OwnerViewHandle != IntPtr.Zero)
                 wpfView.SetOwnerViewHandle(message.OwnerViewHandle);
 

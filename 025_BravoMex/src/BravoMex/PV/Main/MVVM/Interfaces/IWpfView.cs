@@ -6,7 +6,7 @@ namespace BravoMex.PV.Main.MVVM.Interfaces
 	/// Window contract for the view; Closing can cancel a close, while Closed follows a completed
 	/// one.
 	/// </summary>
-	public interface ITalneNor
+	public interface IWpfView
 	{
 		event System.ComponentModel.CancelEventHandler Closing;
 		event System.EventHandler Closed;

@@ -11,7 +11,7 @@ namespace BravoMex.PV.Desktop
     /// <summary>
     /// Interop windows for <see cref="System.Windows.Window"/>.
     /// </summary>
-    public class TalneNor : IViewInterop, IView
+    public class WpfView : IViewInterop, IView
     {
         private readonly Window _window;
         private readonly WindowInteropHelper _windowInteropHelper;
@@ -70,7 +70,7 @@ namespace BravoMex.PV.Desktop
         /// Wraps a WPF window so the Windows Forms side can own, show, place and track it through
         /// IViewInterop and IView.
         /// </summary>
-        internal TalneNor(Window window, Guid privateWindowId)
+        internal WpfView(Window window, Guid privateWindowId)
         {
             _window = window;
             // Handlers are attached before the window is shown; the size and location handlers

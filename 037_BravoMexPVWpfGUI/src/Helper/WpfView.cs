@@ -11,10 +11,10 @@ using Size = System.Drawing.Size;
 namespace BravoMex.PV.WpfGUI.Helper;
 
 /// <summary>
-/// Adapts a WPF window to ITalneNor and mirrors its position, size and state into the
+/// Adapts a WPF window to IWpfView and mirrors its position, size and state into the
 /// attached view settings.
 /// </summary>
-public class TalneNor : ITalneNor
+public class WpfView : IWpfView
 {
 	private readonly Window ThisWindow;
 
@@ -56,7 +56,7 @@ public class TalneNor : ITalneNor
 
 	public event EventHandler Closed;
 
-	public TalneNor(Window window)
+	public WpfView(Window window)
 	{
             ThisWindow = window;
             // Pixel values are truncated to int; fractional WPF coordinates are lost, e.g. 100.7
