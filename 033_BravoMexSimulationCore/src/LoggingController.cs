@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
+using RuntimeSupport;
 
 namespace BravoMex.Simulation.Core
 {
@@ -47,7 +48,7 @@ namespace BravoMex.Simulation.Core
         
         internal LoggingController(Plant simPlant, TimeController time)
         {
-            resultFilePath = gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-477296068 ^ 1691057273 ^ -2025397089);
+            resultFilePath = HiddenStringReader.Read(-477296068 ^ 1691057273 ^ -2025397089);
 
             resultBuffer = new StringBuilder();
 
@@ -102,7 +103,7 @@ namespace BravoMex.Simulation.Core
                 // earlier is kept across runs.
                 if(intervalResultFilePath == null)
                 {
-                    intervalResultFilePath = resultFilePath + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-230266593 << 4 ^ 610665190);
+                    intervalResultFilePath = resultFilePath + HiddenStringReader.Read(-230266593 << 4 ^ 610665190);
                 }
                 
                 
@@ -154,7 +155,7 @@ namespace BravoMex.Simulation.Core
                     if(recursion)
                     {
                         Thread.Sleep(100);
-                        path = path + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(953761402 ^ 953748726) + Guid.NewGuid().ToString().Replace(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1774729192 << 3 ^ -1312944446), "");
+                        path = path + HiddenStringReader.Read(953761402 ^ 953748726) + Guid.NewGuid().ToString().Replace(HiddenStringReader.Read(-1774729192 << 3 ^ -1312944446), "");
                     }
                 }
             }
@@ -245,7 +246,7 @@ namespace BravoMex.Simulation.Core
             {
                 return;
             }
-            string directory = noshadow ? gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(~1729836707 ^ -1729865108) : gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(182563413 << 2 ^ 730225264);
+            string directory = noshadow ? HiddenStringReader.Read(~1729836707 ^ -1729865108) : HiddenStringReader.Read(182563413 << 2 ^ 730225264);
             
             // The folder sits in the directory of the result file, so the result path must be
             // final, after any rename by QGpm3J4roE, before this runs.
@@ -269,7 +270,7 @@ namespace BravoMex.Simulation.Core
         
         public void Logging()
         {
-            resultBuffer.Append(timeController.Logging() + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(unchecked(-(1822888280)) ^ -1822888408));
+            resultBuffer.Append(timeController.Logging() + HiddenStringReader.Read(unchecked(-(1822888280)) ^ -1822888408));
             
             // Must run before the loop below; the list of logged components is built only on the
             // first call.
@@ -280,7 +281,7 @@ namespace BravoMex.Simulation.Core
                 resultBuffer.Append(component.Logging());
             }
             
-            resultBuffer.Append(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(891753 ^ 895683));
+            resultBuffer.Append(HiddenStringReader.Read(891753 ^ 895683));
             
             // The row is written when the elapsed time is an exact multiple of the interval, and
             // also at the stop time or when a component stopped the run, so the last partial
@@ -290,14 +291,14 @@ namespace BravoMex.Simulation.Core
             {
                 if((timeController.Time - timeController.StartTime) % timeController.LogInterval2 == 0 || timeController.Time >= timeController.StopTime || plant.Info.SimulationStoppedByComponent)
                 {
-                    intervalBuffer.Append(timeController.vwKmzDblii() + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-512011305 << 6 ^ 1591014720));
+                    intervalBuffer.Append(timeController.vwKmzDblii() + HiddenStringReader.Read(-512011305 << 6 ^ 1591014720));
                     
                     foreach(Component component in plant.LogComponents)
                     {
                         intervalBuffer.Append(component.Logging3600());
                     }
                     
-                    intervalBuffer.Append(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1687747732 ^ -1687735610));
+                    intervalBuffer.Append(HiddenStringReader.Read(-1687747732 ^ -1687735610));
                 }
             }
             
@@ -346,7 +347,7 @@ namespace BravoMex.Simulation.Core
             }
             StringBuilder stringBuilder = new StringBuilder();
             
-            stringBuilder.Append(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(unchecked(1034304942 - 1214301623) ^ -179968839));
+            stringBuilder.Append(HiddenStringReader.Read(unchecked(1034304942 - 1214301623) ^ -179968839));
             
             foreach(Component component in plant.Components)
             {
@@ -354,7 +355,7 @@ namespace BravoMex.Simulation.Core
                 {
                     if(stateVariable.LogThis)
                     {
-                        stringBuilder.Append(stateVariable.FullName + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(431508659 ^ 431508531));
+                        stringBuilder.Append(stateVariable.FullName + HiddenStringReader.Read(431508659 ^ 431508531));
                     }
                 }
                 
@@ -362,12 +363,12 @@ namespace BravoMex.Simulation.Core
                 {
                     if(port.LogThis)
                     {
-                        stringBuilder.Append(port.FullName + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(723089175 ^ 723089303));
+                        stringBuilder.Append(port.FullName + HiddenStringReader.Read(723089175 ^ 723089303));
                     }
                 }
             }
             
-            stringBuilder.Append(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1702575112 << 2 ^ 1779670204));
+            stringBuilder.Append(HiddenStringReader.Read(-1702575112 << 2 ^ 1779670204));
             
             foreach(Component component in plant.Components)
             {
@@ -375,7 +376,7 @@ namespace BravoMex.Simulation.Core
                 {
                     if(stateVariable.LogThis)
                     {
-                        stringBuilder.Append(stateVariable.Unit + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(1660093803 ^ 1660093931));
+                        stringBuilder.Append(stateVariable.Unit + HiddenStringReader.Read(1660093803 ^ 1660093931));
                     }
                 }
                 
@@ -383,12 +384,12 @@ namespace BravoMex.Simulation.Core
                 {
                     if(port.LogThis)
                     {
-                        stringBuilder.Append(port.Context.Unit + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(unchecked(-(1219618527)) ^ -1219618399));
+                        stringBuilder.Append(port.Context.Unit + HiddenStringReader.Read(unchecked(-(1219618527)) ^ -1219618399));
                     }
                 }
             }
 
-            stringBuilder.Append(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(730495290 ^ 730482832));
+            stringBuilder.Append(HiddenStringReader.Read(730495290 ^ 730482832));
             
             resultWriter.Write(stringBuilder.ToString());
             
@@ -510,9 +511,9 @@ namespace BravoMex.Simulation.Core
                         resultFileSize = new FileInfo(filePath).Length;
                     }
                     
-                    Console.WriteLine(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1442090290 >> 5 ^ -45037326) + filePath + gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(872794859 ^ 872781769) + resultFileSize.ToString());
+                    Console.WriteLine(HiddenStringReader.Read(-1442090290 >> 5 ^ -45037326) + filePath + HiddenStringReader.Read(872794859 ^ 872781769) + resultFileSize.ToString());
                     
-                    Console.WriteLine(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(1817076072 ^ 1817113104) + (resultFileSize < 1024 * 1024 * 200).ToString());
+                    Console.WriteLine(HiddenStringReader.Read(1817076072 ^ 1817113104) + (resultFileSize < 1024 * 1024 * 200).ToString());
                                         
                     // The cap is 1024 * 1024 * 200 = 209,715,200 bytes. Larger files are not
                     // cached. Each call then streams just one column from the file, which is
@@ -728,13 +729,13 @@ namespace BravoMex.Simulation.Core
             // at the end after writing.
             reader.BaseStream.Position = 0L;
             
-            char separator = Convert.ToChar(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(unchecked(-(-1819740702)) ^ 1819740830));
+            char separator = Convert.ToChar(HiddenStringReader.Read(unchecked(-(-1819740702)) ^ 1819740830));
             
             string line;
             
             int columnID = -1;
             
-            unitName = gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(~-103431960 ^ 103460057);
+            unitName = HiddenStringReader.Read(~-103431960 ^ 103460057);
             
             List<string> results = new List<string>();
             
@@ -775,13 +776,13 @@ namespace BravoMex.Simulation.Core
                 {
                     // While unitName still holds its initial value, the line is taken as the unit
                     // row. Every later line is a value row.
-                    if(unitName.Equals(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-940301840 ^ 96946975 ^ -1036781279)))
+                    if(unitName.Equals(HiddenStringReader.Read(-940301840 ^ 96946975 ^ -1036781279)))
                     {
                         unitName = columns[columnID];
                     }
                     else
                     {
-                        string result = columns[columnID].Equals("") ? gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-815918350 << 1 ^ -1631823060) : columns[columnID];
+                        string result = columns[columnID].Equals("") ? HiddenStringReader.Read(-815918350 << 1 ^ -1631823060) : columns[columnID];
                         
                         results.Add(result);
                     }
@@ -809,7 +810,7 @@ namespace BravoMex.Simulation.Core
             
             reader.BaseStream.Position = 0L;
             
-            char separator = Convert.ToChar(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1957629545 ^ 696937919 ^ -1562731352));
+            char separator = Convert.ToChar(HiddenStringReader.Read(-1957629545 ^ 696937919 ^ -1562731352));
             
             string line;
             
@@ -875,7 +876,7 @@ namespace BravoMex.Simulation.Core
             
             reader.BaseStream.Position = 0L;
             
-            char separator = Convert.ToChar(gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-266535335 ^ -266535207));
+            char separator = Convert.ToChar(HiddenStringReader.Read(-266535335 ^ -266535207));
             
             string line;
             
@@ -1004,7 +1005,7 @@ namespace BravoMex.Simulation.Core
             
             // The empty component name makes the lookup key start with ". ". If nothing matches,
             // this falls back to the first column only when the result name is "time".
-            bool loadedInMemory = ReturnResult("", gWP80KFSTF9mlQrMb8s.c6ueyvFROlkYqLESHgm.m4qeOti0Ex(-1880970928 ^ -1881004592), out time, out unit); return loadedInMemory; 
+            bool loadedInMemory = ReturnResult("", HiddenStringReader.Read(-1880970928 ^ -1881004592), out time, out unit); return loadedInMemory; 
         }
     }
 }
