@@ -1,5 +1,6 @@
 using System;
 using BravoMex.Simulation.MathHelpers;
+using RuntimeSupport;
 
 namespace BravoMex.Simulation.ElectricalSystems {
 	public class BatterieBauart {
@@ -37,15 +38,15 @@ namespace BravoMex.Simulation.ElectricalSystems {
 
 			// The checks are independent. If more than one GUID matched, the last assignment would
 			// win.
-			if (this.ID.Equals(new Guid(tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5072)))) {
+			if (this.ID.Equals(new Guid(HiddenStringReader.Read(5072)))) {
 				this.Bauart = Bauart.Geschlossen;
 			}
 
-			if (this.ID.Equals(new Guid(tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5148)))) {
+			if (this.ID.Equals(new Guid(HiddenStringReader.Read(5148)))) {
 				this.Bauart = Bauart.VerschlossenGel;
 			}
 
-			if (this.ID.Equals(new Guid(tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5224)))) {
+			if (this.ID.Equals(new Guid(HiddenStringReader.Read(5224)))) {
 				this.Bauart = Bauart.VerschlossenAGM;
 			}
 		}

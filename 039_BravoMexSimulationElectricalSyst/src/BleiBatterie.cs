@@ -1,5 +1,6 @@
 using System;
 using BravoMex.Simulation.MathHelpers;
+using RuntimeSupport;
 using System.Linq;
 using System.Collections.Generic;
 
@@ -48,18 +49,18 @@ namespace BravoMex.Simulation.ElectricalSystems
 		public BleiBatterie(String name, SimulationInfo info)
 			: base(name, info)
 		{
-			this.CEntnommen = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4966), info, Contexts.Capacitance);
-			this.DOD = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4318), info, Contexts.Factor0To1);
-			this.CEntladeBilanz = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4528), info, Contexts.Capacitance);
-			this.ZyklenbelastungBeimTausch = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4474), info, Contexts.Factor0To1);
-			this.SOH = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4560), info, Contexts.Factor0To1);
-			this.SOC_C10 = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4990), info, Contexts.Factor0To1);
-			this.BatterieTausch = new StateVariable<int>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4442), info, Contexts.NumberOf);
-			this.MehrAlsMöglich = new StateVariable<bool>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5008), info, Contexts.YesNo);
-			this.IsCarAvailable = new StateVariable<bool>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4876), info);
-			this.C = new ParameterArray<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5040), Contexts.Capacitance);
-			this.t = new ParameterArray<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5046), Contexts.HourTime);
-			this.BauartId = new GuidParameter(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5052), Contexts.Guid);
+			this.CEntnommen = new StateVariable<double>(this, HiddenStringReader.Read(4966), info, Contexts.Capacitance);
+			this.DOD = new StateVariable<double>(this, HiddenStringReader.Read(4318), info, Contexts.Factor0To1);
+			this.CEntladeBilanz = new StateVariable<double>(this, HiddenStringReader.Read(4528), info, Contexts.Capacitance);
+			this.ZyklenbelastungBeimTausch = new StateVariable<double>(this, HiddenStringReader.Read(4474), info, Contexts.Factor0To1);
+			this.SOH = new StateVariable<double>(this, HiddenStringReader.Read(4560), info, Contexts.Factor0To1);
+			this.SOC_C10 = new StateVariable<double>(this, HiddenStringReader.Read(4990), info, Contexts.Factor0To1);
+			this.BatterieTausch = new StateVariable<int>(this, HiddenStringReader.Read(4442), info, Contexts.NumberOf);
+			this.MehrAlsMöglich = new StateVariable<bool>(this, HiddenStringReader.Read(5008), info, Contexts.YesNo);
+			this.IsCarAvailable = new StateVariable<bool>(this, HiddenStringReader.Read(4876), info);
+			this.C = new ParameterArray<double>(this, HiddenStringReader.Read(5040), Contexts.Capacitance);
+			this.t = new ParameterArray<double>(this, HiddenStringReader.Read(5046), Contexts.HourTime);
+			this.BauartId = new GuidParameter(this, HiddenStringReader.Read(5052), Contexts.Guid);
 		}
 		#endregion
 

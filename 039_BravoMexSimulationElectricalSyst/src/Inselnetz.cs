@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BravoMex.Simulation;
+using RuntimeSupport;
 
 namespace BravoMex.Simulation.ElectricalSystems {
     /// <summary>
@@ -56,44 +57,44 @@ namespace BravoMex.Simulation.ElectricalSystems {
         public AveragePort Pverluste;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Inselnetz(string name, SimulationInfo info) : base(name, info) {
-            this.InIpv_soll = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5828), info, Contexts.Current, PortClassification.Input);
-            this.GeneratorAnWegenSoc = new Port<bool>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5852), info, Contexts.YesNo, PortClassification.Input);
-            this.OldSocOut = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5894), info, Contexts.SOC, PortClassification.Output);
-            this.OutUpv = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5916), info, Contexts.Voltage, PortClassification.Output);
-            this.OutUgen = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5932), info, Contexts.Voltage, PortClassification.Output);
-            this.OutIgen_ist = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5950), info, Contexts.Current, PortClassification.Output);
-            this.Epv_geregelt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(5976), info, Contexts.Energy, PortClassification.Output);
-            this.Epv_ungeregelt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6004), info, Contexts.Energy, PortClassification.Output);
-            this.EclustersDischarge = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6036), info, Contexts.Energy, PortClassification.Output);
-            this.EclustersCharge = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6076), info, Contexts.Energy, PortClassification.Output);
-            this.Ever_ungeregelt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6110), info, Contexts.Energy, PortClassification.Output);
-            this.ELast_geregelt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6144), info, Contexts.Energy, PortClassification.Output);
-            this.Egen = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6174), info, Contexts.Energy, PortClassification.Output);
-            this.EPvZuLast = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6186), info, Contexts.Energy, PortClassification.Output);
-            this.EPvZuBatt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6208), info, Contexts.Energy, PortClassification.Output);
-            this.EGenZuBatt = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6230), info, Contexts.Energy, PortClassification.Output);
-            this.Ppv_geregelt = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6254), info, Contexts.Power, PortClassification.Output);
-            this.Ppv_ungeregelt = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6282), info, Contexts.Power, PortClassification.Output);
-            this.Pclusters = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6314), info, Contexts.Power, PortClassification.Output);
-            this.Pver_ungeregelt = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6336), info, Contexts.Power, PortClassification.Output);
-            this.PLast_geregelt = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6370), info, Contexts.Power, PortClassification.Output);
-            this.Pgen = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6400), info, Contexts.Power, PortClassification.Output);
-            this.Pverluste = new AveragePort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6412), info, Contexts.Power, PortClassification.Output);
-            this.Everluste = new SumPort(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6434), info, Contexts.Energy, PortClassification.Output);
-            this.Meldungen = new StateVariable<string>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(1732), info);
-            this.I_PV_Geregelt = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6456), info);
-            this.I_Verbrauch_ohneVerluste = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6486), info);
-            this.I_Zusatzgenerator = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6538), info);
-            this.Iclusters_soll = new StateVariable<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6576), info);
-            this.GenBetrieb = new StateVariable<int>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6608), info);
-            this.Unetz = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6632), Contexts.Current);
-            this.GeneratorVorhanden = new Parameter<bool>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(2532), Contexts.YesNoDefaultYes);
-            this.Gen_Last = new Parameter<bool>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6646), Contexts.YesNo);
-            this.Gen_Last_obere = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6666), Contexts.Power);
-            this.Gen_Last_untere = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6698), Contexts.Power);
-            this.Igen = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6732), Contexts.Current);
-            this.Imax_AC = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6744), Contexts.Current);
-            this.Kabelverluste = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6762), Contexts.Factor0To1);
+            this.InIpv_soll = new Port<double>(this, HiddenStringReader.Read(5828), info, Contexts.Current, PortClassification.Input);
+            this.GeneratorAnWegenSoc = new Port<bool>(this, HiddenStringReader.Read(5852), info, Contexts.YesNo, PortClassification.Input);
+            this.OldSocOut = new AveragePort(this, HiddenStringReader.Read(5894), info, Contexts.SOC, PortClassification.Output);
+            this.OutUpv = new Port<double>(this, HiddenStringReader.Read(5916), info, Contexts.Voltage, PortClassification.Output);
+            this.OutUgen = new Port<double>(this, HiddenStringReader.Read(5932), info, Contexts.Voltage, PortClassification.Output);
+            this.OutIgen_ist = new Port<double>(this, HiddenStringReader.Read(5950), info, Contexts.Current, PortClassification.Output);
+            this.Epv_geregelt = new SumPort(this, HiddenStringReader.Read(5976), info, Contexts.Energy, PortClassification.Output);
+            this.Epv_ungeregelt = new SumPort(this, HiddenStringReader.Read(6004), info, Contexts.Energy, PortClassification.Output);
+            this.EclustersDischarge = new SumPort(this, HiddenStringReader.Read(6036), info, Contexts.Energy, PortClassification.Output);
+            this.EclustersCharge = new SumPort(this, HiddenStringReader.Read(6076), info, Contexts.Energy, PortClassification.Output);
+            this.Ever_ungeregelt = new SumPort(this, HiddenStringReader.Read(6110), info, Contexts.Energy, PortClassification.Output);
+            this.ELast_geregelt = new SumPort(this, HiddenStringReader.Read(6144), info, Contexts.Energy, PortClassification.Output);
+            this.Egen = new SumPort(this, HiddenStringReader.Read(6174), info, Contexts.Energy, PortClassification.Output);
+            this.EPvZuLast = new SumPort(this, HiddenStringReader.Read(6186), info, Contexts.Energy, PortClassification.Output);
+            this.EPvZuBatt = new SumPort(this, HiddenStringReader.Read(6208), info, Contexts.Energy, PortClassification.Output);
+            this.EGenZuBatt = new SumPort(this, HiddenStringReader.Read(6230), info, Contexts.Energy, PortClassification.Output);
+            this.Ppv_geregelt = new AveragePort(this, HiddenStringReader.Read(6254), info, Contexts.Power, PortClassification.Output);
+            this.Ppv_ungeregelt = new AveragePort(this, HiddenStringReader.Read(6282), info, Contexts.Power, PortClassification.Output);
+            this.Pclusters = new AveragePort(this, HiddenStringReader.Read(6314), info, Contexts.Power, PortClassification.Output);
+            this.Pver_ungeregelt = new AveragePort(this, HiddenStringReader.Read(6336), info, Contexts.Power, PortClassification.Output);
+            this.PLast_geregelt = new AveragePort(this, HiddenStringReader.Read(6370), info, Contexts.Power, PortClassification.Output);
+            this.Pgen = new AveragePort(this, HiddenStringReader.Read(6400), info, Contexts.Power, PortClassification.Output);
+            this.Pverluste = new AveragePort(this, HiddenStringReader.Read(6412), info, Contexts.Power, PortClassification.Output);
+            this.Everluste = new SumPort(this, HiddenStringReader.Read(6434), info, Contexts.Energy, PortClassification.Output);
+            this.Meldungen = new StateVariable<string>(this, HiddenStringReader.Read(1732), info);
+            this.I_PV_Geregelt = new StateVariable<double>(this, HiddenStringReader.Read(6456), info);
+            this.I_Verbrauch_ohneVerluste = new StateVariable<double>(this, HiddenStringReader.Read(6486), info);
+            this.I_Zusatzgenerator = new StateVariable<double>(this, HiddenStringReader.Read(6538), info);
+            this.Iclusters_soll = new StateVariable<double>(this, HiddenStringReader.Read(6576), info);
+            this.GenBetrieb = new StateVariable<int>(this, HiddenStringReader.Read(6608), info);
+            this.Unetz = new Parameter<double>(this, HiddenStringReader.Read(6632), Contexts.Current);
+            this.GeneratorVorhanden = new Parameter<bool>(this, HiddenStringReader.Read(2532), Contexts.YesNoDefaultYes);
+            this.Gen_Last = new Parameter<bool>(this, HiddenStringReader.Read(6646), Contexts.YesNo);
+            this.Gen_Last_obere = new Parameter<double>(this, HiddenStringReader.Read(6666), Contexts.Power);
+            this.Gen_Last_untere = new Parameter<double>(this, HiddenStringReader.Read(6698), Contexts.Power);
+            this.Igen = new Parameter<double>(this, HiddenStringReader.Read(6732), Contexts.Current);
+            this.Imax_AC = new Parameter<double>(this, HiddenStringReader.Read(6744), Contexts.Current);
+            this.Kabelverluste = new Parameter<double>(this, HiddenStringReader.Read(6762), Contexts.Factor0To1);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

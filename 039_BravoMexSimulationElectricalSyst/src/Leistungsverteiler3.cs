@@ -1,6 +1,7 @@
 namespace BravoMex.Simulation.ElectricalSystems {
     using System;
     using BravoMex.Simulation;
+    using RuntimeSupport;
 
     /// <summary>
     /// Splits an incoming current across three outputs in proportion to Pnenn1 to Pnenn3, and
@@ -31,15 +32,15 @@ namespace BravoMex.Simulation.ElectricalSystems {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Leistungsverteiler3(String name, SimulationInfo info) : base(name, info) {
 
-            this.Pnenn1 = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6944));
-            this.Pnenn2 = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6960));
-            this.Pnenn3 = new Parameter<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6976));
-            this.InI = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(4028), info, Contexts.Current, PortClassification.Input);
-            this.InU = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(3986), info, Contexts.Voltage, PortClassification.Input);
-            this.OutU = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(1098), info, Contexts.Voltage, PortClassification.Output);
-            this.OutI1 = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(6992), info, Contexts.Current, PortClassification.Output);
-            this.OutI2 = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(7006), info, Contexts.Current, PortClassification.Output);
-            this.OutI3 = new Port<double>(this, tByyGLEl4NPUtSV4V7.kaAC6nIuV7l9ZilnqE.DIpLS2fqcK(7020), info, Contexts.Current, PortClassification.Output);
+            this.Pnenn1 = new Parameter<double>(this, HiddenStringReader.Read(6944));
+            this.Pnenn2 = new Parameter<double>(this, HiddenStringReader.Read(6960));
+            this.Pnenn3 = new Parameter<double>(this, HiddenStringReader.Read(6976));
+            this.InI = new Port<double>(this, HiddenStringReader.Read(4028), info, Contexts.Current, PortClassification.Input);
+            this.InU = new Port<double>(this, HiddenStringReader.Read(3986), info, Contexts.Voltage, PortClassification.Input);
+            this.OutU = new Port<double>(this, HiddenStringReader.Read(1098), info, Contexts.Voltage, PortClassification.Output);
+            this.OutI1 = new Port<double>(this, HiddenStringReader.Read(6992), info, Contexts.Current, PortClassification.Output);
+            this.OutI2 = new Port<double>(this, HiddenStringReader.Read(7006), info, Contexts.Current, PortClassification.Output);
+            this.OutI3 = new Port<double>(this, HiddenStringReader.Read(7020), info, Contexts.Current, PortClassification.Output);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
