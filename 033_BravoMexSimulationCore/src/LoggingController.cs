@@ -33,7 +33,7 @@ namespace BravoMex.Simulation.Core
         /// <summary>
         /// Cached column-wise copy of the whole result table, where index 0 is the header name,
         /// index 1 is the unit and the values start at index 2. It stays null until first loaded
-        /// and again after ResetResultsFile.
+        /// and again after ResetResultsFile().
         /// </summary>
         private List<List<string>> resultColumns;
         
@@ -85,7 +85,7 @@ namespace BravoMex.Simulation.Core
                 
                 // The returned path replaces the field because a file that could not be deleted
                 // makes the helper return a new unique name.
-                resultFilePath = QGpm3J4roE(resultFilePath, true);
+                resultFilePath = ResetResultsFile(resultFilePath, true);
                 
                 if(logToDisc)
                 {
@@ -111,13 +111,13 @@ namespace BravoMex.Simulation.Core
                 // This deletes a leftover interval file from an earlier run even when no interval
                 // logging happens now. With recursion false, a failed delete is ignored and the
                 // name does not change.
-                QGpm3J4roE(intervalResultFilePath, false);
+                ResetResultsFile(intervalResultFilePath, false);
                 
                 // With no second interval, intervalWriter stays null. Every writer call on it
                 // below checks for null.
                 if(timeController.LogInterval2 > 0d)
                 {
-                    intervalResultFilePath = QGpm3J4roE(intervalResultFilePath, true);
+                    intervalResultFilePath = ResetResultsFile(intervalResultFilePath, true);
                     
 
                     
@@ -142,7 +142,7 @@ namespace BravoMex.Simulation.Core
         /// recursion is true, it waits 100 ms and returns the path extended with a new GUID string,
         /// so the run writes to a fresh file. Otherwise it returns the path unchanged.
         /// </summary>
-        internal string QGpm3J4roE(string path, bool recursion)
+        internal string ResetResultsFile(string path, bool recursion)
         {
             if(plant.Info.SimLoggingInfo.LogToDisc && File.Exists(path))
             {
@@ -249,7 +249,7 @@ namespace BravoMex.Simulation.Core
             string directory = noshadow ? HiddenStringReader.Read(~1729836707 ^ -1729865108) : HiddenStringReader.Read(182563413 << 2 ^ 730225264);
             
             // The folder sits in the directory of the result file, so the result path must be
-            // final, after any rename by QGpm3J4roE, before this runs.
+            // final, after any rename by ResetResultsFile, before this runs.
             plant.Info.SimLoggingInfo.IVLogDirectory = Path.GetDirectoryName(resultFilePath) + directory;
             
             if(Directory.Exists(plant.Info.SimLoggingInfo.IVLogDirectory))
@@ -291,7 +291,7 @@ namespace BravoMex.Simulation.Core
             {
                 if((timeController.Time - timeController.StartTime) % timeController.LogInterval2 == 0 || timeController.Time >= timeController.StopTime || plant.Info.SimulationStoppedByComponent)
                 {
-                    intervalBuffer.Append(timeController.vwKmzDblii() + HiddenStringReader.Read(-512011305 << 6 ^ 1591014720));
+                    intervalBuffer.Append(timeController.Logging3600() + HiddenStringReader.Read(-512011305 << 6 ^ 1591014720));
                     
                     foreach(Component component in plant.LogComponents)
                     {
@@ -425,7 +425,7 @@ namespace BravoMex.Simulation.Core
         }
         
         
-        internal void EWPm7UamGF()
+        internal void FlushAndClose()
         {
             // The flush must come before the close; otherwise rows still in the buffers since the
             // last whole-day flush would be lost.

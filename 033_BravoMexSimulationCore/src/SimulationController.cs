@@ -268,7 +268,7 @@ namespace BravoMex.Simulation.Core
             }
             finally
             {
-                Logging.EWPm7UamGF();
+                Logging.FlushAndClose();
                 // Only components collected into _ChangedStateslist are destroyed. That list is
                 // filled during the first step, so a run that fails before then destroys fewer
                 // components.

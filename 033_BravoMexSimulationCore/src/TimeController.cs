@@ -525,7 +525,7 @@ public class TimeController
     /// <summary>
     /// The current time as a string, without logging it, for the interval results file.
     /// </summary>
-    internal string vwKmzDblii()
+    internal string Logging3600()
     {
         return GetTime();
     }
