@@ -13,12 +13,12 @@ namespace BravoMex.Simulation.Core
 
         // Members that the PVSol and Sandia module models set and call under other names; each
         // refers to the plain member that RefPVModul2D sets and calls.
-        internal int kqWo0DrdCX { get => Einbauort; set => Einbauort = value; }
-        internal double iiloCuZX3U { get => Modulflaeche; set => Modulflaeche = value; }
-        internal double YAioM7sjJs { get => Modulmasse; set => Modulmasse = value; }
-        internal bool Dicokh8xbw { get => HinterbuectungsfolieVorhanden; set => HinterbuectungsfolieVorhanden = value; }
+        internal int Einbau { get => Einbauort; set => Einbauort = value; }
+        internal double Area { get => Modulflaeche; set => Modulflaeche = value; }
+        internal double Weight { get => Modulmasse; set => Modulmasse = value; }
+        internal bool IsHalfCellModule { get => HinterbuectungsfolieVorhanden; set => HinterbuectungsfolieVorhanden = value; }
 
-        internal void ta8TPrcJLl()
+        internal void Initialise()
         {
             initialiseParameters();
         }

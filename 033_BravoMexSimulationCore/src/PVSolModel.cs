@@ -373,7 +373,7 @@ namespace BravoMex.Simulation.Core
             // Rejects the module when a log argument would be non-positive or when the temperature
             // shift DU0 would push the open-circuit voltage at that irradiance to zero or below;
             // it then zeroes all four characteristic values.
-            if (modul.Jtx3X4RxxU <= 0.0 || modul.R0N38AZFPl <= 0.0 || Math.Log(modul.Jtx3X4RxxU / G0) * modul.U0STC.Value <= Math.Log(1000.0 / G0) * DU0)
+            if (modul.Irradiance <= 0.0 || modul.FillFactor <= 0.0 || Math.Log(modul.Irradiance / G0) * modul.U0STC.Value <= Math.Log(1000.0 / G0) * DU0)
             {
                 modul.U0 = 0.0;
                 modul.I0 = 0.0;

@@ -100,31 +100,31 @@ namespace BravoMex.Simulation.Core
             // The STC currents are adjusted by the manufacturer deviation before any intermediate
             // values are derived, so the energy-loss and fill-factor steps below must run after
             // these lines.
-            Modul.zek3QYjiih = Modul.fQb34LSiZE(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
-            Modul.QBn3yKa1IO = Modul.fQb34LSiZE(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
+            Modul.I0Korrigiert = Modul.GetCorrectedValue(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
+            Modul.ImppKorrigiert = Modul.GetCorrectedValue(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
 
-            i0TLKorrigiert = Modul.fQb34LSiZE(PVSolModel.ModelParameter.IscTL, Modul.Herstellerabweichung.Value);
-            imppTLKorrigiert = Modul.fQb34LSiZE(PVSolModel.ModelParameter.ImppTL, Modul.Herstellerabweichung.Value);
+            i0TLKorrigiert = Modul.GetCorrectedValue(PVSolModel.ModelParameter.IscTL, Modul.Herstellerabweichung.Value);
+            imppTLKorrigiert = Modul.GetCorrectedValue(PVSolModel.ModelParameter.ImppTL, Modul.Herstellerabweichung.Value);
 
             // Order matters: CalculateEnergieverlust and CalculateFuellfaktor read i0TLKorrigiert
             // and imppTLKorrigiert, so those must already be set.
             CalculateEnergieverlust(Modul);
             CalculateFuellfaktor(Modul);
 
-            Modul.eme2oshmXI = Modul.ImppSTC.Value * Modul.UmppSTC.Value;
+            Modul.PmppSTC = Modul.ImppSTC.Value * Modul.UmppSTC.Value;
         }
 
         public void InitialiseThermics(SimulationInfo info)
         {
-            Modul.hHZ39TJi4F = new ModulThermieKlassisch(info)
+            Modul.ThermieKlassisch = new ModulThermieKlassisch(info)
             {
-                kqWo0DrdCX = Modul.Einbau.Value,
-                iiloCuZX3U = Modul.Area.Value,
-                YAioM7sjJs = Modul.Weight.Value,
-                Dicokh8xbw = Modul.IsHalfCellModule.Value
+                Einbau = Modul.Einbau.Value,
+                Area = Modul.Area.Value,
+                Weight = Modul.Weight.Value,
+                IsHalfCellModule = Modul.IsHalfCellModule.Value
             };
 
-            Modul.hHZ39TJi4F.ta8TPrcJLl();
+            Modul.ThermieKlassisch.Initialise();
         }
 
         public void Simulate(bool withDiffuse)
@@ -139,11 +139,11 @@ namespace BravoMex.Simulation.Core
                 // The loss is positive when the module runs above 298.15 K (25 °C) with a negative
                 // dEta_dT; it is only set when a real maximum power point exists.
                 double temperatureLoss = (0.0 - Modul.dEta_dT.Value) * (Modul.mTmodul.Value - 298.15);
-                Modul.zoO3lmJYbk = temperatureLoss;
+                Modul.LeistungsverlustDurchTemperatur = temperatureLoss;
             }
             else
             {
-                Modul.zoO3lmJYbk = 0.0;
+                Modul.LeistungsverlustDurchTemperatur = 0.0;
             }
 
             if (withDiffuse)
@@ -151,12 +151,12 @@ namespace BravoMex.Simulation.Core
                 // The diffuse curve is computed by temporarily swapping the diffuse irradiance
                 // into the same field, then restoring it; CalculateKennwerte writes into Modul, so
                 // Modul's characteristic values are restored to the total result as well.
-                double savedIrradiance = Modul.Jtx3X4RxxU;
+                double savedIrradiance = Modul.Irradiance;
                 double u0 = Modul.U0, i0 = Modul.I0, umpp = Modul.Umpp, impp = Modul.Impp;
-                Modul.Jtx3X4RxxU = Modul.Qrm3UUcnv8;
+                Modul.Irradiance = Modul.DiffuseIrradiance;
                 CalculateKennwerte(Modul, false);
                 UvonIKennlinieDiffus = GetBezierKennlinie(Modul);
-                Modul.Jtx3X4RxxU = savedIrradiance;
+                Modul.Irradiance = savedIrradiance;
                 Modul.U0 = u0;
                 Modul.I0 = i0;
                 Modul.Umpp = umpp;
@@ -167,14 +167,14 @@ namespace BravoMex.Simulation.Core
                 if (UvonIKennlinieDiffus.xWerte.Length <= 1 && UvonIKennlinie.xWerte.Length > 1)
                 {
                     UvonIKennlinie = new LinearInterpolation(new double[1], new double[1]);
-                    Modul.zoO3lmJYbk = 0.0;
+                    Modul.LeistungsverlustDurchTemperatur = 0.0;
                 }
             }
         }
 
         public void Simulate(double irradiance, double temperature)
         {
-            Modul.Jtx3X4RxxU = irradiance;
+            Modul.Irradiance = irradiance;
             Modul.mTmodul.Value = temperature;
             Simulate(withDiffuse: false);
         }
@@ -277,12 +277,12 @@ namespace BravoMex.Simulation.Core
         // Zwischenwerte Energieverlust
         private void CalculateEnergieverlust(RefPVModul modul)
         {
-            mI0 = PVSolModel.GetMI0(modul.zek3QYjiih, i0TLKorrigiert, GTL.Value);
-            bI0 = PVSolModel.GetBI0(modul.zek3QYjiih, mI0);
+            mI0 = PVSolModel.GetMI0(modul.I0Korrigiert, i0TLKorrigiert, GTL.Value);
+            bI0 = PVSolModel.GetBI0(modul.I0Korrigiert, mI0);
 
             mI0TL = PVSolModel.GetMI0TL(i0TLKorrigiert, GTL.Value);
 
-            double vImppI0 = PVSolModel.GetVImppI0STC(modul.QBn3yKa1IO, modul.zek3QYjiih);
+            double vImppI0 = PVSolModel.GetVImppI0STC(modul.ImppKorrigiert, modul.I0Korrigiert);
             mVImppI0 = PVSolModel.GetMvImppI0(vImppI0, PVSolModel.GetVImppI0TL(imppTLKorrigiert, i0TLKorrigiert), GTL.Value);
             bVImppI0 = PVSolModel.GetBvImppI0(vImppI0, mVImppI0);
 
@@ -292,7 +292,7 @@ namespace BravoMex.Simulation.Core
         // Zwischenwerte Füllfaktor
         private void CalculateFuellfaktor(RefPVModul modul)
         {
-            ffValues = PVSolModel.GetFFValues(PVSolModel.GetFFSTC(modul.U0STC.Value, modul.UmppSTC.Value, modul.zek3QYjiih, modul.QBn3yKa1IO), PVSolModel.GetFFTL(PVSolModel.ModelParameter.UocTL, PVSolModel.ModelParameter.UmppTL, i0TLKorrigiert, imppTLKorrigiert), GTL.Value);
+            ffValues = PVSolModel.GetFFValues(PVSolModel.GetFFSTC(modul.U0STC.Value, modul.UmppSTC.Value, modul.I0Korrigiert, modul.ImppKorrigiert), PVSolModel.GetFFTL(PVSolModel.ModelParameter.UocTL, PVSolModel.ModelParameter.UmppTL, i0TLKorrigiert, imppTLKorrigiert), GTL.Value);
         }
 
         private double CalculateKennwerte(RefPVModul modul, bool standardA)
@@ -301,9 +301,9 @@ namespace BravoMex.Simulation.Core
             double dU0 = (standardA ? 0.0 : PVSolModel.GetDU0(modul.dU_dT.Value, modul.mTmodul.Value));
             double dI0 = (standardA ? 0.0 : PVSolModel.GetDI0(modul.dI_dT.Value, modul.mTmodul.Value));
             double dEta = (standardA ? 0.0 : modul.dEta_dT.Value);
-            double fEta = PVSolModel.GetFEta(modul.U0STC.Value, modul.zek3QYjiih, dU0, dI0, dEta, modul.mTmodul.Value);
-            double irradiance = modul.Jtx3X4RxxU;
-            modul.R0N38AZFPl = PVSolModel.GetFF(irradiance, ffValues);
+            double fEta = PVSolModel.GetFEta(modul.U0STC.Value, modul.I0Korrigiert, dU0, dI0, dEta, modul.mTmodul.Value);
+            double irradiance = modul.Irradiance;
+            modul.FillFactor = PVSolModel.GetFF(irradiance, ffValues);
             // The characteristic values are only recomputed when CheckAmAnfang allows it;
             // otherwise Modul keeps whatever values that check left.
             if (PVSolModel.CheckAmAnfang(ref modul, g0, dU0))
@@ -316,14 +316,14 @@ namespace BravoMex.Simulation.Core
                 // scaled by the square root of the fill factor times 1.1, capped at 1.0.
                 if (irradiance < GTL.Value)
                 {
-                    double ffFactor = Math.Min(1.0, Math.Sqrt(modul.R0N38AZFPl) * 1.1);
+                    double ffFactor = Math.Min(1.0, Math.Sqrt(modul.FillFactor) * 1.1);
                     vImppI0 = imppTLKorrigiert / i0TLKorrigiert * ffFactor;
                 }
 
                 modul.Impp = vImppI0 * modul.I0;
                 // Umpp follows from FF·U0·I0 = Umpp·Impp, corrected by fEta; Impp must be nonzero
                 // here.
-                modul.Umpp = modul.R0N38AZFPl * modul.U0 * modul.I0 / modul.Impp * fEta;
+                modul.Umpp = modul.FillFactor * modul.U0 * modul.I0 / modul.Impp * fEta;
                 PVSolModel.CheckKennlinieZumSchluss(ref modul);
             }
 

@@ -114,28 +114,28 @@ namespace BravoMex.Simulation.Core
         public void InitialiseElectric()
         {
             Modul.InitialiseParameterArrays();
-            Modul.zek3QYjiih = Modul.fQb34LSiZE(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
-            Modul.QBn3yKa1IO = Modul.fQb34LSiZE(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
+            Modul.I0Korrigiert = Modul.GetCorrectedValue(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
+            Modul.ImppKorrigiert = Modul.GetCorrectedValue(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
         }
 
         public void InitialiseThermics(SimulationInfo info)
         {
-            Modul.hHZ39TJi4F = new ModulThermieKlassisch(info)
-            { kqWo0DrdCX = Modul.Einbau.Value, iiloCuZX3U = Modul.Area.Value, YAioM7sjJs = Modul.Weight.Value, Dicokh8xbw = Modul.IsHalfCellModule.Value };
-            Modul.hHZ39TJi4F.ta8TPrcJLl();
+            Modul.ThermieKlassisch = new ModulThermieKlassisch(info)
+            { Einbau = Modul.Einbau.Value, Area = Modul.Area.Value, Weight = Modul.Weight.Value, IsHalfCellModule = Modul.IsHalfCellModule.Value };
+            Modul.ThermieKlassisch.Initialise();
         }
 
         public void Simulate(bool withDiffuse)
         {
             kennwerte = new double[8];
-            double beamIrradiance = Modul.kQJ3coF5Vr;
-            double diffuseIrradiance = Modul.Qrm3UUcnv8;
+            double beamIrradiance = Modul.BeamIrradiance;
+            double diffuseIrradiance = Modul.DiffuseIrradiance;
             double cellTemperature = Modul.mTmodul.Value;
             // The module geometry angles are converted to degrees before being used by the model.
-            double zenithDEG = SandiaModel.GetAngleDEG(Modul.A4W3Jwg6om);
-            double sunAzimuthDEG = SandiaModel.GetAngleDEG(Modul.B9d3rDRXWU);
-            double modulAzimuthDEG = SandiaModel.GetAngleDEG(Modul.DXn3B6rfjq);
-            double tiltDEG = SandiaModel.GetAngleDEG(Modul.cSN3LVDs0k);
+            double zenithDEG = SandiaModel.GetAngleDEG(Modul.SunZenithAngle);
+            double sunAzimuthDEG = SandiaModel.GetAngleDEG(Modul.SunAzimuth);
+            double modulAzimuthDEG = SandiaModel.GetAngleDEG(Modul.ModuleTilt);
+            double tiltDEG = SandiaModel.GetAngleDEG(Modul.ModuleAzimuth);
             // The pressure ratio input is fixed at 0.0 here.
             double p2P = 0.0;
             double airMass = SandiaModel.GetAM(zenithDEG);
@@ -143,11 +143,11 @@ namespace BravoMex.Simulation.Core
             double theta = SandiaModel.GetTheta(tiltDEG, modulAzimuthDEG, sunAzimuthDEG, zenithDEG);
             double f2 = SandiaModel.GetF2(theta, B0.Value, B1.Value, B2.Value, B3.Value, B4.Value, B5.Value);
 
-            kennwerte[1] = SandiaModel.GetIsc(modul.zek3QYjiih, f1, beamIrradiance, f2, Fd.Value, diffuseIrradiance, AlphaIsc.Value, cellTemperature);
+            kennwerte[1] = SandiaModel.GetIsc(modul.I0Korrigiert, f1, beamIrradiance, f2, Fd.Value, diffuseIrradiance, AlphaIsc.Value, cellTemperature);
             // The effective irradiance is derived from the computed Isc, so Isc must be computed
             // before Impp, Umpp, Uoc, Ix and Ixx.
-            double ee = SandiaModel.GetEe(kennwerte[1], modul.zek3QYjiih, AlphaIsc.Value, cellTemperature);
-            kennwerte[3] = SandiaModel.GetImpp(modul.QBn3yKa1IO, C0.Value, ee, C1.Value, AlphaImpp.Value, cellTemperature);
+            double ee = SandiaModel.GetEe(kennwerte[1], modul.I0Korrigiert, AlphaIsc.Value, cellTemperature);
+            kennwerte[3] = SandiaModel.GetImpp(modul.ImppKorrigiert, C0.Value, ee, C1.Value, AlphaImpp.Value, cellTemperature);
             double thermalVoltage = SandiaModel.GetThermalVoltage(cellTemperature, DiodeFactor.Value);
             double betaUmpp = SandiaModel.GetBetaUmpp(BetaUmppSTC.Value, MBetaUmpp.Value, ee);
             kennwerte[2] = SandiaModel.GetUmpp(modul.UmppSTC.Value, C2.Value, C3.Value, NrOfCells.Value, thermalVoltage, cellTemperature, ee, betaUmpp);

@@ -139,7 +139,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             set => ratioPmppOhneSchattenZuPmppMit = value;
         }
 
-        public double TemperaturVerlust => refModul.Modul.gUJtn9NpDC;
+        public double TemperaturVerlust => refModul.Modul.TemperatureLoss;
 
         public double HerstellerAngabenVerlust => refModul.Modul.Ver_Herstellerangaben.Value;
 
@@ -424,7 +424,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             var k = refModul.Modul.Verschmutzung(month);
             // Scales the module's irradiance value by k/(1-k) and by the area. For k = 0.02, the
             // factor is about 0.0204.
-            return refModul.Modul.InKtsMDSbD / (1 - k) * k * refModul.Modul.Area.Value;
+            return refModul.Modul.Irradiance / (1 - k) * k * refModul.Modul.Area.Value;
         }
 
         public double GetBifacialityRatio()
@@ -442,7 +442,7 @@ namespace BravoMex.Simulation.ElectricalSystems
 
         public double GetArea() => refModul.Modul.Area.Value;
 
-        public double GetStcPower() => refModul.Modul.naHtdcusLI;
+        public double GetStcPower() => refModul.Modul.StcPower;
 
         /// <summary>
         /// Must run after SetRefMod and before the first curve or shading request. It also requires

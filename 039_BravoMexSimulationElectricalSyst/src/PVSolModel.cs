@@ -233,7 +233,7 @@ namespace BravoMex.Simulation.ElectricalSystems
         {
             // Zeroes the operating point and returns false when either input is not positive, or
             // when the logarithmic part of the open-circuit voltage does not exceed DU0.
-            if (modul.InKtsMDSbD <= 0.0 || modul.WZhtuFnoZB <= 0.0 || Math.Log(modul.InKtsMDSbD / G0) * modul.U0STC.Value <= Math.Log(1000.0 / G0) * DU0)
+            if (modul.Irradiance <= 0.0 || modul.FillFactor <= 0.0 || Math.Log(modul.Irradiance / G0) * modul.U0STC.Value <= Math.Log(1000.0 / G0) * DU0)
             {
                 modul.U0 = 0.0;
                 modul.I0 = 0.0;

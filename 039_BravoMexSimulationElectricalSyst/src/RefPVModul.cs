@@ -200,35 +200,35 @@ namespace BravoMex.Simulation.Core
 		public double TemperatureLoss => TemperatureReduction;
 
 		// Members that the PVSol and Sandia module models use under other names: each refers to
-		// the plain member (as RefPVModul2D uses it) that holds the value; R0N38AZFPl (the fill
-		// factor) is set and read by PVSol alone.
-		internal double zek3QYjiih { get => Isc_STC; set => Isc_STC = value; }
+		// the plain member (as RefPVModul2D uses it) that holds the value; FillFactor is set and
+		// read by PVSol alone.
+		internal double I0Korrigiert { get => Isc_STC; set => Isc_STC = value; }
 
-		internal double QBn3yKa1IO { get => Imp_STC; set => Imp_STC = value; }
+		internal double ImppKorrigiert { get => Imp_STC; set => Imp_STC = value; }
 
-		internal double eme2oshmXI { get => mpp_STC; set => mpp_STC = value; }
+		internal double PmppSTC { get => mpp_STC; set => mpp_STC = value; }
 
-		internal double zoO3lmJYbk { get => TemperatureReduction; set => TemperatureReduction = value; }
+		internal double LeistungsverlustDurchTemperatur { get => TemperatureReduction; set => TemperatureReduction = value; }
 
-		internal double Jtx3X4RxxU { get => einstrahlung; set => einstrahlung = value; }
+		internal double Irradiance { get => einstrahlung; set => einstrahlung = value; }
 
-		internal double Qrm3UUcnv8 => einstrahlungDiffus;
+		internal double DiffuseIrradiance => einstrahlungDiffus;
 
-		internal double R0N38AZFPl;
+		internal double FillFactor;
 
-		internal double kQJ3coF5Vr => einstrahlungDirekt;
+		internal double BeamIrradiance => einstrahlungDirekt;
 
-		internal double A4W3Jwg6om => Math.PI / 2 - hoehenWinkelSonne; // zenith angle of the sun, as SandiaModel.GetAM and GetTheta take it
+		internal double SunZenithAngle => Math.PI / 2 - hoehenWinkelSonne; // zenith angle of the sun, as SandiaModel.GetAM and GetTheta take it
 
-		internal double B9d3rDRXWU => azimutSonne;
+		internal double SunAzimuth => azimutSonne;
 
-		internal double DXn3B6rfjq => aufstellWinkelModul;
+		internal double ModuleTilt => aufstellWinkelModul;
 
-		internal double cSN3LVDs0k => azimutModul;
+		internal double ModuleAzimuth => azimutModul;
 
-		internal ModulThermieKlassisch hHZ39TJi4F { get => (ModulThermieKlassisch)Modul_Thermie; set => Modul_Thermie = value; }
+		internal ModulThermieKlassisch ThermieKlassisch { get => (ModulThermieKlassisch)Modul_Thermie; set => Modul_Thermie = value; }
 
-		internal double fQb34LSiZE(double value, double deviation)
+		internal double GetCorrectedValue(double value, double deviation)
 		{
 			return ApplyManufacturerDeviation(value, deviation);
 		}

@@ -130,10 +130,10 @@ public class RefPVModul1D : SubComponent, BravoMex.Simulation.ElectricalSystems.
 	public void InitialiseElectric()
 	{
 		Modul.InitialiseParameterArrays();
-		Modul.ukhtrXUh44 = Modul.vONtL6Pd5g(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
-		Modul.q8ZtmQps66 = Modul.vONtL6Pd5g(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
+		Modul.I0Korrigiert = Modul.GetCorrectedValue(Modul.I0STC.Value, Modul.Herstellerabweichung.Value);
+		Modul.ImppKorrigiert = Modul.GetCorrectedValue(Modul.ImppSTC.Value, Modul.Herstellerabweichung.Value);
 
-		if (Modul.OZot8JOpmo)
+		if (Modul.CalculateWithStandardParameters)
 		{
 			//Für einen vorgegebenen MPP auf der I-V-Kennlinie werden die Bauteilparameter
 			//C1, C2, Cs, RsSTC, RpSTC 
@@ -170,14 +170,14 @@ public class RefPVModul1D : SubComponent, BravoMex.Simulation.ElectricalSystems.
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void InitialiseThermics(SimulationInfo info)
 	{
-		Modul.xGvte0K6WA = new ModulThermieKlassisch(info)
+		Modul.ThermieKlassisch = new ModulThermieKlassisch(info)
 		{
-			yRa7wHhqop = Modul.Einbau.Value, //Einbaulage of the module (parallel to a wall, free-standing, float)
-			oLS7jXN0wa = Modul.Area.Value, //Module area in [m²]
-			Ayo7hN2bUM = Modul.Weight.Value, //Module weight in [kg]
-			nT07CVXg42 = Modul.IsHalfCellModule.Value
+			mKollektorTyp = Modul.Einbau.Value, //Einbaulage of the module (parallel to a wall, free-standing, float)
+			mModulFlaeche = Modul.Area.Value, //Module area in [m²]
+			mModulMasse = Modul.Weight.Value, //Module weight in [kg]
+			mIsHinterlueftet = Modul.IsHalfCellModule.Value
 		};
-		Modul.xGvte0K6WA.OeeOfe2AL0();
+		Modul.ThermieKlassisch.Initialise();
 	}
 
 	//Simulates the I-V curve of the entire PV array at the current module temperature and insolation
@@ -191,7 +191,7 @@ public class RefPVModul1D : SubComponent, BravoMex.Simulation.ElectricalSystems.
 		curveData[4] = 0.0;
 
 		double temperature = Modul.mTmodul.Value;
-		double insolation = Modul.InKtsMDSbD;
+		double insolation = Modul.Irradiance;
 		// This converts the band gap from electronvolts to joules using the elementary charge.
 		double energyGap = EGap.Value * 1.602176565e-19;
 		double thermalVoltage = IUDiodeModel.GetThermalVoltage(temperature);
