@@ -36,7 +36,7 @@ namespace BravoMex.Simulation.Core
         }
 
         /// <summary>The series resistance of the one-diode fit, as the two-diode model asks for it.</summary>
-        internal static double sD0wHVYP9O(double eU0, double eU1, double eI1, double eI0, double eRs)
+        internal static double CalculateSeriesResistance(double eU0, double eU1, double eI1, double eI0, double eRs)
         {
             return newa(eU0, eU1, eI1, eI0, eRs);
         }

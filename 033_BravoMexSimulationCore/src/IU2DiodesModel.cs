@@ -242,7 +242,7 @@ namespace BravoMex.Simulation.Core
             double num3 = 1.602176565E-19;
             double m2 = this.ModelParameter.M1;
             // Series resistance taken from the one-diode fit with ideality M1.
-            double eIs = IU1DiodeModel.sD0wHVYP9O(eV, isc, eUo, iu, m2);
+            double eIs = IU1DiodeModel.CalculateSeriesResistance(eV, isc, eUo, iu, m2);
             double num4 = Math.Exp(num3 * (eUo + iu * eIs) / (num2 * num)) - 1.0;
             double num5 = Math.Exp(num3 * eV / (num2 * num)) - 1.0;
             return 1.0 - num4 / num5 - iu / isc;
@@ -270,7 +270,7 @@ namespace BravoMex.Simulation.Core
             double m3 = this.ModelParameter.M2;
             double num = this.ModelParameter.Kappa1;
             double num2 = this.ModelParameter.Kappa2;
-            double eIs = IU1DiodeModel.sD0wHVYP9O(eV, isc, eUo, iu, m2);
+            double eIs = IU1DiodeModel.CalculateSeriesResistance(eV, isc, eUo, iu, m2);
             double num3 = IU2DiodesModel.GetGammaFactor(bandgapSiliciumInJoule, m2, tKelvin);
             double num4 = IU2DiodesModel.GetGammaFactor(bandgapSiliciumInJoule, m3, tKelvin);
             double num5 = IU2DiodesModel.GetDiodeTermAtVoltage(eV, m2, tKelvin);

@@ -218,10 +218,10 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaI, double nrOfCells, double nrOfStrings, double m, double eGap, double kassel)
         {
-            double cellUoc = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCells, nrOfStrings);
-            double cellUmpp = IUDiodeModel.YAs7dnqCen(umppSTC, nrOfCells, nrOfStrings);
-            double cellIsc = IUDiodeModel.YyX7lBxXaE(iscSTC, nrOfStrings);
-            double cellImpp = IUDiodeModel.YyX7lBxXaE(imppSTC, nrOfStrings);
+            double cellUoc = IUDiodeModel.GetRatio(uocSTC, nrOfCells, nrOfStrings);
+            double cellUmpp = IUDiodeModel.GetRatio(umppSTC, nrOfCells, nrOfStrings);
+            double cellIsc = IUDiodeModel.GetQuotient(iscSTC, nrOfStrings);
+            double cellImpp = IUDiodeModel.GetQuotient(imppSTC, nrOfStrings);
             // Converts the band gap from eV to J, e.g. 1.12 eV × 1.602e-19 gives about 1.794e-19
             // J.
             eGap *= 1.602176565e-19;
@@ -232,8 +232,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             IU1DiodeModel.ModelParameter.IsSTC = CalculateSaturationCurrent(cellUoc, cellIsc, cellUmpp, cellImpp, IU1DiodeModel.ModelParameter.RsSTC, IU1DiodeModel.ModelParameter.RpSTC, m);
             IU1DiodeModel.ModelParameter.IphSTC = CalculatePhotoCurrent(cellUoc, cellIsc, cellUmpp, cellImpp, IU1DiodeModel.ModelParameter.IsSTC, IU1DiodeModel.ModelParameter.RsSTC, IU1DiodeModel.ModelParameter.RpSTC, m);
             IU1DiodeModel.ModelParameter.Cs = CalculateSaturationCoefficient(IU1DiodeModel.ModelParameter.IsSTC, m, eGap, kassel);
-            IU1DiodeModel.ModelParameter.C2 = IUDiodeModel.OXr78VCCmv(cellIsc, alphaI);
-            IU1DiodeModel.ModelParameter.C1 = IUDiodeModel.xm57O6oaTZ(IU1DiodeModel.ModelParameter.IphSTC, IU1DiodeModel.ModelParameter.C2);
+            IU1DiodeModel.ModelParameter.C2 = IUDiodeModel.GetScaledProduct(cellIsc, alphaI);
+            IU1DiodeModel.ModelParameter.C1 = IUDiodeModel.GetReferenceOffset(IU1DiodeModel.ModelParameter.IphSTC, IU1DiodeModel.ModelParameter.C2);
             // Always returns true; a failed fit shows up only as NaN or implausible values in
             // ModelParameter.
             return true;
@@ -242,10 +242,10 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double TestStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double nrOfCellsPerString, double nrOfStrings, double m)
         {
-            uocSTC = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCellsPerString, nrOfStrings);
-            umppSTC = IUDiodeModel.YAs7dnqCen(umppSTC, nrOfCellsPerString, nrOfStrings);
-            iscSTC = IUDiodeModel.YyX7lBxXaE(iscSTC, nrOfStrings);
-            imppSTC = IUDiodeModel.YyX7lBxXaE(imppSTC, nrOfStrings);
+            uocSTC = IUDiodeModel.GetRatio(uocSTC, nrOfCellsPerString, nrOfStrings);
+            umppSTC = IUDiodeModel.GetRatio(umppSTC, nrOfCellsPerString, nrOfStrings);
+            iscSTC = IUDiodeModel.GetQuotient(iscSTC, nrOfStrings);
+            imppSTC = IUDiodeModel.GetQuotient(imppSTC, nrOfStrings);
             double rs = CalculateSeriesResistance(uocSTC, iscSTC, umppSTC, imppSTC, m);
             double rp = CalculateParallelResistance(uocSTC, iscSTC, umppSTC, imppSTC, rs, m);
             double saturationCurrent = CalculateSaturationCurrent(uocSTC, iscSTC, umppSTC, imppSTC, rs, rp, m);

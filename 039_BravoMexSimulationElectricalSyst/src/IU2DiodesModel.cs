@@ -79,15 +79,15 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double Calculate2DEI(double uocSTC, double iscSTC, double umppSTC, double imppSTC, int nrOfCellsPerString, int nrOfStrings)
         {
-            double uoc = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCellsPerString, nrOfStrings);
-            double umpp = IUDiodeModel.YAs7dnqCen(umppSTC, nrOfCellsPerString, nrOfStrings);
-            double isc = IUDiodeModel.YyX7lBxXaE(iscSTC, nrOfStrings);
-            double impp = IUDiodeModel.YyX7lBxXaE(imppSTC, nrOfStrings);
+            double uoc = IUDiodeModel.GetRatio(uocSTC, nrOfCellsPerString, nrOfStrings);
+            double umpp = IUDiodeModel.GetRatio(umppSTC, nrOfCellsPerString, nrOfStrings);
+            double isc = IUDiodeModel.GetQuotient(iscSTC, nrOfStrings);
+            double impp = IUDiodeModel.GetQuotient(imppSTC, nrOfStrings);
             double temperature = 298.15;
             double boltzmann = 1.3806488E-23;
             double charge = 1.602176565E-19;
             double m1 = ModelParameter.M1;
-            double rs = IU1DiodeModel.gyHD5H2Ruy(uoc, isc, umpp, impp, m1);
+            double rs = IU1DiodeModel.CalculateSeriesResistance(uoc, isc, umpp, impp, m1);
             double mppTerm = System.Math.Exp(charge * (umpp + impp * rs) / (boltzmann * temperature)) - 1.0;
             double uocTerm = System.Math.Exp(charge * uoc / (boltzmann * temperature)) - 1.0;
             // Uses ideality factor 1 for both exponentials, whatever M1 holds. The result is one
@@ -101,17 +101,17 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaUoc, double alphaI, int nrOfCellsPerString, int nrOfStrings)
         {
-            double uoc = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCellsPerString, nrOfStrings);
-            double umpp = IUDiodeModel.YAs7dnqCen(umppSTC, nrOfCellsPerString, nrOfStrings);
-            double isc = IUDiodeModel.YyX7lBxXaE(iscSTC, nrOfStrings);
-            double impp = IUDiodeModel.YyX7lBxXaE(imppSTC, nrOfStrings);
+            double uoc = IUDiodeModel.GetRatio(uocSTC, nrOfCellsPerString, nrOfStrings);
+            double umpp = IUDiodeModel.GetRatio(umppSTC, nrOfCellsPerString, nrOfStrings);
+            double isc = IUDiodeModel.GetQuotient(iscSTC, nrOfStrings);
+            double impp = IUDiodeModel.GetQuotient(imppSTC, nrOfStrings);
             double temperature = 298.15;
             double bandgap = IUDiodeModel.GetBandgapSiliciumInJoule(temperature);
             double m1 = ModelParameter.M1;
             double m2 = ModelParameter.M2;
             double kappa1 = ModelParameter.Kappa1;
             double kappa2 = ModelParameter.Kappa2;
-            double rs = IU1DiodeModel.gyHD5H2Ruy(uoc, isc, umpp, impp, m1);
+            double rs = IU1DiodeModel.CalculateSeriesResistance(uoc, isc, umpp, impp, m1);
             double bandgapTerm1 = BandgapTerm(bandgap, m1, temperature);
             double bandgapTerm2 = BandgapTerm(bandgap, m2, temperature);
             double uocTerm1 = OpenCircuitTerm(uoc, m1, temperature);
@@ -137,8 +137,8 @@ namespace BravoMex.Simulation.ElectricalSystems
             ModelParameter.Cs1 = FirstSaturationCoefficient(ModelParameter.Cs2, isc, impp, bandgapTerm1, bandgapTerm2, uocTerm1, uocTerm2, iscTerm1, iscTerm2, mppTerm1, mppTerm2, voltageRatio, temperaturePower1, temperaturePower2);
             ModelParameter.RpSTC = ParallelResistance(uoc, isc, rs, ModelParameter.Cs1, ModelParameter.Cs2, bandgapTerm1, bandgapTerm2, uocTerm1, uocTerm2, iscTerm1, iscTerm2, mppTerm1, mppTerm2, temperaturePower1, temperaturePower2);
             ModelParameter.IphSTC = PhotoCurrent(uoc, ModelParameter.RpSTC, ModelParameter.Cs1, ModelParameter.Cs2, bandgapTerm1, bandgapTerm2, uocTerm1, uocTerm2, temperaturePower1, temperaturePower2);
-            ModelParameter.C2 = IUDiodeModel.OXr78VCCmv(isc, alphaI);
-            ModelParameter.C1 = IUDiodeModel.xm57O6oaTZ(ModelParameter.IphSTC, ModelParameter.C2);
+            ModelParameter.C2 = IUDiodeModel.GetScaledProduct(isc, alphaI);
+            ModelParameter.C1 = IUDiodeModel.GetReferenceOffset(ModelParameter.IphSTC, ModelParameter.C2);
             ModelParameter.Is1STC = FirstSaturationCurrent(ModelParameter.Cs1, m1, bandgap, kappa1);
             ModelParameter.Is2STC = SecondSaturationCurrent(ModelParameter.Cs2, m2, bandgap, kappa2);
             ModelParameter.RsSTC = rs;
@@ -161,10 +161,10 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ModelParameter Neues2DModell(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaUoc, double alphaI, int nrOfCellsPerString, int nrOfStrings)
         {
-            double uoc = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCellsPerString, nrOfStrings);
-            double umpp = IUDiodeModel.YAs7dnqCen(umppSTC, nrOfCellsPerString, nrOfStrings);
-            double isc = IUDiodeModel.YyX7lBxXaE(iscSTC, nrOfStrings);
-            double impp = IUDiodeModel.YyX7lBxXaE(imppSTC, nrOfStrings);
+            double uoc = IUDiodeModel.GetRatio(uocSTC, nrOfCellsPerString, nrOfStrings);
+            double umpp = IUDiodeModel.GetRatio(umppSTC, nrOfCellsPerString, nrOfStrings);
+            double isc = IUDiodeModel.GetQuotient(iscSTC, nrOfStrings);
+            double impp = IUDiodeModel.GetQuotient(imppSTC, nrOfStrings);
             int validCount = 0;
             // This equals k * 298.15 / q, using the same constants as CreateModelParameter, so
             // these solves run at 25 °C.
@@ -292,18 +292,18 @@ namespace BravoMex.Simulation.ElectricalSystems
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double TestStandardParameters(double uocSTC, double iscStc, double umppStc, double imppStc, int nrOfCellsPerString, int nrOfStrings)
         {
-            uocSTC = IUDiodeModel.YAs7dnqCen(uocSTC, nrOfCellsPerString, nrOfStrings);
-            umppStc = IUDiodeModel.YAs7dnqCen(umppStc, nrOfCellsPerString, nrOfStrings);
-            iscStc = IUDiodeModel.YyX7lBxXaE(iscStc, nrOfStrings);
-            imppStc = IUDiodeModel.YyX7lBxXaE(imppStc, nrOfStrings);
+            uocSTC = IUDiodeModel.GetRatio(uocSTC, nrOfCellsPerString, nrOfStrings);
+            umppStc = IUDiodeModel.GetRatio(umppStc, nrOfCellsPerString, nrOfStrings);
+            iscStc = IUDiodeModel.GetQuotient(iscStc, nrOfStrings);
+            imppStc = IUDiodeModel.GetQuotient(imppStc, nrOfStrings);
             return IUDiodeModel.CheckSolution(uocSTC, iscStc, umppStc, imppStc, ModelParameter.IphSTC, ModelParameter.Is1STC, ModelParameter.Is2STC, ModelParameter.RsSTC, ModelParameter.RpSTC, ModelParameter.M1, ModelParameter.M2);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double TestMpp(double umppStc, double imppStc, int nrOfCellsPerString, int nrOfStrings)
         {
-            umppStc = IUDiodeModel.YAs7dnqCen(umppStc, nrOfCellsPerString, nrOfStrings);
-            imppStc = IUDiodeModel.YyX7lBxXaE(imppStc, nrOfStrings);
+            umppStc = IUDiodeModel.GetRatio(umppStc, nrOfCellsPerString, nrOfStrings);
+            imppStc = IUDiodeModel.GetQuotient(imppStc, nrOfStrings);
             return CheckMaximumPower(umppStc, imppStc, ModelParameter.IphSTC, ModelParameter.Is1STC, ModelParameter.Is2STC, ModelParameter.RsSTC, ModelParameter.RpSTC, ModelParameter.M1, ModelParameter.M2);
         }
 
