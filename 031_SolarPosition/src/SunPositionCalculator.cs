@@ -45,9 +45,9 @@ namespace SolarPosition
 		{
 			// The position is taken at the middle of the interval, not at its start.
 			double middle = start + duration / 2.0;
-			int hour = _timeParts.ymX5HXhYw3(middle);
-			int minute = _timeParts.gPl5M86jPC(middle);
-			int dayOfYear = _timeParts.n8w5Gq2Cfn(middle);
+			int hour = _timeParts.GetHour(middle);
+			int minute = _timeParts.GetMinute(middle);
+			int dayOfYear = _timeParts.GetDayOfYear(middle);
 			// Day values are only recomputed when the day changes, so in-day calls reuse them.
 			if (dayOfYear != _currentDayOfYear)
 			{

@@ -6,10 +6,10 @@ namespace SolarPosition
 	/// </summary>
 	internal class TimeParts : PVModelling.DiffuseModel.TimeInfo
 	{
-		public int ymX5HXhYw3(double time) => Hour(time);
+		public int GetHour(double time) => Hour(time);
 
-		public int gPl5M86jPC(double time) => Minute(time);
+		public int GetMinute(double time) => Minute(time);
 
-		public int n8w5Gq2Cfn(double time) => DayOfYear(time);
+		public int GetDayOfYear(double time) => DayOfYear(time);
 	}
 }
