@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 namespace RuntimeSupport
 {
     /// <summary>
-    /// Stand-in for an empty start-up hook: holds only an unused static flag and an empty method
-    /// kept out of inlining, so calls to it stay as real calls.
+    /// Holds only an unused static flag and an empty method kept out of inlining, so calls to it
+    /// stay as real calls.
     /// </summary>
     class StartupHook
     {
