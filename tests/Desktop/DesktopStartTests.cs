@@ -17,7 +17,7 @@ namespace BravoMex.PV.Tests.Desktop
         /// ZalbeRa rules. Where it stops: ProjectController.NewProject rebuilds the model
         /// controller, which simulates the heating load and reads the result back from 033's
         /// results file, whose separator is a hidden string (LoggingController.GetResultsFile,
-        /// 033 src/LoggingController.cs:788); the main form and its pages need that project.
+        /// 033 src/LoggingController.cs); the main form and its pages need that project.
         /// The weather data folder (MS2) that the installer puts under the common application
         /// data folder is given in the home folder.
         /// </summary>
