@@ -134,13 +134,13 @@ namespace BravoMex.Simulation.Core
             // The module geometry angles are converted to degrees before being used by the model.
             double zenithDEG = SandiaModel.GetAngleDEG(Modul.SunZenithAngle);
             double sunAzimuthDEG = SandiaModel.GetAngleDEG(Modul.SunAzimuth);
-            double modulAzimuthDEG = SandiaModel.GetAngleDEG(Modul.ModuleTilt);
-            double tiltDEG = SandiaModel.GetAngleDEG(Modul.ModuleAzimuth);
+            double modulTiltDEG = SandiaModel.GetAngleDEG(Modul.ModuleTilt);
+            double modulAzimuthDEG = SandiaModel.GetAngleDEG(Modul.ModuleAzimuth);
             // The pressure ratio input is fixed at 0.0 here.
             double p2P = 0.0;
             double airMass = SandiaModel.GetAM(zenithDEG);
             double f1 = SandiaModel.GetF1(SandiaModel.GetAMa(SandiaModel.GetP2P0(p2P), airMass), A0.Value, A1.Value, A2.Value, A3.Value, A4.Value);
-            double theta = SandiaModel.GetTheta(tiltDEG, modulAzimuthDEG, sunAzimuthDEG, zenithDEG);
+            double theta = SandiaModel.GetTheta(modulAzimuthDEG, modulTiltDEG, sunAzimuthDEG, zenithDEG);
             double f2 = SandiaModel.GetF2(theta, B0.Value, B1.Value, B2.Value, B3.Value, B4.Value, B5.Value);
 
             kennwerte[1] = SandiaModel.GetIsc(modul.I0Korrigiert, f1, beamIrradiance, f2, Fd.Value, diffuseIrradiance, AlphaIsc.Value, cellTemperature);
