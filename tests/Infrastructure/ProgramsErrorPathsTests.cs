@@ -12,7 +12,7 @@ using QuareTix.PV.DB;
 using QuareTix.PV.Main.DB;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     /// <summary>
     /// What the other programs (030 result logger, 024 helper) and the

@@ -7,7 +7,7 @@ using Xunit;
 using GeoTSolResources = QuareTix.GeoTSol.Deklarationen.Properties.Resources;
 using PvResources = BravoMex.Infrastructure.Resources.Properties.Resources;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     public class ResourcesTests
     {

@@ -10,7 +10,7 @@ using QuareTix.PV.Main;
 using QuareTix.PV.Main.Serialization;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     /// <summary>
     /// Jobs of the program that rest on 026's helpers (XmlHelper, FileFunctions),

@@ -13,7 +13,7 @@ using BravoMex.PV.Models;
 using QuareTix.PV.Main.Cable;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     public class MessengerTests
     {

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using BravoMex.Infrastructure.Ipc;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     public class IpcTests
     {

@@ -6,7 +6,7 @@ using System.Web.Script.Serialization;
 using QuareTix.LM.CP;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     public class LicenceClientTests
     {

@@ -5,7 +5,7 @@ using BravoMex.PV.Main.ProgramManagement.Internal.Gui.Colors;
 using QuareTix.Common.Forms;
 using Xunit;
 
-namespace BravoMex.PV.Tests.Infrastructure2
+namespace BravoMex.PV.Tests.Infrastructure
 {
     /// <summary>
     /// Slips in 026's common library, reached as the program's pages use it.
