@@ -445,7 +445,7 @@ namespace QuareTix.PV.Plantbuilder
                 prod.E100
             });
             // E0 is taken directly; at zero load there is no shift to apply.
-            var y0 = (double)prod.E0;
+            var y0 = prod.E0;
             var y1 = efficiencyCurveInterpolation.GetY(x1);
             var y2 = efficiencyCurveInterpolation.GetY(x2);
             var y3 = efficiencyCurveInterpolation.GetY(x3);
