@@ -119,8 +119,8 @@ namespace BravoMex.PV.Tools.InverterConfiguration
       PruefstellenResultsDTO pruefstellenResults = new PruefstellenResultsDTO
       {
         U0 = m.OpenCircuitVoltage + (m.VoltageCoefficient / 1000.0 * (this._u0TestPruefstellePower - 25)),
-        UMax = m.MPP_Voltage + (((double)m.VoltageCoefficient / 1000) * (this._umaxMppPruefstelle - 25)),
-        UMin = m.MPP_Voltage + (((double)m.VoltageCoefficient / 1000) * (this._uminMppTestPruefstelle - 25)),
+        UMax = m.MPP_Voltage + ((m.VoltageCoefficient / 1000) * (this._umaxMppPruefstelle - 25)),
+        UMin = m.MPP_Voltage + ((m.VoltageCoefficient / 1000) * (this._uminMppTestPruefstelle - 25)),
       };
       return pruefstellenResults;
     }
