@@ -158,7 +158,7 @@ namespace BravoMex.PV.Calculation.Economy
 
                 for (int i = 0; i < savings.Length; i++)
                 {
-                    savings[i] = (double)Calculator.ArbeitspreisWaerme * (double)Calculator.HeatingRodEnergy;
+                    savings[i] = Calculator.ArbeitspreisWaerme * Calculator.HeatingRodEnergy;
                 }
                 return savings.ToList();
             }
@@ -172,8 +172,8 @@ namespace BravoMex.PV.Calculation.Economy
 
                 for (int i = 0; i < savings.Length; i++)
                 {
-                    savings[i] = (double)Calculator.ArbeitspreisWaermepumpenStrom *
-                                 (double)Calculator.HeatpumpEnergyCoveredBySolar;
+                    savings[i] = Calculator.ArbeitspreisWaermepumpenStrom *
+                                 Calculator.HeatpumpEnergyCoveredBySolar;
                 }
                 return savings.ToList();
             }

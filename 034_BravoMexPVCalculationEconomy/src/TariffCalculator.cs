@@ -56,7 +56,7 @@ namespace BravoMex.PV.Calculation.Economy
             PowerFeedInYearly = projectModel.ResultModel.SimulationResultsModel.Data.ResultsConsumption.GridFeedIn.YearlyValueSI / 3600000;
             PowerGeneratedYearly = projectModel.ResultModel.SimulationResultsModel.PVGeneratorenergieAC.YearlyValueSI / 3600000; 
             PowerGeneratedMonthly = projectModel.ResultModel.SimulationResultsModel.PVGeneratorenergieAC.MonthlyValuesSI;
-            EnergyYieldYearlyInKWhproKWp = (double)projectModel.ResultModel.SimulationResultsModel.SpezJahresErtrag(projectModel).YearlyValueSI / 3600000;
+            EnergyYieldYearlyInKWhproKWp = projectModel.ResultModel.SimulationResultsModel.SpezJahresErtrag(projectModel).YearlyValueSI / 3600000;
             EnergyYieldMonthlyInKWhproKWp = projectModel.ResultModel.SimulationResultsModel.SpezJahresErtrag(projectModel).MonthlyValuesSI;
 
             // The P90 reduction is applied only without consumption. The monthly values are copied
