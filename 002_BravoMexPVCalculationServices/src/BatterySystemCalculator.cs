@@ -17,8 +17,7 @@ namespace BravoMex.PV.Calculation.Services
             }
 
             double cellVoltage = batterySystem.Battery.RatedVoltage * batterySystem.Battery.NumberOfCellsSerie;
-            double result = batterySystem.NumberOfBatteriesPerString * cellVoltage;
-            return result;
+            return batterySystem.NumberOfBatteriesPerString * cellVoltage;
         }
         /// <summary>
         /// Parallel strings add capacity, e.g. 200 Ah C10 × 2 strings = 400 Ah.
@@ -32,8 +31,7 @@ namespace BravoMex.PV.Calculation.Services
 
             double capacity = batterySystem.Battery.CapacityAt10;
             int strings = batterySystem.NumberOfBatteryStrings;
-            double result = capacity * strings;
-            return result;
+            return capacity * strings;
         }
 
         public double CalculateEnergyC10(BravoMex.PV.Models.ProductsBatterySystemOngrid batterySystem)
@@ -46,8 +44,7 @@ namespace BravoMex.PV.Calculation.Services
             double capacity = CalculateCapacityC10(batterySystem);//in amperestunden
             double batteryVoltage = CalculateBatteryVoltage(batterySystem);
             // Ah × V / 1000 gives kWh, e.g. 400 Ah × 48 V = 19.2 kWh.
-            double result = capacity * batteryVoltage / 1000;
-            return result;
+            return capacity * batteryVoltage / 1000;
         }
 
         public double CalculateBatteryEnergyInKwh(BravoMex.PV.Models.ProductsBatterySystemOngrid batterySystem)
@@ -72,8 +69,7 @@ namespace BravoMex.PV.Calculation.Services
             }
 
             // Uses the already rounded kWh value; 1 kWh = 3.6e6 Ws.
-            var result = CalculateBatteryEnergyInKwh(batterySystem) * 1000 * 3600;
-            return result;
+            return CalculateBatteryEnergyInKwh(batterySystem) * 1000 * 3600;
         }
 
         public double CalculateDimensioningPercentConsumption(BravoMex.PV.Models.ProductsBatterySystemOngrid batterySystem, double consumption)
