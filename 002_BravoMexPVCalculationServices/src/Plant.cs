@@ -65,8 +65,7 @@ namespace BravoMex.PV.Calculation.Services
 
         public Connection AddConnection(Port port1)
         {
-            var s0_1 = port1.FullName;
-            return AddConnection(s0_1);
+            return AddConnection(port1.FullName);
         }
 
         private Connection AddConnectionByFullNames(string spl0Item, string spl2Item)
@@ -89,9 +88,7 @@ namespace BravoMex.PV.Calculation.Services
 
         public Connection AddConnection(Port port1, Port port2)
         {
-            var s0_1 = port1.FullName;
-            var s0_2 = port2.FullName;
-            return AddConnectionByFullNames(s0_1, s0_2);
+            return AddConnectionByFullNames(port1.FullName, port2.FullName);
         }
 
         public Connection AddConnection(Port port1, Port port2, string initialValue)
@@ -188,9 +185,7 @@ namespace BravoMex.PV.Calculation.Services
 
         public Connection DeleteConnection(Port port1, Port port2)
         {
-            var s0_1 = port1.FullName;
-            var s0_2 = port2.FullName;
-            return DeleteConnectionByPortnames(s0_1, s0_2);
+            return DeleteConnectionByPortnames(port1.FullName, port2.FullName);
         }
 
         public Connection DeleteConnectionByPortnames(string s1, string s2)
