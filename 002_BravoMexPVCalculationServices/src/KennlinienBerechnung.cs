@@ -55,8 +55,7 @@ namespace BravoMex.PV.Calculation.Services
             sim.SetResultFilePath(tempDir);
             sim.LoadSystem(plantXmlDocument);
             sim.StartSimulation();
-            var returnValues = sim.ReturnResultValues(SimDict.PVGenerator, (pvsolmodel)?SimDict.port_part_OutU0: SimDict.port_part_OutUmpp);
-            return returnValues.ToList();
+            return sim.ReturnResultValues(SimDict.PVGenerator, (pvsolmodel)?SimDict.port_part_OutU0: SimDict.port_part_OutUmpp).ToList();
         }
 
         /// <summary>
