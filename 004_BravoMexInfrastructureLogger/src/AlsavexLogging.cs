@@ -71,8 +71,7 @@ namespace BravoMex.Infrastructure.Logger
 		/// </summary>
 		public static IAlsavexLoggingRepository Configure(string loggingRepositoryName, string logFilePath, AlsavexLogLevel logLevel)
 		{
-			var repository = AlsavexLoggingRepository.CreateOrGet(loggingRepositoryName);
-			return ConfigureRepository(repository, logFilePath, logLevel);
+			return ConfigureRepository(AlsavexLoggingRepository.CreateOrGet(loggingRepositoryName), logFilePath, logLevel);
 		}
 
 		/// <summary>
