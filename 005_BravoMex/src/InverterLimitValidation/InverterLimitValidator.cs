@@ -33,8 +33,7 @@ namespace InverterLimitValidation
         {
             // Phase count is read from the inverter database entry; only exactly 3 counts as
             // three-phase.
-            var isDreiPhase = IsThreePhase(m);
-            if (!isDreiPhase)
+            if (!IsThreePhase(m))
             {
                 // Non-three-phase inverters whose name marks them as two-phase get the highest
                 // factor, 1.55; other single-phase units get 1.35 and three-phase units get 1.5.
@@ -86,8 +85,7 @@ namespace InverterLimitValidation
 
         public override bool IsWrGreen(ProjectModel m, Dictionary<Guid, PruefstellenResultsDTO> dic)
         {
-            bool tmppruefung = RelMaxLeistungsGrenzeGueltig && RelMinLeistungsGrenzeGueltig;
-            return tmppruefung ;
+            return RelMaxLeistungsGrenzeGueltig && RelMinLeistungsGrenzeGueltig;
         }
 
         public override bool IsGreenIV(ProjectModel m, Dictionary<Guid, PruefstellenResultsDTO> dic)
