@@ -158,8 +158,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 			FilterToleranzFaktor(li);
 			li = Evaluieren(li);
 			SetDimensionierungsfaktoren(li);
-			var selector = new AutomaticPvSystemSelector(li);
-			return selector.SelectPvSystems(_data);
+			return new AutomaticPvSystemSelector(li).SelectPvSystems(_data);
 		}
 
 		private List<AutomaticPvSystem> Evaluieren(List<AutomaticPvSystem> li)

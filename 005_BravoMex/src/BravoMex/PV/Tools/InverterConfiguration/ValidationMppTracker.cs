@@ -228,8 +228,7 @@ namespace BravoMex.PV.Tools.InverterConfiguration
             {
                 return null;
             }
-            Guid guid = MPP.Data.Strings[0].Data.ModuleAreaID;
-            return _grenzen[guid];
+            return _grenzen[MPP.Data.Strings[0].Data.ModuleAreaID];
         }
 
         /// <summary>
