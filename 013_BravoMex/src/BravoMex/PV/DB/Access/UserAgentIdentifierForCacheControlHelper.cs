@@ -84,8 +84,7 @@ namespace BravoMex.PV.DB.Access
             // to 0 first.
             _mmvs.Position = 0;
             _mmvs.Read(_mappedData, 0, _mappedDataMaxSize);
-            string mappedString = Encoding.Unicode.GetString(_mappedData);
-            return mappedString;
+            return Encoding.Unicode.GetString(_mappedData);
         }
 
         private void Write(string value)
