@@ -551,8 +551,7 @@ namespace BravoMex.Infrastructure.MultiProcess
 			T[] array = new T[currentCount];
 			SharedMemoryView.ReadArray(4, array, 0, currentCount);
 
-			var listFromSharedMemory = array.ToList();
-			return listFromSharedMemory;
+			return array.ToList();
 		}
 
 		/// <summary>
