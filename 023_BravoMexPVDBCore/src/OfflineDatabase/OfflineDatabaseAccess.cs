@@ -718,8 +718,7 @@ namespace BravoMex.PV.DB.Core.OfflineDatabase
         {
             string tableName = GetTableName<DatabaseVersion>();
             string query = $"select * from {tableName}";
-            List<SqlCeParameter> parameters = new List<SqlCeParameter>();
-            return ReadDbEntriesWithSqlQuery<DatabaseVersion>(query, parameters);
+            return ReadDbEntriesWithSqlQuery<DatabaseVersion>(query, new List<SqlCeParameter>());
         }
 
 
