@@ -114,8 +114,7 @@ namespace QuareTix.PV.Plantbuilder
 			soc = (soc / 100).Round(4);
 			if (soc < 0.4) soc = 0.4;
 
-			var ret = soc.ToInvString();
-			return ret;
+			return soc.ToInvString();
 		}
 
 		private (int[] Time, sbyte[] Horizontal, sbyte[] Vertical) GetIntAndSbyteArraysFromList(List<ShadingRate> b)
