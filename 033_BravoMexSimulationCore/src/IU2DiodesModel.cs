@@ -15,46 +15,46 @@ namespace BravoMex.Simulation.Core
 			double num = 1.602176565E-19;
 			// The exponent is q·V/(m·k·T) at 298.15 K, the same as V/(m·Ut) with Ut about 0.0257
 			// V.
-			double num2 = Math.Exp(num * a / (g * (1.3806488E-23 * (double)298.15))) - 1.0;
-			double num3 = Math.Exp(num * a / (h * (1.3806488E-23 * (double)298.15))) - 1.0;
+			double num2 = Math.Exp(num * a / (g * (1.3806488E-23 * 298.15))) - 1.0;
+			double num3 = Math.Exp(num * a / (h * (1.3806488E-23 * 298.15))) - 1.0;
 			double num4 = m;
 			for (int iteration = 0; iteration < IUDiodeModel.MaxIterations; iteration++)
 			{
 				double num5 = num * (c + f * m);
 				double num6 = num * b * m;
-				double num7 = Math.Exp(num5 / (h * (1.3806488E-23 * (double)298.15)));
-				double num8 = num3 - (num * c / (h * (1.3806488E-23 * (double)298.15)) + 1.0) * (num7 - 1.0);
-				double num9 = Math.Exp(num6 / (g * (1.3806488E-23 * (double)298.15)));
+				double num7 = Math.Exp(num5 / (h * (1.3806488E-23 * 298.15)));
+				double num8 = num3 - (num * c / (h * (1.3806488E-23 * 298.15)) + 1.0) * (num7 - 1.0);
+				double num9 = Math.Exp(num6 / (g * (1.3806488E-23 * 298.15)));
 				double num10 = (1.0 - num9) * num8;
-				double num11 = Math.Exp(num5 / (g * (1.3806488E-23 * (double)298.15)));
+				double num11 = Math.Exp(num5 / (g * (1.3806488E-23 * 298.15)));
 				double num12 = num11 - 1.0;
-				double num13 = Math.Exp(num6 / (h * (1.3806488E-23 * (double)298.15)));
+				double num13 = Math.Exp(num6 / (h * (1.3806488E-23 * 298.15)));
 				double num14 = num13 - 1.0;
-				double num15 = num * c / (g * (1.3806488E-23 * (double)298.15)) + 1.0;
+				double num15 = num * c / (g * (1.3806488E-23 * 298.15)) + 1.0;
 				double num16 = num2 - num3 * (num9 - 1.0) / num14;
 				double num17 = a - b * m;
-				double num18 = -(num * f * (num * c / (h * (1.3806488E-23 * (double)298.15)) + 1.0) * (1.0 - num9) * num7) / (h * (1.3806488E-23 * (double)298.15) * num14) - num * b * (1.0 - num9) * num13 * num8 / ((1.3806488E-23 * (double)298.15) * h * num14 * num14) - num * b * num9 * num8 / ((1.3806488E-23 * (double)298.15) * g * num14) - num * f * num15 * num11 / (g * (1.3806488E-23 * (double)298.15));
-				double num19 = num * b * num3 * (num9 - 1.0) * num13 / ((1.3806488E-23 * (double)298.15) * h * num14 * num14) - num * b * num3 * num9 / ((1.3806488E-23 * (double)298.15) * g * num14);
-				double num20 = -(num * f * (1.0 - num9) * num7) / (h * (1.3806488E-23 * (double)298.15) * num14) - num * b * (1.0 - num9) * num13 * (1.0 - num7 + num3) / ((1.3806488E-23 * (double)298.15) * h * num14 * num14) - num * b * num9 * (1.0 - num7 + num3) / ((1.3806488E-23 * (double)298.15) * g * num14) - num * f * num11 / (g * (1.3806488E-23 * (double)298.15));
+				double num18 = -(num * f * (num * c / (h * (1.3806488E-23 * 298.15)) + 1.0) * (1.0 - num9) * num7) / (h * (1.3806488E-23 * 298.15) * num14) - num * b * (1.0 - num9) * num13 * num8 / ((1.3806488E-23 * 298.15) * h * num14 * num14) - num * b * num9 * num8 / ((1.3806488E-23 * 298.15) * g * num14) - num * f * num15 * num11 / (g * (1.3806488E-23 * 298.15));
+				double num19 = num * b * num3 * (num9 - 1.0) * num13 / ((1.3806488E-23 * 298.15) * h * num14 * num14) - num * b * num3 * num9 / ((1.3806488E-23 * 298.15) * g * num14);
+				double num20 = -(num * f * (1.0 - num9) * num7) / (h * (1.3806488E-23 * 298.15) * num14) - num * b * (1.0 - num9) * num13 * (1.0 - num7 + num3) / ((1.3806488E-23 * 298.15) * h * num14 * num14) - num * b * num9 * (1.0 - num7 + num3) / ((1.3806488E-23 * 298.15) * g * num14) - num * f * num11 / (g * (1.3806488E-23 * 298.15));
 				double num21 = (1.0 - num9) * (1.0 - num7 + num3) / num14 - num11 + num2 + 1.0;
 				double num22 = 1.0 - num13 + num3;
-				double num23 = -(num * c / (h * (1.3806488E-23 * (double)298.15)) + 1.0) * (num7 - 1.0) - num22 * (num10 / num14 - num15 * num12 + num2) / num16 + num3;
+				double num23 = -(num * c / (h * (1.3806488E-23 * 298.15)) + 1.0) * (num7 - 1.0) - num22 * (num10 / num14 - num15 * num12 + num2) / num16 + num3;
 				double num24 = num10 / num14 - num15 * num12 + num2;
 				double num25 = -(num17 * num21) / num16 + a - c - f * m;
 				double num26 = num * b * k;
 				double num27 = -num7 - num22 * num21 / num16 + num3 + 1.0;
 				double num28 = -(k * (num9 - 1.0) * num27) / num14 - b * num21 / num16 + f;
 				double num29 = -(num17 * num24) / num16 + a - 2.0 * c - f * m;
-				double num30 = h * (1.3806488E-23 * (double)298.15);
+				double num30 = h * (1.3806488E-23 * 298.15);
 				double num31 = num9 - 1.0;
 				double num32 = num9 - 1.0;
 				double num33 = num13 - 1.0;
 				double num34 = num11 - 1.0;
 				double num35 = num7 - 1.0;
 				double num36 = (num2 - num34 - num32 / num33 * (num3 - num35)) / (num2 - num32 * num3 / num33);
-				double num37 = (num2 - num34 * (1.0 + num * c / (g * (1.3806488E-23 * (double)298.15))) - num32 / num33 * (num3 - num35 * (1.0 + num * c / num30))) / (num2 - num32 * num3 / num33);
+				double num37 = (num2 - num34 * (1.0 + num * c / (g * (1.3806488E-23 * 298.15))) - num32 / num33 * (num3 - num35 * (1.0 + num * c / num30))) / (num2 - num32 * num3 / num33);
 				double da = k * num31 / num33 * (num3 - num35 * (1.0 + num * c / num30) - num37 * (num3 - num33)) + num37 * b + (a - 2.0 * c - f * m - num37 * (a - b * m)) / (a - c - f * m - num36 * (a - b * m)) * (f - b * num36 - k * num31 / num33 * (num3 - num35 - num36 * (num3 - num33)));
-				double dd = num29 * (-(k * (num9 - 1.0) * (-(num22 * num20) / num16 - num * f * num7 / num30 + num22 * num19 * num21 / num16 / num16 + num * b * num13 * num21 / (num30 * num16))) / num14 - b * num20 / num16 + num26 * (num9 - 1.0) * num13 * num27 / (num30 * num14 * num14) - num26 * num9 * num27 / (g * (1.3806488E-23 * (double)298.15) * num14) + b * num19 * num21 / num16 / num16) / num25 + k * (num9 - 1.0) * (-(num22 * num18) / num16 - num * f * (num * c / num30 + 1.0) * num7 / num30 + num22 * num19 * num24 / num16 / num16 + num * b * num13 * num24 / (num30 * num16)) / num14 + num28 * (-(num17 * num18) / num16 + num17 * num19 * num24 / num16 / num16 + b * num24 / num16 - f) / num25 - num29 * num28 * (-(num17 * num20) / num16 + num17 * num19 * num21 / num16 / num16 + b * num21 / num16 - f) / (num25 * num25) + b * num18 / num16 - num26 * (num9 - 1.0) * num13 * num23 / (num30 * num14 * num14) + num26 * num9 * num23 / (g * (1.3806488E-23 * (double)298.15) * num14) - b * num19 * num24 / num16 / num16;
+				double dd = num29 * (-(k * (num9 - 1.0) * (-(num22 * num20) / num16 - num * f * num7 / num30 + num22 * num19 * num21 / num16 / num16 + num * b * num13 * num21 / (num30 * num16))) / num14 - b * num20 / num16 + num26 * (num9 - 1.0) * num13 * num27 / (num30 * num14 * num14) - num26 * num9 * num27 / (g * (1.3806488E-23 * 298.15) * num14) + b * num19 * num21 / num16 / num16) / num25 + k * (num9 - 1.0) * (-(num22 * num18) / num16 - num * f * (num * c / num30 + 1.0) * num7 / num30 + num22 * num19 * num24 / num16 / num16 + num * b * num13 * num24 / (num30 * num16)) / num14 + num28 * (-(num17 * num18) / num16 + num17 * num19 * num24 / num16 / num16 + b * num24 / num16 - f) / num25 - num29 * num28 * (-(num17 * num20) / num16 + num17 * num19 * num21 / num16 / num16 + b * num21 / num16 - f) / (num25 * num25) + b * num18 / num16 - num26 * (num9 - 1.0) * num13 * num23 / (num30 * num14 * num14) + num26 * num9 * num23 / (g * (1.3806488E-23 * 298.15) * num14) - b * num19 * num24 / num16 / num16;
 				// Newton step on the series resistance: da is the residual and dd its derivative
 				// with respect to m.
 				m = num4 - da / dd;

@@ -225,7 +225,7 @@ namespace BravoMex.Simulation.Core{
       this.diffuseModel = new PVModelling.DiffuseModel.DiffuseModel();
       this.diffuseModel.SetConfigInfo(new ConfigInfo {
         UseNrelSpa = false,
-        ResolutionInSeconds = (int)this.resolutionInSeconds,
+        ResolutionInSeconds = this.resolutionInSeconds,
         UsePredefinedRandomNumbers = true
       });
       this.diffuseModel.SetLocationInfo(new PVModelling.DiffuseModel.LocationInfo {

@@ -437,7 +437,7 @@ namespace BravoMex.Simulation.Core
             // I-U curve past the MPP.
             var a = -imppSTC / umppSTC;
 
-            var idmodul = (int)modul.CellTypeID.Value;
+            var idmodul = modul.CellTypeID.Value;
             // Cell type IDs 0, 1, 7 and 9 use the projection factor 0.5; all others use 2/3.
             var isMono = idmodul == 0 || idmodul == 1 || idmodul == 7 || idmodul == 9;
             
