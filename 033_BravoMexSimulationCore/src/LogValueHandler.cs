@@ -160,8 +160,7 @@ namespace BravoMex.Simulation.Core
 		{
             double dum = 0;
 
-			bool b = Double.TryParse(value, out dum);
-			if (b)
+			if (Double.TryParse(value, out dum))
 			{
 				return LogValueRounding(dum);
 			}

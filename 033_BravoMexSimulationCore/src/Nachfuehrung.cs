@@ -263,8 +263,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         private double IncidenceAngleInLongitudinalDirection(double solarElevationAngle, double x)
         {
-            double result = Math.Atan(x * Math.Sin(solarElevationAngle) / (1.0d - x * Math.Cos(solarElevationAngle)));
-            return result;
+            return Math.Atan(x * Math.Sin(solarElevationAngle) / (1.0d - x * Math.Cos(solarElevationAngle)));
         }
 
 
