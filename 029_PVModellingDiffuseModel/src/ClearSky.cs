@@ -56,8 +56,7 @@ namespace PVModelling.DiffuseModel
             // Example: gamma 0.5236 rad (30 degrees), extra 1367 gives 0.78 * 0.5^1.15 * 1367,
             // about 480 W/m2.
             double I_e = AFaktor * Math.Pow(Math.Sin(gamma), GammaExponent) * extra;
-            double CH = I_e;
-            return CH;
+            return I_e;
         }
     }
 }
