@@ -190,7 +190,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         private static double CsFromSTCValues(double eIs, double eUT, double eEGap, double eKassel)
         {
-            double eUTSTC = 298.15;
+            double eUTSTC = TemperatureSTC;
             double eK = Math.Exp(-eEGap / (eUT * BoltzmannConstant * eUTSTC));
             double ePow = Math.Pow(eUTSTC, eKassel);
             return eIs / (ePow * eK);
@@ -231,7 +231,7 @@ namespace BravoMex.Simulation.Core
         public static bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaI, double nrOfCells, double nrOfStrings)
         {
             double m = 1d;
-            double gap = GetBandgapSiliciumInElectronVolts(298.15);
+            double gap = GetBandgapSiliciumInElectronVolts(TemperatureSTC);
             double k = 3;
             ModelParameter.EGap = gap;
             ModelParameter.M = m;
@@ -244,7 +244,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         public static bool CalcutateStandardParameters(double uocSTC, double iscSTC, double umppSTC, double imppSTC, double alphaI, double nrOfCells, double nrOfStrings,double rs, double rp, double m, double kassel)
         {
-            double eGap = GetBandgapSiliciumInElectronVolts(298.15);
+            double eGap = GetBandgapSiliciumInElectronVolts(TemperatureSTC);
             ModelParameter.EGap = eGap * ElementaryCharge;
             ModelParameter.M = m;
             ModelParameter.Kassel = kassel;
