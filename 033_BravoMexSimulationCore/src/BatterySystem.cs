@@ -188,7 +188,7 @@ namespace BravoMex.Simulation.Core
 			// both inputs arrive, and a genuine result of 0 makes it recompute on every step.
 			if (batteryEnergyCapacity == 0d && CBatt.NewValueAvailable && UBatt.NewValueAvailable)
 			{
-				batteryEnergyCapacity = CBatt.NewValue * UBatt.NewValue * 3600d;
+				batteryEnergyCapacity = CBatt.NewValue * UBatt.NewValue * Constants.SecondsPerHour;
 			}
 			// Timed modes need this step's schedule flag, so the step waits rather than using a
 			// stale value.

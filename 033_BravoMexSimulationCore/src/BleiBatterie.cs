@@ -269,7 +269,7 @@ namespace BravoMex.Simulation.Core
         private void ImUmkehrpunkt(double AhVerluste)
         {
             // Umkehrpunkt -> Im Modell auch der Punkt, an dem die Batterie ausgeschaltet wird
-            double HE = AhVerluste / this.info.StepSize * 3600;
+            double HE = AhVerluste / this.info.StepSize * Constants.SecondsPerHour;
 
             // SOC des Speichers
             this.SOC.NewValue = this.SOCFromEnergy(HE, this.CEntnommen.Value);
@@ -333,10 +333,10 @@ namespace BravoMex.Simulation.Core
                 // Scales the current by the ratio of requested to reached energy. Convergence
                 // means within 0.1 %.
                 IGefunden *= Abweichung + 1;
-                AhGeladen = IGefunden * this.info.StepSize / 3600;
+                AhGeladen = IGefunden * this.info.StepSize / Constants.SecondsPerHour;
                 IRelativ = RelativerStrom(IGefunden, this.CBat);
                 UStart = Ladespannung(URuhe, this.SOC_C10.Value, IRelativ);
-                SOCNeu = this.SOC_C10.Value + IGefunden * this.info.StepSize / 3600 / this.CBatRated.Value;
+                SOCNeu = this.SOC_C10.Value + IGefunden * this.info.StepSize / Constants.SecondsPerHour / this.CBatRated.Value;
                 UEnde = Ladespannung(URuhe, SOCNeu, IRelativ);
                 UErgebnis = UEnde;
                 // Power uses the mean of the start and end voltages, a trapezoid over the step.
@@ -365,7 +365,7 @@ namespace BravoMex.Simulation.Core
             if (this.CEntnommen.Value - AhGeladen < 0)
             {
                 AhGeladen = this.CEntnommen.Value;
-                IGefunden = AhGeladen / this.info.StepSize * 3600;
+                IGefunden = AhGeladen / this.info.StepSize * Constants.SecondsPerHour;
                 IRelativ = RelativerStrom(IGefunden, this.CBat);
                 UStart = Ladespannung(URuhe, this.SOC_C10.Value, IRelativ);
                 SOCNeu = 1;
@@ -386,7 +386,7 @@ namespace BravoMex.Simulation.Core
             USpeicher = 2;
             // Losses are the energy above a 2 V reference voltage, taken over the whole bank in
             // W·s. A mean voltage of 2.3 V gives 15 % of the stored Ah·2 V·3600.
-            Verluste = ((UStart + UEnde) / 2 / USpeicher - 1) * AhGeladen * (this.AnzahlZellenParallel.Value * this.AnzahlZellenSeriell.Value) * USpeicher * 3600;
+            Verluste = ((UStart + UEnde) / 2 / USpeicher - 1) * AhGeladen * (this.AnzahlZellenParallel.Value * this.AnzahlZellenSeriell.Value) * USpeicher * Constants.SecondsPerHour;
             this.E_AhVerluste.NewValue = Verluste;
 
             return PZelle;
@@ -417,7 +417,7 @@ namespace BravoMex.Simulation.Core
             while (Math.Abs(Abweichung) > 0.0001)
             {
                 IGefunden *= Abweichung + 1;
-                AhEntnommen = IGefunden * this.info.StepSize / 3600;
+                AhEntnommen = IGefunden * this.info.StepSize / Constants.SecondsPerHour;
                 double[] U = FindIGefundenUI(this.CEntnommen.Value, AhEntnommen, this.CBat, IGefunden, this.luPrueff10KurzUndZyklenbelastung, this.luPrueff, this.luPrueff10, this.Ri.Value, this.Zyklenbelastung.Value - this.ZyklenbelastungBeimTausch.Value, this.BauartInfo.Bauart);
                 UEnde = U[1];
                 double PStart = IGefunden * U[0];
@@ -534,7 +534,7 @@ namespace BravoMex.Simulation.Core
             double SelfDischargerCy = this.CBatRated.Value * Math.Max(Math.Min(SOC_C10.Value, 1), 0);
 
             // A rate of 0.33, 100 Ah stored and a 3600 s step give about 0.046 Ah.
-            double DeltaAh = (Selbstentladung.Value * SelfDischargerCy * info.StepSize) / (30d * 24 * 3600);
+            double DeltaAh = (Selbstentladung.Value * SelfDischargerCy * info.StepSize) / (30d * Constants.HoursPerDay * Constants.SecondsPerHour);
             this.CEntnommen.Value += DeltaAh;
 
             return DeltaAh;

@@ -91,7 +91,7 @@ namespace BravoMex.Simulation.Core
             OutBoilerEnergy.NewValue = heatingPower;
 
             // Convert Ws to kWh and multply wit the fuel multiplier to convert it into kWhf
-            double resultKWh = heatingPower / 3600.0 / 1000.0 * fuelMultiplier;
+            double resultKWh = heatingPower / Constants.SecondsPerHour / 1000.0 * fuelMultiplier;
 
             OutBoilerFuelConsumption.NewValue = resultKWh;
 

@@ -263,7 +263,7 @@ namespace BravoMex.Simulation.Core
                     // 17,280,000, in watt-seconds.
                     if (Kapazitaet == 0 && CBatt.OldValue > 0 && UBatt.OldValue > 0)
                     {
-                        Kapazitaet = CBatt.OldValue * UBatt.OldValue * 3600;
+                        Kapazitaet = CBatt.OldValue * UBatt.OldValue * Constants.SecondsPerHour;
                     }
 
                     // The timed flags are waited on only when their feature is enabled. When

@@ -102,10 +102,10 @@ namespace BravoMex.Simulation.Core
                 this, "Q_Rated", Contexts.Power, 9000);
 
             TemperatureSourceMin = new Parameter<double>(
-                this, "T_Amb_min", Contexts.Temperature, -20 + 273.15);
+                this, "T_Amb_min", Contexts.Temperature, -20 + Constants.OriginCelsius);
 
             TemperatureSourceMax = new Parameter<double>(
-                this, "T_Amb_max", Contexts.Temperature, 35 + 273.15);
+                this, "T_Amb_max", Contexts.Temperature, 35 + Constants.OriginCelsius);
 
             CopA10W35 = new Parameter<double>(
                 this, "Cop_at_A10_W35", Contexts.NumberOf, 4.88);
@@ -123,10 +123,10 @@ namespace BravoMex.Simulation.Core
                 this, "DynamicPvOptimisedModeOn", Contexts.YesNo, false);
 
             TemperatureSourceAtRatedPower = new Parameter<double>(
-                this, "T_Amb_at_P_rated_DIN_EN_14511_7_35", Contexts.Temperature, 2 + 273.15);
+                this, "T_Amb_at_P_rated_DIN_EN_14511_7_35", Contexts.Temperature, 2 + Constants.OriginCelsius);
 
             TemperatureDrainAtRatedPower = new Parameter<double>(
-                this, "T_Drain_at_P_rated_DIN_EN_14511_7_35", Contexts.Temperature, 35 + 273.15);
+                this, "T_Drain_at_P_rated_DIN_EN_14511_7_35", Contexts.Temperature, 35 + Constants.OriginCelsius);
 
             // Parameters blocking heat pump
             HasBlockingPeriod = new Parameter<bool>(
@@ -245,7 +245,7 @@ namespace BravoMex.Simulation.Core
                 // Time of day in seconds, so the blocking periods repeat daily; start is inclusive
                 // and end exclusive, and a period whose end is at or before its start never
                 // blocks.
-                double iSimTime = info.SimulationTime % 86400;
+                double iSimTime = info.SimulationTime % Constants.SecondsPerDay;
 
                 // NumberOfBlockingPeriods gates each period in turn, so a count of 2 checks
                 // periods 1 and 2 and ignores period 3.
@@ -344,7 +344,7 @@ namespace BravoMex.Simulation.Core
 
         private double CarnotCop(double temperatureSource, double temperatureDrain)
         {
-            return (temperatureDrain + 273.15) / (temperatureDrain - temperatureSource);
+            return (temperatureDrain + Constants.OriginCelsius) / (temperatureDrain - temperatureSource);
         }
         #endregion
     }

@@ -30,7 +30,7 @@ namespace BravoMex.Simulation.Core
         }
         public static double GetTKelvin(double temperature)
         {
-            return temperature + 273.15;
+            return temperature + Constants.OriginCelsius;
         }
 
         public static double GetThermalVoltage(double tKelvin)

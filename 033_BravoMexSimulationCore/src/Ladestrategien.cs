@@ -225,15 +225,15 @@ namespace BravoMex.Simulation.Core
                 {
                     case ModusLaderegelung.Boost:
                         socEnd = ladestrategieParameter.SOCBoostEnd;
-                        tEnd = tLadeBoost / 3600;
+                        tEnd = tLadeBoost / Constants.SecondsPerHour;
                         break;
                     case ModusLaderegelung.Full:
                         socEnd = ladestrategieParameter.SOCFullEnd;
-                        tEnd = tLadeFull / 3600;
+                        tEnd = tLadeFull / Constants.SecondsPerHour;
                         break;
                     case ModusLaderegelung.Equal:
                         socEnd = ladestrategieParameter.SOCEqualEnd;
-                        tEnd = tLadeEqual / 3600;
+                        tEnd = tLadeEqual / Constants.SecondsPerHour;
                         break;
                 }
                 // Initial current of an exponential decay that brings the SoC to socEnd within
@@ -478,7 +478,7 @@ namespace BravoMex.Simulation.Core
         /// </summary>
         private static bool checkIfPVOW(double currentSimUpdatePoint, double nextTimeCarLeaves, double pChargeMax, double socMinBeforeCarAbsence, double socOld, double cBattInWs)
         {
-            if (nextTimeCarLeaves - currentSimUpdatePoint <= 3600)
+            if (nextTimeCarLeaves - currentSimUpdatePoint <= Constants.SecondsPerHour)
             {
                 return false;
             }
@@ -513,15 +513,15 @@ namespace BravoMex.Simulation.Core
             {
                 case ModusLaderegelung.Boost:
                     socEnd = ladeStrategieParameter.SOCBoostEnd;
-                    tEnd = tLadeBoost / 3600;
+                    tEnd = tLadeBoost / Constants.SecondsPerHour;
                     break;
                 case ModusLaderegelung.Full:
                     socEnd = ladeStrategieParameter.SOCFullEnd;
-                    tEnd = tLadeFull / 3600;
+                    tEnd = tLadeFull / Constants.SecondsPerHour;
                     break;
                 case ModusLaderegelung.Equal:
                     socEnd = ladeStrategieParameter.SOCEqualEnd;
-                    tEnd = tLadeEqual / 3600;
+                    tEnd = tLadeEqual / Constants.SecondsPerHour;
                     break;
             }
 

@@ -35,7 +35,7 @@ namespace BravoMex.Simulation.Core
         private double CellVoltage => NominalCellVoltage[Math.Max(0, Math.Min(NominalCellVoltage.Length - 1, ActMatSwt.Value))];
 
         /// <summary>Energy content of the full bank in Ws.</summary>
-        private double EnergyCapacity => CBatRated.Value * CellVoltage * Cells * 3600;
+        private double EnergyCapacity => CBatRated.Value * CellVoltage * Cells * Constants.SecondsPerHour;
 
         private double SocMin => 1 - DODmax.Value;
 

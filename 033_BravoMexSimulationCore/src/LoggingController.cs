@@ -305,7 +305,7 @@ namespace BravoMex.Simulation.Core
             // Flushes once per simulated day. For example, 86400 s / 3600 = 24 and 24 % 24 == 0.
             // Because this is an exact double comparison, it only triggers when the time lands
             // exactly on a whole day.
-            if(plant.Info.SimulationTime / 3600.0 % 24 == 0)
+            if(plant.Info.SimulationTime / Constants.SecondsPerHour % Constants.HoursPerDay == 0)
             {
                 FlushBuffers();
             }
