@@ -346,7 +346,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
 					{
 						// Unknown element types are written to the console and left out of the
 						// drawing.
-						Console.WriteLine((PlanElement)element);
+						Console.WriteLine(element);
 			}
 			}
 			finally

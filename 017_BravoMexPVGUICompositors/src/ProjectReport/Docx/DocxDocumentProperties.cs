@@ -74,7 +74,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 			BodySizeInTwips = new PageSize();
 			// Body size is page minus margins; header, footer and gutter are not subtracted.
 			// Example: 11906 - (850 + 1701) = 9355 twips.
-			BodySizeInTwips.Width = (uint)((uint)PageSizeInTwips.Width - marginsByWidthInTwips);
+			BodySizeInTwips.Width = (uint)PageSizeInTwips.Width - marginsByWidthInTwips;
 			BodySizeInTwips.Height = (uint)((uint)PageSizeInTwips.Height - marginsByHeightInTwips);
 			BodySizeInMm = new Size();
 			BodySizeInMm.Width = (int)DocxHelper.TwipToMm((uint)BodySizeInTwips.Width);

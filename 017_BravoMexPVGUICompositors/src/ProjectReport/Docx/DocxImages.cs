@@ -137,8 +137,8 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
 
       // Style spacing is given in twips and converted to EMU so it can be subtracted from the page
       // size.
-      var imageTopSpacingInEmu = DocxHelper.TwipsToEmu((int) imageTopSpacingInTwips);
-      var imageBottomSpacingInEmu = DocxHelper.TwipsToEmu((int) imageBottomSpacingInTwips);
+      var imageTopSpacingInEmu = DocxHelper.TwipsToEmu(imageTopSpacingInTwips);
+      var imageBottomSpacingInEmu = DocxHelper.TwipsToEmu(imageBottomSpacingInTwips);
 
       var imageCaptionFontSizeInEmu = 0u;
       var imageCaptionTopSpacingInEmu = 0u;
@@ -294,7 +294,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
           out var topSpacing, out var bottomSpacing);
 
         if (i == 0)
-          spaceBefore = DocxHelper.TwipsToEmu((int) bottomSpacing);
+          spaceBefore = DocxHelper.TwipsToEmu(bottomSpacing);
 
         if (i > 0)
         {
@@ -303,7 +303,7 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport.Docx
             out var previousTopSpacing, out var _);
 
           var maxSpacing = Math.Max(bottomSpacing, previousTopSpacing);
-          headingStylesHeightInEmu += DocxHelper.TwipsToEmu((int) maxSpacing);
+          headingStylesHeightInEmu += DocxHelper.TwipsToEmu(maxSpacing);
         }
 
         // A heading that forces a new page ends the scan, because headings above it are on the
