@@ -94,7 +94,7 @@ public double AbsVal
 {
 get
 {
-return Convert.ToDouble((object)absoluteEditor.Value);
+return Convert.ToDouble(absoluteEditor.Value);
 }
 set
 {
@@ -106,7 +106,7 @@ public double From
 {
 get
 {
-return Convert.ToDouble((object)relativeEditor.MinValue);
+return Convert.ToDouble(relativeEditor.MinValue);
 }
 set
 {
@@ -118,7 +118,7 @@ public double RelVal
 {
 get
 {
-return Convert.ToDouble((object)relativeEditor.Value);
+return Convert.ToDouble(relativeEditor.Value);
 }
 set
 {
@@ -130,7 +130,7 @@ public double To
 {
 get
 {
-return Convert.ToDouble((object)absoluteEditor.MaxValue);
+return Convert.ToDouble(absoluteEditor.MaxValue);
 }
 set
 {

@@ -493,7 +493,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
       Decimal min = numHeatingEnergy.Minimum;
       Decimal max = numHeatingEnergy.Maximum;
-      numHeatingEnergy.Value = eHeating > max ? max : eHeating < min ? min : (Decimal)eHeating;
+      numHeatingEnergy.Value = eHeating > max ? max : eHeating < min ? min : eHeating;
       if (!inAdjust)
         iMainPresenter.SetCursorDefault();
     }

@@ -138,10 +138,10 @@ namespace BravoMex.PV.Desktop.WinForms
           // Byte offsets follow the Windows Shell Link (.lnk) format: offset 0x14 holds the link
           // flags, and bit 0 set means a target ID list follows the 0x4C-byte header, prefixed by
           // its 16-bit size, so it is skipped to reach the LinkInfo block.
-          fs.Seek((int)0x14, SeekOrigin.Begin);
+          fs.Seek(0x14, SeekOrigin.Begin);
           if ((br.ReadUInt32() & 1) == 1)
           {
-            fs.Seek((int)0x4C, SeekOrigin.Begin);
+            fs.Seek(0x4C, SeekOrigin.Begin);
             uint skip = br.ReadUInt16();
             fs.Seek(skip, SeekOrigin.Current);
           }
@@ -150,7 +150,7 @@ namespace BravoMex.PV.Desktop.WinForms
           // which the format defines as the offset of the local base path.
           long startIDlist = fs.Position;
           uint sizeIDlist = br.ReadUInt32();
-          fs.Seek((int)0xC, SeekOrigin.Current);
+          fs.Seek(0xC, SeekOrigin.Current);
           uint sizeextra = br.ReadUInt32();
           fs.Seek(startIDlist + sizeextra, SeekOrigin.Begin);
           // Reads from the base path to the end of the LinkInfo block, leaving out its last two

@@ -173,7 +173,7 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
             List<string> EintragListe = (edit.Cell as DataGridViewComboBoxCell).DataSource as List<string>;
             // The chosen text's position in the combo list is the combination index; combo order
             // must match ConvertToTextListCombinations.
-            int Eintrag = EintragListe.IndexOf((string)edit.Value);
+            int Eintrag = EintragListe.IndexOf(edit.Value);
 
             // Held so an autosave never serializes the model while the setting is half applied.
             lock (SerializationManager.AutosaveLockObject)
