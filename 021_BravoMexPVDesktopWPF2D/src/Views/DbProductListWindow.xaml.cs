@@ -123,7 +123,7 @@ namespace BravoMex.PV.Desktop.WPF2D.Views
             // the user, so the old selection is only scrolled back into view.
             if (model.IsUpdatingTreeView)
             {
-                BringSelectedItemIntoView((TreeView)Window.CompanyTreeView, model.SelectedCompanyId);
+                BringSelectedItemIntoView(Window.CompanyTreeView, model.SelectedCompanyId);
                 return;
             }
 
