@@ -24,8 +24,7 @@ namespace BravoMex.PV.Desktop.Controls
 
         private void OnPreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            var result = NumberValidationRegex.IsMatch(e.Text);
-            e.Handled = result;
+            e.Handled = NumberValidationRegex.IsMatch(e.Text);
         }
     }
 }
