@@ -521,8 +521,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
                 // The index is increased before the text is built, but indexText already holds the
                 // current number.
                 ++index;
-                var text = $"{indexText}{Resources.RS_PunktRS}{powerOptimizer.Company.Name}{Resources.RS_Strich}{powerOptimizer.Name}{Resources.RS_Klammer_Auf}{powerOptimizer.RatedDCOutputPower}{Resources.RS_Klammer_Zu}";
-                legendEntry.AddText(text, 1);
+                legendEntry.AddText($"{indexText}{Resources.RS_PunktRS}{powerOptimizer.Company.Name}{Resources.RS_Strich}{powerOptimizer.Name}{Resources.RS_Klammer_Auf}{powerOptimizer.RatedDCOutputPower}{Resources.RS_Klammer_Zu}", 1);
 
                 if (!isShortVersion)
                 {
@@ -694,8 +693,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             var textBottom = Resources.RS_AnzahlBatterieSysteme;
             SvgManipulator.ChangeText(planElementBatterySystem, subId, textBottom, false);
             var legendEntry = SvgLegendEntryFactory.Instance.CreateEntry(planElementBatterySystem);
-            var text = _typeHelper.GetName(PlanElementType.BatterySystem);
-            legendEntry.AddText(text, 0);
+            legendEntry.AddText(_typeHelper.GetName(PlanElementType.BatterySystem), 0);
 
             int index = 1;
 
