@@ -101,8 +101,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			if (_punkte.IsNormalVerschaltung && punkteAnlagenWr.IsModulWr(_konfiguration))
 			{
 				string text = "(" + BravoMex.Infrastructure.Resources.Properties.Resources.RS_AnzahlPVModule + ")";
-				string[] array = lblAnzahlWr.Text.Split(new char[1] { '(' });
-				lblAnzahlWr.Text = array[0] + text;
+				lblAnzahlWr.Text = lblAnzahlWr.Text.Split(new char[1] { '(' })[0] + text;
 			}
 			if (_punkte.IsNormalVerschaltung)
 			{

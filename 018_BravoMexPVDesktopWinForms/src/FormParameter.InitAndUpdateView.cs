@@ -25,14 +25,11 @@ public partial class FormParameter : Form
 	{
 		if (e.Data.GetDataPresent(DataFormats.FileDrop))
 		{
-			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string text in (string[])e.Data.GetData(DataFormats.FileDrop))
 			{
 				// Only one dropped file needs an image extension, compared case-insensitively, for
 				// the drop to be accepted as a copy. Otherwise the effect stays unchanged.
-				string text2 = Path.GetExtension(text) ?? "";
-				if (FileDialogFilter.AllImageFiles.Contains_CaseInsensitive(text2))
+				if (FileDialogFilter.AllImageFiles.Contains_CaseInsensitive(Path.GetExtension(text) ?? ""))
 				{
 					e.Effect = DragDropEffects.Copy;
 					return;
@@ -173,8 +170,7 @@ public partial class FormParameter : Form
 	private void InitComboBoxDataSources()
 	{
 		comboBoxUnitSystem.DataSource = UnitSystems.Systems;
-		var list = new ProjectTypeList().ProjectTypes;
-		comboBoxProjectType.DataSource = list;
+		comboBoxProjectType.DataSource = new ProjectTypeList().ProjectTypes;
 	}
 
 	private void InitAcGridView()

@@ -322,8 +322,7 @@ namespace BravoMex.PV.Desktop.WinForms
 			label_GenLeistung.Text = Infrastructure.Resources.Properties.Resources.RS_Leistung + " " + modulArea.GeneratorleistungText;
 			xxsysPanelCompass.Refresh();
 			//Diffuse Verschattung anzeigen
-			var res = GetDiffVerschWert(modulArea);
-			txtModulfeldparam.Text = res;
+			txtModulfeldparam.Text = GetDiffVerschWert(modulArea);
 
 			//3D-Degradation
 			linkAufstaenderung.Visible = modulArea.Data.BifacialityModel.HasBifaciality;

@@ -591,8 +591,7 @@ namespace BravoMex.PV.Desktop.WinForms
     private string ShowSaveFileDialog(string filter, string filename)
     {
       var dialog = FileDialogFactory.GetSaveFileDialog(filter, filename);
-      var result = dialog.ShowDialog();
-      if (result == DialogResult.OK)
+      if (dialog.ShowDialog() == DialogResult.OK)
       {
         return dialog.FileName;
       }
@@ -728,8 +727,7 @@ namespace BravoMex.PV.Desktop.WinForms
         // The print range starts as every page, from 1 to the document's page count.
         dialog.Document.PrinterSettings.ToPage = pdf.PageCount;
 
-        var result = dialog.ShowDialog();
-        if (result == DialogResult.OK)
+        if (dialog.ShowDialog() == DialogResult.OK)
         {
           try
           {

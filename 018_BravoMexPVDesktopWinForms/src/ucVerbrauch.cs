@@ -308,8 +308,7 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 for (var j = 0; j < arrays.Count; j++)
                 {
-                    var array = arrays[j];
-                    row[j] = array[i];
+                    row[j] = arrays[j][i];
                 }
 
                 datatable.Add(row);

@@ -1532,8 +1532,7 @@ namespace BravoMex.PV.Desktop.WinForms.Presenters
                             }
                         }
 
-                        var tempList = chartTables.Last();
-                        tempList.Items.Add(subTableName, eintragsValue);
+                        chartTables.Last().Items.Add(subTableName, eintragsValue);
 
                         headerNameSet = true;
                     }

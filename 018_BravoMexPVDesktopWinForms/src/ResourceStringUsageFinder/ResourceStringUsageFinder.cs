@@ -63,8 +63,7 @@ namespace BravoMex.PV.Desktop.WinForms.ResourceStringUsageFinder
                 document.Load(projPath);
 
                 var ns = new XmlNamespaceManager(document.NameTable);
-                var tmp = document.DocumentElement.NamespaceURI;
-                ns.AddNamespace("x", tmp);
+                ns.AddNamespace("x", document.DocumentElement.NamespaceURI);
 
                 // Sdk-style projects are recognised by an Sdk attribute on the root Project
                 // element; older projects instead must have a Prefer32Bit node, or loading fails.
