@@ -37,8 +37,7 @@ namespace BravoMex.PV.Desktop.WPF2D.Converter
 
             if (value is bool)
             {
-                bool b = (bool)value;
-                if (!b)
+                if (!(bool)value)
                     return Resources.RS_Nein;
                 else
                     return Resources.RS_Ja;

@@ -63,8 +63,7 @@ namespace BravoMex.PV.Main.MVVM.Helper.TextValidationRules
             // Fills {PropertyName}; e.g. "'{PropertyName}' must not be empty." with "Module count"
             // gives "'Module count' must not be empty."
             formatter.PlaceholderValues.Add("PropertyName", displayName);
-            string message = formatter.BuildMessage(template);
-            return message;
+            return formatter.BuildMessage(template);
         }
     }
 }
