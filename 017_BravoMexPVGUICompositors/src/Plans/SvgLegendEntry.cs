@@ -57,7 +57,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             float horizontalPosition = _positionXEntry;
             Vector position = new Vector(horizontalPosition, verticalPosition);
 
-            SvgText text1 = SvgManipulator.GetSvgTextAtPosition(position, text, 2.1f, SvgTextAnchor.Start);
+            SvgText text1 = SvgManipulator.GetSvgTextAtPosition(position, text, FontSize, SvgTextAnchor.Start);
             Entry.SvgElement.Children.Add(text1);
             // The list is reset so a later AddText stacks below one line only, although texts
             // drawn before stay in the SVG.
@@ -82,7 +82,7 @@ namespace BravoMex.PV.GUI.Compositors.Plans
             float horizontalPosition = _positionXEntry + (layer * 1.5f);
             Vector position = new Vector(horizontalPosition, verticalPosition);
 
-            SvgText text1 = SvgManipulator.GetSvgTextAtPosition(position, text, 2.1f, SvgTextAnchor.Start);
+            SvgText text1 = SvgManipulator.GetSvgTextAtPosition(position, text, FontSize, SvgTextAnchor.Start);
             Entry.SvgElement.Children.Add(text1);
             _entries.Add(text);
         }
