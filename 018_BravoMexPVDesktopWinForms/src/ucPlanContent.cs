@@ -326,14 +326,14 @@ namespace BravoMex.PV.Desktop.WinForms
 				if (scaleX < scaleY)
 				{
 					float fittedSize = boundingBox.Width * scale;
-					float maxSize = 4096f;
+					float maxSize = PlanPresenter.MAX_PLAN_PX_SIZE;
 					minExponent = Math.Log(fittedSize) / Math.Log(2.0);
 					maxExponent = Math.Log(maxSize) / Math.Log(2.0);
 				}
 				else
 				{
 					float fittedSize = boundingBox.Height * scale;
-					float maxSize = 4096f;
+					float maxSize = PlanPresenter.MAX_PLAN_PX_SIZE;
 					minExponent = Math.Log(fittedSize) / Math.Log(2.0);
 					maxExponent = Math.Log(maxSize) / Math.Log(2.0);
 				}
