@@ -199,8 +199,8 @@ namespace BravoMex.PV.Desktop.WinForms
             // directly to a combo index.
             var material = new Dictionary<CableMaterial, string>()
             {
-                {(CableMaterial)0, Resources.RS_Kupfer},
-                {(CableMaterial)1, Resources.RS_Aluminium}
+                {CableMaterial.Copper, Resources.RS_Kupfer},
+                {CableMaterial.Aluminium, Resources.RS_Aluminium}
             };
 
             comboBoxCableMaterial.DisplayMember = "Value";
