@@ -326,7 +326,7 @@ namespace QuareTix.PV.Main.Cluster
                     // no such limit here.
                     if (battery.IsLithium() || parallelCount <= 3)
                     {
-                        batteriekap.Add(new Cluster(inv.AnzahlWR, inv.WRType, multiplier, parallelCount, battery, inv.PercentigeUse, (int) battBatteriesOverAll));
+                        batteriekap.Add(new Cluster(inv.AnzahlWR, inv.WRType, multiplier, parallelCount, battery, inv.PercentigeUse, battBatteriesOverAll));
                          
                         batteriekap.Last().BatterieCapacity = parallelCount * multiplier * battCapa;
                     }

@@ -34,8 +34,8 @@ namespace QuareTix.PV.Main.GUI
             using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(fontSize, 6f), GraphicsUnit.Pixel))
             {
                 graphics.Clear(Color.White);
-                var margin = (int)(font.Height * 4);
-                var legendWidth = (int)(font.Height * 6);
+                var margin = font.Height * 4;
+                var legendWidth = font.Height * 6;
                 _plotArea = new Rectangle(margin, font.Height, Math.Max(1, width - margin - legendWidth), Math.Max(1, height - font.Height - margin));
 
                 var min = series.Values.Count > 0 ? series.Values.Min() : 0;

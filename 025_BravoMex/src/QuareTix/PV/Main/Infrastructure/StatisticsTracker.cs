@@ -719,7 +719,7 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
                             .FirstOrDefault().BatterySystem)
                     : 0;
                 cmd.Parameters["@BatteriesystemEnergiekWh"].Value =
-                    (double)(model.SystemTypeInfo.HasBatterySystem
+                    (model.SystemTypeInfo.HasBatterySystem
                         ? batterieEnergieKWh
                         : 0);
             }

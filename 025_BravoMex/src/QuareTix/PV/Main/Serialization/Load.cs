@@ -2105,7 +2105,7 @@ namespace QuareTix.PV.Main.Serialization
                                 // Values are stored as gzip-compressed raw doubles of 8 bytes
                                 // each; for example, 35040 values need 280320 bytes. Read is
                                 // repeated until the buffer is full or the stream ends.
-                                var buffer = new byte[((int)importedLastProfilModelData.NoOfValues * 8)];
+                                var buffer = new byte[(importedLastProfilModelData.NoOfValues * 8)];
                                 int readTotal = 0, readCount;
                                 while (readTotal < buffer.Length && (readCount = zipped.Read(buffer, readTotal, buffer.Length - readTotal)) > 0)
                                 {

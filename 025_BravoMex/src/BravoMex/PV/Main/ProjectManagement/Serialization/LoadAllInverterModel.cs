@@ -79,7 +79,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Serialization
                 AlsavexMessageBox.Show(Infrastructure.Resources.Properties.Resources.RS_FehlerLadenWechselrichterXML,
                     Infrastructure.Resources.Properties.Resources.RS_Fehler, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                _logger.Error((string)"Fehler beim Laden des Wechselrichters (Im Datengrundkonzept ist i.A. mind 1 WR-Verschaltung vorgesehen)");
+                _logger.Error("Fehler beim Laden des Wechselrichters (Im Datengrundkonzept ist i.A. mind 1 WR-Verschaltung vorgesehen)");
 
                 var moduleArea = Guid.Empty;
                 if (moduleAreaList.ModulfeldIdListe.Any())
