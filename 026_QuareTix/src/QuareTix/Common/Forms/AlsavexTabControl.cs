@@ -178,7 +178,7 @@ namespace QuareTix.Common.Forms
 				Rectangle rect = new Rectangle((int)((float)tabRect.X + (float)num), tabRect.Y + 1, image.Width, image.Height);
 				// The text area moves right by the 8-pixel left margin, the icon width and a
 				// 2-pixel gap; a 16-pixel icon moves it by 26.
-				float num3 = (float)((float)num + (float)image.Width + (float)num2);
+				float num3 = (float)num + (float)image.Width + (float)num2;
 				rect.Y += (tabRect.Height - image.Height) / 2;
 				layoutRectangle.X += num3;
 				layoutRectangle.Width -= num3;
