@@ -22,8 +22,7 @@ namespace QuareTix.PV.Main
             // Unlike ShowEconomyDialog, exceptions from the native call are not caught here and
             // reach the caller.
             PvsolDllWrapper pvsolDll = new PvsolDllWrapper();
-            int result = pvsolDll.Call_StartEconomyCalculation_NET_OhneGui(ToStringBuilder(ProgramManagement.Paths.EconomyZipPath));
-            return result;
+            return pvsolDll.Call_StartEconomyCalculation_NET_OhneGui(ToStringBuilder(ProgramManagement.Paths.EconomyZipPath));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

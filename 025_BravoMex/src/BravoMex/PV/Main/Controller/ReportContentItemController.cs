@@ -145,8 +145,7 @@ namespace BravoMex.PV.Main.Controller
                         case ReportContentItemSystemRestriction.Battery:
                             // Off-grid qualifies on its own; an on-grid system qualifies only
                             // together with a battery.
-                            var b = (hasOffGrid || (hasOnGrid & hasBatterySystem));
-                            if (!b)
+                            if (!(hasOffGrid || (hasOnGrid & hasBatterySystem)))
                             {
                                 return false;
                             }

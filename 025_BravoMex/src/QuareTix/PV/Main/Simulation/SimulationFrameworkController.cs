@@ -1119,8 +1119,7 @@ namespace QuareTix.PV.Main.Simulation
       }
 
       var newNameParts = name.Split(' ')[0].Split('_');
-      var result2 = new List<double> { Double.Parse(newNameParts[1]), Double.Parse(newNameParts[2]), max };
-      return result2;
+      return new List<double> { Double.Parse(newNameParts[1]), Double.Parse(newNameParts[2]), max };
     }
 
     private void Results(SimulationFrameworkResultsManager resultsManager, SimulationType type, SimulationManager simulationManager)

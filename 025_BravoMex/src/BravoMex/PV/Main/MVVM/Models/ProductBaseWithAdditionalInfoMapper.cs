@@ -176,8 +176,7 @@ namespace BravoMex.PV.Main.MVVM.Models
             // Fields present only on the concrete screen model are dropped, since deserialization
             // targets the wrapper type.
             var jsonString = JsonConvert.SerializeObject(productBaseViewModel);
-            var result = JsonConvert.DeserializeObject<ProductBaseWithAdditionalInfoViewModel<TDbEntry>>(jsonString);
-            return result;
+            return JsonConvert.DeserializeObject<ProductBaseWithAdditionalInfoViewModel<TDbEntry>>(jsonString);
         }
     }
 }

@@ -243,8 +243,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Services
         {
             var productsTariffsAndCompanies = ProjectController.GetAllUsedProductsTariffsAndCompanies();
 
-            var result = productsTariffsAndCompanies.Any(x => x.Id.Equals(dbEntry.Id));
-            return result;
+            return productsTariffsAndCompanies.Any(x => x.Id.Equals(dbEntry.Id));
         }
     }
 }

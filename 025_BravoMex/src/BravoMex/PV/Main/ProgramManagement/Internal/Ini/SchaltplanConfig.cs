@@ -141,8 +141,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
         {
             try
             {
-                T result = EnumIdStringAttribute.GetEnumValueByIdString<T>(value);
-                return result;
+                return EnumIdStringAttribute.GetEnumValueByIdString<T>(value);
             }
             catch
             {

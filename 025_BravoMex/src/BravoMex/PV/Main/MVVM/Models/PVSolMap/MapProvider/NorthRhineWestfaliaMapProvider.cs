@@ -71,8 +71,7 @@ namespace BravoMex.PV.Main.MVVM.Models.PVSolMap.MapProvider
 
                 // First throws if no layer has the given name with a tile schema whose SRS
                 // contains SridCode, so a wrong layer name or SRID stops construction.
-                var f =  sources.First(s => s.Name == layer && s.Schema.Srs.Contains(SridCode.ToString()));
-                return f;
+                return sources.First(s => s.Name == layer && s.Schema.Srs.Contains(SridCode.ToString()));
             }
 
            
