@@ -60,8 +60,7 @@ namespace QuareTix.Common.Forms
 				}
 				// With a radius of zero only the straight edges are drawn, and the corners meet
 				// square.
-				bool flag2 = customBorderRadius > 0;
-				if (flag2)
+				if (customBorderRadius > 0)
 				{
 					e.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y, customBorderRadius, customBorderRadius), 180f, 90f);
 					e.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y + rectangle.Height - customBorderRadius, customBorderRadius, customBorderRadius), 180f, -90f);
@@ -76,8 +75,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

@@ -88,8 +88,7 @@ namespace QuareTix.Common.Forms
 				int num2;
 				// In hexadecimal mode the text must parse as an int; anything that does not fit in
 				// an int counts as invalid.
-				bool flag2 = !int.TryParse(this.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out num2);
-				if (flag2)
+				if (!int.TryParse(this.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out num2))
 				{
 					return false;
 				}
@@ -100,8 +99,7 @@ namespace QuareTix.Common.Forms
 				// Signs, parentheses, thousands separators and exponents are all accepted, so text
 				// like "(1.5E2)" reads as -150 before the range check.
 				NumberStyles number = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowParentheses | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent;
-				bool flag3 = !decimal.TryParse(this.Text, number, CultureInfo.CurrentCulture, out num);
-				if (flag3)
+				if (!decimal.TryParse(this.Text, number, CultureInfo.CurrentCulture, out num))
 				{
 					return false;
 				}
@@ -151,8 +149,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

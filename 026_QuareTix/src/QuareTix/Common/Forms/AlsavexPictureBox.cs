@@ -133,8 +133,7 @@ namespace QuareTix.Common.Forms
 			}
 			// The rounded clip is applied only when an image is present; this getter always
 			// supplies one while DefaultImage is set.
-			bool flag2 = radius > 0 && this.Image != null;
-			if (flag2)
+			if (radius > 0 && this.Image != null)
 			{
 				Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
 				GraphicsPath graphicsPath = new GraphicsPath();
@@ -179,8 +178,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

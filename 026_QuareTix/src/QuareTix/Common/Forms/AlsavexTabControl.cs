@@ -74,8 +74,7 @@ namespace QuareTix.Common.Forms
 				Point pt = new Point(tabRect2.X + tabRect2.Width, tabRect2.Y + tabRect2.Height);
 				Point pt2 = new Point(base.Width, pt.Y);
 				g.DrawLine(SystemPens.ControlDark, pt, pt2);
-				bool drawVerticalLinesWithGradient = this.DrawVerticalLinesWithGradient;
-				if (drawVerticalLinesWithGradient)
+				if (this.DrawVerticalLinesWithGradient)
 				{
 					// The vertical side lines fade from dark to white over 50 pixels below the tab
 					// row.
@@ -118,8 +117,7 @@ namespace QuareTix.Common.Forms
 			// The seventh point repeats the first, closing the outline; the corners are cut off by
 			// 3 pixels.
 			Point[] points = new Point[7];
-			bool flag2 = this.Alignment == TabAlignment.Top;
-			if (flag2)
+			if (this.Alignment == TabAlignment.Top)
 			{
 				points[0] = new Point(tabRect.Left, tabRect.Bottom);
 				points[1] = new Point(tabRect.Left, tabRect.Top + 3);
@@ -143,22 +141,19 @@ namespace QuareTix.Common.Forms
 			g.FillPolygon(brush, points);
 			brush.Dispose();
 			g.DrawPolygon(SystemPens.ControlDark, points);
-			bool flag3 = flag;
-			if (flag3)
+			if (flag)
 			{
 				// For the selected tab, lines in the page colour are drawn over the border between
 				// tab and page so they look joined.
 				Pen pen = new Pen(tabPage.BackColor);
-				bool flag4 = this.Alignment == TabAlignment.Top;
-				if (flag4)
+				if (this.Alignment == TabAlignment.Top)
 				{
 					g.DrawLine(pen, tabRect.Left + 1, tabRect.Bottom, tabRect.Right - 1, tabRect.Bottom);
 					g.DrawLine(pen, tabRect.Left + 1, tabRect.Bottom + 1, tabRect.Right - 1, tabRect.Bottom + 1);
 				}
 				else
 				{
-					bool flag5 = this.Alignment == TabAlignment.Bottom;
-					if (flag5)
+					if (this.Alignment == TabAlignment.Bottom)
 					{
 						g.DrawLine(pen, tabRect.Left + 1, tabRect.Top, tabRect.Right - 1, tabRect.Top);
 						g.DrawLine(pen, tabRect.Left + 1, tabRect.Top - 1, tabRect.Right - 1, tabRect.Top - 1);
@@ -169,8 +164,7 @@ namespace QuareTix.Common.Forms
 			}
 			// An icon is drawn only when the index is valid and the image list returns an image
 			// for it.
-			bool flag6 = tabPage.ImageIndex >= 0 && base.ImageList != null && base.ImageList.Images[tabPage.ImageIndex] != null;
-			if (flag6)
+			if (tabPage.ImageIndex >= 0 && base.ImageList != null && base.ImageList.Images[tabPage.ImageIndex] != null)
 			{
 				int num = 8;
 				int num2 = 2;
@@ -194,8 +188,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

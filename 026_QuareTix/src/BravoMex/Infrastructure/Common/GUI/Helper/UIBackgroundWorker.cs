@@ -223,14 +223,12 @@ namespace BravoMex.Infrastructure.Common.GUI.Helper
         /// <returns>The result value of the workFunction.</returns>
         public static TResult DoWork<TResult>(UIBackgroundWorkerSettings settings, Func<TResult> workFunction)
         {
-            TResult result = new UIBackgroundWorker(settings).DoWorkInternal<TResult>(workFunction, hasCancellationToken: false);
-            return result;
+            return new UIBackgroundWorker(settings).DoWorkInternal<TResult>(workFunction, hasCancellationToken: false);
         }
 
         public static TResult DoWork<TResult>(UIBackgroundWorkerSettings settings, Func<CancellationToken, TResult> workFunction)
         {
-            TResult result = new UIBackgroundWorker(settings).DoWorkInternal<TResult>(workFunction, hasCancellationToken: true);
-            return result;
+            return new UIBackgroundWorker(settings).DoWorkInternal<TResult>(workFunction, hasCancellationToken: true);
         }
 
         private void DoWorkInternal(Delegate action, bool hasCancellationToken)
