@@ -88,8 +88,7 @@ namespace BravoMex.PV.Models
         {
             // This returns a new instance and leaves this one unchanged. Callers must use the
             // return value.
-            var lt = JsonConvert.DeserializeObject<ProjectModel>(loadString);
-            return lt;
+            return JsonConvert.DeserializeObject<ProjectModel>(loadString);
         }
 
         public bool SystemHasOnlyPv

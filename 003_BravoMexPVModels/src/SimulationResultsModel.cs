@@ -218,8 +218,7 @@ namespace BravoMex.PV.Models
                 // Batterieverluste für zweite Alternative = Zuk.Ges.-verlust DC-Kopplung (Speicher <=> WR) + DC-Kopplung (WR => Speicher) + DC-Kopplung (Speicher => WR) + DC-Verluste (Speicher <=> Last)
                 SimulationResult b2 = Data.ResultsEnergyBalanceInverter.First().EB_WR1a_DcKopplungPvInBatt + Data.ResultsEnergyBalanceInverter.First().EB_WR1b_DcKopplungBattZuLast;
                 // Nehme den kleineren der beiden Werte
-                SimulationResult b = b1.YearlyValueSI < b2.YearlyValueSI ? b1 : b2;
-                return b;
+                return b1.YearlyValueSI < b2.YearlyValueSI ? b1 : b2;
             }
         }
 

@@ -48,8 +48,7 @@ namespace BravoMex.PV.Models.OldModels
                 try
                 {
                     var jsonString = StreamHelper.GetString(InvEfficiencyPointsJson);
-                    var enumerable = JsonConvert.DeserializeObject<System.Collections.Generic.List<InvEfficiencyPoint>>(jsonString);
-                    return enumerable;
+                    return JsonConvert.DeserializeObject<System.Collections.Generic.List<InvEfficiencyPoint>>(jsonString);
                 }
                 catch (System.Exception ex)
                 {
