@@ -50,8 +50,7 @@ namespace QuareTix.PV.DB
         {
             string elementName = typeof(T).Name;
             var editingElement = xmlElement.Elements().FirstOrDefault(x => x.Name.LocalName.Equals(elementName));
-            var serializer = DeserializeElement<T>(editingElement);
-            return serializer;
+            return DeserializeElement<T>(editingElement);
         }
         public Products_PVBattery PVBatteryFromXml(XElement parentXml)
         {
