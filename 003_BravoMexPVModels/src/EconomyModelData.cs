@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BravoMex.Infrastructure.Enums;
 
 namespace BravoMex.PV.Models
 {
@@ -527,7 +528,7 @@ namespace BravoMex.PV.Models
             // The sum is set to match the one position below; both must be changed together or the
             // total and its position will disagree.
             investitionen.Data.Summe = 1500;
-            investitionen.Data.Spezifisch = 1;
+            investitionen.Data.Spezifisch = CostType.Specific;
             // Writes into position 0 directly, which relies on PaymentSequenceModel creating at
             // least one position in its constructor; without one this line throws.
             investitionen.Data.Positionen[0].Data.Betrag = 1500;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using BravoMex.Infrastructure.Enums;
 
 namespace BravoMex.PV.Models
 {
@@ -52,7 +53,7 @@ namespace BravoMex.PV.Models
 		{
 			DetaillierteEingabe = false;
 			Summe = 0;
-			Spezifisch = 0;
+			Spezifisch = CostType.Absolute;
 			// A new sequence starts with one empty position so detailed input always has a row to
 			// edit.
 			Positionen = new List<PaymentPositionModel>

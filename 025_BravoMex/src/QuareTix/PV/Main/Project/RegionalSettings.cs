@@ -7,6 +7,7 @@ using BravoMex.PV.Main.ProjectManagement.Economy;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.ProjectModel.Enums;
+using BravoMex.Infrastructure.Enums;
 
 namespace QuareTix.PV.Main.Project
 {
@@ -143,7 +144,7 @@ namespace QuareTix.PV.Main.Project
                     // Summe and the first position's Betrag are kept equal, 8000 here, so the
                     // single "Gesamt" position carries the whole investment.
                     projectModel.EconomyModel.Data.Investitionen.Data.Summe = 8000;
-                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = 1;
+                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = CostType.Specific;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.Betrag = 8000;
                     // NutzungsdauerInJahre is set to -1 for the single investment position.
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.NutzungsdauerInJahre = -1;
@@ -164,7 +165,7 @@ namespace QuareTix.PV.Main.Project
 
                     projectModel.EconomyModel.Data.Investitionen = new PaymentSequenceModel();
                     projectModel.EconomyModel.Data.Investitionen.Data.Summe = 8000;
-                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = 1;
+                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = CostType.Specific;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.Betrag = 8000;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.NutzungsdauerInJahre = -1;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.Positionsname = "Gesamt";
@@ -186,7 +187,7 @@ namespace QuareTix.PV.Main.Project
                     projectModel.EconomyModel.Data.Betrachtungszeitraum = 25;
                     projectModel.EconomyModel.Data.Investitionen = new PaymentSequenceModel();
                     projectModel.EconomyModel.Data.Investitionen.Data.Summe = 1200;
-                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = 1;
+                    projectModel.EconomyModel.Data.Investitionen.Data.Spezifisch = CostType.Specific;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.Betrag = 1200;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.NutzungsdauerInJahre = -1;
                     projectModel.EconomyModel.Data.Investitionen.Data.Positionen[0].Data.Positionsname = "Gesamt";
@@ -195,7 +196,7 @@ namespace QuareTix.PV.Main.Project
                     // Running costs are 0.02 under Spezifisch mode 2, while investments use mode 1
                     // with an absolute 1200.
                     projectModel.EconomyModel.Data.Betriebskosten.Data.Summe = 0.02;
-                    projectModel.EconomyModel.Data.Betriebskosten.Data.Spezifisch = 2;
+                    projectModel.EconomyModel.Data.Betriebskosten.Data.Spezifisch = CostType.Percentage;
                     projectModel.EconomyModel.Data.Betriebskosten.Data.Positionen[0].Data.Betrag = 0.02;
                     // Applied only to module areas that already exist; areas added later do not
                     // get these shading and degradation values.
