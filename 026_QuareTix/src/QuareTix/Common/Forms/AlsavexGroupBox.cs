@@ -47,8 +47,7 @@ namespace QuareTix.Common.Forms
 				e.DrawLine(pen, new Point(rectangle.X, rectangle.Y + num), new Point(rectangle.X, rectangle.Y + rectangle.Height - num));
 				e.DrawLine(pen, new Point(rectangle.X + rectangle.Width, rectangle.Y + num), new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height - num));
 				e.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y + rectangle.Height), new Point(rectangle.X + rectangle.Width - num, rectangle.Y + rectangle.Height));
-				bool flag = c.Text.Equals("");
-				if (flag)
+				if (c.Text.Equals(""))
 				{
 					e.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y), new Point(rectangle.X + rectangle.Width - num, rectangle.Y));
 				}

@@ -26,8 +26,7 @@ namespace QuareTix.Common.Forms
 			// The whole surface is cleared before the border is drawn, so a border left from an
 			// earlier state never shows through.
 			e.Graphics.Clear(SystemColors.Window);
-			bool flag = !this.InputValidityFlag;
-			if (flag)
+			if (!this.InputValidityFlag)
 			{
 				this.DrawBox(e.Graphics, Color.Red, this.BorderRadius);
 				// The tooltip sits 2 pixels below the field and is shown again on every repaint
@@ -36,8 +35,7 @@ namespace QuareTix.Common.Forms
 			}
 			else
 			{
-				bool flag2 = this.InputChangeFlag && base.Focused;
-				if (flag2)
+				if (this.InputChangeFlag && base.Focused)
 				{
 					this.DrawBox(e.Graphics, Color.LimeGreen, this.BorderRadius);
 					this.toolTip.Hide(this);
@@ -58,8 +56,7 @@ namespace QuareTix.Common.Forms
 			g.DrawLine(pen, new Point(rectangle.X + rectangle.Width, rectangle.Y + num), new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height - num));
 			g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y + rectangle.Height), new Point(rectangle.X + rectangle.Width - num, rectangle.Y + rectangle.Height));
 			g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y), new Point(rectangle.X + rectangle.Width - num, rectangle.Y));
-			bool flag = customBorderRadius > 0;
-			if (flag)
+			if (customBorderRadius > 0)
 			{
 				g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y, customBorderRadius, customBorderRadius), 180f, 90f);
 				g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y + rectangle.Height - customBorderRadius, customBorderRadius, customBorderRadius), 180f, -90f);
@@ -82,8 +79,7 @@ namespace QuareTix.Common.Forms
 		public bool HasValidValue()
 		{
 			decimal num;
-			bool flag = this.Hexadecimal;
-			if (flag)
+			if (this.Hexadecimal)
 			{
 				int num2;
 				// In hexadecimal mode the text must parse as an int; anything that does not fit in
@@ -112,8 +108,7 @@ namespace QuareTix.Common.Forms
 		{
 			this.InputChangeFlag = false;
 			this.toolTip.Hide(this);
-			bool flag = !this.InputValidityFlag;
-			if (flag)
+			if (!this.InputValidityFlag)
 			{
 				// Invalid text is replaced by the value saved on Enter, so leaving the field never
 				// keeps out-of-range text.

@@ -48,8 +48,7 @@ namespace QuareTix.Common.Forms
 				// The replaced image is disposed unless it is the same as the new one or is the
 				// default image; use ImageWithoutDisposal when the caller still owns the old
 				// image.
-				bool flag = image != null && image != value && image != this.DefaultImage;
-				if (flag)
+				if (image != null && image != value && image != this.DefaultImage)
 				{
 					image.Dispose();
 				}
@@ -75,8 +74,7 @@ namespace QuareTix.Common.Forms
 				Image oldDefaultImage = this.defaultImage;
 				this.defaultImage = value;
 				// The old default image is disposed only while it is not the image being shown.
-				bool flag = oldDefaultImage != null && oldDefaultImage != this.defaultImage && oldDefaultImage != base.Image;
-				if (flag)
+				if (oldDefaultImage != null && oldDefaultImage != this.defaultImage && oldDefaultImage != base.Image)
 				{
 					oldDefaultImage.Dispose();
 				}
@@ -95,15 +93,13 @@ namespace QuareTix.Common.Forms
 			// Width-2 and Height-2 keep the antialiased edge inside the control.
 			Rectangle rectangle = new Rectangle(0, 0, this.Width - 2, this.Height - 2);
 			g.SmoothingMode = SmoothingMode.AntiAlias;
-			bool flag = this.BorderStyle == AlsavexPictureBox.BorderStyles.Standard;
-			if (flag)
+			if (this.BorderStyle == AlsavexPictureBox.BorderStyles.Standard)
 			{
 				g.DrawLine(pen, new Point(rectangle.X, rectangle.Y + num), new Point(rectangle.X, rectangle.Y + rectangle.Height - num));
 				g.DrawLine(pen, new Point(rectangle.X + rectangle.Width, rectangle.Y + num), new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height - num));
 				g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y + rectangle.Height), new Point(rectangle.X + rectangle.Width - num, rectangle.Y + rectangle.Height));
 				g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y), new Point(rectangle.X + rectangle.Width - num, rectangle.Y));
-				bool flag2 = radius > 0;
-				if (flag2)
+				if (radius > 0)
 				{
 					g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y, radius, radius), 180f, 90f);
 					g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y + rectangle.Height - radius, radius, radius), 180f, -90f);
@@ -126,8 +122,7 @@ namespace QuareTix.Common.Forms
 		private void SetBorderRadius(int radius)
 		{
 			// A radius of zero resets the clip to the full rectangle.
-			bool flag = radius == 0;
-			if (flag)
+			if (radius == 0)
 			{
 				this.Region = new Region(new Rectangle(0, 0, this.Width, this.Height));
 			}

@@ -29,8 +29,7 @@ namespace QuareTix.Common.Forms
 			// Outside the designer, with DrawTabs off, this message is answered with 1 instead of
 			// being handled by the base control, and the tab strip is hidden; in the designer it
 			// is always passed on.
-			bool flag = !this.DrawTabs && m.Msg == 4904 && !base.DesignMode;
-			if (flag)
+			if (!this.DrawTabs && m.Msg == 4904 && !base.DesignMode)
 			{
 				m.Result = (IntPtr)1;
 			}
