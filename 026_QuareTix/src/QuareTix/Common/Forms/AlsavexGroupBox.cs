@@ -47,8 +47,7 @@ namespace QuareTix.Common.Forms
 				e.DrawLine(pen, new Point(rectangle.X, rectangle.Y + num), new Point(rectangle.X, rectangle.Y + rectangle.Height - num));
 				e.DrawLine(pen, new Point(rectangle.X + rectangle.Width, rectangle.Y + num), new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height - num));
 				e.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y + rectangle.Height), new Point(rectangle.X + rectangle.Width - num, rectangle.Y + rectangle.Height));
-				bool flag = c.Text.Equals("");
-				if (flag)
+				if (c.Text.Equals(""))
 				{
 					e.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y), new Point(rectangle.X + rectangle.Width - num, rectangle.Y));
 				}
@@ -60,8 +59,7 @@ namespace QuareTix.Common.Forms
 				}
 				// With a radius of zero only the straight edges are drawn, and the corners meet
 				// square.
-				bool flag2 = customBorderRadius > 0;
-				if (flag2)
+				if (customBorderRadius > 0)
 				{
 					e.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y, customBorderRadius, customBorderRadius), 180f, 90f);
 					e.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y + rectangle.Height - customBorderRadius, customBorderRadius, customBorderRadius), 180f, -90f);
@@ -76,8 +74,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}

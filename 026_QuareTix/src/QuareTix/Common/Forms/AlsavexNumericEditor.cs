@@ -26,8 +26,7 @@ namespace QuareTix.Common.Forms
 			// The whole surface is cleared before the border is drawn, so a border left from an
 			// earlier state never shows through.
 			e.Graphics.Clear(SystemColors.Window);
-			bool flag = !this.InputValidityFlag;
-			if (flag)
+			if (!this.InputValidityFlag)
 			{
 				this.DrawBox(e.Graphics, Color.Red, this.BorderRadius);
 				// The tooltip sits 2 pixels below the field and is shown again on every repaint
@@ -36,8 +35,7 @@ namespace QuareTix.Common.Forms
 			}
 			else
 			{
-				bool flag2 = this.InputChangeFlag && base.Focused;
-				if (flag2)
+				if (this.InputChangeFlag && base.Focused)
 				{
 					this.DrawBox(e.Graphics, Color.LimeGreen, this.BorderRadius);
 					this.toolTip.Hide(this);
@@ -58,8 +56,7 @@ namespace QuareTix.Common.Forms
 			g.DrawLine(pen, new Point(rectangle.X + rectangle.Width, rectangle.Y + num), new Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height - num));
 			g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y + rectangle.Height), new Point(rectangle.X + rectangle.Width - num, rectangle.Y + rectangle.Height));
 			g.DrawLine(pen, new Point(rectangle.X + num, rectangle.Y), new Point(rectangle.X + rectangle.Width - num, rectangle.Y));
-			bool flag = customBorderRadius > 0;
-			if (flag)
+			if (customBorderRadius > 0)
 			{
 				g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y, customBorderRadius, customBorderRadius), 180f, 90f);
 				g.DrawArc(pen, new Rectangle(rectangle.X, rectangle.Y + rectangle.Height - customBorderRadius, customBorderRadius, customBorderRadius), 180f, -90f);
@@ -82,14 +79,12 @@ namespace QuareTix.Common.Forms
 		public bool HasValidValue()
 		{
 			decimal num;
-			bool flag = this.Hexadecimal;
-			if (flag)
+			if (this.Hexadecimal)
 			{
 				int num2;
 				// In hexadecimal mode the text must parse as an int; anything that does not fit in
 				// an int counts as invalid.
-				bool flag2 = !int.TryParse(this.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out num2);
-				if (flag2)
+				if (!int.TryParse(this.Text, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out num2))
 				{
 					return false;
 				}
@@ -100,8 +95,7 @@ namespace QuareTix.Common.Forms
 				// Signs, parentheses, thousands separators and exponents are all accepted, so text
 				// like "(1.5E2)" reads as -150 before the range check.
 				NumberStyles number = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowParentheses | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands | NumberStyles.AllowExponent;
-				bool flag3 = !decimal.TryParse(this.Text, number, CultureInfo.CurrentCulture, out num);
-				if (flag3)
+				if (!decimal.TryParse(this.Text, number, CultureInfo.CurrentCulture, out num))
 				{
 					return false;
 				}
@@ -114,8 +108,7 @@ namespace QuareTix.Common.Forms
 		{
 			this.InputChangeFlag = false;
 			this.toolTip.Hide(this);
-			bool flag = !this.InputValidityFlag;
-			if (flag)
+			if (!this.InputValidityFlag)
 			{
 				// Invalid text is replaced by the value saved on Enter, so leaving the field never
 				// keeps out-of-range text.
@@ -151,8 +144,7 @@ namespace QuareTix.Common.Forms
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
