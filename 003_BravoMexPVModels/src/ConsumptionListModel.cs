@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace BravoMex.PV.Models
 {
-    [JsonObject(MemberSerialization.OptOut)]
+    [JsonObject(MemberSerialization.OptIn)]
     public class ConsumptionListModel
     {
         [JsonProperty]

@@ -306,6 +306,21 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A consumption series is written to JSON as its values alone: its figures worked out
+        /// from them (monthly sums and the like) are left out.
+        /// </summary>
+        [Fact]
+        public void ConsumptionSeriesIsWrittenToJsonAsItsValues()
+        {
+            var list = new ConsumptionListModel(true);
+
+            var json = Newtonsoft.Json.Linq.JObject.Parse(Newtonsoft.Json.JsonConvert.SerializeObject(list));
+
+            Assert.Equal(new[] { "Data" }, json.Properties().Select(p => p.Name));
+            Assert.Equal(8760, json["Data"].Count());
+        }
+
+        /// <summary>
         /// Deleting one of three substrings wired in series leaves the other two on the strings
         /// they were on, as two substrings still form a series.
         /// </summary>
