@@ -26,13 +26,13 @@ namespace BravoMex.PV.Models
             
             RuleFor(x => x.AnzahlSitzplaetze).InclusiveBetween(1, 1000);
             
-            // Power bounds start at 0.01 rather than 1, so fractional ratings stay valid but zero
-            // fails.
-            RuleFor(x => x.MotorLeistung).InclusiveBetween(0.01, 10000);
+            // Powers are stored in W, so the bounds are the editor's kW bounds (0.01 to 10000 and
+            // 1000) times 1000; zero fails.
+            RuleFor(x => x.MotorLeistung).InclusiveBetween(0.01 * 1000, 10000 * 1000);
             
-            RuleFor(x => x.LadeLeistung).InclusiveBetween(0.01, 1000);
+            RuleFor(x => x.LadeLeistung).InclusiveBetween(0.01 * 1000, 1000 * 1000);
             
-            RuleFor(x => x.EntLadeLeistung).InclusiveBetween(0.01, 1000);
+            RuleFor(x => x.EntLadeLeistung).InclusiveBetween(0.01 * 1000, 1000 * 1000);
 
             RuleFor(x => x.Hoechstgeschwindigkeit).InclusiveBetween(0, 500);
 

@@ -321,6 +321,22 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A named vehicle with its default values (100 kW motor, 10 kW charging, 7 kW
+        /// discharging, stored in W) passes the vehicle rules.
+        /// </summary>
+        [Fact]
+        public void VehicleWithItsDefaultValuesPassesTheVehicleRules()
+        {
+            var car = new ProductsCarAndStation();
+            car.InitDefaultValues();
+            car.Name = "Car";
+
+            var result = new ProductsCarAndStationValidator().Validate(car);
+
+            Assert.True(result.IsValid, string.Join("; ", result.Errors));
+        }
+
+        /// <summary>
         /// Deleting one of three substrings wired in series leaves the other two on the strings
         /// they were on, as two substrings still form a series.
         /// </summary>
