@@ -671,9 +671,9 @@ namespace BravoMex.PV.Models
             if (this._indexListe.Count > 50000)
             {
                 var result = new List<IndexObj>();
-                for (var j = 0; j < Math.Floor (this._indexListe.Count * 1.0 / 50000); j++)
+                for (var j = 0; j < Math.Ceiling (this._indexListe.Count * 1.0 / 50000); j++)
                 {
-                    var compareEntries = this._indexListe.GetRange (j * 50000, 50000);
+                    var compareEntries = this._indexListe.GetRange (j * 50000, Math.Min (50000, this._indexListe.Count - j * 50000));
                     var comparisonGroups = compareEntries.GroupBy (aIdx => aIdx.Sum).ToList();
                     foreach (var mppGroup in comparisonGroups)
                     {

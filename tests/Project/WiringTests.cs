@@ -331,5 +331,29 @@ namespace BravoMex.PV.Tests.Project
 
             Assert.Contains(10, (List<int>)plannerType.GetField("matchingModuleCounts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(planner));
         }
+
+        /// <summary>
+        /// A fixed-voltage inverter's layouts are reduced to one per module total in blocks of
+        /// 50000 (WrBerechnung.GroupValues); the layouts after the last full block are kept too:
+        /// 50001 layouts of distinct totals stay 50001.
+        /// </summary>
+        [Fact]
+        public void LayoutGroupingKeepsTheLayoutsAfterTheLastFullBlock()
+        {
+            var calculation = (WrBerechnung)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WrBerechnung));
+            var layouts = new List<IndexObj>();
+            for (var sum = 0; sum <= 50000; sum++)
+            {
+                var layout = new IndexObj(0, 0);
+                layout.Fill(new List<int>(), null, null, sum, System.Threading.CancellationToken.None);
+                layouts.Add(layout);
+            }
+            typeof(WrBerechnung).GetField("_indexListe", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(calculation, layouts);
+            typeof(WrBerechnung).GetField("_input", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(calculation, new AutomaticVsDTO());
+
+            typeof(WrBerechnung).GetMethod("GroupValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(calculation, null);
+
+            Assert.Equal(50001, calculation.GetPossibleModulNumbers(0).Count);
+        }
     }
 }
