@@ -131,6 +131,24 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         /// <summary>
+        /// A module read with the id and version of its power optimizer but without the optimizer
+        /// itself (as the database reader gives it) keeps its optimizer link when the module
+        /// editor saves it.
+        /// </summary>
+        [Fact]
+        public void PvModuleEditor_ModuleWithoutItsLoadedOptimizer_KeepsTheOptimizerLink()
+        {
+            var optimizerId = Guid.NewGuid();
+            var module = new ProductPvModuleViewModel<ProductsPVModule>();
+            module.SetViewModel(new ProductsPVModule { PowerOptimizerId = optimizerId, PowerOptimizerVersion = 2 });
+
+            var saved = module.GetDatabaseEntry();
+
+            Assert.Equal(optimizerId, saved.PowerOptimizerId);
+            Assert.Equal(2, saved.PowerOptimizerVersion);
+        }
+
+        /// <summary>
         /// In the inverter editor a change of a maximum current re-validates the short-circuit
         /// current that must not be below it (and the DC pair each other), so a stale error no
         /// longer keeps a valid inverter from being saved and a too high current is flagged.

@@ -281,11 +281,11 @@ namespace BravoMex.PV.Models.ViewModels
             IsHalfCellModule = dbEntry.IsHalfCellModule;
             StandardCellConnection = dbEntry.StandardCellConnection;
             OnlyTransformerInverter = dbEntry.OnlyTransformerInverter;
+            // The optimizer is set first, since its setter overwrites Id and Version; the entry's
+            // own Id and Version then stay even when its PowerOptimizer is not loaded.
+            PowerOptimizer = dbEntry.PowerOptimizer;
             PowerOptimizerId = dbEntry.PowerOptimizerId;
             PowerOptimizerVersion = dbEntry.PowerOptimizerVersion;
-            // This runs after the Id and Version assignments above and overwrites them. If the
-            // entry has no loaded PowerOptimizer, both end up null.
-            PowerOptimizer = dbEntry.PowerOptimizer;
             SpecifiedOutputPower = dbEntry.SpecifiedOutputPower; 
             MPP_Voltage = dbEntry.MPP_Voltage; 
             MPP_Current = dbEntry.MPP_Current; 
