@@ -110,14 +110,16 @@ namespace BravoMex.Thermie.DbAdmin
         /// <summary>
         /// Migrates the target first so the export reads a schema the converter knows, then swaps
         /// the file and reimports. The transfer file sits beside the target database and is deleted
-        /// at the end. If the export fails, the target is still deleted and replaced, and only a
-        /// message reports the lost products.
+        /// at the end. If the export fails, the target is kept as it is and nothing is replaced.
         /// </summary>
         private void ReplaceDatabase()
         {
             MigrateDatabase();
             string text = Path.Combine(Path.GetDirectoryName(_options.TargetDatabase), "userdefinedproducts.tcomp");
-            ExportUserDefinedProducts(text);
+            if (!ExportUserDefinedProducts(text))
+            {
+                return;
+            }
             // The connection must be closed before the file can be deleted and overwritten; the
             // same instance is then reconnected to the copied file.
             _database.Disconnect();
@@ -147,7 +149,7 @@ namespace BravoMex.Thermie.DbAdmin
             }
         }
 
-        private void ExportUserDefinedProducts(string exportFile)
+        private bool ExportUserDefinedProducts(string exportFile)
         {
             // A name with no extension gets ".tcomp", e.g. "C:\out\products" becomes
             // "C:\out\products.tcomp". A name that already has any extension is kept unchanged.
@@ -166,10 +168,12 @@ namespace BravoMex.Thermie.DbAdmin
             {
                 // Count() enumerates the products again after the export has run.
                 Console.WriteLine($"{userDefinedProducts.Count()} user defined products exported.");
+                return true;
             }
             else
             {
                 Console.WriteLine("Error occurred during export of user defined products.");
+                return false;
             }
         }
 

@@ -65,6 +65,23 @@ namespace BravoMex.PV.Tests.DbAdmin
         }
 
         /// <summary>
+        /// A replace whose user defined products cannot be exported (their data holds a control
+        /// character that XML cannot carry) leaves the target database as it was.
+        /// </summary>
+        [Fact]
+        public void Replace_KeepsTheTargetWhenItsUserDefinedProductsCannotBeExported()
+        {
+            string target = CreateDatabase("target.fdb");
+            string source = CreateDatabase("source.fdb");
+            Write(target, new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "My collector", UserDefined = true, Data = "Note=a\fb" });
+            Write(source, new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "New collector" });
+
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", target, "-r", source })).Run();
+
+            Assert.Equal(new[] { "My collector" }, Names(target));
+        }
+
+        /// <summary>
         /// 008: a database that is not there is refused before any connection; an import file that
         /// is no XML, a foreign XML file, and a product file with one product the database refuses
         /// (no name) import nothing: every product of a file lands, or none does.
