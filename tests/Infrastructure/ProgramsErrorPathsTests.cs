@@ -58,6 +58,30 @@ namespace BravoMex.PV.Tests.Infrastructure
         }
 
         /// <summary>
+        /// 011: after its first helper was shut down on request, the server reports the death of
+        /// the next helper it starts as not asked for.
+        /// </summary>
+        [Fact]
+        public void Helper_StartedAgainAfterAShutdown_ItsDeathIsNotReportedAsRequested()
+        {
+            var helperExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Wow6432Commands.TargetProcessFileName);
+            string startParameters = JsonConvert.SerializeObject(new Wow6432StartParameters { Mode = Wow6432Mode.Visual3D, LogFilePath = Path.Combine(_folder, "Wow6432.log"), TwoLetterIsoLanguageName = "en" });
+            using (var server = new IpcServer())
+            {
+                Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
+                Assert.True(server.ShutdownClient(20000));
+                Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
+                var ended = new TaskCompletionSource<bool>();
+                server.ClientProcessExited += (sender, e) => ended.TrySetResult(e.ShutdownRequested);
+
+                server.KillPartnerProcess();
+
+                Assert.True(ended.Task.Wait(10000));
+                Assert.False(ended.Task.Result);
+            }
+        }
+
+        /// <summary>
         /// The old database import (025's ChooseOldSdfDatabaseForImportViewModel through
         /// DatabaseChecker) takes a database of version 5.1 with a Configurations table only: one
         /// of another version or without that table is not valid, and a file that is no database

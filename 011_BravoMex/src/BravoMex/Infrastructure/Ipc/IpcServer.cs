@@ -27,6 +27,8 @@ namespace BravoMex.Infrastructure.Ipc
                 return IpcServerErrorCode.ClientAlreadyRunning;
             }
 
+            // A shutdown requested for an earlier client does not count for this one.
+            isShutdown = false;
             string clientHandleLocal, clientHandlePipe;
             CreateAnonymousPipes(out clientHandleLocal, out clientHandlePipe);
             IpcClientProcessArguments clientArgs = new IpcClientProcessArguments(clientHandleLocal, clientHandlePipe, processId, ownerWindowHandle, additionalArg);
