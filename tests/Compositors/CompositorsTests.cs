@@ -309,6 +309,22 @@ namespace BravoMex.PV.Tests.Compositors
             Assert.Contains("3.6 kWp", text);
         }
 
+        /// <summary>
+        /// The empty report is trimmed to its title page only when the cover is the report's sole
+        /// section; a cover followed by a checked section keeps its later pages.
+        /// </summary>
+        [Fact]
+        public void Report_TrimmedToTitlePageOnlyWhenTheCoverStandsAlone()
+        {
+            var project = PlansTests.SmallProject();
+            var creator = new BravoMex.PV.GUI.Compositors.ProjectReport.ReportCreator();
+            creator.GetType().GetField("m_Project", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(creator, project);
+            var titlePageOnly = creator.GetType().GetMethod("HasTitleCoverAndOnlyFirstPageUsed", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+            Assert.False((bool)titlePageOnly.Invoke(creator, new object[] { ReportConfig(project, ReportContentItemId.Titelseite, ReportContentItemId.Uebersicht).Data.Id }));
+            Assert.True((bool)titlePageOnly.Invoke(creator, new object[] { ReportConfig(project, ReportContentItemId.Titelseite).Data.Id }));
+        }
+
         [Fact]
         public void Report_ResultsTableHoldsItsChart()
         {

@@ -181,11 +181,11 @@ namespace BravoMex.PV.GUI.Compositors.ProjectReport
         /// <param name="id">reportConfiguration</param>
         private bool HasTitleCoverAndOnlyFirstPageUsed(Guid id)
         {
-            // True as soon as any item other than TitleCover exists, so this holds for almost
-            // every configuration; it is only consulted after the coverless check has returned
+            // True when no item other than TitleCover is part of the report, so the cover is the
+            // report's only page; it is only consulted after the coverless check has returned
             // false.
-            return m_Project.ReportModel.Data.DocumentConfigCollection[id].Data.ReportContentItems
-                        .Any(rci => rci.Data.Id != ReportContentItemId.Titelseite);
+            return !m_Project.ReportModel.Data.DocumentConfigCollection[id].Data.ReportContentItems
+                        .Any(rci => rci.Data.Id != ReportContentItemId.Titelseite && new ReportContentItemController(rci).IsContentItemPartOfReport(m_Project));
         }
 
         private void CreateDocxContent(ReportDataObject data)
