@@ -92,10 +92,28 @@ namespace BravoMex.PV.Desktop.WinForms
                 Unit2 = range.TminMppU.UnitText
             };
 
-            // The two copies start with the same captions, ranges and units as the first panel.
-            // Anything that must differ in them has to be set after copying.
-            gboxTminMppUTmaxMppU = gboxGmppUTminMppU.Copy();
-            gboxGmppTminTmax = gboxGmppUTminMppU.Copy();
+            gboxTminMppUTmaxMppU = new PanelZweiWerte
+            {
+                Text1 = range.GMaxMppU.Caption,
+                Min1 = range.GMaxMppU.MinGui,
+                Max1 = range.GMaxMppU.MaxGui,
+                Unit1 = range.GMaxMppU.UnitText,
+                Text2 = range.TmaxMppU.Caption,
+                Min2 = range.TmaxMppU.MinGui,
+                Max2 = range.TmaxMppU.MaxGui,
+                Unit2 = range.TmaxMppU.UnitText
+            };
+            gboxGmppTminTmax = new PanelZweiWerte
+            {
+                Text1 = range.GLeerU.Caption,
+                Min1 = range.GLeerU.MinGui,
+                Max1 = range.GLeerU.MaxGui,
+                Unit1 = range.GLeerU.UnitText,
+                Text2 = range.TleerU.Caption,
+                Min2 = range.TleerU.MinGui,
+                Max2 = range.TleerU.MaxGui,
+                Unit2 = range.TleerU.UnitText
+            };
 
             // Each panel goes in the row just below its label and spans four columns, so the label
             // rows must stay directly above an otherwise free row.

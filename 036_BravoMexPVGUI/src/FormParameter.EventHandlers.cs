@@ -64,10 +64,28 @@ namespace BravoMex.PV.GUI
                 Max2 = verschaltungsgrenzen.TminMppU.MaxGui,
                 Unit2 = verschaltungsgrenzen.TminMppU.UnitText
             };
-            // The second and third panels are copies of the first, so all three share its
-            // captions, ranges and units. Only the values set later differ between them.
-            panelMaxMppTemperature = panelMinMppTemperature.Copy();
-            panelOpenCircuitTemperature = panelMinMppTemperature.Copy();
+            panelMaxMppTemperature = new PanelZweiWerte
+            {
+                Text1 = verschaltungsgrenzen.GMaxMppU.Caption,
+                Min1 = verschaltungsgrenzen.GMaxMppU.MinGui,
+                Max1 = verschaltungsgrenzen.GMaxMppU.MaxGui,
+                Unit1 = verschaltungsgrenzen.GMaxMppU.UnitText,
+                Text2 = verschaltungsgrenzen.TmaxMppU.Caption,
+                Min2 = verschaltungsgrenzen.TmaxMppU.MinGui,
+                Max2 = verschaltungsgrenzen.TmaxMppU.MaxGui,
+                Unit2 = verschaltungsgrenzen.TmaxMppU.UnitText
+            };
+            panelOpenCircuitTemperature = new PanelZweiWerte
+            {
+                Text1 = verschaltungsgrenzen.GLeerU.Caption,
+                Min1 = verschaltungsgrenzen.GLeerU.MinGui,
+                Max1 = verschaltungsgrenzen.GLeerU.MaxGui,
+                Unit1 = verschaltungsgrenzen.GLeerU.UnitText,
+                Text2 = verschaltungsgrenzen.TleerU.Caption,
+                Min2 = verschaltungsgrenzen.TleerU.MinGui,
+                Max2 = verschaltungsgrenzen.TleerU.MaxGui,
+                Unit2 = verschaltungsgrenzen.TleerU.UnitText
+            };
             tlpPvAreaRatio.Controls.Add(panelMinMppTemperature, 1, 16);
             tlpPvAreaRatio.SetColumnSpan(panelMinMppTemperature, 4);
             tlpPvAreaRatio.Controls.Add(panelMaxMppTemperature, 1, 18);

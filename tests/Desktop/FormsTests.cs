@@ -638,6 +638,29 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The options dialog's open-circuit panel takes the open-circuit limits (irradiance from
+        /// 0, temperature down to -100 °C), not those of the minimum MPP panel.
+        /// </summary>
+        [Fact]
+        public void OptionsDialogOpenCircuitPanelUsesItsOwnLimits()
+        {
+            try
+            {
+                using (var form = OpenOptionsDialog())
+                {
+                    var limits = QuareTix.PV.Main.ProjectController.ProjectModel.AllInverterModel.Verschaltungsgrenzen;
+                    var panel = Field<PanelZweiWerte>(form, "gboxGmppTminTmax");
+
+                    Assert.Equal((limits.GLeerU.MinGui, limits.TleerU.MinGui), (panel.Min1, panel.Min2));
+                }
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The options dialog, shown, on a new project with the report templates that ProjectController.NewProject copies in.
         /// Under Mono its constructor stops at the images it names by hidden strings (then uxtheme.dll),
         /// after the controls and their pages are built.
