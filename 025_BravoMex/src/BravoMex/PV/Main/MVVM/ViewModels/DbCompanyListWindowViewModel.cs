@@ -372,9 +372,9 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                 companyDisplayModels.Add(productDisplayModelToAdd);
             }
 
+            m_displayedProjectEntries.Clear();
             if (IsAllowedToSelectFromProjectEntries)
             {
-                m_displayedProjectEntries.Clear();
                 var projectDbEntries = m_getDbEntriesService.GetEntriesByType<Company>();
                 m_displayedProjectEntries.AddRange(projectDbEntries);
                 foreach (var dbEntry in m_displayedProjectEntries)
@@ -404,8 +404,8 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                     var foundInCalculationEntries = m_displayedProjectEntries.Any(x => x.Id == Model.Company.Id);
                     if (!foundInCalculationEntries)
                     {
-                        // The preset company joins the displayed project entries so a later reload
-                        // finds it through the Id check above and does not add it twice.
+                        // The preset company joins the displayed project entries of this load; a
+                        // reload clears them, so it is added again there.
                         m_displayedProjectEntries.Add(Model.Company);
                         var productDisplayModelToAdd = CreateNewCompany(Model.Company, CompanyDisplayModel.State.Else);
                         companyDisplayModels.Add(productDisplayModelToAdd);
