@@ -59,8 +59,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 ProductsBase product;
 
                                 // Produkt-Hersteller aus der Datenbank finden
-                                if (_productType != ProductType.Inverter) // Batterien, Power Optimizer
+                                if (_productType == ProductType.Batteries) // Batterien
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsBattery>(lastSelectedProduct.Id);
+                                else if (_productType != ProductType.Inverter) // Power Optimizer
+                                    product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPowerOptimizer>(lastSelectedProduct.Id);
                                 else // PV-Wechselrichter
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPVInverter>(lastSelectedProduct.Id);
 
@@ -130,8 +132,10 @@ namespace BravoMex.PV.Main.MVVM.ViewModels
                                 ProductsBase product;
 
                                 // Produkt-Hersteller aus der Datenbank finden
-                                if (_productType != ProductType.Inverter) // Batterien, Power Optimizer
+                                if (_productType == ProductType.Batteries) // Batterien
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsBattery>(lastSelectedProduct.Id);
+                                else if (_productType != ProductType.Inverter) // Power Optimizer
+                                    product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPowerOptimizer>(lastSelectedProduct.Id);
                                 else // PV-Wechselrichter
                                     product = Controller.Database.Controller.GetDbEntryInLatestVersion<ProductsPVInverter>(lastSelectedProduct.Id);
 
