@@ -260,6 +260,35 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// A settings file whose Misc element has no unit system still loads the sections read
+        /// after it: a chart curve's colour is read back.
+        /// </summary>
+        [Fact]
+        public void SettingsWithoutUnitSystemStillLoadTheChartCurves()
+        {
+            try
+            {
+                Call(ProgramManagement.Ini, "LoadForTests");
+                Directory.CreateDirectory(ProgramManagement.Paths.IniFolderPath);
+                ProgramManagement.Ini.LastSelectedChartCurves["Netzeinspeisung"] = System.Drawing.Color.Red;
+                Call(ProgramManagement.Ini, "SaveForTests");
+                var xml = System.Xml.Linq.XDocument.Parse(File.ReadAllText(ProgramManagement.Paths.IniPath));
+                xml.Root.Element("Misc").Attribute("UserUnitSystem").Remove();
+                File.WriteAllText(ProgramManagement.Paths.IniPath, xml.ToString());
+
+                Call(ProgramManagement.Ini, "LoadForTests");
+
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), ProgramManagement.Ini.LastSelectedChartCurves["Netzeinspeisung"].ToArgb());
+            }
+            finally
+            {
+                File.Delete(ProgramManagement.Paths.IniPath);
+                File.Delete(ProgramManagement.Paths.StuecklistenIniFilePath);
+                Call(ProgramManagement.Ini, "LoadForTests");
+            }
+        }
+
+        /// <summary>
         /// A point of a module area's linear degradation (018's ucDegradation grid) entered in a
         /// German UI, with a decimal comma as the grid shows it, keeps its value.
         /// </summary>

@@ -517,9 +517,9 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini
             if (misc != null)
             {
                 UserProjectsPath = misc.ReadAttribute("UserProjectsPath", UserProjectsPath);
-                // A Misc element without UserUnitSystem yields an empty string, and new Guid
-                // throws on it.
-                UserUnitSystem = new Guid(misc.ReadAttribute("UserUnitSystem", string.Empty));
+                // A Misc element without UserUnitSystem keeps the unit system read so far
+                // (Guid.Empty at first, which selects the first unit system).
+                UserUnitSystem = misc.ReadAttribute("UserUnitSystem", UserUnitSystem);
             }
         }
 
