@@ -289,6 +289,17 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The report templates copy into an array of their interface type, as ToArray makes it.
+        /// </summary>
+        [Fact]
+        public void ReportTemplatesCopyIntoAnInterfaceArray()
+        {
+            var templates = ProgramManagement.Ini.Report.Templates;
+
+            Assert.Equal(templates.Count, templates.ToArray().Length);
+        }
+
+        /// <summary>
         /// A point of a module area's linear degradation (018's ucDegradation grid) entered in a
         /// German UI, with a decimal comma as the grid shows it, keeps its value.
         /// </summary>

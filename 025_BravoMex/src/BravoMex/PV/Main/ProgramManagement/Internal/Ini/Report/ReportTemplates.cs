@@ -320,7 +320,7 @@ namespace BravoMex.PV.Main.ProgramManagement.Internal.Ini.Report
 
         public void CopyTo(IReportDocumentConfig[] array, int arrayIndex)
         {
-            items.CopyTo((ReportDocumentConfig[]) array, arrayIndex);
+            ((ICollection) items).CopyTo(array, arrayIndex);
         }
 
         public bool Remove(IReportDocumentConfig item)
