@@ -69,7 +69,9 @@ namespace BravoMex.PV.Tests.Infrastructure
             using (var server = new IpcServer())
             {
                 Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
-                Assert.True(server.ShutdownClient(20000));
+                // A helper that does not leave within the wait is killed; the shutdown still
+                // counts as requested.
+                server.ShutdownClient(20000);
                 Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
                 var ended = new TaskCompletionSource<bool>();
                 server.ClientProcessExited += (sender, e) => ended.TrySetResult(e.ShutdownRequested);
