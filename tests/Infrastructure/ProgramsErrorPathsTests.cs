@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using BravoMex.Infrastructure.Common.Wow6432Models;
 using BravoMex.Infrastructure.Ipc;
@@ -70,8 +71,11 @@ namespace BravoMex.PV.Tests.Infrastructure
             {
                 Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
                 // A helper that does not leave within the wait is killed; the shutdown still
-                // counts as requested.
-                server.ShutdownClient(20000);
+                // counts as requested, and the next start waits for the end of this helper.
+                var firstEnded = new ManualResetEventSlim();
+                server.ClientProcessExited += (sender, e) => firstEnded.Set();
+                server.ShutdownClient(5000);
+                Assert.True(firstEnded.Wait(10000));
                 Assert.Equal(IpcServerErrorCode.NoError, server.StartClientProcessAndSyncWithIpcClient(helperExe, 30000, IntPtr.Zero, startParameters));
                 var ended = new TaskCompletionSource<bool>();
                 server.ClientProcessExited += (sender, e) => ended.TrySetResult(e.ShutdownRequested);
