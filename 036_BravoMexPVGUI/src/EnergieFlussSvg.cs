@@ -126,11 +126,11 @@ namespace BravoMex.PV.GUI
                         "RS_Anfangsladung",
                         Resources.RS_Anfangsladung)
                     .Replace(
-                        "RS_BatterieVerluste",
-                        Resources.RS_BatterieVerluste)
-                    .Replace(
                         "RS_BatterieVerlusteAh",
                         Resources.RS_BatterieVerlusteAh)
+                    .Replace(
+                        "RS_BatterieVerluste",
+                        Resources.RS_BatterieVerluste)
                     .Replace(
                         "RS_VerbrauchEFahrzeug",
                         Resources.RS_VerbrauchEFahrzeug)
@@ -186,11 +186,11 @@ namespace BravoMex.PV.GUI
                         PrepareString(pvProduction.ValueInCurrentUnit()))
                     .Replace("INV_StandByValue", PrepareString(inverterStandBy.ValueInCurrentUnit()))
                     .Replace(
-                        "CurtailmentValue",
-                        PrepareString((clippingAtInverter ? curtailment.ValueInCurrentUnit(0, true) : "0")))
-                    .Replace(
                         "CurtailmentValueRelative",
                         PrepareString((!clippingAtInverter ? curtailment.ValueInCurrentUnit() : "0")))
+                    .Replace(
+                        "CurtailmentValue",
+                        PrepareString((clippingAtInverter ? curtailment.ValueInCurrentUnit(0, true) : "0")))
                     .Replace(
                         "SelfFeedInValue",
                         PrepareString(selfFeedIn.ValueInCurrentUnit()))
@@ -207,6 +207,9 @@ namespace BravoMex.PV.GUI
                     .Replace(
                         "StorageUnitDischargeValue",
                         PrepareString(results.Data.ResultsBattery.BatteryDischarge.ValueInCurrentUnit()))
+                    .Replace(
+                        "SpVaLosseGridValue",
+                        PrepareString(results.Data.ResultsBattery.BatteryGridCharge.ValueInCurrentUnit()))
                     .Replace(
                         "LosseGridValue",
                         PrepareString(results.Data.ResultsElectricCar.OverallResults.BatteryGridCharge.ValueInCurrentUnit()))
@@ -246,9 +249,6 @@ namespace BravoMex.PV.GUI
                     .Replace(
                         "DirectValue",
                         PrepareString(SimulationResult.Differenz(results.Data.ResultsBattery.BatteryDischarge, results.Data.ResultsElectricCar.OverallResults.BatteryBatteryCharge).ValueInCurrentUnit()))
-                    .Replace(
-                        "SpVaLosseGridValue",
-                        PrepareString(results.Data.ResultsBattery.BatteryGridCharge.ValueInCurrentUnit()))
                     .Replace(
                         "toSpVaValue",
                         PrepareString(results.Data.ResultsBattery.BatteryTotalCharge.ValueInCurrentUnit()))
@@ -360,11 +360,11 @@ namespace BravoMex.PV.GUI
                             "RS_Anfangsladung",
                             Resources.RS_Anfangsladung)
                         .Replace(
-                            "RS_BatterieVerluste",
-                            Resources.RS_BatterieVerluste)
-                        .Replace(
                             "RS_BatterieVerlusteAh",
                             Resources.RS_BatterieVerlusteAh)
+                        .Replace(
+                            "RS_BatterieVerluste",
+                            Resources.RS_BatterieVerluste)
                         .Replace(
                             "RS_Systemverluste",
                             Resources.RS_Systemverluste)
