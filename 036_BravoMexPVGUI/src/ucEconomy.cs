@@ -968,8 +968,8 @@ namespace BravoMex.PV.GUI
 				this.iMainPresenter.SetCursorDefault();
 			}
 
-			ProjectModel.EconomyModel.Data.P90Model.Data.P10MeteoNorm = ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.P90;
-			ProjectModel.EconomyModel.Data.P90Model.Data.P90MeteoNorm = ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.P10;
+			ProjectModel.EconomyModel.Data.P90Model.Data.P10MeteoNorm = ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.P10;
+			ProjectModel.EconomyModel.Data.P90Model.Data.P90MeteoNorm = ProjectModel.MeteoModel.Data.ClimateLocationModel.Data.P90;
 
             FormP90 form = new FormP90(ProjectModel.EconomyModel.Data.P90Model);
             // The simulated yearly AC energy is passed to the dialog only when it is positive. It
