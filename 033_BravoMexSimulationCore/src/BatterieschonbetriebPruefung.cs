@@ -18,6 +18,13 @@ public double SchwelleSB2=0;
         // 1. Fall: Schwelle SB1 ist größer als SB2
         if (this.SchwelleSB1 > this.SchwelleSB2)
         {
+            // Zuerst SB2, die tiefere Stufe mit der niedrigeren Schwelle.
+            // Überprüfung von SB2: Ist die Zeit nicht im Intervall [Stop, Start]?
+            if ((timeOffDayInSeconds < this.StopSB2 || timeOffDayInSeconds > this.StartSB2) && soc < this.SchwelleSB2)
+            {
+                return Batterieschonbetrieb.Stufe2;
+            }
+
             // Überprüfung von SB1: Ist die Zeit nicht im Intervall [Stop, Start]?
             if (timeOffDayInSeconds < this.StopSB1 || timeOffDayInSeconds > this.StartSB1)
             {
@@ -25,12 +32,6 @@ public double SchwelleSB2=0;
                 {
                     return Batterieschonbetrieb.Stufe1;
                 }
-            }
-
-            // Überprüfung von SB2: Ist die Zeit nicht im Intervall [Stop, Start]?
-            if ((timeOffDayInSeconds < this.StopSB2 || timeOffDayInSeconds > this.StartSB2) && soc < this.SchwelleSB2)
-            {
-                return Batterieschonbetrieb.Stufe2;
             }
         }
         // 2. Fall: Schwelle SB2 ist größer als SB1

@@ -15,19 +15,18 @@ namespace BravoMex.Simulation.ElectricalSystems {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Batterieschonbetrieb Check(double timeOffDayInSeconds, double soc) {
-            // The level with the higher SOC threshold is tested first. When the thresholds are
-            // equal, Stufe2 wins.
+            // Stufe2, the deeper level, is tested first, so it wins wherever both levels apply.
             if (SchwelleSB1 > SchwelleSB2) {
                 // The window wraps past midnight. It is active before Stop or after Start, with
                 // both ends exclusive. Example: Start 79200 and Stop 21600 cover 22:00 to 06:00.
-                if ((timeOffDayInSeconds < StopSB1 || timeOffDayInSeconds > StartSB1) &&
-                    soc < SchwelleSB1) {
-                    return Batterieschonbetrieb.Stufe1;
-                }
-
                 if ((timeOffDayInSeconds < StopSB2 || timeOffDayInSeconds > StartSB2) &&
                     soc < SchwelleSB2) {
                     return Batterieschonbetrieb.Stufe2;
+                }
+
+                if ((timeOffDayInSeconds < StopSB1 || timeOffDayInSeconds > StartSB1) &&
+                    soc < SchwelleSB1) {
+                    return Batterieschonbetrieb.Stufe1;
                 }
             } else {
                 if ((timeOffDayInSeconds < StopSB2 || timeOffDayInSeconds > StartSB2) &&
