@@ -44,9 +44,8 @@ namespace BravoMex.Simulation.Core
             // Power is current times grid voltage. Example: 10 A at 230 V is 2300 W; with
             // MaxLeistung 2000 W the result is 2000 W.
             var calcLeistung = Math.Min(this.InI.NewValue * this.InUNetz.NewValue, this.MaxLeistung.Value);
-            // A grid voltage of 0 gives 0/0, which is NaN, so a zero voltage must not reach this
-            // point.
-            var neuerStrom = calcLeistung / this.InUNetz.NewValue;
+            // At a grid voltage of 0 no power flows, so nothing is cut and the current passes on.
+            var neuerStrom = this.InUNetz.NewValue != 0 ? calcLeistung / this.InUNetz.NewValue : this.InI.NewValue;
 
             this.OutI.NewValue = neuerStrom;
             // Cut-off energy in this step is the removed current times voltage times step size.

@@ -30,7 +30,7 @@ namespace BravoMex.Simulation.ElectricalSystems
             if (InI.NewValueAvailable && InUNetz.NewValueAvailable)
             {
                 // Max. Einspeiseleitung:
-                var iMax = System.Math.Min(InI.NewValue * InUNetz.NewValue, MaxLeistung.Value) / InUNetz.NewValue;
+                var iMax = InUNetz.NewValue != 0 ? System.Math.Min(InI.NewValue * InUNetz.NewValue, MaxLeistung.Value) / InUNetz.NewValue : InI.NewValue;
 
                 OutI.NewValue = iMax;
                 // Curtailed energy of the step is the cut current times voltage and step size; it
