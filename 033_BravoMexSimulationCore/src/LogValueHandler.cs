@@ -222,7 +222,7 @@ namespace BravoMex.Simulation.Core
 
 		    string returnValue = "";
 
-			// For Normal the result stays an empty string.
+			// For Normal the last value of the interval is logged.
 			switch (myLatestAggregationType)
 			{
 				case LogValueType.Sum:
@@ -235,6 +235,7 @@ namespace BravoMex.Simulation.Core
 					returnValue = LogValueRounding( GetMax( AggregationValues ) );
 					break;
 				case LogValueType.Normal:
+					returnValue = LogValueRounding( AggregationValues[AggregationValues.Count - 1] );
                     break;
 				default:
 					break;

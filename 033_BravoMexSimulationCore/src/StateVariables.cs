@@ -210,7 +210,7 @@ namespace BravoMex.Simulation.Core
         private LogValueHandler _valueLogger;
         /// <summary>
         /// Sum when one of the constructors without lvt is used: the first of the log types this
-        /// engine's LogValueHandler was written with (Normal logs an empty value there).
+        /// engine's LogValueHandler was written with.
         /// </summary>
         private readonly LogValueType lvt = LogValueType.Sum;
 
