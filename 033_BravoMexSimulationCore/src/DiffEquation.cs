@@ -211,9 +211,7 @@ namespace BravoMex.Simulation.Core
             else
                 h_soll = h_ist;
             y = y_ist;
-            // The comparison uses signed values, so any negative error counts as accepted
-            // regardless of its size.
-            if (e_ist > e_soll)
+            if (Math.Abs(e_ist) > Math.Abs(e_soll))
                 return false;
             else
                 return true;
