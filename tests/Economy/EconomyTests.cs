@@ -289,5 +289,24 @@ namespace BravoMex.PV.Tests.Economy
                 QuareTix.PV.Main.ProjectController.PMC = null;
             }
         }
+
+        /// <summary>
+        /// A demand tariff stored with its time zones (HtNtJson) and a minimum price but without
+        /// concepts keeps all three through the editor's view model and back to the tariff it saves.
+        /// </summary>
+        [Fact]
+        public void DemandTariffWithoutConceptsKeepsItsZonesAndMinimumPriceThroughTheEditor()
+        {
+            var tariff = new DemandTariff { Id = System.Guid.NewGuid(), Version = 1, Name = "Zoned tariff", PublishedAt = System.DateTime.Today,
+                HtNtJson = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.GetHtNtBytes(new BravoMex.PV.Models.OldModels.HtNt(0.3)),
+                MinimumPrice = 12, MinimumPriceUnitId = (int)BravoMex.PV.Models.OldModels.MindestPreisUnit.Euro_Jahr };
+
+            var vm = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapTariffToOldViewModel(tariff);
+            var saved = BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.MapOldViewModelToTariff<DemandTariff>(vm);
+
+            Assert.Equal(0.3, BravoMex.PV.Main.ProjectManagement.Economy.TariffMapper.GetHtNtObject(saved.HtNtJson).EnergyTariffRanges[0].RangeValues[0].Value);
+            Assert.Equal(12, saved.MinimumPrice);
+            Assert.Equal((int)BravoMex.PV.Models.OldModels.MindestPreisUnit.Euro_Jahr, saved.MinimumPriceUnitId);
+        }
     }
 }

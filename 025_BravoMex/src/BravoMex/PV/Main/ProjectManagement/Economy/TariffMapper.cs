@@ -539,9 +539,9 @@ namespace BravoMex.PV.Main.ProjectManagement.Economy
             {
                 vm.BaseTariff = 0;
                 vm.DemandTariff = 0;
-                vm.MinimumPrice = 0;
-                vm.MinimumPriceUnit = MindestPreisUnit.kWh_Monat;
-                vm.HtNt = new HtNt(0.1873);
+                vm.MinimumPrice = demandTariff.MinimumPrice ?? 0;
+                vm.MinimumPriceUnit = demandTariff.MinimumPriceUnitId.HasValue ? (MindestPreisUnit)demandTariff.MinimumPriceUnitId.Value : MindestPreisUnit.kWh_Monat;
+                vm.HtNt = vm.HtNt ?? new HtNt(0.1873);
             }
 
             return vm;
