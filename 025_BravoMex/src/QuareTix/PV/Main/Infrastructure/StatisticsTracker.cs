@@ -666,6 +666,9 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
             cmd.Parameters["@Tracking"].Value = TrackingDependingOnSitz[
                 model.PvGeneratorModel.Data.ModuleAreaList[0].Data.PvTrackingModel.Data.KindOfTracking.Value];
 
+            cmd.Parameters.Add("@AnzahlWR", System.Data.SqlDbType.SmallInt);
+            cmd.Parameters["@AnzahlWR"].Value = model.AllInverterModel.AnzahlWR;
+
             // @Verbrauch is added, but the INSERT lists @VerbrauchMax and has no @Verbrauch
             // placeholder, so this value is not stored.
             cmd.Parameters.Add("@Verbrauch", System.Data.SqlDbType.Real);
@@ -689,10 +692,15 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
                 model.SystemTypeInfo.HasConsumption ? model.ConsumptionModel.VerbrauchsleistungMaxkW : 0;
 
             // Off-grid projects take their battery columns from the first cluster's battery
-            // inverter instead of the battery system list. The same four parameters are filled in
+            // inverter instead of the battery system list. The same five parameters are filled in
             // either branch.
             if (!model.SystemTypeInfo.HasOffGrid)
             {
+                cmd.Parameters.Add("@BatteriesystemTyp", System.Data.SqlDbType.VarChar);
+                cmd.Parameters["@BatteriesystemTyp"].Value = model.SystemTypeInfo.HasBatterySystem
+                    ? model.BatterySystemModel.ListOfBatterySystems.FirstOrDefault().BatterySystem.Battery?.BatteryType.ToString() ?? ""
+                    : "";
+
                 cmd.Parameters.Add("@BatteriesystemManName", System.Data.SqlDbType.VarChar);
                 cmd.Parameters["@BatteriesystemManName"].Value = model.SystemTypeInfo.HasBatterySystem
                     ? SubBeginningOfString(model.BatterySystemModel.ListOfBatterySystems.FirstOrDefault().BatterySystem
@@ -725,6 +733,10 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
             }
             else
             {
+                cmd.Parameters.Add("@BatteriesystemTyp", System.Data.SqlDbType.VarChar);
+                cmd.Parameters["@BatteriesystemTyp"].Value =
+                    model.ClusterConfigurationModel.Data.Clusters[0].Data.BatteryOffGridModel.Data.Battery?.BatteryType.ToString() ?? "";
+
                 cmd.Parameters.Add("@BatteriesystemManName", System.Data.SqlDbType.VarChar);
                 // If BatteryInverterOffgrid is null, the null-conditional yields null.
                 // SubBeginningOfString then throws on input.Length.
@@ -782,6 +794,9 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
                 ? model.BackupGeneratorModel.Data.ProductsGenerator.AC_RatedPower
                 : 0;
 
+            cmd.Parameters.Add("@AnzahlAbregelungen", System.Data.SqlDbType.TinyInt);
+            cmd.Parameters["@AnzahlAbregelungen"].Value = model.AcGridModel.Data.HasAbregelung ? 1 : 0;
+
             cmd.Parameters.Add("@Autoarrangement", System.Data.SqlDbType.VarChar);
             cmd.Parameters["@Autoarrangement"].Value = model.AcGridModel.Data.IsGesamtverlust ? "Gesamt" : "Teil";
 
@@ -797,6 +812,15 @@ VALUES (@Date, @UserId, @CulturName, @Build, @Language,
 
             cmd.Parameters.Add("@JustForTest", System.Data.SqlDbType.Bit);
             cmd.Parameters["@JustForTest"].Value = false;
+
+            cmd.Parameters.Add("@NrOfWrRows", System.Data.SqlDbType.SmallInt);
+            cmd.Parameters["@NrOfWrRows"].Value = model.AllInverterModel.UsedInverters.Count;
+
+            cmd.Parameters.Add("@Is3D", System.Data.SqlDbType.Bit);
+            cmd.Parameters["@Is3D"].Value = model.SystemTypeInfo.Has3D;
+
+            cmd.Parameters.Add("@FileExists", System.Data.SqlDbType.Bit);
+            cmd.Parameters["@FileExists"].Value = infosOf3D.FileExists;
 
 
             cmd.Parameters.Add("@MapImport", System.Data.SqlDbType.Bit);
