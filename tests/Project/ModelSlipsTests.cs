@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -152,6 +153,46 @@ namespace BravoMex.PV.Tests.Project
 
                 Assert.False(ok);
                 Assert.Equal(2 * min, max, 6);
+            }
+            finally
+            {
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The 3D planning's wiring, sent back to the 3D side (025's Visu3DXmlWriter
+        /// VerschaltungToVisu3D) for a poly-string tracker of two strings of 10 and 9 modules: each
+        /// module of the strings names the module type of its area (every module named one fixed id).
+        /// </summary>
+        [Fact]
+        public void WiringSentTo3DNamesTheModuleTypeOfEachStringsArea()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var wr = model.AllInverterModel.UsedInverters[0];
+                wr.WithPolyStringConnection = true;
+                var tracker = wr.Data.ListOfMppTrackers[0];
+                tracker.Data.Strings.Data.StringsInSeries = false;
+                tracker.Data.Strings.Clear();
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 10, areas[0].Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 0));
+                tracker.Data.Strings.Add(new SingleConfiguration(1, 9, areas[0].Data.Id, tracker.MppTrackerId, wr.Data.InverterConfigurationGuid, 1));
+                var input = new QuareTix.PV.Main.Visual3D.InputToVerschaltungDTO
+                {
+                    areaList = areas,
+                    vsListe = model.AllInverterModel.Data.Verschaltungen,
+                    xml = new QuareTix.PV.Serialization.Modulverschaltung_PVSol { ReferenzModul = new[] { new QuareTix.PV.Serialization.Modul_PVSOLType() } },
+                };
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths.Visu3DImportModulflaechen));
+
+                QuareTix.PV.Main.Visual3D.Visu3DXmlWriter.VerschaltungToVisu3D(input);
+
+                var strings = input.xml.Verschaltung.TeilAnlage[0].WechselRichter[0].MPP_Tracker[0].Strang;
+                Assert.Equal(2, strings.Length);
+                Assert.All(strings.SelectMany(x => x.Modul), module => Assert.Equal(
+                    QuareTix.PV.Main.Visual3D.Visu3DXmlWriter.ConverterPvModuleGuid(areas[0].Data.PvModuleModel.Data), module.Zugehoerigkeit.GUID_Modul));
             }
             finally
             {

@@ -277,12 +277,12 @@ namespace QuareTix.PV.Main.Visual3D
                             // exactly this many entries, counting one per written string.
                             teilAnlMppTrack.Strang = new VerschaltungTypeTeilAnlageWechselRichterMPP_TrackerStrang[mppTracker.Data.Strings.GetStringCountNotEmpty()];
 
-                            if (!wr.WithPolyStringConnection) { InverterWithoutPolystring(mppTracker, teilAnlMppTrack); }
+                            if (!wr.WithPolyStringConnection) { InverterWithoutPolystring(mppTracker, teilAnlMppTrack, input.areaList); }
                             else
                             {
                                 teilAnlMppTrack.AlleStraengeInReihe = Convert.ToInt32(mppTracker.Data.Strings.StringsInSeries).ToInvString();
-                                if (mppTracker.Data.Strings.StringsInSeries) { InverterWithPolystringSameInSeries(mppTracker, teilAnlMppTrack); }
-                                else { InverterWithPolystringDifferntInSeries(mppTracker, teilAnlMppTrack); }
+                                if (mppTracker.Data.Strings.StringsInSeries) { InverterWithPolystringSameInSeries(mppTracker, teilAnlMppTrack, input.areaList); }
+                                else { InverterWithPolystringDifferntInSeries(mppTracker, teilAnlMppTrack, input.areaList); }
                             }
                         }
                         countWr++;
@@ -297,7 +297,7 @@ namespace QuareTix.PV.Main.Visual3D
             return countWR > 0;
         }
 
-        private static void InverterWithPolystringDifferntInSeries(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack)
+        private static void InverterWithPolystringDifferntInSeries(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack, ModuleAreaList areaList)
         {
             int strangNo = 0;
             foreach (SingleConfiguration strang in mppTracker.Data.Strings)
@@ -331,7 +331,7 @@ namespace QuareTix.PV.Main.Visual3D
                     {
                         teilAnlMppTrack.Strang[strangNo].Modul[stringModuleNo] = new ModulType();
                         teilAnlMppTrack.Strang[strangNo].Modul[stringModuleNo].Zugehoerigkeit = new ModulTypeZugehoerigkeit();
-                        teilAnlMppTrack.Strang[strangNo].Modul[stringModuleNo].Zugehoerigkeit.GUID_Modul = @"PVModuleType_{5bebda74-7ae7-4c51-b245-ad4928d10299}";
+                        teilAnlMppTrack.Strang[strangNo].Modul[stringModuleNo].Zugehoerigkeit.GUID_Modul = ConverterPvModuleGuid(areaList.Area(conf.Data.ModuleAreaID).Data.PvModuleModel.Data);
                     }
                     string areaIdOfStrang = conf.Data.ModuleAreaID.ToString().ToUpper();
                     teilAnlMppTrack.Strang[strangNo].AllgDaten.GUID_XML = @"FeldIndStdType_{" + areaIdOfStrang + @"}";
@@ -340,7 +340,7 @@ namespace QuareTix.PV.Main.Visual3D
             }
         }
 
-        private static void InverterWithPolystringSameInSeries(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack)
+        private static void InverterWithPolystringSameInSeries(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack, ModuleAreaList areaList)
         {
             // Each sub-list becomes one Strang whose modules sit only in its SubStrang entries, so
             // the Strang's own Modul array is left empty.
@@ -382,7 +382,7 @@ namespace QuareTix.PV.Main.Visual3D
                     {
                         teilAnlMppTrack.Strang[i].SubStrang[j].Modul[stringModuleNo] = new ModulType();
                         teilAnlMppTrack.Strang[i].SubStrang[j].Modul[stringModuleNo].Zugehoerigkeit = new ModulTypeZugehoerigkeit();
-                        teilAnlMppTrack.Strang[i].SubStrang[j].Modul[stringModuleNo].Zugehoerigkeit.GUID_Modul = @"PVModuleType_{b749b1e5-b696-4573-9fc1-37496ceeeec4}";
+                        teilAnlMppTrack.Strang[i].SubStrang[j].Modul[stringModuleNo].Zugehoerigkeit.GUID_Modul = ConverterPvModuleGuid(areaList.Area(item[j].Data.ModuleAreaID).Data.PvModuleModel.Data);
                     }
 
                     string areaIdOfStrang = item[j].Data.ModuleAreaID.ToString().ToUpper();
@@ -391,7 +391,7 @@ namespace QuareTix.PV.Main.Visual3D
             }
         }
 
-        private static void InverterWithoutPolystring(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack)
+        private static void InverterWithoutPolystring(MPPTrackerConfiguration mppTracker, VerschaltungTypeTeilAnlageWechselRichterMPP_Tracker teilAnlMppTrack, ModuleAreaList areaList)
         {
             // Without polystring, only the first string configuration is used. Its string count,
             // series length, optimizer and area apply to every string on this tracker.
@@ -421,7 +421,7 @@ namespace QuareTix.PV.Main.Visual3D
                 {
                     teilAnlMppTrack.Strang[j].Modul[z] = new ModulType();
                     teilAnlMppTrack.Strang[j].Modul[z].Zugehoerigkeit = new ModulTypeZugehoerigkeit();
-                    teilAnlMppTrack.Strang[j].Modul[z].Zugehoerigkeit.GUID_Modul = @"PVModuleType_{87eb0bfc-1cb6-4e37-8c46-7b03450ea1e3}";
+                    teilAnlMppTrack.Strang[j].Modul[z].Zugehoerigkeit.GUID_Modul = ConverterPvModuleGuid(areaList.Area(mppTracker.Data.Strings[0].Data.ModuleAreaID).Data.PvModuleModel.Data);
                 }
 
                 string areaId = mppTracker.Data.Strings[0].Data.ModuleAreaID.ToString().ToUpper();
