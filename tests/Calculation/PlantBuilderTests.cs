@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BravoMex.PV.Calculation.Services;
 using BravoMex.PV.Models;
 using BravoMex.PV.Plantbuilder;
@@ -116,6 +118,25 @@ namespace BravoMex.PV.Tests
             Assert.Equal(new double[] { 0, 21600 }, control.ZeitReihe.Value.Take(2));
             Assert.Equal(new[] { 0.2, 0.4 }, control.UntereSchwelle.Value.Take(2));
             Assert.Equal(new[] { 0.6, 0.8 }, control.ObereSchwelle.Value.Take(2));
+        }
+
+        /// <summary>
+        /// The plant builder takes the smallest diffuse shading of a module area's modules in the
+        /// 3D shading file off every one of them and shades the area's irradiance by it: an area
+        /// with none of its modules in the file (none listed, or only modules past the file's
+        /// end) is not shaded, rather than shaded by an endless percentage.
+        /// </summary>
+        [Fact]
+        public void ModuleAreaWithoutModulesInTheShadingFileIsNotDiffuselyShaded()
+        {
+            var smallestShading = typeof(MainPlantBuilder).GetMethod("SimulateDiffuseShadowsOnlyModuleMode", BindingFlags.Static | BindingFlags.NonPublic);
+            var diffuse = new List<double> { 0.2, 0.5 };
+
+            Assert.Equal(0.0, smallestShading.Invoke(null, new object[] { diffuse, new List<int>() }));
+            Assert.Equal(0.0, smallestShading.Invoke(null, new object[] { diffuse, new List<int> { 2 } }));
+            Assert.Equal(new[] { 0.2, 0.5 }, diffuse);
+            Assert.Equal(0.2, smallestShading.Invoke(null, new object[] { diffuse, new List<int> { 0, 1 } }));
+            Assert.Equal(new[] { 0.0, 0.3 }, diffuse);
         }
 
         /// <summary>

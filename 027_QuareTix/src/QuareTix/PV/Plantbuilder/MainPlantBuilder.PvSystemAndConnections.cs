@@ -244,6 +244,11 @@ namespace QuareTix.PV.Plantbuilder
                 index++;
             }
 
+            if (double.IsPositiveInfinity(localMinDiffuse))
+            {
+                return 0;
+            }
+
             for(int i = 0; i < difShadows.Count; i++)
             {
                 if (listOfModules.Any(s => s == i))
