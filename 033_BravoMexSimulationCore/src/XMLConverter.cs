@@ -470,6 +470,15 @@ namespace BravoMex.Simulation.Core
             SINode.InnerText = p.Info.MaxStepSize.ToString(CultureInfo.InvariantCulture);
             outDoc.DocumentElement["SimulationInformation"].AppendChild(SINode);
 
+            // The report interval is written only when there is one, as the reader takes a
+            // missing element for none.
+            if (p.Info.GetReportIntervalString() != "")
+            {
+                SINode = outDoc.CreateElement("ReportInterval");
+                SINode.InnerText = p.Info.GetReportIntervalString();
+                outDoc.DocumentElement["SimulationInformation"].AppendChild(SINode);
+            }
+
             SINode = outDoc.CreateElement("LoggingInfo");
             outDoc.DocumentElement["SimulationInformation"].AppendChild(SINode);
 

@@ -462,6 +462,14 @@ namespace BravoMex.Simulation
 			info = doc.CreateElement("MaxStepSize");
 			info.InnerText = p.Info.MaxStepSize.ToString(CultureInfo.InvariantCulture);
 			doc.DocumentElement[typeof(SimulationInfo).Name].AppendChild(info);
+			// The standard time table is written only when there is one, as the reader takes a
+			// missing element for 0, "no table".
+			if(p.Info.LogInterval2 != 0)
+			{
+				info = doc.CreateElement("StandardTimeTable");
+				info.InnerText = p.Info.LogInterval2.ToString(CultureInfo.InvariantCulture);
+				doc.DocumentElement[typeof(SimulationInfo).Name].AppendChild(info);
+			}
 
 			info = doc.CreateElement("SimulationLoggingInfo");
 			doc.DocumentElement[typeof(SimulationInfo).Name].AppendChild(info);

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Xml;
 using BravoMex.Infrastructure.Shared;
 using BravoMex.PV.Calculation.Economy;
 using BravoMex.PV.Models;
 using BravoMex.PV.Models.Enums;
 using BravoMex.PV.Models.OldModels;
+using BravoMex.Simulation.Core;
 using Xunit;
 
 namespace BravoMex.PV.Tests.Simulation
@@ -49,6 +51,28 @@ namespace BravoMex.PV.Tests.Simulation
             inverter.MapOndFileToPvInverter(new OndFile { PNomConv = 5.0, PMaxOUT = 5.0, TCubicProfiles = new List<List<Tuple<double, double>>> { curve } });
 
             Assert.Equal(new[] { 0.81, 0.9 }, new[] { inverter.E5, inverter.E10 });
+        }
+
+        /// <summary>
+        /// A plant with a report interval (the engine's second log interval), written to XML by the
+        /// engine and loaded from it again, keeps that interval: the reloaded plant hashes as the
+        /// first one.
+        /// </summary>
+        [Fact]
+        public void PlantWrittenToXmlKeepsItsReportIntervalWhenLoadedAgain()
+        {
+            var document = new XmlDocument();
+            document.LoadXml(@"<Simulation><SimulationInformation>
+  <StartTime>0</StartTime><StopTime>7200</StopTime><LogInterval>3600</LogInterval><MinStepSize>3600</MinStepSize><MaxStepSize>3600</MaxStepSize><ReportInterval>86400</ReportInterval>
+  <LoggingInfo><logThis logAllFields=""false"" logAllTimes=""false"" logToDisc=""false""/></LoggingInfo></SimulationInformation><ComponentNode>
+<Component name=""U"" class=""KonstanteVorgabe"" namespace=""BravoMex.Simulation.Core""><Parameter name=""Wert"">230</Parameter></Component>
+</ComponentNode></Simulation>");
+            var first = new SimulationFrameworkManager();
+            first.LoadSystem(document);
+            var reloaded = new SimulationFrameworkManager();
+            reloaded.LoadSystem(first.GetXML());
+
+            Assert.Equal(first.GetHashOfPlant(), reloaded.GetHashOfPlant());
         }
 
         /// <summary>
