@@ -1,8 +1,8 @@
 namespace BravoMex.Simulation
 {
     /// <summary>
-    /// Quantity with no range bounds. Its text start value is handed to Convert.ChangeType when a
-    /// connection is initialised.
+    /// Quantity with no range bounds and no start value of its own: a connection of it starts at
+    /// the default of its value type.
     /// </summary>
     public class CP : ContextType
     {
@@ -12,7 +12,7 @@ namespace BravoMex.Simulation
             unit = PublicClassNames.CPUnit;
             minValue = "";
             maxValue = "";
-            initialValue = "।";
+            initialValue = "";
         }
 
         internal static CP Instance { get { return instance; } }

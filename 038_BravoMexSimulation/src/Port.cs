@@ -37,14 +37,14 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Port(Component c, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(c, n, i)
         {
-            // The ENV key is upper case when names are case sensitive and lower case otherwise, so
-            // one port name maps to one key per setting.
-            string fullname = Name.ToUpper();
+            // The ENV key is the port's full name (component and port name), kept as it is when
+            // names are case sensitive and lower case otherwise, so one port maps to one key.
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             // Only the first object registered under a key is kept; a later port with the same
-            // name does not replace it.
+            // full name does not replace it.
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
 
@@ -62,9 +62,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -76,9 +76,9 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Port(SubComponent sc, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(sc, n, i)
         {
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -95,9 +95,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);

@@ -9,11 +9,11 @@ namespace BravoMex.Simulation
         private TemperatureContext()
         {
             name = "EFQ_Context_TemperatureContext_Label";
-            unit = "°C";
+            unit = "K";
             minValue = "0";
             maxValue = "";
-            // The default of 298 is stored as given, although the unit is degrees Celsius and the
-            // minimum is 0.
+            // Temperatures are in kelvin (the module temperature is taken against 298.15 K), so
+            // the default of 298 is room temperature and the minimum 0 is absolute zero.
             initialValue = "298";
         }
 
