@@ -40,10 +40,10 @@ namespace QuareTix.PV.ResultLogger
             string pfadDateien = directoryPathResults + resLoggerTest.GetKalenderWocheUndJahrBezeichnung();
             // The newest folder is looked up before this run writes anything, so the comparison
             // baseline is never the current run.
-            string directoryNameOfLastSimResults = GetDirectoryNameOfLastResults(directoryPathResults, trennzeichen).Replace(trennzeichen, "");
+            string directoryNameOfLastSimResults = GetDirectoryNameOfLastResults(directoryPathResults, trennzeichen);
 
-            // The separator is stripped from the folder name, so a later Replace of "Quellen" with
-            // the separator only matters if that word occurs in the path.
+            // A later Replace of "Quellen" with the separator only matters if that word occurs in
+            // the path.
             resLoggerTest.InitResultLogger(true, ResultLogger.ProjectType.All);
 
             string newdirectoryPath = pfadDateien + trennzeichen; // Test für alle Projekt Typen
@@ -77,9 +77,8 @@ namespace QuareTix.PV.ResultLogger
 
             if (ergebnisseGeaendert)
             {
-                // DateTime.ToString() uses the current culture and may contain characters such as
-                // ':' or '/', which end up in the folder name.
-                resLoggerTest.SaveResults(newdirectoryPath + @"ChangedResults" + dtn.ToString(), true);
+                // The time is written in digits only, so no ':' or '/' ends up in the folder name.
+                resLoggerTest.SaveResults(newdirectoryPath + @"ChangedResults" + dtn.ToString("yyyyMMddHHmmss"), true);
             }
             else
             {
@@ -115,7 +114,7 @@ namespace QuareTix.PV.ResultLogger
             // Im Ordner "tempResults" sollen die Ergebnise der Geschützten Standardanlagen bzw. Ergebnisse, die zu testen sind enthalten sein
             string directoryPathTempResults = resLoggerTest.DirTempResults;
             string pfadDateien = directoryPathResults + resLoggerTest.GetKalenderWocheUndJahrBezeichnung();
-            string directoryNameOfLastSimResults = GetDirectoryNameOfLastResults(directoryPathResults, trennzeichen).Replace(trennzeichen, "");
+            string directoryNameOfLastSimResults = GetDirectoryNameOfLastResults(directoryPathResults, trennzeichen);
 
             resLoggerTest.InitResultLogger(true, ResultLogger.ProjectType.All);
 
@@ -146,7 +145,7 @@ namespace QuareTix.PV.ResultLogger
             }
             if (ergebnisseGeaendert)
             {
-                resLoggerTest.SaveResults(newdirectoryPath + @"ChangedResults" + dtn.ToString(), true);
+                resLoggerTest.SaveResults(newdirectoryPath + @"ChangedResults" + dtn.ToString("yyyyMMddHHmmss"), true);
             }
             else
             {
