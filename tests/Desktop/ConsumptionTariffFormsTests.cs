@@ -308,6 +308,28 @@ namespace BravoMex.PV.Tests.Desktop
         }
 
         /// <summary>
+        /// The load profile import (018's FormConsumptionImport) opened on a view model set to
+        /// hourly values in W shows and keeps them: the value count is that of hourly values (the
+        /// data sources' first entries, 1 minute and the unknown unit, were written over them
+        /// before they were read).
+        /// </summary>
+        [Fact]
+        public void ConsumptionImportKeepsTheViewModelsIntervalAndUnit()
+        {
+            var import = new ConsumptionImportViewModel();
+            import.SelectedIntervall = import.Intervalls.IndexOf(60);
+            import.SelectedUnit = import.Units.IndexOf("W");
+            using (var form = new FormConsumptionImport { ViewModel = import })
+            {
+                form.Initialize();
+
+                Assert.Equal(60, import.Intervalls[import.SelectedIntervall]);
+                Assert.Equal("W", import.Units[import.SelectedUnit]);
+                Assert.Equal((365 * 24).ToString(), Field<Label>(form, "l_released_values").Text);
+            }
+        }
+
+        /// <summary>
         /// The consumption selection (018's VerbrauchPresenter, on the shipped consumption
         /// database) offers the shipped generated profile and single consumer: the constant
         /// profile, chosen with 876 kWh a year, gives 100 Wh in every hour, as does the fridge

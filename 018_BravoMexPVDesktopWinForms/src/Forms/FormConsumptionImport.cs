@@ -525,16 +525,20 @@ namespace BravoMex.PV.Desktop.WinForms
 			// UI befüllen
 			this.te_Name.Text = ViewModel.Name;
 			this.te_Comment.Text = ViewModel.Description;
+			// Setting the data source raises SelectedIndexChanged with the first entry, which the
+			// handler writes to the view model, so the view model's index is read beforehand;
+			// applying it raises the handler again, which writes it back and refreshes the value
+			// count.
+			int selectedIntervall = ViewModel.SelectedIntervall;
 			cb_Intervall.DataSource = ViewModel.Intervalls;
-			// The view model index is applied right after the data source is set; setting it
-			// raises SelectedIndexChanged, which writes the same index back and refreshes the
-			// value count.
-			cb_Intervall.SelectedIndex = ViewModel.SelectedIntervall;
+			cb_Intervall.SelectedIndex = selectedIntervall;
 			// No index is restored for the number of days, so the combo box keeps the default
 			// selection from binding.
 			cb_NumberOfDays.DataSource = ViewModel.NoOfDays;
+			// Read first for the same reason as the interval.
+			int selectedUnit = ViewModel.SelectedUnit;
 			cb_Unit.DataSource = ViewModel.Units;
-			cb_Unit.SelectedIndex = ViewModel.SelectedUnit;
+			cb_Unit.SelectedIndex = selectedUnit;
 			cb_NumberFormat.DataSource = ViewModel.NumberFormats;
 			cb_NumberFormat.SelectedIndex = ViewModel.SelectedNumberFormat;
             cb_TableFormat.DataSource = ViewModel.TabellenFormat;
