@@ -552,6 +552,49 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The wiring table's "add string" row (018's NewString_Grid) of an inverter with an
+        /// optimizer maker, while no string of the plant has an optimizer yet: the new string gets
+        /// the database's default optimizer (it got none).
+        /// </summary>
+        [Fact]
+        public void NewStringWithOptimizersTakesTheDefaultOptimizerWhenNoneIsUsed()
+        {
+            var context = System.Threading.SynchronizationContext.Current;
+            try
+            {
+                var model = Project.ProjectFileTests.NewProject();
+                var wrModel = model.AllInverterModel.Data.Verschaltungen[0][0];
+                wrModel.Data.PowerOptimizerCompany = Guid.Parse("c8096ce1-ae9c-4b7c-9b7c-bd037726d65b"); // the sample optimizer maker
+                var mpp = wrModel.Data.ListOfMppTrackers[0];
+                Assert.Empty(wrModel.GetUsedPowerOptimizerWithCount());
+                using (var table = new ucVerschaltungsTabelle(IntPtr.Zero))
+                {
+                    // (the grid's constructor needs DataGridView.EditingPanel, which Mono lacks: its
+                    // base constructor runs and the fields LoadGrid sets are set)
+                    var grid = (BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.NewString_Grid)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.NewString_Grid));
+                    typeof(BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle.StandardGrid).GetConstructor(Type.EmptyTypes).Invoke(grid, null);
+                    grid.Tag = mpp;
+                    grid.GetType().GetField("wrModel", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, wrModel);
+                    grid.GetType().GetField("Verschaltungs", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(grid, table);
+
+                    // the table queues its rebuild on the UI message loop, which is left out here
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                    try { Invoke(grid, "CellKlick", grid, new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0))); }
+                    catch (TargetInvocationException e) when (e.InnerException is InvalidOperationException) { }
+
+                    var added = mpp.Data.Strings[mpp.Data.Strings.Count - 1];
+                    Assert.True(added.HasPowerOptimizer);
+                    Assert.Equal(QuareTix.PV.Main.ProjectController.GetDefaultDatabaseEntry<ProductsPowerOptimizer>().Id, added.Data.PowerOptimizer.ProductPowerOptimizer.Id);
+                }
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
         private static void Invoke(object owner, string name, params object[] arguments)
         {
             owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, arguments);

@@ -148,19 +148,19 @@ namespace BravoMex.PV.Desktop.WinForms.VerschaltungsTabelle
 
             if (wrModel.WithPowerOptimizerProduct)
             {
-                // Reuses the first optimizer already in use. An entry with no Id falls back to the
-                // database default. If none is used, null is passed on.
+                // Reuses the first optimizer already in use. If none is used, or the entry has no
+                // Id, the database default is taken.
                 Dictionary<ProductsPowerOptimizer, int> usedOptimizerWithCount =
                     wrModel.GetUsedPowerOptimizerWithCount();
                 ProductsPowerOptimizer productsPowerOptimizer = null;
                 if (usedOptimizerWithCount.Count > 0)
                 {
                     productsPowerOptimizer = usedOptimizerWithCount.First().Key;
-                    if (productsPowerOptimizer is null || productsPowerOptimizer.Id.Equals(Guid.Empty))
-                    {
-                        productsPowerOptimizer =
-                            ProjectController.GetDefaultDatabaseEntry<ProductsPowerOptimizer>();
-                    }
+                }
+                if (productsPowerOptimizer is null || productsPowerOptimizer.Id.Equals(Guid.Empty))
+                {
+                    productsPowerOptimizer =
+                        ProjectController.GetDefaultDatabaseEntry<ProductsPowerOptimizer>();
                 }
 
                 // AddStrangAndNr appended the string, so it is the last element.

@@ -141,15 +141,15 @@ namespace BravoMex.PV.GUI.Inverter
 
                 ProductsPowerOptimizer powerOptimizer = null;
 
-                // With no optimizers in the plant, powerOptimizer stays null and null is passed to
-                // the new string.
+                // With no optimizers in the plant, or one without an Id, the new string gets the
+                // default product.
                 if (optis.Count > 0) // Hat diese Anlage schon Optis, dann nimm den ersten
                 {
                     powerOptimizer = optis.First().Key;
-                    if (powerOptimizer == null || powerOptimizer.Id.Equals(Guid.Empty))
-                    {
-                        powerOptimizer = ProjectController.GetDefaultProduct<ProductsPowerOptimizer>();
-                    }
+                }
+                if (powerOptimizer == null || powerOptimizer.Id.Equals(Guid.Empty))
+                {
+                    powerOptimizer = ProjectController.GetDefaultProduct<ProductsPowerOptimizer>();
                 }
 
                 // The string just added is the last one in the list.
