@@ -102,19 +102,21 @@ namespace BravoMex.PV.Desktop.WinForms
 
                 if (Convert.ToBoolean(ck.Value))
                 {
-                    // A preselected series without a colour gets the next free palette colour.
-                    // This writes into the caller's SeriesUnitInfo object.
-                    if (Selected[val.Key].SeriesColor.IsEmpty)
+                    // The row keeps the list's own SeriesUnitInfo and takes over the preselected
+                    // colour, so ticking, unticking and the colour dialog leave the caller's
+                    // selected objects as they were until OK. A preselected series without a
+                    // colour gets the next free palette colour.
+                    val.Value.SeriesColor = Selected[val.Key].SeriesColor;
+                    if (val.Value.SeriesColor.IsEmpty)
                     {
-                        Selected[val.Key].SeriesColor = GetNotUsedColor();
+                        val.Value.SeriesColor = GetNotUsedColor();
                     }
-                    row.Tag = Selected[val.Key];
 
                     // Colours outside the palette, such as ones chosen in the colour dialog, are
                     // not tracked, so they never block or free a palette slot.
-                    if (colorUsed.ContainsKey(Selected[val.Key].SeriesColor))
+                    if (colorUsed.ContainsKey(val.Value.SeriesColor))
                     {
-                        colorUsed[Selected[val.Key].SeriesColor] = true;
+                        colorUsed[val.Value.SeriesColor] = true;
                     }
                 }
             }

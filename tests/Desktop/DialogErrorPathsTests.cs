@@ -161,6 +161,37 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The chart page's series choice (018's MultiSelection, given a new list of the series
+        /// and the page's selection, as ucGrafikAusgabe opens it): the user unticks the first
+        /// selected series, unticks and ticks again the second, and cancels; the page's selected
+        /// series keep their colours (the first had lost its colour, the second had the first's).
+        /// </summary>
+        [Fact]
+        public void ChartSeriesChoiceCancelledLeavesTheSelectedSeriesColours()
+        {
+            var purple = System.Drawing.Color.FromArgb(System.Drawing.Color.MediumPurple.ToArgb());
+            var green = System.Drawing.Color.FromArgb(System.Drawing.Color.LimeGreen.ToArgb());
+            var selected = new System.Collections.Generic.Dictionary<string, QuareTix.PV.Main.GUI.SeriesUnitInfo>
+            {
+                { "First", new QuareTix.PV.Main.GUI.SeriesUnitInfo("First [kW]") { SeriesColor = purple } },
+                { "Second", new QuareTix.PV.Main.GUI.SeriesUnitInfo("Second [kW]") { SeriesColor = green } },
+            };
+            var series = selected.Keys.ToDictionary(name => name, name => new QuareTix.PV.Main.GUI.SeriesUnitInfo(name + " [kW]"));
+            using (var dialog = new MultiSelection(series, selected, new[] { System.Drawing.Color.MediumPurple, System.Drawing.Color.LimeGreen }, 10))
+            {
+                var grid = Field<DataGridView>(dialog, "dataGridView");
+                foreach (var (row, ticked) in new[] { (0, false), (1, false), (1, true) })
+                {
+                    grid.Rows[row].Cells[0].Value = ticked;
+                    Call(dialog, "dataGridView_CellContentClick", grid, new DataGridViewCellEventArgs(0, row));
+                }
+
+                Assert.Equal(purple, selected["First"].SeriesColor);
+                Assert.Equal(green, selected["Second"].SeriesColor);
+            }
+        }
+
         private static bool Validate(object owner, string handler, object sender)
         {
             var args = new CancelEventArgs();
