@@ -168,6 +168,34 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The system page's climate file fast selection (018's UserControlMeteoFastSelection):
+        /// when the user's typing in the focused country box matches no country, its selection is
+        /// empty and the view model keeps the country it had (the handler unboxed the empty value
+        /// to a Guid and threw).
+        /// </summary>
+        [Fact]
+        public void FastSelectionKeepsTheCountryWhenTheTypedTextMatchesNone()
+        {
+            var germany = Guid.NewGuid();
+            var viewModel = new QuareTix.PV.Contracts.MeteoFastSelectionViewModel { SelectedCountryId = germany };
+            viewModel.Countries.Add(germany, "Deutschland");
+            viewModel.Countries.Add(Guid.NewGuid(), "Chile");
+            using (var host = new Form())
+            using (var selection = new UserControlMeteoFastSelection { ViewModel = viewModel })
+            {
+                host.Controls.Add(selection);
+                host.Show();
+                selection.Initialize();
+                var countries = Field<ComboBox>(selection, "cmbLaender");
+                countries.Focus();
+
+                countries.SelectedIndex = -1;
+
+                Assert.Equal(germany, viewModel.SelectedCountryId);
+            }
+        }
+
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);

@@ -126,8 +126,13 @@ namespace BravoMex.PV.Desktop.WinForms
             {
                 Cursor.Current = AlsavexCursors.GardazoCursors.WaitCursor;
                 cmbStandorte.Enabled = false;
-                // This cast throws when SelectedValue is null; the finally block still restores
-                // the cursor and re-enables cmbStandorte.
+                // Typed text that matches no country leaves SelectedValue null; the previous
+                // country is kept, and the finally block restores the cursor and re-enables
+                // cmbStandorte.
+                if (cmbLaender.SelectedValue == null)
+                {
+                    return;
+                }
                 ViewModel.SelectedCountryId = (Guid)cmbLaender.SelectedValue;
                 if (!_autoRefreshCountries)
                 {
@@ -159,7 +164,7 @@ namespace BravoMex.PV.Desktop.WinForms
                 {
                     return;
                 }
-                // Unlike the country handler, a null SelectedValue is checked here, so an empty
+                // As in the country handler, a null SelectedValue is checked here, so an empty
                 // location list keeps the previous id.
                 if (cmbStandorte.SelectedValue != null)
                 {
