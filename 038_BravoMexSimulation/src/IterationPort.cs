@@ -27,10 +27,10 @@ namespace BravoMex.Simulation
         public IterationPort(Component c, string n, SimulationInfo i, ContextType contextType, PortClassification classification)
             : base(c, n, i)
         {
-            // The ENV key keeps the name's case when names are case sensitive and is lower case otherwise.
-            string fullname = Name;
+            // The ENV key is the port's full name, as given when names are case sensitive and lower case otherwise.
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             // Only the first object registered under a key is kept.
             if (info.SimulationENVs.Exists(fullname) == false)
@@ -52,9 +52,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name;
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -67,9 +67,9 @@ namespace BravoMex.Simulation
         public IterationPort(SubComponent sc, string n, SimulationInfo i, ContextType contextType, PortClassification classification)
             : base(sc, n, i)
         {
-            string fullname = Name;
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -89,9 +89,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name;
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower(); 
+                fullname = FullName.ToLower(); 
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);

@@ -25,10 +25,10 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SumPort(Component c, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(c, n, i)
         {
-            // The ENV key is upper case when names are case sensitive and lower case otherwise.
-            string fullname = Name.ToUpper();
+            // The ENV key is the port's full name, as given when names are case sensitive and lower case otherwise.
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             // Only the first object registered under a key is kept.
             if (info.SimulationENVs.Exists(fullname) == false)
@@ -46,9 +46,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -60,9 +60,9 @@ namespace BravoMex.Simulation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SumPort(SubComponent sc, string n, SimulationInfo i, ContextType contextType, PortClassification classification) : base(sc, n, i)
         {
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
@@ -79,9 +79,9 @@ namespace BravoMex.Simulation
         {
             // The chained constructor has already registered this name, so this check finds it and
             // adds nothing.
-            string fullname = Name.ToUpper();
+            string fullname = FullName;
             if (GlobalProperties.Settings.CaseSensitiveNames == false)
-                fullname = Name.ToLower();
+                fullname = FullName.ToLower();
 
             if (info.SimulationENVs.Exists(fullname) == false)
                 info.SimulationENVs.Add(fullname, this);
