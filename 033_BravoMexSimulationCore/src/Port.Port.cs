@@ -154,7 +154,8 @@ namespace BravoMex.Simulation.Core
         public override void SetConnection(Connection connection)
         {
             base.SetConnection(connection);
-            // Connections declared as object are accepted as well as exact matches for T.
+            // Connections declared as object pass this check, but only a Connection<T> is taken
+            // below.
             if (connection.DataType != typeof(T) && connection.DataType != typeof(System.Object))
                 throw new SimulationFrameworkException("Cannot connect " + this.Name + " with " + connection.Name + " because of incoherent data types.");
             if (connection.Context != this.contextType)
@@ -165,13 +166,16 @@ namespace BravoMex.Simulation.Core
                 if (ExceptionHandling.StopOnException(typeof(SimulationFrameworkWarning)))
                     throw exceptionContext;
             }
-            // If the cast fails, the exception is discarded and this.connection keeps its previous
-            // value, which is null on the first call.
+            // If the cast fails, the port cannot use the connection and the data types are
+            // reported as incoherent.
             try
             {
                 this.connection = (Connection<T>)connection;
             }
-            catch (Exception) {}
+            catch (InvalidCastException)
+            {
+                throw new SimulationFrameworkException("Cannot connect " + this.Name + " with " + connection.Name + " because of incoherent data types.");
+            }
         }
 
         /// <summary>

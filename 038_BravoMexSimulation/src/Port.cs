@@ -208,8 +208,8 @@ namespace BravoMex.Simulation
         {
             base.SetConnection(connection);
 
-            // A connection typed object accepts a port of any T; any other mismatch stops the
-            // setup.
+            // A connection typed object passes this check, but only a Connection of T is taken
+            // below; any other mismatch stops the setup.
             if (connection.DataType != typeof(T)
                 && connection.DataType != typeof(object))
             {
@@ -232,14 +232,18 @@ namespace BravoMex.Simulation
             }
 
             // If the cast fails, for example on an object-typed connection that is not a
-            // Connection of T, the field stays as it was and no error is raised.
+            // Connection of T, the data types do not match and the setup stops.
             try
             {
                 // save this connection
                 this.connection = (Connection<T>)connection;
             }
-            catch (Exception)
-            { }
+            catch (InvalidCastException)
+            {
+                throw new SimulationFrameworkException(
+                    "Port '" + Name + "' has a data type which doesn't match the connection '" + connection.Name
+                    + "' data type.");
+            }
         }
 
         /// <summary>

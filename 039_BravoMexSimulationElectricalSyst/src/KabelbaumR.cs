@@ -72,9 +72,8 @@ namespace BravoMex.Simulation.ElectricalSystems
                         p_Sum = p_Sum + this._Leitungen[ii].Rs.Value;
                     }
 
-                    // Only the node's own current Ia[i] multiplies the shared resistance; the
-                    // currents of the other lines do not enter here.
-                    this._U_lklg[i] = this._U_lklg[i] + p_Sum * this._Ia[i];
+                    // The shared resistance carries line j's current Ia[j].
+                    this._U_lklg[i] = this._U_lklg[i] + p_Sum * this._Ia[j];
                 }
             }
 

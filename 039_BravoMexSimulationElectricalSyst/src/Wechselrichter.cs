@@ -368,11 +368,11 @@ namespace BravoMex.Simulation.ElectricalSystems
 			if (P_DC_Nenn.Value > 0)
 			{
 				double start = P_DC_Start.Value / P_DC_Nenn.Value;
-				// Moves the first curve point to the start ratio. Its efficiency is taken from the
-				// first segment's slope times that ratio. This needs at least two points with
-				// distinct X[0] and X[1], and it overwrites the parameter arrays.
+				// Moves the first curve point to the start ratio. Its efficiency is read off the
+				// first segment at that ratio. This needs at least two points with distinct X[0]
+				// and X[1], and it overwrites the parameter arrays.
+				double wert = ((EfficiencyCurve_Y[1] - EfficiencyCurve_Y[0]) / (EfficiencyCurve_X[1] - EfficiencyCurve_X[0])) * (start - EfficiencyCurve_X[0]) + EfficiencyCurve_Y[0];
 				EfficiencyCurve_X.Value[0] = start;
-				double wert = ((EfficiencyCurve_Y[1] - EfficiencyCurve_Y[0]) / (EfficiencyCurve_X[1] - EfficiencyCurve_X[0])) * start;
 				EfficiencyCurve_Y.Value[0] = wert;
 			}
 
