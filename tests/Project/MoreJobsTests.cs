@@ -21,8 +21,8 @@ namespace BravoMex.PV.Tests.Project
 {
     /// <summary>
     /// Jobs of the main library (025) no other test reached: the online database's publications and
-    /// changelog, the demand tariff dialog's presenter, the about dialog's file list and the
-    /// settings' climate location.
+    /// changelog, the demand tariff dialog's presenter, the about dialog's file list, the
+    /// settings' climate location and the parts list of a project other than the open one.
     /// </summary>
     [Collection("Project")]
     public class MoreJobsTests
@@ -92,6 +92,30 @@ namespace BravoMex.PV.Tests.Project
             Assert.Equal(Resources.RS_Bezugstarif + " (" + Resources.RS_SystemDatensatz + ")", view.Title);
             Assert.Equal(Database.Controller.GetCountries().Count, view.CountryDict.Count);
             Assert.Equal("Former utility", view.UtilityCompanyDict[tariff.CompanyId]);
+        }
+
+        /// <summary>
+        /// The parts list of a project other than the open one (as the report builds it for the
+        /// model it is given) counts that project's cars: 3 cars of the product, while the open
+        /// project has 1 (the car row was read from the open project).
+        /// </summary>
+        [Fact]
+        public void PartsListOfAProjectOtherThanTheOpenOneCountsItsOwnCars()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobility);
+                model.ElectricVehiclesModel.ListOfCars[0].Data.AnzahlFahrzeuge = 3;
+                ProjectFileTests.NewProject(SystemTypeId.OnGridPVWithEMobility);
+
+                new BravoMex.PV.Main.ProjectManagement.Plans.StuecklistenController(model).GenerateStueckliste();
+
+                Assert.Equal(3, model.StuecklistenModel.Liste.Single(x => x.Positionsbezeichnung == Resources.RS_ElektroAuto).Menge);
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
         }
 
         private class TariffView : QuareTix.PV.Contracts.IDbTarifEditView<BravoMex.PV.Models.OldModels.DbDemandTarifEditViewModel>

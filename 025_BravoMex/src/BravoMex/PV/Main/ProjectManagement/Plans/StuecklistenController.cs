@@ -154,10 +154,7 @@ namespace BravoMex.PV.Main.ProjectManagement.Plans
 
             if (_projectModel.SystemTypeInfo.HasElectricCar)
             {
-                // The vehicle data is read from the static ProjectController model, not from
-                // _projectModel. The two can differ after GenerateStueckliste(ProjectModel)
-                // switches projects.
-                ElectricVehiclesModel elModel = ProjectController.ProjectModel.ElectricVehiclesModel;
+                ElectricVehiclesModel elModel = _projectModel.ElectricVehiclesModel;
                 var carAndStationOverview = elModel.GetDistinctCarAndStations();
                 foreach (var car in carAndStationOverview)
                 {
