@@ -138,5 +138,25 @@ namespace BravoMex.PV.Tests.Consumption
                 Assert.Equal(new System.DateTime(2014, 12, 31, 23, 55, 0).ToString("g"), last.Key);
             }
         }
+
+        /// <summary>
+        /// A measured profile from Monday 29 February 2016 (7 days, each day holding its number) is
+        /// extrapolated on 2015's weekdays: 29 February takes 1 March 2015's place, so its first day
+        /// falls on Monday 2 March and keeps its 1 when every month is scaled by 200 %, while the
+        /// averaged Sunday 1 March (7) is 14 (2015 has no 29 February, and both threw).
+        /// </summary>
+        [Fact]
+        public void ExtrapolatedProfileFrom29FebruaryTakesItsDaysOnTheirWeekdays()
+        {
+            var cvm = new QuareTix.PV.Main.Consumption.ConsumptionImportViewModel { Startdatum = new System.DateTime(2016, 2, 29), NumberOfDays = 7, SelectedIntervall = 5 };
+            cvm.profile = Enumerable.Range(0, 7 * 24).Select(i => (double)(i / 24 + 1)).ToArray();
+            var extrapolation = new BravoMex.PV.Main._oldStructure.Model.Consumption.Extrapolation(cvm);
+
+            var year = extrapolation.GenerateYearProfile();
+            var scaled = extrapolation.MultiplyJahresprofil(Enumerable.Repeat(2.0, 12).ToList());
+
+            Assert.Equal(1, year[60 * 24]);
+            Assert.Equal(new double[] { 14, 1 }, new[] { scaled[59 * 24], scaled[60 * 24] });
+        }
     }
 }

@@ -113,10 +113,10 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
             int startTag = schaltjahr ? Cvm.Startdatum.DayOfYear - 1 : Cvm.Startdatum.DayOfYear;
 
             var oldStartDayOfWeek = Cvm.Startdatum.DayOfWeek;
-            DateTime newStartyear = new DateTime(2015, Cvm.Startdatum.Month, Cvm.Startdatum.Day);
+            DateTime newStartyear = new DateTime(2015, 1, 1).AddDays(startTag - 1);
             DayOfWeek newStartDayOfWeek = newStartyear.DayOfWeek;
             // The measured days are placed shifted by the weekday gap between the start date and
-            // the same date in 2015, so weekdays line up.
+            // its day in 2015 (the same date; 1 March for 29 February), so weekdays line up.
             int diffDays = ((int)oldStartDayOfWeek - (int)newStartDayOfWeek + 7) % 7;
 
             DateTime temp20151 = new DateTime(2015, 1, 1);
@@ -162,7 +162,7 @@ namespace BravoMex.PV.Main._oldStructure.Model.Consumption
             // Both bounds are zero-based day indices of the measured days where GenerateYearProfile
             // places them (leap day and weekday shift included); end is the first day after them.
             bool schaltjahr = Cvm.Startdatum.Year % 4 == 0 && Cvm.Startdatum.Month > 2;
-            int diffDays = ((int)Cvm.Startdatum.DayOfWeek - (int)new DateTime(2015, Cvm.Startdatum.Month, Cvm.Startdatum.Day).DayOfWeek + 7) % 7;
+            int diffDays = ((int)Cvm.Startdatum.DayOfWeek - (int)new DateTime(2015, 1, 1).AddDays((schaltjahr ? Cvm.Startdatum.DayOfYear - 1 : Cvm.Startdatum.DayOfYear) - 1).DayOfWeek + 7) % 7;
             int start = (schaltjahr ? Cvm.Startdatum.DayOfYear - 1 : Cvm.Startdatum.DayOfYear) - 1 + diffDays;
             int end = start + Cvm.NumberOfDays;
             bool jahrUebersch = end > 365;
