@@ -24,10 +24,11 @@ public class Rheinlandpfalz
 	}
 
 	/// <summary>
-	/// Throws if the constructor's WmsLayer creation failed, because the field then stays null.
+	/// Returns null if the constructor's WmsLayer creation failed, because the field then stays null.
 	/// </summary>
 	public WmsLayer WmsLayer()
 	{
+		if (_wmsLayer == null) return null;
 		_wmsLayer.AddLayer(_mapLayerToShow);
 		// Relies on the service offering at least two output formats.
 		_wmsLayer.SetImageFormat(_wmsLayer.OutputFormats[1]);
