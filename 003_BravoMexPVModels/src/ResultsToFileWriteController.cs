@@ -294,7 +294,7 @@ namespace BravoMex.PV.Models
 
             foreach (string log in logNames)
             {
-                if (dict.ContainsKey(log)) {
+                if (dict != null && dict.ContainsKey(log)) {
                     double val_i = dict[log];
                     // IndexOf returns the first match, so duplicate keys would share the first
                     // unit.
@@ -333,7 +333,7 @@ namespace BravoMex.PV.Models
                 bld.Append(QuareTix.Common.Helper.Date.Months[row] + listSeparator);
                 foreach (string log in logNames)
                 {
-                    if (dict.ContainsKey(log))
+                    if (dict != null && dict.ContainsKey(log))
                     {   
                         double[] val_i = dict[log];
                         string unit = unitName[logNames.IndexOf(log)];

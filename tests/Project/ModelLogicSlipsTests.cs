@@ -1,5 +1,9 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BravoMex.PV.Models;
 using QuareTix.Common.Forms;
 using Xunit;
 
@@ -47,6 +51,43 @@ namespace BravoMex.PV.Tests.Project
             finally
             {
                 QuareTix.PV.Main.ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
+        /// The results export (003's ResultsToFileWriteController, as 018's ucPresentation calls
+        /// it) of results whose first group sums to zero, so that no yearly and monthly summaries
+        /// were made, as after a start when the unchanged plant's stored results are reused: the
+        /// units line and every hour are written, the summary lines stay empty (the missing
+        /// summaries threw at the units line, which and the first hour were lost).
+        /// </summary>
+        [Fact]
+        public void ResultsExportWithoutSummariesKeepsTheUnitsAndEveryHour()
+        {
+            var statics = typeof(ResultsToFileWriteController).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
+                .Where(f => !f.IsInitOnly).Select(f => (Field: f, Value: f.GetValue(null))).ToList();
+            var source = Path.GetTempFileName();
+            var target = Path.GetTempFileName();
+            try
+            {
+                statics.Where(s => s.Field.Name.EndsWith("AverageValueDictionary")).ToList().ForEach(s => s.Field.SetValue(null, null)); // as at the program's start
+                var group = new SimulationManagerResult();
+                group.DirectResultsList.Add(new SimulationResult { MonthlyValuesSI = new double[12] }, null);
+                group.Loggings.Add(new SimulationManagerLogging("Inv", "P", "Export P", 0));
+                ResultsToFileWriteController.RememberResultGroups(new List<SimulationManagerResult> { group });
+                File.WriteAllLines(source, new[] { "Zeit;Inv/P", "s;W", "3600;5", "7200;6" });
+
+                new ResultsToFileWriteController().WriteResultsToFile(target, new ExportOptions { ListSeparator = ";" }, true, source);
+
+                var lines = File.ReadAllLines(target);
+                Assert.Equal(";W;", lines[1]);
+                Assert.Equal(new[] { "01.01.2014 00:00:00", "01.01.2014 01:00:00" }, lines.Where(line => line.StartsWith("01.01.2014")).Select(line => line.Split(';')[0]));
+            }
+            finally
+            {
+                statics.ForEach(s => s.Field.SetValue(null, s.Value));
+                File.Delete(source);
+                File.Delete(target);
             }
         }
 
