@@ -1029,6 +1029,7 @@ namespace BravoMex.PV.Models
             double? averagebifacility = hasBifacial
                 ? model.PvGeneratorModel.Data.ModuleAreaList.Average(x => x.Data.PvModuleModel.Data.BifacialityFactor)
                 : 0;
+            int stcIndex = resultsType.IndexOf(Resources.RS_EB_PV2_STCKonversion);
 
             for (int j = 0; j < length; j++)
             {
@@ -1056,13 +1057,13 @@ namespace BravoMex.PV.Models
                             resultsType[i] = resultsType[i] + " " + $"({string.Format(Resources.RS_XProzentDerRückseitenstrahlung, Math.Round(averagebifacility.Value * 100, 1))})";
                         }
                     }
-                    if (i == resultsType.IndexOf(Resources.RS_EB_PV2_STCKonversion))
+                    if (i == stcIndex)
                     {
                         var value = simResultsEnergieBilanz[i][j].ValueInCurrentUnitAsDouble(linescalculatedMonthWR);
                         // The "SEKEP" placeholder becomes (1 + value / running sum) in
                         // Unit.Prozent, rounded to 2 places. For example, -50 against 1000 gives 1
                         // - 0.05.
-                        resultsType[i] = resultsType[i].Replace("SEKEP", $"{UnitExtension.ConvertSIValueToCustomValue(1 + CalculateValueFraction(value, lastValue, linescalculatedMonthWR), Unit.Prozent).Round(2)}");
+                        resultsType[i] = Resources.RS_EB_PV2_STCKonversion.Replace("SEKEP", $"{UnitExtension.ConvertSIValueToCustomValue(1 + CalculateValueFraction(value, lastValue, linescalculatedMonthWR), Unit.Prozent).Round(2)}");
                     }
                     // The 3D module shading row is shown only for 3D systems.
                     if (i == resultsType.IndexOf(Resources.RS_EB_PV4_3D_Modulabschattung) && !model.SystemTypeInfo.Has3D)
