@@ -247,8 +247,8 @@ namespace BravoMex.PV.Models
             IstSchieflast = false;
             Schieflast = new ValueForGui<double>(_ => Resources.RS_WertDerSchieflast, _ => Resources.RS_Schieflastwert)
             {
-                Min = -0.2,
-                Max = 0.1,
+                Min = 0,
+                Max = 100,
 
                 UnitText = GetUnit(Unit.Prozent),
                 Value = 4.6
