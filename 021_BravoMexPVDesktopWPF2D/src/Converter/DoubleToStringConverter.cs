@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 
 namespace BravoMex.PV.Desktop.WPF2D.Converter;
@@ -16,13 +17,13 @@ public class DoubleToStringConverter : IValueConverter
 	{
 		try
 		{
-			// Any conversion failure, such as unparsable text, silently writes 0.0 back to the
-			// source.
+			// Any conversion failure, such as unparsable text, yields UnsetValue: the source keeps
+			// its value and the binding shows a validation error.
 			return System.Convert.ToDouble(value);
 		}
 		catch (Exception)
 		{
-			return 0.0;
+			return DependencyProperty.UnsetValue;
 		}
 	}
 }
