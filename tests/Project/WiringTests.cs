@@ -315,6 +315,39 @@ namespace BravoMex.PV.Tests.Project
         }
 
         /// <summary>
+        /// The wiring table's list of string layouts for a tracker (005's ValidationMppTracker
+        /// ValidCombinations) offers as design layouts only strings of at least the relative
+        /// minimum in series, also on a free tracker: the default inverter's 90 V MPP minimum and a
+        /// module of 29 V at the hot test point give 3 (absolute, -5 %) and 4 (relative) in series,
+        /// so strings of 3 are tolerance layouts only (on a free tracker they were design layouts).
+        /// </summary>
+        [Fact]
+        public void FreeTrackerListsNoDesignLayoutBelowTheRelativeMinimumInSeries()
+        {
+            try
+            {
+                var model = ProjectFileTests.NewProject();
+                var areas = model.PvGeneratorModel.Data.ModuleAreaList;
+                var wr = model.AllInverterModel.UsedInverters[0];
+                var tracker = wr.Data.ListOfMppTrackers[1];
+                tracker.Data.Strings.Clear();
+                var testPoints = new Dictionary<Guid, PruefstellenResultsDTO> { { areas[0].Data.Id, new PruefstellenResultsDTO { U0 = 45, UMax = 40, UMin = 29 } } };
+                var check = new ValidationMppTracker(wr, tracker, areas, model, testPoints);
+                var limits = check.Grenzen[areas[0].Data.Id];
+
+                var design = check.ValidCombinations(false, areas[0].Data.Id).Skip(1).TakeWhile(x => !x.StartsWith("----")).ToList();
+
+                Assert.Equal((3, 4), (limits.AbsMinInReihe, limits.RelMinInReihe));
+                Assert.NotEmpty(design);
+                Assert.All(design, x => Assert.True(int.Parse(x.Split(' ')[2]) >= limits.RelMinInReihe, x));
+            }
+            finally
+            {
+                ProjectController.PMC = null;
+            }
+        }
+
+        /// <summary>
         /// The automatic design pairs the module counts the inverters take to the total; two equal
         /// halves are a pair too: one inverter of 10 modules (and its multiple 20) gives 2 x 10 for
         /// 20 modules.

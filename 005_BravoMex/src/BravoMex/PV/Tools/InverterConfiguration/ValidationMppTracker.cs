@@ -895,11 +895,6 @@ namespace BravoMex.PV.Tools.InverterConfiguration
 
         private bool RelMinReiheValid(int anzahl, MppGrenzen grenze)
         {
-            if (MPP.Data.Strings.IsFree)
-            {
-                return true;
-            }
-
          return anzahl >= grenze.RelMinInReihe;
         }
 
