@@ -110,7 +110,8 @@ namespace BravoMex.Thermie.DbAdmin
         /// <summary>
         /// Migrates the target first so the export reads a schema the converter knows, then swaps
         /// the file and reimports. The transfer file sits beside the target database and is deleted
-        /// at the end. If the export fails, the target is kept as it is and nothing is replaced.
+        /// at the end once its import succeeded; a failed import keeps it. If the export fails, the
+        /// target is kept as it is and nothing is replaced.
         /// </summary>
         private void ReplaceDatabase()
         {
@@ -128,8 +129,10 @@ namespace BravoMex.Thermie.DbAdmin
             // guarantees.
             File.Copy(_options.SourceDatabase, _options.TargetDatabase);
             _database.Connect(string.Empty, _options.TargetDatabase);
-            ImportUserDefinedProducts(text);
-            File.Delete(text);
+            if (ImportUserDefinedProducts(text))
+            {
+                File.Delete(text);
+            }
         }
 
         private void MigrateDatabase()
@@ -137,15 +140,17 @@ namespace BravoMex.Thermie.DbAdmin
             FbDatabaseConverter.Convert(_database);
         }
 
-        private void ImportUserDefinedProducts(string importFile)
+        private bool ImportUserDefinedProducts(string importFile)
         {
             if (new FbImportExport(new FbRepository(_database)).ImportFromTCOMP(importFile))
             {
                 Console.WriteLine("User defined products successfully imported.");
+                return true;
             }
             else
             {
                 Console.WriteLine("Error occurred during import of user defined products.");
+                return false;
             }
         }
 

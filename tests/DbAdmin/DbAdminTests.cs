@@ -82,6 +82,27 @@ namespace BravoMex.PV.Tests.DbAdmin
         }
 
         /// <summary>
+        /// A replace by a database of version 1 (its products have no MODIFIED column), into which
+        /// the user defined products cannot be imported, keeps the transfer file that holds them.
+        /// </summary>
+        [Fact]
+        public void Replace_KeepsTheTransferFileWhenTheImportFails()
+        {
+            string target = CreateDatabase("target.fdb");
+            string source = CreateDatabase("source.fdb",
+                "CREATE TABLE DBVERSION (VERSION INTEGER NOT NULL PRIMARY KEY, DESCRIPTION VARCHAR(255), INTRODUCEDBY VARCHAR(100));\n" +
+                "CREATE TABLE PRODUCTS (ID CHAR(36) NOT NULL PRIMARY KEY, PRODUCTTYPE INTEGER NOT NULL, MANUFACTURER VARCHAR(100), NAME VARCHAR(255) NOT NULL, USERDEFINED SMALLINT DEFAULT 0 NOT NULL, DATA BLOB SUB_TYPE TEXT);\n" +
+                "INSERT INTO DBVERSION (VERSION, DESCRIPTION, INTRODUCEDBY) VALUES (1, 'Products', 'Database Administration 1.0');\n" +
+                "COMMIT;");
+            Write(target, new Product { Id = Guid.NewGuid(), ProductType = 1, Name = "My collector", UserDefined = true });
+
+            new DbAdminActions(new DbAdminOptions(new[] { "-d", target, "-r", source })).Run();
+
+            Assert.Empty(Names(target));
+            Assert.Contains("My collector", File.ReadAllText(Path.Combine(_folder, "userdefinedproducts.tcomp")));
+        }
+
+        /// <summary>
         /// 008: a database that is not there is refused before any connection; an import file that
         /// is no XML, a foreign XML file, and a product file with one product the database refuses
         /// (no name) import nothing: every product of a file lands, or none does.
