@@ -302,6 +302,50 @@ namespace BravoMex.PV.Tests.Desktop
             }
         }
 
+        /// <summary>
+        /// The energy flow fills each placeholder of its template whole and with its own value:
+        /// the vehicle's discharge shows the vehicle's (it showed the home battery's), and a name
+        /// that holds a shorter one (StromverbrauchInklWrStandby, BoZuBa, ...) is not cut by the
+        /// shorter one's value.
+        /// </summary>
+        [Fact]
+        public void EnergyFlowFillsEachPlaceholderWithItsOwnValue()
+        {
+            var paths = BravoMex.PV.Main.ProgramManagement.ProgramManagement.Paths;
+            var type = typeof(BravoMex.PV.Desktop.WinForms.Presenters.ResultsPresenter).Assembly.GetType("BravoMex.PV.Desktop.WinForms.Chart.EnergieFlussSvg");
+            string[] Shown(BravoMex.PV.Models.Enums.SystemTypeId kind, string template, params string[] placeholders)
+            {
+                var model = Project.ProjectFileTests.NewProject(kind);
+                var results = model.ResultModel.SimulationResultsModel;
+                results.Data.ResultsEnergyBalanceConfiguration.Add(new BravoMex.PV.Models.ResultsEnergyBalanceConfiguration());
+                results.Data.ResultsEnergyBalanceInverter.Add(new BravoMex.PV.Models.ResultsEnergyBalanceInverter());
+                results.Data.ResultsElectricCar.OverallResults.BatteryDischarge.YearlyValueSI = 3.6e8;
+                results.Data.ResultsBatterySystem.OverallResults.BatteryDischarge.YearlyValueSI = 7.2e8;
+                // (the program takes a template from its premium image folder before the shipped one)
+                var file = System.IO.Path.Combine(paths.StartUpDir, BravoMex.PV.Main.ProgramManagement.ProgramManagement.AppInfo.PremiumFolderName,
+                    System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(template)), System.IO.Path.GetFileName(template));
+                System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+                System.IO.File.WriteAllText(file, "<svg xmlns=\"http://www.w3.org/2000/svg\">" + string.Concat(placeholders.Select(p => $"<text>{p}</text>")) + "</svg>");
+                try
+                {
+                    var svg = (System.Xml.XmlDocument)type.GetMethod("GetEnergieFlussAsXml").Invoke(Activator.CreateInstance(type, true), new object[] { model, results, "project" });
+                    return svg.GetElementsByTagName("text").Cast<System.Xml.XmlNode>().Select(t => t.InnerText).ToArray();
+                }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                    QuareTix.PV.Main.ProjectController.PMC = null;
+                }
+            }
+
+            var car = Shown(BravoMex.PV.Models.Enums.SystemTypeId.OnGridPVWithEMobility, paths.ImageEnergyFlowWithCar, "BatLadungbisEntladungEV",
+                "StromverbrauchInklWrStandby", "PVLadungKWhBat", "VerbrauchEFahrzeugAh", "BatVerlusteAh", "BatLadungbisEntladungGv", "HeizstabViaPV");
+            var offGrid = Shown(BravoMex.PV.Models.Enums.SystemTypeId.OffGridPVWithBackUp, paths.ImageEnergyFlowOffgridWithGenerator, "BoZuBa");
+
+            Assert.Equal("100", car[0]);
+            Assert.All(car.Concat(offGrid), shown => double.Parse(shown, System.Globalization.CultureInfo.CurrentCulture));
+        }
+
         private static void Set(object target, string field, object value) => target.GetType().GetField(field, Any).SetValue(target, value);
     }
 }
