@@ -171,6 +171,30 @@ namespace BravoMex.PV.Tests.DbCore
             Assert.Equal(56.2, new OldDatabaseImportService(_file).LoadBatteries(false).Single().CapacityAt10);
         }
 
+        /// <summary>
+        /// An older program's PV inverter (Products, type 100): its tracker count is a float column,
+        /// its parallel operation the int column ParallelOperating, as the battery systems read it.
+        /// </summary>
+        [Fact]
+        public void AnOldDatabasesInverter_TakesItsParallelOperationFromItsOwnColumn()
+        {
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _file)))
+            {
+                connection.Open();
+                new SqlCeCommand("CREATE TABLE Products (Guid uniqueidentifier, ProductType int, UserDefined bit, Internal_Version int, ProductName nvarchar(100), UtilityCompanyId uniqueidentifier, TimeStamp datetime, Description nvarchar(100), IsCorrupt bit, IsNotAvailable bit, RatedPowerDcmpp float, MaximumPowerDcmpp float, MppVoltageRange float, MaximumVoltageDc float, MaximumInputCurrent float, RatedOutputCurrentAc float, NumberOfMppTrackers float, RatedPowerAc float, MaximumPowerAc float, NumboerOfPhases int, IncludingTransformer bit, EffizienzAbhaenigVon float, StartOfFeedInPower float, StandbyPower float, NighttimePower float, TypicalWorkingEfficiency float, DynamicEfficiencyEurope float, ParallelOperating int)", connection).ExecuteNonQuery();
+                new SqlCeCommand("CREATE TABLE ProductsParamInvMppp (Product_ID uniqueidentifier, Percent1 float, eta_Strom_1 float, PowerShare float, eta_Watt_1 float, OrderBy int)", connection).ExecuteNonQuery();
+                new SqlCeCommand("CREATE TABLE ProductsParamInverterEfficiency (Product_ID uniqueidentifier, Percent float, Inverter float)", connection).ExecuteNonQuery();
+                var insert = new SqlCeCommand("INSERT INTO Products VALUES (@id, 100, 0, 1, 'WR 5000', @company, @at, NULL, 0, 0, 5.1, 5.5, 600, 1000, 22, 25, 2, 5, 5, 3, 0, 0, 0.01, 0.005, 0.001, 0.96, 0.97, 1)", connection);
+                insert.Parameters.AddWithValue("@id", Guid.NewGuid());
+                insert.Parameters.AddWithValue("@company", Guid.NewGuid());
+                insert.Parameters.AddWithValue("@at", new DateTime(2020, 1, 1));
+                insert.ExecuteNonQuery();
+            }
+
+            var inverter = new OldDatabaseImportService(_file).LoadPVInverters(false).First();
+            Assert.Equal((2.0, 1), (inverter.DC_InputCount, inverter.ParallelOperating));
+        }
+
         [Fact]
         public void ADatabaseOfAnotherMajorVersion_IsRefused()
         {

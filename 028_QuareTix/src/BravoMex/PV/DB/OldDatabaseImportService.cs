@@ -1111,7 +1111,7 @@ namespace BravoMex.PV.DB
                         NightConsumption = reader.GetDouble(reader.GetOrdinal("NighttimePower")) * 1000,
                         MatchingEtaMPP20 = reader.GetDouble(reader.GetOrdinal("TypicalWorkingEfficiency")),
                         MatchingEtaMPP100 = reader.GetDouble(reader.GetOrdinal("DynamicEfficiencyEurope")),
-                        ParallelOperating = reader.GetInt32(reader.GetOrdinal("NumberOfMppTrackers"))
+                        ParallelOperating = reader.GetInt32(reader.GetOrdinal("ParallelOperating"))
                     };
 
                     using (var readerMpp = conn.ExecuteReader($@"SELECT *
