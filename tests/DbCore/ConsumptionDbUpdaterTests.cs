@@ -61,6 +61,31 @@ namespace BravoMex.PV.Tests.DbCore
         }
 
         [Fact]
+        public void Update_KeepsTheUsersRowWhenItsNewerSourceRowCannotBeInserted()
+        {
+            File.Copy(_source, _user);
+            Execute(_source, "INSERT INTO Consumption (ConsumptionId, InvoicePortalLogCons, ImportTimestamp, UpdateTimestamp, ValueIn) VALUES (@id, 'import 1', @at, @at, 1200.5)",
+                ("@id", ConsumptionId), ("@at", new DateTime(2024, 1, 1)));
+            Update(_user, null);
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _user)))
+            {
+                // A user's database of another layout: as many columns, one under another name.
+                connection.Open();
+                new SqlCeCommand("ALTER TABLE Consumption RENAME COLUMN IsProduction TO IsGeneration", connection).ExecuteNonQuery();
+            }
+            Execute(_source, "UPDATE Consumption SET ValueIn = 1300, ImportTimestamp = @at WHERE ConsumptionId = @id",
+                ("@at", new DateTime(2024, 6, 1)), ("@id", ConsumptionId));
+
+            Assert.ThrowsAny<Exception>(() => Update(_user, null));
+
+            using (var connection = new SqlCeConnection(string.Format(AlsavexConnectionStrings.ConnectionStringSqlServerCe(), _user)))
+            {
+                connection.Open();
+                Assert.Equal(1200.5, Convert.ToDouble(new SqlCeCommand("SELECT ValueIn FROM Consumption", connection).ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void Update_WithoutAUserDatabase_ReportsAnErrorAndCreatesNone()
         {
             var errors = new List<string> { "left from an earlier run" };

@@ -81,6 +81,11 @@ namespace System.Data.SqlServerCe
             return new SqlCeCommand { Connection = this };
         }
 
+        public new SqlCeTransaction BeginTransaction()
+        {
+            return (SqlCeTransaction)BeginDbTransaction(IsolationLevel.Unspecified);
+        }
+
         public object Clone()
         {
             return new SqlCeConnection(_connectionString);

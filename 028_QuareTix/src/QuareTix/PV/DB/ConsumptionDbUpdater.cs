@@ -280,12 +280,13 @@ SELECT [ConsumptionId]
             continue;
           }
 
-          // Replacing is done as delete then insert, with no transaction, so a failed insert
-          // leaves the row deleted.
+          // Replacing is done as delete then insert in one transaction, so a failed insert
+          // leaves the row in place.
+          var transaction = connectionDestAll.BeginTransaction();
           if (sourceConsumptions.ContainsKey(id))
           {
             string sqlCommandDeleteDestRecord = $"DELETE FROM [Consumption] WHERE ConsumptionId = CAST ( '{id}' AS uniqueidentifier)";
-            new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll).ExecuteNonQuery();
+            new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll, transaction).ExecuteNonQuery();
           }
 
           // Progress is reported once per copied row, with an empty list of details.
@@ -297,7 +298,7 @@ SELECT [ConsumptionId]
 
           // The {0} slot takes the @ parameters that are added below, one per column.
           var cmdDestInsertCons =
-            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
+            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll, transaction);
 
           // iterate over all fields in Consumption Table
           for (int sourceFieldCounter = 0; sourceFieldCounter < sourceReader.FieldCount; sourceFieldCounter++)
@@ -311,6 +312,7 @@ SELECT [ConsumptionId]
           string test = cmdDestInsertCons.CommandText;
 
           cmdDestInsertCons.ExecuteNonQuery();
+          transaction.Commit();
         }
       }
     }
@@ -555,10 +557,11 @@ CREATE TABLE [dbo].[ImportedConsumption](
               continue;
             }
 
+            var transaction = connectionDestAll.BeginTransaction();
             if (dest.ContainsKey(id))
             {
               string sqlCommandDeleteDestRecord = $"DELETE FROM [ImportedConsumption] WHERE ImportedConsumptionId = CAST ( '{id}' AS uniqueidentifier)";
-              new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll).ExecuteNonQuery();
+              new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll, transaction).ExecuteNonQuery();
             }
 
             if (null != this.iDBUpdateProgress)
@@ -571,7 +574,7 @@ CREATE TABLE [dbo].[ImportedConsumption](
               $"INSERT INTO [ImportedConsumption] ({allFieldsInDbString}) VALUES ({{0}})";
 
             var cmdDestInsertTransferTable =
-              new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
+              new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll, transaction);
 
             // ITerate über alle Felder der Tabelle ImportedConsumption
             string name;
@@ -584,6 +587,7 @@ CREATE TABLE [dbo].[ImportedConsumption](
             string test = cmdDestInsertTransferTable.CommandText;
 
             cmdDestInsertTransferTable.ExecuteNonQuery();
+            transaction.Commit();
           }
         }
       }
@@ -665,10 +669,11 @@ FROM MeasuringPoint";
             continue;
           }
 
+          var transaction = connectionDestAll.BeginTransaction();
           if (sourceMeasuringPoints.ContainsKey(id))
           {
             string sqlCommandDeleteDestRecord = $"DELETE FROM [MeasuringPoint] WHERE MeasuringPointId = CAST ( '{id}' AS uniqueidentifier)";
-            new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll).ExecuteNonQuery();
+            new SqlCeCommand(sqlCommandDeleteDestRecord, connectionDestAll, transaction).ExecuteNonQuery();
           }
 
           if (null != this.iDBUpdateProgress)
@@ -681,7 +686,7 @@ FROM MeasuringPoint";
             $"INSERT INTO [MeasuringPoint] ({allFieldsInDbString}) VALUES ({{0}})";
 
           var cmdDestInsertMeasuringPoints =
-            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll);
+            new SqlCeCommand(string.Format(sqlCommandInsertDestConsumption, "@" + string.Join(",@", allFieldsInDb)), connectionDestAll, transaction);
 
           // ITerate über alle Felder der Table MeasuringPoint
           string nameParamDb;
@@ -707,6 +712,7 @@ FROM MeasuringPoint";
               throw;
             }
           }
+          transaction.Commit();
         }
       }
     }
