@@ -2,7 +2,7 @@ namespace BravoMex.Simulation.Core
 {
     /// <summary>
     /// Outputs one array entry per period and moves to the next entry every 3600 s of simulation
-    /// time.
+    /// time, starting over after the last entry.
     /// </summary>
     public class AdaptiveParameterArray : Component
     {
@@ -35,7 +35,7 @@ namespace BravoMex.Simulation.Core
                 currentDay++;
                 nextDayBegin += 3600;
             }
-            OutValue.NewValue = ArrayParameters.Value[currentDay];
+            OutValue.NewValue = ArrayParameters.Value[currentDay % ArrayParameters.Value.Length];
 
             return SimulationStatus.Success;
         }

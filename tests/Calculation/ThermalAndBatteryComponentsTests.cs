@@ -122,6 +122,12 @@ namespace BravoMex.PV.Tests
                 Conn("Facade.OutValue", "FacadeSum.In"));
 
             Assert.Equal(276, EnergyMeter.Totals["FacadeSum"]);
+
+            // A run longer than the array starts over at its first entry: 12 entries over 24 hours.
+            Run(Comp("AdaptiveParameterArray", "HalfDay", new Dictionary<string, string> { ["ArrayParameters"] = string.Join(";", Enumerable.Range(0, 12)) }) + Meter("HalfDaySum"),
+                Conn("HalfDay.OutValue", "HalfDaySum.In"));
+
+            Assert.Equal(132, EnergyMeter.Totals["HalfDaySum"]);
         }
 
         [Fact]
