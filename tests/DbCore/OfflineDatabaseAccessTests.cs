@@ -17,8 +17,10 @@ namespace BravoMex.PV.Tests.DbCore
 {
     /// <summary>
     /// The offline product database (023) read through the SQL CE stand-in, on a file made from the
-    /// shipped schema and sample rows (025_BravoMex/Data/Databases/ProductDatabase.sql).
+    /// shipped schema and sample rows (025_BravoMex/Data/Databases/ProductDatabase.sql). The access
+    /// keeps its caches in statics, so the classes that open it share a collection.
     /// </summary>
+    [Collection("Offline database")]
     public class OfflineDatabaseAccessTests : IDisposable
     {
         private static readonly DateTime MaintenanceEnd = new DateTime(2030, 1, 1);

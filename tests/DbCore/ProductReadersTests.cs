@@ -16,6 +16,7 @@ namespace BravoMex.PV.Tests.DbCore
     /// <summary>
     /// Inverter data sheets read for the product import (012 OndFile).
     /// </summary>
+    [Collection("Offline database")]
     public class ProductReadersTests
     {
         [Fact]

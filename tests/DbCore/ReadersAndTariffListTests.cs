@@ -188,6 +188,7 @@ namespace BravoMex.PV.Tests.DbCore
     /// The offline product database's readers (023) on a file made from the shipped schema and
     /// sample rows (025_BravoMex/Data/Databases/ProductDatabase.sql).
     /// </summary>
+    [Collection("Offline database")]
     public class OfflineReadersTests : IDisposable
     {
         private readonly string _file = Path.Combine(Path.GetTempPath(), "readers_" + Guid.NewGuid().ToString("N") + ".sdf");
